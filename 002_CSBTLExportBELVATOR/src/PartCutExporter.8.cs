@@ -1,0 +1,550 @@
+using System;
+using System.Collections.Generic;
+using Tekla.Structures.Model;
+using Tekla.Structures.Geometry3d;
+using CS_BTL_Export__BELVATOR_;
+using T3D = Tekla.Structures.Geometry3d;
+
+#region BTL Export Helper Class
+
+internal partial class PartCutExporter
+{
+    private void ExportPolygonCut(Position.RotationEnum rotation, List<Polygon> pIn, List<Polygon> pOut, List<Polygon> pn, Point point1, Point point2, Part part)
+    {
+        pelnovel.SetPlane sp = new pelnovel.SetPlane(model);
+        Point p1 = new Point(point1);
+        Point p2 = new Point(point2);
+        sp.AddPoints(new Point[] { p1, p2 });
+
+        List<Polygon> pl = new List<Polygon>();
+        CollectPolygons(pIn, pOut, pn, ref pl);
+
+        // When CollectPolygons yields no polygons, nothing is exported and the plane set up above
+        // is never begun. The loops below read pl[1], so at least two polygons are assumed once
+        // the list is non-empty.
+        if (pl.Count > 0)
+        {
+            // get two shared points
+            List<Point> lp_shared = new List<Point>();
+            Point lp_non_shared_0 = null;
+            Point lp_non_shared_1 = null;
+
+            // A knee is two faces joined along one edge. Points of pl[0] also found in pl[1] form
+            // that edge, and the first point of pl[0] off the edge becomes the first loose corner.
+            foreach (Point p in pl[0].Points)
+            {
+                if (pl[1].Points.Contains(p))
+                {
+                    lp_shared.Add(new Point(p));
+                    continue;
+                }
+                else
+                {
+                    if (lp_non_shared_0 == null)
+                    {
+                        lp_non_shared_0 = new Point(p);
+                    }
+                }
+
+            }
+            foreach (Point _p in pl[1].Points)
+            {
+                if (!lp_shared.Contains(_p))
+                {
+                    if (lp_non_shared_1 == null)
+                    {
+                        lp_non_shared_1 = new Point(_p);
+                        break;
+                    }
+
+                }
+            }
+            // Anything other than exactly two shared points, or a face with no point off the edge,
+            // is not a simple knee, so the cut is skipped without being counted.
+            if (lp_shared.Count != 2 || lp_non_shared_0 == null || lp_non_shared_1 == null)
+            {
+                return;
+            }
+
+            // Records whether sp.Begin ran in one of the three branches below, so that sp.End is
+            // called only to match a Begin.
+            bool FirsCut = false;
+
+            // Side 3 is the fallback when the loose corners are not all below, or all above, the
+            // shared edge in the tested directions. In that case no local plane is begun.
+            this.planeSide = 3;
+            // Both loose corners are below both edge points in Y, so the knee opens downward in Y.
+            // That is side 1, with local Y taken along -Y.
+            if (pelnovel.Compare.LT(lp_non_shared_0.Y, lp_shared[0].Y) && pelnovel.Compare.LT(lp_non_shared_1.Y, lp_shared[0].Y) && pelnovel.Compare.LT(lp_non_shared_0.Y, lp_shared[1].Y) && pelnovel.Compare.LT(lp_non_shared_1.Y, lp_shared[1].Y))
+            {
+                FirsCut = true;
+                sp.AddPoints(new Point[] { lp_shared[0], lp_shared[1], lp_non_shared_0, lp_non_shared_1 });
+
+                sp.AddPolygons(new Polygon[] { pl[0], pl[1] });
+                sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(0, -100, 0)));
+                this.planeSide = 1;
+
+            }
+            else if (pelnovel.Compare.LT(lp_non_shared_0.Z, lp_shared[0].Z) && pelnovel.Compare.LT(lp_non_shared_1.Z, lp_shared[0].Z) && pelnovel.Compare.LT(lp_non_shared_0.Z, lp_shared[1].Z) && pelnovel.Compare.LT(lp_non_shared_1.Z, lp_shared[1].Z))
+            {
+                FirsCut = true;
+                sp.AddPoints(new Point[] { lp_shared[0], lp_shared[1], lp_non_shared_0, lp_non_shared_1 });
+
+                sp.AddPolygons(new Polygon[] { pl[0], pl[1] });
+                sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(0, 0, -100)));
+                this.planeSide = 2;
+
+            }
+            else if (pelnovel.Compare.GT(lp_non_shared_0.Z, lp_shared[0].Z) && pelnovel.Compare.GT(lp_non_shared_1.Z, lp_shared[0].Z) && pelnovel.Compare.GT(lp_non_shared_0.Z, lp_shared[1].Z) && pelnovel.Compare.GT(lp_non_shared_1.Z, lp_shared[1].Z))
+            {
+                FirsCut = true;
+                sp.AddPoints(new Point[] { lp_shared[0], lp_shared[1], lp_non_shared_0, lp_non_shared_1 });
+
+                sp.AddPolygons(new Polygon[] { pl[0], pl[1] });
+                sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(0, 0, 100)));
+                this.planeSide = 4;
+            }
+            // Orders the two faces by the X of their loose corner, so pl[0] and lp_non_shared_0
+            // always belong to the face with the smaller X. The polygons are swapped together with
+            // the points to keep each pair matched.
+            if (pelnovel.Compare.GT(lp_non_shared_0.X, lp_non_shared_1.X))
+            {
+                SwapPoints(ref lp_non_shared_0, ref lp_non_shared_1);
+                Polygon swap = pl[0];
+                pl[0] = pl[1];
+                pl[1] = swap;
+            }
+            // lp_shared[0] is made the higher edge end in Z, which fixes the direction of the edge
+            // vector and the reference point used for seamY below.
+            if (pelnovel.Compare.GT(lp_shared[1].Z, lp_shared[0].Z))
+            {
+                Point swap = lp_shared[0];
+                lp_shared[0] = lp_shared[1];
+                lp_shared[1] = swap;
+            }
+
+            // Replaces each loose corner with the highest off-edge point of its own face. This has
+            // to come after the face swap, so each corner is searched in its matching polygon.
+            foreach (Point p in pl[0].Points)
+            {
+                if (pelnovel.Compare.GT(p.Z, lp_non_shared_0.Z) && !lp_shared.Contains(p))
+                {
+                    lp_non_shared_0 = new Point(p);
+                }
+            }
+            foreach (Point p in pl[1].Points)
+            {
+                if (pelnovel.Compare.GT(p.Z, lp_non_shared_1.Z) && !lp_shared.Contains(p))
+                {
+                    lp_non_shared_1 = new Point(p);
+                }
+            }
+            double d1;
+            double d2;
+
+            // d1 and d2 are the two Z values of the input points in sorted order, and seamY is
+            // measured from d1. For example, with input Z values 0 and 300 and an upper edge end
+            // at Z 250, d1 is 0 if SortRange puts the smaller value first, which gives seamY 250.
+            SortRange(p1.Z, p2.Z, out d1, out d2);
+
+            // Normal to the seam inside the plane spanned by the edge and -X. Both face angles are
+            // measured from it.
+            Vector nvec = pelnovel.Geo.GetNormalVectorInPlane(new Vector(lp_shared[1] - lp_shared[0]), new Vector(-100, 0, 0));
+
+            // offset shifts the seam position along the part X axis into export coordinates.
+            double seamX = lp_shared[0].X + offset;
+
+            double seamY = Math.Abs(d1 - lp_shared[0].Z);
+            double inputPly = 0;
+            double edgeAngle = GeometryExtensions.ToDegrees(new Vector(100, 0, 0).GetAngleBetween(new Vector(lp_shared[1] - lp_shared[0])));
+            double firstAngle = GeometryExtensions.ToDegrees(nvec.GetAngleBetween(new Vector(lp_non_shared_0 - lp_shared[0])));
+            double secondAngle = GeometryExtensions.ToDegrees(nvec.GetAngleBetween(new Vector(lp_non_shared_1 - lp_shared[0])));
+
+            double angleC1 = 0;
+            double angleC2 = 0;
+            // firstDepth pairs the first corner with edge end 0, and secondDepth pairs the second
+            // corner with edge end 1. Both are Y distances only.
+            double firstDepth = Math.Abs(lp_non_shared_0.Y - lp_shared[0].Y);
+            double secondDepth = Math.Abs(lp_non_shared_1.Y - lp_shared[1].Y);
+            double seamLength = Math.Abs(lp_shared[0].Z - lp_shared[1].Z);
+            string cutName = "Kneecut cut" + "_cutType_" + this.planeSide.ToString();
+
+            ReferencePlane rp = new ReferencePlane(0, 0, 0, 100, 0, 0, 0, 100, 0);
+            partItem.AddProcessing(new Processing(
+                cutName + " exp " + this.processingCount.ToString(),
+                ExportConstants.BTLProcessingsTypes.KneeCrop,
+                planeSide,
+                rp,
+                processingCount,
+                new ProcessingParameter[] { 
+             new ProcessingParameter("Seamx",seamX),
+             new ProcessingParameter("Seamy",seamY ),
+             new ProcessingParameter("inputPly",inputPly),
+             new ProcessingParameter("Ra",edgeAngle),
+             new ProcessingParameter("RA",firstAngle) ,
+             new ProcessingParameter("Rb",secondAngle),
+             new ProcessingParameter("Rc", angleC1),
+             new ProcessingParameter("RC", angleC2),
+             new ProcessingParameter("PLzs",firstDepth),
+             new ProcessingParameter("PLys",secondDepth),
+             new ProcessingParameter("PLxs",seamLength),
+             new ProcessingParameter("PLX",0),
+             new ProcessingParameter("PLY",0),
+             }
+                ));
+
+            // processingCount both numbers the processing and makes its name unique, so it must go
+            // up only after AddProcessing.
+            this.processingCount++;
+
+            LogEvent(ExportConstants.eventTypes.INFO, part.Identifier.ID.ToString(), mainForm.Localization.GetText("Kneecut cut"), string.Empty, partItem.exportedPart.Identifier.ID.ToString(), partItem.exportedPart.Name, partItem.exportedPart.Profile.ProfileString);
+
+            this.exportedCount++;
+
+            // Closes the plane opened by sp.Begin. When no branch began a plane, End is not
+            // called.
+            if (FirsCut) sp.End();
+        }
+    }
+
+    private void ExportSolidCut(Part p, Part cP, pelnovel.SetPlane sp, List<CutForExport> cuts, T3D.Point point1, T3D.Point point2)
+    {
+        Solid solid = p.GetSolid();
+
+        T3D.Point p1 = new Point(solid.MaximumPoint);
+        T3D.Point p2 = new Point(solid.MinimumPoint);
+
+        T3D.Point p3 = new Point(point1);
+        T3D.Point p4 = new Point(point2);
+
+        // These four points are handed to the plane so they are moved with it when Begin runs. The
+        // local copies are used afterward, and the point1 and point2 arguments remain as given.
+        sp.AddPoints(new Point[] { p1, p2, p3, p4 });
+
+        this.planeSide = 3;
+        T3D.Point axisY = new T3D.Point(0, 100, 0);
+
+        // The part's solid box reaches at least as far as point1 and point2 in Y on both sides, so
+        // the cut is taken from the top, side 4 with local Y along Z. Otherwise the default is
+        // side 3 with local Y along Y.
+        if (pelnovel.Compare.GE(p1.Y, point1.Y) && pelnovel.Compare.LE(p2.Y, point2.Y))
+        {
+            axisY = new T3D.Point(0, 0, 100);
+            this.planeSide = 4;
+        }
+
+        sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(axisY)));
+
+        Point lp_non_shared_0 = null;
+        Point lp_non_shared_1 = null;
+
+        // The arguments pass p2 (minimum) before p1 (maximum), and p4 before p3. This ordering is
+        // deliberate and must be kept.
+        FindSectionExtremePoints(p, p2, p1, p4, p3, out lp_non_shared_0, out lp_non_shared_1);
+
+        // When no section corners are found, nothing is exported, and the plane begun above stays
+        // open because sp.End is only inside this block.
+        if (lp_non_shared_0 != null && lp_non_shared_1 != null)
+        {
+            // Orders both point pairs so that p3 and p1 hold the larger Y. The swap has to happen
+            // before ComputeCutOffsets, which receives p2.
+            if (pelnovel.Compare.LT(p3.Y, p4.Y))
+            {
+                SwapPoints(ref p3, ref p4);
+            }
+            if (pelnovel.Compare.LT(p1.Y, p2.Y))
+            {
+                SwapPoints(ref p1, ref p2);
+            }
+
+            double d4;
+            double d5;
+            ComputeCutOffsets(p2, point2, point1, lp_non_shared_0, lp_non_shared_1, out d4, out d5, cuts);
+
+            double posX = lp_non_shared_0.X + offset;
+            double angle = GetAngleInDegrees(new Vector(lp_non_shared_1 - lp_non_shared_0), new Vector(100, 0, 0));
+            // The X extent of the part's bounding box is exported as RefPointShiftX.
+            double length = Math.Abs(p1.X - p2.X);
+
+
+            string cutName = "HorizontalPlaneCut" + "_cutType_" + this.planeSide.ToString();
+            ReferencePlane rp = new ReferencePlane(0, 0, 0, 100, 0, 0, 0, 100, 0);
+            partItem.AddProcessing(new Processing(
+                cutName + " exp " + this.processingCount.ToString(),
+                ExportConstants.BTLProcessingsTypes.Plane,
+                planeSide,
+                rp,
+                processingCount,
+                new ProcessingParameter[] { 
+             new ProcessingParameter("PosX",posX),
+             new ProcessingParameter("AngleY",angle),
+             new ProcessingParameter("DepthMin",d4),
+             new ProcessingParameter("FlangeThickness",d5) ,
+             new ProcessingParameter("RefPointShiftX",length),
+             }
+                    ));
+
+
+            this.processingCount++;
+            LogEvent(ExportConstants.eventTypes.INFO, p.Identifier.ID.ToString(), mainForm.Localization.GetText("Horizonatl Plane cut"), string.Empty, partItem.exportedPart.Identifier.ID.ToString(), partItem.exportedPart.Name, partItem.exportedPart.Profile.ProfileString);
+
+            this.exportedCount++;
+            sp.End();
+        }
+    }
+
+    private void ExportLineCut(Part p, List<Polygon> pn, T3D.Point point1, T3D.Point point2, T3D.Point point3, T3D.Point point4, Part cP)
+    {
+        T3D.Point up = new Point(point1);
+        T3D.Point p1 = new Point(point2);
+        T3D.Point p2 = new Point(point3);
+        T3D.Point p3 = new Point(point4);
+
+        pelnovel.SetPlane sp = new pelnovel.SetPlane(model);
+
+        // The corner points are registered with the plane so they are transformed by a later
+        // Begin. p3.X is used afterward as the part's end X.
+        sp.AddPoints(new Point[] { p2, p3, up, p1 });
+
+        List<Polygon> listPoly = GetPolygonsInsideFaces(p, pn);
+
+        if (listPoly != null)
+        {
+
+            if (listPoly.Count > 1)
+            {
+                List<LineSegment> list = new List<LineSegment>();
+
+                // Adjacent faces (i27 and i27+1) that share exactly two points contribute their
+                // common edge as a fold line.
+                for (int i27 = 0; i27 < listPoly.Count - 1; ++i27)
+                {
+                    List<Point> sl = new List<Point>();
+                    foreach (Point point in listPoly[i27].Points)
+                        if (listPoly[i27 + 1].Points.Contains(point))
+                            sl.Add(new Point(point));
+                    if (sl.Count == 2)
+                        list.Add(new LineSegment(sl[0], sl[1]));
+                }
+
+
+                // When only one fold was found between neighbours, a second one is searched for in
+                // every face. It is made of the points lying on a fold end's level, in Y when the
+                // first fold is level in Y and in Z otherwise.
+                if (list.Count == 1)
+                {
+                    for (int i27 = 0; i27 < listPoly.Count; ++i27)
+                    {
+                        List<Point> sl = new List<Point>();
+                        foreach (Point p4 in listPoly[i27].Points)
+                        {
+                            if (pelnovel.Compare.EQ(list[0].Point1.Y, list[0].Point2.Y))
+                            {
+                                if (MatchesSegmentEndY(list, p4))
+                                    sl.Add(new Point(p4));
+                            }
+                            else if (MatchesSegmentEndZ(list, p4))
+                                sl.Add(new Point(p4));
+                        }
+                        if (sl.Count == 2)
+                        {
+                            list.Add(new LineSegment(sl[0], sl[1]));
+                            break;
+                        }
+                    }
+                }
+
+
+                // The knee needs exactly two fold lines. Any other count exports nothing.
+                if (list.Count == 2)
+                {
+                    Point p4 = new Point(p.GetSolid().MaximumPoint);
+
+                    LineSegment ls1;
+                    LineSegment ls2;
+                    Vector v1;
+                    int Direct;
+                    // Direct is 1 when the part's maximum X reaches up to or past point1, and the
+                    // cut is then measured toward -X. Direct is 2 otherwise. ls1 is the fold
+                    // nearer the cut side in X, and ls2 is the other one.
+                    if (pelnovel.Compare.GE(p4.X, up.X))
+                    {
+                        Direct = 1;
+                        v1 = new Vector(-100, 0, 0);
+
+                        if (pelnovel.Compare.GT(list[0].Point1.X, list[1].Point1.X))
+                        {
+                            ls1 = list[0];
+                            ls2 = list[1];
+                        }
+                        else
+                        {
+                            ls1 = list[1];
+                            ls2 = list[0];
+                        }
+                    }
+                    else
+                    {
+                        Direct = 2;
+                        v1 = new Vector(100, 0, 0);
+
+                        if (pelnovel.Compare.LT(list[0].Point1.X, list[1].Point1.X))
+                        {
+                            ls1 = list[0];
+                            ls2 = list[1];
+                        }
+                        else
+                        {
+                            ls1 = list[1];
+                            ls2 = list[0];
+                        }
+                    }
+
+                    // p6 is an off-fold point of a face that touches ls2 but not ls1. It shows
+                    // which way the sloped face leans.
+                    Point p6 = null;
+
+                    foreach (Polygon polygon in listPoly)
+                    {
+                        if (polygon.Points.Contains(ls2.Point1) && !polygon.Points.Contains(ls1.Point1))
+                        {
+                            foreach (Point point in polygon.Points)
+                            {
+                                if (point != ls2.Point1 && point != ls2.Point2)
+                                {
+                                    p6 = new Point(point);
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                    if (p6 != null)
+                    {
+                        bool flag = false;
+
+                        this.planeSide = 3;
+                        // When the fold ls1 runs mostly along Y, the side is picked from p6's Z.
+                        // Otherwise it is picked from p6's Y. When no branch matches, side 3 is
+                        // kept and no plane is begun.
+                        if (pelnovel.Compare.LT(Math.Abs(ls1.Point1.Z - ls1.Point2.Z), Math.Abs(ls1.Point1.Y - ls1.Point2.Y)))
+                        {
+                            if (pelnovel.Compare.EQ(p6.Z, p1.Z) || pelnovel.Compare.LT(p6.Z, ls2.Point1.Z) && pelnovel.Compare.LT(p6.Z, ls2.Point2.Z))
+                            {
+                                flag = true;
+                                this.planeSide = 2;
+                                sp.AddPoints(new Point[] { ls1.Point1, ls1.Point2, ls2.Point1, ls2.Point2 });
+                                sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(0, 0, -100)));
+                            }
+                            else if (pelnovel.Compare.EQ(p6.Z, p2.Z) || pelnovel.Compare.GT(p6.Z, ls2.Point1.Z) && pelnovel.Compare.GT(p6.Z, ls2.Point2.Z))
+                            {
+                                flag = true;
+                                this.planeSide = 4;
+                                sp.AddPoints(new Point[] { ls1.Point1, ls1.Point2, ls2.Point1, ls2.Point2 });
+                                sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(0, 0, 100)));
+                            }
+                        }
+                        else if (pelnovel.Compare.EQ(p6.Y, p1.Y) || pelnovel.Compare.LT(p6.Y, ls2.Point1.Y) && pelnovel.Compare.LT(p6.Y, ls2.Point2.Y))
+                        {
+                            flag = true;
+                            this.planeSide = 1;
+                            sp.AddPoints(new Point[] { ls1.Point1, ls1.Point2, ls2.Point1, ls2.Point2 });
+                            sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(0, -100, 0)));
+                        }
+                        // Each fold is made to run from the higher Z end to the lower one, so
+                        // angle and depth use a fixed direction.
+                        if (pelnovel.Compare.LT(ls1.Point1.Z, ls1.Point2.Z))
+                        {
+                            ls1 = new LineSegment(ls1.Point2, ls1.Point1);
+                        }
+                        if (pelnovel.Compare.LT(ls2.Point1.Z, ls2.Point2.Z))
+                        {
+                            ls2 = new LineSegment(ls2.Point2, ls2.Point1);
+                        }
+
+                        // The fold ls2 is rebuilt with X measured from 0 when Direct is 2 (with
+                        // offset added), or ending at the part end p3.X when Direct is 1, keeping
+                        // its length in X. For example, a fold from X 40 to 10 with p3.X 1000
+                        // becomes 970 to 1000.
+                        double shiftX = 0;
+                        LineSegment ls;
+                        if (Direct == 2)
+                        {
+                            shiftX = offset;
+
+                            if (pelnovel.Compare.LT(ls2.Point2.X, ls2.Point1.X))
+                            {
+                                ls = new LineSegment(new Point(Math.Abs(ls2.Point2.X - ls2.Point1.X), ls2.Point1.Y, ls2.Point1.Z), new Point(0, ls2.Point2.Y, ls2.Point2.Z));
+                            }
+                            else
+                            {
+                                ls = new LineSegment(new Point(0, ls2.Point1.Y, ls2.Point1.Z), new Point(Math.Abs(ls2.Point2.X - ls2.Point1.X), ls2.Point2.Y, ls2.Point2.Z));
+                            }
+                        }
+                        else if (pelnovel.Compare.GT(ls2.Point2.X, ls2.Point1.X))
+                        {
+                            ls = new LineSegment(new Point(p3.X - Math.Abs(ls2.Point2.X - ls2.Point1.X), ls2.Point1.Y, ls2.Point1.Z), new Point(p3.X, ls2.Point2.Y, ls2.Point2.Z));
+                        }
+                        else
+                        {
+                            ls = new LineSegment(new Point(p3.X, ls2.Point1.Y, ls2.Point1.Z), new Point(p3.X - Math.Abs(ls2.Point2.X - ls2.Point1.X), ls2.Point2.Y, ls2.Point2.Z));
+                        }
+                        GeometricPlane gp = new GeometricPlane(ls.Point1, new Vector(ls.Point2 - ls.Point1), new Vector(0, 100, 0));
+
+                        Vector v2 = new Vector(ls2.Point2 - ls2.Point1);
+                        // Turns the fold direction by 90° about Y (x,z → z,-x) to get a line
+                        // across the fold. Where it meets the rebuilt plane gives the DepthMax
+                        // distance.
+                        v2 = new Vector(v2.Z, v2.Y, -v2.X);
+                        Point p7 = Intersection.LineToPlane(new Line(ls2.Point1, ls2.Point1 + v2), gp);
+                        double d1;
+                        double d2;
+                        // The output order is d2 then d1, the reverse of the call above, and depth
+                        // is measured from d2.
+                        SortRange(p1.Y, p2.Y, out d2, out d1);
+                        // When the line does not meet the plane, no processing is added, but the
+                        // plane begun above is still closed.
+                        if (p7 != null)
+                        {
+                            double posX = ls.Point1.X + shiftX;
+                            double posY = 0;
+                            double angle = GeometryExtensions.ToDegrees(v1.GetAngleBetween(new Vector(ls2.Point2 - ls2.Point1)));
+                            double depth = Math.Abs(d2 - ls2.Point1.Y);
+                            double distance = Distance.PointToPoint(ls2.Point1, p7);
+                            double transformation = 0;
+                            string cutName = Direct.ToString() + "_Knee_Plane_cutType_" + this.planeSide.ToString();
+                            ReferencePlane rp = new ReferencePlane(0, 0, 0, 100, 0, 0, 0, 100, 0);
+
+                            partItem.AddProcessing(new Processing(
+                                cutName + " exp " + this.processingCount.ToString(),
+                                ExportConstants.BTLProcessingsTypes.TopPlane,
+                                planeSide,
+                                rp,
+                                processingCount,
+                                new ProcessingParameter[] { 
+             new ProcessingParameter("AngleX",posX),
+             new ProcessingParameter("AngleY",posY ),
+             new ProcessingParameter("AngleZ",angle),
+             new ProcessingParameter("DepthMin",depth) ,
+             new ProcessingParameter("DepthMax",distance) ,
+             new ProcessingParameter("Transformation",transformation) 
+             }
+                   ));
+
+
+
+                            this.processingCount++;
+
+                            LogEvent(ExportConstants.eventTypes.INFO, p.Identifier.ID.ToString(), mainForm.Localization.GetText("Knee cut"), string.Empty, partItem.exportedPart.Identifier.ID.ToString(), partItem.exportedPart.Name, partItem.exportedPart.Profile.ProfileString);
+
+                            this.exportedCount++;
+                        }
+                        if (flag)
+                            sp.End();
+                    }
+                }
+            }
+        }
+    }
+};
+
+#endregion

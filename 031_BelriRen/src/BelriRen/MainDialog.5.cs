@@ -1,0 +1,807 @@
+namespace BelriRen
+{
+    using pelnovel;
+    using cs_Zoom;
+    using pelnovel.ExceptionHandling;
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.IO;
+    using System.Windows.Forms;
+    using Tekla.Structures;
+    using Tekla.Structures.Datatype;
+    using Tekla.Structures.Dialog;
+    using Tekla.Structures.Dialog.UIControls;
+    using Tekla.Structures.Geometry3d;
+    using Tekla.Structures.Model;
+    using Tekla.Structures.Model.UI;
+    using Point = Tekla.Structures.Geometry3d.Point;
+
+    public partial class MainDialog : ApplicationFormBase
+    {
+		private void DrawColumnGuides(object a, PaintEventArgs b) {
+			Pen c = new Pen(System.Drawing.Color.FromArgb(0xff, 0, 0, 0), 2f);
+			// Each guide x-position adds up the widths of all columns to its left, so every line
+			// sits on a column group boundary. The extra 2 pixels shift all later lines by the
+			// same amount.
+			int num1 = (this.idColumn.Width + this.descriptionColumn.Width) + 2;
+			int num2 = (this.calendarColumn2.Width + this.comboColumn3.Width) + num1;
+			int num3 = this.categoryColumn.Width + num2;
+			int num4 = (this.gridColumn24.Width + this.gridColumn25.Width) + this.depthColumn.Width;
+			num4 += (this.gridColumn27.Width + this.gridColumn28.Width) + num3;
+			int num5 = (this.gridColumn29.Width + this.endPointColumn.Width) + this.gridColumn31.Width;
+			num5 += this.gridColumn32.Width + this.gridColumn33.Width;
+			num5 += this.gridColumn34.Width + this.angleColumn.Width;
+			num5 += num4;
+			int num6 = (this.gridColumn36.Width + this.areaColumn.Width) + this.gridColumn38.Width;
+			num6 += (this.gridColumn39.Width + this.gridColumn40.Width) + num5;
+			// Starting at -100 makes each line reach above the painted area, so it covers the top
+			// edge.
+			b.Graphics.DrawLine(c, num1, -100, num1, this.selectionGrid.Height);
+			b.Graphics.DrawLine(c, num2, -100, num2, this.selectionGrid.Height);
+			b.Graphics.DrawLine(c, num3, -100, num3, this.selectionGrid.Height);
+			b.Graphics.DrawLine(c, num4, -100, num4, this.selectionGrid.Height);
+			b.Graphics.DrawLine(c, num5, -100, num5, this.selectionGrid.Height);
+			b.Graphics.DrawLine(c, num6, -100, num6, this.selectionGrid.Height);
+			// Refreshing layoutPanel from inside a paint handler can trigger another repaint.
+			this.layoutPanel.Refresh();
+		}
+
+		private void HandleRowsAdded(object a, DataGridViewRowsAddedEventArgs b) {
+			int rowCount = this.selectionGrid.RowCount;
+			if (rowCount > 0) {
+				// Any added row sets FlagSix, the same flag Apply sets.
+				this.FlagSix = true;
+				this.MarkLastRowReadOnly();
+			}
+		}
+
+		private void MarkLastRowReadOnly() {
+			try {
+				// The newest last row gets these six columns locked, and the row above is
+				// unlocked, so only the final row's columns stay read-only.
+				int num2 = this.selectionGrid.RowCount - 1;
+				foreach (DataGridViewCell cell in this.selectionGrid.Rows[num2].Cells) {
+					if (((((cell.ColumnIndex == this.calendarColumn2.Index) || (cell.ColumnIndex == this.comboColumn3.Index)) || (cell.ColumnIndex == this.gridColumn24.Index)) || ((cell.ColumnIndex == this.endPointColumn.Index) || (cell.ColumnIndex == this.gridColumn29.Index))) || (cell.ColumnIndex == this.gridColumn36.Index)) {
+						cell.ReadOnly = true;
+					}
+				}
+				// For a single-row grid this indexes row -1 and throws; the empty catch then
+				// swallows it after the last row was already handled.
+				foreach (DataGridViewCell cell2 in this.selectionGrid.Rows[num2 - 1].Cells) {
+					if (((((cell2.ColumnIndex == this.calendarColumn2.Index) || (cell2.ColumnIndex == this.comboColumn3.Index)) || (cell2.ColumnIndex == this.gridColumn24.Index)) || ((cell2.ColumnIndex == this.endPointColumn.Index) || (cell2.ColumnIndex == this.gridColumn29.Index))) || (cell2.ColumnIndex == this.gridColumn36.Index)) {
+						cell2.ReadOnly = false;
+					}
+				}
+			} catch {
+			}
+		}
+
+		private void OnSelectionChanged2(object a, EventArgs b) {
+			// FlagThree guards against re-entry: selecting rows in code raises selection events
+			// again, and those calls must do nothing until the finally block sets the flag back.
+			if (this.FlagThree) {
+				try {
+					this.FlagThree = false;
+					this.CollectSelectedRowIndexes2();
+					this.MapSelectedIndexesToGrid();
+					this.SelectObjectsAndZoom();
+				} catch (Exception exception) {
+					try {
+						// On any failure the parts selection is cleared so the grid does not show
+						// a half-applied selection.
+						this.ClearRowSelection();
+					} catch {
+					}
+				} finally {
+					this.FlagThree = true;
+				}
+			}
+		}
+
+		private void CollectSelectedRowIndexes2() {
+			this.MarkedIds.Clear();
+			for (int i = 0; i < this.selectionGrid.SelectedRows.Count; i++) {
+				this.MarkedIds.Add(this.selectionGrid.SelectedRows[i].Index);
+			}
+			// Sorted then reversed, so MarkedIds ends up holding the selected row indexes in
+			// descending order.
+			this.MarkedIds.Sort();
+			this.MarkedIds.Reverse();
+		}
+
+		private void MapSelectedIndexesToGrid() {
+			this.HiddenIds.Clear();
+			foreach (int num in this.MarkedIds) {
+				for (int j = 0; j < this.ViewState.Rows.Count; j++) {
+					int? bjy = this.ViewState.Rows[j].GroupNumber;
+					// MarkedIds holds selectionGrid row indexes and is used directly as an index
+					// into ViewState.Groups, so both must list groups in the same order.
+					int bku = this.ViewState.Groups[num].Number;
+					// The HasValue test keeps rows without a group from matching a group whose
+					// number equals the default of zero.
+					if ((bjy.GetValueOrDefault() == bku) && bjy.HasValue) {
+						this.HiddenIds.Add(j);
+					}
+				}
+			}
+			this.HiddenIds.Sort();
+			this.HiddenIds.Reverse();
+			this.ClearRowSelection();
+			// HiddenIds is sorted descending when rows are selected, so the loop walks from the
+			// bottom of partsGrid upward.
+			for (int i = 0; i < this.HiddenIds.Count; i++) {
+				this.partsGrid.Rows[this.HiddenIds[i]].Selected = true;
+			}
+			if (this.HiddenIds.Count > 0) {
+				// Reversed back to ascending so index 0 is the topmost selected row, which becomes
+				// the first visible row.
+				this.HiddenIds.Reverse();
+				this.partsGrid.FirstDisplayedScrollingRowIndex = this.HiddenIds[0];
+			}
+		}
+
+		private void RestoreRowSelection() {
+			List<int> list = new List<int>();
+			foreach (int num in this.HiddenIds) {
+				int num2 = this.ViewState.Rows[num].GroupNumber.GetValueOrDefault();
+				bool flag = false;
+				// Collects each distinct group number once; a row whose GroupNumber is null counts
+				// as group 0 here.
+				foreach (int num3 in list) {
+					if (num3 == num2) {
+						flag = true;
+						break;
+					}
+				}
+				if (!flag) {
+					list.Add(num2);
+				}
+			}
+			list.Sort();
+			bool flag2 = true;
+			foreach (DataGridViewRow row in this.selectionGrid.Rows) {
+				if (row.Cells[this.idColumn.Index].Value != null) {
+					int num4 = (int) row.Cells[this.idColumn.Index].Value;
+					bool flag = false;
+					foreach (int num5 in list) {
+						if (num5 == num4) {
+							flag = true;
+							if (flag2) {
+								flag2 = false;
+								// Only the first matching row scrolls the grid, so the view lands
+								// on the lowest group row in grid order.
+								this.selectionGrid.FirstDisplayedScrollingRowIndex = row.Index;
+							}
+							break;
+						}
+					}
+					// Rows are selected only when their id is in the collected group list, so any
+					// earlier grid selection is replaced, not extended.
+					row.Selected = flag;
+				} else {
+					row.Selected = false;
+				}
+			}
+		}
+
+		private void OnApplyClick(object obj0, EventArgs e)
+		{
+			this.FlagSix = true;
+			foreach (int id in this.GetSelectedGroupIds())
+			{
+				this.ViewState.RemoveGroup(id);
+			}
+			this.RefreshGrids(true);
+		}
+
+		private void OnSaveClick(object obj0, EventArgs e)
+		{
+			// With no groups the question is skipped and the rows are arranged straight away.
+			DialogResult ret = DialogResult.Yes;
+			if (this.ViewState.Groups.Count > 0)
+			{
+				ret = MessageBox.Show(LocalizeForm.Localization.GetText("Copy to all Selected objects?") + "\n" + LocalizeForm.Localization.GetText("Warning : Adding TSObject(user) !!"), Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+			}
+			// Combo index 0, or any index not listed, keeps TSObject as the arrange mode.
+			PartListBuilder.ArrangeMode iO = PartListBuilder.ArrangeMode.TSObject;
+			switch (this.endCombo4.SelectedIndex)
+			{
+				case 1:
+					iO = PartListBuilder.ArrangeMode.IO;
+					break;
+
+				case 2:
+					iO = PartListBuilder.ArrangeMode.TSObject_User;
+					break;
+			}
+			if (ret == DialogResult.Yes)
+			{
+				this.ViewState.ArrangeRows(iO);
+				this.RefreshGrids(true);
+				this.FlagFive = true;
+			}
+		}
+
+		private void OnRefreshClick(object a, EventArgs b)
+		{
+			this.LoadProfiles(false);
+		}
+
+		private void OnTypeFilterChanged(object a, EventArgs b)
+		{
+			switch (this.optionCombo2.SelectedIndex)
+			{
+				case 0:
+					this.FilterMode = TypeFilters.None;
+					break;
+
+				case 1:
+					this.FilterMode = TypeFilters.Exclude;
+					break;
+
+				case 2:
+					this.FilterMode = TypeFilters.Only;
+					break;
+			}
+		}
+
+		private void OnFilterEnabledChanged(object a, EventArgs b)
+		{
+			if (this.filterEnableComboBox.SelectedIndex == 0)
+			{
+				this.filterTextBox.Enabled = false;
+			}
+			else
+			{
+				this.filterTextBox.Enabled = true;
+			}
+		}
+
+		private void OnVolumeTypeChanged(object a, EventArgs b)
+		{
+			switch (this.dateCombo.SelectedIndex)
+			{
+				case 0:
+					this.VolumeKind = TypeOfVolume.TSVolume;
+					break;
+
+				default:
+					this.VolumeKind = TypeOfVolume.BoxVolume;
+					break;
+			}
+			this.RefreshGrids(false);
+		}
+
+		private void OnFirstIntChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				// Text that does not parse leaves the previous default in place. The same applies
+				// to the numeric handlers below.
+				VolumeTotals.DefaultNumber = int.Parse(this.dateTextBox1.Text);
+			}
+			catch
+			{
+			}
+		}
+
+		private void OnNameChanged(object sender, EventArgs e)
+		{
+			VolumeTotals.DefaultName = this.dateTextBox2.Text;
+		}
+
+		private void OnDateChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				VolumeTotals.DefaultDate = this.datePicker.Value;
+			}
+			catch
+			{
+			}
+		}
+
+		private void OnFirstDoubleChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				VolumeTotals.DefaultCapacity = double.Parse(this.dateTextBox3.Text);
+			}
+			catch
+			{
+			}
+		}
+
+		private void OnSecondDoubleChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				VolumeTotals.DefaultBase = double.Parse(this.dateTextBox5.Text);
+			}
+			catch
+			{
+			}
+		}
+
+		private void OnThirdDoubleChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				VolumeTotals.DefaultPercent = double.Parse(this.dateTextBox4.Text);
+			}
+			catch
+			{
+			}
+		}
+
+		private void OnSecondIntChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				VolumeTotals.DefaultLimit = int.Parse(this.dateTextBox6.Text);
+			}
+			catch
+			{
+			}
+		}
+
+		private void OnFourthDoubleChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				VolumeTotals.DefaultWidthLimit = double.Parse(this.fourthDoubleTextBox.Text);
+			}
+			catch
+			{
+			}
+		}
+
+		private void OnFifthDoubleChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				VolumeTotals.DefaultDepthLimit = double.Parse(this.fifthDoubleTextBox.Text);
+			}
+			catch
+			{
+			}
+		}
+
+		private void OnSixthDoubleChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				VolumeTotals.DefaultHeightLimit = double.Parse(this.sixthDoubleTextBox.Text);
+			}
+			catch
+			{
+			}
+		}
+
+		private void RefreshModelPath()
+		{
+			// PendingMessage holds the model path used later by BuildProfileList to read the
+			// XS_FIRM folder.
+			this.PendingMessage = this.ActiveModelInfo.ModelPath;
+			// Both calls marshal to the UI thread and run in order, so model info is refreshed
+			// before the profile list is rebuilt.
+			base.Invoke(new MethodInvoker(this.UpdateModelInfo));
+			base.Invoke(new MethodInvoker(this.ReloadProfiles));
+		}
+
+		private void UpdateModelInfo()
+		{
+			this.ActiveModelInfo = this.CurrentModel.GetInfo();
+			this.WriteResourceFiles();
+			this.OnImageSelectionChanged(null, null);
+		}
+
+		private List<string> BuildProfileList(List<string> folders)
+		{
+			List<string> list = new List<string>();
+			List<string> list2 = new List<string>();
+			// After sorting, duplicates are next to each other; removing at i and stepping back
+			// rechecks the new neighbour. Comparing the last item with index 0 only matters when
+			// all entries are equal. For example, "a","a","b" becomes "a","b".
+			folders.Sort();
+			int num = 0;
+			for (int i = 0; i < folders.Count; i++)
+			{
+				num = i + 1;
+				if (num == folders.Count)
+				{
+					num = 0;
+				}
+				if ((folders[i] == folders[num]) && (i != num))
+				{
+					folders.RemoveAt(i);
+					i--;
+				}
+			}
+			foreach (string str in folders)
+			{
+				try
+				{
+					// list2 is cleared after each folder so files are never listed twice. A folder
+					// that cannot be read is skipped, and so are any of its files after the
+					// failure.
+					list2.AddRange(Directory.GetFiles(str));
+					foreach (string str2 in list2)
+					{
+						List<string> list3 = new List<string>(str2.Split(new char[] { '\\' }));
+						if ((list3.Count > 0) && (list3[list3.Count - 1] != ""))
+						{
+							List<string> list4 = new List<string>(list3[list3.Count - 1].Split(new char[] { '.' }));
+							// Only names with exactly one dot and an XML extension count, so
+							// "x.y.xml" is ignored, and the name is kept without its extension.
+							if ((list4.Count == 2) && (list4[1].ToUpper() == "XML"))
+							{
+								list.Add(list4[0]);
+							}
+						}
+					}
+					list2.Clear();
+				}
+				catch
+				{
+				}
+			}
+			try
+			{
+				// Profiles in the model's own XS_FIRM folder are added even when no option folders
+				// are given.
+				list2.AddRange(Directory.GetFiles(this.PendingMessage + @"\XS_FIRM"));
+				foreach (string str3 in list2)
+				{
+					List<string> list5 = new List<string>(str3.Split(new char[] { '\\' }));
+					if ((list5.Count > 0) && (list5[list5.Count - 1] != ""))
+					{
+						List<string> list6 = new List<string>(list5[list5.Count - 1].Split(new char[] { '.' }));
+						if ((list6.Count == 2) && (list6[1].ToUpper() == "XML"))
+						{
+							list.Add(list6[0]);
+						}
+					}
+				}
+			}
+			catch
+			{
+			}
+			list.Sort();
+			int num3 = 0;
+			for (int i = 0; i < list.Count; i++)
+			{
+				num3 = i + 1;
+				if (num3 == list.Count)
+				{
+					num3 = 0;
+				}
+				if ((list[i] == list[num3]) && (i != num3))
+				{
+					list.RemoveAt(i);
+					i--;
+				}
+			}
+			return list;
+		}
+
+		private void ReloadProfiles()
+		{
+			this.LoadProfiles(true);
+		}
+
+		private void LoadProfiles(bool reloadSettings)
+		{
+			if (reloadSettings)
+			{
+				string enteredValue = "";
+				string str2 = "";
+				string str3 = "";
+				Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_FIRM", ref enteredValue);
+				Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_SYSTEM_FIRM", ref str2);
+				Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_PROJECT_FIRM", ref str3);
+				this.NameList.Clear();
+				// Each option may hold several folders separated by ';'; empty entries make
+				// GetFiles throw and are skipped by its catch.
+				this.NameList.AddRange(enteredValue.Split(new char[] { ';' }));
+				this.NameList.AddRange(str2.Split(new char[] { ';' }));
+				this.NameList.AddRange(str3.Split(new char[] { ';' }));
+				this.nameFilterBox.Items.Clear();
+				this.nameFilterBox.Items.AddRange(this.BuildProfileList(this.NameList).ToArray());
+				this.ClearProfileSelection();
+			}
+			else
+			{
+				List<string> collection = new List<string>();
+				for (int i = 0; i < this.nameFilterBox.Items.Count; i++)
+				{
+					collection.Add(this.nameFilterBox.Items[i].ToString());
+				}
+				// Throws when nothing is selected, because SelectedItem is then null.
+				this.PartsPathText = this.nameFilterBox.SelectedItem.ToString();
+				List<string> list2 = this.BuildProfileList(new List<string>());
+				for (int i = 0; i < list2.Count; i++)
+				{
+					collection.Remove(list2[i]);
+				}
+				collection.AddRange(list2);
+				collection.Sort();
+				this.nameFilterBox.Items.Clear();
+				this.nameFilterBox.Items.AddRange(this.BuildProfileList(this.NameList).ToArray());
+				// Puts back the profile chosen before the reload; SelectProfile falls back to the
+				// default if that fails.
+				this.SelectProfile(this.PartsPathText);
+			}
+		}
+
+		private void ClearProfileSelection()
+		{
+			try
+			{
+				this.nameFilterBox.SelectedItem = "ACME";
+			}
+			catch
+			{
+			}
+		}
+
+		private void SelectProfile(string a)
+		{
+			try
+			{
+				this.nameFilterBox.SelectedItem = a;
+			}
+			catch
+			{
+				this.ClearProfileSelection();
+			}
+		}
+
+		private bool IsPointGreater(Point a, Point b)
+		{
+			double d = Math.Sqrt(((a.X * a.X) + (a.Y * a.Y)) + (a.Z * a.Z));
+			double p2 = Math.Sqrt(((b.X * b.X) + (b.Y * b.Y)) + (b.Z * b.Z));
+			// Infinite magnitude on a ranks lowest and on b ranks highest, and a is checked first,
+			// so two infinite points return false.
+			if (double.IsInfinity(d))
+			{
+				return false;
+			}
+			if (double.IsInfinity(p2))
+			{
+				return true;
+			}
+			return pelnovel.Compare.GT(d, p2);
+		}
+
+		private void SelectObjectsAndZoom()
+		{
+			Tekla.Structures.Model.UI.ModelObjectSelector selector = new Tekla.Structures.Model.UI.ModelObjectSelector();
+			ArrayList arr = new ArrayList();
+			List<ModelObject> oMObs = new List<ModelObject>();
+			AABB aABB = new AABB();
+			// MaxPoint starts at the origin rather than the lowest value; this box is replaced
+			// before use whenever zoom is enabled.
+			aABB.MaxPoint = new Point(0.0, 0.0, 0.0);
+			aABB.MinPoint = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
+			for (int i = 0; i < this.HiddenIds.Count; i++)
+			{
+				if (this.HiddenIds[i] >= this.ViewState.Rows.Count)
+				{
+					// An index past the row count stops the whole method, so nothing is selected
+					// or committed in that call.
+					return;
+				}
+				arr.Add(this.ViewState.Rows[this.HiddenIds[i]].SourceObject);
+				if (this.advancedCheckBox.Checked)
+				{
+					oMObs.Add(this.ViewState.Rows[this.HiddenIds[i]].SourceObject);
+				}
+			}
+			// Selected flags are stored in the view state only before loading finishes; after that
+			// the model selection is set instead.
+			if (!this.IsLoaded)
+			{
+				this.ViewState.SetSelectedFlags(this.HiddenIds);
+			}
+			if (this.advancedCheckBox.Checked)
+			{
+				aABB = this.GetSelectionBounds(oMObs);
+				// Interval value times 10, rounded, times 7. For example, 1.5 gives 15 * 7 = 105.
+				Zoom.GlobarTime = Convert.ToInt32(this.intervalNumeric.Value * 10M) * 7;
+				Zoom.MoveOnBoundimgBox(aABB);
+			}
+			if (this.IsLoaded)
+			{
+				selector.Select(arr);
+			}
+			this.CurrentModel.CommitChanges();
+		}
+
+		private AABB GetSelectionBounds(List<ModelObject> a)
+		{
+			AABB currentBoundingBox = new AABB();
+			currentBoundingBox.MinPoint = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
+			// Min starts at MaxValue and max at MinValue, so the first object always replaces
+			// both. An empty list returns this inverted box unchanged.
+			currentBoundingBox.MaxPoint = new Point(double.MinValue, double.MinValue, double.MinValue);
+			foreach (ModelObject obj2 in a)
+			{
+				AABB bOXGB = this.GetObjectBounds(obj2);
+				if (pelnovel.Compare.GT(bOXGB.MaxPoint.X, currentBoundingBox.MaxPoint.X))
+				{
+					currentBoundingBox.MaxPoint.X = bOXGB.MaxPoint.X;
+				}
+				if (pelnovel.Compare.GT(bOXGB.MaxPoint.Y, currentBoundingBox.MaxPoint.Y))
+				{
+					currentBoundingBox.MaxPoint.Y = bOXGB.MaxPoint.Y;
+				}
+				if (pelnovel.Compare.GT(bOXGB.MaxPoint.Z, currentBoundingBox.MaxPoint.Z))
+				{
+					currentBoundingBox.MaxPoint.Z = bOXGB.MaxPoint.Z;
+				}
+				if (pelnovel.Compare.LT(bOXGB.MinPoint.X, currentBoundingBox.MinPoint.X))
+				{
+					currentBoundingBox.MinPoint.X = bOXGB.MinPoint.X;
+				}
+				if (pelnovel.Compare.LT(bOXGB.MinPoint.Y, currentBoundingBox.MinPoint.Y))
+				{
+					currentBoundingBox.MinPoint.Y = bOXGB.MinPoint.Y;
+				}
+				// Same test as the others, written the other way round: continue skips the update
+				// unless the new Z is smaller.
+				if (!pelnovel.Compare.LT(bOXGB.MinPoint.Z, currentBoundingBox.MinPoint.Z))
+				{
+					continue;
+				}
+				currentBoundingBox.MinPoint.Z = bOXGB.MinPoint.Z;
+			}
+			return currentBoundingBox;
+		}
+
+		private AABB GetObjectBounds(ModelObject a)
+		{
+			AABB currentBoundingBox = new AABB();
+			currentBoundingBox.MinPoint = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
+			currentBoundingBox.MaxPoint = new Point(double.MinValue, double.MinValue, double.MinValue);
+			Type type = a.GetType();
+			// For assemblies these points keep their extreme starting values, so the merge below
+			// leaves the box built from the parts as it is.
+			Point point = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
+			Point point2 = new Point(double.MinValue, double.MinValue, double.MinValue);
+			if (type == typeof(ReferenceModel))
+			{
+				ReferenceModel model = (ReferenceModel) a;
+				model.GetReportProperty("BOUNDING_BOX_MINX", ref point.X);
+				model.GetReportProperty("BOUNDING_BOX_MINY", ref point.Y);
+				model.GetReportProperty("BOUNDING_BOX_MINZ", ref point.Z);
+				model.GetReportProperty("BOUNDING_BOX_MAXX", ref point2.X);
+				model.GetReportProperty("BOUNDING_BOX_MAXY", ref point2.Y);
+				model.GetReportProperty("BOUNDING_BOX_MAXZ", ref point2.Z);
+			}
+			else if (type == typeof(ReferenceModelObject))
+			{
+				ReferenceModelObject obj3 = (ReferenceModelObject) a;
+				obj3.GetReportProperty("BOUNDING_BOX_MINX", ref point.X);
+				obj3.GetReportProperty("BOUNDING_BOX_MINY", ref point.Y);
+				obj3.GetReportProperty("BOUNDING_BOX_MINZ", ref point.Z);
+				obj3.GetReportProperty("BOUNDING_BOX_MAXX", ref point2.X);
+				obj3.GetReportProperty("BOUNDING_BOX_MAXY", ref point2.Y);
+				obj3.GetReportProperty("BOUNDING_BOX_MAXZ", ref point2.Z);
+			}
+			else if (type == typeof(PourObject))
+			{
+				Solid solid = ((PourObject) a).GetSolid();
+				point = solid.MinimumPoint;
+				point2 = solid.MaximumPoint;
+			}
+			else if (type == typeof(Assembly))
+			{
+				Assembly assembly2 = (Assembly) a;
+				List<Part> tSPs = new List<Part>();
+				this.CollectParts(assembly2, ref tSPs);
+				foreach (Part part in tSPs)
+				{
+					Solid solid2 = part.GetSolid();
+					if (pelnovel.Compare.GT(solid2.MaximumPoint.X, currentBoundingBox.MaxPoint.X))
+					{
+						currentBoundingBox.MaxPoint.X = solid2.MaximumPoint.X;
+					}
+					if (pelnovel.Compare.GT(solid2.MaximumPoint.Y, currentBoundingBox.MaxPoint.Y))
+					{
+						currentBoundingBox.MaxPoint.Y = solid2.MaximumPoint.Y;
+					}
+					if (pelnovel.Compare.GT(solid2.MaximumPoint.Z, currentBoundingBox.MaxPoint.Z))
+					{
+						currentBoundingBox.MaxPoint.Z = solid2.MaximumPoint.Z;
+					}
+					if (pelnovel.Compare.LT(solid2.MinimumPoint.X, currentBoundingBox.MinPoint.X))
+					{
+						currentBoundingBox.MinPoint.X = solid2.MinimumPoint.X;
+					}
+					if (pelnovel.Compare.LT(solid2.MinimumPoint.Y, currentBoundingBox.MinPoint.Y))
+					{
+						currentBoundingBox.MinPoint.Y = solid2.MinimumPoint.Y;
+					}
+					if (pelnovel.Compare.LT(solid2.MinimumPoint.Z, currentBoundingBox.MinPoint.Z))
+					{
+						currentBoundingBox.MinPoint.Z = solid2.MinimumPoint.Z;
+					}
+
+				}
+			}
+			else
+			{
+				// Every other type is cast to Part, so an object of any other type throws here.
+				Solid solid3 = ((Part) a).GetSolid();
+				point = solid3.MinimumPoint;
+				point2 = solid3.MaximumPoint;
+			}
+			if (pelnovel.Compare.GT(point2.X, currentBoundingBox.MaxPoint.X))
+			{
+				currentBoundingBox.MaxPoint.X = point2.X;
+			}
+			if (pelnovel.Compare.GT(point2.Y, currentBoundingBox.MaxPoint.Y))
+			{
+				currentBoundingBox.MaxPoint.Y = point2.Y;
+			}
+			if (pelnovel.Compare.GT(point2.Z, currentBoundingBox.MaxPoint.Z))
+			{
+				currentBoundingBox.MaxPoint.Z = point2.Z;
+			}
+			if (pelnovel.Compare.LT(point.X, currentBoundingBox.MinPoint.X))
+			{
+				currentBoundingBox.MinPoint.X = point.X;
+			}
+			if (pelnovel.Compare.LT(point.Y, currentBoundingBox.MinPoint.Y))
+			{
+				currentBoundingBox.MinPoint.Y = point.Y;
+			}
+			if (pelnovel.Compare.LT(point.Z, currentBoundingBox.MinPoint.Z))
+			{
+				currentBoundingBox.MinPoint.Z = point.Z;
+			}
+			return currentBoundingBox;
+		}
+
+		private void OnModelSelectionChanged()
+		{
+			// Shares the FlagThree guard with the grid handler, so model selections made by this
+			// dialog are not mirrored back into the grids.
+			if (this.FlagThree)
+			{
+				ModelObjectEnumerator selectedObjects = new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
+				this.ClearRowSelection();
+				bool flag = true;
+				while (selectedObjects.MoveNext())
+				{
+					if (selectedObjects.Current != null)
+					{
+						try
+						{
+							// Objects that are not in the view have a negative index and are
+							// skipped; a lookup failure skips only that object.
+							int num = this.ViewState.FindRowIndex(selectedObjects.Current.Identifier.ID);
+							if (num >= 0)
+							{
+								this.partsGrid.Rows[num].Selected = true;
+								if (flag)
+								{
+									// Only the first matching object is passed to the delegate;
+									// later matches are selected in the grid but not passed on.
+									base.Invoke(this.firstSelectedDelegate, new object[] { num });
+									flag = false;
+								}
+							}
+						}
+						catch
+						{
+						}
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,1608 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using pelnovel;
+using Tekla.Structures.Filtering;
+using Tekla.Structures.Filtering.Categories;
+using Tekla.Structures.Geometry3d;
+using System.Globalization;
+using BelriRen;
+
+class PartListBuilder
+{
+    internal static MainDialog Dialog;
+    internal static double VolumeDivisor = 1000000000.0;
+    internal static double ScaleFactor = 1000.0;
+
+    private Tekla.Structures.Model.Model model;
+    public enum PartSortColumn
+    {
+        PartColumn0,
+        PartColumn1,
+        PartColumn2,
+        PartColumn3,
+        PartColumn4,
+        PartColumn5,
+        PartColumn6,
+        PartColumn7,
+        PartColumn8,
+        PartColumn9,
+        PartColumn10,
+        PartColumn11,
+        PartColumn12,
+        PartColumn13,
+        PartColumn14,
+        PartColumn15,
+        PartColumn16,
+        PartColumn17,
+        PartColumn18,
+        PartColumn19,
+        PartColumn20,
+        PartColumn21
+    }
+    public static PartSortColumn ActiveSortColumn;
+    public enum GroupSortColumn
+    {
+        GroupColumn0,
+        GroupColumn1,
+        GroupColumn2,
+        GroupColumn3,
+        GroupColumn4,
+        GroupColumn5,
+        GroupColumn6,
+        GroupColumn7,
+        GroupColumn8,
+        GroupColumn9,
+        GroupColumn10,
+        GroupColumn11,
+        GroupColumn12,
+        GroupColumn13,
+        GroupColumn14,
+        GroupColumn15,
+        GroupColumn16,
+        GroupColumn17,
+        GroupColumn18,
+        GroupColumn19,
+        GroupColumn20,
+        GroupColumn21,
+        GroupColumn22,
+        GroupColumn23,
+        GroupColumn24
+    }
+    public static GroupSortColumn ActiveGroupSortColumn;
+    public enum ArrangeMode
+    {
+        ArrangeByNone,
+        ArrangeByAdd,
+        ArrangeByReplace
+    }
+    private AttributeLookupTable attributeTable;
+    public List<ReportItem> Rows
+    {
+        get
+        {
+            return rows;
+        }
+        protected set
+        {
+            rows = value;
+        }
+    }
+    private List<ReportItem> rows;
+    public List<VolumeTotals> Groups
+    {
+        get
+        {
+            return groups;
+        }
+        protected set
+        {
+            groups = value;
+        }
+    }
+    private List<VolumeTotals> groups;
+    public List<int> DuplicateIndices
+    {
+        get
+        {
+            return duplicateIndices;
+        }
+        protected set
+        {
+            duplicateIndices = value;
+        }
+    }
+    private List<int> duplicateIndices;
+    public List<int> GroupNumbers
+    {
+        get
+        {
+            return groupNumbers;
+        }
+        protected set
+        {
+            groupNumbers = value;
+        }
+    }
+    private List<int> groupNumbers;
+
+    public PartListBuilder(Tekla.Structures.Model.Model a)
+    {
+        model = a;
+        Rows = new List<ReportItem>();
+        DuplicateIndices = new List<int>();
+        Groups = new List<VolumeTotals>();
+        GroupNumbers = new List<int>();
+        attributeTable = new AttributeLookupTable();
+    }
+
+    /// <summary>
+    /// Walks up the parent assemblies and returns the outermost one; an assembly with no parent
+    /// returns itself.
+    /// </summary>
+    private Tekla.Structures.Model.Assembly GetTopAssembly(Tekla.Structures.Model.Assembly a)
+    {
+        for (Tekla.Structures.Model.Assembly assembly = a.GetAssembly(); assembly != null; assembly = assembly.GetAssembly())
+        {
+            a = assembly;
+        }
+        return a;
+    }
+    /// <summary>
+    /// Parts, beams, contour plates and poly beams count as main only when they are the main part
+    /// of their top-level assembly. Assemblies, reference models, reference objects and pours
+    /// always count.
+    /// </summary>
+    private bool IsMainObject(Tekla.Structures.Model.ModelObject a)
+    {
+        Type type = a.GetType();
+        if (type == typeof(Tekla.Structures.Model.Part))
+        {
+            Tekla.Structures.Model.Part part = (Tekla.Structures.Model.Part)a;
+            Tekla.Structures.Model.Assembly assembly = this.GetTopAssembly(part.GetAssembly());
+            return assembly.GetMainPart().Identifier.ID == part.Identifier.ID;
+        }
+        if (type == typeof(Tekla.Structures.Model.Beam))
+        {
+            Tekla.Structures.Model.Beam beam = (Tekla.Structures.Model.Beam)a;
+            Tekla.Structures.Model.Assembly assembly2 = this.GetTopAssembly(beam.GetAssembly());
+            return assembly2.GetMainPart().Identifier.ID == beam.Identifier.ID;
+        }
+        if (type == typeof(Tekla.Structures.Model.ContourPlate))
+        {
+            Tekla.Structures.Model.ContourPlate contourPlate = (Tekla.Structures.Model.ContourPlate)a;
+            Tekla.Structures.Model.Assembly assembly3 = this.GetTopAssembly(contourPlate.GetAssembly());
+            return assembly3.GetMainPart().Identifier.ID == contourPlate.Identifier.ID;
+        }
+        if (type == typeof(Tekla.Structures.Model.PolyBeam))
+        {
+            Tekla.Structures.Model.PolyBeam polyBeam = (Tekla.Structures.Model.PolyBeam)a;
+            Tekla.Structures.Model.Assembly assembly4 = this.GetTopAssembly(polyBeam.GetAssembly());
+            return assembly4.GetMainPart().Identifier.ID == polyBeam.Identifier.ID;
+        }
+        return type == typeof(Tekla.Structures.Model.Assembly) || type == typeof(Tekla.Structures.Model.ReferenceModel) || type == typeof(Tekla.Structures.Model.ReferenceModelObject) || type == typeof(Tekla.Structures.Model.PourObject);
+    }
+    /// <summary>
+    /// Adds a model object as a row at index d, or records it as a duplicate. Returns -1 when
+    /// added, 9 when skipped as not a main object, 10 when reading its values failed, or otherwise
+    /// the index of the existing row. On every path except a successful add, d is decremented so
+    /// the caller's insert position does not move on.
+    /// </summary>
+    public int AddObject(Tekla.Structures.Model.ModelObject a, int b, int c, ref int d, bool e, ModelPropertyForm m)
+    {
+        if (e)
+        {
+            bool flag = this.IsMainObject(a);
+            if (!flag)
+            {
+                d--;
+                return 9;
+            }
+        }
+        bool flag2 = true;
+        int num = b;
+        int i;
+        // num advances by c for each row scanned, but its value is never used afterwards.
+        for (i = 0; i < this.Rows.Count; i++)
+        {
+            num += c;
+            if (this.Rows[i].SourceObject.Identifier.ID == a.Identifier.ID)
+            {
+                flag2 = false;
+                this.DuplicateIndices.Add(i);
+                break;
+            }
+        }
+        if (flag2)
+        {
+            ReportItem item = new ReportItem(a);
+            // An insert position past the end falls back to appending, and d is updated to match.
+            try
+            {
+                this.Rows.Insert(d, item);
+            }
+            catch
+            {
+                d = this.Rows.Count;
+                this.Rows.Insert(d, item);
+            }
+            // A row whose values cannot be read is removed again, so no half-filled row stays in
+            // the list.
+            if (!this.FillRow(a, d, m))
+            {
+                this.Rows.RemoveAt(d);
+                d--;
+                return 10;
+            }
+            return -1;
+        }
+        d--;
+        return i;
+    }
+    /// <summary>
+    /// Fills row b from the object. The common report values are read once up front, then each
+    /// object type takes what it uses. Returns false only for an assembly whose main part is
+    /// missing or is itself an assembly.
+    /// </summary>
+    public bool FillRow(Tekla.Structures.Model.ModelObject a, int b, ModelPropertyForm c)
+    {
+        int num = c.ReadFirstValue(a);
+        int num2 = c.ReadSecondValue(a);
+        int num3 = c.ReadThirdValue(a);
+        int num4 = c.ReadFourthValue(a);
+        double num5 = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(6547), ref num5);
+        double num6 = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(6586), ref num6);
+        double num7 = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(6572), ref num7);
+        double num8 = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(6566), ref num8);
+        double num9 = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(7768), ref num9);
+        string text = "";
+        a.GetReportProperty(StringResourceCache.GetCachedString(7762), ref text);
+        // Levels and centre of gravity are rounded to whole units; the dimensions below keep two
+        // decimals.
+        num5 = Math.Round(num5);
+        num6 = Math.Round(num6);
+        num7 = Math.Round(num7);
+        num8 = Math.Round(num8);
+        num9 = Math.Round(num9);
+        string text2 = "";
+        a.GetReportProperty(StringResourceCache.GetCachedString(7753), ref text2);
+        double num10 = c.ReadReportValue(a);
+        double num11 = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(7803), ref num11);
+        // Volume is reported in cubic millimetres; dividing by 1e9 gives cubic metres. Example:
+        // 2.5e9 becomes 2.5.
+        num11 /= VolumeDivisor;
+        num11 = Math.Round(num11, 2);
+        double num12 = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(7804), ref num12);
+        num12 = Math.Round(num12, 2);
+        double num13 = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(7797), ref num13);
+        num13 = Math.Round(num13, 2);
+        double num14 = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(7790), ref num14);
+        num14 = Math.Round(num14, 2);
+        if (a.GetType() == typeof(Tekla.Structures.Model.ReferenceModelObject))
+        {
+            Tekla.Structures.Model.ReferenceModelObject referenceModelObject = (Tekla.Structures.Model.ReferenceModelObject)a;
+            string text3 = "";
+            this.Rows[b].SequenceNumber = new int?(num);
+            this.Rows[b].Id = new int?(referenceModelObject.Identifier.ID);
+            this.Rows[b].AssemblyPosition = this.attributeTable[AttributeTypes.AssemblyPosition].ayk(a);
+            this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7776);
+            this.Rows[b].Name = this.attributeTable[AttributeTypes.Name].ayk(a);
+            this.Rows[b].Profile = this.attributeTable[AttributeTypes.Profile].ayk(a);
+            text3 = this.attributeTable[AttributeTypes.Class].ayk(a);
+            bool flag = false;
+            // Each attribute of a reference object is tried first as invariant-culture text, then
+            // as a number. A value of zero is retried as a double; for the double attributes below
+            // the retry happens when the value is non-zero.
+            if (text3.Length > 0)
+            {
+                try
+                {
+                    this.Rows[b].PartClass = new int?(int.Parse(text3));
+                    flag = true;
+                }
+                catch
+                {
+                    flag = false;
+                }
+            }
+            if (!flag)
+            {
+                this.Rows[b].PartClass = new int?(this.attributeTable[AttributeTypes.Class].aym(a));
+                if (this.Rows[b].PartClass.GetValueOrDefault() == 0 && this.Rows[b].PartClass.HasValue)
+                {
+                    try
+                    {
+                        this.Rows[b].PartClass = new int?(Convert.ToInt32(this.attributeTable[AttributeTypes.Class].ayl(a)));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            text3 = this.attributeTable[AttributeTypes.TopLevel].ayk(a);
+            if (text3.Length > 0)
+            {
+                try
+                {
+                    // Level attributes are multiplied by 1000, so metres become millimetres.
+                    double num15 = double.Parse(text3, CultureInfo.InvariantCulture) * 1000.0;
+                    this.Rows[b].TopLevel = new double?(num15);
+                }
+                catch
+                {
+                }
+            }
+            text3 = this.attributeTable[AttributeTypes.BottomLevel].ayk(a);
+            if (text3.Length > 0)
+            {
+                try
+                {
+                    double num16 = double.Parse(text3, CultureInfo.InvariantCulture) * 1000.0;
+                    this.Rows[b].BottomLevel = new double?(num16);
+                }
+                catch
+                {
+                }
+            }
+            text3 = this.attributeTable[AttributeTypes.COGX].ayk(a);
+            flag = false;
+            if (text3.Length > 0)
+            {
+                try
+                {
+                    this.Rows[b].CogX = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
+                    flag = true;
+                }
+                catch
+                {
+                    flag = false;
+                }
+            }
+            if (!flag)
+            {
+                this.Rows[b].CogX = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGX].aym(a)));
+                if (pelnovel.Compare.NE(this.Rows[b].CogX.GetValueOrDefault(), 0.0))
+                {
+                    try
+                    {
+                        this.Rows[b].CogX = new double?(this.attributeTable[AttributeTypes.COGX].ayl(a));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            text3 = this.attributeTable[AttributeTypes.COGY].ayk(a);
+            flag = false;
+            if (text3.Length > 0)
+            {
+                try
+                {
+                    this.Rows[b].CogY = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
+                    flag = true;
+                }
+                catch
+                {
+                    flag = false;
+                }
+            }
+            if (!flag)
+            {
+                this.Rows[b].CogY = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGY].aym(a)));
+                if (pelnovel.Compare.NE(this.Rows[b].CogY.GetValueOrDefault(), 0.0))
+                {
+                    try
+                    {
+                        this.Rows[b].CogY = new double?(this.attributeTable[AttributeTypes.COGY].ayl(a));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            text3 = this.attributeTable[AttributeTypes.COGZ].ayk(a);
+            flag = false;
+            if (text3.Length > 0)
+            {
+                try
+                {
+                    this.Rows[b].CogZ = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
+                    flag = true;
+                }
+                catch
+                {
+                    flag = false;
+                }
+            }
+            if (!flag)
+            {
+                this.Rows[b].CogZ = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGZ].aym(a)));
+                if (pelnovel.Compare.NE(this.Rows[b].CogZ.GetValueOrDefault(), 0.0))
+                {
+                    try
+                    {
+                        this.Rows[b].CogZ = new double?(this.attributeTable[AttributeTypes.COGZ].ayl(a));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            this.Rows[b].Material = this.attributeTable[AttributeTypes.Matrial].ayk(a);
+            text3 = this.attributeTable[AttributeTypes.COGY].ayk(a);
+            flag = false;
+            if (text3.Length > 0)
+            {
+                try
+                {
+                    this.Rows[b].CogY = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
+                    flag = true;
+                }
+                catch
+                {
+                    flag = false;
+                }
+            }
+            if (!flag)
+            {
+                this.Rows[b].CogY = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGY].aym(a)));
+                if (pelnovel.Compare.NE(this.Rows[b].CogY.GetValueOrDefault(), 0.0))
+                {
+                    try
+                    {
+                        this.Rows[b].CogY = new double?(this.attributeTable[AttributeTypes.COGY].ayl(a));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            text3 = this.attributeTable[AttributeTypes.Weight].ayk(a);
+            flag = false;
+            if (text3.Length > 0)
+            {
+                try
+                {
+                    this.Rows[b].Weight = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
+                    flag = true;
+                }
+                catch
+                {
+                    flag = false;
+                }
+            }
+            if (!flag)
+            {
+                this.Rows[b].Weight = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Weight].aym(a)));
+                if (pelnovel.Compare.NE(this.Rows[b].Weight.GetValueOrDefault(), 0.0))
+                {
+                    try
+                    {
+                        this.Rows[b].Weight = new double?(this.attributeTable[AttributeTypes.Weight].ayl(a));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            text3 = this.attributeTable[AttributeTypes.Volume].ayk(a);
+            flag = false;
+            if (text3.Length > 0)
+            {
+                try
+                {
+                    this.Rows[b].Volume = new double?(double.Parse(text3, CultureInfo.InvariantCulture) / VolumeDivisor);
+                    flag = true;
+                }
+                catch
+                {
+                    flag = false;
+                }
+            }
+            if (!flag)
+            {
+                this.Rows[b].Volume = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Volume].aym(a)) / VolumeDivisor);
+                if (pelnovel.Compare.NE(this.Rows[b].Volume.GetValueOrDefault(), 0.0))
+                {
+                    try
+                    {
+                        this.Rows[b].Volume = new double?(this.attributeTable[AttributeTypes.Volume].ayl(a) / VolumeDivisor);
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            text3 = this.attributeTable[AttributeTypes.Length].ayk(a);
+            flag = false;
+            if (text3.Length > 0)
+            {
+                try
+                {
+                    this.Rows[b].Length = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
+                    flag = true;
+                }
+                catch
+                {
+                    flag = false;
+                }
+            }
+            if (!flag)
+            {
+                this.Rows[b].Length = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Length].aym(a)));
+                if (pelnovel.Compare.NE(this.Rows[b].Length.GetValueOrDefault(), 0.0))
+                {
+                    try
+                    {
+                        this.Rows[b].Length = new double?(this.attributeTable[AttributeTypes.Length].ayl(a));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            text3 = this.attributeTable[AttributeTypes.Height].ayk(a);
+            flag = false;
+            if (text3.Length > 0)
+            {
+                try
+                {
+                    this.Rows[b].Height = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
+                    flag = true;
+                }
+                catch
+                {
+                    flag = false;
+                }
+            }
+            if (!flag)
+            {
+                this.Rows[b].Height = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Height].aym(a)));
+                if (pelnovel.Compare.NE(this.Rows[b].Height.GetValueOrDefault(), 0.0))
+                {
+                    try
+                    {
+                        this.Rows[b].Height = new double?(this.attributeTable[AttributeTypes.Height].ayl(a));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            text3 = this.attributeTable[AttributeTypes.Width].ayk(a);
+            flag = false;
+            if (text3.Length > 0)
+            {
+                try
+                {
+                    this.Rows[b].Width = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
+                    flag = true;
+                }
+                catch
+                {
+                    flag = false;
+                }
+            }
+            if (!flag)
+            {
+                this.Rows[b].Width = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Width].aym(a)));
+                if (pelnovel.Compare.NE(this.Rows[b].Width.GetValueOrDefault(), 0.0))
+                {
+                    try
+                    {
+                        this.Rows[b].Width = new double?(this.attributeTable[AttributeTypes.Width].ayl(a));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            this.Rows[b].Group = new int?(num2);
+            this.Rows[b].Code = num3.ToString();
+            this.Rows[b].Quantity = num4;
+            return true;
+        }
+        else
+        {
+            if (a.GetType() == typeof(Tekla.Structures.Model.ReferenceModel))
+            {
+                Tekla.Structures.Model.ReferenceModel referenceModel = (Tekla.Structures.Model.ReferenceModel)a;
+                this.Rows[b].SequenceNumber = new int?(num);
+                this.Rows[b].Id = new int?(referenceModel.Identifier.ID);
+                this.Rows[b].AssemblyPosition = text2;
+                this.Rows[b].ObjectType = StringResourceCache.GetCachedString(6460);
+                this.Rows[b].Name = referenceModel.Filename;
+                this.Rows[b].Profile = null;
+                this.Rows[b].PartClass = null;
+                this.Rows[b].BottomLevel = null;
+                this.Rows[b].TopLevel = null;
+                this.Rows[b].CogX = null;
+                this.Rows[b].CogY = null;
+                this.Rows[b].CogZ = null;
+                this.Rows[b].Material = null;
+                this.Rows[b].Weight = null;
+                this.Rows[b].Volume = null;
+                this.Rows[b].Length = null;
+                this.Rows[b].Height = null;
+                this.Rows[b].Width = null;
+                this.Rows[b].Group = new int?(num2);
+                this.Rows[b].Code = num3.ToString();
+                this.Rows[b].Quantity = num4;
+                return true;
+            }
+            if (a.GetType() == typeof(Tekla.Structures.Model.PourObject))
+            {
+                Tekla.Structures.Model.PourObject pourObject = (Tekla.Structures.Model.PourObject)a;
+                this.Rows[b].SequenceNumber = new int?(num);
+                this.Rows[b].Id = new int?(pourObject.Identifier.ID);
+                this.Rows[b].AssemblyPosition = text2;
+                this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7900);
+                this.Rows[b].Name = "";
+                this.Rows[b].Profile = "";
+                this.Rows[b].PartClass = new int?(pourObject.Class);
+                this.Rows[b].BottomLevel = new double?(num5);
+                this.Rows[b].TopLevel = new double?(num6);
+                this.Rows[b].CogX = new double?(num7);
+                this.Rows[b].CogY = new double?(num8);
+                this.Rows[b].CogZ = new double?(num9);
+                this.Rows[b].Material = text;
+                this.Rows[b].Weight = new double?(num10);
+                this.Rows[b].Volume = new double?(num11);
+                this.Rows[b].Length = new double?(num12);
+                this.Rows[b].Height = new double?(num13);
+                this.Rows[b].Width = new double?(num14);
+                this.Rows[b].Group = new int?(num2);
+                this.Rows[b].Code = num3.ToString();
+                this.Rows[b].Quantity = num4;
+                return true;
+            }
+            if (a.GetType() == typeof(Tekla.Structures.Model.Assembly))
+            {
+                Tekla.Structures.Model.Assembly assembly = (Tekla.Structures.Model.Assembly)a;
+                Tekla.Structures.Model.ModelObject mainPart = assembly.GetMainPart();
+                // Missing assembly values are filled from the main part; a zero or empty value is
+                // treated as missing.
+                if (mainPart != null && mainPart.GetType() != typeof(Tekla.Structures.Model.Assembly))
+                {
+                    if (text2 == "")
+                    {
+                        mainPart.GetReportProperty(StringResourceCache.GetCachedString(7753), ref text2);
+                    }
+                    if (num5 == 0.0)
+                    {
+                        mainPart.GetReportProperty(StringResourceCache.GetCachedString(6547), ref num5);
+                        num5 = Math.Round(num5);
+                    }
+                    if (num6 == 0.0)
+                    {
+                        mainPart.GetReportProperty(StringResourceCache.GetCachedString(6586), ref num6);
+                        num6 = Math.Round(num6);
+                    }
+                    if (text == "")
+                    {
+                        mainPart.GetReportProperty(StringResourceCache.GetCachedString(7762), ref text);
+                    }
+                }
+                else
+                {
+                    return false;
+                }
+                Type type = mainPart.GetType();
+                if (type != typeof(Tekla.Structures.Model.Assembly))
+                {
+                    Tekla.Structures.Model.Part part = (Tekla.Structures.Model.Part)mainPart;
+                    this.Rows[b].SequenceNumber = new int?(num);
+                    this.Rows[b].Id = new int?(assembly.Identifier.ID);
+                    this.Rows[b].AssemblyPosition = text2;
+                    this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7780);
+                    this.Rows[b].Name = assembly.Name;
+                    this.Rows[b].Profile = part.Profile.ProfileString;
+                    // Class is parsed with int.Parse, so a non-numeric class throws here instead
+                    // of returning false.
+                    this.Rows[b].PartClass = new int?(int.Parse(part.Class));
+                    this.Rows[b].BottomLevel = new double?(num5);
+                    this.Rows[b].TopLevel = new double?(num6);
+                    this.Rows[b].CogX = new double?(num7);
+                    this.Rows[b].CogY = new double?(num8);
+                    this.Rows[b].CogZ = new double?(num9);
+                    this.Rows[b].Material = text;
+                    this.Rows[b].Weight = new double?(num10);
+                    this.Rows[b].Volume = new double?(num11);
+                    this.Rows[b].Length = new double?(num12);
+                    this.Rows[b].Height = new double?(num13);
+                    this.Rows[b].Width = new double?(num14);
+                    this.Rows[b].Group = new int?(num2);
+                    this.Rows[b].Code = num3.ToString();
+                }
+                // Quantity is always set, even where the branch above is skipped.
+                this.Rows[b].Quantity = num4;
+                return true;
+            }
+            Tekla.Structures.Model.Part part2 = (Tekla.Structures.Model.Part)a;
+            this.Rows[b].SequenceNumber = new int?(num);
+            this.Rows[b].Id = new int?(part2.Identifier.ID);
+            this.Rows[b].AssemblyPosition = text2;
+            this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7782);
+            this.Rows[b].Name = part2.Name;
+            this.Rows[b].Profile = part2.Profile.ProfileString;
+            this.Rows[b].PartClass = new int?(int.Parse(part2.Class));
+            this.Rows[b].BottomLevel = new double?(num5);
+            this.Rows[b].TopLevel = new double?(num6);
+            this.Rows[b].CogX = new double?(num7);
+            this.Rows[b].CogY = new double?(num8);
+            this.Rows[b].CogZ = new double?(num9);
+            this.Rows[b].Material = text;
+            this.Rows[b].Weight = new double?(num10);
+            this.Rows[b].Volume = new double?(num11);
+            this.Rows[b].Length = new double?(num12);
+            this.Rows[b].Height = new double?(num13);
+            this.Rows[b].Width = new double?(num14);
+            this.Rows[b].Group = new int?(num2);
+            this.Rows[b].Code = num3.ToString();
+            this.Rows[b].Quantity = num4;
+            return true;
+        }
+    }
+    public bool MoveRowDown(int a)
+    {
+        bool result = false;
+        if (a + 1 < this.Rows.Count)
+        {
+            result = true;
+            ReportItem value = this.Rows[a];
+            this.Rows[a] = this.Rows[a + 1];
+            this.Rows[a + 1] = value;
+        }
+        return result;
+    }
+    public bool MoveRowUp(int a)
+    {
+        if (a == 0)
+        {
+            return false;
+        }
+        // An index equal to Count is rejected, but the method does not check for indices beyond
+        // Count.
+        if (a == this.Rows.Count)
+        {
+            return false;
+        }
+        ReportItem value = this.Rows[a];
+        this.Rows[a] = this.Rows[a - 1];
+        this.Rows[a - 1] = value;
+        return true;
+    }
+    /// <summary>
+    /// Numbers the rows from a in steps of b, in current list order. Example: a=10, b=5 gives 10,
+    /// 15, 20.
+    /// </summary>
+    public void RenumberRows(int a, int b)
+    {
+        int num = a;
+        using (List<ReportItem>.Enumerator enumerator = this.Rows.GetEnumerator())
+        {
+            while (enumerator.MoveNext())
+            {
+                ReportItem current = enumerator.Current;
+                current.SequenceNumber = new int?(num);
+                num += b;
+            }
+        }
+    }
+    public void RemoveRow(int a)
+    {
+        if (a < 0 || a >= this.Rows.Count)
+        {
+            return;
+        }
+        this.Rows.RemoveAt(a);
+    }
+    /// <summary>
+    /// Writes each row's sequence and group back to the model; the truck load tool also writes
+    /// code, quantity and load date, time and name. The model is committed once at the end. The
+    /// result is false if any write fails.
+    /// </summary>
+    public bool RunChecks(ModelPropertyForm a, ProgressBar b, string c)
+    {
+        bool result = true;
+        DateTime value = new DateTime(1970, 1, 1);
+        b.Value = 1;
+        b.Minimum = 0;
+        b.Maximum = this.Rows.Count + 1;
+        b.Visible = true;
+        for (int i = 0; i < this.Rows.Count; i++)
+        {
+            result &= a.WriteFirstValue(this.Rows[i].SourceObject, this.Rows[i].SequenceNumber ?? 0);
+            result &= a.WriteSecondValue(this.Rows[i].SourceObject, this.Rows[i].Group ?? 0);
+            if (MainDialog.CurrentTool == MainDialog.TypeOfTool.TruckLoadTool)
+            {
+                result &= a.WriteThirdValue(this.Rows[i].SourceObject, this.Rows[i].Code);
+                result &= a.WriteFourthValue(this.Rows[i].SourceObject, this.Rows[i].Quantity);
+                VolumeTotals group = this.FindGroup(this.Rows[i].Group ?? 0);
+                if (group != null)
+                {
+                    // The load date is stored as whole seconds since 1970-01-01. Convert.ToInt32
+                    // throws for dates after 2038.
+                    int num = Convert.ToInt32(group.Date.Subtract(value).TotalSeconds);
+                    result &= a.WriteFifthValue(this.Rows[i].SourceObject, num);
+                    result &= a.WriteSixthText(this.Rows[i].SourceObject, group.Time);
+                    result &= a.WriteSeventhText(this.Rows[i].SourceObject, group.Name);
+                }
+            }
+            b.Value++;
+        }
+        this.model.CommitChanges();
+        b.Visible = false;
+        MessageBox.Show(c);
+        return result;
+    }
+    /// <summary>
+    /// Sets the row's written attributes back to the library defaults and commits. The write
+    /// results are not checked, so only an out-of-range index returns false.
+    /// </summary>
+    public bool ResetRowValues(ModelPropertyForm a, int b)
+    {
+        bool result = true;
+        if (b < 0 || b >= this.Rows.Count)
+        {
+            return false;
+        }
+        a.WriteFirstValue(this.Rows[b].SourceObject, Convert.ToInt32(pelnovel.Constants.DEF));
+        a.WriteSecondValue(this.Rows[b].SourceObject, Convert.ToInt32(pelnovel.Constants.DEF));
+        if (MainDialog.CurrentTool == MainDialog.TypeOfTool.TruckLoadTool)
+        {
+            a.WriteThirdValue(this.Rows[b].SourceObject, pelnovel.Constants.DEF_STR);
+            a.WriteFourthValue(this.Rows[b].SourceObject, Convert.ToInt32(pelnovel.Constants.DEF));
+            a.WriteFifthValue(this.Rows[b].SourceObject, Convert.ToInt32(pelnovel.Constants.DEF));
+            a.WriteSixthText(this.Rows[b].SourceObject, pelnovel.Constants.DEF_STR);
+            a.WriteSeventhText(this.Rows[b].SourceObject, pelnovel.Constants.DEF_STR);
+        }
+        this.model.CommitChanges();
+        return result;
+    }
+    /// <summary>
+    /// Re-reads each row's object by Id after model changes, then drops rows whose object no longer
+    /// exists.
+    /// </summary>
+    public void RefreshModelObjects()
+    {
+        for (int i = 0; i < this.Rows.Count; i++)
+        {
+            ReportItem item = this.Rows[i];
+            Tekla.Structures.Model.ModelObject modelObject = this.model.SelectModelObject(new Tekla.Structures.Identifier(Convert.ToInt32(this.Rows[i].Id)));
+            item.SourceObject = modelObject;
+        }
+        //Remove unlocated model objects from the list
+        for (int i = 0; i < this.Rows.Count; i++)
+        {
+            if (this.Rows[i].SourceObject == null)
+            {
+                this.Rows.RemoveAt(i);
+                // Step back after RemoveAt, so the row that moved into this slot is checked too.
+                i--;
+            }
+        }
+    }
+    public int FindRowIndex(int a)
+    {
+        for (int i = 0; i < this.Rows.Count; i++)
+        {
+            if (a == this.Rows[i].SourceObject.Identifier.ID)
+            {
+                return i;
+            }
+        }
+        return -1;
+    }
+    public void MoveRow(int a, int b)
+    {
+        ReportItem item = this.Rows[a];
+        this.Rows.RemoveAt(a);
+        this.Rows.Insert(b, item);
+    }
+    /// <summary>
+    /// Sorting uses ReportItem's own comparison, which reads the static ActiveSortColumn, so that
+    /// column must be set before Sort. Descending order reverses the ascending result.
+    /// </summary>
+    public void SortRowsBy(PartSortColumn a, SortOrder b)
+    {
+        ActiveSortColumn = a;
+        this.Rows.Sort();
+        if (b == SortOrder.Descending)
+        {
+            this.Rows.Reverse();
+        }
+    }
+    public void AddGroup(VolumeTotals a, int b)
+    {
+        if (MainDialog.CurrentTool != MainDialog.TypeOfTool.TruckLoadTool)
+        {
+            return;
+        }
+        if (b < 0 || b >= this.Groups.Count)
+        {
+            //Unique ID for each item
+            if (this.Groups.Count != 0 && GroupExists(a.Number) && a.Number == VolumeTotals.DefaultNumber)
+            {
+                a.Number = this.GetNextGroupNumber();
+            }
+            this.Groups.Add(a);
+        }
+        else
+        {
+            this.Groups[b] = a;
+        }
+        // GroupNumbers is rebuilt from scratch on every add or replace.
+        this.GroupNumbers.Clear();
+        foreach (VolumeTotals current in this.Groups)
+        {
+            this.GroupNumbers.Add(a.Number);
+        }
+        this.GroupNumbers.Sort();
+        // This pass walks the sorted list and drops an entry whenever it differs from the next
+        // one. It stops as soon as the next index runs past the end.
+        for (int i = 0; i < this.GroupNumbers.Count; i++)
+        {
+            int num = i + 1;
+            if (num >= this.GroupNumbers.Count)
+            {
+                return;
+            }
+            if (this.GroupNumbers[i] != this.GroupNumbers[num])
+            {
+                this.GroupNumbers.RemoveAt(i);
+                i--;
+            }
+        }
+    }
+    public void ClearGroups()
+    {
+        if (MainDialog.CurrentTool != MainDialog.TypeOfTool.TruckLoadTool)
+        {
+            return;
+        }
+        this.Groups.Clear();
+    }
+    public void RemoveGroup(int a)
+    {
+        if (MainDialog.CurrentTool != MainDialog.TypeOfTool.TruckLoadTool)
+        {
+            return;
+        }
+        try
+        {
+            this.Groups.RemoveAt(a);
+        }
+        catch
+        {
+        }
+    }
+    private List<ReportItem> GetGroupItems(VolumeTotals a)
+    {
+        List<ReportItem> list = new List<ReportItem>();
+        if (MainDialog.CurrentTool == MainDialog.TypeOfTool.TruckLoadTool)
+        {
+            foreach (ReportItem current in this.Rows)
+            {
+                int? num = current.Group;
+                int num2 = a.Number;
+                if (num.GetValueOrDefault() == num2 && num.HasValue)
+                {
+                    list.Add(current);
+                }
+            }
+        }
+        return list;
+    }
+    /// <summary>
+    /// Outside the truck load tool, every number counts as existing in the sequence tool.
+    /// </summary>
+    public bool GroupExists(int? a)
+    {
+        if (MainDialog.CurrentTool == MainDialog.TypeOfTool.TruckLoadTool)
+        {
+            foreach (VolumeTotals current in this.Groups)
+            {
+                int num = current.Number;
+                int? num2 = a;
+                if (num == num2.GetValueOrDefault() && num2.HasValue)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+        return MainDialog.CurrentTool == MainDialog.TypeOfTool.SequenceTool;
+    }
+    /// <summary>
+    /// Recalculates the used weight, volume and count of each load from its rows, then clears the
+    /// fit flags for any dimension a row exceeds.
+    /// </summary>
+    public void UpdateGroupTotals()
+    {
+        if (MainDialog.CurrentTool != MainDialog.TypeOfTool.TruckLoadTool)
+        {
+            return;
+        }
+        foreach (VolumeTotals current in this.Groups)
+        {
+            List<ReportItem> list = this.GetGroupItems(current);
+            current.Reset();
+            foreach (ReportItem current2 in list)
+            {
+                current.Used += current2.Weight ?? 0.0;
+                // With the Diameter setting the reported volume is used; otherwise the row's
+                // computed volume is used.
+                if (MainDialog.VolumeKind == MainDialog.ArchDimension.Diameter)
+                {
+                    current.UsedBoxVolume += (current2.Volume ?? 0.0);
+                }
+                else
+                {
+                    current.UsedBoxVolume += (current2.ComputedVolume ?? 0.0);
+                }
+                current.UsedCount++;
+                double num = 0.0;
+                try
+                {
+                    num = double.Parse(current2.Code);
+                }
+                catch
+                {
+                    num = 0.0;
+                }
+                // The row's Code is read as a rotation angle in degrees. Text that does not parse
+                // counts as no rotation.
+                double[] array = this.RotatedExtents(current2.Length ?? 0.0, current2.Height ?? 0.0, num);
+                // Extents are in model millimetres while the limits are compared after dividing by
+                // 1000, so the limits are in metres. Example: 2500 mm becomes 2.5 m.
+                if (array[0] / 1000.0 > current.WidthLimit)
+                {
+                    current.WidthFits = false;
+                }
+                if (array[1] / 1000.0 > current.HeightLimit)
+                {
+                    current.HeightFits = false;
+                }
+                if ((current2.Width ?? 0.0) / 1000.0 > current.DepthLimit)
+                {
+                    current.DepthFits = false;
+                }
+            }
+        }
+    }
+    /// <summary>
+    /// Reduces a rotation angle to the first quadrant and returns the axis-aligned extents of an
+    /// a-by-b rectangle rotated by it: [0] is the horizontal span, [1] the vertical span. Example:
+    /// a=1000, b=200, c=30 gives about 966 and 673.
+    /// </summary>
+    private double[] RotatedExtents(double a, double b, double c)
+    {
+        double[] array = new double[2];
+        // Angles of any size are folded into [0, 360) first; a very large or non-finite angle
+        // keeps these loops running for a long time or forever.
+        while (c >= 360.0)
+        {
+            c -= 360.0;
+        }
+        while (c < 0.0)
+        {
+            c += 360.0;
+        }
+        // Mirroring into 0..90 keeps both sines and cosines non-negative, so the extents are sums
+        // of positive projections. Example: 150 becomes 30 and 300 becomes 60.
+        if (c > 90.0 && c <= 180.0)
+        {
+            c = 180.0 - c;
+        }
+        else if (c > 180.0 && c < 270.0)
+        {
+            // This range maps with 270 - c rather than c - 180, so 200 becomes 70, not 20. The
+            // extents then come out with width and height swapped compared with the other
+            // quadrants.
+            c = 270.0 - c;
+        }
+        else if (c >= 270.0 && c < 360.0)
+        {
+            c = 360.0 - c;
+        }
+        double num = a * Math.Cos(this.ToRadians(c));
+        double num2 = a * Math.Sin(this.ToRadians(c));
+        double num3 = Math.Sin(this.ToRadians(c)) * b;
+        double num4 = Math.Cos(this.ToRadians(c)) * b;
+        array[0] = num + num3;
+        array[1] = num2 + num4;
+        return array;
+    }
+    private double ToRadians(double a)
+    {
+        return 3.1415926535897931 * a / 180.0;
+    }
+    public void SortGroupsBy(GroupSortColumn a, SortOrder b)
+    {
+        MainDialog.TypeOfTool currentTool = MainDialog.CurrentTool;
+        if (currentTool == MainDialog.TypeOfTool.TruckLoadTool)
+        {
+            ActiveGroupSortColumn = a;
+            // Groups compare through the static ActiveGroupSortColumn, so it is set before Sort.
+            this.Groups.Sort();
+            if (b == SortOrder.Descending)
+            {
+                this.Groups.Reverse();
+            }
+        }
+    }
+    private VolumeTotals FindGroup(int a)
+    {
+        VolumeTotals result = null;
+        if (MainDialog.CurrentTool == MainDialog.TypeOfTool.TruckLoadTool)
+        {
+            foreach (VolumeTotals current in this.Groups)
+            {
+                if (a == current.Number)
+                {
+                    result = current;
+                    break;
+                }
+            }
+        }
+        return result;
+    }
+    /// <summary>
+    /// Puts every row into the next group in order, adding numbered groups when the existing ones
+    /// run out. Rows are placed without checking limits.
+    /// </summary>
+    public void RebuildGroups()
+    {
+        if (MainDialog.CurrentTool != MainDialog.TypeOfTool.TruckLoadTool)
+        {
+            return;
+        }
+        this.ResetGroupFlags();
+        int number = VolumeTotals.DefaultNumber;
+        int index = 0;
+        VolumeTotals group;
+        if (this.Groups.Count > 0)
+        {
+            // The first group is taken before the loop and the loop advances again before adding,
+            // so the first existing group gets no row.
+            group = this.Groups[index++];
+            foreach (ReportItem current in this.Rows)
+            {
+                if (index < this.Groups.Count)
+                {
+                    group = this.Groups[index++];
+                }
+                else
+                {
+                    group = new VolumeTotals(this.GetNextGroupNumber());
+                    index++;
+                    this.Groups.Add(group);
+                }
+                group.AddItem(current);
+            }
+        }
+        else
+        {
+            // With no groups, the starting group is added before its first row. Each later row
+            // opens a new group, and the last one is added only if it holds a row.
+            group = new VolumeTotals(number++);
+            foreach (ReportItem current in this.Rows)
+            {
+                this.Groups.Add(group);
+                group = new VolumeTotals(number++);
+                group.AddItem(current);
+            }
+            if (group.UsedCount > 0)
+            {
+                this.Groups.Add(group);
+            }
+        }
+    }
+    public void ArrangeRows(ArrangeMode a)
+    {
+        if (MainDialog.CurrentTool != MainDialog.TypeOfTool.TruckLoadTool)
+        {
+            return;
+        }
+        this.ResetGroupFlags();
+        int number = VolumeTotals.DefaultNumber;
+        List<ReportItem> list = new List<ReportItem>();
+        int index = 0;
+        VolumeTotals group;
+        if (a == ArrangeMode.ArrangeByNone)
+        {
+            if (this.Groups.Count == 0)
+            {
+                this.Groups.Add(new VolumeTotals(number));
+            }
+            group = this.Groups[index++];
+            foreach (ReportItem current in this.Rows)
+            {
+                if (!this.TryAddToGroup(ref group, current, ArrangeMode.ArrangeByNone))
+                {
+                    if (index < this.Groups.Count)
+                    {
+                        group = this.Groups[index++];
+                    }
+                    else
+                    {
+                        group = new VolumeTotals(this.GetNextGroupNumber());
+                        index++;
+                        this.Groups.Add(group);
+                    }
+                    group.AddItem(current);
+                }
+            }
+            return;
+        }
+        if (a == ArrangeMode.ArrangeByAdd)
+        {
+            if (this.Groups.Count == 0)
+            {
+                this.Groups.Add(new VolumeTotals(number));
+            }
+            group = this.Groups[index++];
+            foreach (ReportItem current in this.Rows)
+            {
+                if (!this.TryAddToGroup(ref group, current, ArrangeMode.ArrangeByAdd))
+                {
+                    bool flag = false;
+                    if (index < this.Groups.Count)
+                    {
+                        group = this.Groups[index++];
+                    }
+                    else
+                    {
+                        group = new VolumeTotals(this.GetNextGroupNumber());
+                        index++;
+                        this.Groups.Add(group);
+                        flag = true;
+                    }
+                    // After moving to the next group, the item is tried on a copy. It is kept only
+                    // if everything fits; otherwise the item is set aside and the cursor steps
+                    // back.
+                    VolumeTotals candidate = new VolumeTotals(group);
+                    candidate.AddItem(current);
+                    if (!candidate.AllFit)
+                    {
+                        list.Add(current);
+                        if (flag)
+                        {
+                            // A group created only for this item is removed again, so no empty
+                            // trailing groups are left.
+                            this.Groups.RemoveAt(this.Groups.Count - 1);
+                        }
+                        index--;
+                        // After stepping back, the current group is the one before the cursor, so
+                        // index must stay at 1 or more here.
+                        group = this.Groups[index - 1];
+                    }
+                    else
+                    {
+                        group = candidate;
+                    }
+                }
+            }
+            // Items that fit nowhere lose their group number, so they show as unassigned.
+            foreach (ReportItem current2 in list)
+            {
+                current2.Group = null;
+            }
+            return;
+        }
+        if (a != ArrangeMode.ArrangeByReplace)
+        {
+            return;
+        }
+        this.ResetGroupFlags();
+        // Works from a copy, taking items off the end, so the real Rows order is never changed.
+        List<ReportItem> list2 = new List<ReportItem>(this.Rows);
+        while (list2.Count > 0)
+        {
+            int num = this.FindFittingGroup(list2[list2.Count - 1]);
+            if (num == -1)
+            {
+                // If the item fits an empty group, a fresh group is opened and the item goes in
+                // through AddItem below. Otherwise it gets a group of its own built by
+                // CreateFromItem, so an oversize item still gets a load instead of looping
+                // forever.
+                if (this.FitsInEmptyGroup(list2[list2.Count - 1]))
+                {
+                    this.Groups.Add(new VolumeTotals(this.GetNextGroupNumber()));
+                    num = this.Groups.Count - 1;
+                }
+                else
+                {
+                    this.Groups.Add(VolumeTotals.CreateFromItem(list2[list2.Count - 1], this.GetNextGroupNumber()));
+                    list2.RemoveAt(list2.Count - 1);
+                }
+            }
+            // num is still -1 only in the oversize case, where the item has already been taken off
+            // the list.
+            if (num != -1)
+            {
+                this.Groups[num].AddItem(list2[list2.Count - 1]);
+                list2.RemoveAt(list2.Count - 1);
+            }
+        }
+    }
+    public void ResetGroupFlags()
+    {
+        using (List<VolumeTotals>.Enumerator enumerator = this.Groups.GetEnumerator())
+        {
+            while (enumerator.MoveNext())
+            {
+                VolumeTotals current = enumerator.Current;
+                current.Reset();
+            }
+        }
+    }
+    private int FindFittingGroup(ReportItem a)
+    {
+        int result = -1;
+        for (int i = 0; i < this.Groups.Count; i++)
+        {
+            VolumeTotals group = new VolumeTotals(this.Groups[i]);
+            if (this.TryAddToGroup(ref group, a, ArrangeMode.ArrangeByAdd))
+            {
+                result = i;
+                break;
+            }
+        }
+        return result;
+    }
+    private bool FitsInEmptyGroup(ReportItem a)
+    {
+        bool result = true;
+        VolumeTotals group = new VolumeTotals();
+        if (!this.TryAddToGroup(ref group, a, ArrangeMode.ArrangeByAdd))
+        {
+            result = false;
+        }
+        return result;
+    }
+    /// <summary>
+    /// Works on a copy, so the group passed in is replaced only when the item is accepted. With
+    /// ArrangeByNone a full group still accepts the item when no groups exist yet and the passed
+    /// group is empty, so the first item is never rejected. Outside the truck load tool this always
+    /// returns true without changing the group.
+    /// </summary>
+    private bool TryAddToGroup(ref VolumeTotals a, ReportItem b, ArrangeMode c)
+    {
+        bool result = true;
+        MainDialog.TypeOfTool currentTool = MainDialog.CurrentTool;
+        if (currentTool == MainDialog.TypeOfTool.TruckLoadTool)
+        {
+            VolumeTotals candidate = new VolumeTotals(a);
+            candidate.AddItem(b);
+            // ArrangeByNone checks only count, box and capacity; ArrangeByAdd requires AllFit.
+            if (c == ArrangeMode.ArrangeByNone && ((candidate.WithinCount && candidate.WithinBox && candidate.WithinCapacity) || (this.Groups.Count == 0 && a.UsedCount == 0)))
+            {
+                a = candidate;
+            }
+            else if (c == ArrangeMode.ArrangeByAdd)
+            {
+                if (candidate.AllFit)
+                {
+                    a = candidate;
+                }
+                else
+                {
+                    result = false;
+                }
+            }
+            else
+            {
+                result = false;
+            }
+        }
+        return result;
+    }
+    /// <summary>
+    /// Returns the lowest free number above DefaultNumber, but only when the sorted numbers run
+    /// without a gap from DefaultNumber upward. At the first gap it returns the number just after
+    /// the last one that was in sequence.
+    /// </summary>
+    private int GetNextGroupNumber()
+    {
+        List<int> list = new List<int>(this.Groups.Count);
+        foreach (VolumeTotals current in this.Groups)
+        {
+            list.Add(current.Number);
+        }
+        List<int> list2 = list;
+        //Sort is used to sort list in ascending numerical order.
+        list2.Sort();
+        int previous = VolumeTotals.DefaultNumber;
+        // With no gap, the result is DefaultNumber plus the count. This equals max + 1 only when
+        // the numbers start at DefaultNumber + 1. With no groups it is DefaultNumber itself.
+        int num = previous + list.Count;
+        foreach (int current2 in list)
+        {
+            // Equal neighbours are allowed, so duplicate numbers do not count as a gap. Example:
+            // numbers {1,2,2,4} with DefaultNumber 0 give 3.
+            if (current2 != previous && current2 != previous + 1)
+            {
+                num = previous + 1;
+                break;
+            }
+            previous = current2;
+        }
+        return num;
+    }
+    /// <summary>
+    /// Returns one list per distinct group number in ascending order, each holding that group's
+    /// objects with their row index. A row with no group is listed under 0 in the number list but
+    /// matches no row.
+    /// </summary>
+    public List<List<DataAnimate>> GetAnimationGroups()
+    {
+        List<List<DataAnimate>> list = new List<List<DataAnimate>>();
+        List<int> list2 = new List<int>();
+        for (int i = 0; i < this.Rows.Count; i++)
+        {
+            bool flag = false;
+            foreach (int current in list2)
+            {
+                if (current == this.Rows[i].Group.GetValueOrDefault())
+                {
+                    flag = true;
+                    break;
+                }
+            }
+            if (!flag)
+            {
+                list2.Add(this.Rows[i].Group ?? 0);
+            }
+        }
+        list2.Sort();
+        foreach (int num3 in list2)
+        {
+            List<DataAnimate> list3 = new List<DataAnimate>();
+            for (int j = 0; j < this.Rows.Count; j++)
+            {
+                int num4 = num3;
+                int? num5 = this.Rows[j].Group;
+                if (num4 == num5.GetValueOrDefault() && num5.HasValue)
+                {
+                    list3.Add(new DataAnimate(this.Rows[j].SourceObject, j));
+                }
+            }
+            list.Add(list3);
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// Rows that were Selected are marked Loaded first, then the given indices that are still None
+    /// become Selected. Doing it in this order means a row selected in this call is not promoted
+    /// straight to Loaded. Reference models pass the flag on to their children and assemblies to
+    /// their parts. Reference objects only modify their parent model.
+    /// </summary>
+    public void SetSelectedFlags(List<int> a)
+    {
+        foreach (ReportItem item in this.Rows)
+        {
+            ReportItem.Category2 category = item.Category;
+            if (category == ReportItem.Category2.Selected)
+            {
+                item.Category = ReportItem.Category2.Loaded;
+                item.SourceObject.SetUserProperty(AttributeNames.bbx, StringResourceCache.GetCachedString(7890));
+                if (item.SourceObject.GetType() == typeof(Tekla.Structures.Model.ReferenceModel))
+                {
+                    Tekla.Structures.Model.ReferenceModel referenceModel = item.SourceObject as Tekla.Structures.Model.ReferenceModel;
+                    Tekla.Structures.Model.ModelObjectEnumerator children = referenceModel.GetChildren();
+                    while (children.MoveNext())
+                    {
+                        if (children.Current != null)
+                        {
+                            children.Current.SetUserProperty(AttributeNames.bbx, StringResourceCache.GetCachedString(7890));
+                        }
+                    }
+                    referenceModel.Modify();
+                }
+                else if (item.SourceObject.GetType() == typeof(Tekla.Structures.Model.ReferenceModelObject))
+                {
+                    Tekla.Structures.Model.ReferenceModelObject referenceModelObject = item.SourceObject as Tekla.Structures.Model.ReferenceModelObject;
+                    referenceModelObject.GetReferenceModel().Modify();
+                }
+                else if (item.SourceObject.GetType() == typeof(Tekla.Structures.Model.Assembly))
+                {
+                    List<Tekla.Structures.Model.Part> list = new List<Tekla.Structures.Model.Part>();
+                    Dialog.CollectParts(item.SourceObject as Tekla.Structures.Model.Assembly, ref list);
+                    foreach (Tekla.Structures.Model.Part current in list)
+                    {
+                        current.SetUserProperty(AttributeNames.bbx, StringResourceCache.GetCachedString(7890));
+                    }
+                }
+            }
+        }
+        // Indices in a must be valid row indices; an out-of-range index throws.
+        foreach (int num in a)
+        {
+            ReportItem.Category2 category2 = this.Rows[num].Category;
+            if (category2 == ReportItem.Category2.None)
+            {
+                this.Rows[num].Category = ReportItem.Category2.Selected;
+                this.Rows[num].SourceObject.SetUserProperty(AttributeNames.bbx, StringResourceCache.GetCachedString(5756));
+                if (this.Rows[num].SourceObject.GetType() == typeof(Tekla.Structures.Model.ReferenceModel))
+                {
+                    Tekla.Structures.Model.ReferenceModel referenceModel2 = this.Rows[num].SourceObject as Tekla.Structures.Model.ReferenceModel;
+                    Tekla.Structures.Model.ModelObjectEnumerator children2 = referenceModel2.GetChildren();
+                    while (children2.MoveNext())
+                    {
+                        if (children2.Current != null)
+                        {
+                            children2.Current.SetUserProperty(AttributeNames.bbx, StringResourceCache.GetCachedString(5756));
+                        }
+                    }
+                    referenceModel2.Modify();
+                }
+                else if (this.Rows[num].SourceObject.GetType() == typeof(Tekla.Structures.Model.ReferenceModelObject))
+                {
+                    Tekla.Structures.Model.ReferenceModelObject referenceModelObject2 = this.Rows[num].SourceObject as Tekla.Structures.Model.ReferenceModelObject;
+                    referenceModelObject2.GetReferenceModel().Modify();
+                }
+                else if (this.Rows[num].SourceObject.GetType() == typeof(Tekla.Structures.Model.Assembly))
+                {
+                    List<Tekla.Structures.Model.Part> list2 = new List<Tekla.Structures.Model.Part>();
+                    Dialog.CollectParts(this.Rows[num].SourceObject as Tekla.Structures.Model.Assembly, ref list2);
+                    foreach (Tekla.Structures.Model.Part current2 in list2)
+                    {
+                        current2.SetUserProperty(AttributeNames.bbx, StringResourceCache.GetCachedString(5756));
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Clears the category and the flag attribute on every row and on its children or parts.
+    /// </summary>
+    public void ResetFlags()
+    {
+        foreach (ReportItem item in this.Rows)
+        {
+            item.Category = ReportItem.Category2.None;
+            bool flag = item.SourceObject.SetUserProperty(AttributeNames.bbx, pelnovel.Constants.DEF_STR);
+            if (item.SourceObject.GetType() == typeof(Tekla.Structures.Model.ReferenceModel))
+            {
+                Tekla.Structures.Model.ReferenceModel referenceModel = item.SourceObject as Tekla.Structures.Model.ReferenceModel;
+                Tekla.Structures.Model.ModelObjectEnumerator children = referenceModel.GetChildren();
+                while (children.MoveNext())
+                {
+                    if (children.Current != null)
+                    {
+                        children.Current.SetUserProperty(AttributeNames.bbx, pelnovel.Constants.DEF_STR);
+                    }
+                }
+                referenceModel.Modify();
+            }
+            else if (item.SourceObject.GetType() == typeof(Tekla.Structures.Model.ReferenceModelObject))
+            {
+                Tekla.Structures.Model.ReferenceModelObject referenceModelObject = item.SourceObject as Tekla.Structures.Model.ReferenceModelObject;
+                referenceModelObject.GetReferenceModel().Modify();
+            }
+            else if (item.SourceObject.GetType() == typeof(Tekla.Structures.Model.Assembly))
+            {
+                List<Tekla.Structures.Model.Part> list = new List<Tekla.Structures.Model.Part>();
+                Dialog.CollectParts(item.SourceObject as Tekla.Structures.Model.Assembly, ref list);
+                foreach (Tekla.Structures.Model.Part current in list)
+                {
+                    current.SetUserProperty(AttributeNames.bbx, pelnovel.Constants.DEF_STR);
+                }
+            }
+        }
+    }
+}

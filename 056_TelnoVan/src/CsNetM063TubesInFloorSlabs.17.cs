@@ -1,0 +1,340 @@
+using System.Linq;
+using Tekla.Structures;
+using Tekla.Structures.Geometry3d;
+using Tekla.Structures.Model;
+using Tekla.Structures.Model.UI;
+using Tekla.Structures.Filtering;
+using Tekla.Structures.Filtering.Categories;
+using Tekla.Structures.Plugins;
+using System.Collections.Generic;
+using cs_attribute_info;
+using pelnovel;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace TelnoVan
+{
+    //******************************************************************
+    public partial class CsNetM063TubesInFloorSlabs:PluginBase
+    {
+
+        #region Methods
+
+        private void CollectTubes(Point selectionPoint,ArrayList floorSlabList,ref List<Pipes> pipesList,ref double pipeLength)
+        {
+            Point pFirstPoint = new Point(selectionPoint);
+            Beam loopBeam = new Beam();
+            ArrayList al = floorSlabList;
+
+            FindConnectedBeam(ref pFirstPoint, ref loopBeam, al);
+
+            CoordinateSystem cs2 = loopBeam.GetCoordinateSystem();
+            Point p2 = new Point();
+            Point p1 = new Point();
+
+            _setPlane.Begin(cs2.Origin, cs2.AxisX, cs2.AxisY);
+            // Select is called between Begin and End so the coordinate system is re-read in the
+            // slab's plane. The Select after End runs once the plane has been closed.
+            loopBeam.Select();
+            cs2 = loopBeam.GetCoordinateSystem();
+            p1 = cs2.Origin;
+            // The second point is offset only in X by AxisX.X, so the segment length added is
+            // |AxisX.X|. For example, AxisX (4000, 0, 0) gives 4000.
+            p2 = new Point(cs2.Origin.X + cs2.AxisX.X, cs2.Origin.Y, cs2.Origin.Z);
+            _setPlane.AddPoints(new Point[] { p1 });
+            _setPlane.AddPoints(new Point[] { p2 });
+            _setPlane.End();
+            loopBeam.Select();
+
+            int firstPointID = loopBeam.Identifier.ID;
+
+            // The direction flag is false only when the pick is exactly the origin.
+            if (selectionPoint == p1)
+            {
+                Pipes pipes = new Pipes(loopBeam, false);
+                double distance=Distance.PointToPoint(p1,p2);
+                pipeLength+=distance;
+                pipesList.Add(pipes);
+            }
+            else
+            {
+                Pipes pipes = new Pipes(loopBeam, true);
+                double distance=Distance.PointToPoint(p1,p2);
+                pipeLength+=distance;
+                pipesList.Add(pipes);
+            }
+
+            double beamHeight = GetBeamHeight(loopBeam);
+
+            // One pass over the list links only slabs that come after the current one in list
+            // order, so the pass is repeated once per slab. This lets a chain of up to Count slabs
+            // be followed whatever the order of the list.
+            for (int j = 0; j < floorSlabList.Count; j++)
+            {
+                WalkBeamChain(ref pFirstPoint, ref beamHeight, floorSlabList, ref firstPointID, ref pipesList, ConnectionKind.TopSlab, ref pipeLength);
+            }
+
+        }
+
+        private void WalkBeamChain(ref Point pFirstPoint, ref double beamHeight, ArrayList al, ref int firstPointID,ref List<Pipes> pipesList,ConnectionKind whereFind,ref double pipeLength)
+        {
+
+            for (int i = 0; i < al.Count; i++)
+            {
+
+                Beam beam = al[i] as Beam;
+                CoordinateSystem cs2 = beam.GetCoordinateSystem();
+                Point p2 = new Point();
+                Point p1 = new Point();
+
+                _setPlane.Begin(cs2.Origin, cs2.AxisX, cs2.AxisY);
+                beam.Select();
+                cs2 = beam.GetCoordinateSystem();
+                p1 = cs2.Origin;
+                p2 = new Point(cs2.Origin.X + cs2.AxisX.X, cs2.Origin.Y, cs2.Origin.Z);
+                _setPlane.AddPoints(new Point[] { p1 });
+                _setPlane.AddPoints(new Point[] { p2 });
+                _setPlane.End();
+                beam.Select();
+
+                double currentHeight = GetBeamHeight(beam);
+                // The tolerance grows to the tallest slab checked since the last link, before the
+                // distance test is made.
+                if (beamHeight <= currentHeight)
+                {
+                    beamHeight = currentHeight;
+                }
+
+                // The slab that was just reached is skipped, but earlier links are not excluded.
+                if (beam.Identifier.ID == firstPointID)
+                    continue;
+
+
+                // An end counts as touching when it lies within twice the running height. For
+                // example, a 200 slab tolerates gaps under 400. The current point then jumps to
+                // the opposite end, and the tolerance resets to this slab's own height.
+                if (Distance.PointToPoint(p1, pFirstPoint) < beamHeight * 2)
+                {
+
+
+
+                    pFirstPoint = new Point(p2);
+                    firstPointID = beam.Identifier.ID;
+                    beamHeight = GetBeamHeight(beam);
+
+                    if (whereFind == ConnectionKind.TopSlab)
+                    {
+                        // Segments and length are recorded only for TopSlab. The flag is false
+                        // when the link is made at the origin end.
+                        Pipes pipes = new Pipes(beam, false);
+                        double distance=Distance.PointToPoint(p1,p2);
+                        pipeLength+=distance;
+                        pipesList.Add(pipes);
+
+                    }
+
+
+
+
+                }
+                else if (Distance.PointToPoint(p2, pFirstPoint) < beamHeight * 2)
+                {
+
+
+
+                    pFirstPoint = new Point(p1);
+                    firstPointID = beam.Identifier.ID;
+                    beamHeight = GetBeamHeight(beam);
+
+                    if (whereFind == ConnectionKind.TopSlab)
+                    {
+                        Pipes pipes = new Pipes(beam, true);
+                        double distance=Distance.PointToPoint(p1,p2);
+                        pipeLength+=distance;
+                        pipesList.Add(pipes);
+                    }
+                }
+            }
+
+
+        }
+
+        private void CollectFromBeam(ref Point pFirstPoint, Beam pFirstBeam, Point pFirst, ArrayList al,ref List<Pipes> pipesList)
+        {
+
+            double beamHeight = GetBeamHeight(pFirstBeam);
+            double tempPipeLength = 0;
+
+            pFirstPoint = pFirst;
+
+            int firstPointID = pFirstBeam.Identifier.ID;
+
+            for (int j = 0; j < al.Count; j++)
+            {
+
+                // DownSlab records no segments, and its length goes into a local that is
+                // discarded, so the only effect is moving pFirstPoint to the end of the chain.
+                WalkBeamChain(ref pFirstPoint, ref beamHeight, al, ref firstPointID, ref pipesList,ConnectionKind.DownSlab,ref tempPipeLength);
+
+            }
+
+        }
+
+        private void FindConnectedBeam(ref Point point, ref Beam beam, ArrayList al)
+        {
+            for (int i = 0; i < al.Count; i++)
+            {
+                Beam temp = al[i] as Beam;
+                CoordinateSystem cs2 = temp.GetCoordinateSystem();
+                Point p2 = new Point();
+                Point p1 = new Point();
+
+                _setPlane.AddPoints(new Point[] { point });
+                _setPlane.Begin(cs2.Origin, cs2.AxisX, cs2.AxisY);
+                temp.Select();
+                cs2 = temp.GetCoordinateSystem();
+                p2 = cs2.Origin;
+                p1 = new Point(cs2.Origin.X + cs2.AxisX.X, cs2.Origin.Y, cs2.Origin.Z);
+                _setPlane.AddPoints(new Point[] { p2 });
+                _setPlane.AddPoints(new Point[] { p1 });
+                _setPlane.End();
+                temp.Select();
+
+
+                // Ends are matched with Compare.EQ tolerance, and the first slab in the list that
+                // matches wins. Here p2 is the origin, so the point moves to the far end. If
+                // nothing matches, both ref arguments stay unchanged.
+                if (Compare.EQ(point.X, p2.X) && Compare.EQ(point.Y, p2.Y) && Compare.EQ(point.Z, p2.Z))
+                {
+                    beam = temp;
+                    point = p1;
+
+
+                    return;
+                }
+
+                else if (Compare.EQ(point.X, p1.X) && Compare.EQ(point.Y, p1.Y))
+                {
+
+                    if (Compare.EQ(point.Z, p1.Z))
+                    {
+                        beam = temp;
+                        point = p2;
+
+                        return;
+                    }
+
+                }
+
+            }
+
+        }
+
+
+
+
+        private double GetBeamHeight(Beam tempBeam)
+        {
+            CoordinateSystem cs2 = tempBeam.GetCoordinateSystem();
+
+            _setPlane.Begin(cs2.Origin,cs2.AxisX,cs2.AxisY);
+            tempBeam.Select();
+
+            Solid s = (tempBeam as Part).GetSolid();
+            // The height is the Z extent of the solid, read while the slab's own plane is set. A
+            // solid from -100 to 100 gives 200.
+            double beamHeight = s.MaximumPoint.Z - s.MinimumPoint.Z;
+            _setPlane.End();
+            tempBeam.Select();
+            return beamHeight;
+
+        }
+
+        
+
+
+
+        /// <summary>
+        /// With no classes and no names, the material must match or be empty. An empty material
+        /// matches any part.
+        /// </summary>
+        private void FilterParts(List<int> classList, List<string> nameList, string materialString, ArrayList al, ref ArrayList tempAl)
+        {
+            for (int j = 0; j < al.Count; j++)
+            {
+                Part pFloor;
+                pFloor = al[j] as Part;
+
+                if (classList.Count != 0)
+                {
+                    for (int p = 0; p < classList.Count; p++)
+                    {
+                        // The class is compared as the int's text, so "05" never matches 5. A
+                        // duplicate class entry adds the part twice.
+                        if (pFloor.Class == classList[p].ToString())
+                        {
+                            if (nameList.Count == 0)
+                            {
+                                if (pFloor.Material.MaterialString == materialString || materialString == "")
+                                {
+                                    tempAl.Add(pFloor);
+
+                                }
+
+                            }
+                            else
+                            {
+                                AddMatchingPart(nameList, pFloor, materialString, ref tempAl);
+
+                            }
+                        }
+
+
+                    }
+                }
+                else if (nameList.Count != 0)
+                {
+                    AddMatchingPart(nameList, pFloor, materialString, ref tempAl);
+                }
+                else if (pFloor.Material.MaterialString == materialString)
+
+                {
+                    tempAl.Add(pFloor);
+                }
+
+
+                else if (materialString == "")
+                {
+
+                    tempAl.Add(pFloor);
+                }
+            }
+
+
+        }
+
+        private void AddMatchingPart(List<string> nameList, Part pFloor, string materialString, ref ArrayList tempAl)
+        {
+            for (int i = 0; i < nameList.Count; i++)
+            {
+                // A part is added once for each matching entry, so duplicate names add it
+                // repeatedly.
+                if (pFloor.Name == nameList[i])
+                {
+                    if (pFloor.Material.MaterialString == materialString || materialString == "")
+                    {
+                        tempAl.Add(pFloor);
+
+                    }
+
+                }
+            }
+
+        }
+
+        #endregion
+
+
+
+    }
+}

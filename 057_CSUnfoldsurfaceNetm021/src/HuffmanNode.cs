@@ -1,0 +1,11 @@
+internal sealed class HuffmanNode
+{
+    internal bool IsLeaf;
+    internal ushort Symbol;
+    internal HuffmanNode Left;
+    internal HuffmanNode Right;
+
+    public HuffmanNode()
+    {
+    }
+}

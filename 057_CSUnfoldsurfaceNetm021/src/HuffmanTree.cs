@@ -1,0 +1,9 @@
+internal sealed class HuffmanTree
+{
+    internal HuffmanNode LiteralRoot;
+    internal HuffmanNode DistanceRoot;
+
+    public HuffmanTree()
+    {
+    }
+}

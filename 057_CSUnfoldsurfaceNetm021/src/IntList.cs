@@ -1,0 +1,31 @@
+internal class IntList
+{
+    private int[] items;
+    private int count;
+    public int Count { get { return count; } }
+    public int this[int index] { get { return items[index]; } }
+    public IntList()
+    {
+        items = new int[16];
+    }
+
+    public int Add(int value)
+    {
+        int[] grown;
+        if (count == items.Length)
+        {
+            grown = new int[count * 2];
+            System.Array.Copy(items, 0, grown, 0, count);
+            items = grown;
+        }
+        items[count] = value;
+        return count++;
+    }
+
+    public int[] ToArray()
+    {
+        int[] result = new int[count];
+        System.Array.Copy(items, 0, result, 0, count);
+        return result;
+    }
+}
