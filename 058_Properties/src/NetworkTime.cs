@@ -12,9 +12,11 @@ public static class NetworkTime  // Класс для работы с сетью
     /// <returns>Если дата получена - дата с сервера, иначе текущая дата компьютера.</returns>
     public static DateTime GetNetworkTime() // Из сетевого сервера получает дату в виде объекта DateTime.
     {
-        for (int i = 0; i < Servers.Length; i++)
+        string[] servers = UpdateRentalinLicence.Properties.Settings.Default.TimeServer.Length > 0
+            ? new[] { UpdateRentalinLicence.Properties.Settings.Default.TimeServer } : Servers;
+        for (int i = 0; i < servers.Length; i++)
         {
-            DateTime dt = GetNetworkTime(Servers[i]);
+            DateTime dt = GetNetworkTime(servers[i]);
             if (dt > DateTime.MinValue) return dt;
         }
         return DateTime.Today;

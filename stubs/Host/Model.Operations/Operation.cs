@@ -1,0 +1,7 @@
+// Part of the stand-in for the CAD host's API: model operations (macros and the like).
+namespace Tekla.Structures.Model.Operations
+{
+    public static class Operation
+    {
+    }
+}
