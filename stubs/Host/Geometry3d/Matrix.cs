@@ -24,6 +24,30 @@ namespace Tekla.Structures.Geometry3d
                 point.X * values[0, 2] + point.Y * values[1, 2] + point.Z * values[2, 2] + values[3, 2]);
         }
 
+        public Matrix GetTranspose()
+        {
+            // The transposed rotation part; for a pure rotation that is its inverse. No translation.
+            Matrix result = new Matrix();
+            for (int row = 0; row < 3; row++)
+                for (int column = 0; column < 3; column++)
+                    result[row, column] = values[column, row];
+            return result;
+        }
+
+        /// <summary>The matrix that transforms first by <paramref name="first"/> and then by <paramref name="second"/>.</summary>
+        public static Matrix operator *(Matrix first, Matrix second)
+        {
+            Matrix result = new Matrix();
+            for (int row = 0; row < 4; row++)
+                for (int column = 0; column < 3; column++)
+                {
+                    double sum = row == 3 ? second[3, column] : 0.0;
+                    for (int k = 0; k < 3; k++) sum += first[row, k] * second[k, column];
+                    result[row, column] = sum;
+                }
+            return result;
+        }
+
         public static Point operator *(Matrix matrix, Point point)
         {
             return matrix.Transform(point);

@@ -1,7 +1,43 @@
 // Part of the stand-in for the CAD host's API: the model (the in-memory store is in ModelStore).
+using Tekla.Structures.Geometry3d;
+
 namespace Tekla.Structures.Model
 {
     public class Model
     {
+        /// <summary>True when MODEL_FOLDER names a folder with a model.xml.</summary>
+        public bool GetConnectionStatus()
+        {
+            return ModelStore.Connected;
+        }
+
+        public ModelInfo GetInfo()
+        {
+            if (!ModelStore.Connected) return new ModelInfo();
+            return new ModelInfo { ModelPath = ModelStore.Folder, ModelName = ModelStore.ModelName };
+        }
+
+        /// <summary>Writes the store back to model.xml.</summary>
+        public bool CommitChanges()
+        {
+            return ModelStore.Save();
+        }
+
+        public WorkPlaneHandler GetWorkPlaneHandler()
+        {
+            return new WorkPlaneHandler();
+        }
+
+        public ModelObjectSelector GetModelObjectSelector()
+        {
+            return new ModelObjectSelector();
+        }
+
+        /// <summary>The stored object with the id, read into the current work plane; null when there is none.</summary>
+        public ModelObject SelectModelObject(Identifier identifier)
+        {
+            var element = ModelStore.Find(identifier);
+            return element == null ? null : ObjectXml.Load(element);
+        }
     }
 }

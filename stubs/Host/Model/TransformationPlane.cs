@@ -12,6 +12,20 @@ namespace Tekla.Structures.Model
             CoordinateSystem = coordinateSystem;
         }
 
+        public TransformationPlane(Point origin, Vector axisX, Vector axisY) : this(new CoordinateSystem(origin, axisX, axisY)) { }
+
         internal CoordinateSystem CoordinateSystem { get; }
+
+        /// <summary>Transforms the plane's coordinates into global ones.</summary>
+        public Matrix TransformationMatrixToGlobal
+        {
+            get { return MatrixFactory.FromCoordinateSystem(CoordinateSystem); }
+        }
+
+        /// <summary>Transforms global coordinates into the plane's.</summary>
+        public Matrix TransformationMatrixToLocal
+        {
+            get { return MatrixFactory.ToCoordinateSystem(CoordinateSystem); }
+        }
     }
 }

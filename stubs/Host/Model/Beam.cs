@@ -1,0 +1,51 @@
+// Part of the stand-in for the CAD host's API: a straight beam or column between two points.
+using System.Collections.Generic;
+using Tekla.Structures.Geometry3d;
+
+namespace Tekla.Structures.Model
+{
+    public class Beam : Part
+    {
+        public enum BeamTypeEnum { BEAM, PANEL, STRIP_FOOTING, PAD_FOOTING, COLUMN }
+
+        public Point StartPoint = new Point();
+        public Point EndPoint = new Point();
+        public Offset StartPointOffset = new Offset();
+        public Offset EndPointOffset = new Offset();
+        public BeamTypeEnum Type = BeamTypeEnum.BEAM;
+
+        public Beam() { }
+
+        public Beam(BeamTypeEnum type)
+        {
+            Type = type;
+        }
+
+        public Beam(Point startPoint, Point endPoint)
+        {
+            StartPoint = startPoint;
+            EndPoint = endPoint;
+        }
+
+        internal override IList<Point> DefiningPoints
+        {
+            get { return new List<Point> { StartPoint, EndPoint }; }
+        }
+
+        /// <summary>Origin at the start point, X along the beam, Y up (global Z made square to X; global X for a vertical beam).</summary>
+        public override CoordinateSystem GetCoordinateSystem()
+        {
+            return AxisSystem(StartPoint, EndPoint);
+        }
+
+        internal static CoordinateSystem AxisSystem(Point start, Point end)
+        {
+            Vector x = new Vector(end - start);
+            if (x.Normalize() == 0.0) x = new Vector(1, 0, 0);
+            Vector up = Parallel.VectorToVector(x, new Vector(0, 0, 1)) ? new Vector(1, 0, 0) : new Vector(0, 0, 1);
+            Vector y = up - x * Vector.Dot(up, x);
+            y.Normalize();
+            return new CoordinateSystem(new Point(start), x, y);
+        }
+    }
+}

@@ -1,0 +1,58 @@
+// Part of the stand-in for the CAD host's API: selects stored model objects by type or place.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using Tekla.Structures.Geometry3d;
+
+namespace Tekla.Structures.Model
+{
+    public class ModelObjectSelector
+    {
+        internal ModelObjectSelector() { }
+
+        internal static IEnumerable<ModelObject> All(Func<XElement, bool> filter)
+        {
+            return ModelStore.Objects.Where(filter).ToList().Select(ObjectXml.Load).Where(o => o != null);
+        }
+
+        public ModelObjectEnumerator GetAllObjects()
+        {
+            return new ModelObjectEnumerator(All(e => true));
+        }
+
+        /// <summary>The objects of the kind; the enum name is the type name in capitals (CONTOURPLATE: ContourPlate).</summary>
+        public ModelObjectEnumerator GetAllObjectsWithType(ModelObject.ModelObjectEnum type)
+        {
+            string wanted = type.ToString().Replace("_", string.Empty);
+            return new ModelObjectEnumerator(All(e => string.Equals(((string)e.Attribute("type") ?? string.Empty).Replace("_", string.Empty), wanted, StringComparison.OrdinalIgnoreCase)));
+        }
+
+        public ModelObjectEnumerator GetAllObjectsWithType(Type[] types)
+        {
+            return new ModelObjectEnumerator(All(e => true).Where(o => types.Any(t => t.IsInstanceOfType(o))));
+        }
+
+        /// <summary>The parts whose bounding box meets the box (corners in the current work plane).</summary>
+        public ModelObjectEnumerator GetObjectsByBoundingBox(Point minPoint, Point maxPoint)
+        {
+            Matrix toGlobal = ModelStore.ToGlobal;
+            AABB box = new AABB(toGlobal.Transform(minPoint), toGlobal.Transform(minPoint));
+            foreach (Point corner in Corners(minPoint, maxPoint)) box = box + toGlobal.Transform(corner);
+            return new ModelObjectEnumerator(All(e => true).Where(o =>
+            {
+                Part part = o as Part;
+                Part global = part == null ? null : part.GlobalCopy();
+                return global != null && global.GlobalBox().Collide(box);
+            }));
+        }
+
+        private static IEnumerable<Point> Corners(Point a, Point b)
+        {
+            foreach (double x in new[] { a.X, b.X })
+                foreach (double y in new[] { a.Y, b.Y })
+                    foreach (double z in new[] { a.Z, b.Z })
+                        yield return new Point(x, y, z);
+        }
+    }
+}
