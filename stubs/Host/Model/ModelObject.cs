@@ -84,6 +84,15 @@ namespace Tekla.Structures.Model
             return true;
         }
 
+        /// <summary>The objects nested in this object's element in the store (what a component made).</summary>
+        public ModelObjectEnumerator GetChildren()
+        {
+            XElement stored = StoredElement;
+            IEnumerable<ModelObject> children = stored == null ? Enumerable.Empty<ModelObject>()
+                : stored.Elements("object").Select(ObjectXml.Load).Where(child => child != null);
+            return new ModelObjectEnumerator(children);
+        }
+
         /// <summary>The object's local coordinate system, in the current work plane.</summary>
         public virtual CoordinateSystem GetCoordinateSystem()
         {

@@ -21,9 +21,16 @@ namespace Tekla.Structures.Model
         public NumberingSeries PartNumber = new NumberingSeries();
         public NumberingSeries AssemblyNumber = new NumberingSeries();
         public CastUnitTypeEnum CastUnitType = CastUnitTypeEnum.PRECAST;
+        public DeformingData DeformingData = new DeformingData();
 
         /// <summary>The points that define the part (reference line or contour), in the object's coordinates.</summary>
         internal abstract IList<Point> DefiningPoints { get; }
+
+        /// <summary>The assembly the part is the main part or a secondary of.</summary>
+        public Assembly GetAssembly()
+        {
+            return Assembly.Of(this);
+        }
 
         /// <summary>The reference line's points (with offsets for a beam), in the current plane.</summary>
         public ArrayList GetCenterLine(bool withCutsFittings)

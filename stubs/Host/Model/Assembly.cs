@@ -1,0 +1,106 @@
+// Part of the stand-in for the CAD host's API: an assembly (a main part, secondary parts and
+// sub-assemblies), kept in model.xml as <object type="Assembly" id=".." MainPart="12"> with
+// <secondary id=".."/> and <subassembly id=".."/> children. Every part has one: GetAssembly makes
+// it when the file gives none.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Tekla.Structures.Model
+{
+    public class Assembly : ModelObject
+    {
+        private readonly List<ModelObject> added = new List<ModelObject>();
+
+        /// <summary>Adds a part as a secondary or an assembly as a sub-assembly (stored by Insert or Modify).</summary>
+        public bool Add(ModelObject modelObject)
+        {
+            if (!(modelObject is Part) && !(modelObject is Assembly)) return false;
+            added.Add(modelObject);
+            return true;
+        }
+
+        public override bool Insert()
+        {
+            if (!base.Insert()) return false;
+            return Store();
+        }
+
+        public override bool Modify()
+        {
+            return StoredElement != null && Store();
+        }
+
+        public Part GetMainPart()
+        {
+            XElement stored = StoredElement;
+            XElement main = stored == null ? null : ModelStore.Find(ModelStore.ParseInt((string)stored.Attribute("MainPart")));
+            return main == null ? null : ObjectXml.Load(main) as Part;
+        }
+
+        public ArrayList GetSecondaries()
+        {
+            return Children("secondary");
+        }
+
+        public ArrayList GetSubAssemblies()
+        {
+            return Children("subassembly");
+        }
+
+        /// <summary>The assembly element whose main part or secondary the part is; made when there is none.</summary>
+        internal static Assembly Of(Part part)
+        {
+            XElement partElement = part.StoredElement;
+            if (partElement == null) return null;
+            string id = (string)partElement.Attribute("id");
+            XElement element = ModelStore.Objects.FirstOrDefault(e => (string)e.Attribute("type") == "Assembly"
+                && ((string)e.Attribute("MainPart") == id || e.Elements("secondary").Any(s => (string)s.Attribute("id") == id)));
+            if (element == null)
+            {
+                element = new XElement("object", new XAttribute("type", "Assembly"), new XAttribute("id", ModelStore.NewId()), new XAttribute("MainPart", id));
+                ModelStore.Root.Add(element);
+            }
+            return (Assembly)ObjectXml.Load(element);
+        }
+
+        private ArrayList Children(string kind)
+        {
+            ArrayList result = new ArrayList();
+            XElement stored = StoredElement;
+            if (stored == null) return result;
+            foreach (XElement child in stored.Elements(kind))
+            {
+                XElement element = ModelStore.Find(ModelStore.ParseInt((string)child.Attribute("id")));
+                if (element != null) result.Add(ObjectXml.Load(element));
+            }
+            return result;
+        }
+
+        /// <summary>Writes the added objects into the stored element; a part leaves the assembly it was in.</summary>
+        private bool Store()
+        {
+            XElement stored = StoredElement;
+            foreach (ModelObject modelObject in added)
+            {
+                string id = modelObject.Identifier.ID.ToString();
+                if (modelObject is Assembly)
+                {
+                    stored.Add(new XElement("subassembly", new XAttribute("id", id)));
+                    continue;
+                }
+                foreach (XElement other in ModelStore.Objects.Where(e => (string)e.Attribute("type") == "Assembly" && e != stored).ToList())
+                {
+                    other.Elements("secondary").Where(s => (string)s.Attribute("id") == id).Remove();
+                    if ((string)other.Attribute("MainPart") == id && !other.Elements("secondary").Any()) other.Remove();
+                }
+                if (stored.Attribute("MainPart") == null) stored.SetAttributeValue("MainPart", id);
+                else if ((string)stored.Attribute("MainPart") != id && !stored.Elements("secondary").Any(s => (string)s.Attribute("id") == id))
+                    stored.Add(new XElement("secondary", new XAttribute("id", id)));
+            }
+            added.Clear();
+            return true;
+        }
+    }
+}
