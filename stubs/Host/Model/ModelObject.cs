@@ -50,7 +50,7 @@ namespace Tekla.Structures.Model
             foreach (KeyValuePair<string, object> property in pendingUserProperties)
                 WriteProperty(element, "uda", property.Key, property.Value);
             pendingUserProperties.Clear();
-            ModelStore.Root.Add(element);
+            ModelStore.Add(element);
             return true;
         }
 

@@ -161,6 +161,17 @@ namespace Tekla.Structures.Model
             return root.Elements(kind).FirstOrDefault(e => (string)e.Attribute("name") == name);
         }
 
+        /// <summary>Adds an object element after the model's last object (before picks and drawings).</summary>
+        public static void Add(XElement element)
+        {
+            XElement root = Root;
+            XElement last = root.Elements("object").LastOrDefault();
+            XElement next = root.Elements().FirstOrDefault(e => e.Name == "pick" || e.Name == "drawing");
+            if (last != null) last.AddAfterSelf(element);
+            else if (next != null) next.AddBeforeSelf(element);
+            else root.Add(element);
+        }
+
         public static bool Save()
         {
             EnsureLoaded();
