@@ -1,0 +1,12 @@
+// Part of the stand-in for the CAD host's API: the host's settings, answered from the model's
+// <option name=".." value=".."/> entries; an unknown name answers null.
+namespace Tekla.Structures.Datatype
+{
+    public static class Settings
+    {
+        public static object GetValue(string name)
+        {
+            return Tekla.Structures.Model.ModelStore.Option(name);
+        }
+    }
+}
