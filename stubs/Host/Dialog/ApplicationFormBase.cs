@@ -93,7 +93,8 @@ namespace Tekla.Structures.Dialog
 
         internal void SaveValues(string setName)
         {
-            var values = structuresExtender.Bound.Select(b => new KeyValuePair<string, string>(b.Value.AttributeName, GetBoundValue(b.Key)))
+            // An on/off filter box shares its field's attribute name; it is not a value of its own.
+            var values = structuresExtender.Bound.Where(b => !b.Value.IsFilter).Select(b => new KeyValuePair<string, string>(b.Value.AttributeName, GetBoundValue(b.Key)))
                 .OrderBy(v => v.Key, StringComparer.Ordinal).ToList();
             AttributeFile.Write(AttributeFileName, setName, values);
         }
@@ -104,7 +105,7 @@ namespace Tekla.Structures.Dialog
             foreach (KeyValuePair<Control, StructuresExtender.Binding> bound in structuresExtender.Bound.ToList())
             {
                 string value;
-                if (values.TryGetValue(bound.Value.AttributeName, out value)) SetBoundValue(bound.Key, value);
+                if (!bound.Value.IsFilter && values.TryGetValue(bound.Value.AttributeName, out value)) SetBoundValue(bound.Key, value);
             }
         }
 
