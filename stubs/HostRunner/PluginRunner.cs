@@ -52,6 +52,21 @@ namespace HostRunner
             return 0;
         }
 
+        /// <summary>Opens the assembly's form of that name (full or plain type name), as the host opens a dialog.</summary>
+        public static int ShowForm(Assembly assembly, string formName)
+        {
+            Type formType = Types(assembly).FirstOrDefault(t => t.FullName == formName || t.Name == formName);
+            if (formType == null || !typeof(Form).IsAssignableFrom(formType))
+            {
+                Console.Error.WriteLine("No form " + formName + " in " + assembly.GetName().Name);
+                return 2;
+            }
+            Application.EnableVisualStyles();
+            using (var form = (Form)Activator.CreateInstance(formType))
+                Application.Run(form);
+            return 0;
+        }
+
         private static int RunPlugin(Type pluginType, string name)
         {
             object plugin = Create(pluginType, AttributeFile.Read(name, AttributeFile.StandardSet));

@@ -1,5 +1,6 @@
-// Stand-in for the CAD host's plug-in runner: HostRunner.exe <plug-in assembly> [--dialog], with
-// MODEL_FOLDER naming the model folder.
+// Stand-in for the CAD host's plug-in runner: HostRunner.exe <plug-in assembly> [--dialog [form]], with
+// MODEL_FOLDER naming the model folder. A form name after --dialog opens that form of the assembly
+// (a dialog whose plug-in is not in the repo).
 using System;
 using System.IO;
 using System.Reflection;
@@ -13,11 +14,13 @@ namespace HostRunner
         {
             if (args.Length < 1)
             {
-                Console.Error.WriteLine("usage: HostRunner.exe <plug-in assembly> [--dialog]");
+                Console.Error.WriteLine("usage: HostRunner.exe <plug-in assembly> [--dialog [form]]");
                 return 2;
             }
             Assembly assembly = Assembly.LoadFrom(Path.GetFullPath(args[0]));
             bool dialog = Array.IndexOf(args, "--dialog") > 0;
+            int form = Array.IndexOf(args, "--dialog") + 1;
+            if (dialog && form < args.Length) return PluginRunner.ShowForm(assembly, args[form]);
             return PluginRunner.Run(assembly, dialog);
         }
     }
