@@ -32,6 +32,11 @@ namespace Tekla.Structures.Model
             get { return new List<Point> { StartPoint, EndPoint }; }
         }
 
+        internal override List<Tekla.Structures.Solid.Face> GlobalFaces()
+        {
+            return BeamBox(StartPoint, EndPoint, StartPointOffset, EndPointOffset);
+        }
+
         /// <summary>Origin at the start point, X along the beam, Y up (global Z made square to X; global X for a vertical beam).</summary>
         public override CoordinateSystem GetCoordinateSystem()
         {

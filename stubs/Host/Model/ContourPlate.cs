@@ -23,6 +23,18 @@ namespace Tekla.Structures.Model
             get { return Contour.ContourPoints.Cast<Point>().ToList(); }
         }
 
+        /// <summary>The contour swept by the thickness (the profile's height) along its normal: MIDDLE centred, FRONT in front, BEHIND behind, plus the depth offset.</summary>
+        internal override List<Tekla.Structures.Solid.Face> GlobalFaces()
+        {
+            IList<Point> points = DefiningPoints;
+            if (points.Count < 3) return new List<Tekla.Structures.Solid.Face>();
+            double thickness, width;
+            ProfileSize(out thickness, out width);
+            Vector normal = ContourNormal(points);
+            double start = Position.DepthOffset + (Position.Depth == Position.DepthEnum.MIDDLE ? -thickness / 2 : Position.Depth == Position.DepthEnum.BEHIND ? -thickness : 0.0);
+            return Solid.Prism(points.Select(p => p + normal * start).ToList(), normal * thickness, Identifier);
+        }
+
         /// <summary>Origin at the first point, X towards the second, Z the contour's normal (Newell).</summary>
         public override CoordinateSystem GetCoordinateSystem()
         {

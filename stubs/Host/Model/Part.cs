@@ -48,12 +48,79 @@ namespace Tekla.Structures.Model
             return copy;
         }
 
-        /// <summary>The height and width of the profile from its catalog entry (0 where unknown).</summary>
+        /// <summary>
+        /// The height and width of the profile from its catalog entry; for a profile not in the
+        /// catalog, the numbers its name carries (P300*50: 300 by 50; PL20: 20 by 20); 0 where none.
+        /// </summary>
         internal void ProfileSize(out double height, out double width)
         {
             XElement entry = ModelStore.Catalog("profile", Profile.ProfileString);
-            height = entry == null ? 0.0 : ModelStore.ParseDouble((string)entry.Attribute("height"));
-            width = entry == null ? 0.0 : ModelStore.ParseDouble((string)entry.Attribute("width"));
+            if (entry != null)
+            {
+                height = ModelStore.ParseDouble((string)entry.Attribute("height"));
+                width = ModelStore.ParseDouble((string)entry.Attribute("width"));
+                return;
+            }
+            var numbers = System.Text.RegularExpressions.Regex.Matches(Profile.ProfileString ?? string.Empty, @"\d+(\.\d+)?")
+                .Cast<System.Text.RegularExpressions.Match>().Select(m => ModelStore.ParseDouble(m.Value)).ToList();
+            height = numbers.Count > 0 ? numbers[0] : 0.0;
+            width = numbers.Count > 1 ? numbers[1] : height;
+        }
+
+        public Solid GetSolid()
+        {
+            return GetSolid(Solid.SolidCreationTypeEnum.NORMAL);
+        }
+
+        /// <summary>The part's plain solid (see Solid), in the current work plane.</summary>
+        public Solid GetSolid(Solid.SolidCreationTypeEnum type)
+        {
+            return Solid.Transformed(InGlobal().GlobalFaces(), ModelStore.ToLocal);
+        }
+
+        /// <summary>This object's values, read in global coordinates.</summary>
+        internal Part InGlobal()
+        {
+            var copy = (Part)Activator.CreateInstance(GetType(), true);
+            ObjectXml.Read(ObjectXml.Write(this, ModelStore.ToGlobal), copy, null);
+            return copy;
+        }
+
+        /// <summary>The faces of the solid, this object's coordinates taken as global.</summary>
+        internal virtual List<Tekla.Structures.Solid.Face> GlobalFaces()
+        {
+            return new List<Tekla.Structures.Solid.Face>();
+        }
+
+        /// <summary>
+        /// The box of a beam between two points: height along the part's Y (turned by the rotation:
+        /// FRONT 0, TOP 90, BACK 180, BELOW 270 degrees, plus the offset), width along its Z; the
+        /// plane setting moves it along Y (LEFT above the line, RIGHT below), the depth along Z
+        /// (FRONT in front, BEHIND behind), each plus its offset.
+        /// </summary>
+        internal List<Tekla.Structures.Solid.Face> BeamBox(Point start, Point end, Offset startOffset, Offset endOffset)
+        {
+            CoordinateSystem axes = Beam.AxisSystem(start, end);
+            Vector x = new Vector(axes.AxisX), y = new Vector(axes.AxisY), z = Vector.Cross(x, y);
+            Point from = start + x * startOffset.Dx + y * startOffset.Dy + z * startOffset.Dz;
+            Point to = end + x * endOffset.Dx + y * endOffset.Dy + z * endOffset.Dz;
+            double height, width;
+            ProfileSize(out height, out width);
+            double angle = ((int)Position.Rotation * 90.0 + Position.RotationOffset) * Math.PI / 180.0;
+            Vector heightAxis = y * Math.Cos(angle) + z * Math.Sin(angle);
+            Vector widthAxis = z * Math.Cos(angle) - y * Math.Sin(angle);
+            var corners = new List<Vector>
+            {
+                heightAxis * (height / 2) + widthAxis * (width / 2), heightAxis * (height / 2) - widthAxis * (width / 2),
+                heightAxis * (-height / 2) - widthAxis * (width / 2), heightAxis * (-height / 2) + widthAxis * (width / 2),
+            };
+            double yMin = corners.Min(c => Vector.Dot(c, y)), yMax = corners.Max(c => Vector.Dot(c, y));
+            double zMin = corners.Min(c => Vector.Dot(c, z)), zMax = corners.Max(c => Vector.Dot(c, z));
+            double yShift = Position.PlaneOffset + (Position.Plane == Position.PlaneEnum.LEFT ? -yMin : Position.Plane == Position.PlaneEnum.RIGHT ? -yMax : 0.0);
+            double zShift = Position.DepthOffset + (Position.Depth == Position.DepthEnum.FRONT ? -zMin : Position.Depth == Position.DepthEnum.BEHIND ? -zMax : 0.0);
+            Vector shift = y * yShift + z * zShift;
+            List<Point> section = corners.Select(c => from + c + shift).ToList();
+            return Solid.Prism(section, new Vector(to - from), Identifier);
         }
 
         internal override bool ComputedReportProperty(string name, out object value)
@@ -99,10 +166,11 @@ namespace Tekla.Structures.Model
             return length;
         }
 
-        /// <summary>The bounding box of the part (this object's coordinates are taken as global).</summary>
+        /// <summary>The bounding box of the part's solid (the defining points where it has none; this object's coordinates are taken as global).</summary>
         internal virtual AABB GlobalBox()
         {
-            IList<Point> points = DefiningPoints;
+            List<Tekla.Structures.Solid.Face> faces = GlobalFaces();
+            IList<Point> points = faces.Count > 0 ? faces.SelectMany(f => f.Vertices).ToList() : DefiningPoints;
             if (points.Count == 0) return new AABB();
             AABB box = new AABB(points[0], points[0]);
             foreach (Point point in points) box = box + point;

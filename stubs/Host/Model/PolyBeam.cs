@@ -30,6 +30,15 @@ namespace Tekla.Structures.Model
             get { return Contour.ContourPoints.Cast<Point>().ToList(); }
         }
 
+        /// <summary>A box per segment.</summary>
+        internal override List<Tekla.Structures.Solid.Face> GlobalFaces()
+        {
+            IList<Point> points = DefiningPoints;
+            var faces = new List<Tekla.Structures.Solid.Face>();
+            for (int i = 1; i < points.Count; i++) faces.AddRange(BeamBox(points[i - 1], points[i], new Offset(), new Offset()));
+            return faces;
+        }
+
         /// <summary>The coordinate system of the first segment.</summary>
         public override CoordinateSystem GetCoordinateSystem()
         {
