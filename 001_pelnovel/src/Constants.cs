@@ -42,8 +42,11 @@ namespace pelnovel
             CZECH
         }
 
-        /// <summary>Leading characters of a localized text that marks it as not translated.</summary>
-        public const string DotConstant = ".....";
+        /// <summary>
+        /// Leading characters of a localized text that has no translation (the localization marks
+        /// it "%lang..."); Security and MessageBoxDialog then use their built-in text.
+        /// </summary>
+        public const string DotConstant = "%lang";
 
         // Folders and files of the tools' settings.
         public const string DIRECTORY = "pelnovel";

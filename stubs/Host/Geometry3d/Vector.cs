@@ -34,6 +34,14 @@ namespace Tekla.Structures.Geometry3d
             return 0.0;
         }
 
+        /// <summary>A new vector of length 1 in this direction (the zero vector stays zero).</summary>
+        public Vector GetNormal()
+        {
+            Vector normal = new Vector(this);
+            normal.Normalize(1.0);
+            return normal;
+        }
+
         public double Dot(Vector vector)
         {
             return Dot(this, vector);
