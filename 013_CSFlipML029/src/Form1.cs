@@ -6,6 +6,7 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model.UI;
 using Tekla.Structures.Dialog;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model; // pelnovel has a Model class too
 
 namespace CS_Flip_ML029
 {

@@ -3,6 +3,7 @@ namespace Tekla.Structures.Dialog
 {
     public static class Dialogs
     {
-        public static void SetSettings(string settings) { }
+        /// <summary>Answers 0: there are no settings to set.</summary>
+        public static int SetSettings(string settings) { return 0; }
     }
 }
