@@ -5,5 +5,20 @@ namespace Tekla.Structures
     {
         /// <summary>The host's main window: a plain owner window.</summary>
         public static MainWindow MainWindow { get; } = new MainWindow();
+
+        /// <summary>True when a model is open (MODEL_FOLDER names a folder with a model.xml).</summary>
+        public static bool IsRunning
+        {
+            get { return Tekla.Structures.Model.ModelStore.Connected; }
+        }
+
+        public static bool Connect()
+        {
+            return IsRunning;
+        }
+
+        public static void Disconnect()
+        {
+        }
     }
 }
