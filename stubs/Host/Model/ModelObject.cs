@@ -45,7 +45,8 @@ namespace Tekla.Structures.Model
         public virtual bool Insert()
         {
             if (!ModelStore.Connected) return false;
-            Identifier = new Identifier(ModelStore.NewId());
+            int id = ModelStore.NewId();
+            Identifier = new Identifier(id) { GUID = new Guid(id, 0, 0, new byte[8]) };
             XElement element = ObjectXml.Write(this, ModelStore.ToGlobal);
             foreach (KeyValuePair<string, object> property in pendingUserProperties)
                 WriteProperty(element, "uda", property.Key, property.Value);
@@ -61,7 +62,7 @@ namespace Tekla.Structures.Model
             XElement element = ObjectXml.Write(this, ModelStore.ToGlobal);
             // User attributes, report properties and children stay with the object.
             element.Add(stored.Elements().Where(e => e.Name != "point"));
-            foreach (XAttribute attribute in stored.Attributes().Where(a => a.Name == "selected"))
+            foreach (XAttribute attribute in stored.Attributes().Where(a => a.Name == "selected" || a.Name == "guid"))
                 element.SetAttributeValue(attribute.Name, attribute.Value);
             stored.ReplaceWith(element);
             return true;
@@ -220,6 +221,7 @@ namespace Tekla.Structures.Model
             switch (name)
             {
                 case "ID": value = Identifier.ID; return true;
+                case "GUID": value = ModelStore.IdentifierOf(StoredElement).GUID.ToString().ToUpperInvariant(); return true;
                 case "TYPE": value = GetType().Name; return true;
             }
             return false;

@@ -124,7 +124,19 @@ namespace Tekla.Structures.Model
 
         public static XElement Find(Identifier identifier)
         {
-            return identifier == null ? null : Find(identifier.ID);
+            if (identifier == null) return null;
+            if (identifier.ID <= 0 && identifier.GUID != Guid.Empty)
+                return Objects.FirstOrDefault(e => IdentifierOf(e).GUID == identifier.GUID);
+            return Find(identifier.ID);
+        }
+
+        /// <summary>The identifier of a stored element: its id, and its guid attribute or a guid made from the id.</summary>
+        public static Identifier IdentifierOf(XElement element)
+        {
+            int id = ParseInt((string)element.Attribute("id"));
+            Guid guid;
+            if (!Guid.TryParse((string)element.Attribute("guid") ?? string.Empty, out guid)) guid = new Guid(id, 0, 0, new byte[8]);
+            return new Identifier(id) { GUID = guid };
         }
 
         /// <summary>The next unused &lt;pick&gt; entry of the file, or null when none is left.</summary>

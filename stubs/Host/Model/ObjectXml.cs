@@ -222,7 +222,7 @@ namespace Tekla.Structures.Model
         /// <summary>Sets the object's members from its element, points taken into the current plane by the matrix.</summary>
         public static void Read(XElement element, ModelObject target, Matrix toLocal)
         {
-            target.Identifier = new Identifier(ModelStore.ParseInt((string)element.Attribute("id")));
+            target.Identifier = ModelStore.IdentifierOf(element);
             var lists = new List<KeyValuePair<string, IList>>();
             ReadMembers(element, target, string.Empty, toLocal, lists);
             for (int i = 0; i < lists.Count; i++)
@@ -274,8 +274,11 @@ namespace Tekla.Structures.Model
                 }
                 else if (typeof(ModelObject).IsAssignableFrom(type))
                 {
-                    XElement referenced = attribute == null ? null : ModelStore.Find(ModelStore.ParseInt(attribute.Value));
-                    member.Set(target, referenced == null ? null : Load(referenced));
+                    // Referenced objects are read a few levels deep only, so objects naming each other end.
+                    XElement referenced = attribute == null || referenceDepth > 3 ? null : ModelStore.Find(ModelStore.ParseInt(attribute.Value));
+                    referenceDepth++;
+                    try { member.Set(target, referenced == null ? null : Load(referenced)); }
+                    finally { referenceDepth--; }
                 }
                 else if (IsPointList(type))
                 {
@@ -311,6 +314,9 @@ namespace Tekla.Structures.Model
         }
 
         private static Dictionary<string, Type> typeByName;
+
+        [ThreadStatic]
+        private static int referenceDepth;
 
         /// <summary>A new object of the element's type read from it (into the current plane); null for unknown types.</summary>
         public static ModelObject Load(XElement element)

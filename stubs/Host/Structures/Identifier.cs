@@ -5,11 +5,36 @@ namespace Tekla.Structures
     {
         public int ID;
 
+        /// <summary>The object's guid: the guid attribute of its element in model.xml, else one made from the id.</summary>
+        public System.Guid GUID;
+
         public Identifier() { }
 
         public Identifier(int id)
         {
             ID = id;
+        }
+
+        public Identifier(System.Guid guid)
+        {
+            GUID = guid;
+        }
+
+        /// <summary>Two identifiers are equal when they name the same object (the same id).</summary>
+        public override bool Equals(object obj)
+        {
+            Identifier other = obj as Identifier;
+            return other != null && other.ID == ID;
+        }
+
+        public override int GetHashCode()
+        {
+            return ID;
+        }
+
+        public bool IsValid()
+        {
+            return ID > 0;
         }
     }
 }
