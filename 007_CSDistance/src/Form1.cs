@@ -12,6 +12,7 @@ using Tekla.Structures;
 using Tekla.Structures.Model.UI;
 using Tekla.Structures.Dialog;
 using Tekla.Structures.Dialog.UIControls;
+using Model = Tekla.Structures.Model.Model; // pelnovel has a Model class too
 
 
 
@@ -1123,10 +1124,9 @@ namespace CS_Distance
                 if (!System.IO.Directory.Exists(tempFolder + desktopDir))
                     System.IO.Directory.CreateDirectory(tempFolder + desktopDir);
 
-                // When the check below finds the file, macroName stays null and the getter will
-                // try again on the next read.
+                // The file is written only when it is not in the macro folder yet.
                 if (System.IO.Directory.Exists(tempFolder + desktopDir)
-                    && !System.IO.File.Exists(MACRO_FILE_NAME))
+                    && !System.IO.File.Exists(tempFolder + desktopDir + MACRO_FILE_NAME))
                 {
                     const string headerText = "Empty";
 
@@ -1135,10 +1135,11 @@ namespace CS_Distance
                     System.IO.StreamWriter log = new System.IO.StreamWriter(macroName);
                     log.WriteLine(headerText);
                     log.Close();
-                    // The full path is replaced by the script name that RunMacro is given. The
-                    // path is used only for writing the file.
-                    macroName = "TeklaXScripts.CS_Distance";
                 }
+                // The full path is replaced by the script name that RunMacro is given. The
+                // path is used only for writing the file.
+                if (System.IO.File.Exists(tempFolder + desktopDir + MACRO_FILE_NAME))
+                    macroName = "TeklaXScripts.CS_Distance";
 
                 return macroName;
             }

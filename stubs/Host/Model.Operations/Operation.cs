@@ -3,5 +3,10 @@ namespace Tekla.Structures.Model.Operations
 {
     public static class Operation
     {
+        /// <summary>Macros run nothing here: the call reports success.</summary>
+        public static bool RunMacro(string fileName)
+        {
+            return true;
+        }
     }
 }

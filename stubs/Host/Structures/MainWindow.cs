@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Tekla.Structures
 {
-    public class MainWindow : IWin32Window
+    public class MainWindow : IWin32Window, IMainWindow
     {
         /// <summary>No window of the host stands behind it.</summary>
         public IntPtr Handle
