@@ -17,18 +17,45 @@ public class GeometryRulesTests
     public void SetPlaneCarriesPointsIntoTheNewPlaneAndBackAgain()
     {
         // The work plane is kept only while a model is open.
-        string folder = Path.Combine(Path.GetTempPath(), "pelnovel-setplane");
+        InModel(CarryPoints);
+    }
+
+    private static void InModel(Action test)
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "pelnovel-geometry");
         Directory.CreateDirectory(folder);
-        File.WriteAllText(Path.Combine(folder, "model.xml"), "<model name=\"plane\"/>");
+        File.WriteAllText(Path.Combine(folder, "model.xml"), "<model name=\"geometry\"><profile name=\"HEA200\" height=\"190\" width=\"200\"/></model>");
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
         try
         {
-            CarryPoints();
+            test();
         }
         finally
         {
             Environment.SetEnvironmentVariable("MODEL_FOLDER", null);
         }
+    }
+
+    [Fact]
+    public void LinesAndPlanesMeetTheFacesOfAPartSolid()
+    {
+        InModel(() =>
+        {
+            TSM.Model model = new TSM.Model();
+            TSM.Beam beam = new TSM.Beam(new Point(0, 0, 0), new Point(6000, 0, 0));
+            beam.Profile.ProfileString = "HEA200";
+            Assert.True(beam.Insert());
+            // The line is given by two points close together; it is followed through the whole solid.
+            List<Point> hits = new Intersect.LineSolidIntersect(model).LineIntersect(beam, new Point(3000, 0, -1), new Point(3000, 0, 1));
+            Assert.Equal(2, hits.Count);
+            Assert.Equal(190.0, hits[1].Z - hits[0].Z, 3);
+            Assert.Empty(new Intersect.LineSolidIntersect(model).LineIntersect(beam, new Point(7000, 0, -1), new Point(7000, 0, 1)));
+
+            System.Collections.ArrayList sections = new Intersect.PlaneSolidIntersect(model).PlaneIntersect(beam, new Point(3000, 0, 0), new Point(3000, 1, 0), new Point(3000, 0, 1));
+            Assert.Single(sections);
+            Assert.Equal(4, ((System.Collections.ArrayList)sections[0]).Count);
+            Assert.Equal(6, Intersect.GetPartFacesPointsWithCuts(beam).Count);
+        });
     }
 
     private static void CarryPoints()
