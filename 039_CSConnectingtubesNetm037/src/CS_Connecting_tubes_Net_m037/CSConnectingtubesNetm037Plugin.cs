@@ -175,15 +175,6 @@ namespace CS_Connecting_tubes_Net_m037
 
         public override bool Run(List<InputDefinition> input)
         {
-            // Settings are re-read each run, and every group list is rebuilt so a repeated run
-            // starts empty.
-            this.data.Initialize();
-
-            assGroup = new List<Tekla.Structures.Model.Assembly>();
-            posList = new List<Point>();
-            partGroup = new List<Tekla.Structures.Model.Part>();
-            idGroup = new List<int>();
-
             try
             {
                 bool ok = false;
@@ -195,6 +186,32 @@ namespace CS_Connecting_tubes_Net_m037
                 ok = security.ObtainPermission();
 
                 if (ok)
+                    CreateTubes(input);
+            }
+            catch (Exception ex)
+            {
+                // A failing licence check ends the run quietly.
+                ex.ToString();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The modelling that the licence check in Run guards.
+        /// </summary>
+        internal bool CreateTubes(List<InputDefinition> input)
+        {
+            // Settings are re-read each run, and every group list is rebuilt so a repeated run
+            // starts empty.
+            this.data.Initialize();
+
+            assGroup = new List<Tekla.Structures.Model.Assembly>();
+            posList = new List<Point>();
+            partGroup = new List<Tekla.Structures.Model.Part>();
+            idGroup = new List<int>();
+
+            try
+            {
                 {
                     // When the plug-in is re-run from the model, DefineInput was not called in
                     // this instance, so the stored input is taken from the argument.

@@ -8,5 +8,11 @@ namespace Tekla.Structures.Model.Operations
         {
             return true;
         }
+
+        /// <summary>The host's prompt line: the text is written to the console.</summary>
+        public static void DisplayPrompt(string message)
+        {
+            System.Console.WriteLine(message);
+        }
     }
 }
