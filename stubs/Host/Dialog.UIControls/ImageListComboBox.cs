@@ -18,7 +18,7 @@ namespace Tekla.Structures.Dialog.UIControls
             DrawMode = DrawMode.OwnerDrawFixed;
         }
 
-        /// <summary>The images; setting it makes one entry per image and selects the first.</summary>
+        /// <summary>The images; setting it makes one entry per image, none selected yet.</summary>
         public ImageList ImageList
         {
             get { return imageList; }
@@ -27,9 +27,7 @@ namespace Tekla.Structures.Dialog.UIControls
                 imageList = value;
                 Items.Clear();
                 if (value == null) return;
-                ItemHeight = value.ImageSize.Height;
                 for (int i = 0; i < value.Images.Count; i++) Items.Add(i.ToString());
-                if (Items.Count > 0) SelectedIndex = 0;
             }
         }
 
@@ -42,10 +40,15 @@ namespace Tekla.Structures.Dialog.UIControls
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             e.DrawBackground();
-            if (e.Index >= 0 && imageList != null && e.Index < imageList.Images.Count)
-                e.Graphics.DrawImage(imageList.Images[e.Index], e.Bounds.Location);
-            if (e.Index >= 0)
-                TextRenderer.DrawText(e.Graphics, Items[e.Index].ToString(), Font, e.Bounds.Location, e.ForeColor);
+            if (e.Index < 0) return;
+            int width = 0;
+            if (imageList != null && e.Index < imageList.Images.Count)
+            {
+                Size size = imageList.ImageSize;
+                width = size.Height == 0 ? 0 : size.Width * e.Bounds.Height / size.Height;
+                e.Graphics.DrawImage(imageList.Images[e.Index], e.Bounds.X, e.Bounds.Y, width, e.Bounds.Height);
+            }
+            TextRenderer.DrawText(e.Graphics, Items[e.Index].ToString(), Font, new Point(e.Bounds.X + width + 2, e.Bounds.Y), e.ForeColor);
             e.DrawFocusRectangle();
         }
     }
