@@ -300,19 +300,19 @@ namespace CS_Brick_wall_opening_Net_m032 {
                 if (cuteFlex1 != 1) {
                     SetAttributeValue(LintelsPosition, 1);
                 }
-                GetAttributeValue<int>(TieddowntoabutmentbeneatOffset);
+                cuteFlex1 = GetAttributeValue<int>(TieddowntoabutmentbeneatOffset);
                 if (cuteFlex1 < 0) {
                     SetAttributeValue(TieddowntoabutmentbeneatOffset, 0);
                 }
-                GetAttributeValue<int>(WindBeamProfileParametricDrop);
+                cuteFlex1 = GetAttributeValue<int>(WindBeamProfileParametricDrop);
                 if (cuteFlex1 < 0) {
                     SetAttributeValue(WindBeamProfileParametricDrop, 0);
                 }
-                GetAttributeValue<int>(RoofBeamProfileParametricDrop);
+                cuteFlex1 = GetAttributeValue<int>(RoofBeamProfileParametricDrop);
                 if (cuteFlex1 < 0) {
                     SetAttributeValue(RoofBeamProfileParametricDrop, 0);
                 }
-                GetAttributeValue<int>(BasementLength);
+                cuteFlex1 = GetAttributeValue<int>(BasementLength);
                 if (cuteFlex1 < 0) {
                     SetAttributeValue(BasementLength, 0);
                 }

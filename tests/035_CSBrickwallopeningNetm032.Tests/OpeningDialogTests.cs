@@ -77,12 +77,13 @@ public class OpeningDialogTests : IDisposable
     public void OpeningClampsStoredListsAndLoadsHelpAndTexts()
     {
         File.WriteAllText(Path.Combine(folder, "attributes", "CSBrickwallopeningNetm032Form.standard"),
-            "CavityThicknessTextBox=-1\nLintelsPosition=2\nBricklintelsAt=0\nRearCopingBrickAt=2\n");
+            "CavityThicknessTextBox=-1\nLintelsPosition=-1\nBasementLength=1\nBricklintelsAt=0\nRearCopingBrickAt=2\n");
         File.WriteAllText(Path.Combine(folder, "CWS.Loc.txt"), "Version:=Versio:\n");
         File.WriteAllText(Path.Combine(folder, "CWO.chm"), "");
         Open();
         Assert.Equal(0, C<ComboBox>("CavityThicknessTextBox").SelectedIndex);
         Assert.Equal(1, C<ComboBox>("LintelsPosition").SelectedIndex);
+        Assert.True(C<CheckBox>("BasementLength").Checked);
         Assert.Equal(1, C<ComboBox>("BricklintelsAt").SelectedIndex);
         Assert.Equal(2, C<ComboBox>("RearCopingBrickAt").SelectedIndex);
         Assert.Equal(0, C<ComboBox>("GroundCastInDrop").SelectedIndex);
