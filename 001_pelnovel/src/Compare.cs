@@ -5,11 +5,12 @@ namespace pelnovel
     /// <summary>
     /// Comparisons of model values (millimetres, radians, vector components) within
     /// Constants.CS_EPSILON, so that values that differ only by rounding count as equal.
+    /// EQ, GT and LT are also called on the value itself (a.EQ(b)).
     /// </summary>
     public static class Compare
     {
         /// <summary>Equal within the tolerance.</summary>
-        public static bool EQ(double a, double b)
+        public static bool EQ(this double a, double b)
         {
             return Math.Abs(a - b) <= Constants.CS_EPSILON;
         }
@@ -21,7 +22,7 @@ namespace pelnovel
         }
 
         /// <summary>Greater by more than the tolerance.</summary>
-        public static bool GT(double a, double b)
+        public static bool GT(this double a, double b)
         {
             return a - b > Constants.CS_EPSILON;
         }
@@ -33,7 +34,7 @@ namespace pelnovel
         }
 
         /// <summary>Less by more than the tolerance.</summary>
-        public static bool LT(double a, double b)
+        public static bool LT(this double a, double b)
         {
             return b - a > Constants.CS_EPSILON;
         }
