@@ -162,8 +162,15 @@ namespace Tekla.Structures.Model
             var element = new XElement("object", new XAttribute("type", modelObject.GetType().Name));
             if (modelObject.Identifier != null && modelObject.Identifier.ID > 0)
                 element.Add(new XAttribute("id", modelObject.Identifier.ID));
+            WriteObject(element, modelObject, toGlobal);
+            return element;
+        }
+
+        /// <summary>Writes any stored object's members and point lists into the element (drawing objects use it too).</summary>
+        internal static void WriteObject(XElement element, object source, Matrix toGlobal)
+        {
             var lists = new List<KeyValuePair<string, IList>>();
-            WriteMembers(element, modelObject, string.Empty, toGlobal, lists);
+            WriteMembers(element, source, string.Empty, toGlobal, lists);
             for (int i = 0; i < lists.Count; i++)
                 foreach (object item in lists[i].Value)
                 {
@@ -176,7 +183,6 @@ namespace Tekla.Structures.Model
                         WriteMembers(child, point, string.Empty, toGlobal, null);
                     element.Add(child);
                 }
-            return element;
         }
 
         private static void WriteMembers(XElement element, object source, string prefix, Matrix toGlobal, List<KeyValuePair<string, IList>> lists)
@@ -223,6 +229,12 @@ namespace Tekla.Structures.Model
         public static void Read(XElement element, ModelObject target, Matrix toLocal)
         {
             target.Identifier = ModelStore.IdentifierOf(element);
+            ReadObject(element, target, toLocal);
+        }
+
+        /// <summary>Sets any stored object's members and point lists from the element (drawing objects use it too).</summary>
+        internal static void ReadObject(XElement element, object target, Matrix toLocal)
+        {
             var lists = new List<KeyValuePair<string, IList>>();
             ReadMembers(element, target, string.Empty, toLocal, lists);
             for (int i = 0; i < lists.Count; i++)

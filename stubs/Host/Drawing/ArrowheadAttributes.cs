@@ -1,0 +1,8 @@
+// Part of the stand-in for the CAD host's API: the arrowhead of a text.
+namespace Tekla.Structures.Drawing
+{
+    public class ArrowheadAttributes
+    {
+        public ArrowheadPositions ArrowPosition { get; set; } = ArrowheadPositions.None;
+    }
+}

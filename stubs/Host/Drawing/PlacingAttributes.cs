@@ -1,0 +1,8 @@
+// Part of the stand-in for the CAD host's API: whether a text may be moved by automatic placing.
+namespace Tekla.Structures.Drawing
+{
+    public class PlacingAttributes
+    {
+        public bool IsFixed { get; set; }
+    }
+}

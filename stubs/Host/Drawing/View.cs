@@ -1,0 +1,25 @@
+// Part of the stand-in for the CAD host's API: a drawing view, stored as a <view> element of its
+// drawing (Name, Origin on the sheet, Attributes.Scale); the objects in it keep view coordinates.
+using Tekla.Structures.Geometry3d;
+
+namespace Tekla.Structures.Drawing
+{
+    public class View : ViewBase
+    {
+        public class ViewAttributes
+        {
+            public double Scale { get; set; } = 1.0;
+        }
+
+        public View()
+        {
+        }
+
+        public string Name { get; set; } = string.Empty;
+
+        /// <summary>The view's place on the sheet.</summary>
+        public Point Origin { get; set; } = new Point();
+
+        public ViewAttributes Attributes { get; set; } = new ViewAttributes();
+    }
+}
