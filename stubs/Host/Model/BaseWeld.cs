@@ -9,6 +9,8 @@ namespace Tekla.Structures.Model
 
         public enum WeldFinishEnum { WELD_FINISH_NONE }
 
+        public enum WeldIntermittentTypeEnum { CONTINUOUS }
+
         public ModelObject MainObject;
         public ModelObject SecondaryObject;
         public WeldTypeEnum TypeAbove;
@@ -34,5 +36,8 @@ namespace Tekla.Structures.Model
         public string ReferenceText = string.Empty;
         public bool AroundWeld;
         public bool ShopWeld = true;
+        public string PrefixAboveLine = string.Empty;
+        public string PrefixBelowLine = string.Empty;
+        public WeldIntermittentTypeEnum IntermittentType;
     }
 }

@@ -85,12 +85,13 @@ namespace Tekla.Structures.Model
             return true;
         }
 
-        /// <summary>The objects nested in this object's element in the store (what a component made).</summary>
+        /// <summary>The objects nested in this object's element in the store (what a component made), and the cuts, fittings and booleans whose Father it is.</summary>
         public ModelObjectEnumerator GetChildren()
         {
             XElement stored = StoredElement;
             IEnumerable<ModelObject> children = stored == null ? Enumerable.Empty<ModelObject>()
-                : stored.Elements("object").Select(ObjectXml.Load).Where(child => child != null);
+                : stored.Elements("object").Concat(ModelStore.Objects.Where(e => (string)e.Attribute("Father") == (string)stored.Attribute("id")).ToList())
+                    .Select(ObjectXml.Load).Where(child => child != null);
             return new ModelObjectEnumerator(children);
         }
 

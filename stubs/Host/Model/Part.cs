@@ -32,6 +32,15 @@ namespace Tekla.Structures.Model
             return Assembly.Of(this);
         }
 
+        /// <summary>The bolt groups that bolt this part (as the part bolted to or the part bolted).</summary>
+        public ModelObjectEnumerator GetBolts()
+        {
+            string id = Identifier.ID.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return new ModelObjectEnumerator(ModelStore.Objects.Where(e => Identifier.ID > 0
+                && ((string)e.Attribute("PartToBoltTo") == id || (string)e.Attribute("PartToBeBolted") == id))
+                .Select(ObjectXml.Load).OfType<BoltGroup>().ToList());
+        }
+
         /// <summary>The reference line's points (with offsets for a beam), in the current plane.</summary>
         public ArrayList GetCenterLine(bool withCutsFittings)
         {
