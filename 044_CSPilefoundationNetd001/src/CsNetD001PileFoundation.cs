@@ -75,6 +75,22 @@ namespace CS_Pile_foundation_Net_d001
 					return false;
 				}
 
+				CreatePile();
+			}
+			catch (Exception Exc)
+			{
+				MessageBox.Show(Exc.ToString());
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// The modelling that the licence check in Run guards: the pile under the primary part at the
+		/// first position.
+		/// </summary>
+		internal void CreatePile()
+		{
+			{
 				// Save currently used TransformationPlane
 				TransformationPlane currentTransformation = cm.GetWorkPlaneHandler().GetCurrentTransformationPlane();
 
@@ -126,11 +142,6 @@ namespace CS_Pile_foundation_Net_d001
 				// Set saved TransformationPlane
 				cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(currentTransformation);
 			}
-			catch (Exception Exc)
-			{
-				MessageBox.Show(Exc.ToString());
-			}
-			return true;
 		}
 
 		private void DefPolyColumn(Part primaryPart, Point pilingPoint, ref Point rotationPlane)
@@ -651,8 +662,8 @@ namespace CS_Pile_foundation_Net_d001
 			Matrix ms = MatrixFactory.ByCoordinateSystems(pointZeroSystem, transformPlaneSystem);
 			Point temp = ms.Transform(transformPlaneOrigin);
 
-			TransformationPlane newLocal = new TransformationPlane(transformPlaneSystem);
-			bool localchanged = cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(newLocal);
+			// The system is given in the current plane's coordinates, so SetPlane sets it from there.
+			new SetPlane(cm).Begin(transformPlaneSystem);
 
 			primaryPlate.Select();
 
@@ -674,8 +685,8 @@ namespace CS_Pile_foundation_Net_d001
 			Matrix ms = MatrixFactory.ByCoordinateSystems(pointZeroSystem, transformPlaneSystem);
 			Point temp = ms.Transform(transformPlaneOrigin);
 
-			TransformationPlane newLocal = new TransformationPlane(transformPlaneSystem);
-			bool localchanged = cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(newLocal);
+			// The system is given in the current plane's coordinates, so SetPlane sets it from there.
+			new SetPlane(cm).Begin(transformPlaneSystem);
 
 			primaryPlate.Select();
 
@@ -760,8 +771,8 @@ namespace CS_Pile_foundation_Net_d001
 			Matrix ms = MatrixFactory.ByCoordinateSystems(pointZeroSystem, transformPlaneSystem);
 			Point temp = ms.Transform(transformPlaneOrigin);
 
-			TransformationPlane newLocal = new TransformationPlane(transformPlaneSystem);
-			bool localchanged = cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(newLocal);
+			// The system is given in the current plane's coordinates, so SetPlane sets it from there.
+			new SetPlane(cm).Begin(transformPlaneSystem);
 
 			primaryBeam.Select();
 
