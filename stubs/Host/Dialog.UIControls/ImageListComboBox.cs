@@ -12,6 +12,15 @@ namespace Tekla.Structures.Dialog.UIControls
 
         public event EventHandler ImageListComboBoxSelectedIndexChanged;
 
+        /// <summary>Designer settings the plain drop-down keeps and does not use.</summary>
+        public AutoSizeMode AutoSizeMode { get; set; }
+
+        public string DefaultValue { get; set; } = string.Empty;
+
+        public Color HoverColor { get; set; }
+
+        public string ToolTipText { get; set; } = string.Empty;
+
         public ImageListComboBox()
         {
             DropDownStyle = ComboBoxStyle.DropDownList;

@@ -12,12 +12,21 @@ namespace Tekla.Structures.Model
     public class Assembly : ModelObject
     {
         private readonly List<ModelObject> added = new List<ModelObject>();
+        private readonly List<ModelObject> removed = new List<ModelObject>();
 
         /// <summary>Adds a part as a secondary or an assembly as a sub-assembly (stored by Insert or Modify).</summary>
         public bool Add(ModelObject modelObject)
         {
             if (!(modelObject is Part) && !(modelObject is Assembly)) return false;
             added.Add(modelObject);
+            return true;
+        }
+
+        /// <summary>Takes a secondary part or a sub-assembly out (stored by Modify); false for other objects.</summary>
+        public bool Remove(ModelObject modelObject)
+        {
+            if (!(modelObject is Part) && !(modelObject is Assembly)) return false;
+            removed.Add(modelObject);
             return true;
         }
 
@@ -100,6 +109,12 @@ namespace Tekla.Structures.Model
                     stored.Add(new XElement("secondary", new XAttribute("id", id)));
             }
             added.Clear();
+            foreach (ModelObject modelObject in removed)
+            {
+                string id = modelObject.Identifier.ID.ToString();
+                stored.Elements(modelObject is Assembly ? "subassembly" : "secondary").Where(e => (string)e.Attribute("id") == id).Remove();
+            }
+            removed.Clear();
             return true;
         }
     }

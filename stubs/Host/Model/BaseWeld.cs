@@ -3,13 +3,42 @@ namespace Tekla.Structures.Model
 {
     public abstract class BaseWeld : ModelObject
     {
-        public enum WeldTypeEnum { WELD_TYPE_NONE }
+        public enum WeldTypeEnum
+        {
+            WELD_TYPE_NONE,
+            WELD_TYPE_FILLET,
+            WELD_TYPE_BEVEL_GROOVE_SINGLE_V_BUTT,
+            WELD_TYPE_BEVEL_GROOVE_SINGLE_BEVEL_BUTT,
+            WELD_TYPE_SQUARE_GROOVE_SQUARE_BUTT,
+            WELD_TYPE_SINGLE_V_BUTT_WITH_BROAD_ROOT_FACE,
+            WELD_TYPE_SINGLE_BEVEL_BUTT_WITH_BROAD_ROOT_FACE,
+            WELD_TYPE_U_GROOVE_SINGLE_U_BUTT,
+            WELD_TYPE_J_GROOVE_J_BUTT,
+            WELD_TYPE_FLARE_V_GROOVE,
+            WELD_TYPE_FLARE_BEVEL_GROOVE,
+            WELD_TYPE_EDGE_FLANGE,
+            WELD_TYPE_CORNER_FLANGE,
+            WELD_TYPE_PLUG,
+            WELD_TYPE_BEVEL_BACKING,
+            WELD_TYPE_SPOT,
+            WELD_TYPE_SEAM,
+            WELD_TYPE_SLOT,
+            WELD_TYPE_PARTIAL_PENETRATION_SINGLE_BEVEL_BUTT_PLUS_FILLET,
+            WELD_TYPE_PARTIAL_PENETRATION_SQUARE_GROOVE_PLUS_FILLET,
+            WELD_TYPE_MELT_THROUGH,
+            WELD_TYPE_STEEP_FLANKED_BEVEL_GROOVE_SINGLE_V_BUTT,
+            WELD_TYPE_STEEP_FLANKED_BEVEL_GROOVE_SINGLE_BEVEL_BUTT,
+            WELD_TYPE_EDGE,
+            WELD_TYPE_ISO_SURFACING,
+            WELD_TYPE_FOLD,
+            WELD_TYPE_INCLINED,
+        }
 
         public enum WeldContourEnum { WELD_CONTOUR_NONE }
 
         public enum WeldFinishEnum { WELD_FINISH_NONE }
 
-        public enum WeldIntermittentTypeEnum { CONTINUOUS }
+        public enum WeldIntermittentTypeEnum { CONTINUOUS, CHAIN_INTERMITTENT, STAGGERED_INTERMITTENT }
 
         public ModelObject MainObject;
         public ModelObject SecondaryObject;
@@ -39,5 +68,6 @@ namespace Tekla.Structures.Model
         public string PrefixAboveLine = string.Empty;
         public string PrefixBelowLine = string.Empty;
         public WeldIntermittentTypeEnum IntermittentType;
+        public bool ConnectAssemblies;
     }
 }
