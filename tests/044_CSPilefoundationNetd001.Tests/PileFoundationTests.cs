@@ -70,4 +70,27 @@ public class PileFoundationTests
         // The helper parts that read the defaults and the global points are gone again.
         Assert.DoesNotContain(model.Elements("object"), e => (string)e.Attribute("Profile") == "BOX50X50X20");
     }
+
+    [Fact]
+    public void EmptyFieldsUnderAPlateTakeTheDefaultsAndNeitherCutNorLayoutPoint()
+    {
+        XElement model = Pile(2, new Point(11000, 1000, 300), d => { });
+
+        XElement pile = model.Elements("object").Single(e => (string)e.Attribute("Class") == "2");
+        Assert.Equal(new[] { "11000 1000 -80", "11000 1000 -2700", "C30/37", @"..\..\ProfileCatalog.txt" },
+            new[] { "StartPoint", "EndPoint", "Material", "Profile" }.Select(a => (string)pile.Attribute(a)));
+        Assert.DoesNotContain(model.Elements("object"), e => (string)e.Attribute("type") == "BooleanPart" || (string)e.Attribute("type") == "Component");
+        Assert.DoesNotContain(pile.Elements("uda"), u => (string)u.Attribute("name") == "CN_F_S_MAX");
+    }
+
+    [Fact]
+    public void PolybeamPileStandsOnTheNearestSideWithOverlengthAndRoundedLength()
+    {
+        XElement model = Pile(3, new Point(22000, 100, 400), d => { d.pileName = "PILE"; d.xoffset = 100; d.overlength = 300; d.columnRound = 50; d.cutOutCB = 0; });
+
+        XElement pile = model.Elements("object").Single(e => (string)e.Attribute("Name") == "PILE");
+        // Top: footing bottom -400 + 20 + overlength 300, raised 30 so the length 2650 is a multiple of 50.
+        Assert.Equal("22100 0 -50", (string)pile.Attribute("StartPoint"));
+        Assert.Equal("3", (string)Object(model, "BooleanPart").Attribute("Father"));
+    }
 }
