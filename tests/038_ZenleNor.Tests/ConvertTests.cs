@@ -80,4 +80,41 @@ public class ConvertTests
         Assert.Equal(ids[0], (string)moved.Attribute("PartToBeBolted"));
         Assert.Equal("false", (string)moved.Attribute("Bolt"));
     }
+
+    [Fact]
+    public void AngleOptionBendsAParametricAngleIntoOnePolybeam()
+    {
+        string folder = NewModel("<profile prefix=\"L\" type=\"PROFILE_L\"/>" +
+            "<object type=\"Beam\" id=\"3\" Profile=\"L200*100*10\" StartPoint=\"0 0 3000\" EndPoint=\"6000 0 3000\"/>");
+
+        Convert(Data(d => { d.HIProfiles = 0; d.TLUMCProfiles = 1; d.platePrefix = "PL"; }), new Point(0, 0, 3000));
+
+        XElement bent = Assert.Single(Objects(folder, "PolyBeam"));
+        Assert.Equal("PL10#285426000", (string)bent.Attribute("Profile"));
+        Assert.Equal("BACK", (string)bent.Attribute("Position.Rotation"));
+        Assert.Equal(new[] { "3000 45 3100", "3000 45 2905", "3000 -50 2905" }, bent.Elements("point").Select(p => (string)p.Attribute("value")));
+        Assert.Empty(Objects(folder, "Weld"));
+    }
+
+    [Fact]
+    public void NothingSelectedLeavesTheModelAsItWas()
+    {
+        string folder = NewModel(Beams.Replace(" selected=\"true\"", ""));
+
+        Convert(Data(d => { d.partFilter = 1; d.HIProfiles = 1; d.HProfiles = 1; }), new Point());
+
+        Assert.Equal(4, XDocument.Load(Path.Combine(folder, "model.xml")).Root.Elements("object").Count());
+        Assert.Equal(2, Objects(folder, "Beam").Length);
+    }
+
+    [Fact]
+    public void RunnerStartIsRefusedByTheLicenceCheck()
+    {
+        string folder = NewModel(Beams + "<pick type=\"point\" value=\"0 0 3000\"/>");
+
+        using (new ModalCloser())
+            Assert.Equal(0, HostRunner.PluginRunner.Run(typeof(TeklaModelPlugin).Assembly, false));
+
+        Assert.Equal(2, Objects(folder, "Beam").Length);
+    }
 }
