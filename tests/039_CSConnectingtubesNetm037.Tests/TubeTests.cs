@@ -18,6 +18,14 @@ public class TubeTests
 
     private const string TwoPoints = "<pick type=\"point\" value=\"0 500 0\"/><pick type=\"point\" value=\"0 -500 0\"/>";
 
+    private static readonly string[] SleevesOfTwoPoints = { "0 500 0-70 500 0", "230 500 0-300 500 0", "0 -500 0-70 -500 0", "230 -500 0-300 -500 0" };
+
+    private static string[] Sleeves(string folder)
+    {
+        return Objects(folder, "Beam").Where(b => (string)b.Attribute("Profile") == "PD100*2")
+            .Select(b => b.Attribute("StartPoint").Value + "-" + b.Attribute("EndPoint").Value).ToArray();
+    }
+
     private static string NewModel(string content)
     {
         string folder = Path.Combine(Path.GetTempPath(), "tubes-" + Guid.NewGuid().ToString("N"));
@@ -57,10 +65,8 @@ public class TubeTests
     {
         string folder = Run(Shells + TwoPoints);
 
-        XElement[] sleeves = Objects(folder, "Beam").Where(b => (string)b.Attribute("Profile") == "PD100*2").ToArray();
-        Assert.Equal(new[] { "0 500 0-70 500 0", "230 500 0-300 500 0", "0 -500 0-70 -500 0", "230 -500 0-300 -500 0" },
-            sleeves.Select(b => b.Attribute("StartPoint").Value + "-" + b.Attribute("EndPoint").Value));
-        XElement sleeve = sleeves[0];
+        Assert.Equal(SleevesOfTwoPoints, Sleeves(folder));
+        XElement sleeve = Objects(folder, "Beam").First(b => (string)b.Attribute("Name") == "TUBE");
         Assert.Equal(new[] { "PVC", "TUBE", "5", "T", "3", "TA", "5" },
             new[] { "Material", "Name", "Class", "PartNumber.Prefix", "PartNumber.StartNumber", "AssemblyNumber.Prefix", "AssemblyNumber.StartNumber" }
                 .Select(a => (string)sleeve.Attribute(a)));
@@ -73,6 +79,25 @@ public class TubeTests
         Assert.Equal("-1 500 0-301 500 0", cutter.Attribute("StartPoint").Value + "-" + cutter.Attribute("EndPoint").Value);
         // The cutting beams themselves are gone; only the copies in the cuts stay.
         Assert.DoesNotContain(Objects(folder, "Beam"), b => b.Parent.Name == "model" && (string)b.Attribute("Profile") == "D110");
+    }
+
+    [Fact]
+    public void PickedAssemblyTubesItsMainAndSecondaryPart()
+    {
+        string shells = Shells.Replace("<pick type=\"object\" id=\"1\"/><pick type=\"object\" id=\"2\"/>",
+            "<object type=\"Assembly\" id=\"3\" MainPart=\"1\"><secondary id=\"2\"/></object><pick type=\"object\" id=\"3\"/>");
+
+        Assert.Equal(SleevesOfTwoPoints, Sleeves(Run(shells + TwoPoints)));
+    }
+
+    [Fact]
+    public void OneShellPickedOnItsFarFaceIsSleevedFromThereWithTheOffsets()
+    {
+        string shell = Shells.Substring(0, Shells.IndexOf("<object type=\"Beam\" id=\"2\"")) + "<pick type=\"object\" id=\"1\"/>";
+
+        string folder = Run(shell + TwoPoints.Replace("\"0 ", "\"70 "), "2*100");
+
+        Assert.Equal(new[] { "70 600 0-0 600 0", "70 -400 0-0 -400 0" }, Sleeves(folder));
     }
 
     [Fact]

@@ -65,9 +65,13 @@ namespace CS_Connecting_tubes_Net_m037
                     this.structuresExtender.SetAttributeTypeName(box, fields[i, 2]);
                 this.structuresExtender.SetBindPropertyName(box, "Text");
 
+                this.fieldLayout.RowStyles.Add(new RowStyle(SizeType.AutoSize));
                 this.fieldLayout.Controls.Add(label, 0, i);
                 this.fieldLayout.Controls.Add(box, 1, i);
             }
+
+            this.fieldLayout.RowCount = fields.GetLength(0) + 1;
+            this.fieldLayout.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
 
             this.okApplyModifyGetOnOffCancel.Dock = DockStyle.Bottom;
             this.okApplyModifyGetOnOffCancel.Name = "okApplyModifyGetOnOffCancel";
@@ -81,7 +85,7 @@ namespace CS_Connecting_tubes_Net_m037
             this.Controls.Add(this.fieldLayout);
             this.Controls.Add(this.okApplyModifyGetOnOffCancel);
             this.Controls.Add(this.saveLoad);
-            this.ClientSize = new System.Drawing.Size(380, 440);
+            this.ClientSize = new System.Drawing.Size(520, 440);
             this.Name = "CSConnectingtubesNetm037Form";
             this.Text = "CS_Connecting_tubes_Net_m037";
             this.ResumeLayout(false);
