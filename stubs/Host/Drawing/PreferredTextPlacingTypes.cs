@@ -3,11 +3,11 @@ namespace Tekla.Structures.Drawing
 {
     public class PreferredTextPlacingTypes
     {
-        private PreferredTextPlacingTypes()
+        protected PreferredTextPlacingTypes()
         {
         }
 
-        private PreferredTextPlacingTypes(string name)
+        protected PreferredTextPlacingTypes(string name)
         {
             Name = name;
         }

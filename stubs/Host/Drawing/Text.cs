@@ -7,6 +7,15 @@ namespace Tekla.Structures.Drawing
     {
         public class TextAttributes
         {
+            public TextAttributes()
+            {
+            }
+
+            /// <summary>The attributes of a text settings file; the stand-in reads no drawing settings files, so the defaults stand.</summary>
+            public TextAttributes(string attributesFile)
+            {
+            }
+
             public FontAttributes Font { get; set; } = new FontAttributes();
 
             /// <summary>Angle of the text in degrees.</summary>
@@ -32,7 +41,17 @@ namespace Tekla.Structures.Drawing
             Attributes = attributes ?? new TextAttributes();
         }
 
+        /// <summary>A text placed by the placing (along a line, ...).</summary>
+        public Text(ViewBase view, Point insertionPoint, string textString, PlacingBase placing, TextAttributes attributes)
+            : this(view, insertionPoint, textString, attributes)
+        {
+            Placing = placing;
+        }
+
         public string TextString { get; set; } = string.Empty;
+
+        /// <summary>The placing given to the text, or null; written with the text but not read back (any placing type).</summary>
+        public PlacingBase Placing { get; set; }
 
         public Point InsertionPoint { get; set; } = new Point();
 

@@ -21,5 +21,9 @@ namespace Tekla.Structures.Drawing
         public Point Origin { get; set; } = new Point();
 
         public ViewAttributes Attributes { get; set; } = new ViewAttributes();
+
+        /// <summary>The view's coordinate system in the model (global coordinates): the objects in the view are
+        /// placed in it; stored as "DisplayCoordinateSystem.Origin", ".AxisX" and ".AxisY".</summary>
+        public CoordinateSystem DisplayCoordinateSystem { get; set; } = new CoordinateSystem();
     }
 }

@@ -1,0 +1,47 @@
+// Part of the stand-in for the CAD host's API: a set of straight dimensions and its attributes.
+// The attributes load from a dimension settings file "<name>.dim" in the model folder's
+// "attributes" folder, one "Member.Sub=value" line per attribute (e.g. "Text.Font.Height=3.5").
+using System.IO;
+using System.Xml.Linq;
+using Tekla.Structures.Dialog;
+using Tekla.Structures.Model;
+
+namespace Tekla.Structures.Drawing
+{
+    public class StraightDimensionSet : DrawingObject
+    {
+        private StraightDimensionSet()
+        {
+        }
+
+        public class StraightDimensionSetAttributes
+        {
+            /// <summary>The file extension of dimension settings files.</summary>
+            internal const string FileExtension = "dim";
+
+            private StraightDimensionSetAttributes()
+            {
+            }
+
+            /// <summary>The attributes for the object; the stand-in keeps none per object, so the defaults stand.</summary>
+            public StraightDimensionSetAttributes(ModelObject modelObject)
+            {
+            }
+
+            /// <summary>The attributes of the dimension's text.</summary>
+            public Text.TextAttributes Text { get; set; } = new Text.TextAttributes();
+
+            /// <summary>Reads the attributes of the settings file; false (attributes unchanged) when there is none.</summary>
+            public bool LoadAttributes(string attributesFile)
+            {
+                string path = AttributeFile.PathOf(attributesFile, FileExtension);
+                if (string.IsNullOrEmpty(attributesFile) || !File.Exists(path)) return false;
+                XElement values = new XElement("attributes");
+                foreach (var pair in AttributeFile.Read(attributesFile, FileExtension))
+                    values.SetAttributeValue(pair.Key, pair.Value);
+                ObjectXml.ReadObject(values, this, null);
+                return true;
+            }
+        }
+    }
+}
