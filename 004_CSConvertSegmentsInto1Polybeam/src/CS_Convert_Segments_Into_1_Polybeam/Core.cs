@@ -8,6 +8,8 @@ using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 
 using pelnovel;
+using Model = Tekla.Structures.Model.Model; // pelnovel has a Model class too
+using ModelObjectSelector = Tekla.Structures.Model.UI.ModelObjectSelector; // the user's selection
 
 
 

@@ -6,7 +6,9 @@ using Tekla.Structures.Model;
 using Tekla.Structures.Datatype;
 using pelnovel;
 using System.IO;
-using Tekla.Structures.Dialog.UIControls.LocalizeForm;//Localizations
+using static Tekla.Structures.Dialog.UIControls.LocalizeForm;//Localizations
+using Model = Tekla.Structures.Model.Model; // pelnovel has a Model class too
+using Settings = Tekla.Structures.Datatype.Settings; // and a Settings class
 
 namespace CS_Convert_Segments_Into_1_Polybeam
 {
@@ -92,11 +94,6 @@ namespace CS_Convert_Segments_Into_1_Polybeam
                 helpProvider1.SetHelpKeyword(this, "html.getstarted");
             }
 
-            // The attribute value and the visible text are both set so the bound replace string
-            // and the text box agree on load.
-            this.SetAttributeValue(this.textBoxReplaceAssembly, "ENGLISH");
-            textBoxReplaceAssembly.Text = "ENGLISH";
-            textBoxReplaceAssembly.Update();
         }
         private void buttonCreate_Click(object sender, EventArgs e)
         {

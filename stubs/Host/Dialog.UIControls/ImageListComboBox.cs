@@ -25,6 +25,8 @@ namespace Tekla.Structures.Dialog.UIControls
         {
             DropDownStyle = ComboBoxStyle.DropDownList;
             DrawMode = DrawMode.OwnerDrawFixed;
+            // Designers give it a transparent background.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
         /// <summary>The images; setting it makes one entry per image, none selected yet.</summary>
@@ -38,6 +40,57 @@ namespace Tekla.Structures.Dialog.UIControls
                 if (value == null) return;
                 for (int i = 0; i < value.Images.Count; i++) Items.Add(i.ToString());
             }
+        }
+
+        private int pendingIndex = -1;
+        private bool syncing;
+
+        /// <summary>The selected entry. An index set before the image list has that many images (the
+        /// designer sets it before the images are loaded) is kept and takes effect once they are there.</summary>
+        public override int SelectedIndex
+        {
+            get
+            {
+                if (syncing) return base.SelectedIndex;
+                ApplyPendingIndex();
+                return pendingIndex >= 0 ? pendingIndex : base.SelectedIndex;
+            }
+            set
+            {
+                if (syncing) { base.SelectedIndex = value; return; }
+                SyncItems();
+                if (value >= Items.Count) { pendingIndex = value; return; }
+                pendingIndex = -1;
+                base.SelectedIndex = value;
+            }
+        }
+
+        /// <summary>Makes the entries again when the image list's images changed after it was set,
+        /// and selects the kept index once there is an entry for it.</summary>
+        private void ApplyPendingIndex()
+        {
+            SyncItems();
+            if (pendingIndex >= 0 && pendingIndex < Items.Count)
+            {
+                int index = pendingIndex;
+                pendingIndex = -1;
+                base.SelectedIndex = index;
+            }
+        }
+
+        private void SyncItems()
+        {
+            if (syncing || imageList == null || Items.Count == imageList.Images.Count) return;
+            if (pendingIndex < 0) pendingIndex = base.SelectedIndex;
+            syncing = true;
+            try { ImageList = imageList; }
+            finally { syncing = false; }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            ApplyPendingIndex();
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
