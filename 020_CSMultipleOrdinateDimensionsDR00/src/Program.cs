@@ -12,3 +12,14 @@ internal class Module
 	/// </summary>
 	public static int Identity(int a) => a;
 }
+
+internal static class Program
+{
+	[System.STAThread]
+	static void Main()
+	{
+		System.Windows.Forms.Application.EnableVisualStyles();
+		System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+		System.Windows.Forms.Application.Run(new MainDialog());
+	}
+}
