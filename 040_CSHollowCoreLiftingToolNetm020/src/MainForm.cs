@@ -9,6 +9,7 @@ using Tekla.Structures.Datatype;
 using Tekla.Structures.Dialog;
 using Tekla.Structures.Dialog.UIControls;
 using Color = System.Drawing.Color;
+using Settings = Tekla.Structures.Datatype.Settings;
 using Container = System.ComponentModel.Container;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;

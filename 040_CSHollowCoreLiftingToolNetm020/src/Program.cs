@@ -803,33 +803,5 @@ namespace CS_Hollow_Core_Lifting_Tool_Net_m020
         }
     }
 
-    /// <summary>
-    /// Orders points by a single coordinate, "X", "Y" or "Z". Any other key treats all points as
-    /// equal.
-    /// </summary>
-    class PointSorter : IComparer<Point>
-    {
-        string sortType;
-
-        public PointSorter(string typeSort)
-        {
-            sortType = typeSort;
-        }
-
-        #region IComparer<Point> Members
-
-        public int Compare(Point x, Point y)
-        {
-            if (sortType == "Z")
-                return x.Z.CompareTo(y.Z);
-            else if (sortType == "Y")
-                return x.Y.CompareTo(y.Y);
-            else if (sortType == "X")
-                return x.X.CompareTo(y.X);
-            else
-                return 0;
-        }
-
-        #endregion
-    }
+    // PointSorter (keys "X", "Y", "Z" as well as "Xasc".."Zdesc"): the one copy is in Structs.cs.
 }

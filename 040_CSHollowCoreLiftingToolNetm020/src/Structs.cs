@@ -14,17 +14,17 @@ namespace CS_Hollow_Core_Lifting_Tool_Net_m020
         }
         public int Compare(Point p1, Point p2)
         {
-            // Keys are matched case-sensitively, for example "Xasc" on X ascending or "Zdesc" on Z
-            // descending.
-            if (_coordinate == "Xasc")
+            // Keys are matched case-sensitively, for example "Xasc" (or "X") on X ascending or "Zdesc"
+            // on Z descending.
+            if (_coordinate == "Xasc" || _coordinate == "X")
                 return p1.X.CompareTo(p2.X);
             if (_coordinate == "Xdesc")
                 return p2.X.CompareTo(p1.X);
-            if (_coordinate == "Yasc")
+            if (_coordinate == "Yasc" || _coordinate == "Y")
                 return p1.Y.CompareTo(p2.Y);
             if (_coordinate == "Ydesc")
                 return p2.Y.CompareTo(p1.Y);
-            if (_coordinate == "Zasc")
+            if (_coordinate == "Zasc" || _coordinate == "Z")
                 return p1.Z.CompareTo(p2.Z);
             if (_coordinate == "Zdesc")
                 return p2.Z.CompareTo(p1.Z);

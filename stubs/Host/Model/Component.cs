@@ -1,7 +1,10 @@
 // Part of the stand-in for the CAD host's API: a component; the objects it made are its children
 // (<object> elements nested in its own). Its input points are <input value=".."/> children (global
-// coordinates) and the attribute set it loaded its "attributes" attribute.
+// coordinates), the attribute set it loaded its "attributes" attribute and the attributes set on it
+// <attribute name=".." value=".." type=".."/> children.
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using Tekla.Structures.Geometry3d;
 
@@ -14,6 +17,7 @@ namespace Tekla.Structures.Model
 
         private ComponentInput input;
         private string attributeSet;
+        private readonly Dictionary<string, object> attributes = new Dictionary<string, object>();
 
         /// <summary>Takes the set's attribute file (attributes/&lt;Name&gt;.&lt;set&gt;); false when there is no such file.</summary>
         public bool LoadAttributesFromFile(string filename)
@@ -28,12 +32,35 @@ namespace Tekla.Structures.Model
             return componentInput != null;
         }
 
+        public bool SetAttribute(string name, int value) { return SetAttributeValue(name, value); }
+
+        public bool SetAttribute(string name, double value) { return SetAttributeValue(name, value); }
+
+        private bool SetAttributeValue(string name, object value)
+        {
+            attributes[name] = value;
+            XElement stored = StoredElement;
+            if (stored != null) WriteAttribute(stored, name, value);
+            return true;
+        }
+
+        private static void WriteAttribute(XElement element, string name, object value)
+        {
+            XElement existing = element.Elements("attribute").FirstOrDefault(e => (string)e.Attribute("name") == name);
+            var entry = new XElement("attribute", new XAttribute("name", name), new XAttribute("value", ObjectXml.Format(value)),
+                new XAttribute("type", value is int ? "int" : "double"));
+            if (existing != null) existing.ReplaceWith(entry);
+            else element.Add(entry);
+        }
+
         public override bool Insert()
         {
             Matrix toGlobal = ModelStore.ToGlobal;
             if (!base.Insert()) return false;
             XElement stored = StoredElement;
             if (!string.IsNullOrEmpty(attributeSet)) stored.SetAttributeValue("attributes", attributeSet);
+            foreach (KeyValuePair<string, object> attribute in attributes)
+                WriteAttribute(stored, attribute.Key, attribute.Value);
             if (input != null)
                 foreach (Point point in input.Positions)
                     stored.Add(new XElement("input", new XAttribute("value", ModelStore.FormatPoint(toGlobal.Transform(point)))));
