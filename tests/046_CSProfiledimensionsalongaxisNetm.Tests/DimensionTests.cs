@@ -11,31 +11,17 @@ using Xunit;
 
 public class DimensionTests
 {
-    // A beam along X, 6000 long, shown in a front view (view Z toward -Y); it is drawn as drawing part 11.
-    private const string Beam =
-        "<profile name=\"HEA200\" height=\"190\" width=\"200\"/>" +
-        "<object type=\"Beam\" id=\"1\" Profile=\"HEA200\" StartPoint=\"{0}\" EndPoint=\"{1}\"/>";
-
-    // Three bolts through the web at 1000, 1500 and 2000, and a cut through the web at 3000.
-    private const string Holes =
-        "<object type=\"BoltArray\" id=\"2\" PartToBoltTo=\"1\"><point value=\"1000 0 50\"/><point value=\"1500 0 50\"/><point value=\"2000 0 50\"/></object>" +
-        "<object type=\"Beam\" id=\"3\" Profile=\"D30\" StartPoint=\"3000 -300 0\" EndPoint=\"3000 300 0\"/>" +
-        "<object type=\"BooleanPart\" id=\"4\" Father=\"1\" OperativePart=\"3\"/>";
-
-    private const string Drawing =
-        "<drawing type=\"AssemblyDrawing\" id=\"9\" Name=\"A1\" active=\"true\">" +
-        "<view type=\"View\" id=\"10\" Name=\"front\" DisplayCoordinateSystem.AxisY=\"0 0 1\">" +
-        "<object type=\"Part\" id=\"11\" ModelIdentifier.ID=\"1\"/></view></drawing>";
-
-    private static string NewModel(string content, string dimensionSettings = null)
+    /// <summary>A copy of the sample model (and its dimension settings "holes") in a new model folder.</summary>
+    private static void NewModel(Func<XDocument, XDocument> change = null, bool settings = true)
     {
         string folder = Path.Combine(Path.GetTempPath(), "dim046-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(folder, "attributes"));
-        File.WriteAllText(Path.Combine(folder, "model.xml"), "<model name=\"T\">" + content + Drawing + "</model>");
-        if (dimensionSettings != null)
-            File.WriteAllText(Path.Combine(folder, "attributes", "holes.dim"), dimensionSettings);
+        string sample = AppDomain.CurrentDomain.BaseDirectory;
+        XDocument model = XDocument.Load(Path.Combine(sample, "model.xml"));
+        (change == null ? model : change(model)).Save(Path.Combine(folder, "model.xml"));
+        if (settings)
+            File.Copy(Path.Combine(sample, "attributes", "holes.dim"), Path.Combine(folder, "attributes", "holes.dim"));
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
-        return folder;
     }
 
     /// <summary>Dimensions the drawing part of the view as a user of the library does, and returns the texts of the view.</summary>
@@ -57,11 +43,11 @@ public class DimensionTests
 
     // A beam drawn from right to left gives its spacings reversed, so the chain reads left to right the same.
     [Theory]
-    [InlineData("0 0 0", "6000 0 0")]
-    [InlineData("6000 0 0", "0 0 0")]
-    public void HolesAndCutsGiveTheChainOfSpacingsAlongTheProfile(string start, string end)
+    [InlineData(false)]
+    [InlineData(true)]
+    public void HolesAndCutsGiveTheChainOfSpacingsAlongTheProfile(bool rightToLeft)
     {
-        NewModel(string.Format(Beam, start, end) + Holes, "Text.Font.Height=3.5\n");
+        NewModel(model => rightToLeft ? XDocument.Parse(model.ToString().Replace("StartPoint=\"0 0 0\" EndPoint=\"6000 0 0\"", "StartPoint=\"6000 0 0\" EndPoint=\"0 0 0\"")) : model);
 
         Text text = Dimension().Single();
 
@@ -74,7 +60,7 @@ public class DimensionTests
     [Fact]
     public void WithoutHolesOrSettingsFileTheProfileLengthIsWrittenInDefaultText()
     {
-        NewModel(string.Format(Beam, "0 0 0", "6000 0 0"));
+        NewModel(model => { model.Root.Elements("object").Where(o => (string)o.Attribute("id") != "1").Remove(); return model; }, settings: false);
 
         Text text = Dimension(d => d.FontSize = "not a number").Single();
 
