@@ -177,6 +177,30 @@ namespace CS_Spiral_concrete_stairs_Net_m006
                 permitted = security.ObtainPermission();
                 if (permitted)
                 {
+                    BuildStair(Input);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                if (permitted)
+                {
+                    stairPlane.End();
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The modelling that the licence check in Run guards: the stair from the slab, the two
+        /// level points and the step lines.
+        /// </summary>
+        internal void BuildStair(List<InputDefinition> Input)
+        {
+            {
+                {
                     stairPlane = new pelnovel.SetPlane(CurrentModel);
                     // DEF marks a value the user left unset. For the two combo boxes, an unset
                     // value is written back as 0 and the mode field keeps its default of 0.
@@ -294,10 +318,10 @@ namespace CS_Spiral_concrete_stairs_Net_m006
                             topLevel = bottomLevel + topHeight;
                             break;
                         case 3:
-                            // Mode 3 gives a top level from a fixed riser height. As written, the
-                            // 1 is subtracted after the multiplication. Example: stepLevel 180
-                            // with 10 lines gives bottomLevel + 1799.
-                            topLevel = bottomLevel + (stepLevel * stepLines.Count - 1);
+                            // Mode 3 gives a top level from a fixed riser height: one rise
+                            // between each two lines. Example: stepLevel 180 with 10 lines gives
+                            // bottomLevel + 1620.
+                            topLevel = bottomLevel + (stepLevel * (stepLines.Count - 1));
                             break;
                     }
 
@@ -566,17 +590,6 @@ namespace CS_Spiral_concrete_stairs_Net_m006
                     }
                 }
             }
-            catch (Exception)
-            {
-            }
-            finally
-            {
-                if (permitted)
-                {
-                    stairPlane.End();
-                }
-            }
-            return true;
         }
 
         /// <summary>

@@ -45,6 +45,17 @@ namespace Tekla.Structures.Model.UI
             return points;
         }
 
+        /// <summary>A line: the next two point entries.</summary>
+        public ArrayList PickLine()
+        {
+            return PickLine(string.Empty);
+        }
+
+        public ArrayList PickLine(string prompt)
+        {
+            return PickPoints(PickPointEnum.PICK_TWO_POINTS, prompt);
+        }
+
         public ModelObject PickObject(PickObjectEnum type)
         {
             return PickObject(type, string.Empty);
