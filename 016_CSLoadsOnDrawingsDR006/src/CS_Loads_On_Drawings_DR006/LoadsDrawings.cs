@@ -111,6 +111,31 @@ namespace CS_Loads_On_Drawings_DR006
                 Tekla.Structures.Model.Operations.Operation.DisplayPrompt(Localization.GetText("NOACTIVEDRAWING"));
         }
         /// <summary>
+        /// The run: draws the loads of every view of the active drawing, or only of the selected
+        /// views when onlySelectingView is set. Answers 1 when no drawing is open, 2 when there is
+        /// no view to draw in, 0 when done.
+        /// </summary>
+        public int LoadDraw(BackgroundWorker bw)
+        {
+            if (currentDrawing == null)
+                return 1;
+            List<View> views = new List<View>();
+            DrawingObjectEnumerator viewEnum = onlySelectingView ? drawHandler.GetDrawingObjectSelector().GetSelected()
+                                                                 : currentDrawing.GetSheet().GetAllViews();
+            while (viewEnum.MoveNext())
+                if (viewEnum.Current is View)
+                    views.Add(viewEnum.Current as View);
+            if (views.Count == 0)
+                return 2;
+            foreach (View view in views)
+            {
+                if (bw.CancellationPending)
+                    break;
+                CreateData(view, bw);
+            }
+            return 0;
+        }
+        /// <summary>
         /// The work plane is switched to the view's coordinate system, so the loads' positions come
         /// back in view coordinates. That is why the drawing code can flatten points by dropping or
         /// zeroing Z. The saved plane is restored at the end, but the early return taken when
@@ -570,8 +595,8 @@ namespace CS_Loads_On_Drawings_DR006
         /// <param name="ceiling"></param>
         private void GetObjectsFromView(DrawingObjectEnumerator drawObjEnum, int ceiling, BackgroundWorker bw)
         {
-            // str is not reset between objects. An object that has no property can therefore keep
-            // the value read from the one before it.
+            // str is reset for each object, so an object that has no property does not keep the
+            // value read from the one before it.
             string str = "";
             List<DrawingObject> drawingObjectsList = new List<DrawingObject>();
             // progress bar_Param
@@ -582,6 +607,7 @@ namespace CS_Loads_On_Drawings_DR006
             drawObjEnum.SelectInstances = false;
             while (drawObjEnum.MoveNext())
             {
+                str = "";
                 if (drawObjEnum.Current is Line)
                 {
                     Line line = drawObjEnum.Current as Line;

@@ -11,6 +11,7 @@ using Tekla.Structures.Model;
 using Tekla.Structures.Dialog.UIControls;
 using Tekla.Structures.Dialog;
 using Tekla.Structures.Drawing;
+using Model = Tekla.Structures.Model.Model;
 
 using System.IO;
 

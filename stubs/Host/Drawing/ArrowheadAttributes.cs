@@ -4,5 +4,10 @@ namespace Tekla.Structures.Drawing
     public class ArrowheadAttributes
     {
         public ArrowheadPositions ArrowPosition { get; set; } = ArrowheadPositions.None;
+
+        /// <summary>Arrowhead size on the paper.</summary>
+        public double Height { get; set; }
+
+        public double Width { get; set; }
     }
 }

@@ -8,6 +8,23 @@ namespace Tekla.Structures.Drawing
 {
     public class DrawingHandler
     {
+        /// <summary>When drawing changes reach the screen; the stand-in stores every change at once.</summary>
+        public enum MessageExecutionModeEnum
+        {
+            INSTANT,
+            BY_COMMIT,
+        }
+
+        private static MessageExecutionModeEnum messageExecutionMode = MessageExecutionModeEnum.INSTANT;
+
+        /// <summary>Sets the mode and answers the one set before.</summary>
+        public static MessageExecutionModeEnum SetMessageExecutionStatus(MessageExecutionModeEnum mode)
+        {
+            MessageExecutionModeEnum previous = messageExecutionMode;
+            messageExecutionMode = mode;
+            return previous;
+        }
+
         /// <summary>True when the model is there (MODEL_FOLDER names a folder with a model.xml).</summary>
         public bool GetConnectionStatus()
         {
@@ -59,6 +76,11 @@ namespace Tekla.Structures.Drawing
         public UI.Picker GetPicker()
         {
             return new UI.Picker();
+        }
+
+        public UI.DrawingObjectSelector GetDrawingObjectSelector()
+        {
+            return new UI.DrawingObjectSelector();
         }
     }
 }

@@ -37,6 +37,9 @@ namespace Tekla.Structures.Drawing
             index = -1;
         }
 
+        /// <summary>Whether instances are listed; the stand-in lists its objects either way.</summary>
+        public bool SelectInstances { get; set; } = true;
+
         public int GetSize()
         {
             return objects.Count;

@@ -5,6 +5,8 @@ namespace Tekla.Structures.Drawing
     {
         public DrawingColors Color { get; set; } = DrawingColors.Black;
 
+        public string Name { get; set; } = string.Empty;
+
         /// <summary>Text height on the paper.</summary>
         public double Height { get; set; } = 2.5;
 

@@ -7,7 +7,18 @@ namespace Tekla.Structures.Drawing
     {
         public class LineAttributes
         {
+            /// <summary>The file extension of line settings files.</summary>
+            internal const string FileExtension = "tplLineAttributes";
+
             public LineTypeAttributes Line { get; set; } = new LineTypeAttributes();
+
+            public ArrowheadAttributes Arrowhead { get; set; } = new ArrowheadAttributes();
+
+            /// <summary>Reads the attributes of the settings file "&lt;name&gt;.tplLineAttributes"; false (attributes unchanged) when there is none.</summary>
+            public bool LoadAttributes(string attributesFile)
+            {
+                return DrawingAttributesFile.Load(this, attributesFile, FileExtension);
+            }
         }
 
         private Line()
@@ -19,6 +30,10 @@ namespace Tekla.Structures.Drawing
             StartPoint = new Point(startPoint);
             EndPoint = new Point(endPoint);
             Attributes = attributes ?? new LineAttributes();
+        }
+
+        public Line(ViewBase view, Point startPoint, Point endPoint) : this(view, startPoint, endPoint, null)
+        {
         }
 
         public Point StartPoint { get; set; } = new Point();

@@ -4,5 +4,7 @@ namespace Tekla.Structures.Drawing
     public class LineTypeAttributes
     {
         public DrawingColors Color { get; set; } = DrawingColors.Black;
+
+        public LineTypes Type { get; set; } = LineTypes.SolidLine;
     }
 }

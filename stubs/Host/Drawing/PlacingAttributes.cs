@@ -4,5 +4,7 @@ namespace Tekla.Structures.Drawing
     public class PlacingAttributes
     {
         public bool IsFixed { get; set; }
+
+        public PlacingDistance PlacingDistance { get; set; } = new PlacingDistance();
     }
 }

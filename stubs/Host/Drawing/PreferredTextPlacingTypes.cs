@@ -19,5 +19,10 @@ namespace Tekla.Structures.Drawing
         {
             return new PreferredTextPlacingTypes("PointPlacing");
         }
+
+        public static PreferredTextPlacingTypes AlongLinePlacingType()
+        {
+            return new PreferredTextPlacingTypes("AlongLinePlacing");
+        }
     }
 }

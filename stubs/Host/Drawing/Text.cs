@@ -28,6 +28,12 @@ namespace Tekla.Structures.Drawing
             public PlacingAttributes PlacingAttributes { get; set; } = new PlacingAttributes();
 
             public PreferredTextPlacingTypes PreferredPlacing { get; set; } = PreferredTextPlacingTypes.PointPlacingType();
+
+            /// <summary>Reads the attributes of the settings file "&lt;name&gt;.tplTextAttributes"; false (attributes unchanged) when there is none.</summary>
+            public bool LoadAttributes(string attributesFile)
+            {
+                return DrawingAttributesFile.Load(this, attributesFile, "tplTextAttributes");
+            }
         }
 
         private Text()

@@ -25,5 +25,13 @@ namespace Tekla.Structures.Drawing
         /// <summary>The view's coordinate system in the model (global coordinates): the objects in the view are
         /// placed in it; stored as "DisplayCoordinateSystem.Origin", ".AxisX" and ".AxisY".</summary>
         public CoordinateSystem DisplayCoordinateSystem { get; set; } = new CoordinateSystem();
+
+        /// <summary>The view's own coordinate system in the model (global coordinates); stored as
+        /// "ViewCoordinateSystem.Origin", ".AxisX" and ".AxisY".</summary>
+        public CoordinateSystem ViewCoordinateSystem { get; set; } = new CoordinateSystem();
+
+        /// <summary>The box of the model the view shows, in the view's coordinate system; stored as
+        /// "RestrictionBox.MinPoint" and "RestrictionBox.MaxPoint".</summary>
+        public AABB RestrictionBox { get; set; } = new AABB();
     }
 }

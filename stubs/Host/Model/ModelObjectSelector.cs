@@ -33,7 +33,7 @@ namespace Tekla.Structures.Model
             return new ModelObjectEnumerator(All(e => true).Where(o => types.Any(t => t.IsInstanceOfType(o))));
         }
 
-        /// <summary>The parts whose bounding box meets the box (corners in the current work plane).</summary>
+        /// <summary>The parts whose bounding box meets the box, and the loads whose placing points' box meets it (corners in the current work plane).</summary>
         public ModelObjectEnumerator GetObjectsByBoundingBox(Point minPoint, Point maxPoint)
         {
             Matrix toGlobal = ModelStore.ToGlobal;
@@ -41,6 +41,12 @@ namespace Tekla.Structures.Model
             foreach (Point corner in Corners(minPoint, maxPoint)) box = box + toGlobal.Transform(corner);
             return new ModelObjectEnumerator(All(e => true).Where(o =>
             {
+                Load load = o as Load;
+                if (load != null)
+                {
+                    List<Point> points = load.PlacingPoints.Select(p => toGlobal.Transform(p)).ToList();
+                    return points.Count > 0 && points.Aggregate(new AABB(points[0], points[0]), (b, p) => b + p).Collide(box);
+                }
                 Part part = o as Part;
                 Part global = part == null ? null : part.GlobalCopy();
                 return global != null && global.GlobalBox().Collide(box);

@@ -257,8 +257,9 @@ namespace Tekla.Structures.Model
 
         private static Type ItemType(IList list)
         {
-            Type type = list.GetType();
-            if (type.IsGenericType) return type.GetGenericArguments()[0];
+            // A list class derived from a generic list (a drawing's PointList) takes its base's item type.
+            for (Type type = list.GetType(); type != null; type = type.BaseType)
+                if (type.IsGenericType) return type.GetGenericArguments()[0];
             return typeof(ContourPoint);
         }
 

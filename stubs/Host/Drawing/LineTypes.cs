@@ -1,0 +1,8 @@
+// Part of the stand-in for the CAD host's API: the types of drawn lines.
+namespace Tekla.Structures.Drawing
+{
+    public enum LineTypes
+    {
+        SolidLine,
+    }
+}

@@ -1,0 +1,36 @@
+// Part of the stand-in for the CAD host's API: a symbol (number SymbolInfo.SymbolIndex of the symbol
+// file SymbolInfo.SymbolFile) placed in a view (view coordinates).
+using Tekla.Structures.Geometry3d;
+
+namespace Tekla.Structures.Drawing
+{
+    public class Symbol : DrawingObject
+    {
+        public class SymbolAttributes
+        {
+            /// <summary>Symbol height on the paper.</summary>
+            public double Height { get; set; } = 2.5;
+
+            public DrawingColors Color { get; set; } = DrawingColors.Black;
+
+            public PreferredSymbolPlacingTypes PreferredPlacing { get; set; } = PreferredSymbolPlacingTypes.PointPlacingType();
+        }
+
+        private Symbol()
+        {
+        }
+
+        public Symbol(ViewBase view, Point insertionPoint, SymbolInfo symbolInfo, SymbolAttributes attributes) : base(view)
+        {
+            InsertionPoint = new Point(insertionPoint);
+            SymbolInfo = symbolInfo ?? new SymbolInfo();
+            Attributes = attributes ?? new SymbolAttributes();
+        }
+
+        public Point InsertionPoint { get; set; } = new Point();
+
+        public SymbolInfo SymbolInfo { get; set; } = new SymbolInfo();
+
+        public SymbolAttributes Attributes { get; set; } = new SymbolAttributes();
+    }
+}
