@@ -88,6 +88,7 @@ public class OrdinateTests
             Field<TextBox>(dialog, "TextCustomOffset_botton_txt").Text = "2";
             Field<ComboBox>(dialog, "pointTypeIL").SelectedIndex = 1;
             Field<ComboBox>(dialog, "textPlacement_cmb").SelectedIndex = 2;
+            Field<ComboBox>(dialog, "textStyle_cmb").Text = "big";
             Press(dialog, "sendToDrawing_signal_Click", () => dialog.ordinateDimensionPointsPickerThread);
         }
         return XDocument.Load(Path.Combine(folder, "model.xml")).Root.Element("drawing").Element("view").Elements("object").ToArray();
@@ -97,6 +98,8 @@ public class OrdinateTests
     public void PickedPointsGetOrdinateDimensionsAndThePreviewIsRemoved()
     {
         string folder = NewModel(Pick("1500 500 0") + Pick("3000 750 0"));
+        Directory.CreateDirectory(Path.Combine(folder, "attributes"));
+        File.WriteAllText(Path.Combine(folder, "attributes", "big.tplTextAttributes"), "Font.Height=5");
 
         XElement[] objects = CreateDimensions(folder);
 
@@ -104,6 +107,7 @@ public class OrdinateTests
         Assert.Equal(new[] { "500; 0", "2000; 250" }, texts.Select(t => (string)t.Attribute("TextString")));
         // Centred on a shelf 10 x 20 above the point, 2 x 20 higher.
         Assert.Equal("1500 740 0", (string)texts[0].Attribute("InsertionPoint"));
+        Assert.Equal("5", (string)texts[0].Attribute("Attributes.Font.Height"));
         string[] lines = objects.Where(o => (string)o.Attribute("type") == "Line")
             .Select(l => (string)l.Attribute("StartPoint") + " > " + (string)l.Attribute("EndPoint")).ToArray();
         Assert.Equal(8, lines.Length);

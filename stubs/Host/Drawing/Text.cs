@@ -11,9 +11,10 @@ namespace Tekla.Structures.Drawing
             {
             }
 
-            /// <summary>The attributes of a text settings file; the stand-in reads no drawing settings files, so the defaults stand.</summary>
+            /// <summary>The attributes of the text settings file "&lt;name&gt;.tplTextAttributes"; defaults where there is none.</summary>
             public TextAttributes(string attributesFile)
             {
+                LoadAttributes(attributesFile);
             }
 
             public FontAttributes Font { get; set; } = new FontAttributes();
