@@ -96,10 +96,6 @@ namespace CS_Hollow_Core_Lifting_Tool_Net_m020
 
         public override bool Run(List<InputDefinition> Input)
         {
-            // The current work plane is saved here because Run switches to the beam's coordinate
-            // system. The finally block restores it even after an exception.
-            TransformationPlane currentTransformationPlane = myModel.GetWorkPlaneHandler().GetCurrentTransformationPlane();
-
             try
             {
                 bool OKForUsage = false;
@@ -112,6 +108,28 @@ namespace CS_Hollow_Core_Lifting_Tool_Net_m020
                 // Both the permission and exactly two inputs (part and point) are required.
                 // DefineInput returns fewer inputs when picking is cancelled.
                 if (OKForUsage && Input.Count == 2)
+                    CreateLifting(Input);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// The modelling that the licence check in Run guards: the lift point on the picked slab,
+        /// the lifter component and the manual opening.
+        /// </summary>
+        internal void CreateLifting(List<InputDefinition> Input)
+        {
+            // The current work plane is saved here because Run switches to the beam's coordinate
+            // system. The finally block restores it even after an exception.
+            TransformationPlane currentTransformationPlane = myModel.GetWorkPlaneHandler().GetCurrentTransformationPlane();
+
+            try
+            {
                 {
                     GetValues();
                     Identifier id = Input[0].GetInput() as Identifier;
@@ -167,16 +185,10 @@ namespace CS_Hollow_Core_Lifting_Tool_Net_m020
                     }
                 }
             }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.ToString());
-            }
             finally
             {
                 myModel.GetWorkPlaneHandler().SetCurrentTransformationPlane(currentTransformationPlane);
             }
-
-            return true;
         }
         #endregion
 

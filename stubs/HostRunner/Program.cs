@@ -18,6 +18,13 @@ namespace HostRunner
                 return 2;
             }
             Assembly assembly = Assembly.LoadFrom(Path.GetFullPath(args[0]));
+            // An assembly asked for by name (a form's resource reader, say) that is not beside the runner
+            // loads from the plug-in's own folder, whatever version was asked for.
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string path = Path.Combine(Path.GetDirectoryName(assembly.Location), new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(path) ? Assembly.LoadFrom(path) : null;
+            };
             bool dialog = Array.IndexOf(args, "--dialog") > 0;
             int form = Array.IndexOf(args, "--dialog") + 1;
             if (dialog && form < args.Length) return PluginRunner.ShowForm(assembly, args[form]);

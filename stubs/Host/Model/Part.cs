@@ -129,7 +129,8 @@ namespace Tekla.Structures.Model
             double zShift = Position.DepthOffset + (Position.Depth == Position.DepthEnum.FRONT ? -zMin : Position.Depth == Position.DepthEnum.BEHIND ? -zMax : 0.0);
             Vector shift = y * yShift + z * zShift;
             List<Point> section = corners.Select(c => from + c + shift).ToList();
-            return Solid.Prism(section, new Vector(to - from), Identifier);
+            return Solid.WithCores(Solid.Prism(section, new Vector(to - from), Identifier), ModelStore.Catalog("profile", Profile.ProfileString),
+                from + shift, heightAxis, widthAxis, new Vector(to - from), Identifier);
         }
 
         internal override bool ComputedReportProperty(string name, out object value)

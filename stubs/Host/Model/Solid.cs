@@ -1,11 +1,13 @@
 // Part of the stand-in for the CAD host's API: the plain solid of a part: a box along a beam's axis
 // sized from its profile (height, width), a prism for a contour plate (contour and thickness), a
-// box per segment of a polybeam. Faces, loops and vertices, and intersections with lines and
-// planes, are computed on it for real, in the current work plane.
+// box per segment of a polybeam; a beam's box has the hollow cores that its profile's catalog entry
+// gives. Faces, loops and vertices, and intersections with lines and planes, are computed on it for
+// real, in the current work plane.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Solid;
 
@@ -89,10 +91,19 @@ namespace Tekla.Structures.Model
             return new ArrayList(found.OrderBy(f => f.Key).Select(f => (object)f.Value).ToList());
         }
 
-        /// <summary>Whether a point on the face's plane lies inside or on its loop (even-odd test in the plane).</summary>
+        /// <summary>Whether a point on the face's plane lies inside or on its loop and not inside a hole (even-odd test in the plane).</summary>
         private static bool Inside(Face face, Point point)
         {
-            List<Point> loop = face.Vertices;
+            return InLoop(face, face.Vertices, point) && !face.Holes.Any(hole => InLoop(face, hole, point) && !OnLoop(hole, point));
+        }
+
+        private static bool OnLoop(List<Point> loop, Point point)
+        {
+            return loop.Where((p, i) => Distance.PointToLineSegment(point, new LineSegment(loop[(i + loop.Count - 1) % loop.Count], p)) < 1e-4).Any();
+        }
+
+        private static bool InLoop(Face face, List<Point> loop, Point point)
+        {
             Vector n = face.Normal;
             // Drop the axis the normal points along most.
             Func<Point, double> u, v;
@@ -115,10 +126,11 @@ namespace Tekla.Structures.Model
         {
             var segments = new List<LineSegment>();
             Vector n = plane.GetNormal();
-            List<Point> loop = face.Vertices;
+            var crossings = new List<Point>();
+            foreach (List<Point> loop in new[] { face.Vertices }.Concat(face.Holes))
+            {
             double[] side = loop.Select(p => Vector.Dot(new Vector(p - plane.Origin), n)).ToArray();
             if (side.All(s => Math.Abs(s) < Tolerance)) return segments;
-            var crossings = new List<Point>();
             for (int i = 0; i < loop.Count; i++)
             {
                 int j = (i + 1) % loop.Count;
@@ -126,6 +138,7 @@ namespace Tekla.Structures.Model
                 if (si == 0.0 && sj == 0.0) { segments.Add(new LineSegment(new Point(loop[i]), new Point(loop[j]))); continue; }
                 if (si == 0.0) { crossings.Add(new Point(loop[i])); continue; }
                 if (si * sj < 0.0) crossings.Add(loop[i] + new Vector(loop[j] - loop[i]) * (si / (si - sj)));
+            }
             }
             if (segments.Count > 0) return segments;
             Vector along = Vector.Cross(face.Normal, n);
@@ -188,8 +201,33 @@ namespace Tekla.Structures.Model
         internal static Solid Transformed(List<Face> globalFaces, Matrix matrix)
         {
             Point origin = matrix.Transform(new Point());
-            return new Solid(globalFaces.Select(f => new Face(new Vector(matrix.Transform(f.Normal) - origin),
-                f.Vertices.Select(matrix.Transform).ToList(), f.OriginPartId)).ToList());
+            return new Solid(globalFaces.Select(f =>
+            {
+                var face = new Face(new Vector(matrix.Transform(f.Normal) - origin), f.Vertices.Select(matrix.Transform).ToList(), f.OriginPartId);
+                foreach (List<Point> hole in f.Holes) face.AddHole(hole.Select(matrix.Transform).ToList());
+                return face;
+            }).ToList());
+        }
+
+        /// <summary>
+        /// The faces of a beam's box with the hollow cores of its profile's catalog entry cut through it
+        /// (&lt;core y=".." z=".." height=".." width=".."/&gt;: a rectangle about the profile's centre,
+        /// y along its height, z along its width): a hole in each end face and four walls facing into the core.
+        /// </summary>
+        internal static List<Face> WithCores(List<Face> box, XElement profile, Point centre, Vector heightAxis, Vector widthAxis, Vector sweep, Identifier partId)
+        {
+            if (profile == null || box.Count < 2) return box;
+            foreach (XElement core in profile.Elements("core"))
+            {
+                double y = ModelStore.ParseDouble((string)core.Attribute("y")), z = ModelStore.ParseDouble((string)core.Attribute("z"));
+                double h = ModelStore.ParseDouble((string)core.Attribute("height")) / 2, w = ModelStore.ParseDouble((string)core.Attribute("width")) / 2;
+                List<Point> section = new[] { h, h, -h, -h }.Zip(new[] { w, -w, -w, w }, (a, b) => centre + heightAxis * (y + a) + widthAxis * (z + b)).ToList();
+                List<Face> walls = Prism(section, sweep, partId);
+                box[0].AddHole(walls[0].Vertices);
+                box[1].AddHole(walls[1].Vertices);
+                box.AddRange(walls.Skip(2).Select(f => new Face(f.Normal * -1.0, Enumerable.Reverse(f.Vertices).ToList(), partId)));
+            }
+            return box;
         }
     }
 }
