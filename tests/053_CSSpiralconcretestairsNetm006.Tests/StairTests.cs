@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using CS_Spiral_concrete_stairs_Net_m006;
+using Xunit;
+using Plugin = CS_Spiral_concrete_stairs_Net_m006.CS_Spiral_concrete_stairs_Net_m006;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class StairTests
+{
+    /// <summary>A fresh copy of model.xml as the model folder.</summary>
+    private static string NewModel()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "053_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "model.xml"), Path.Combine(folder, "model.xml"));
+        Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
+        return folder;
+    }
+
+    /// <summary>Runs the job behind the licence check on the picks of the model; returns the committed model.</summary>
+    private static XElement Stair(Action<PluginData> set)
+    {
+        string folder = NewModel();
+        // Fields the dialog left empty, as the runner hands them in.
+        var data = new PluginData();
+        foreach (FieldInfo field in typeof(PluginData).GetFields())
+            field.SetValue(data, field.FieldType == typeof(string) ? (object)"" : field.FieldType == typeof(int) ? (object)int.MinValue : (double)int.MinValue);
+        set(data);
+        var plugin = new Plugin(data);
+        plugin.BuildStair(plugin.DefineInput());
+        new Tekla.Structures.Model.Model().CommitChanges();
+        return XDocument.Load(Path.Combine(folder, "model.xml")).Root;
+    }
+
+    private static XElement[] Objects(XElement model, string type, string name = null)
+    {
+        return model.Elements("object").Where(e => (string)e.Attribute("type") == type && (name == null || (string)e.Attribute("Name") == name)).ToArray();
+    }
+
+    private static string[] Points(XElement plate)
+    {
+        return plate.Elements("point").Select(p => (string)p.Attribute("value")).ToArray();
+    }
+
+    [Fact]
+    public void TurningStairIsSlicedIntoRisingChamferedStepsOfOneCastUnit()
+    {
+        XElement model = Stair(d =>
+        {
+            d.depthBoxValue = 150; d.materialBoxString = "C25/30"; d.classBoxString = "3"; d.nameBoxString = "STEP";
+            d.prefixBoxValue = "ST"; d.startNumberBoxValue = 5; d.crtAsmblyBoxValue = 1;
+        });
+
+        XElement[] steps = Objects(model, "ContourPlate", "STEP");
+        // Nine lines, eight steps: 1600 over seven rises.
+        Assert.Equal(8, steps.Length);
+        Assert.Equal(new[] { "0 1000 0", "0 0 0", "400 0 0", "400 1000 0" }, Points(steps[0]));
+        // The winder about the inner corner takes the slab's outer corner into its outline.
+        Assert.Equal(new[] { "1000 1000 685.714286", "1400 0 685.714286", "2000 0 685.714286" }, Points(steps[3]));
+        Assert.Contains("1000 2400 1600", Points(steps[7]));
+        // The soffit 150 below the line through the back corners, starting 150 under the foot.
+        Assert.Equal(new[] { "-310.20007", "-310.20007", "-160.20007", "-160.20007" }, steps[0].Elements("point").Select(p => (string)p.Attribute("Chamfer.DZ2")));
+        Assert.Equal(new[] { "C25/30", "3", "ST", "5" }, new[] { "Material", "Class", "AssemblyNumber.Prefix", "AssemblyNumber.StartNumber" }.Select(a => (string)steps[5].Attribute(a)));
+        XElement castUnit = Objects(model, "Assembly").Single();
+        Assert.Equal(steps[0].Attribute("id").Value, (string)castUnit.Attribute("MainPart"));
+        Assert.Equal(steps.Skip(1).Select(s => s.Attribute("id").Value), castUnit.Elements("secondary").Select(s => (string)s.Attribute("id")));
+    }
+
+    [Fact]
+    public void SteelStepsAreWeldedInTurnAndGetNosingsCutIntoThem()
+    {
+        XElement model = Stair(d =>
+        {
+            d.depthBoxValue = 150; d.materialBoxString = "S235"; d.nameBoxString = "STEP"; d.crtAsmblyBoxValue = 1;
+            d.antiScrtCboxValue = 1; d.footAntiBoxValue = 0; d.cutOutBoxValue = 1; d.incInCastUBoxValue = 1;
+            d.profileBoxValue = "L30*30*3"; d.antiSMatBoxValue = "S235"; d.antiSNameBoxValue = "NOSE"; d.antiSPrefixBoxValue = "N"; d.antiSStartNBoxValue = 7;
+        });
+
+        string[] steps = Objects(model, "ContourPlate", "STEP").Select(s => s.Attribute("id").Value).ToArray();
+        XElement[] noses = Objects(model, "Beam", "NOSE");
+        // No nosing on the foot step; the last one 50 in from both sides and 10 into the tread.
+        Assert.Equal(7, noses.Length);
+        Assert.Equal("1050 1810 1600-1950 1810 1600", noses.Last().Attribute("StartPoint").Value + "-" + noses.Last().Attribute("EndPoint").Value);
+        Assert.Equal(new[] { "N", "7" }, new[] { "PartNumber.Prefix", "PartNumber.StartNumber" }.Select(a => (string)noses[0].Attribute(a)));
+        Assert.Equal(steps.Skip(1), Objects(model, "BooleanPart").Select(c => (string)c.Attribute("Father")));
+        Assert.Equal(steps.Take(7).Zip(steps.Skip(1), (a, b) => a + "-" + b),
+            Objects(model, "Weld").Select(w => w.Attribute("MainObject").Value + "-" + w.Attribute("SecondaryObject").Value));
+        // Each nosing's assembly joins its step's.
+        XElement lastStep = Objects(model, "Assembly").Single(a => (string)a.Attribute("MainPart") == steps.Last());
+        Assert.Equal(noses.Last().Attribute("id").Value, (string)Objects(model, "Assembly").Single(a => a.Attribute("id").Value == (string)lastStep.Element("subassembly").Attribute("id")).Attribute("MainPart"));
+    }
+
+    [Fact]
+    public void EmptyFieldsGiveLooseStepsOfTheDefaults()
+    {
+        XElement model = Stair(d => { });
+
+        XElement[] steps = Objects(model, "ContourPlate").Skip(1).ToArray();
+        Assert.Equal(8, steps.Length);
+        Assert.Equal(new[] { "#6863", "#6854", "#6712", "#7562" }, new[] { "Name", "Material", "Class", "AssemblyNumber.Prefix" }.Select(a => (string)steps[0].Attribute(a)));
+        Assert.Empty(Objects(model, "Assembly"));
+        Assert.Empty(Objects(model, "Beam"));
+    }
+
+    [Fact]
+    public void RunnerStartIsRefusedByTheLicenceCheck()
+    {
+        string folder = NewModel();
+
+        using (new ModalCloser())
+            Assert.Equal(0, HostRunner.PluginRunner.Run(typeof(Plugin).Assembly, false));
+
+        Assert.Single(Objects(XDocument.Load(Path.Combine(folder, "model.xml")).Root, "ContourPlate"));
+    }
+}
