@@ -102,13 +102,12 @@ namespace CS_Loads_On_Drawings_DR006
         /// <summary>
         /// The order matters. InitializeForm and the help setup need the designer-created controls.
         /// The combo boxes are filled only after loadsDraw exists, because their change handlers
-        /// write into it. Without a model connection the process exits with code -1 after showing
-        /// the error.
+        /// write into it. InitializeForm puts the saved standard values into them, so it comes
+        /// last. Without a model connection the process exits with code -1 after showing the error.
         /// </summary>
         public MainDialog()
         {
             InitializeComponent();
-            InitializeForm();
             InitializeHelp();
             new UIPosition(this);
             btnTSVersion.Text = Constants.GetTSVersion();
@@ -126,6 +125,7 @@ namespace CS_Loads_On_Drawings_DR006
                 LocalizeDialog();
                 loadsDraw = new LoadsDrawings();
                 InitializeMainDialogComboBoxes();
+                InitializeForm();
             }
             else
             {

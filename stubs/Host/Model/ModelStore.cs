@@ -188,7 +188,8 @@ namespace Tekla.Structures.Model
         {
             EnsureLoaded();
             if (document == null) return false;
-            document.Save(FilePath);
+            // Commits from several threads (a dialog and its background run) are written one at a time.
+            lock (document) document.Save(FilePath);
             return true;
         }
 
