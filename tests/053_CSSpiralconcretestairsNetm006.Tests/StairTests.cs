@@ -95,6 +95,16 @@ public class StairTests
     }
 
     [Fact]
+    public void FixedFirstAndLastRisesComeOffTheHeightBeforeTheRestIsShared()
+    {
+        XElement model = Stair(d => { d.depthBoxValue = 150; d.firstStepBoxValue = 100; d.lastStepBoxValue = 100; });
+
+        // 1600 - 100 - 100 over the five other rises: 280 each.
+        Assert.Equal(new[] { "0", "100", "380", "660", "940", "1220", "1500", "1600" },
+            Objects(model, "ContourPlate").Skip(1).Select(s => Points(s)[0].Split(' ')[2]));
+    }
+
+    [Fact]
     public void EmptyFieldsGiveLooseStepsOfTheDefaults()
     {
         XElement model = Stair(d => { });
