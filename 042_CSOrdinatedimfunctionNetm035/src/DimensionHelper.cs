@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Tekla.Structures.Plugins;
-using Tekla.Structures.Plugins.DrawingPluginBase;
+using static Tekla.Structures.Plugins.DrawingPluginBase;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using CS_Ordinate_dim_function_Net_m035;

@@ -10,6 +10,7 @@ using Tekla.Structures.Drawing.UI;
 using Tekla.Structures.Drawing;
 using Tekla.Structures.Drawing.Tools;
 using Line = Tekla.Structures.Drawing.Line;
+using View = Tekla.Structures.Drawing.View;
 using TSM = Tekla.Structures.Model;
 using TSMUI = Tekla.Structures.Model.UI;
 using TSG = Tekla.Structures.Geometry3d;
@@ -273,16 +274,35 @@ namespace CS_Ordinate_dim_function_Net_m035
 
                 if (permission)
                 {
+                    DrawOrdinateNote(input);
+                }
+            }
+
+            catch (Exception Ex)
+            {
+                Ex.ToString();
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// The drawing that the licence check in Run guards: the ordinate dimension note from the
+        /// picked origin and control point with the dialog's settings.
+        /// </summary>
+        internal void DrawOrdinateNote(List<InputDefinition> input)
+        {
+                {
                     // Inputs are captured only on the first run; later runs reuse the same picked
                     // points.
                     if (m_InputList == null)
                     {
                         m_InputList = input;
-                        m_Data.UpdateInputs(m_InputList);
+                        m_Data.StartInput(m_InputList);
                     }
 
                     //no need ask for Run function if Cancel button is clicked.
-                    if (m_Data.DataStatus == true)
+                    if (m_Data.IsActive == true)
                     {
 
                         // The view is taken from the first input, the origin point.
@@ -293,7 +313,7 @@ namespace CS_Ordinate_dim_function_Net_m035
 
                         OrdinateDimensionNoteType dimtype = OrdinateDimensionNoteType.SLOPPED_DISTANCE;
                         // Combo index 0 means angle; every other index means sloped distance.
-                        if (m_Data.cmbDirectionTypeItem == 0)
+                        if (m_Data.LineCrankType == 0)
                         {
                             dimtype = OrdinateDimensionNoteType.ANGLE;
                         }
@@ -305,11 +325,11 @@ namespace CS_Ordinate_dim_function_Net_m035
                         OrdinateDimensionLabelPosition labelPos = OrdinateDimensionLabelPosition.TOP;
                         // Indexes 0 and 1 are top and bottom; any other index, including
                         // out-of-range values, falls back to middle.
-                        if (m_Data.cmbLabelPosItem == 0)
+                        if (m_Data.LabelPosition == 0)
                         {
                             labelPos = OrdinateDimensionLabelPosition.TOP;
                         }
-                        else if (m_Data.cmbLabelPosItem == 1)
+                        else if (m_Data.LabelPosition == 1)
                         {
                             labelPos = OrdinateDimensionLabelPosition.BOTTOM;
                         }
@@ -320,22 +340,14 @@ namespace CS_Ordinate_dim_function_Net_m035
 
                         // All text, offset and angle settings come from the dialog data, not from
                         // the preview angle used while picking.
-                        OrdinateDimensionNote Mi03New = new OrdinateDimensionNote(m_Data.title1, m_Data.title2, m_Data.title3, bodypoint, controlpoint,
-                            m_Data.labelposxoffset, m_Data.labelposyoffset, m_Data.textheight, m_Data.textgap, dimtype, labelPos, m_Data.angle);
+                        OrdinateDimensionNote Mi03New = new OrdinateDimensionNote(m_Data.CsOriginX, m_Data.CsOriginY, m_Data.CsAngle, bodypoint, controlpoint,
+                            m_Data.NoteAngle, m_Data.SloppedDistance, m_Data.DimensionDistance, m_Data.NoteDistance, dimtype, labelPos, m_Data.DimensionPropertyName);
 
 
                         Mi03New.View = drawing_view;
                         Mi03New.DrawNote();
                     }
                 }
-            }
-
-            catch (Exception Ex)
-            {
-                Ex.ToString();
-            }
-
-            return true;
         }
 
     }

@@ -675,9 +675,10 @@ namespace CS_Ordinate_dim_function_Net_m035
                   OrdinateDimensionNoteType odnt = oOrdinateNoteType;
                   switch (odnt)
                   {
+                     case OrdinateDimensionNoteType.SLOPPED_DISTANCE:
                      case OrdinateDimensionNoteType.DISTANCE:
-                        // In distance mode the slope length is given directly and only scaled to
-                        // the view.
+                        // In (sloped) distance mode the slope length is given directly and only
+                        // scaled to the view.
                         oDimSlopeAdj = oDimLineSlopeDist * SCALE;
                         break;
                      case OrdinateDimensionNoteType.ANGLE:

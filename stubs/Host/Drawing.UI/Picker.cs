@@ -21,6 +21,14 @@ namespace Tekla.Structures.Drawing.UI
             pickedView = ViewOf(pick);
         }
 
+        /// <summary>Two points picked in one go; the view is the first point's.</summary>
+        public void PickTwoPoints(string firstPrompt, string secondPrompt, out Point firstPoint, out Point secondPoint, out ViewBase pickedView)
+        {
+            PickPoint(firstPrompt, out firstPoint, out pickedView);
+            ViewBase secondView;
+            PickPoint(secondPrompt, out secondPoint, out secondView);
+        }
+
         /// <summary>The view the pick names, else the first view of the open drawing, else its sheet.</summary>
         private static ViewBase ViewOf(XElement pick)
         {

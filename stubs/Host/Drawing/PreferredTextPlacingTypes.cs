@@ -15,6 +15,12 @@ namespace Tekla.Structures.Drawing
         /// <summary>The placing's name ("PointPlacing", ...).</summary>
         public string Name { get; set; } = string.Empty;
 
+        /// <summary>A symbol's placing given to a text: the placing of the same name.</summary>
+        public static implicit operator PreferredTextPlacingTypes(PreferredSymbolPlacingTypes placing)
+        {
+            return placing == null ? null : new PreferredTextPlacingTypes(placing.Name);
+        }
+
         public static PreferredTextPlacingTypes PointPlacingType()
         {
             return new PreferredTextPlacingTypes("PointPlacing");

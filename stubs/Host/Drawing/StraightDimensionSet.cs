@@ -14,7 +14,7 @@ namespace Tekla.Structures.Drawing
         {
         }
 
-        public class StraightDimensionSetAttributes
+        public class StraightDimensionSetAttributes : DimensionSetBaseAttributes
         {
             /// <summary>The file extension of dimension settings files.</summary>
             internal const string FileExtension = "dim";
@@ -26,6 +26,12 @@ namespace Tekla.Structures.Drawing
             /// <summary>The attributes for the object; the stand-in keeps none per object, so the defaults stand.</summary>
             public StraightDimensionSetAttributes(ModelObject modelObject)
             {
+            }
+
+            /// <summary>The attributes of the settings file "&lt;name&gt;.dim"; the defaults where there is none.</summary>
+            public StraightDimensionSetAttributes(ModelObject modelObject, string attributesFile)
+            {
+                LoadAttributes(attributesFile);
             }
 
             /// <summary>The attributes of the dimension's text.</summary>

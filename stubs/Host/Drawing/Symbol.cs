@@ -14,6 +14,8 @@ namespace Tekla.Structures.Drawing
             public DrawingColors Color { get; set; } = DrawingColors.Black;
 
             public PreferredSymbolPlacingTypes PreferredPlacing { get; set; } = PreferredSymbolPlacingTypes.PointPlacingType();
+
+            public Frame Frame { get; set; } = new Frame();
         }
 
         private Symbol()
@@ -25,6 +27,10 @@ namespace Tekla.Structures.Drawing
             InsertionPoint = new Point(insertionPoint);
             SymbolInfo = symbolInfo ?? new SymbolInfo();
             Attributes = attributes ?? new SymbolAttributes();
+        }
+
+        public Symbol(ViewBase view, Point insertionPoint, SymbolInfo symbolInfo) : this(view, insertionPoint, symbolInfo, null)
+        {
         }
 
         public Point InsertionPoint { get; set; } = new Point();

@@ -48,6 +48,10 @@ namespace Tekla.Structures.Drawing
             Attributes = attributes ?? new TextAttributes();
         }
 
+        public Text(ViewBase view, Point insertionPoint, string textString) : this(view, insertionPoint, textString, null)
+        {
+        }
+
         /// <summary>A text placed by the placing (along a line, ...).</summary>
         public Text(ViewBase view, Point insertionPoint, string textString, PlacingBase placing, TextAttributes attributes)
             : this(view, insertionPoint, textString, attributes)
@@ -63,5 +67,16 @@ namespace Tekla.Structures.Drawing
         public Point InsertionPoint { get; set; } = new Point();
 
         public TextAttributes Attributes { get; set; } = new TextAttributes();
+
+        /// <summary>
+        /// The box along the text in view coordinates: the font height high and one font height per
+        /// character wide (the stand-in's plain font), times the view's scale.
+        /// </summary>
+        public RectangleBoundingBox GetObjectAlignedBoundingBox()
+        {
+            View view = ParentView as View;
+            double height = Attributes.Font.Height * (view == null ? 1.0 : view.Attributes.Scale);
+            return new RectangleBoundingBox((TextString ?? string.Empty).Length * height, height);
+        }
     }
 }

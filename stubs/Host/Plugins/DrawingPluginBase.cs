@@ -20,6 +20,12 @@ namespace Tekla.Structures.Plugins
 
             /// <summary>The picked point(s) or drawing object(s).</summary>
             internal object Input { get; }
+
+            /// <summary>The picked point(s) or drawing object(s).</summary>
+            public object GetInput()
+            {
+                return Input;
+            }
         }
 
         public abstract List<InputDefinition> DefineInput();

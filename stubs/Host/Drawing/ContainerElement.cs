@@ -1,0 +1,20 @@
+// Part of the stand-in for the CAD host's API: the content of a drawing object's text (a dimension's
+// value). The stand-in keeps it as one string.
+namespace Tekla.Structures.Drawing
+{
+    public class ContainerElement
+    {
+        private readonly string content;
+
+        internal ContainerElement(string content)
+        {
+            this.content = content ?? string.Empty;
+        }
+
+        /// <summary>The content without its formatting.</summary>
+        public string GetUnformattedString()
+        {
+            return content;
+        }
+    }
+}

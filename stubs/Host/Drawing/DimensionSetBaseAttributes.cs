@@ -1,0 +1,69 @@
+// Part of the stand-in for the CAD host's API: the attributes common to dimension sets: the kind of
+// dimension, its colour and how its value is written (unit, precision, format).
+namespace Tekla.Structures.Drawing
+{
+    public class DimensionSetBaseAttributes
+    {
+        public enum DimensionTypes
+        {
+            Relative,
+            Absolute,
+        }
+
+        public enum DimensionValueUnits
+        {
+            Millimeter,
+            Centimeter,
+            Meter,
+        }
+
+        /// <summary>The step the value is rounded to: 1, 0.1 or 0.01 of the unit.</summary>
+        public enum DimensionValuePrecisions
+        {
+            OnePerOne,
+            OnePerTen,
+            OnePerHundred,
+        }
+
+        /// <summary>The stand-in writes values as decimal numbers only.</summary>
+        public enum DimensionValueFormats
+        {
+            Decimal,
+        }
+
+        public class DimensionFormatAttributes
+        {
+            public DimensionFormatAttributes()
+            {
+            }
+
+            public DimensionFormatAttributes(DimensionValuePrecisions precision, DimensionValueFormats format, DimensionValueUnits unit)
+            {
+                Precision = precision;
+                Format = format;
+                Unit = unit;
+            }
+
+            public DimensionValuePrecisions Precision { get; set; }
+
+            public DimensionValueFormats Format { get; set; }
+
+            public DimensionValueUnits Unit { get; set; }
+
+            /// <summary>The length (millimetres) in the unit, rounded to the precision, as text.</summary>
+            internal string Write(double length)
+            {
+                double unit = Unit == DimensionValueUnits.Meter ? 1000.0 : Unit == DimensionValueUnits.Centimeter ? 10.0 : 1.0;
+                double step = Precision == DimensionValuePrecisions.OnePerHundred ? 0.01 : Precision == DimensionValuePrecisions.OnePerTen ? 0.1 : 1.0;
+                double value = System.Math.Round(length / unit / step) * step;
+                return System.Math.Round(value, 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
+        }
+
+        public DimensionTypes DimensionType { get; set; }
+
+        public DrawingColors Color { get; set; } = DrawingColors.Black;
+
+        public DimensionFormatAttributes Format { get; set; } = new DimensionFormatAttributes();
+    }
+}
