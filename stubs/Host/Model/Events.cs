@@ -11,5 +11,9 @@ namespace Tekla.Structures.Model
         public void Register()
         {
         }
+
+        public void UnRegister()
+        {
+        }
     }
 }
