@@ -122,19 +122,7 @@ namespace CS_Part_to_part_fitting
                             break;
                     }
 
-                    //get the data
-                    model.primaryPart = model.teklaModel.SelectModelObject(Primary) as Tekla.Structures.Model.Beam;
-                    // A selected object that is not a Beam gives a null, which throws here and
-                    // ends up in the catch.
-                    model.primaryPart.Name = "Primary";
-                    model.secondaryPart = model.teklaModel.SelectModelObject(Secondaries[0]) as Tekla.Structures.Model.Beam;
-                    model.secondaryPart.Name = "Secondary";
-
-                    // The parts are selected and renamed before this check, even when the dialog
-                    // is cancelled.
-                    if (model.yesPressed == false)
-                        break;
-                    CreateNetFitting();
+                    FitParts();
                     break;
                 }
             }
@@ -144,6 +132,26 @@ namespace CS_Part_to_part_fitting
             }
             // Always true, even after an exception.
             return true;
+        }
+
+        /// <summary>
+        /// The job that the licence check in Run guards: selects the two parts and fits them.
+        /// </summary>
+        internal void FitParts()
+        {
+            //get the data
+            model.primaryPart = model.teklaModel.SelectModelObject(Primary) as Tekla.Structures.Model.Beam;
+            // A selected object that is not a Beam gives a null, which throws here and
+            // ends up in Run's catch.
+            model.primaryPart.Name = "Primary";
+            model.secondaryPart = model.teklaModel.SelectModelObject(Secondaries[0]) as Tekla.Structures.Model.Beam;
+            model.secondaryPart.Name = "Secondary";
+
+            // The parts are selected and renamed before this check, even when the dialog
+            // is cancelled.
+            if (model.yesPressed == false)
+                return;
+            CreateNetFitting();
         }
         /// <summary>
         /// Returns the centreline of `plane` ordered so that Point1 is the end farther from

@@ -37,10 +37,11 @@ namespace Tekla.Structures.Model
             return BeamBox(StartPoint, EndPoint, StartPointOffset, EndPointOffset);
         }
 
-        /// <summary>Origin at the start point, X along the beam, Y up (global Z made square to X; global X for a vertical beam).</summary>
+        /// <summary>Origin at the start point, X along the beam, Y up (global Z made square to X; global X for a vertical beam); as stored, for a beam in the model.</summary>
         public override CoordinateSystem GetCoordinateSystem()
         {
-            return AxisSystem(StartPoint, EndPoint);
+            Beam beam = InCurrentPlane() as Beam ?? this;
+            return AxisSystem(beam.StartPoint, beam.EndPoint);
         }
 
         internal static CoordinateSystem AxisSystem(Point start, Point end)

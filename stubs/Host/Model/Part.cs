@@ -41,10 +41,17 @@ namespace Tekla.Structures.Model
                 .Select(ObjectXml.Load).OfType<BoltGroup>().ToList());
         }
 
-        /// <summary>The reference line's points (with offsets for a beam), in the current plane.</summary>
+        /// <summary>The reference line's points (with offsets for a beam), in the current plane (as stored, for a part in the model).</summary>
         public ArrayList GetCenterLine(bool withCutsFittings)
         {
-            return new ArrayList(DefiningPoints.Select(p => (object)new Point(p)).ToList());
+            return new ArrayList((InCurrentPlane() ?? this).DefiningPoints.Select(p => (object)new Point(p)).ToList());
+        }
+
+        /// <summary>The stored part read into the current plane (the host answers from the model, whatever plane the object was read in); null when not stored.</summary>
+        internal Part InCurrentPlane()
+        {
+            XElement stored = StoredElement;
+            return stored == null ? null : ObjectXml.Load(stored) as Part;
         }
 
         /// <summary>This part as stored, read in global coordinates.</summary>
@@ -81,10 +88,10 @@ namespace Tekla.Structures.Model
             return GetSolid(Solid.SolidCreationTypeEnum.NORMAL);
         }
 
-        /// <summary>The part's plain solid (see Solid), in the current work plane.</summary>
+        /// <summary>The part's plain solid (see Solid), in the current work plane (as stored, for a part in the model).</summary>
         public Solid GetSolid(Solid.SolidCreationTypeEnum type)
         {
-            return Solid.Transformed(InGlobal().GlobalFaces(), ModelStore.ToLocal);
+            return Solid.Transformed((GlobalCopy() ?? InGlobal()).GlobalFaces(), ModelStore.ToLocal);
         }
 
         /// <summary>This object's values, read in global coordinates.</summary>
