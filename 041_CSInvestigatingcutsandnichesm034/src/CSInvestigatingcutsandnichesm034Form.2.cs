@@ -91,7 +91,7 @@ namespace CS_Investigating_cuts_and_niches_m034
                 {
                     // Cancellation is checked once per object, so a cancelled run stops between
                     // beams and skips the part handler entirely.
-                    if (bn.CancellationPending)
+                    if (backgroundWorker.CancellationPending)
                     {
                         e.Cancel = true;
                         return;
@@ -143,7 +143,7 @@ namespace CS_Investigating_cuts_and_niches_m034
                         // Progress is reported for every non-null object, whether or not it passed
                         // the filter, so the bar tracks objects scanned rather than beams
                         // collected.
-                        bn.ReportProgress(progress++);
+                        backgroundWorker.ReportProgress(progress++);
                     }
                 }
                 catch
@@ -167,14 +167,14 @@ namespace CS_Investigating_cuts_and_niches_m034
             // swallowed.
             try
             {
-                bm.Value = e.ProgressPercentage;
+                progressBar.Value = e.ProgressPercentage;
             }
             catch
             {
                 try
                 {
-                    bm.Maximum += 1;
-                    bm.Value = e.ProgressPercentage;
+                    progressBar.Maximum += 1;
+                    progressBar.Value = e.ProgressPercentage;
                 }
                 catch
                 {
@@ -186,7 +186,7 @@ namespace CS_Investigating_cuts_and_niches_m034
         {
             // Runs on completion, cancel or early return alike, so the bar is always shown as full
             // at the end.
-            bm.Value = bm.Maximum;
+            progressBar.Value = progressBar.Maximum;
         }
 
         /// <summary>
@@ -200,110 +200,110 @@ namespace CS_Investigating_cuts_and_niches_m034
             {
                 aw = new PluginData();
             }
-            aw.cName = SelectString(bz.Text, aw.cName, dy.Checked);
-            aw.cClass = SelectString(cy.Text, aw.cClass, dx.Checked);
-            aw.cProfile = SelectString(ce.Text, aw.cProfile, dw.Checked);
-            aw.cMaterial = SelectString(cf.Text, aw.cMaterial, dz.Checked);
-            aw.chamferLength = SelectString(en.Text, aw.chamferLength, em.Checked);
-            aw.cPrefix = SelectString(cb.Text, aw.cPrefix, ef.Checked);
-            aw.cStartNumber = SelectString(bx.Text, aw.cStartNumber, ee.Checked);
-            aw.cAPrefix = SelectString(kx.Text, aw.cAPrefix, kw.Checked);
-            aw.cAStartNumber = SelectString(ku.Text, aw.cAStartNumber, kt.Checked);
-            aw.cComment = SelectString(bs.Text, aw.cComment, ed.Checked);
+            aw.cName = SelectString(textBox3.Text, aw.cName, checkBox12.Checked);
+            aw.cClass = SelectString(textBox10.Text, aw.cClass, checkBox11.Checked);
+            aw.cProfile = SelectString(profileTextBox1.Text, aw.cProfile, checkBox10.Checked);
+            aw.cMaterial = SelectString(materialTextBox1.Text, aw.cMaterial, checkBox13.Checked);
+            aw.chamferLength = SelectString(textBox17.Text, aw.chamferLength, checkBox25.Checked);
+            aw.cPrefix = SelectString(textBox4.Text, aw.cPrefix, checkBox19.Checked);
+            aw.cStartNumber = SelectString(textBox2.Text, aw.cStartNumber, checkBox18.Checked);
+            aw.cAPrefix = SelectString(textBox54.Text, aw.cAPrefix, checkBox93.Checked);
+            aw.cAStartNumber = SelectString(textBox53.Text, aw.cAStartNumber, checkBox92.Checked);
+            aw.cComment = SelectString(textBox1.Text, aw.cComment, checkBox17.Checked);
             // SelectedIndex is -1 when nothing is chosen in a combo box, and that -1 is stored as
             // it stands whenever the box is ticked.
-            aw.cFilter = SelectInt(li.SelectedIndex, aw.cFilter, lk.Checked);
-            aw.nName = SelectString(cq.Text, aw.nName, ec.Checked);
-            aw.nClass = SelectString(ct.Text, aw.nClass, eb.Checked);
-            aw.nProfile = SelectString(cv.Text, aw.nProfile, ek.Checked);
-            aw.nMaterial = SelectString(cw.Text, aw.nMaterial, ej.Checked);
-            aw.notchLength = SelectString(eq.Text, aw.notchLength, ep.Checked);
-            aw.nPrefix = SelectString(cs.Text, aw.nPrefix, ei.Checked);
-            aw.nStartNumber = SelectString(cp.Text, aw.nStartNumber, eh.Checked);
-            aw.nAPrefix = SelectString(la.Text, aw.nAPrefix, kz.Checked);
-            aw.nAStartNumber = SelectString(lc.Text, aw.nAStartNumber, lb.Checked);
-            aw.nComment = SelectString(ck.Text, aw.nComment, eg.Checked);
-            aw.nFilter = SelectInt(lq.SelectedIndex, aw.nFilter, lp.Checked);
-            aw.narName = SelectString(fa.Text, aw.narName, fb.Checked);
-            aw.narClass = SelectString(fj.Text, aw.narClass, fi.Checked);
-            aw.narProfile = SelectString(fg.Text, aw.narProfile, ff.Checked);
-            aw.narMaterial = SelectString(fn.Text, aw.narMaterial, fm.Checked);
-            aw.narLength = SelectString(fy.Text, aw.narLength, fx.Checked);
-            aw.narPrefix = SelectString(ft.Text, aw.narPrefix, fs.Checked);
-            aw.narStartNum = SelectString(fv.Text, aw.narStartNum, fu.Checked);
-            aw.narAPrefix = SelectString(lh.Text, aw.narAPrefix, lg.Checked);
-            aw.narAStartNum = SelectString(le.Text, aw.narAStartNum, ld.Checked);
-            aw.narComment = SelectString(fq.Text, aw.narComment, fp.Checked);
-            aw.narFilter = SelectInt(ln.SelectedIndex, aw.narFilter, lm.Checked);
+            aw.cFilter = SelectInt(chamferFilterComboBox.SelectedIndex, aw.cFilter, checkBox98.Checked);
+            aw.nName = SelectString(textBox7.Text, aw.nName, checkBox16.Checked);
+            aw.nClass = SelectString(textBox9.Text, aw.nClass, checkBox15.Checked);
+            aw.nProfile = SelectString(profileTextBox2.Text, aw.nProfile, checkBox24.Checked);
+            aw.nMaterial = SelectString(materialTextBox2.Text, aw.nMaterial, checkBox23.Checked);
+            aw.notchLength = SelectString(textBox18.Text, aw.notchLength, checkBox26.Checked);
+            aw.nPrefix = SelectString(textBox8.Text, aw.nPrefix, checkBox22.Checked);
+            aw.nStartNumber = SelectString(textBox6.Text, aw.nStartNumber, checkBox21.Checked);
+            aw.nAPrefix = SelectString(textBox55.Text, aw.nAPrefix, checkBox94.Checked);
+            aw.nAStartNumber = SelectString(textBox56.Text, aw.nAStartNumber, checkBox95.Checked);
+            aw.nComment = SelectString(textBox5.Text, aw.nComment, checkBox20.Checked);
+            aw.nFilter = SelectInt(notchFilterComboBox.SelectedIndex, aw.nFilter, checkBox100.Checked);
+            aw.narName = SelectString(textBox19.Text, aw.narName, checkBox29.Checked);
+            aw.narClass = SelectString(textBox20.Text, aw.narClass, checkBox31.Checked);
+            aw.narProfile = SelectString(profileTextBox3.Text, aw.narProfile, checkBox30.Checked);
+            aw.narMaterial = SelectString(materialTextBox3.Text, aw.narMaterial, checkBox32.Checked);
+            aw.narLength = SelectString(textBox24.Text, aw.narLength, checkBox36.Checked);
+            aw.narPrefix = SelectString(textBox22.Text, aw.narPrefix, checkBox34.Checked);
+            aw.narStartNum = SelectString(textBox23.Text, aw.narStartNum, checkBox35.Checked);
+            aw.narAPrefix = SelectString(textBox58.Text, aw.narAPrefix, checkBox97.Checked);
+            aw.narAStartNum = SelectString(textBox57.Text, aw.narAStartNum, checkBox96.Checked);
+            aw.narComment = SelectString(textBox21.Text, aw.narComment, checkBox33.Checked);
+            aw.narFilter = SelectInt(narrowingFilterComboBox.SelectedIndex, aw.narFilter, checkBox99.Checked);
             // exportFrom comes from the combo box index, so the index order in the list decides
             // both the scope and the material filter used in the worker.
-            aw.exportFrom = SelectInt(bo.SelectedIndex, aw.exportFrom, ea.Checked);
-            aw.partAdd = SelectInt(et.SelectedIndex, aw.partAdd, es.Checked);
-            aw.delSmallParts = SelectInt(ew.SelectedIndex, aw.delSmallParts, ev.Checked);
-            aw.idUDA = SelectString(gl.Text, aw.idUDA, ge.Checked);
-            aw.heightUDA = SelectString(gm.Text, aw.heightUDA, gd.Checked);
-            aw.widthUDA = SelectString(gn.Text, aw.widthUDA, gc.Checked);
-            aw.lengthUDA = SelectString(gg.Text, aw.lengthUDA, gb.Checked);
-            aw.UDA1Name = SelectString(dc.Text, aw.UDA1Name, db.Checked);
-            aw.UDA1Type = SelectInt(da.SelectedIndex, aw.UDA1Type, dd.Checked);
-            aw.UDA1Value = SelectString(df.Text, aw.UDA1Value, de.Checked);
-            aw.UDA1Part = SelectInt(jo.SelectedIndex, aw.UDA1Part, js.Checked);
-            aw.UDA2Name = SelectString(dl.Text, aw.UDA2Name, dk.Checked);
-            aw.UDA2Type = SelectInt(dj.SelectedIndex, aw.UDA2Type, di.Checked);
-            aw.UDA2Value = SelectString(dh.Text, aw.UDA2Value, dg.Checked);
-            aw.UDA2Part = SelectInt(ju.SelectedIndex, aw.UDA2Part, jt.Checked);
-            aw.UDA3Name = SelectString(dq.Text, aw.UDA3Name, dp.Checked);
-            aw.UDA3Type = SelectInt(dn.SelectedIndex, aw.UDA3Type, dm.Checked);
-            aw.UDA3Value = SelectString(ds.Text, aw.UDA3Value, dr.Checked);
-            aw.UDA3Part = SelectInt(jy.SelectedIndex, aw.UDA3Part, jx.Checked);
-            aw.UDA4Name = SelectString(hb.Text, aw.UDA4Name, ha.Checked);
-            aw.UDA4Type = SelectInt(hd.SelectedIndex, aw.UDA4Type, hc.Checked);
-            aw.UDA4Value = SelectString(hf.Text, aw.UDA4Value, he.Checked);
-            aw.UDA4Part = SelectInt(jw.SelectedIndex, aw.UDA4Part, jv.Checked);
-            aw.UDA5Name = SelectString(gv.Text, aw.UDA5Name, gu.Checked);
-            aw.UDA5Type = SelectInt(gx.SelectedIndex, aw.UDA5Type, gw.Checked);
-            aw.UDA5Value = SelectString(gz.Text, aw.UDA5Value, gy.Checked);
-            aw.UDA5Part = SelectInt(kg.SelectedIndex, aw.UDA5Part, kf.Checked);
-            aw.UDA6Name = SelectString(gp.Text, aw.UDA6Name, go.Checked);
-            aw.UDA6Type = SelectInt(gr.SelectedIndex, aw.UDA6Type, gq.Checked);
-            aw.UDA6Value = SelectString(gt.Text, aw.UDA6Value, gs.Checked);
-            aw.UDA6Part = SelectInt(ke.SelectedIndex, aw.UDA6Part, kd.Checked);
-            aw.UDA7Name = SelectString(ht.Text, aw.UDA7Name, hs.Checked);
-            aw.UDA7Type = SelectInt(hv.SelectedIndex, aw.UDA7Type, hu.Checked);
-            aw.UDA7Value = SelectString(hx.Text, aw.UDA7Value, hw.Checked);
-            aw.UDA7Part = SelectInt(kc.SelectedIndex, aw.UDA7Part, kb.Checked);
-            aw.UDA8Name = SelectString(hn.Text, aw.UDA8Name, hm.Checked);
-            aw.UDA8Type = SelectInt(hp.SelectedIndex, aw.UDA8Type, ho.Checked);
-            aw.UDA8Value = SelectString(hr.Text, aw.UDA8Value, hq.Checked);
-            aw.UDA8Part = SelectInt(ka.SelectedIndex, aw.UDA8Part, jz.Checked);
-            aw.UDA9Name = SelectString(hh.Text, aw.UDA9Name, hg.Checked);
-            aw.UDA9Type = SelectInt(hj.SelectedIndex, aw.UDA9Type, hi.Checked);
-            aw.UDA9Value = SelectString(hl.Text, aw.UDA9Value, hk.Checked);
-            aw.UDA9Part = SelectInt(jp.SelectedIndex, aw.UDA9Part, jq.Checked);
-            aw.UDA10Name = SelectString(io.Text, aw.UDA10Name, im.Checked);
-            aw.UDA10Type = SelectInt(iq.SelectedIndex, aw.UDA10Type, ip.Checked);
-            aw.UDA10Value = SelectString(it.Text, aw.UDA10Value, ir.Checked);
-            aw.UDA10Part = SelectInt(ks.SelectedIndex, aw.UDA10Part, kr.Checked);
-            aw.UDA11Name = SelectString(ij.Text, aw.UDA11Name, ig.Checked);
-            aw.UDA11Type = SelectInt(ii.SelectedIndex, aw.UDA11Type, ih.Checked);
-            aw.UDA11Value = SelectString(il.Text, aw.UDA11Value, ik.Checked);
-            aw.UDA11Part = SelectInt(kq.SelectedIndex, aw.UDA11Part, kp.Checked);
-            aw.UDA12Name = SelectString(ia.Text, aw.UDA12Name, hz.Checked);
-            aw.UDA12Type = SelectInt(ic.SelectedIndex, aw.UDA12Type, ib.Checked);
-            aw.UDA12Value = SelectString(ie.Text, aw.UDA12Value, id.Checked);
-            aw.UDA12Part = SelectInt(ko.SelectedIndex, aw.UDA12Part, kn.Checked);
-            aw.UDA13Name = SelectString(iw.Text, aw.UDA13Name, iv.Checked);
-            aw.UDA13Type = SelectInt(iy.SelectedIndex, aw.UDA13Type, ix.Checked);
-            aw.UDA13Value = SelectString(hy.Text, aw.UDA13Value, iz.Checked);
-            aw.UDA13Part = SelectInt(km.SelectedIndex, aw.UDA13Part, kl.Checked);
-            aw.UDA14Name = SelectString(jh.Text, aw.UDA14Name, jg.Checked);
-            aw.UDA14Type = SelectInt(jj.SelectedIndex, aw.UDA14Type, ji.Checked);
-            aw.UDA14Value = SelectString(iu.Text, aw.UDA14Value, jk.Checked);
-            aw.UDA14Part = SelectInt(kk.SelectedIndex, aw.UDA14Part, kj.Checked);
-            aw.UDA15Name = SelectString(jb.Text, aw.UDA15Name, ja.Checked);
-            aw.UDA15Type = SelectInt(jd.SelectedIndex, aw.UDA15Type, jc.Checked);
-            aw.UDA15Value = SelectString(jf.Text, aw.UDA15Value, je.Checked);
-            aw.UDA15Part = SelectInt(ki.SelectedIndex, aw.UDA15Part, kh.Checked);
+            aw.exportFrom = SelectInt(comboBox1.SelectedIndex, aw.exportFrom, checkBox14.Checked);
+            aw.partAdd = SelectInt(comboBox5.SelectedIndex, aw.partAdd, checkBox27.Checked);
+            aw.delSmallParts = SelectInt(comboBox6.SelectedIndex, aw.delSmallParts, checkBox28.Checked);
+            aw.idUDA = SelectString(textBox26.Text, aw.idUDA, checkBox40.Checked);
+            aw.heightUDA = SelectString(textBox27.Text, aw.heightUDA, checkBox39.Checked);
+            aw.widthUDA = SelectString(textBox28.Text, aw.widthUDA, checkBox38.Checked);
+            aw.lengthUDA = SelectString(textBox25.Text, aw.lengthUDA, checkBox37.Checked);
+            aw.UDA1Name = SelectString(textBox11.Text, aw.UDA1Name, checkBox1.Checked);
+            aw.UDA1Type = SelectInt(comboBox2.SelectedIndex, aw.UDA1Type, checkBox2.Checked);
+            aw.UDA1Value = SelectString(textBox12.Text, aw.UDA1Value, checkBox3.Checked);
+            aw.UDA1Part = SelectInt(comboBox19.SelectedIndex, aw.UDA1Part, checkBox78.Checked);
+            aw.UDA2Name = SelectString(textBox14.Text, aw.UDA2Name, checkBox6.Checked);
+            aw.UDA2Type = SelectInt(comboBox3.SelectedIndex, aw.UDA2Type, checkBox5.Checked);
+            aw.UDA2Value = SelectString(textBox13.Text, aw.UDA2Value, checkBox4.Checked);
+            aw.UDA2Part = SelectInt(comboBox21.SelectedIndex, aw.UDA2Part, checkBox79.Checked);
+            aw.UDA3Name = SelectString(textBox15.Text, aw.UDA3Name, checkBox8.Checked);
+            aw.UDA3Type = SelectInt(comboBox4.SelectedIndex, aw.UDA3Type, checkBox7.Checked);
+            aw.UDA3Value = SelectString(textBox16.Text, aw.UDA3Value, checkBox9.Checked);
+            aw.UDA3Part = SelectInt(comboBox23.SelectedIndex, aw.UDA3Part, checkBox81.Checked);
+            aw.UDA4Name = SelectString(textBox33.Text, aw.UDA4Name, checkBox47.Checked);
+            aw.UDA4Type = SelectInt(comboBox9.SelectedIndex, aw.UDA4Type, checkBox48.Checked);
+            aw.UDA4Value = SelectString(textBox34.Text, aw.UDA4Value, checkBox49.Checked);
+            aw.UDA4Part = SelectInt(comboBox22.SelectedIndex, aw.UDA4Part, checkBox80.Checked);
+            aw.UDA5Name = SelectString(textBox31.Text, aw.UDA5Name, checkBox44.Checked);
+            aw.UDA5Type = SelectInt(comboBox8.SelectedIndex, aw.UDA5Type, checkBox45.Checked);
+            aw.UDA5Value = SelectString(textBox32.Text, aw.UDA5Value, checkBox46.Checked);
+            aw.UDA5Part = SelectInt(comboBox27.SelectedIndex, aw.UDA5Part, checkBox85.Checked);
+            aw.UDA6Name = SelectString(textBox29.Text, aw.UDA6Name, checkBox41.Checked);
+            aw.UDA6Type = SelectInt(comboBox7.SelectedIndex, aw.UDA6Type, checkBox42.Checked);
+            aw.UDA6Value = SelectString(textBox30.Text, aw.UDA6Value, checkBox43.Checked);
+            aw.UDA6Part = SelectInt(comboBox26.SelectedIndex, aw.UDA6Part, checkBox84.Checked);
+            aw.UDA7Name = SelectString(textBox39.Text, aw.UDA7Name, checkBox56.Checked);
+            aw.UDA7Type = SelectInt(comboBox12.SelectedIndex, aw.UDA7Type, checkBox57.Checked);
+            aw.UDA7Value = SelectString(textBox40.Text, aw.UDA7Value, checkBox58.Checked);
+            aw.UDA7Part = SelectInt(comboBox25.SelectedIndex, aw.UDA7Part, checkBox83.Checked);
+            aw.UDA8Name = SelectString(textBox37.Text, aw.UDA8Name, checkBox53.Checked);
+            aw.UDA8Type = SelectInt(comboBox11.SelectedIndex, aw.UDA8Type, checkBox54.Checked);
+            aw.UDA8Value = SelectString(textBox38.Text, aw.UDA8Value, checkBox55.Checked);
+            aw.UDA8Part = SelectInt(comboBox24.SelectedIndex, aw.UDA8Part, checkBox82.Checked);
+            aw.UDA9Name = SelectString(textBox35.Text, aw.UDA9Name, checkBox50.Checked);
+            aw.UDA9Type = SelectInt(comboBox10.SelectedIndex, aw.UDA9Type, checkBox51.Checked);
+            aw.UDA9Value = SelectString(textBox36.Text, aw.UDA9Value, checkBox52.Checked);
+            aw.UDA9Part = SelectInt(comboBox20.SelectedIndex, aw.UDA9Part, checkBox77.Checked);
+            aw.UDA10Name = SelectString(textBox46.Text, aw.UDA10Name, checkBox65.Checked);
+            aw.UDA10Type = SelectInt(comboBox15.SelectedIndex, aw.UDA10Type, checkBox66.Checked);
+            aw.UDA10Value = SelectString(textBox47.Text, aw.UDA10Value, checkBox67.Checked);
+            aw.UDA10Part = SelectInt(comboBox33.SelectedIndex, aw.UDA10Part, checkBox91.Checked);
+            aw.UDA11Name = SelectString(textBox44.Text, aw.UDA11Name, checkBox62.Checked);
+            aw.UDA11Type = SelectInt(comboBox14.SelectedIndex, aw.UDA11Type, checkBox63.Checked);
+            aw.UDA11Value = SelectString(textBox45.Text, aw.UDA11Value, checkBox64.Checked);
+            aw.UDA11Part = SelectInt(comboBox32.SelectedIndex, aw.UDA11Part, checkBox90.Checked);
+            aw.UDA12Name = SelectString(textBox42.Text, aw.UDA12Name, checkBox59.Checked);
+            aw.UDA12Type = SelectInt(comboBox13.SelectedIndex, aw.UDA12Type, checkBox60.Checked);
+            aw.UDA12Value = SelectString(textBox43.Text, aw.UDA12Value, checkBox61.Checked);
+            aw.UDA12Part = SelectInt(comboBox31.SelectedIndex, aw.UDA12Part, checkBox89.Checked);
+            aw.UDA13Name = SelectString(textBox49.Text, aw.UDA13Name, checkBox68.Checked);
+            aw.UDA13Type = SelectInt(comboBox16.SelectedIndex, aw.UDA13Type, checkBox69.Checked);
+            aw.UDA13Value = SelectString(textBox41.Text, aw.UDA13Value, checkBox70.Checked);
+            aw.UDA13Part = SelectInt(comboBox30.SelectedIndex, aw.UDA13Part, checkBox88.Checked);
+            aw.UDA14Name = SelectString(textBox52.Text, aw.UDA14Name, checkBox74.Checked);
+            aw.UDA14Type = SelectInt(comboBox18.SelectedIndex, aw.UDA14Type, checkBox75.Checked);
+            aw.UDA14Value = SelectString(textBox48.Text, aw.UDA14Value, checkBox76.Checked);
+            aw.UDA14Part = SelectInt(comboBox29.SelectedIndex, aw.UDA14Part, checkBox87.Checked);
+            aw.UDA15Name = SelectString(textBox50.Text, aw.UDA15Name, checkBox71.Checked);
+            aw.UDA15Type = SelectInt(comboBox17.SelectedIndex, aw.UDA15Type, checkBox72.Checked);
+            aw.UDA15Value = SelectString(textBox51.Text, aw.UDA15Value, checkBox73.Checked);
+            aw.UDA15Part = SelectInt(comboBox28.SelectedIndex, aw.UDA15Part, checkBox86.Checked);
             return aw;
         }
 
@@ -326,7 +326,7 @@ namespace CS_Investigating_cuts_and_niches_m034
             return useNew ? newValue : oldValue;
         }
 
-        private Constants.extraUDATypes ToExtraUDAType(int index)
+        private Constants.extraUDATypes ConvertUDAPartTypeToPluginData(int index)
         {
             // A negative index, such as -1 for an empty combo box, maps to ALL. Any other index is
             // cast directly, so it must match the enum order. An index past the last member still
@@ -345,11 +345,11 @@ namespace CS_Investigating_cuts_and_niches_m034
         {
             if (disposing)
             {
-                // ax is disposed only on an explicit dispose, not during finalisation. The base
+                // components is disposed only on an explicit dispose, not during finalisation. The base
                 // class still disposes the designer components afterwards.
-                if (ax != null)
+                if (components != null)
                 {
-                    ax.Dispose();
+                    components.Dispose();
                 }
             }
             base.Dispose(disposing);

@@ -346,7 +346,7 @@ namespace CS_Investigating_cuts_and_niches_m034
             // The language has to be set before LoadFile and Localize. Otherwise the texts load
             // for the previous language.
             base.Localization.Language = ((string)PS.Settings.GetValue("Localization.Language"));
-            pelnovel.Misc.GetTeklaAdvancedOption("XS_FIRM", out advancedOption);
+            pelnovel.Misc.GetTeklaAdvancedOption("XS_FIRM", ref advancedOption);
             // The properties file is expected under the XS_FIRM folder. If the option comes back
             // empty, Path.Combine yields a path relative to the working directory.
             Localization.LoadFile(System.IO.Path.Combine(advancedOption, "CORE\\Language\\com.tekla.apps.dialogs.dotnet.m034_200.properties"));
@@ -366,16 +366,16 @@ namespace CS_Investigating_cuts_and_niches_m034
         {
             string item = "_CS_m034_200_002.en.mht";
             string advancedOption = string.Empty;
-            pelnovel.Misc.GetTeklaAdvancedOption("INSTALL\\HELP\\Tekla", out advancedOption);
+            pelnovel.Misc.GetTeklaAdvancedOption("INSTALL\\HELP\\Tekla", ref advancedOption);
             string text = System.IO.Path.Combine(advancedOption, item);
             if (!System.IO.File.Exists(text))
             {
-                pelnovel.Misc.GetTeklaAdvancedOption("XS_FIRM", out advancedOption);
+                pelnovel.Misc.GetTeklaAdvancedOption("XS_FIRM", ref advancedOption);
                 text = System.IO.Path.Combine(advancedOption, item);
             }
             if (!System.IO.File.Exists(text))
             {
-                pelnovel.Misc.GetTeklaAdvancedOption("XS_INSTALL", out advancedOption);
+                pelnovel.Misc.GetTeklaAdvancedOption("XS_INSTALL", ref advancedOption);
                 text = System.IO.Path.Combine(advancedOption, "nt\\UserDefinedAttributes");
                 text = System.IO.Path.Combine(text, item);
             }
@@ -515,7 +515,7 @@ namespace CS_Investigating_cuts_and_niches_m034
         private void CutAndNitchesFromParts_Click(object sender, EventArgs e)
         {
             ModelObjectEnumerator list = null;
-            list = new ModelObjectSelector().GetSelectedObjects();
+            list = new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
 
                 List<TSM.Part> selectedParts = new List<TSM.Part>();
                 // Non-part objects in the selection are ignored. An empty selection inserts
@@ -555,13 +555,21 @@ namespace CS_Investigating_cuts_and_niches_m034
 
                 valid = sec.ObtainPermission();
                 if (valid == true)
+                    StartScan();
+        }
+
+        /// <summary>
+        /// The scan and convert job that the licence check above lets through.
+        /// </summary>
+        internal void StartScan()
+        {
                 {
                     // A second click while the worker runs returns here. At that point the
                     // components above have already been inserted again.
                     if (backgroundWorker.IsBusy) return;
                     // All settings come from one snapshot of the controls, so the worker sees
                     // consistent values even if the dialog is edited afterwards.
-                    aw = ComboToPluginData();
+                    aw = GetPluginData();
                     data.chamfer = new Data.CreatingCutData(aw.cName,
                                                                        aw.cClass,
                                                                        aw.cProfile,

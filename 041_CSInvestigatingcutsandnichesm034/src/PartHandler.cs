@@ -319,7 +319,7 @@ namespace CS_Investigating_cuts_and_niches_m034
                 {
                     continue;
                 }
-                foreach (Tekla.Structures.Model.Boolean Notch in arg)
+                foreach (Tekla.Structures.Model.ModelObject Notch in arg)
                 {
                     var transformationMatrix = Notch.GetCoordinateSystem();
                     // A notch is only made when the cut plane is not parallel to the local YZ
@@ -392,7 +392,7 @@ namespace CS_Investigating_cuts_and_niches_m034
         /// At least one of negativeBoolean or selectedPlane must be given, otherwise nothing is
         /// done. negativeBoolean takes priority when both are set.
         /// </summary>
-        private void CreateNarrowing(Tekla.Structures.Model.Boolean negativeBoolean, Point selectedPoint1, Point selectedPoint2, Point selectedPoint3, Beam inputBeam, List<Tekla.Structures.Model.Polygon> partPolygons, Tekla.Structures.Model.Plane selectedPlane = null)
+        private void CreateNarrowing(Tekla.Structures.Model.ModelObject negativeBoolean, Point selectedPoint1, Point selectedPoint2, Point selectedPoint3, Beam inputBeam, List<Tekla.Structures.Model.Polygon> partPolygons, Tekla.Structures.Model.Plane selectedPlane = null)
         {
             var value = false;
             if (negativeBoolean != null)

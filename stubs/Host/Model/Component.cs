@@ -1,7 +1,7 @@
 // Part of the stand-in for the CAD host's API: a component; the objects it made are its children
 // (<object> elements nested in its own). Its input points are <input value=".."/> children (global
-// coordinates), the attribute set it loaded its "attributes" attribute and the attributes set on it
-// <attribute name=".." value=".." type=".."/> children.
+// coordinates), its input objects <input object="id"/> children, the attribute set it loaded its
+// "attributes" attribute and the attributes set on it <attribute name=".." value=".." type=".."/> children.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -64,6 +64,9 @@ namespace Tekla.Structures.Model
             if (input != null)
                 foreach (Point point in input.Positions)
                     stored.Add(new XElement("input", new XAttribute("value", ModelStore.FormatPoint(toGlobal.Transform(point)))));
+            if (input != null)
+                foreach (ModelObject inputObject in input.Objects)
+                    stored.Add(new XElement("input", new XAttribute("object", inputObject.Identifier.ID)));
             return true;
         }
     }

@@ -1,4 +1,4 @@
-// Part of the stand-in for the CAD host's API: the input (points) a component is inserted with.
+// Part of the stand-in for the CAD host's API: the input (points and objects) a component is inserted with.
 using System.Collections.Generic;
 using Tekla.Structures.Geometry3d;
 
@@ -8,6 +8,16 @@ namespace Tekla.Structures.Model
     {
         /// <summary>The input points, in the work plane they were given in.</summary>
         internal readonly List<Point> Positions = new List<Point>();
+
+        /// <summary>The input objects.</summary>
+        internal readonly List<ModelObject> Objects = new List<ModelObject>();
+
+        public bool AddInputObject(ModelObject modelObject)
+        {
+            if (modelObject == null) return false;
+            Objects.Add(modelObject);
+            return true;
+        }
 
         public bool AddOneInputPosition(Point point)
         {
