@@ -126,10 +126,10 @@ namespace pelnovel
             return welds;
         }
 
-        /// <summary>The parts welded to the part and the other parts of its assembly.</summary>
+        /// <summary>The part itself, the parts welded to it and the other parts of its assembly.</summary>
         public static List<TSM.Part> GetConnectedParts(TSM.Part part)
         {
-            List<TSM.Part> parts = new List<TSM.Part>();
+            List<TSM.Part> parts = new List<TSM.Part> { part };
             TSM.ModelObjectEnumerator welds = new TSM.Model().GetModelObjectSelector().GetAllObjectsWithType(new[] { typeof(TSM.Weld) });
             while (welds.MoveNext())
             {

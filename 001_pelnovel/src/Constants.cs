@@ -72,8 +72,8 @@ namespace pelnovel
         public const string m_regularExpAllChars = "*";
         public const string stringNewLineChar = "\n";
 
-        /// <summary>Entry of the attribute lists that means no attribute file.</summary>
-        public const string stringNoneAttribute = "<NONE>";
+        /// <summary>Entry of the attribute lists that means no attribute file (an empty name: the tools take no file then).</summary>
+        public const string stringNoneAttribute = "";
         /// <summary>Attribute file put first in the attribute lists.</summary>
         public const string m_defaultTeklaAttributeUsedToShowDepth = "standard";
         /// <summary>First letter of new section marks.</summary>

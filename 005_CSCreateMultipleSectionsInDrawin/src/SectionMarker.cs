@@ -86,7 +86,7 @@ internal class SectionMarker
       createSectionMarks = createMarks;
       updateItemViews = updateViews;
       mDependOnPartIdentifiers = new List<Identifier>();
-      mCurrentLabelAddingIndex = mAvailableLabels.LastIndexOf(startLabel.ToLower());
+      mCurrentLabelAddingIndex = mAvailableLabels.LastIndexOf(startLabel.ToUpper());
       if (mCurrentLabelAddingIndex < 0) mCurrentLabelAddingIndex = 0;
       // Numbers are parsed with a period as the decimal separator, whatever the Windows locale is.
       CultureInfo cultureInfo = new CultureInfo("en-US");

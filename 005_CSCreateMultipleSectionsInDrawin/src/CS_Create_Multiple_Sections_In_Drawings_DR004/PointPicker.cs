@@ -45,9 +45,7 @@ namespace CS_Create_Multiple_Sections_In_Drawings_DR004
                         return;
                     }
                     Tekla.Structures.Drawing.View view = this._view as Tekla.Structures.Drawing.View;
-                    // The loop stops one short of the list count, so the last picked point is
-                    // never added.
-                    for (int i = 0; i < pointlist.Count - 1; i++)
+                    for (int i = 0; i < pointlist.Count; i++)
                     {
                         Tekla.Structures.Geometry3d.Point point = pointlist[i];
                         // Only X is kept; zeroing Y and Z puts every section origin on the view's

@@ -10,6 +10,7 @@ using Tekla.Structures.Geometry3d;
 using pelnovel;
 using drawings = Tekla.Structures.Drawing;
 using View = Tekla.Structures.Drawing.View;
+using Model = Tekla.Structures.Model.Model;
 
 namespace CS_Create_Multiple_Sections_In_Drawings_DR004
 {
@@ -314,14 +315,14 @@ namespace CS_Create_Multiple_Sections_In_Drawings_DR004
             return value;
         }
         /// <summary>
-        /// Looks for an attributes file named "fileName = optionToLook". The model folder is tried
-        /// first, then the folder lists from the advanced options.
+        /// Looks for the view attributes file "fileName.vi". The model folder is tried first, then
+        /// the folder lists from the advanced options.
         /// </summary>
         public bool FindAttributesFile(Model model, string fileName, string optionToLook, bool errorMessage, ref string outPath)
         {
             bool ret = false;
 
-            string optionValue = fileName + " = " + optionToLook;
+            string optionValue = fileName + MainForm.DrawingViewAttributeFileExtension;
 
             string modelPath = model.GetInfo().ModelPath;
 

@@ -19,5 +19,24 @@ namespace Tekla.Structures.Drawing.UI
                 : drawing.Descendants().Where(e => (e.Name == DrawingStore.ViewElement || e.Name == DrawingStore.ObjectElement)
                     && (string)e.Attribute("selected") == "true"));
         }
+
+        /// <summary>Clears the selection of the open drawing.</summary>
+        public bool UnselectAllObjects()
+        {
+            XElement drawing = DrawingStore.ActiveDrawing;
+            if (drawing == null) return false;
+            foreach (XElement element in drawing.Descendants().Where(e => e.Attribute("selected") != null).ToList())
+                element.SetAttributeValue("selected", null);
+            return true;
+        }
+
+        /// <summary>Adds the stored view or object to the selection.</summary>
+        public bool SelectObject(DrawingObject drawingObject)
+        {
+            XElement stored = drawingObject == null ? null : drawingObject.StoredElement;
+            if (stored == null) return false;
+            stored.SetAttributeValue("selected", "true");
+            return true;
+        }
     }
 }

@@ -29,6 +29,19 @@ namespace Tekla.Structures.Drawing.UI
             PickPoint(secondPrompt, out secondPoint, out secondView);
         }
 
+        /// <summary>The points picked one after another until the user ends (the next pick is not a point, or none is left); the view is the first point's.</summary>
+        public void PickPoints(StringList prompts, out PointList pickedPoints, out ViewBase pickedView)
+        {
+            pickedPoints = new PointList();
+            pickedView = null;
+            Point point;
+            PickPoint(prompts != null && prompts.Count > 0 ? prompts[0] : string.Empty, out point, out pickedView);
+            pickedPoints.Add(point);
+            XElement pick;
+            while ((pick = ModelStore.PeekPick()) != null && (string)pick.Attribute("type") == "point")
+                pickedPoints.Add(ModelStore.ParsePoint((string)ModelStore.NextPick().Attribute("value")));
+        }
+
         /// <summary>The view the pick names, else the first view of the open drawing, else its sheet.</summary>
         private static ViewBase ViewOf(XElement pick)
         {

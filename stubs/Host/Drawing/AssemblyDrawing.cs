@@ -3,5 +3,7 @@ namespace Tekla.Structures.Drawing
 {
     public class AssemblyDrawing : Drawing
     {
+        /// <summary>The assembly drawn; stored as "AssemblyIdentifier.ID".</summary>
+        public Identifier AssemblyIdentifier = new Identifier();
     }
 }

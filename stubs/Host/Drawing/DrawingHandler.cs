@@ -13,6 +13,7 @@ namespace Tekla.Structures.Drawing
         {
             INSTANT,
             BY_COMMIT,
+            BY_CALLER,
         }
 
         private static MessageExecutionModeEnum messageExecutionMode = MessageExecutionModeEnum.INSTANT;
