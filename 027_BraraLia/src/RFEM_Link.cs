@@ -12,9 +12,9 @@ using Tekla.Structures.Geometry3d;
 using pelnovel;
 using cs_persist_lib;
 
-using Tekla.Structures.Dialog.UIControls.LocalizeForm;
 using Tekla.Structures;
 using pelnovel.tekla;
+using Model = Tekla.Structures.Model.Model;
 
 using System.Linq;
 using System.Collections.Generic;

@@ -969,7 +969,7 @@ namespace BraraLia
 				oconn.ExecuteNonQuery();
 
 				double dblResult = 123;
-				string strSQL = "INSERT INTO " + sheetName + "VALUES (" + "Hodnota" + ", " + dblResult + ");";
+				string strSQL = "INSERT INTO " + sheetName + " VALUES (" + "Hodnota" + ", " + dblResult + ");";
 				
 				oconn.CommandText = strSQL;
 				oconn.ExecuteNonQuery();

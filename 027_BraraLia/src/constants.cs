@@ -167,6 +167,21 @@ namespace BraraLia
         public static readonly string ERROR_MEMBER_ADD;
         public static readonly string REBAR_HEADLINE_IDENTIFICATOR;
         public static readonly string REBAR_PROFILE_IDENTIFICATOR;
+        /// <summary>
+        /// Message tail for a sheet that could not be read, and for a cell in a wrong format
+        /// </summary>
+        public const string FILE_ERROR = "Could not read the sheet";
+        public const string IN_CELL = " in cell.";
+        /// <summary>
+        /// Decimal commas in the cells are read as points
+        /// </summary>
+        public const string ITEM_DELIMITER_COMMA = ",";
+        public const string ITEM_DELIMITER_POINT = ".";
+        /// <summary>
+        /// Markers of the top and bottom layer in a longitudinal rebar's position cell
+        /// </summary>
+        public const string REBAR_POSITION_TOP_RIGHT = "top";
+        public const string REBAR_POSITION_BOTTOM_RIGHT = "bottom";
 
 
         /// <summary>

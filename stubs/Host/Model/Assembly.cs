@@ -13,6 +13,7 @@ namespace Tekla.Structures.Model
     {
         private readonly List<ModelObject> added = new List<ModelObject>();
         private readonly List<ModelObject> removed = new List<ModelObject>();
+        private readonly List<KeyValuePair<ArrayList, int>> secondaryLists = new List<KeyValuePair<ArrayList, int>>();
 
         /// <summary>Adds a part as a secondary or an assembly as a sub-assembly (stored by Insert or Modify).</summary>
         public bool Add(ModelObject modelObject)
@@ -48,9 +49,12 @@ namespace Tekla.Structures.Model
             return main == null ? null : ObjectXml.Load(main) as Part;
         }
 
+        /// <summary>The secondary parts; objects the caller adds to this list are added (as by Add) when the assembly is stored.</summary>
         public ArrayList GetSecondaries()
         {
-            return Children("secondary");
+            ArrayList secondaries = Children("secondary");
+            secondaryLists.Add(new KeyValuePair<ArrayList, int>(secondaries, secondaries.Count));
+            return secondaries;
         }
 
         public ArrayList GetSubAssemblies()
@@ -91,6 +95,9 @@ namespace Tekla.Structures.Model
         private bool Store()
         {
             XElement stored = StoredElement;
+            foreach (KeyValuePair<ArrayList, int> list in secondaryLists)
+                foreach (ModelObject modelObject in list.Key.Cast<object>().Skip(list.Value).OfType<ModelObject>()) Add(modelObject);
+            secondaryLists.Clear();
             foreach (ModelObject modelObject in added)
             {
                 string id = modelObject.Identifier.ID.ToString();

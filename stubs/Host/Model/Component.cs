@@ -36,6 +36,8 @@ namespace Tekla.Structures.Model
 
         public bool SetAttribute(string name, double value) { return SetAttributeValue(name, value); }
 
+        public bool SetAttribute(string name, string value) { return SetAttributeValue(name, value); }
+
         private bool SetAttributeValue(string name, object value)
         {
             attributes[name] = value;
@@ -48,7 +50,7 @@ namespace Tekla.Structures.Model
         {
             XElement existing = element.Elements("attribute").FirstOrDefault(e => (string)e.Attribute("name") == name);
             var entry = new XElement("attribute", new XAttribute("name", name), new XAttribute("value", ObjectXml.Format(value)),
-                new XAttribute("type", value is int ? "int" : "double"));
+                new XAttribute("type", value is int ? "int" : value is string ? "string" : "double"));
             if (existing != null) existing.ReplaceWith(entry);
             else element.Add(entry);
         }
