@@ -7,7 +7,8 @@ using Tekla.Structures.Model;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Datatype;
 using pelnovel;
-using CS_Seam_anchors_Net_m031.CS_Seam_anchors_Net_m031;
+using static CS_Seam_anchors_Net_m031.CS_Seam_anchors_Net_m031;
+using Model = Tekla.Structures.Model.Model;
 
 /// <summary>
 /// Builds seam anchors between a main and a secondary beam: computes positions along the seam,

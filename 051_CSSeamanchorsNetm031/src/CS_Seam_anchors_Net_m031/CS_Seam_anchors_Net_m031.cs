@@ -5,6 +5,7 @@ using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 using pelnovel;
 using Tekla.Structures.Geometry3d;
+using Model = Tekla.Structures.Model.Model;
 
 namespace CS_Seam_anchors_Net_m031
 {
@@ -394,11 +395,6 @@ namespace CS_Seam_anchors_Net_m031
                     ct.root_face_thick_below = this.w1_root_face_thick;
                     ct.root_opening_above = this.w1_root_opening;
                     ct.root_opening_below = this.w1_root_opening;
-                    // These two lines overwrite the root face thickness set just above with the
-                    // stitch option value. Moving them above the earlier pair changes which value
-                    // reaches the weld data.
-                    ct.root_face_thick_above = this.w1_stitch;
-                    ct.root_face_thick_below = this.w1_stitch;
                     ct.angle = this.w1_angle;
                     ct.angle2 = this.w1_angle2;
 
@@ -995,6 +991,25 @@ namespace CS_Seam_anchors_Net_m031
                     break;
                 }
 
+                PlaceSeamAnchors(input);
+            }
+            catch (System.Exception e)
+            {
+                System.Windows.Forms.MessageBox.Show(e.Message);
+            }
+
+            // Run returns true both after a normal finish and after a caught exception. It returns
+            // false only when permission is refused.
+            return true;
+        }
+
+        /// <summary>
+        /// The modelling that the licence check in Run guards: the seam anchors between the two
+        /// picked beams.
+        /// </summary>
+        internal void PlaceSeamAnchors(System.Collections.Generic.List<InputDefinition> input)
+        {
+            {
                 for (int ind = 0; ind == 0; ++ind)
                 {
                     // A fresh Model replaces the one made in the constructor, so every run works
@@ -1049,14 +1064,6 @@ namespace CS_Seam_anchors_Net_m031
                 // The returned value is not used.
                 tempStop(alist);
             }
-            catch (System.Exception e)
-            {
-                System.Windows.Forms.MessageBox.Show(e.Message);
-            }
-
-            // Run returns true both after a normal finish and after a caught exception. It returns
-            // false only when permission is refused.
-            return true;
         }
     }
 }

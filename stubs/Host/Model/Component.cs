@@ -2,6 +2,9 @@
 // (<object> elements nested in its own). Its input points are <input value=".."/> children (global
 // coordinates), its input objects <input object="id"/> children, the attribute set it loaded its
 // "attributes" attribute and the attributes set on it <attribute name=".." value=".." type=".."/> children.
+// Its input polygons are <input> children with <point value=".."/> children. A catalog entry
+// <component name=".."> with nested <object> elements makes those objects (their points taken along
+// the work plane's axes from the first input point) as the component's children when it is inserted.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -46,7 +49,25 @@ namespace Tekla.Structures.Model
             return true;
         }
 
-        private static void WriteAttribute(XElement element, string name, object value)
+        /// <summary>An attribute set on the component or stored with it, as a whole number; false for other names.</summary>
+        public bool GetAttribute(string name, ref int value)
+        {
+            object found;
+            if (!attributes.TryGetValue(name, out found))
+            {
+                XElement stored = StoredElement;
+                XElement entry = stored == null ? null : stored.Elements("attribute").FirstOrDefault(e => (string)e.Attribute("name") == name);
+                if (entry == null) return false;
+                found = (string)entry.Attribute("value");
+            }
+            double number;
+            if (!double.TryParse(System.Convert.ToString(found, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float,
+                System.Globalization.CultureInfo.InvariantCulture, out number)) return false;
+            value = (int)System.Math.Round(number);
+            return true;
+        }
+
+        internal static void WriteAttribute(XElement element, string name, object value)
         {
             XElement existing = element.Elements("attribute").FirstOrDefault(e => (string)e.Attribute("name") == name);
             var entry = new XElement("attribute", new XAttribute("name", name), new XAttribute("value", ObjectXml.Format(value)),
@@ -69,6 +90,24 @@ namespace Tekla.Structures.Model
             if (input != null)
                 foreach (ModelObject inputObject in input.Objects)
                     stored.Add(new XElement("input", new XAttribute("object", inputObject.Identifier.ID)));
+            if (input != null)
+                foreach (List<Point> polygon in input.Polygons)
+                    stored.Add(new XElement("input", polygon.Select(p => new XElement("point", new XAttribute("value", ModelStore.FormatPoint(toGlobal.Transform(p)))))));
+            XElement entry = ModelStore.Catalog("component", Name);
+            if (entry != null && input != null && input.Positions.Count > 0)
+            {
+                Matrix place = new Matrix();
+                place[3, 0] = input.Positions[0].X; place[3, 1] = input.Positions[0].Y; place[3, 2] = input.Positions[0].Z;
+                foreach (XElement made in entry.Elements("object"))
+                {
+                    ModelObject part = (ModelObject)System.Activator.CreateInstance(ObjectXml.TypeOf((string)made.Attribute("type")), true);
+                    ObjectXml.Read(made, part, null);
+                    part.Identifier = new Identifier(ModelStore.NewId());
+                    XElement element = ObjectXml.Write(part, place * toGlobal);
+                    element.Add(made.Elements("uda"));
+                    stored.Add(element);
+                }
+            }
             return true;
         }
     }

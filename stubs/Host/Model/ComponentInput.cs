@@ -1,5 +1,6 @@
 // Part of the stand-in for the CAD host's API: the input (points and objects) a component is inserted with.
 using System.Collections.Generic;
+using System.Linq;
 using Tekla.Structures.Geometry3d;
 
 namespace Tekla.Structures.Model
@@ -12,10 +13,20 @@ namespace Tekla.Structures.Model
         /// <summary>The input objects.</summary>
         internal readonly List<ModelObject> Objects = new List<ModelObject>();
 
+        /// <summary>The input polygons (copies of their points), in the work plane they were given in.</summary>
+        internal readonly List<List<Point>> Polygons = new List<List<Point>>();
+
         public bool AddInputObject(ModelObject modelObject)
         {
             if (modelObject == null) return false;
             Objects.Add(modelObject);
+            return true;
+        }
+
+        public bool AddInputPolygon(Polygon polygon)
+        {
+            if (polygon == null) return false;
+            Polygons.Add(polygon.Points.Cast<Point>().Select(p => new Point(p)).ToList());
             return true;
         }
 

@@ -41,6 +41,15 @@ namespace Tekla.Structures.Model
                 .Select(ObjectXml.Load).OfType<BoltGroup>().ToList());
         }
 
+        /// <summary>The welds that weld this part (as the main or the secondary object).</summary>
+        public ModelObjectEnumerator GetWelds()
+        {
+            string id = Identifier.ID.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return new ModelObjectEnumerator(ModelStore.Objects.Where(e => Identifier.ID > 0
+                && ((string)e.Attribute("MainObject") == id || (string)e.Attribute("SecondaryObject") == id))
+                .Select(ObjectXml.Load).OfType<BaseWeld>().ToList());
+        }
+
         /// <summary>The reference line's points (with offsets for a beam), in the current plane (as stored, for a part in the model).</summary>
         public ArrayList GetCenterLine(bool withCutsFittings)
         {
