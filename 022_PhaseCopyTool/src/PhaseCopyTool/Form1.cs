@@ -9,7 +9,7 @@ using Tekla.Structures.Dialog;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 using Tekla.Structures.Dialog.UIControls;
-using Tekla.Structures.Dialog.UIControls.LocalizeForm;
+using static Tekla.Structures.Dialog.UIControls.LocalizeForm;
 
 namespace PhaseCopyTool
 {
@@ -334,7 +334,8 @@ namespace PhaseCopyTool
             }
             String[] dir_files = Directory.GetFiles(model_path);
             files = dir_files.ToList();
-            model_path = model_path + "\\" + cmbExportSettings.Text + ".txt";
+            // Joined with the system's separator, as Directory.GetFiles gives the paths it lists.
+            model_path = Path.Combine(model_path, cmbExportSettings.Text + ".txt");
             check = files.Contains(model_path);
             if (check == true)
             {
@@ -356,7 +357,8 @@ namespace PhaseCopyTool
             }
             String[] dir_files = Directory.GetFiles(model_path);
             files = dir_files.ToList();
-            model_path = model_path + "\\" + txtExportSettings.Text + ".txt";
+            // Joined with the system's separator, as Directory.GetFiles gives the paths it lists.
+            model_path = Path.Combine(model_path, txtExportSettings.Text + ".txt");
             check = files.Contains(model_path);
             if (check == true)
             {
@@ -401,9 +403,8 @@ namespace PhaseCopyTool
         }
 
         /// <summary>
-        /// Unlike the export helpers, this does not create the "ops.txt" folder. GetFiles throws if
-        /// the folder does not exist yet. At load time the combo box refresh creates the folder
-        /// before any import can run.
+        /// Like the export helpers, this creates the "ops.txt" folder if it is missing, so GetFiles
+        /// does not throw on a fresh model.
         /// </summary>
         private void ImportSettingsCheckModelPath(ref bool toggle)
         {
@@ -411,9 +412,11 @@ namespace PhaseCopyTool
             var files = new List<String>();
             String model_path = TeklaModel.GetInfo().ModelPath;
             model_path += "\\ops.txt";
+            Directory.CreateDirectory(model_path);
             String[] dir_files = Directory.GetFiles(model_path);
             files = dir_files.ToList();
-            model_path = model_path + "\\" + cmbExportSettings.Text + ".txt";
+            // Joined with the system's separator, as Directory.GetFiles gives the paths it lists.
+            model_path = Path.Combine(model_path, cmbExportSettings.Text + ".txt");
             check = files.Contains(model_path);
             if (check == true)
             {
@@ -535,7 +538,7 @@ namespace PhaseCopyTool
                 if (single.Contains(".txt"))
                 {
                     string file_path = single;
-                    char[] separater = new char[] { '\\' };
+                    char[] separater = new char[] { '\\', '/' };
                     string[] dss_paths2 = file_path.Split(separater);
                     // The name shown is the part of the file name before its first ".". So
                     // "ph.v2.txt" is listed as "ph", and that name then fails to match the file
@@ -586,7 +589,7 @@ namespace PhaseCopyTool
                             if (single.Contains(".txt"))
                             {
                                 string file_path = single;
-                                char[] separater = new char[] { '\\' };
+                                char[] separater = new char[] { '\\', '/' };
                                 string[] dss_paths2 = file_path.Split(separater);
                                 string dss_paths1 = dss_paths2[dss_paths2.Length - 1];
                                 char[] separater2 = new char[] { '.' };

@@ -1,4 +1,5 @@
 // Part of the stand-in for the CAD host's API: the model (the in-memory store is in ModelStore).
+using System.Linq;
 using Tekla.Structures.Geometry3d;
 
 namespace Tekla.Structures.Model
@@ -21,6 +22,12 @@ namespace Tekla.Structures.Model
         public bool CommitChanges()
         {
             return ModelStore.Save();
+        }
+
+        /// <summary>The stored phases, in the order of the file.</summary>
+        public PhaseCollection GetPhases()
+        {
+            return new PhaseCollection(ModelStore.Objects.Where(e => (string)e.Attribute("type") == "Phase").Select(e => (Phase)ObjectXml.Load(e)));
         }
 
         public WorkPlaneHandler GetWorkPlaneHandler()
