@@ -429,12 +429,12 @@ namespace CS_Investigating_cuts_and_niches_m034
             this.optionComboBox.SelectedIndex = 0;
             this.groupBox3.Dock = DockStyle.Fill;
 
-            this.AddButton(chamferTable, this.button2, "Profile...", 2, new EventHandler(this.ProfileButton1_Click));
-            this.AddButton(chamferTable, this.button3, "Material...", 3, new EventHandler(this.MaterialButton1_Click));
-            this.AddButton(notchTable, this.button4, "Profile...", 2, new EventHandler(this.ProfileButton2_Click));
-            this.AddButton(notchTable, this.button5, "Material...", 3, new EventHandler(this.MaterialButton2_Click));
-            this.AddButton(narrowingTable, this.button6, "Profile...", 2, new EventHandler(this.ProfileButton3_Click));
-            this.AddButton(narrowingTable, this.button7, "Material...", 3, new EventHandler(this.MaterialButton3_Click));
+            this.AddButton(chamferTable, this.button2, "button2", "Profile...", 2, new EventHandler(this.ProfileButton1_Click));
+            this.AddButton(chamferTable, this.button3, "button3", "Material...", 3, new EventHandler(this.MaterialButton1_Click));
+            this.AddButton(notchTable, this.button4, "button4", "Profile...", 2, new EventHandler(this.ProfileButton2_Click));
+            this.AddButton(notchTable, this.button5, "button5", "Material...", 3, new EventHandler(this.MaterialButton2_Click));
+            this.AddButton(narrowingTable, this.button6, "button6", "Profile...", 2, new EventHandler(this.ProfileButton3_Click));
+            this.AddButton(narrowingTable, this.button7, "button7", "Material...", 3, new EventHandler(this.MaterialButton3_Click));
 
             this.NewTab(this.tabPage1, "Chamfer", this.groupBox1, "Chamfers");
             this.NewTab(this.tabPage2, "Notch", this.groupBox2, "Notches");
@@ -563,8 +563,9 @@ namespace CS_Investigating_cuts_and_niches_m034
             table.Controls.Add(value, column + 1, row);
         }
 
-        private void AddButton(TableLayoutPanel table, Button button, string text, int row, EventHandler click)
+        private void AddButton(TableLayoutPanel table, Button button, string name, string text, int row, EventHandler click)
         {
+            button.Name = name;
             button.Text = text;
             button.AutoSize = true;
             button.Click += click;
