@@ -385,8 +385,9 @@ namespace BraraLia
 									break;
 								case 3:
 									// If any position fails to parse, the whole set is left out of
-									// the list.
-									parsed = ParsePositionsString(cellStr, memberRow.positionsOfMembers);
+									// the list. The list is split on its commas, so it is read
+									// before they are turned into points.
+									parsed = ParsePositionsString(cell.ToString(), memberRow.positionsOfMembers);
 									break;
 								default:
 									break;
@@ -711,7 +712,7 @@ namespace BraraLia
 							switch (columnNo)
 							{
 								case 2:
-                                    parsed = ParsePositionsString(cellStr, positionsOfMembers);
+                                    parsed = ParsePositionsString(cell.ToString(), positionsOfMembers);
 									break;
 								default:
 									break;
