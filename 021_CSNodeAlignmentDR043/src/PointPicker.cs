@@ -35,9 +35,8 @@ internal class PointPicker
                 if (null != point)
                 {
                     View view = pickedView as View;
-                    // Only X is kept, so every picked point lies on one line and alignment works
-                    // along X alone.
-                    point.Y = 0.0;
+                    // X and Y are kept (top, middle and bottom align to the picked Y); Z is
+                    // dropped.
                     point.Z = 0.0;
                     pickedPoints.Add(point);
                     if (pickedPoints.Count > 0)

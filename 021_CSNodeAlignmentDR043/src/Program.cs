@@ -61,9 +61,7 @@ static class Program {
 			// The first recognised ALPROP argument wins; later ones are ignored.
 			if (found) break;
 			string argument = args[index];
-			// ToUpper returns a new string, so this call leaves argument unchanged;
-			// case-insensitivity comes only from the ToUpper calls on parts below.
-			argument.ToUpper();
+			argument = argument.ToUpper();
 			parts = null;
 			parts = argument.Split(separator);
 			// Only arguments of the form ALPROP=value match, in any case; a value with a second
@@ -119,7 +117,8 @@ static class Program {
 					if (TeklaStructures.Connect()) {
 						al.TopMost = false;
 						al.TeklaStructuresMainWindow = TeklaStructures.MainWindow;
-						al.Run(alignment, null, null, ExecutionMethod);
+						// No point is given here: the user picks it (manual run).
+						al.Run(alignment, null, null, RunExecutionMethodType.MANUAL);
 						TeklaStructures.Disconnect();
 					}
 				}

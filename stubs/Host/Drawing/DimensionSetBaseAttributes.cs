@@ -60,7 +60,21 @@ namespace Tekla.Structures.Drawing
             }
         }
 
+        /// <summary>Whether the set stays where it is put (Fixed) or may be moved by automatic placing (Free).</summary>
+        public enum Placings
+        {
+            Fixed,
+            Free,
+        }
+
+        public class DimensionPlacingAttributes
+        {
+            public Placings Placing { get; set; }
+        }
+
         public DimensionTypes DimensionType { get; set; }
+
+        public DimensionPlacingAttributes Placing { get; set; } = new DimensionPlacingAttributes();
 
         public DrawingColors Color { get; set; } = DrawingColors.Black;
 

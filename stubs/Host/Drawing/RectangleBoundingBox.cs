@@ -23,5 +23,29 @@ namespace Tekla.Structures.Drawing
         public double Width { get; private set; }
 
         public double Height { get; private set; }
+
+        public Point UpperLeft
+        {
+            get { return new Point(LowerLeft.X, LowerLeft.Y + Height, 0.0); }
+        }
+
+        public Point UpperRight
+        {
+            get { return new Point(LowerLeft.X + Width, LowerLeft.Y + Height, 0.0); }
+        }
+
+        public Point LowerRight
+        {
+            get { return new Point(LowerLeft.X + Width, LowerLeft.Y, 0.0); }
+        }
+
+        /// <summary>The axis-aligned box around a width x height rectangle centred on the point and turned by the angle (degrees).</summary>
+        internal static RectangleBoundingBox Around(Point centre, double width, double height, double angle)
+        {
+            double radians = angle * System.Math.PI / 180.0;
+            double halfWidth = (System.Math.Abs(System.Math.Cos(radians)) * width + System.Math.Abs(System.Math.Sin(radians)) * height) / 2.0;
+            double halfHeight = (System.Math.Abs(System.Math.Sin(radians)) * width + System.Math.Abs(System.Math.Cos(radians)) * height) / 2.0;
+            return new RectangleBoundingBox(new Point(centre.X - halfWidth, centre.Y - halfHeight, 0.0), new Point(centre.X + halfWidth, centre.Y + halfHeight, 0.0));
+        }
     }
 }

@@ -2,6 +2,7 @@
 // The attributes load from a dimension settings file "<name>.dim" in the model folder's
 // "attributes" folder, one "Member.Sub=value" line per attribute (e.g. "Text.Font.Height=3.5").
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using Tekla.Structures.Dialog;
 using Tekla.Structures.Model;
@@ -12,6 +13,21 @@ namespace Tekla.Structures.Drawing
     {
         private StraightDimensionSet()
         {
+        }
+
+        /// <summary>A new set in the view (stored by StraightDimensionSetHandler).</summary>
+        internal StraightDimensionSet(ViewBase view, StraightDimensionSetAttributes attributes) : base(view)
+        {
+            Attributes = attributes ?? new StraightDimensionSetAttributes(null);
+        }
+
+        public StraightDimensionSetAttributes Attributes { get; set; } = new StraightDimensionSetAttributes(null);
+
+        /// <summary>The dimensions of the set (its stored &lt;object type="StraightDimension"&gt; children).</summary>
+        public DrawingObjectEnumerator GetObjects()
+        {
+            XElement stored = StoredElement;
+            return new DrawingObjectEnumerator(stored == null ? Enumerable.Empty<XElement>() : stored.Elements(DrawingStore.ObjectElement));
         }
 
         public class StraightDimensionSetAttributes : DimensionSetBaseAttributes

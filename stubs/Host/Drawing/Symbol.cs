@@ -38,5 +38,13 @@ namespace Tekla.Structures.Drawing
         public SymbolInfo SymbolInfo { get; set; } = new SymbolInfo();
 
         public SymbolAttributes Attributes { get; set; } = new SymbolAttributes();
+
+        /// <summary>The box around the symbol (view coordinates): a square its height wide, times the view's scale, centred on its insertion point.</summary>
+        public RectangleBoundingBox GetAxisAlignedBoundingBox()
+        {
+            View view = ParentView as View;
+            double size = Attributes.Height * (view == null ? 1.0 : view.Attributes.Scale);
+            return RectangleBoundingBox.Around(InsertionPoint, size, size, 0.0);
+        }
     }
 }

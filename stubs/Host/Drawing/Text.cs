@@ -78,5 +78,12 @@ namespace Tekla.Structures.Drawing
             double height = Attributes.Font.Height * (view == null ? 1.0 : view.Attributes.Scale);
             return new RectangleBoundingBox((TextString ?? string.Empty).Length * height, height);
         }
+
+        /// <summary>The axis-aligned box around the text (view coordinates): the box along it, centred on its insertion point and turned by its angle.</summary>
+        public RectangleBoundingBox GetAxisAlignedBoundingBox()
+        {
+            RectangleBoundingBox along = GetObjectAlignedBoundingBox();
+            return RectangleBoundingBox.Around(InsertionPoint, along.Width, along.Height, Attributes.Angle);
+        }
     }
 }

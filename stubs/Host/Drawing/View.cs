@@ -66,6 +66,18 @@ namespace Tekla.Structures.Drawing
         /// <summary>Where the view's frame sits relative to its origin (sheet units).</summary>
         public Point FrameOrigin { get; set; } = new Point();
 
+        /// <summary>The width of the view's frame on the sheet.</summary>
+        public double Width
+        {
+            get { return GetAxisAlignedBoundingBox().Width; }
+        }
+
+        /// <summary>The height of the view's frame on the sheet.</summary>
+        public double Height
+        {
+            get { return GetAxisAlignedBoundingBox().Height; }
+        }
+
         /// <summary>The view's frame on the sheet: its restriction box's X and Y extent over its scale, placed at its origin.</summary>
         public RectangleBoundingBox GetAxisAlignedBoundingBox()
         {

@@ -36,6 +36,15 @@ namespace Tekla.Structures.Drawing
                 : stored.Elements().Where(e => e.Name == DrawingStore.ObjectElement || e.Name == DrawingStore.ViewElement));
         }
 
+        /// <summary>Every object and view stored in this view (those of its views included) of one of the types.</summary>
+        public DrawingObjectEnumerator GetAllObjects(System.Type[] types)
+        {
+            XElement stored = StoredElement;
+            return new DrawingObjectEnumerator(stored == null ? Enumerable.Empty<XElement>()
+                : stored.Descendants().Where(e => (e.Name == DrawingStore.ObjectElement || e.Name == DrawingStore.ViewElement)
+                    && types.Any(t => t.IsAssignableFrom(DrawingStore.TypeOf((string)e.Attribute("type") ?? "View") ?? typeof(void)))));
+        }
+
         /// <summary>Every object and view stored in this view, those of its views included.</summary>
         public DrawingObjectEnumerator GetAllObjects()
         {

@@ -12,6 +12,16 @@ namespace Tekla.Structures
             get { return Tekla.Structures.Model.ModelStore.Connected; }
         }
 
+        /// <summary>The drawing editor of the host.</summary>
+        public static class Drawing
+        {
+            /// <summary>True when a drawing is open (one is marked active in model.xml).</summary>
+            public static bool IsEditorOpen
+            {
+                get { return Tekla.Structures.Drawing.DrawingStore.ActiveDrawing != null; }
+            }
+        }
+
         public static bool Connect()
         {
             return IsRunning;

@@ -247,6 +247,14 @@ namespace Tekla.Structures.Drawing
                 return;
             // End build -------------------------------------------------------------
 
+            RunAlignment(AlignmentMethod, pickedPoint, pickedView, runType);
+        }
+
+        /// <summary>
+        /// The alignment that the licence check in Run guards.
+        /// </summary>
+        internal void RunAlignment(Tekla.Structures.Drawing.TextModule.Alignment AlignmentMethod, Tekla.Structures.Geometry3d.Point pickedPoint, Tekla.Structures.Drawing.View pickedView, CS_Node_Alignment_DR043.RunExecutionMethodType runType)
+        {
             bool BasedOnPickPoint = true;
 
             double Spacings = CD_SPACING_DEF;
@@ -311,10 +319,12 @@ namespace Tekla.Structures.Drawing
                         // Choose a point to align drawing objects towards
                         if (this._RunType == CS_Node_Alignment_DR043.RunExecutionMethodType.MANUAL)
                         {
-                            // In manual mode the picker overwrites the point and view passed in.
-                            // In other modes the passed values are used as given.
+                            // In manual mode the picker overwrites the point and view passed in
+                            // (the view is taken again from the pick). In other modes the passed
+                            // values are used as given.
                             Tekla.Structures.Drawing.UI.Picker Picker = _DrawHandler.GetPicker();
                             Picker.PickPoint("Pick a point to align with", out pickedPt, out pickedV);
+                            oView = pickedV as View;
                         }
 
                         // A null point skips alignment, but the spacing is still stored below.
@@ -633,7 +643,6 @@ namespace Tekla.Structures.Drawing
                 // The zero point here is only passed on to dimension set placement. Without a
                 // picked point, dimension sets are measured from the origin.
                 IDList = this.StoreObjectsInArrayList(AlignObjects, Selection, AlignMethod, Space, new Tekla.Structures.Geometry3d.Point(0, 0, 0));
-                this.AlignmentStart(IDList, AlignObjects, Selection, Space, AlignMethod);
 
                 // Adjust Space for horizontal or vertical alignment in accordance with view scale if any drawing object is inside a view
                 if ((AlignMethod == Alignment.Horizontal || AlignMethod == Alignment.Vertical) && (this._DrawingSheetViewBase.IsSameDatabaseObject(this._DrawingSheet) == false))
@@ -643,6 +652,7 @@ namespace Tekla.Structures.Drawing
                         Space = Space / Views.Attributes.Scale;
                     }
                 }
+                this.AlignmentStart(IDList, AlignObjects, Selection, Space, AlignMethod);
                 this._ActiveDrawing.CommitChanges();
             }
 
@@ -1594,7 +1604,7 @@ namespace Tekla.Structures.Drawing
                         double distanceToDimSetRefPt = 0;
                         Tekla.Structures.Geometry3d.Vector up = null;
 
-                        Tekla.Structures.Geometry3d.PointList pList = new Tekla.Structures.Geometry3d.PointList();
+                        Tekla.Structures.Drawing.PointList pList = new Tekla.Structures.Drawing.PointList();
 
                         DrawingObjectEnumerator enumerator = strSet.GetObjects();
 
@@ -1658,7 +1668,7 @@ namespace Tekla.Structures.Drawing
                         attr.Placing.Placing = DimensionSetBaseAttributes.Placings.Free;
                         // The set is recreated in the active view, not edited in place. The
                         // originals are deleted only after all new sets exist.
-                        myHandler.CreateDimensionSet(this._ActiveView, (Tekla.Structures.Geometry3d.PointList)pList, (Tekla.Structures.Geometry3d.Vector)up, distanceToDimSetRefPt, attr);
+                        myHandler.CreateDimensionSet(this._ActiveView, (Tekla.Structures.Drawing.PointList)pList, (Tekla.Structures.Geometry3d.Vector)up, distanceToDimSetRefPt, attr);
                     }
                 }
 

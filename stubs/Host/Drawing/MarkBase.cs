@@ -1,0 +1,29 @@
+// Part of the stand-in for the CAD host's API: the base of marks placed in a view (view coordinates).
+using Tekla.Structures.Geometry3d;
+
+namespace Tekla.Structures.Drawing
+{
+    public abstract class MarkBase : DrawingObject
+    {
+        protected MarkBase()
+        {
+        }
+
+        protected MarkBase(ViewBase view) : base(view)
+        {
+        }
+
+        public Point InsertionPoint { get; set; } = new Point();
+
+        /// <summary>
+        /// The box around the mark (view coordinates): the stand-in's plain mark is a square one
+        /// default font height wide, times the view's scale, centred on its insertion point.
+        /// </summary>
+        public RectangleBoundingBox GetAxisAlignedBoundingBox()
+        {
+            View view = ParentView as View;
+            double size = new FontAttributes().Height * (view == null ? 1.0 : view.Attributes.Scale);
+            return RectangleBoundingBox.Around(InsertionPoint, size, size, 0.0);
+        }
+    }
+}
