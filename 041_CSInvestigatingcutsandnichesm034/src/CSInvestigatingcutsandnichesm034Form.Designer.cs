@@ -427,7 +427,6 @@ namespace CS_Investigating_cuts_and_niches_m034
             this.AddRow(this.tableLayoutPanel1, this.checkBox101, "Chamfer length attribute", this.optionComboBox, "ChamfDimens", 0);
             this.optionComboBox.Items.AddRange(new object[] { "Measured", "Not measured" });
             this.optionComboBox.SelectedIndex = 0;
-            this.groupBox3.Dock = DockStyle.Fill;
 
             this.AddButton(chamferTable, this.button2, "button2", "Profile...", 2, new EventHandler(this.ProfileButton1_Click));
             this.AddButton(chamferTable, this.button3, "button3", "Material...", 3, new EventHandler(this.MaterialButton1_Click));
@@ -441,8 +440,11 @@ namespace CS_Investigating_cuts_and_niches_m034
             this.NewTab(this.tabPage3, "Narrowing", this.groupBox4, "Narrowings");
             this.NewTab(this.tabPage4, "Attributes", this.groupBox5, "Attribute names");
             this.groupBox5.Dock = DockStyle.Top;
-            this.groupBox5.AutoSize = true;
+            this.groupBox5.Height = 140;
             this.groupBox3.Text = "User attributes";
+            this.groupBox3.Dock = DockStyle.Top;
+            this.groupBox3.Height = 440;
+            this.tabPage4.AutoScroll = true;
             this.tabPage4.Controls.Add(this.groupBox3);
             this.tabPage4.Controls.SetChildIndex(this.groupBox3, 0);
             this.tabControl.Controls.AddRange(new Control[] { this.tabPage1, this.tabPage2, this.tabPage3, this.tabPage4 });
@@ -499,7 +501,7 @@ namespace CS_Investigating_cuts_and_niches_m034
             this.Controls.Add(this.tabControl);
             this.Controls.Add(this.mainTableLayoutPanel);
             this.Controls.Add(this.saveLoad);
-            this.ClientSize = new System.Drawing.Size(900, 640);
+            this.ClientSize = new System.Drawing.Size(900, 720);
             this.KeyPreview = true;
             this.Name = "CSInvestigatingcutsandnichesm034Form";
             this.Text = "CS_Investigating_cuts_and_niches_m034";
