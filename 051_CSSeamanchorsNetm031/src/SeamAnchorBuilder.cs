@@ -355,8 +355,8 @@ class SeamAnchorBuilder
 				tempcs.AxisX = new Vector(1000, 0, 0);
 				tempcs.AxisY = new Vector(0, 0, -1000);
 			}
-			newTP = new TransformationPlane(tempcs);
-			workPlane.SetCurrentTransformationPlane(newTP);
+			// tempcs is given in the main beam's plane, so SetPlane sets it from there.
+			new SetPlane(model).Begin(tempcs);
 
 			// h e i g h t
 
@@ -1256,12 +1256,10 @@ class SeamAnchorBuilder
 							workPlane.SetCurrentTransformationPlane(orig);
 					}
 				}
-				// These calls are inside the slot loop, so all entries gathered so far are
-				// separated and connected again for every slot, and earlier entries are handled
-				// more than once.
-				SeparateAssemblies(connections);
-				ConnectParts();
 			}
+			// The entries of all slots are separated and connected once, after the slot loop.
+			SeparateAssemblies(connections);
+			ConnectParts();
 
 			// d e t a i l    f o r   e n d     c o n n e c t i o n   
 
@@ -1395,9 +1393,8 @@ class SeamAnchorBuilder
 	{
 		Tekla.Structures.Model.TransformationPlane previous =
 			model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
-		TransformationPlane plane = new Tekla.Structures.Model.TransformationPlane(
-			orig, xaxis, yaxis);
-		model.GetWorkPlaneHandler().SetCurrentTransformationPlane(plane);
+		// The plane is given in the current plane's coordinates, so SetPlane sets it from there.
+		new SetPlane(model).Begin(orig, xaxis, yaxis);
 
 		return previous;
 	}
