@@ -84,8 +84,17 @@ public class OrdinateNoteTests
     {
         string folder = NewModel(Pick("1000 500 0") + Pick("2000 1500 0"));
 
-        using (new ModalCloser())
+        using (var closer = new ModalCloser())
+        {
             Assert.Equal(0, HostRunner.PluginRunner.Run(typeof(CSOrdinatedimfunctionNetm035Plugin).Assembly, false));
+            // The refusal's serial-number dialog opens on the check's own thread; it is closed before going on.
+            for (int i = 0; i < 200 && closer.Closed == 0; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.Equal(1, closer.Closed);
+        }
 
         Assert.Empty(XDocument.Load(Path.Combine(folder, "model.xml")).Root.Element("drawing").Element("view").Elements());
     }
