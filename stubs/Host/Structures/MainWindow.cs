@@ -6,10 +6,19 @@ namespace Tekla.Structures
 {
     public class MainWindow : IWin32Window, IMainWindow
     {
-        /// <summary>No window of the host stands behind it.</summary>
+        private Form window;
+
+        /// <summary>
+        /// The handle of a plain hidden window made on first use: Windows Forms under Mono needs a
+        /// real window behind an owner (Form.Show(owner) and MessageBox.Show(owner, ..) fail on a zero handle).
+        /// </summary>
         public IntPtr Handle
         {
-            get { return IntPtr.Zero; }
+            get
+            {
+                if (window == null) window = new Form { ShowInTaskbar = false, Text = "Host" };
+                return window.Handle;
+            }
         }
 
         /// <summary>Brings the host window to the front: there is none, so nothing happens.</summary>
