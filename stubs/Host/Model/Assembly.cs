@@ -11,6 +11,8 @@ namespace Tekla.Structures.Model
 {
     public class Assembly : ModelObject
     {
+        public string Name = string.Empty;
+
         private readonly List<ModelObject> added = new List<ModelObject>();
         private readonly List<ModelObject> removed = new List<ModelObject>();
         private readonly List<KeyValuePair<ArrayList, int>> secondaryLists = new List<KeyValuePair<ArrayList, int>>();
@@ -60,6 +62,16 @@ namespace Tekla.Structures.Model
         public ArrayList GetSubAssemblies()
         {
             return Children("subassembly");
+        }
+
+        /// <summary>The assembly this one is a sub-assembly of; null for a top-level assembly.</summary>
+        public Assembly GetAssembly()
+        {
+            XElement stored = StoredElement;
+            string id = stored == null ? null : (string)stored.Attribute("id");
+            XElement parent = id == null ? null : ModelStore.Objects.FirstOrDefault(e => (string)e.Attribute("type") == "Assembly"
+                && e.Elements("subassembly").Any(s => (string)s.Attribute("id") == id));
+            return parent == null ? null : (Assembly)ObjectXml.Load(parent);
         }
 
         /// <summary>The assembly element whose main part or secondary the part is; made when there is none.</summary>

@@ -50,6 +50,14 @@ namespace Tekla.Structures.Model
                 .Select(ObjectXml.Load).OfType<BaseWeld>().ToList());
         }
 
+        /// <summary>The reinforcement that belongs to this part (whose Father it is).</summary>
+        public ModelObjectEnumerator GetReinforcements()
+        {
+            string id = Identifier.ID.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return new ModelObjectEnumerator(ModelStore.Objects.Where(e => Identifier.ID > 0 && (string)e.Attribute("Father") == id)
+                .Select(ObjectXml.Load).OfType<Reinforcement>().ToList());
+        }
+
         /// <summary>The reference line's points (with offsets for a beam), in the current plane (as stored, for a part in the model).</summary>
         public ArrayList GetCenterLine(bool withCutsFittings)
         {
@@ -165,6 +173,11 @@ namespace Tekla.Structures.Model
             }
             AABB box = global.GlobalBox();
             Point centre = box.GetCenterPoint();
+            if (name == "BOTTOM_LEVEL" || name == "TOP_LEVEL")
+            {
+                value = name == "BOTTOM_LEVEL" ? box.MinPoint.Z : box.MaxPoint.Z;
+                return true;
+            }
             string axis = name.Length > 0 ? name.Substring(name.Length - 1) : string.Empty;
             Func<Point, double> coordinate = axis == "X" ? (Func<Point, double>)(p => p.X) : axis == "Y" ? p => p.Y : axis == "Z" ? p => p.Z : (Func<Point, double>)null;
             if (coordinate != null)

@@ -1,0 +1,17 @@
+// Part of the stand-in for the CAD host's API: one reinforcing bar along its polygon's points.
+using System.Collections.Generic;
+using System.Linq;
+using Tekla.Structures.Geometry3d;
+
+namespace Tekla.Structures.Model
+{
+    public class SingleRebar : Reinforcement
+    {
+        public Polygon Polygon = new Polygon();
+
+        internal override List<List<Point>> Bars()
+        {
+            return new List<List<Point>> { Polygon.Points.OfType<Point>().ToList() };
+        }
+    }
+}
