@@ -12,6 +12,7 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
 	using Tekla.Structures.Geometry3d;
 	using Tekla.Structures.Model;
 	using TSM = Tekla.Structures.Model;
+	using Model = Tekla.Structures.Model.Model;
 	using TSMUI = Tekla.Structures.Model.UI;
 
 	public class Core

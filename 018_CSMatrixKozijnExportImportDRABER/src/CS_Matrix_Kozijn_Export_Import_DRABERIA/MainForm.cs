@@ -7,6 +7,7 @@ using Tekla.Structures.Dialog;
 using Tekla.Structures.Dialog.UIControls;
 using Tekla.Structures.Model;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 
 
 namespace CS_Matrix_Kozijn_Export_Import_DRABERIA

@@ -30,6 +30,13 @@ namespace Tekla.Structures.Model
             return new PhaseCollection(ModelStore.Objects.Where(e => (string)e.Attribute("type") == "Phase").Select(e => (Phase)ObjectXml.Load(e)));
         }
 
+        /// <summary>The stored project properties (the first ProjectInfo object of the file); empty ones when there are none.</summary>
+        public ProjectInfo GetProjectInfo()
+        {
+            var element = ModelStore.Objects.FirstOrDefault(e => (string)e.Attribute("type") == "ProjectInfo");
+            return element == null ? new ProjectInfo() : (ProjectInfo)ObjectXml.Load(element);
+        }
+
         public WorkPlaneHandler GetWorkPlaneHandler()
         {
             return new WorkPlaneHandler();
