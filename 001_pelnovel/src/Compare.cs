@@ -5,7 +5,7 @@ namespace pelnovel
     /// <summary>
     /// Comparisons of model values (millimetres, radians, vector components) within
     /// Constants.CS_EPSILON, so that values that differ only by rounding count as equal.
-    /// EQ, GT and LT are also called on the value itself (a.EQ(b)).
+    /// EQ, NE, GT and LT are also called on the value itself (a.EQ(b)).
     /// </summary>
     public static class Compare
     {
@@ -16,7 +16,7 @@ namespace pelnovel
         }
 
         /// <summary>Not equal: the values differ by more than the tolerance.</summary>
-        public static bool NE(double a, double b)
+        public static bool NE(this double a, double b)
         {
             return !EQ(a, b);
         }

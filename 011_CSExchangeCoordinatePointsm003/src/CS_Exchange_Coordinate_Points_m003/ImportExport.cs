@@ -15,7 +15,8 @@ using Tekla.Structures.Filtering;
 using Tekla.Structures.Filtering.Categories;
 using TSG = Tekla.Structures.Geometry3d;
 using pelnovel;
-using Tekla.Structures.Dialog.UIControls.LocalizeForm;
+using static Tekla.Structures.Dialog.UIControls.LocalizeForm;
+using ModelObjectSelector = Tekla.Structures.Model.UI.ModelObjectSelector;
 
 
 
@@ -35,7 +36,8 @@ namespace CS_Exchange_Coordinate_Points_m003
             rf = new ReadWriteFile(model);
         }
         /// <summary>
-        /// Starts Excel through COM by its class ID. Sheets are indexed from 1 in Excel. Sheets
+        /// Starts Excel as the file readers do (creating it by its COM class ID aborts the process under
+        /// Mono). Sheets are indexed from 1 in Excel. Sheets
         /// that are not worksheets, such as chart sheets, are skipped. On any error the message is
         /// shown and the names gathered so far are returned.
         /// </summary>
@@ -44,10 +46,7 @@ namespace CS_Exchange_Coordinate_Points_m003
             ArrayList sheetArray = new ArrayList();
             try
             {
-                Type objClassType = Type.GetTypeFromCLSID(
-                   new Guid("00024500-0000-0000-C000-000000000046"));
-                Excel.Application xlApp =
-                   (Excel.Application)Activator.CreateInstance(objClassType);
+                Excel.Application xlApp = new Excel.Application();
                 if (xlApp != null)
                 {
                     xlApp.Visible = false;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Tekla.Structures.Dialog.UIControls.LocalizeForm;
+using static Tekla.Structures.Dialog.UIControls.LocalizeForm;
 using System.Globalization;
 using System.IO;
 using System.Reflection;

@@ -4,7 +4,8 @@
 // "attributes" attribute and the attributes set on it <attribute name=".." value=".." type=".."/> children.
 // Its input polygons are <input> children with <point value=".."/> children. A catalog entry
 // <component name=".."> with nested <object> elements makes those objects (their points taken along
-// the work plane's axes from the first input point) as the component's children when it is inserted.
+// the work plane's axes from the first input point) as the component's children when it is inserted;
+// its type attribute (type="CustomPart") gives the type the inserted component is stored as.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -108,6 +109,8 @@ namespace Tekla.Structures.Model
                     stored.Add(element);
                 }
             }
+            // A catalog entry with a type (type="CustomPart") is stored as an object of that type.
+            if (entry != null && entry.Attribute("type") != null) stored.SetAttributeValue("type", (string)entry.Attribute("type"));
             return true;
         }
     }

@@ -1,0 +1,86 @@
+// Part of the stand-in for the spreadsheet program's interop: a block of cells (one cell when its
+// first and last cell are the same).
+using System;
+using ClosedXML.Excel;
+
+namespace Microsoft.Office.Interop.Excel
+{
+    public class Range
+    {
+        private readonly IXLWorksheet sheet;
+        private readonly int firstRow, firstColumn, lastRow, lastColumn;
+
+        internal Range(IXLWorksheet sheet, int firstRow, int firstColumn, int lastRow, int lastColumn)
+        {
+            this.sheet = sheet;
+            this.firstRow = firstRow;
+            this.firstColumn = firstColumn;
+            this.lastRow = lastRow;
+            this.lastColumn = lastColumn;
+        }
+
+        /// <summary>The rows of the block (Count gives their number).</summary>
+        public Range Rows
+        {
+            get { return this; }
+        }
+
+        public int Count
+        {
+            get { return lastRow - firstRow + 1; }
+        }
+
+        /// <summary>The cell [row, column] counted from the block's first cell (1-based); setting it sets the cell's value.</summary>
+        public dynamic this[object RowIndex, object ColumnIndex]
+        {
+            get { return Cell(RowIndex, ColumnIndex); }
+            set
+            {
+                Range cell = Cell(RowIndex, ColumnIndex);
+                cell.Value = value is Range ? ((Range)value).Value : (object)value;
+            }
+        }
+
+        private Range Cell(object rowIndex, object columnIndex)
+        {
+            int row = firstRow + Convert.ToInt32(rowIndex) - 1;
+            int column = firstColumn + Convert.ToInt32(columnIndex) - 1;
+            return new Range(sheet, row, column, row, column);
+        }
+
+        private IXLCell First
+        {
+            get { return sheet.Cell(firstRow, firstColumn); }
+        }
+
+        /// <summary>The first cell's value: null when empty, a double for a number, else the text, truth value or date.</summary>
+        public object Value
+        {
+            get
+            {
+                XLCellValue value = First.Value;
+                if (value.IsBlank) return null;
+                if (value.IsNumber) return value.GetNumber();
+                if (value.IsBoolean) return value.GetBoolean();
+                if (value.IsDateTime) return value.GetDateTime();
+                return value.ToString();
+            }
+            set
+            {
+                IXLCell cell = First;
+                if (value == null) cell.Value = Blank.Value;
+                else if (value is string) cell.Value = (string)value;
+                else if (value is bool) cell.Value = (bool)value;
+                else if (value is DateTime) cell.Value = (DateTime)value;
+                else cell.Value = Convert.ToDouble(value);
+            }
+        }
+
+        /// <summary>The first cell's number format.</summary>
+        public object NumberFormat
+        {
+            get { return First.Style.NumberFormat.Format; }
+            set { First.Style.NumberFormat.Format = Convert.ToString(value); }
+        }
+    }
+}
