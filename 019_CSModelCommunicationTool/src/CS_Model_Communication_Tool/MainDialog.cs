@@ -15,6 +15,7 @@ using Localization = Tekla.Structures.Dialog.Localization;
 using TUIL = Tekla.Structures.Model.UI;
 using CS_BlindAtributes;
 using CS_Model_Communication_Tool.Properties;
+using Settings = CS_Model_Communication_Tool.Properties.Settings;
 
 
 namespace CS_Model_Communication_Tool
@@ -945,7 +946,8 @@ namespace CS_Model_Communication_Tool
                 // No candidate matched, so a placeholder row with ID -1 is added and paired with a
                 // new Grid object. This keeps DisplayParts, ModelObjects and SourceParts the same
                 // length, which CheckOrderNumbers and the save routine rely on. The save routine
-                // skips Grid entries when writing.
+                // skips Grid entries when writing. Each placeholder gets its own negative id, so
+                // the rebuild after a sort, which pairs rows by id, keeps them apart.
                 if (!flaggg)
                 {
                     DataPart dPart = new DataPart();
@@ -953,6 +955,7 @@ namespace CS_Model_Communication_Tool
                     work.DisplayParts.Add(dPart);
                     work.IndexMappings[k].TargetIndex = work.DisplayParts.Count - 1;
                     TeklaTSM.Grid g = new TeklaTSM.Grid();
+                    g.Identifier = new Tekla.Structures.Identifier(-1 - k);
                     work.ModelObjects.Add(g);
                 }
                 j = 0;
@@ -1252,7 +1255,7 @@ namespace CS_Model_Communication_Tool
                 }
                 else if (type == typeof(TeklaTSM.Beam) || type == typeof(TeklaTSM.ContourPlate) || type == typeof(TeklaTSM.PolyBeam) || type == typeof(TeklaTSM.Part))
                 {
-                    parts.Add((TeklaTSM.Part)mainPart);
+                    parts.Add((TeklaTSM.Part)subAssembly);
                 }
             }
 
@@ -1494,11 +1497,11 @@ namespace CS_Model_Communication_Tool
         /// </summary>
         private ModelSynchronizer.SortColumn GetEnumIndex(int index)
         {
-            ModelSynchronizer.SortColumn result = ModelSynchronizer.SortColumn.Order;
+            ModelSynchronizer.SortColumn result = ModelSynchronizer.SortColumn.OrderNumber;
             switch (index)
             {
                 case 1:
-                    result = ModelSynchronizer.SortColumn.ID;
+                    result = ModelSynchronizer.SortColumn.Id;
                     break;
                 case 2:
                     result = ModelSynchronizer.SortColumn.Assembly;
@@ -1522,16 +1525,16 @@ namespace CS_Model_Communication_Tool
                     result = ModelSynchronizer.SortColumn.TopLevel;
                     break;
                 case 9:
-                    result = ModelSynchronizer.SortColumn.COGX;
+                    result = ModelSynchronizer.SortColumn.CogX;
                     break;
                 case 10:
-                    result = ModelSynchronizer.SortColumn.COGY;
+                    result = ModelSynchronizer.SortColumn.CogY;
                     break;
                 case 11:
-                    result = ModelSynchronizer.SortColumn.COGZ;
+                    result = ModelSynchronizer.SortColumn.CogZ;
                     break;
                 case 12:
-                    result = ModelSynchronizer.SortColumn.MaterialType;
+                    result = ModelSynchronizer.SortColumn.Material;
                     break;
                 case 13:
                     result = ModelSynchronizer.SortColumn.Weight;

@@ -8,6 +8,10 @@ namespace Tekla.Structures.Model
 
         public event TeklaStructuresExitDelegate TeklaStructuresExit;
 
+        public delegate void SelectionChangeDelegate();
+
+        public event SelectionChangeDelegate SelectionChange;
+
         public void Register()
         {
         }
