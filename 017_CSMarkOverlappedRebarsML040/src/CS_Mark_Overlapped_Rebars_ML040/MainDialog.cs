@@ -39,22 +39,22 @@ namespace CS_Mark_Overlapped_Rebars_ML040
       labelHookHeight = new Label { Text = "Hook height", Left = 12, Top = 45, Width = 110 };
       labelHookAngle = new Label { Text = "Hook angle", Left = 12, Top = 75, Width = 110 };
       labelHookOrientation = new Label { Text = "Hook orientation", Left = 12, Top = 105, Width = 110 };
-      textBoxHookLength = new TextBox { Text = "100", Left = 130, Top = 12, Width = 150 };
-      textBoxHookHeight = new TextBox { Text = "40", Left = 130, Top = 42, Width = 150 };
-      textBoxHookAngle = new TextBox { Text = "45", Left = 130, Top = 72, Width = 150 };
-      comboBoxHookOrientation = new ComboBox { Left = 130, Top = 102, Width = 150, DropDownStyle = ComboBoxStyle.DropDownList };
+      textBoxHookLength = new TextBox { Text = "100", Left = 130, Top = 12, Width = 282 };
+      textBoxHookHeight = new TextBox { Text = "40", Left = 130, Top = 42, Width = 282 };
+      textBoxHookAngle = new TextBox { Text = "45", Left = 130, Top = 72, Width = 282 };
+      comboBoxHookOrientation = new ComboBox { Left = 130, Top = 102, Width = 282, DropDownStyle = ComboBoxStyle.DropDownList };
       foreach (HookOrientationTypes type in Enum.GetValues(typeof(HookOrientationTypes)))
         comboBoxHookOrientation.Items.Add(type);
       comboBoxHookOrientation.SelectedIndex = 0;
-      buttonMark = new Button { Text = "Mark", Left = 12, Top = 140, Width = 86 };
-      buttonMarkInAssemblies = new Button { Text = "Mark in assemblies", Left = 103, Top = 140, Width = 86 };
-      buttonUnmark = new Button { Text = "Unmark", Left = 194, Top = 140, Width = 86 };
+      buttonMark = new Button { Text = "Mark", Left = 12, Top = 140, Width = 130 };
+      buttonMarkInAssemblies = new Button { Text = "Mark in assemblies", Left = 147, Top = 140, Width = 130 };
+      buttonUnmark = new Button { Text = "Unmark", Left = 282, Top = 140, Width = 130 };
       buttonMark.Click += new EventHandler(buttonMark_Click);
       buttonMarkInAssemblies.Click += new EventHandler(buttonMarkInAssemblies_Click);
       buttonUnmark.Click += new EventHandler(buttonUnmark_Click);
 
       Text = "Mark overlapped rebars";
-      ClientSize = new System.Drawing.Size(292, 175);
+      ClientSize = new System.Drawing.Size(424, 175);
       FormBorderStyle = FormBorderStyle.FixedDialog;
       MaximizeBox = false;
       Controls.AddRange(new Control[] { labelHookLength, labelHookHeight, labelHookAngle, labelHookOrientation,

@@ -1327,8 +1327,7 @@ namespace CS_Mark_Overlapped_Rebars_ML040
             }
         }
         /// <summary>
-        /// Only the orientation types are written. Length types fall to the default branch and
-        /// leave the bar unchanged.
+        /// Writes the per-view hook lengths and orientations; other types leave the bar unchanged.
         /// </summary>
         private void SetRebarGroupUDAStructure(Reinforcement rebar, CoordinateSystemTypes cstype,
                                                SingleRebarUDAStructureNames.RebarGroupUDANameTypes rgstype, string value)
@@ -1337,6 +1336,8 @@ namespace CS_Mark_Overlapped_Rebars_ML040
             {
                 switch (rgstype)
                 {
+                    case SingleRebarUDAStructureNames.RebarGroupUDANameTypes.HOOK_LENGHT_S:
+                    case SingleRebarUDAStructureNames.RebarGroupUDANameTypes.HOOK_LENGHT_E:
                     case SingleRebarUDAStructureNames.RebarGroupUDANameTypes.HOOK_ORIENT_S:
                     case SingleRebarUDAStructureNames.RebarGroupUDANameTypes.HOOK_ORIENT_E:
                         {

@@ -968,9 +968,10 @@ namespace CS_Mark_Overlapped_Rebars_ML040
 
       Point projPointOnPlane = Tekla.Structures.Geometry3d.Projection.PointToPlane(pointToProject, plane);
       // This picks two of the plane coordinates per side and sets Z to 0. BACK, TOP and RIGHT flip
-      // the sign of one axis. NONE, or any other value, returns null.
+      // the sign of one axis. FRONT and START keep X and Y. NONE returns null.
       switch (m_CoordinateSystemTypes)
       {
+        case CoordinateSystemTypes.FRONT:
         case CoordinateSystemTypes.START:
           projectedPoint = new Point(projPointOnPlane.X, projPointOnPlane.Y, 0);
           break;
