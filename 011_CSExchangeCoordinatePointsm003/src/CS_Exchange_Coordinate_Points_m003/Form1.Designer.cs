@@ -337,10 +337,10 @@ namespace CS_Exchange_Coordinate_Points_m003
             // comboBoxDecimalSeparator
             // 
             this.comboBoxDecimalSeparator.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxDecimalSeparator.Items.AddRange(new object[] { ". to ,", ", to ." });
+            this.comboBoxDecimalSeparator.Items.AddRange(new object[] { "point to comma", "comma to point" });
             this.comboBoxDecimalSeparator.Location = new System.Drawing.Point(420, 20);
             this.comboBoxDecimalSeparator.Name = "comboBoxDecimalSeparator";
-            this.comboBoxDecimalSeparator.Size = new System.Drawing.Size(80, 21);
+            this.comboBoxDecimalSeparator.Size = new System.Drawing.Size(120, 21);
             this.comboBoxDecimalSeparator.TabIndex = 5;
             // 
             // buttonRefresh
