@@ -4,6 +4,7 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Solid;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 using LorlaZo;
 
 /// <summary>

@@ -46,5 +46,23 @@ namespace LorlaZo.Properties {
                 resourceCulture = value;
             }
         }
+
+        /// <summary>
+        ///   Looks up the text shown beside the version in the About tab.
+        /// </summary>
+        internal static string exportButtonText {
+            get {
+                return Manager.GetString("exportButtonText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up the copyright line of the About tab.
+        /// </summary>
+        internal static string copyright {
+            get {
+                return Manager.GetString("copyright", resourceCulture);
+            }
+        }
     }
 }
