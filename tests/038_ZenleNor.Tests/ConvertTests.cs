@@ -112,8 +112,11 @@ public class ConvertTests
     {
         string folder = NewModel(Beams + "<pick type=\"point\" value=\"0 0 3000\"/>");
 
-        using (new ModalCloser())
+        using (var closer = new ModalCloser())
+        {
             Assert.Equal(0, HostRunner.PluginRunner.Run(typeof(TeklaModelPlugin).Assembly, false));
+            closer.WaitFor(1);
+        }
 
         Assert.Equal(2, Objects(folder, "Beam").Length);
     }

@@ -114,8 +114,11 @@ public class TubeTests
     {
         string folder = NewModel(Shells + TwoPoints);
 
-        using (new ModalCloser())
+        using (var closer = new ModalCloser())
+        {
             Assert.Equal(0, HostRunner.PluginRunner.Run(typeof(CSConnectingtubesNetm037Plugin).Assembly, false));
+            closer.WaitFor(1);
+        }
 
         Assert.Equal(2, Objects(folder, "Beam").Length);
     }

@@ -100,8 +100,11 @@ public class LiftingTests
     {
         string folder = NewModel();
 
-        using (new ModalCloser())
+        using (var closer = new ModalCloser())
+        {
             Assert.Equal(0, HostRunner.PluginRunner.Run(typeof(HollowCoreLiftingTool).Assembly, false));
+            closer.WaitFor(1);
+        }
 
         Assert.Single(Objects(XDocument.Load(Path.Combine(folder, "model.xml")).Root, "Beam"));
     }

@@ -117,12 +117,12 @@ public class CutsAndNichesTests
     public void StartInsertsAComponentPerSelectedPartAndIsRefusedByTheLicenceCheck()
     {
         string folder = NewModel();
-        using (new ModalCloser())
+        using (var closer = new ModalCloser())
         using (var form = new CSInvestigatingcutsandnichesm034Form())
         {
             form.Show();
             Control<Button>(form, "button1").PerformClick();
-            Application.DoEvents();
+            closer.WaitFor(1);
         }
         new Tekla.Structures.Model.Model().CommitChanges();
 

@@ -101,8 +101,11 @@ public class FittingTests
     {
         string folder = NewModel(Corner + "<pick type=\"object\" id=\"1\"/><pick type=\"object\" id=\"2\"/>");
 
-        using (new ModalCloser())
+        using (var closer = new ModalCloser())
+        {
             Assert.Equal(0, HostRunner.PluginRunner.Run(typeof(CS_Part_to_part_fitting_Net_j003Plugin).Assembly, false));
+            closer.WaitFor(1);
+        }
 
         Assert.Empty(Objects(folder, "Fitting", "CutPlane"));
     }

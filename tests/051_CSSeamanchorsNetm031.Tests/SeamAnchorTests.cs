@@ -130,8 +130,11 @@ public class SeamAnchorTests
     {
         string folder = NewModel();
 
-        using (new ModalCloser())
+        using (var closer = new ModalCloser())
+        {
             Assert.Equal(2, HostRunner.PluginRunner.Run(typeof(Plugin).Assembly, false));
+            closer.WaitFor(1);
+        }
 
         Assert.Equal(2, XDocument.Load(Path.Combine(folder, "model.xml")).Root.Elements("object").Count());
     }

@@ -121,8 +121,11 @@ public class StairTests
     {
         string folder = NewModel();
 
-        using (new ModalCloser())
+        using (var closer = new ModalCloser())
+        {
             Assert.Equal(0, HostRunner.PluginRunner.Run(typeof(Plugin).Assembly, false));
+            closer.WaitFor(1);
+        }
 
         Assert.Single(Objects(XDocument.Load(Path.Combine(folder, "model.xml")).Root, "ContourPlate"));
     }
