@@ -60,6 +60,7 @@ internal class ModelSynchronizer
 	public void ResetMappings()
 	{
 		ModelObjects.Clear();
+		IndexMappings.Clear();
 
 		for (int index = 0; index < SourceParts.Count; index++)
 			IndexMappings.Add(new IndexMap(index));
