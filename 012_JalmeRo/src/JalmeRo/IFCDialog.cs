@@ -126,14 +126,14 @@ namespace JalmeRo
                     // Any other type offers all five comparison signs.
                     if ((int)dataType == (int) Constants.dataType.STRING)
                     {
-                         comboCell.DataSource = new String[1] { Constants.signStrings[(int)Constants.signType.Equal] };
-                         comboCell.Value = Constants.signStrings[(int)Constants.signType.Equal];
+                         comboCell.DataSource = new String[1] { Constants.signStrings[(int)Constants.signType.EQ] };
+                         comboCell.Value = Constants.signStrings[(int)Constants.signType.EQ];
                     }
-                    else {comboCell.DataSource = new String[5] {Constants.signStrings[(int)Constants.signType.Equal],
-                                                                                 Constants.signStrings[(int)Constants.signType.Smaller], 
-                                                                                 Constants.signStrings[(int)Constants.signType.SmallerOrEqual], 
-                                                                                 Constants.signStrings[(int)Constants.signType.Greater], 
-                                                                                 Constants.signStrings[(int)Constants.signType.GreaterOrEqual] }; }
+                    else {comboCell.DataSource = new String[5] {Constants.signStrings[(int)Constants.signType.EQ],
+                                                                                 Constants.signStrings[(int)Constants.signType.LT], 
+                                                                                 Constants.signStrings[(int)Constants.signType.LE], 
+                                                                                 Constants.signStrings[(int)Constants.signType.GT], 
+                                                                                 Constants.signStrings[(int)Constants.signType.GE] }; }
 
                     return;
                }

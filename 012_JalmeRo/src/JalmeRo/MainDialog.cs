@@ -10,6 +10,7 @@ using pelnovel;
 using Tekla.Structures.Dialog;
 using Tekla.Structures.Dialog.UIControls;
 using Tekla.Structures.Model;
+using Model = Tekla.Structures.Model.Model;
 
 namespace JalmeRo
 {

@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Tekla.Structures.Dialog;
 using T3D = Tekla.Structures.Geometry3d;
 using TSM = Tekla.Structures.Model;
 using System.Collections;
 using System.Data;
 using System.Linq;
 using System.Data.OleDb;
-using Localization = Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization;
+using static Tekla.Structures.Dialog.UIControls.LocalizeForm;
 
 namespace JalmeRo
 {

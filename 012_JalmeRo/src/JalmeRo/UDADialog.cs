@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Tekla.Structures.Dialog;
 using Tekla.Structures.Dialog.UIControls;
 using pelnovel;
 using System.Windows.Forms.VisualStyles;
-using Localization = Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization;
+using static Tekla.Structures.Dialog.UIControls.LocalizeForm;
 
 namespace JalmeRo
 {

@@ -10,7 +10,8 @@ namespace Tekla.Structures.Model
 {
     public abstract class Part : ModelObject
     {
-        public enum CastUnitTypeEnum { PRECAST, CAST_IN_PLACE }
+        // CAST_UNIT_TYPE_PRECAST: the same value under the name 012 calls it by.
+        public enum CastUnitTypeEnum { PRECAST, CAST_IN_PLACE, CAST_UNIT_TYPE_PRECAST = PRECAST }
 
         public string Name = string.Empty;
         public Profile Profile = new Profile();
