@@ -64,10 +64,9 @@ namespace CS_Border_cladding_profiles_Net_m023
                 // The path is returned through the ref argument. If the option is not set, strPath
                 // stays empty.
                 TeklaStructuresSettings.GetAdvancedOption("XS_PRIVATE_MESSAGE_DIR", ref strPath);
-                // Path.Combine returns the second argument alone when it is rooted. A value
-                // starting with a backslash counts as rooted, so the result is always "\messages\"
-                // and the directory read just above is dropped.
-                strPath = Path.Combine(strPath, "\\messages\\");
+                // The messages folder under the directory read just above (a relative second
+                // argument, so Path.Combine keeps that directory).
+                strPath = Path.Combine(strPath, "messages\\");
 
                 Localization localization = new Localization(strPath, strLanguage);
                             
@@ -117,6 +116,23 @@ namespace CS_Border_cladding_profiles_Net_m023
                     // When permission is refused, nothing is created and Run still returns true.
                     if (License == true)
                     {
+                        CreateCladding(Input);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// The modelling that the licence check in Run guards: the cladding profiles and clips
+        /// along the two picked points.
+        /// </summary>
+        internal void CreateCladding(List<InputDefinition> Input)
+        {
                         // The model is built from the stored PluginData and the picked inputs. The
                         // inputs must be set before the panel uses the model.
                         gp = new BorderCladdingModel(this, data);
@@ -127,14 +143,6 @@ namespace CS_Border_cladding_profiles_Net_m023
                         // The panel object is not kept. Whatever it does must happen inside its
                         // constructor.
                         new CladdingPanel(this, gp);
-                    }
-                }
-            }
-            catch (Exception)
-            {
-            }
-
-            return true;
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace Tekla.Structures.Dialog.UIControls
         {
             ApplicationFormBase form = Owner;
             if (form == null || string.IsNullOrEmpty(set)) return;
-            form.LoadValues(set);
+            form.LoadValuesPath(set);
             AttributesLoaded?.Invoke(this, EventArgs.Empty);
         }
 

@@ -99,6 +99,16 @@ namespace Tekla.Structures.Dialog
             AttributeFile.Write(AttributeFileName, setName, values);
         }
 
+        /// <summary>Loads the named set into the bound controls; gives the set's file, or an empty
+        /// string when no such set was saved (nothing is loaded then).</summary>
+        protected internal virtual string LoadValuesPath(string FileName)
+        {
+            string path = AttributeFile.PathOf(AttributeFileName, FileName);
+            if (!System.IO.File.Exists(path)) return string.Empty;
+            LoadValues(FileName);
+            return path;
+        }
+
         internal void LoadValues(string setName)
         {
             Dictionary<string, string> values = AttributeFile.Read(AttributeFileName, setName);

@@ -12,6 +12,7 @@ namespace Tekla.Structures.Plugins
             INDEPENDENT,
             DEPENDENT,
             GEOMETRY_DEPENDENT,
+            GEOMETRICALLY_DEPENDENT,
             NOT_DEPENDENT,
         }
 
