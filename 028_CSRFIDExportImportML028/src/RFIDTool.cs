@@ -11,6 +11,7 @@ using System.Collections;
 using System.ComponentModel;
 using Tekla.Structures.Dialog;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 
 namespace CS_RFID_Export_Import_ML028
 {
