@@ -11,7 +11,7 @@ using Tekla.Structures;
 using Tekla.Structures.Catalogs;
 using System.IO;
 using Tekla.Structures.Dialog.UIControls;
-using Tekla.Structures.Dialog.UIControls.LocalizeForm;
+using static Tekla.Structures.Dialog.UIControls.LocalizeForm;
 using pelnovel;
 
 namespace CS_Trimming_steel_Net_m036

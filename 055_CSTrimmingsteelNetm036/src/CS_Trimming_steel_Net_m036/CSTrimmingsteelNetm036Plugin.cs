@@ -83,7 +83,7 @@ namespace CS_Trimming_steel_Net_m036
                 // Settings are loaded before the job culture is read, because the culture picks
                 // the localized messages for the prompts below.
                 Dialogs.SetSettings(string.Empty);
-                string culture = (string)Settings.GetValue("XS_JOB_CULTURE");
+                string culture = (string)Tekla.Structures.Datatype.Settings.GetValue("XS_JOB_CULTURE");
 
                 TeklaStructuresSettings.GetAdvancedOption("XS_FIRM", ref language);
                 language = Path.Combine(language, "Environments/common/macros/modeling/CS_Trimming_steel_Net_m036/CS_Trimming_steel_Net_m036/resources/" + "Resources.resx");
@@ -137,17 +137,14 @@ namespace CS_Trimming_steel_Net_m036
             }
             catch { }
             // Runs even when picking failed, because the outer catch blocks swallow every
-            // exception, so the dialog values are always pushed with whatever inputs were
-            // gathered.
-            data.GetValuesFromDialog(inputs);
+            // exception, so the first picked part is always looked up (the flag that gates Run)
+            // with whatever inputs were gathered.
+            data.LoadSelectedObject(inputs);
             return inputs;
         }
 
         public override bool Run(List<InputDefinition> input)
         {
-            // Refreshes the dialog values before the model is changed.
-            data.GetValuesFromDialog();
-            Parts = new List<Part>();            
             try
             {
                 bool permissionObtained = false;
@@ -160,28 +157,54 @@ namespace CS_Trimming_steel_Net_m036
                 
                 if (permissionObtained)
                 {
+                    TrimParts(input);
+                }
+            }
+            catch (Exception ex)
+            {
+                ex.ToString();
+                
+            }
+
+
+            // Always returns true, even when permission was refused, the inputs were too few, or
+            // an exception was caught.
+            return true;
+        }
+
+        /// <summary>
+        /// The modelling that the licence check in Run guards: the middle parts cut near the picked
+        /// point, the bridging plate, the two arms, their welds and the optional point loads.
+        /// </summary>
+        internal void TrimParts(List<InputDefinition> input)
+        {
+            // Refreshes the dialog values before the model is changed.
+            data.ApplyDefaultValues();
+            Parts = new List<Part>();            
+            {
+                {
                     // inputs is null when the plugin is run again from saved input rather than
                     // from DefineInput. In that case the given input list takes its place so the
                     // dialog values match it.
                     if (inputs == null)
                     {
                         inputs = input;
-                        data.GetValuesFromDialog(inputs);                        
+                        data.LoadSelectedObject(inputs);                        
                     }                    
 
-                    if (data.flag)
+                    if (data.IsValid)
                     {
                         int inputcount = input.Count;
                         int partsCount;
                         int i = 0;
                         List<int> ids = new List<int>();
-                        SetPlane setPlane = new SetPlane(data.model);
+                        SetPlane setPlane = new SetPlane(data.TeklaModel);
                         // Stops one short of the end because the last input is the picked point.
                         // The ID check skips a part that was picked twice.
                         for (; i < inputcount - 1; i++)
                         {
                             Identifier identifier = input[i].GetInput() as Identifier;
-                            Part part = (Part)data.model.SelectModelObject(identifier);
+                            Part part = (Part)data.TeklaModel.SelectModelObject(identifier);
                             if (!ids.Contains(part.Identifier.ID))
                             {
                                 Parts.Add(part);
@@ -218,11 +241,11 @@ namespace CS_Trimming_steel_Net_m036
                             // parts.
                             Parts.Sort(partsCompare);
 
-                            double offsetMB = data.BeamsDistance / 2;
+                            double offsetMB = data.SupHandLength / 2;
                             double thicknessMB;
-                            if (data.profileMB != "")
+                            if (data.MainBeamProfile != "")
                             {
-                                thicknessMB = GetProperty(data.profileMB, StringResolver.GetString(82));
+                                thicknessMB = GetProperty(data.MainBeamProfile, StringResolver.GetString(82));
                             }
                             else
                             {
@@ -232,7 +255,7 @@ namespace CS_Trimming_steel_Net_m036
                             // Reads the arm profile's catalog value under the same key as the
                             // plate thickness. GetProperty returns -1 if the key is missing, and
                             // that value would then shift every offset below.
-                            double offsetSH = GetProperty(data.profileP, StringResolver.GetString(82));
+                            double offsetSH = GetProperty(data.SupHandProfile, StringResolver.GetString(82));
 
                             double maxPointX = 0;
                             Tekla.Structures.Geometry3d.Point capPoint1 = new Tekla.Structures.Geometry3d.Point();
@@ -240,7 +263,7 @@ namespace CS_Trimming_steel_Net_m036
                             
                             Solid getSolid = Parts[1].GetSolid();
                             double xPointp = pickPoint.X;
-                            double xPointm = data.consoleLen + offsetSH;
+                            double xPointm = data.SupHandOffset + offsetSH;
                             // Uses the WIDTH report property when it exists. Otherwise it falls
                             // back to the X extent of the solid, read in the work plane set above.
                             if (!Parts[1].GetReportProperty("WIDTH", ref maxPointX))
@@ -255,7 +278,7 @@ namespace CS_Trimming_steel_Net_m036
                             {
                                 // onSiteBool records which half was picked. Later it selects the
                                 // axis directions and the order of the plate ends.
-                                xPointp += data.cutOffset + thicknessMB;
+                                xPointp += data.MainBeamOffset + thicknessMB;
                                 onBeamPoint = new Tekla.Structures.Geometry3d.Point(xPointp, pickPoint.Y, pickPoint.Z);
                                 setPlane.AddPoints(onBeamPoint);
                                 onSiteBool = true;
@@ -263,7 +286,7 @@ namespace CS_Trimming_steel_Net_m036
                             // если точка нажатия по X во второй половине длины суппорта
                             else
                             {
-                                xPointp -= data.cutOffset + thicknessMB;
+                                xPointp -= data.MainBeamOffset + thicknessMB;
                                 onBeamPoint = new Tekla.Structures.Geometry3d.Point(xPointp, pickPoint.Y, pickPoint.Z);
                                 setPlane.AddPoints(onBeamPoint);
                                 onSiteBool = false;
@@ -374,16 +397,6 @@ namespace CS_Trimming_steel_Net_m036
                     
                 }
             }
-            catch (Exception ex)
-            {
-                ex.ToString();
-                
-            }
-
-
-            // Always returns true, even when permission was refused, the inputs were too few, or
-            // an exception was caught.
-            return true;
         }
 
         #endregion
@@ -394,40 +407,40 @@ namespace CS_Trimming_steel_Net_m036
         {
             Beam beam = new Beam();
 
-            if (data.profileMB == "")
+            if (data.MainBeamProfile == "")
             {
                 // Used only when no main-plate profile is set. The width becomes point_Z minus
                 // half the arm height, rounded up to a multiple of the thickness. For example, 253
                 // with thickness 10 gives PL260*10.
-                double _zMB = point_Z - GetProperty(data.profileP,"H") / 2;
+                double _zMB = point_Z - GetProperty(data.SupHandProfile,"H") / 2;
                 point_Z = (_zMB);
                 double mult = Math.Round(point_Z / thicknessMB);
                 {
                     mult *= (thicknessMB);
                     if (mult < point_Z)
                     { mult += thicknessMB; }
-                    // Writing this back to data.profileMB means later calls in the same run reuse
+                    // Writing this back to data.MainBeamProfile means later calls in the same run reuse
                     // this generated profile.
-                    data.profileMB = "PL" + mult + "*" + thicknessMB;
+                    data.MainBeamProfile = "PL" + mult + "*" + thicknessMB;
                 }
             }
                 
-            beam.Profile.ProfileString = data.profileMB;
-            beam.Material.MaterialString = data.material;
-            beam.Name = data.name;
+            beam.Profile.ProfileString = data.MainBeamProfile;
+            beam.Material.MaterialString = data.MainBeamMaterial;
+            beam.Name = data.NameMBeam;
                                 
-            beam.Class = data.partClass;			
+            beam.Class = data.ClassMBeam;			
             beam.StartPoint = startPoint;
             beam.EndPoint = endPoint;
             beam.Position.Plane = Position.PlaneEnum.RIGHT;
             beam.Position.Rotation = Position.RotationEnum.TOP;
             beam.Position.Depth = Position.DepthEnum.FRONT;
-            beam.PartNumber.Prefix = data.pPrefix;
-            beam.PartNumber.StartNumber = data.pStartNumber;
-            beam.AssemblyNumber.Prefix = data.APrefix;
-            beam.AssemblyNumber.StartNumber = data.AStartNumber;
+            beam.PartNumber.Prefix = data.PrefixMainBeam;
+            beam.PartNumber.StartNumber = data.StartNumMBeam;
+            beam.AssemblyNumber.Prefix = data.Prefix2MainBeam;
+            beam.AssemblyNumber.StartNumber = data.StartNum2MBeam;
             beam.Insert();
-            beam.SetUserProperty("Comment", data.commentMB);
+            beam.SetUserProperty("Comment", data.CommentMBeam);
             return beam;
         }
 
@@ -454,22 +467,22 @@ namespace CS_Trimming_steel_Net_m036
         public Beam CreateSupHand(Tekla.Structures.Geometry3d.Point startPoint, Tekla.Structures.Geometry3d.Point endPoint)
         {
             Beam beam = new Beam();
-            beam.Profile.ProfileString = data.profileP;
-            beam.Material.MaterialString = data.materialP;
-            beam.Name = data.nameP;
-            beam.Class = data.partClassP;
+            beam.Profile.ProfileString = data.SupHandProfile;
+            beam.Material.MaterialString = data.SupHandMaterial;
+            beam.Name = data.NameSupHand;
+            beam.Class = data.ClassSupHand;
                                 
             beam.StartPoint = startPoint;
             beam.EndPoint = endPoint;
             beam.Position.Plane = Position.PlaneEnum.LEFT;
             beam.Position.Rotation = Position.RotationEnum.BELOW;
             beam.Position.Depth = Position.DepthEnum.BEHIND;
-            beam.PartNumber.Prefix = data.pPrefixP;
-            beam.PartNumber.StartNumber = data.pStartNumberP;
-            beam.AssemblyNumber.Prefix = data.APrefixP;
-            beam.AssemblyNumber.StartNumber = data.AStartNumberP;
+            beam.PartNumber.Prefix = data.PrefixSupHand;
+            beam.PartNumber.StartNumber = data.StartNumSHand;
+            beam.AssemblyNumber.Prefix = data.Prefix2SupHand;
+            beam.AssemblyNumber.StartNumber = data.StartNum2SHand;
             beam.Insert();
-            beam.SetUserProperty("Comment", data.commentP);
+            beam.SetUserProperty("Comment", data.CommentSupHand);
             return beam;
         }
         
@@ -506,9 +519,9 @@ namespace CS_Trimming_steel_Net_m036
 
             LoadPoint loadPtr;
             // Option 0 means loads are added. The load is tied to the arm that was just inserted.
-            if (data.loadOption == 0)
+            if (data.CreatePointLoad == 0)
             {
-                loadPtr = createSupHandLoad(p1, p2, GetProperty(data.profileP, "tw"), consoleLen, beam2.Identifier);
+                loadPtr = createSupHandLoad(p1, p2, GetProperty(data.SupHandProfile, "tw"), consoleLen, beam2.Identifier);
                 setPlane.AddModelObjects(loadPtr);
             }
             return beam2;
@@ -554,35 +567,35 @@ namespace CS_Trimming_steel_Net_m036
             weld.SecondaryObject = secondaryObject;
                 #region main properties
             weld.Position = Weld.WeldPositionEnum.WELD_POSITION_MINUS_X;
-            weld.SizeAbove = data.weldSize;
+            weld.SizeAbove = data.WeldingSizeAbove;
                 #endregion
 
                 #region connection properties
-            weld.SizeBelow = data.weldSizeB;
-            weld.TypeAbove = GetWeldType(data.weldTypeA);
-            weld.TypeBelow = GetWeldType(data.weldTypeB);
-            weld.AngleAbove = data.weldAngleA;
-            weld.AngleBelow = data.weldAngleB;
-            weld.ContourAbove = (Weld.WeldContourEnum)data.weldContourA;
-            weld.ContourBelow = (Weld.WeldContourEnum)data.weldContourB;
+            weld.SizeBelow = data.WeldingSizeBelow;
+            weld.TypeAbove = GetWeldType(data.WeldingTypeAbove);
+            weld.TypeBelow = GetWeldType(data.WeldingTypeBelow);
+            weld.AngleAbove = data.WeldingAngleAbove;
+            weld.AngleBelow = data.WeldingAngleBelow;
+            weld.ContourAbove = (Weld.WeldContourEnum)data.WeldingContourAbove;
+            weld.ContourBelow = (Weld.WeldContourEnum)data.WeldingContourBelow;
             // welded edge
-            weld.FinishAbove = (Weld.WeldFinishEnum)data.weldFinishA;
-            weld.FinishBelow = (Weld.WeldFinishEnum)data.weldFinishB;
+            weld.FinishAbove = (Weld.WeldFinishEnum)data.WeldingFinishAbove;
+            weld.FinishBelow = (Weld.WeldFinishEnum)data.WeldingFinishBelow;
             // length
-            weld.LengthAbove = data.intermLengthA;
-            weld.LengthBelow = data.intermLengthB;
+            weld.LengthAbove = data.WeldingLengthAbove;
+            weld.LengthBelow = data.WeldingLengthBelow;
             // pitch
-            weld.PitchAbove = data.intermPitchA;
-            weld.PitchBelow = data.intermPitchB;
+            weld.PitchAbove = data.WeldingPitchAbove;
+            weld.PitchBelow = data.WeldingPitchBelow;
             // intermittent options
-            weld.AroundWeld = (data.weldAround == 0);
-            weld.ShopWeld = (data.weldShop == 1);
-            weld.RootFaceAbove = data.weldExract;
-            weld.RootFaceBelow = data.weldExract;
+            weld.AroundWeld = (data.WeldingEdge == 0);
+            weld.ShopWeld = (data.WeldingShop == 1);
+            weld.RootFaceAbove = data.WeldingRFT;
+            weld.RootFaceBelow = data.WeldingRFT;
 
             // The staggered type is chosen only when intermittent welding is enabled and both
             // pitches are non-zero. A single non-zero pitch gives a chain weld either way.
-            if (data.weldIntermit == 1)
+            if (data.WeldingStitch == 1)
             {
                 if (Compare.NE(weld.PitchAbove, 0) && Compare.NE(weld.PitchBelow, 0))
                 {
@@ -611,12 +624,12 @@ namespace CS_Trimming_steel_Net_m036
                 #endregion
 
             // additional properties
-            weld.ReferenceText = data.weldMark;
-            weld.EffectiveThroatAbove = data.weldThroat;
-            weld.EffectiveThroatBelow = data.weldThroat;
-            weld.RootOpeningAbove = data.weldGap;
-            weld.RootOpeningBelow = data.weldGap;
-            weld.ConnectAssemblies = (data.weldConnect == 1);
+            weld.ReferenceText = data.WeldingText;
+            weld.EffectiveThroatAbove = data.WeldingEfThroat;
+            weld.EffectiveThroatBelow = data.WeldingEfThroat;
+            weld.RootOpeningAbove = data.WeldingRootOpening;
+            weld.RootOpeningBelow = data.WeldingRootOpening;
+            weld.ConnectAssemblies = (data.WeldingConnect == 1);
 
             weld.Insert();
             return weld;
@@ -727,7 +740,7 @@ namespace CS_Trimming_steel_Net_m036
                 startPoint.Z - consoleLen);
             // Multiplied by 1000 to convert the dialog value into the units the model expects for
             // loads.
-            loadPoint.P = new Tekla.Structures.Geometry3d.Vector(0, 0, data.loadP * 1000);
+            loadPoint.P = new Tekla.Structures.Geometry3d.Vector(0, 0, data.MagnitudeZ * 1000);
             loadPoint.Moment = new Tekla.Structures.Geometry3d.Vector(0, 0, 0);
             loadPoint.AutomaticPrimaryAxisWeight = true;
             loadPoint.BoundingBoxDx = 500;

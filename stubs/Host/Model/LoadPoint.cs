@@ -8,6 +8,7 @@ namespace Tekla.Structures.Model
     {
         public Point Position = new Point();
         public Vector P = new Vector();
+        public Vector Moment = new Vector();
 
         internal override IEnumerable<Point> PlacingPoints
         {
