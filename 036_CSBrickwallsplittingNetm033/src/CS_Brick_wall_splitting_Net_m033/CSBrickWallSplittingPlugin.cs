@@ -1341,7 +1341,7 @@ namespace CS_Brick_wall_splitting_Net_m033
 
             // The outline is corrected before it is turned into a plate, after all differences are
             // applied.
-            Polygon.CorrectPolygon(ref brickShape);
+            PolygonHelper.CorrectPolygon(ref brickShape);
             ContourPlate xxx = FitInto3DSpace(brickShape, wallThickness, cuttingvector);
             if (xxx != null)
             {

@@ -9,7 +9,7 @@ namespace CS_Brick_wall_splitting_Net_m033
 /// Joint play options.
 /// </summary>
 public enum PlayTypes {
-    NONE, ZERO, VALUE, PROFILE
+    NONE, ZERO, VALUE, PROFILE, METER = ZERO
 }
 /// <summary>
 /// Shape used when a wall is created.

@@ -12,7 +12,7 @@ using pelnovel;
 
 namespace CS_Brick_wall_splitting_Net_m033
 {
-    public class Polygon
+    public class PolygonHelper
     {
         /// <summary>
         /// Only the first three points are tested, so the turn at the second point decides the

@@ -107,7 +107,7 @@ namespace CS_Brick_wall_splitting_Net_m033
 
             foreach (List<Tekla.Structures.Geometry3d.Point> pts in geometries)
             {
-                Tekla.Structures.Model.Polygon poly = Polygon.CreatePolygon(pts);
+                Tekla.Structures.Model.Polygon poly = PolygonHelper.CreatePolygon(pts);
 
                 if (poly != null)
                 {
