@@ -318,7 +318,7 @@ namespace CS_Trimming_steel_Net_m036
                             double capPoint1ZCoord = sideMB.GetSolid().MinimumPoint.Z - thicknessMB;
                             getSolid = Parts[0].GetSolid();
                             // The plate runs in Y past the outer faces of the two outer parts by
-                            // consoleLen plus the arm thickness at each end.
+                            // SupHandOffset plus the arm thickness at each end.
                             capPoint1 = new Tekla.Structures.Geometry3d.Point(pickPoint.X,
                                 getSolid.MaximumPoint.Y + xPointm, capPoint1ZCoord);
                             capPoint2 = new Tekla.Structures.Geometry3d.Point(pickPoint.X,
