@@ -140,4 +140,105 @@ public class JalmeRoTests
         }
         Assert.DoesNotContain("<uda", File.ReadAllText(Path.Combine(folder, "model.xml")));
     }
+
+    [Fact]
+    public void TheThreeSubDialogsDefineAttributesPartCriteriaAndIfcCriteria()
+    {
+        NewModel();
+        using (var closer = new ModalCloser())
+        using (var form = Open())
+        {
+            Click(form, "UDADataOpenButton_Click");
+            UDADialog udaDialog = Field<UDADialog>(form, "_udaDialog");
+            DataGridView grid = Field<DataGridView>(udaDialog, "dataGridView_UDAdata");
+            grid.Rows[0].Cells[1].Value = "COMMENT";
+            grid.Rows.Add("B", "ART_NO", "int");
+            // Another sub-dialog is refused while one is open.
+            Click(form, "setParamButton_Click");
+            Assert.Equal(1, closer.Closed);
+            Click(udaDialog, "button_OK_Click");
+            Assert.Equal(new[] { "COMMENT:STRING", "ART_NO:INTEGER" }, Field<UDADialogData>(form, "_udaData")._listOfUDAData.Select(u => u.UDAName + ":" + u.dataType));
+
+            Click(form, "setParamButton_Click");
+            ParaDialog paraDialog = Application.OpenForms.OfType<ParaDialog>().Single();
+            grid = Field<DataGridView>(paraDialog, "parameter_dataGridView");
+            Assert.Equal("C", grid.Rows[0].Cells[0].Value);
+            grid.Rows[0].Cells[1].Value = "MATERIAL";
+            grid.Rows.RemoveAt(1);
+            Click(paraDialog, "OnGoButtonClicked");
+            List<ParameterData> criteria = Field<ParaDialogData>(form, "_paraDialogData")._listOfParameterData;
+            Assert.Equal(9, criteria.Count);
+            Assert.Equal(Constants.paramType.MATERIAL, criteria[0].paramType);
+            Assert.Equal(Constants.signType.LT, criteria[1].singType);
+
+            Click(form, "IFCDataOpenButton_Click");
+            IFCDialog ifcDialog = Application.OpenForms.OfType<IFCDialog>().Single();
+            Field<DataGridView>(ifcDialog, "dataGridView1").Rows.Add("L", "LOAD", "double", "ge");
+            Click(ifcDialog, "ButtonOk_Click");
+            IFCData ifc = Field<IFCDialogData>(form, "_ifcDialogData")._listOfIFCData.Single();
+            Assert.Equal("LOAD:FLOAT:GE", ifc.IFCName + ":" + ifc.dataType + ":" + ifc.singType);
+            Assert.Equal(1, closer.Closed);
+        }
+    }
+
+    [Fact]
+    public void SettingsAreSavedToTheAttributesFolderAndLoadedBackAndAStartupFileIsListed()
+    {
+        string folder = NewModel();
+        using (var form = Open())
+        {
+            ComboBox name = Field<ComboBox>(form, "runOnStartCheckbox"), objects = Field<ComboBox>(form, "selectObjectCB");
+            UDADialogData udas = Field<UDADialogData>(form, "_udaData");
+            name.Text = "mine";
+            objects.SelectedIndex = 1;
+            udas._listOfUDAData[0].UDAName = "COMMENT";
+            Click(form, "saveButton_Click");
+            Assert.Equal(new[] { "#39095", "1", "-1", "1", "1", "10", "COMMENT;0", "1;0" }, File.ReadAllLines(Path.Combine(folder, "attributes", "mine.")).Take(8));
+
+            objects.SelectedIndex = 0;
+            udas._listOfUDAData.Add(new UDAData("ART_NO", Constants.dataType.INTEGER));
+            name.Text = "mine";
+            Click(form, "loadButton_Click");
+            Assert.Equal(1, objects.SelectedIndex);
+            Assert.Equal("COMMENT", udas._listOfUDAData.Single().UDAName);
+
+            Field<TextBox>(form, "startupNameTextbox").Text = "start";
+            Click(form, "CreatNewStartupFileButton_Click");
+            Assert.True(File.Exists(Path.Combine(folder, "attributes", "start.")));
+            Assert.Equal(new[] { "mine", "start" }, name.Items.Cast<string>().OrderBy(n => n));
+        }
+    }
+
+    [Fact]
+    public void PinKeepsTheDialogOnTopUntilClickedAgainAndHelpWithoutItsFileOpensNothing()
+    {
+        NewModel();
+        using (var closer = new ModalCloser())
+        using (var form = Open())
+        {
+            Button pin = Field<Button>(form, "StartupButton");
+            Click(form, "StartupButton_Click");
+            Assert.True(form.TopMost);
+            Assert.Equal(1, pin.ImageIndex);
+            Click(form, "StartupButton_Click");
+            Assert.False(form.TopMost);
+            Assert.Equal(0, pin.ImageIndex);
+            Click(form, "HelpButton_Click");
+            Assert.Equal(0, closer.Closed);
+        }
+    }
+
+    [Fact]
+    public void StartIsRefusedByTheLicenceCheck()
+    {
+        NewModel();
+        using (var closer = new ModalCloser())
+        {
+            typeof(MainDialog).Assembly.EntryPoint.Invoke(null, new object[0]);
+            // The refusal's serial-number dialog may open on the check's own thread; it is closed before going on.
+            closer.WaitFor(1);
+            Assert.Equal(1, closer.Closed);
+            Assert.Empty(Application.OpenForms.OfType<MainDialog>());
+        }
+    }
 }

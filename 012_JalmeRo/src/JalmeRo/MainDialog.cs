@@ -930,7 +930,8 @@ namespace JalmeRo
             string modelPath = _myModel.GetInfo().ModelPath;
             modelPath += "\\attributes";
             List<string> fileEntries = Directory.GetFiles(modelPath).ToList();
-            modelPath = modelPath + "\\" + runOnStartCheckbox.Text + ".";
+            // Joined with the system's separator, as Directory.GetFiles gives the paths it lists.
+            modelPath = Path.Combine(modelPath, runOnStartCheckbox.Text + ".");
             if (fileEntries.Contains(modelPath))
             {
                 ReadFromFile(modelPath);
@@ -1085,7 +1086,7 @@ namespace JalmeRo
             {
                 if (fileName.Contains("."))
                 {
-                    string[] arr = fileName.Split('\\');
+                    string[] arr = fileName.Split('\\', '/');
                     string entryName = arr[arr.Length - 1];
                     string[] entryNameDot = entryName.Split('.');
                     runOnStartCheckbox.Items.Add(entryNameDot[0]);
