@@ -148,7 +148,7 @@ namespace CS_Border_cladding_profiles_Net_m023
             this.AddField(profileTable, "Profile type", "CB1Main", this.baseProfileCombo, "Integer");
             for (int i = 1; i <= 4; i++)
             {
-                this.AddField(profileTable, "Profile " + i, "cbProfile_" + i, this.NewChoice("No", "Yes"), "Integer");
+                this.AddField(profileTable, "Profile " + i, "cbProfile_" + i, this.NewChoice(1, "No", "Yes"), "Integer");
             }
             string[] dimensions = { "H", "CB1H", "V", "CB1V", "Top width", "CB1TopWidth", "Left height", "CB1LeftHeight",
                 "Left inner height", "CB1LeftInnerHeight", "Left down height", "CB1LeftDownHeight", "Bottom left width", "CB1BottomLeftWidth",
@@ -222,9 +222,10 @@ namespace CS_Border_cladding_profiles_Net_m023
 
             // Clip.
             TableLayoutPanel clipTable = this.NewTable(this.NewTab(this.ot, "Clip"), 6);
-            this.AddField(clipTable, "Create clips", "clipCreate", this.NewChoice("No", "Yes"), "Integer");
+            this.AddField(clipTable, "Create clips", "clipCreate", this.NewChoice(0, "No", "Yes"), "Integer");
             this.pl.DropDownStyle = ComboBoxStyle.DropDownList;
             this.pl.Items.AddRange(new object[] { "Type 1", "Type 2" });
+            this.pl.SelectedIndex = 0;
             this.AddField(clipTable, "Clip type", "clipType", this.pl, "Integer");
             string[] clip = { "Thickness", "clipThickness", "Length", "clipLength", "L1", "clipL1", "L2", "clipL2", "P1", "clipP1", "P2", "clipP2",
                 "Part prefix", "clipPartPrefix", "Part start number", "clipPartNum", "Assembly prefix", "clipAssPrefix",
@@ -358,12 +359,13 @@ namespace CS_Border_cladding_profiles_Net_m023
             return label;
         }
 
-        private ComboBox NewChoice(params string[] items)
+        /// <summary>A plain drop-down; its first selection is the value the plug-in takes when the field is empty.</summary>
+        private ComboBox NewChoice(int selected, params string[] items)
         {
             ComboBox combo = new ComboBox();
             combo.DropDownStyle = ComboBoxStyle.DropDownList;
             combo.Items.AddRange(items);
-            combo.SelectedIndex = 0;
+            combo.SelectedIndex = selected;
             return combo;
         }
 
