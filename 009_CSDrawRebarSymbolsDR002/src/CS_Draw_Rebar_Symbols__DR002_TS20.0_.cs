@@ -43,7 +43,7 @@ namespace CS_Draw_Rebar_Symbols_DR002
             {
                 switch ((MyBaseObject.ApplyToObjectsOptions)bulkOptionsComboBox.SelectedIndex)
                 {
-                    case MyBaseObject.ApplyToObjectsOptions.SELECTED_ONLY:
+                    case MyBaseObject.ApplyToObjectsOptions.NOTHING:
                         SetNoteConfigurationControlsEnabled(false);
                         break;
                     default:

@@ -12,9 +12,9 @@ namespace CS_Draw_Rebar_Symbols_DR002
         private bool ValidateDimensionLineSettings() // valider la page Lignes de cote
         {
             // The combo index is cast straight to the enum, so the item order must match the enum
-            // values. An empty selection (-1) or an extra item falls back to NO_DIMENSION_LINES
+            // values. An empty selection (-1) or an extra item falls back to NO
             // instead of failing.
-            if (Enum.IsDefined(typeof(MyDimensionLine.CreateDimensionLinesOptions), (MyDimensionLine.CreateDimensionLinesOptions)textCombo69.SelectedIndex)) symbolOptions.MyDimensionLine.CreateDimensionLines = (MyDimensionLine.CreateDimensionLinesOptions)textCombo69.SelectedIndex; else symbolOptions.MyDimensionLine.CreateDimensionLines = MyDimensionLine.CreateDimensionLinesOptions.NO_DIMENSION_LINES;
+            if (Enum.IsDefined(typeof(MyDimensionLine.CreateDimensionLinesOptions), (MyDimensionLine.CreateDimensionLinesOptions)textCombo69.SelectedIndex)) symbolOptions.MyDimensionLine.CreateDimensionLines = (MyDimensionLine.CreateDimensionLinesOptions)textCombo69.SelectedIndex; else symbolOptions.MyDimensionLine.CreateDimensionLines = MyDimensionLine.CreateDimensionLinesOptions.NO;
             symbolOptions.MyDimensionLine.DimensionLinesAttributeFile = textCombo68.Text; //Attributs pour les lignes de cote normales
             symbolOptions.MyDimensionLine.AuxiliaryDimensionLinesAttributeFile = settingsCombo1.Text; //Attributs pour les lignes de cote supp.
             double MyDimensionLineAuxDimLinesOffset = GetAttributeValue<double>(settingsTextBox1);
@@ -29,7 +29,7 @@ namespace CS_Draw_Rebar_Symbols_DR002
             // The attribute files and offset are already stored at this point. The minimum
             // distance is only read and checked when auxiliary lines can be made. For the other
             // two options its text box is neither validated nor saved.
-            if (symbolOptions.MyDimensionLine.CreateDimensionLines == MyDimensionLine.CreateDimensionLinesOptions.NO_DIMENSION_LINES || symbolOptions.MyDimensionLine.CreateDimensionLines == MyDimensionLine.CreateDimensionLinesOptions.ONLY_DISTRIBUTION_LINES) return true;
+            if (symbolOptions.MyDimensionLine.CreateDimensionLines == MyDimensionLine.CreateDimensionLinesOptions.NO || symbolOptions.MyDimensionLine.CreateDimensionLines == MyDimensionLine.CreateDimensionLinesOptions.ONLY_DISTRIBUTION_LINES) return true;
             double MyDimensionLineAuxDimLinesMinDistance = GetAttributeValue<double>(settingsTextBox2);
             // Unlike the offset, the minimum distance may not be negative. Valid values run from 0
             // to 1e6 inclusive.
@@ -46,9 +46,9 @@ namespace CS_Draw_Rebar_Symbols_DR002
         {
             // The combo's first entry lines up with enum value 1, so the index is shifted by one
             // before the lookup. Index 0 maps to value 1, and an empty selection (-1) maps to 0.
-            // Any value that is not defined falls back to ALL_OBJECTS.
+            // Any value that is not defined falls back to REBARS_AND_MESHES.
             if (Enum.IsDefined(typeof(MyBaseObject.ApplyToObjectsOptions), (MyBaseObject.ApplyToObjectsOptions)(applyOptionsComboBox.SelectedIndex + 1))) symbolOptions.ApplyToObjects = (MyBaseObject.ApplyToObjectsOptions)(applyOptionsComboBox.SelectedIndex + 1); //Appliquer à
-            else symbolOptions.ApplyToObjects = MyBaseObject.ApplyToObjectsOptions.ALL_OBJECTS;
+            else symbolOptions.ApplyToObjects = MyBaseObject.ApplyToObjectsOptions.REBARS_AND_MESHES;
             if (Enum.IsDefined(typeof(MySymbol.SymbolCreateOptionsEnum), (MySymbol.SymbolCreateOptionsEnum)settingsCombo2.SelectedIndex)) symbolOptions.SymbolCreateOptions = (MySymbol.SymbolCreateOptionsEnum)settingsCombo2.SelectedIndex; //Créer symb. et/ou forme réelle
             else symbolOptions.SymbolCreateOptions = MySymbol.SymbolCreateOptionsEnum.NoSymbols_NoRealShape;
             if (settingsCombo3.SelectedIndex == 0) symbolOptions.DeleteSymbols = true; else symbolOptions.DeleteSymbols = false; //Suppr. symboles

@@ -578,6 +578,7 @@ namespace CS_Draw_Rebar_Symbols_DR002
                 System.Environment.Exit(1);
             }
             base.InitializeForm();
+            ResetEmptySelections();
 
             tsVersionLabel.Text = pelnovel.Constants.GetTSVersion();
             versionLabel.Text = ResourceStrings.wj(21789);

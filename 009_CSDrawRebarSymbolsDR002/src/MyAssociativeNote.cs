@@ -74,10 +74,10 @@ namespace CS_Draw_Rebar_Symbols_DR002
          // gets 2000 added to its along-bar offset unless a degenerate branch zeroes it.
          double dShiftingDistance = originalDistance;
          double TempLength;
-         // In CENTERLINE and bars-times-size representation the bar is drawn as a line, so no
+         // In Centerline and bars-times-size representation the bar is drawn as a line, so no
          // extra clearance of one bar size is added. In other representations the drawn bar has
          // width, and one more bar size is kept as a gap.
-         if (myVisibility == ReinforcementBase.ReinforcementRepresentationTypes.CENTERLINE || myVisibility == ReinforcementBase.ReinforcementRepresentationTypes.NUMBER_OF_BARS_TIMES_REINFORCEMENT_SIZE)
+         if (myVisibility == ReinforcementBase.ReinforcementRepresentationTypes.Centerline || myVisibility == ReinforcementBase.ReinforcementRepresentationTypes.NumberOfBarsTimesReinforcementSize)
          {
             TempLength = 0.0;
          }
@@ -1312,42 +1312,42 @@ namespace CS_Draw_Rebar_Symbols_DR002
 
          CurrentRebarStartPoints.Clear();
          CurrentRebarEndPoints.Clear();
-         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.ALL)
+         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.All)
          {
-            // ALL places notes on every point list, one per member.
+            // All places notes on every point list, one per member.
             for (int i = 0; i < myModelRebarInfo.RebarPoints.Count; i++)
             {
                AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo, i, myRebarSize, myVisibility);
             }
          }
-         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FIRST ||
-             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FIRST_AND_LAST)
+         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.First ||
+             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FirstAndLast)
          {
             AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo, 0, myRebarSize, myVisibility);
          }
-         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.LAST ||
-             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FIRST_AND_LAST)
+         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.Last ||
+             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FirstAndLast)
          {
             // The last member is Count - 1, computed before any customized list is appended.
             AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo,
                myModelRebarInfo.RebarPoints.Count - 1, myRebarSize, myVisibility);
          }
-         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.ONE_IN_THE_MIDDLE ||
-             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TWO_IN_THE_MIDDLE)
+         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.OneInTheMiddle ||
+             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TwoInTheMiddle)
          {
-            // TWO_IN_THE_MIDDLE adds the member after the middle one, which must exist, so the
+            // TwoInTheMiddle adds the member after the middle one, which must exist, so the
             // group needs at least two members.
             int rebarIndex = TSManager.GetIndexOfRebarInMiddleOfGroup(myModelRebarInfo.RebarPoints.Count);
             AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo,
             rebarIndex, myRebarSize, myVisibility);
 
-            if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TWO_IN_THE_MIDDLE)
+            if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TwoInTheMiddle)
             {
                AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo,
                   rebarIndex + 1, myRebarSize, myVisibility);
             }
          }
-         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.CUSTOMIZED)
+         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.Customized)
          {
             // The customized position is computed as an extra point list and appended to
             // RebarPoints. It then becomes the last index handled. RebarPoints grows by one each
@@ -1395,12 +1395,12 @@ namespace CS_Draw_Rebar_Symbols_DR002
          CurrentRebarStartPoints.Clear();
          CurrentRebarEndPoints.Clear();
          // A mesh drawn as a surface has no individual wires to note, so nothing is placed.
-         if (myVisibility == ReinforcementBase.ReinforcementRepresentationTypes.SURFACE_MESH)
+         if (myVisibility == ReinforcementBase.ReinforcementRepresentationTypes.SurfaceMesh)
          {
             return;
          }
 
-         if (longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.ALL)
+         if (longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.All)
          {
             for (int i = indexOfLongitudinalWires; i < (indexOfLongitudinalWires + numberOfLongitudinalWires); i++)
             {
@@ -1408,33 +1408,33 @@ namespace CS_Draw_Rebar_Symbols_DR002
                   myLongitudinalRebarSize, myVisibility);
             }
          }
-         if (longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FIRST ||
-             longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FIRST_AND_LAST)
+         if (longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.First ||
+             longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FirstAndLast)
          {
             AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo, indexOfLongitudinalWires,
                myLongitudinalRebarSize, myVisibility);
          }
-         if (longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.LAST ||
-             longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FIRST_AND_LAST)
+         if (longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.Last ||
+             longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FirstAndLast)
          {
             AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo,
                indexOfLongitudinalWires + numberOfLongitudinalWires - 1, myLongitudinalRebarSize, myVisibility);
          }
-         if (longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.ONE_IN_THE_MIDDLE ||
-             longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TWO_IN_THE_MIDDLE)
+         if (longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.OneInTheMiddle ||
+             longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TwoInTheMiddle)
          {
             // The middle index is relative to the longitudinal block, so the block start is added.
             int middleIndex = TSManager.GetIndexOfRebarInMiddleOfGroup(numberOfLongitudinalWires);
             AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo, indexOfLongitudinalWires + middleIndex,
                myLongitudinalRebarSize, myVisibility);
 
-            if (longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TWO_IN_THE_MIDDLE)
+            if (longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TwoInTheMiddle)
             {
                AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo, indexOfLongitudinalWires + middleIndex + 1,
                   myLongitudinalRebarSize, myVisibility);
             }
          }
-         if (longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.CUSTOMIZED)
+         if (longNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.Customized)
          {
             // The customized longitudinal list is appended to RebarPoints, which moves Count - 1
             // onto it. The final true argument is passed only for this family.
@@ -1446,7 +1446,7 @@ namespace CS_Draw_Rebar_Symbols_DR002
                myModelRebarInfo.RebarPoints.Count - 1, myLongitudinalRebarSize, myVisibility);
          }
 
-         if (crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.ALL)
+         if (crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.All)
          {
             // The loop runs from firstCrossIndex for secondCrossIndex wires. In the example that
             // is indices 4 to 9.
@@ -1456,32 +1456,32 @@ namespace CS_Draw_Rebar_Symbols_DR002
                   myCrossRebarSize, myVisibility);
             }
          }
-         if (crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FIRST ||
-             crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FIRST_AND_LAST)
+         if (crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.First ||
+             crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FirstAndLast)
          {
             AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo, firstCrossIndex,
                myCrossRebarSize, myVisibility);
          }
-         if (crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.LAST ||
-             crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FIRST_AND_LAST)
+         if (crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.Last ||
+             crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FirstAndLast)
          {
             AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo,
                firstCrossIndex + secondCrossIndex - 1, myCrossRebarSize, myVisibility);
          }
-         if (crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.ONE_IN_THE_MIDDLE ||
-             crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TWO_IN_THE_MIDDLE)
+         if (crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.OneInTheMiddle ||
+             crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TwoInTheMiddle)
          {
             int middleIndex = TSManager.GetIndexOfRebarInMiddleOfGroup(secondCrossIndex);
             AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo, firstCrossIndex + middleIndex,
                myCrossRebarSize, myVisibility);
 
-            if (crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TWO_IN_THE_MIDDLE)
+            if (crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TwoInTheMiddle)
             {
                AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo,
                   firstCrossIndex + middleIndex + 1, myCrossRebarSize, myVisibility);
             }
          }
-         if (crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.CUSTOMIZED)
+         if (crossNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.Customized)
          {
             List<Point> myRebarPoints = TSManager.GetCustomizedRebarPoints(myModelRebarInfo.RebarPoints, firstCrossIndex,
                firstCrossIndex + secondCrossIndex - 1, myReinforcement.ReinforcementCustomPositionLongitudinal,
@@ -1513,7 +1513,7 @@ namespace CS_Draw_Rebar_Symbols_DR002
 
          CurrentRebarStartPoints.Clear();
          CurrentRebarEndPoints.Clear();
-         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.ALL)
+         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.All)
          {
             for (int i = 0; i < myModelRebarInfo.RebarPoints.Count; i++)
             {
@@ -1521,27 +1521,27 @@ namespace CS_Draw_Rebar_Symbols_DR002
                   myRebarSize, myVisibility);
             }
          }
-         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FIRST ||
-             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FIRST_AND_LAST ||
-             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.CUSTOMIZED)
+         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.First ||
+             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FirstAndLast ||
+             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.Customized)
          {
             AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo, 0,
                myRebarSize, myVisibility);
          }
-         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.LAST ||
-             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FIRST_AND_LAST)
+         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.Last ||
+             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.FirstAndLast)
          {
             AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo,
                myModelRebarInfo.RebarPoints.Count - 1, myRebarSize, myVisibility);
          }
-         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.ONE_IN_THE_MIDDLE ||
-             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TWO_IN_THE_MIDDLE)
+         if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.OneInTheMiddle ||
+             myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TwoInTheMiddle)
          {
             int rebarIndex = TSManager.GetIndexOfRebarInMiddleOfGroup(myModelRebarInfo.RebarPoints.Count);
             AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo,
             rebarIndex, myRebarSize, myVisibility);
 
-            if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TWO_IN_THE_MIDDLE)
+            if (myNumberingVisibility == ReinforcementBase.ReinforcementVisibilityTypes.TwoInTheMiddle)
             {
                AssociativeNote_SetIT(myView, TSManager.Reinforcements[myModelRebarInfo.RebarIndex], myModelRebarInfo,
                   rebarIndex + 1, myRebarSize, myVisibility);

@@ -1597,7 +1597,7 @@ namespace CS_Draw_Rebar_Symbols_DR002
                     {
                         //We want to create symbols for this rebar.
                         //Process either just single rebar, single rebar group or just rebar mesh based on the selected application options.
-                        if (selectObject && ApplyToObjects != ApplyToObjectsOptions.NONE)
+                        if (selectObject && ApplyToObjects != ApplyToObjectsOptions.NOTHING)
                         {
                             // In Layer mode the points were already read above and are reused.
                             if(SymbolDependsOn == SymbolDependsOnEnum.Class || allPointsOfRebarPart == null)

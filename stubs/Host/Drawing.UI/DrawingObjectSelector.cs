@@ -38,5 +38,14 @@ namespace Tekla.Structures.Drawing.UI
             stored.SetAttributeValue("selected", "true");
             return true;
         }
+
+        /// <summary>Adds the stored views and objects of the list to the selection (the stand-in keeps no selection history).</summary>
+        public bool SelectObjects(System.Collections.ArrayList drawingObjects, bool extendSelection)
+        {
+            bool all = drawingObjects != null;
+            if (drawingObjects != null)
+                foreach (object item in drawingObjects) all &= SelectObject(item as DrawingObject);
+            return all;
+        }
     }
 }

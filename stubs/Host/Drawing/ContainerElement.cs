@@ -4,11 +4,17 @@ namespace Tekla.Structures.Drawing
 {
     public class ContainerElement
     {
-        private readonly string content;
+        private string content;
 
         internal ContainerElement(string content)
         {
             this.content = content ?? string.Empty;
+        }
+
+        /// <summary>Empties the content.</summary>
+        public void Clear()
+        {
+            content = string.Empty;
         }
 
         /// <summary>The content without its formatting.</summary>

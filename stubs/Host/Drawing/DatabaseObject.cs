@@ -1,5 +1,6 @@
 // Part of the stand-in for the CAD host's API: the base of drawings, views and drawing objects.
-// Modify, Delete and Select work on their elements in model.xml (see DrawingStore).
+// Modify, Delete and Select work on their elements in model.xml (see DrawingStore); user
+// attributes are their <uda name value/> children.
 using System;
 using System.Linq;
 using System.Xml.Linq;
@@ -58,6 +59,43 @@ namespace Tekla.Structures.Drawing
             Type storedType = stored == null ? null : DrawingStore.TypeOf((string)stored.Attribute("type") ?? "View");
             if (storedType == null || !GetType().IsAssignableFrom(storedType)) return false;
             ReadFrom(stored);
+            return true;
+        }
+
+        /// <summary>Stores the user attribute as a &lt;uda name value/&gt; child; false when the object is not stored.</summary>
+        public bool SetUserProperty(string name, string value)
+        {
+            XElement stored = StoredElement;
+            if (stored == null || name == null) return false;
+            XElement existing = stored.Elements("uda").FirstOrDefault(e => (string)e.Attribute("name") == name);
+            var entry = new XElement("uda", new XAttribute("name", name), new XAttribute("value", value ?? string.Empty));
+            if (existing != null) existing.ReplaceWith(entry);
+            else stored.Add(entry);
+            return true;
+        }
+
+        /// <summary>The stored user attribute; false (value unchanged) when the object has none of the name.</summary>
+        public bool GetUserProperty(string name, ref string value)
+        {
+            XElement stored = StoredElement;
+            XElement entry = stored == null ? null : stored.Elements("uda").FirstOrDefault(e => (string)e.Attribute("name") == name);
+            if (entry == null) return false;
+            value = (string)entry.Attribute("value") ?? string.Empty;
+            return true;
+        }
+
+        public bool SetUserProperty(string name, int value)
+        {
+            return SetUserProperty(name, value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>The stored user attribute as a whole number; false (value unchanged) when there is none or it is no number.</summary>
+        public bool GetUserProperty(string name, ref int value)
+        {
+            string text = null;
+            int number;
+            if (!GetUserProperty(name, ref text) || !int.TryParse(text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out number)) return false;
+            value = number;
             return true;
         }
 

@@ -11,5 +11,11 @@ namespace Tekla.Structures.Drawing
         Orange = 6,
         Magenta = 7,
         Gray = 8,
+        Invisible = 0,
+        Green = 9,
+        Blue = 10,
+        Cyan = 11,
+        Yellow = 12,
+        DarkCyan = 13,
     }
 }

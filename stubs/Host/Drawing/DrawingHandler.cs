@@ -26,6 +26,11 @@ namespace Tekla.Structures.Drawing
             return previous;
         }
 
+        public static MessageExecutionModeEnum GetMessageExecutionStatus()
+        {
+            return messageExecutionMode;
+        }
+
         /// <summary>True when the model is there (MODEL_FOLDER names a folder with a model.xml).</summary>
         public bool GetConnectionStatus()
         {
@@ -77,6 +82,11 @@ namespace Tekla.Structures.Drawing
         public UI.Picker GetPicker()
         {
             return new UI.Picker();
+        }
+
+        public UI.DrawingSelector GetDrawingSelector()
+        {
+            return new UI.DrawingSelector();
         }
 
         public UI.DrawingObjectSelector GetDrawingObjectSelector()

@@ -45,28 +45,6 @@ namespace Tekla.Structures.Drawing
             return true;
         }
 
-        /// <summary>Stores the user attribute as a &lt;uda name value/&gt; child; false when the object is not stored.</summary>
-        public bool SetUserProperty(string name, string value)
-        {
-            XElement stored = StoredElement;
-            if (stored == null || name == null) return false;
-            XElement existing = stored.Elements("uda").FirstOrDefault(e => (string)e.Attribute("name") == name);
-            var entry = new XElement("uda", new XAttribute("name", name), new XAttribute("value", value ?? string.Empty));
-            if (existing != null) existing.ReplaceWith(entry);
-            else stored.Add(entry);
-            return true;
-        }
-
-        /// <summary>The stored user attribute; false (value unchanged) when the object has none of the name.</summary>
-        public bool GetUserProperty(string name, ref string value)
-        {
-            XElement stored = StoredElement;
-            XElement entry = stored == null ? null : stored.Elements("uda").FirstOrDefault(e => (string)e.Attribute("name") == name);
-            if (entry == null) return false;
-            value = (string)entry.Attribute("value") ?? string.Empty;
-            return true;
-        }
-
         public ViewBase GetView()
         {
             return ParentView;

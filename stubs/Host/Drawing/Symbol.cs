@@ -16,6 +16,9 @@ namespace Tekla.Structures.Drawing
             public PreferredSymbolPlacingTypes PreferredPlacing { get; set; } = PreferredSymbolPlacingTypes.PointPlacingType();
 
             public Frame Frame { get; set; } = new Frame();
+
+            /// <summary>Angle of the symbol in degrees.</summary>
+            public double Angle { get; set; }
         }
 
         private Symbol()
@@ -38,6 +41,9 @@ namespace Tekla.Structures.Drawing
         public SymbolInfo SymbolInfo { get; set; } = new SymbolInfo();
 
         public SymbolAttributes Attributes { get; set; } = new SymbolAttributes();
+
+        /// <summary>The placing given to the symbol, or null; written with the symbol but not read back (any placing type).</summary>
+        public PlacingBase Placing { get; set; }
 
         /// <summary>The box around the symbol (view coordinates): a square its height wide, times the view's scale, centred on its insertion point.</summary>
         public RectangleBoundingBox GetAxisAlignedBoundingBox()

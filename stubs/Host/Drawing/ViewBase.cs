@@ -45,6 +45,12 @@ namespace Tekla.Structures.Drawing
                     && types.Any(t => t.IsAssignableFrom(DrawingStore.TypeOf((string)e.Attribute("type") ?? "View") ?? typeof(void)))));
         }
 
+        /// <summary>Every object and view stored in this view (those of its views included) of the type.</summary>
+        public DrawingObjectEnumerator GetAllObjects(System.Type type)
+        {
+            return GetAllObjects(new[] { type });
+        }
+
         /// <summary>Every object and view stored in this view, those of its views included.</summary>
         public DrawingObjectEnumerator GetAllObjects()
         {

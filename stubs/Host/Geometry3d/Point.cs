@@ -62,6 +62,14 @@ namespace Tekla.Structures.Geometry3d
             return 0;
         }
 
+        /// <summary>Sets every coordinate to 0.</summary>
+        public void Zero()
+        {
+            X = 0.0;
+            Y = 0.0;
+            Z = 0.0;
+        }
+
         public void Translate(double x, double y, double z)
         {
             X += x;

@@ -11,6 +11,8 @@ namespace Tekla.Structures.Model
     {
         public ModelObject Father;
 
+        public int Class;
+
         /// <summary>The points of each bar, in the current plane.</summary>
         internal abstract List<List<Point>> Bars();
 

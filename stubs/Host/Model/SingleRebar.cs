@@ -9,6 +9,8 @@ namespace Tekla.Structures.Model
     {
         public Polygon Polygon = new Polygon();
 
+        public string Size = string.Empty;
+
         internal override List<List<Point>> Bars()
         {
             return new List<List<Point>> { Polygon.Points.OfType<Point>().ToList() };
