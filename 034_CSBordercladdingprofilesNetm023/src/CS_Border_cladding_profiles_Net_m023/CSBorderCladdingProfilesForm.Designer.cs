@@ -177,11 +177,11 @@ namespace CS_Border_cladding_profiles_Net_m023
                     materials = boxes;
                 }
             }
-            partsTable.Controls.Add(new Label());
+            partsTable.Controls.Add(this.NewLabel(string.Empty));
             MaterialCatalog[] catalogs = { this.fz, this.hk, this.il, this.jh, this.kb };
             for (int i = 0; i < catalogs.Length; i++)
             {
-                partsTable.Controls.Add(new Label());
+                partsTable.Controls.Add(this.NewLabel(string.Empty));
                 this.AddCatalog(partsTable, catalogs[i], materials[i]);
             }
 
@@ -236,8 +236,8 @@ namespace CS_Border_cladding_profiles_Net_m023
                 Control box = this.AddField(clipTable, clip[i], clip[i + 1], new TextBox(), i < 12 ? "Distance" : clip[i + 1].EndsWith("Num") ? "Integer" : "String");
                 if (clip[i + 1] == "clipMaterial")
                 {
-                    clipTable.Controls.Add(new Label());
-                    clipTable.Controls.Add(new Label());
+                    clipTable.Controls.Add(this.NewLabel(string.Empty));
+                    clipTable.Controls.Add(this.NewLabel(string.Empty));
                     this.AddCatalog(clipTable, this.qb, (TextBox)box);
                 }
             }
@@ -396,10 +396,10 @@ namespace CS_Border_cladding_profiles_Net_m023
 
         private void AddHeader(TableLayoutPanel table)
         {
-            table.Controls.Add(new Label());
+            table.Controls.Add(this.NewLabel(string.Empty));
             for (int i = 1; i <= 5; i++)
             {
-                table.Controls.Add(new Label());
+                table.Controls.Add(this.NewLabel(string.Empty));
                 table.Controls.Add(this.NewLabel("Profile " + i));
             }
         }
