@@ -313,7 +313,7 @@ namespace CS_RFID_Export_Import_ML028
         /// <returns></returns>
         private Dictionary<GroupKey, List<string[]>> AdjustInputFileAndPutItInGroups(string[] allLines)
         {
-            Dictionary<GroupKey, List<string[]>> allMatches = new Dictionary<GroupKey, List<string[]>>();
+            Dictionary<GroupKey, List<string[]>> allMatches = new Dictionary<GroupKey, List<string[]>>(new GroupKey.EqualityComparer());
 
             foreach(string line in allLines)
             {
@@ -525,13 +525,13 @@ namespace CS_RFID_Export_Import_ML028
                                 // If setting the property on the reference object fails, the same
                                 // ID is selected as a Beam and written through that object
                                 // instead.
-                                bool success = objectData.referenceModelObject.SetUserProperty(UDA.UDA_Names[i], (int)spentEpochTicks.TotalSeconds);
+                                bool success = objectData.referenceModelObject.SetUserProperty(objectData.ObjectUdaList[i].Name, (int)spentEpochTicks.TotalSeconds);
                                 if (!success)
                                 {
                                     Beam b = new Beam();
                                     b.Identifier.ID = objectData.referenceModelObject.Identifier.ID;
                                     b.Select();
-                                    b.SetUserProperty(UDA.UDA_Names[i], (int)spentEpochTicks.TotalSeconds);
+                                    b.SetUserProperty(objectData.ObjectUdaList[i].Name, (int)spentEpochTicks.TotalSeconds);
                                 }
                             }
                         }
@@ -549,13 +549,13 @@ namespace CS_RFID_Export_Import_ML028
                                 // int; otherwise the value is left unchanged without any message.
                                 if(objectData.ObjectUdaList[i].Type != UDA.UdaType.Integer)
                                 {
-                                    bool success = objectData.referenceModelObject.SetUserProperty(UDA.UDA_Names[i], objectData.ObjectUdaList[i].Value);
+                                    bool success = objectData.referenceModelObject.SetUserProperty(objectData.ObjectUdaList[i].Name, objectData.ObjectUdaList[i].Value);
                                     if (!success)
                                     {
                                         Beam b = new Beam();
                                         b.Identifier.ID = objectData.referenceModelObject.Identifier.ID;
                                         b.Select();
-                                        b.SetUserProperty(UDA.UDA_Names[i], objectData.ObjectUdaList[i].Value);
+                                        b.SetUserProperty(objectData.ObjectUdaList[i].Name, objectData.ObjectUdaList[i].Value);
                                     }
                                 }
                                 else
@@ -564,14 +564,14 @@ namespace CS_RFID_Export_Import_ML028
                                     bool isParsed = int.TryParse(objectData.ObjectUdaList[i].Value, out val);
                                     if (isParsed)
                                     {
-                                        bool success = objectData.referenceModelObject.SetUserProperty(UDA.UDA_Names[i], val);
+                                        bool success = objectData.referenceModelObject.SetUserProperty(objectData.ObjectUdaList[i].Name, val);
 
                                         if (!success)
                                         {
                                             Beam b = new Beam();
                                             b.Identifier.ID = objectData.referenceModelObject.Identifier.ID;
                                             b.Select();
-                                            b.SetUserProperty(UDA.UDA_Names[i], val);
+                                            b.SetUserProperty(objectData.ObjectUdaList[i].Name, val);
                                         }
                                     }
                                 }
