@@ -11,6 +11,7 @@ using Tekla.Structures.Catalogs;
 using Tekla.Structures.Datatype;
 
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 
 /// <summary>
 /// Builds roof plates from the four picked points held by the RoofPlateBuilder. It reads its

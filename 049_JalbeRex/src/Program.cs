@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 
 //Edge of a roof plate contour
 internal class ContourEdge
@@ -430,6 +431,8 @@ internal class ContourEdge
             Top = 3,
             [StringValue("TopEnding")]
             TopEnding = 4,
+            // The ridge cut (PlateBuilder.CutOpposite) is the cut at the plate's top end.
+            Ridge = TopEnding,
             [StringValue("Unknown")]
             Unknown = 5,
         }

@@ -5,8 +5,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
-using Tekla.Structures.Model.Position;
-using Tekla.Structures.Plugins.PluginBase;
+using static Tekla.Structures.Model.Position;
+using static Tekla.Structures.Plugins.PluginBase;
+using Model = Tekla.Structures.Model.Model;
 
 /// Model data for roof plates.
 
@@ -65,7 +66,9 @@ internal class RoofPlateBuilder {
 
 	public enum CreateType2 {
 
-		Default, Single, Double, Triple, Quadruple
+		Default, Single, Double, Triple, Quadruple,
+		// The names PlateBuilder reads: plates only, model lines only, preview lines only; the others make all three.
+		Plates = Single, ControlLines = Double, Preview = Triple
 	}
 
 	public class UserAttribute {

@@ -24,6 +24,15 @@ namespace Tekla.Structures.Model
         public CastUnitTypeEnum CastUnitType = CastUnitTypeEnum.PRECAST;
         public DeformingData DeformingData = new DeformingData();
 
+        /// <summary>The label SetLabel gave the part (kept with the object, not written to the file).</summary>
+        internal string Label;
+
+        public bool SetLabel(string label)
+        {
+            Label = label;
+            return true;
+        }
+
         /// <summary>The points that define the part (reference line or contour), in the object's coordinates.</summary>
         internal abstract IList<Point> DefiningPoints { get; }
 
