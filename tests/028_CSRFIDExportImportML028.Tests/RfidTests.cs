@@ -202,7 +202,7 @@ public class RfidTests
     }
 
     [Fact]
-    public void GridRowSelectsItsObjectInTheModel()
+    public void GridRowSelectsItsObjectInTheModelAndClearEmptiesTheGrid()
     {
         NewModel(false);
         using (MainForm form = Open())
@@ -214,6 +214,10 @@ public class RfidTests
             grid.ClearSelection();
             grid.Rows[1].Cells[2].Selected = true;
             Press(form, "dataGridView_CellClick", new DataGridViewCellEventArgs(2, 1));
+            // Clear empties the grid and the tool's list.
+            Press(form, "clearButton_Click");
+            Assert.Empty(Rows(form));
+            Assert.Empty(Field<RFIDTool>(form, "myRFIDTool").ReferenceObjectsData);
         }
         Assert.Equal(new[] { 3 }, new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects().Cast<ModelObject>().Select(o => o.Identifier.ID));
     }
