@@ -90,33 +90,7 @@ namespace CS_Brick_wall_splitting_Net_m033
                 bool blnLicenseIsvalid = cls_Security.ObtainPermission();
                 if (blnLicenseIsvalid == true)
                 {
-                    // A short beam is inserted and deleted at once before any work starts, which
-                    // exercises an Insert and a Delete against the model.
-                    Beam testbeam = new Beam();
-                    testbeam.Class = PayloadLoader.LookupValue(22868);
-                    testbeam.StartPoint = new Point(0, 0, 0);
-                    testbeam.EndPoint = new Point(10, 0, 0);
-                    testbeam.Profile.ProfileString = PayloadLoader.LookupValue(22877);
-                    testbeam.Insert();
-                    testbeam.Delete();
-
-                    // aix is null when Run is called without DefineInput in this instance, for
-                    // example on a model update. The saved input is reused in that case.
-                    if (this.aix == null)
-                    {
-                        this.aix = input;
-                        data.GetCutList(input);
-                    }
-
-                    if (data.IsWallandPickPointChosen == true)
-                    {
-                        ModelObject mdlobj = data.WallSelected;
-                        if (mdlobj != null)
-                        {
-                            blniscale = false;
-                            EqualsSelected(mdlobj);
-                        }
-                    }
+                    SplitWall(input);
                 }
             }
             catch (Exception Exc)
@@ -127,6 +101,41 @@ namespace CS_Brick_wall_splitting_Net_m033
             }
             return true;
 
+        }
+
+        /// <summary>
+        /// The job that the licence check in Run guards: takes the wall from the input and splits
+        /// it.
+        /// </summary>
+        internal void SplitWall(List<InputDefinition> input)
+        {
+            // A short beam is inserted and deleted at once before any work starts, which
+            // exercises an Insert and a Delete against the model.
+            Beam testbeam = new Beam();
+            testbeam.Class = PayloadLoader.LookupValue(22868);
+            testbeam.StartPoint = new Point(0, 0, 0);
+            testbeam.EndPoint = new Point(10, 0, 0);
+            testbeam.Profile.ProfileString = PayloadLoader.LookupValue(22877);
+            testbeam.Insert();
+            testbeam.Delete();
+
+            // aix is null when Run is called without DefineInput in this instance, for
+            // example on a model update. The saved input is reused in that case.
+            if (this.aix == null)
+            {
+                this.aix = input;
+                data.GetCutList(input);
+            }
+
+            if (data.IsWallandPickPointChosen == true)
+            {
+                ModelObject mdlobj = data.WallSelected;
+                if (mdlobj != null)
+                {
+                    blniscale = false;
+                    EqualsSelected(mdlobj);
+                }
+            }
         }
 
         public void SelectCutList()
@@ -511,11 +520,12 @@ namespace CS_Brick_wall_splitting_Net_m033
             {
                 if (testedLine != null)
                 {
-                    Point wallMinPoint = WallSolid.MinimumPoint;
-                    Point wallMaxPoint = WallSolid.MaximumPoint;
+                    Point wallMinPoint = new Point(WallSolid.MinimumPoint);
+                    Point wallMaxPoint = new Point(WallSolid.MaximumPoint);
 
                     // The wall box is enlarged by 0.26 in every direction so a cut line lying on a
-                    // face still counts as on the wall.
+                    // face still counts as on the wall; copies are enlarged, so the cached wall solid
+                    // (and the thickness read from it) keeps its size.
                     wallMinPoint.X -= 0.26;
                     wallMinPoint.Y -= 0.26;
                     wallMinPoint.Z -= 0.26;

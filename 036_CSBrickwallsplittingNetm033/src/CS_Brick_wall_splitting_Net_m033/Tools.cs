@@ -207,9 +207,9 @@ namespace CS_Brick_wall_splitting_Net_m033
         /// </summary>
         public static Tekla.Structures.Geometry3d.AABB GetPolygonBoundingBox(Tekla.Structures.Model.Polygon polygon)
         {
-            // Only X and Y bounds are updated. The starting min and max, and the whole Z range,
-            // are whatever the AABB constructor sets.
-            Tekla.Structures.Geometry3d.AABB area = new AABB();
+            // Only X and Y bounds are updated. The box starts empty (min above max) so the first
+            // point sets them; the whole Z range stays 0.
+            Tekla.Structures.Geometry3d.AABB area = new AABB(new Point(double.MaxValue, double.MaxValue, 0), new Point(double.MinValue, double.MinValue, 0));
 
             if (polygon != null)
             {
