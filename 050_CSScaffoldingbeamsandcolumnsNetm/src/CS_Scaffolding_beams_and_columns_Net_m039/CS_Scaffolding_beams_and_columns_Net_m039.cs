@@ -509,16 +509,24 @@ namespace CS_Scaffolding_beams_and_columns_Net_m039
         /// </summary>
         public override bool Run(List<InputDefinition> Input)
         {
+            pelnovel.Security Sec_Security = pelnovel.Security.GetInstance();
+            Sec_Security.SecretProgramNameString = "CS_Scaffolding_beams_and_columns_Net_m039";
+            Sec_Security.SecretVersionNumberString = StringTable.Lookup(31382);
+
+            if (!Sec_Security.ObtainPermission())
+                return false;
+
+            return Scaffold(Input);
+        }
+
+        /// <summary>
+        /// The modelling that the licence check in Run guards, from the temporary beam to the
+        /// assemblies.
+        /// </summary>
+        internal bool Scaffold(List<InputDefinition> Input)
+        {
             try
             {
-                pelnovel.Security Sec_Security = pelnovel.Security.GetInstance();
-                Sec_Security.SecretProgramNameString = "CS_Scaffolding_beams_and_columns_Net_m039";
-                Sec_Security.SecretVersionNumberString = StringTable.Lookup(31382);
-
-                if (!Sec_Security.ObtainPermission())
-                    return false;
-
-
                 // Runs before any input is read. It inserts a temporary beam and deletes it again,
                 // so nothing of it remains in the model.
                 _init_Model();

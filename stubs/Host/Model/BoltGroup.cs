@@ -12,6 +12,35 @@ namespace Tekla.Structures.Model
         public bool Bolt = true;
         public ArrayList BoltPositions = new ArrayList();
 
+        /// <summary>Whether the bolt's thread may lie in the bolted material.</summary>
+        public enum BoltThreadInMaterialEnum { THREAD_IN_MATERIAL_YES, THREAD_IN_MATERIAL_NO }
+
+        /// <summary>The shape of the holes: round, or slotted by SlottedHoleX/SlottedHoleY.</summary>
+        public enum BoltHoleTypeEnum { HOLE_TYPE_ROUND, HOLE_TYPE_SLOTTED }
+
+        /// <summary>The group's first and second point: the group starts at the first and runs toward the second.</summary>
+        public Point FirstPosition;
+        public Point SecondPosition;
+        public Offset StartPointOffset = new Offset();
+        public Offset EndPointOffset = new Offset();
+        public double BoltSize;
+        public string BoltStandard;
+        public double Tolerance;
+        public double Length;
+        public double CutLength;
+        public BoltThreadInMaterialEnum ThreadInMaterial;
+        public BoltHoleTypeEnum HoleType;
+        public double SlottedHoleX;
+        public double SlottedHoleY;
+        /// <summary>Which of the bolt assembly's holes (through the parts, from the head) and nuts are made.</summary>
+        public bool Hole1;
+        public bool Hole2;
+        public bool Hole3;
+        public bool Hole4;
+        public bool Hole5;
+        public bool Nut1;
+        public bool Nut2;
+
         /// <summary>Origin at the first bolt, X toward the second (laid as a beam between them); the bolts run along Z.</summary>
         public override CoordinateSystem GetCoordinateSystem()
         {
