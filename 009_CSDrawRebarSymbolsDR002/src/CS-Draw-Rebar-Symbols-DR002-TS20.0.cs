@@ -548,7 +548,7 @@ namespace CS_Draw_Rebar_Symbols_DR002
 		private string[] MergeMacroFile2(string filename)
 		{
 			string[] newLines = this.macroFileRequiredLinesModifyMesh.ToArray();
-			newLines[1] = newLines[1].Replace("#FILENAME#", filename);
+			newLines[4] = newLines[4].Replace("#FILENAME#", filename);
 			return newLines;
 		}
 

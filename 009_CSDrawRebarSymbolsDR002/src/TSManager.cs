@@ -179,8 +179,9 @@ namespace CS_Draw_Rebar_Symbols_DR002
 			{
 				ModelInfo modelInfo = this.model.GetInfo();
 
-				// Gives an empty string if the model information cannot be read.
-				pathToModelAttrDir = modelInfo.ModelPath + "\\attributes";
+				// Gives an empty string if the model information cannot be read. The path ends with a
+				// separator, as the file names joined to it expect.
+				pathToModelAttrDir = modelInfo.ModelPath + "\\attributes\\";
 			}
 			catch( Exception e)
 			{

@@ -85,7 +85,8 @@ namespace Tekla.Structures.Dialog
             double number;
             if (!double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number)
                 && !double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out number))
-                number = 0.0;
+                // An empty (or unreadable) number field answers the host's unset value, as the plug-in data does.
+                number = typeof(T) == typeof(bool) ? 0.0 : Plugins.PluginBase.DefaultDouble;
             if (typeof(T) == typeof(int)) return (T)(object)(int)Math.Round(number);
             if (typeof(T) == typeof(bool)) return (T)(object)(number != 0.0);
             return (T)Convert.ChangeType(number, typeof(T), CultureInfo.InvariantCulture);
