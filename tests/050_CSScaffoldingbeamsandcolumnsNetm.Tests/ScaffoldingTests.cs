@@ -77,4 +77,30 @@ public class ScaffoldingTests
         // The article attribute names are hidden strings: stored under their placeholders.
         Assert.Equal(new[] { "scaffold", "3", "ACME", null }, new[] { "COMMENT", "LEVEL", "#31058", "SKIPPED" }.Select(n => Uda(rail, n)));
     }
+
+    [Theory]
+    [InlineData(0)]                     // two rails: their gap is measured with section values read under hidden names
+    [InlineData(PluginBase.DefaultInt)] // the one/two rails choice left empty: no rail is made
+    public void AFailedRunDeletesWhatItMadeAndShowsWhy(int rails)
+    {
+        int messages;
+        XElement model = Scaffold(d => { d.combo1 = rails; d.combo2 = 2; d.beamsDistance = 60; d.combo3a = 0; d.combo3b = 0; d.onPlaneCombo = 0; d.atDepthCombo = 0; d.rotationCombo = 1; }, out messages);
+
+        Assert.Empty(Objects(model, "Beam"));
+        Assert.Equal(1, messages);
+    }
+
+    [Fact]
+    public void RunnerStartIsRefusedByTheLicenceCheck()
+    {
+        string folder = NewModel();
+
+        using (var closer = new ModalCloser())
+        {
+            Assert.Equal(2, HostRunner.PluginRunner.Run(typeof(Plugin).Assembly, false));
+            closer.WaitFor(1);
+        }
+
+        Assert.Empty(Objects(XDocument.Load(Path.Combine(folder, "model.xml")).Root, "Beam"));
+    }
 }
