@@ -1530,6 +1530,7 @@ internal class StrandBuilder {
         }
 
         strandInfo.Strand = strand;
+        this.strandList.Add(strand);
         strand.SetUserProperty(PayloadLoader.GetStoredString(60820), this.data.strandComment);
 
         if (tubeParts.Count > 0) {

@@ -108,7 +108,7 @@ public partial class CSPrestressedcablesinconcretebeamNetm005Form : PluginFormBa
       this.attributeTextBox20.Text = this.GetAttributeValue<string>(this.attributeTextBox20);
       // Splitting runs only after all twenty fields are filled, so it works on the loaded values
       // rather than on older text.
-      this.SplitRowsIntoFields();
+      this.FillTextBoxesFromLabels();
     }
     private void StartRefreshTimer(object a, EventArgs b) {
       // Every start leads to one more load, which replaces the current field text with the stored

@@ -8,6 +8,7 @@ using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 using Tekla.Structures.Plugins;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 
 namespace CS_Prestressed_cables_in_concrete_beam_Net_m005
 {

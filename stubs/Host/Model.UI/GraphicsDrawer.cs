@@ -11,6 +11,11 @@ namespace Tekla.Structures.Model.UI
             return true;
         }
 
+        public bool DrawLineSegment(LineSegment lineSegment, Color color)
+        {
+            return true;
+        }
+
         public bool DrawText(Point location, string text, Color color)
         {
             return true;

@@ -13,6 +13,12 @@ namespace Tekla.Structures.Model
 
         public int Class;
 
+        public string Name = string.Empty;
+
+        public string Grade = string.Empty;
+
+        public NumberingSeries NumberingSeries = new NumberingSeries();
+
         /// <summary>The points of each bar, in the current plane.</summary>
         internal abstract List<List<Point>> Bars();
 
