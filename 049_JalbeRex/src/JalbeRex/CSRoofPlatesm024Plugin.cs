@@ -93,55 +93,7 @@ namespace JalbeRex
         permission = security.ObtainPermission();
         if (permission)
         {
-
-          // The beam is inserted and then deleted straight away, so no beam stays in the model.
-          Beam paintBem = new Beam();
-          paintBem.Class = "47";
-          paintBem.StartPoint = new Point(0, 0, 0);
-          paintBem.EndPoint = new Point(10, 0, 0);
-          paintBem.Profile.ProfileString = "REKT_400*20";
-          paintBem.Insert();
-          paintBem.Delete();
-
-          // Input is read here only when DefineInput did not run in this instance.
-          if (myInput == null)
-          {
-            myInput = input;
-            mModel.ReadInputs(myInput);
-          }
-          if (mModel.IsValid)
-          {
-
-            // Resets the shared edge counter so that each run starts counting from 1.
-            ContourEdge.InstanceCount = 1;
-
-            try
-            {
-              mModel.OriginPoint = new Point(0, 0, 100);
-              PlateBuilder form = new PlateBuilder(mModel);
-              // A false result means the user aborted, so the prompt is shown and false is
-              // returned.
-              isOK = form.ProcessPlates();
-              if (!isOK)
-              {
-                string str = Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("UserActionAborted");
-                Operation.DisplayPrompt(str);
-              }
-            }
-            catch (Exception exc1)
-            {
-              // Exceptions are swallowed; the only sign of a failure is the false return value.
-              exc1.ToString();
-              isOK = false;
-            }
-          }
-          else
-          {
-            string str = Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("UserActionAborted");
-            Operation.DisplayPrompt(str);
-            isOK = false;
-          }
-
+          isOK = CreateRoofPlates(input);
         }
 
       }
@@ -157,6 +109,62 @@ namespace JalbeRex
       return (isOK);
     }
 
+    /// <summary>
+    /// The job behind the licence check: the plates over the picked outline.
+    /// </summary>
+    internal bool CreateRoofPlates(List<InputDefinition> input)
+    {
+      bool isOK = true;
 
+      // The beam is inserted and then deleted straight away, so no beam stays in the model.
+      Beam paintBem = new Beam();
+      paintBem.Class = "47";
+      paintBem.StartPoint = new Point(0, 0, 0);
+      paintBem.EndPoint = new Point(10, 0, 0);
+      paintBem.Profile.ProfileString = "REKT_400*20";
+      paintBem.Insert();
+      paintBem.Delete();
+
+      // Input is read here only when DefineInput did not run in this instance.
+      if (myInput == null)
+      {
+        myInput = input;
+        mModel.ReadInputs(myInput);
+      }
+      if (mModel.IsValid)
+      {
+
+        // Resets the shared edge counter so that each run starts counting from 1.
+        ContourEdge.InstanceCount = 1;
+
+        try
+        {
+          mModel.OriginPoint = new Point(0, 0, 100);
+          PlateBuilder form = new PlateBuilder(mModel);
+          // A false result means the user aborted, so the prompt is shown and false is
+          // returned.
+          isOK = form.ProcessPlates();
+          if (!isOK)
+          {
+            string str = Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("UserActionAborted");
+            Operation.DisplayPrompt(str);
+          }
+        }
+        catch (Exception exc1)
+        {
+          // Exceptions are swallowed; the only sign of a failure is the false return value.
+          exc1.ToString();
+          isOK = false;
+        }
+      }
+      else
+      {
+        string str = Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("UserActionAborted");
+        Operation.DisplayPrompt(str);
+        isOK = false;
+      }
+
+      return isOK;
+    }
   }
 }
