@@ -2593,6 +2593,7 @@ namespace CS_Prestressed_cables_in_concrete_beam_Net_m005 {
         private void Choice(ComboBox box, Control page, int x, int y, int width, string attribute, string typeName, params string[] items) {
             box.DropDownStyle = ComboBoxStyle.DropDownList;
             box.Items.AddRange(items);
+            box.SelectedIndex = 0;
             this.Value(box, page, x, y, width, attribute, typeName);
         }
 
