@@ -129,5 +129,10 @@ internal static class Constants
         SecondOption = 1,
         ThirdOption = 2,
         FourthOption = 3,
+        // The names the callers give these four values: the layer and direction of a bar group,
+        // the same layer's hook set, and the placing sides.
+        BottomPrimary = FirstOption, BottomSecondary = SecondOption, TopPrimary = ThirdOption, TopSecondary = FourthOption,
+        Bottom_Fix = BottomPrimary, Bottom_Fix_End = BottomSecondary, Top_Fix = TopPrimary, Top_Fix_End = TopSecondary,
+        Left = FirstOption, Right = SecondOption, LowerLeft = ThirdOption, LowerRight = FourthOption,
     }
 }

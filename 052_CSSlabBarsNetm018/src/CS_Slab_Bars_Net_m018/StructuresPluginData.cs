@@ -14,6 +14,7 @@ namespace CS_Slab_Bars_Net_m018
     using Tekla.Structures.Plugins;
 
     using pelnovel;
+    using Model = Tekla.Structures.Model.Model;
 
     /// <summary>
     /// Holds the slab reinforcement options copied from PluginData, together with the selected part

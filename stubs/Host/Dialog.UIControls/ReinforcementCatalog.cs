@@ -1,6 +1,7 @@
 // Part of the stand-in for the CAD host's API: the reinforcement catalog button of a dialog. It lists
 // the model's <rebar grade=".." size=".."/> entries as "grade size"; choosing one sets
-// SelectedRebarGrade and SelectedRebarSize and raises SelectionDone.
+// SelectedRebarGrade, SelectedRebarSize and SelectedRebarBendingRadius (its bendRadius) and raises
+// SelectionDone.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -21,6 +22,8 @@ namespace Tekla.Structures.Dialog.UIControls
 
         public string SelectedRebarSize { get; set; } = string.Empty;
 
+        public double SelectedRebarBendingRadius { get; set; }
+
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
@@ -39,6 +42,7 @@ namespace Tekla.Structures.Dialog.UIControls
                 if (form.ShowDialog() != DialogResult.OK || list.SelectedIndex < 0) return;
                 SelectedRebarGrade = (string)entries[list.SelectedIndex].Attribute("grade") ?? string.Empty;
                 SelectedRebarSize = (string)entries[list.SelectedIndex].Attribute("size") ?? string.Empty;
+                SelectedRebarBendingRadius = Tekla.Structures.Model.ModelStore.ParseDouble((string)entries[list.SelectedIndex].Attribute("bendRadius"));
             }
             SelectionDone?.Invoke(this, EventArgs.Empty);
         }

@@ -175,7 +175,7 @@ namespace Tekla.Structures.Model
                 foreach (object item in lists[i].Value)
                 {
                     Point point = item as Point;
-                    if (point == null) continue;
+                    if (point == null) { WriteItem(element, lists[i].Key, item, toGlobal); continue; }
                     var child = new XElement("point");
                     if (i > 0) child.Add(new XAttribute("of", lists[i].Key));
                     child.Add(new XAttribute("value", ModelStore.FormatPoint(TransformPoint(point, toGlobal, point is Vector))));
@@ -183,6 +183,17 @@ namespace Tekla.Structures.Model
                         WriteMembers(child, point, string.Empty, toGlobal, null);
                     element.Add(child);
                 }
+        }
+
+        /// <summary>A list entry that is not a point (a spacing, a polygon): an <item of="list" type=".."/>
+        /// child holding a plain value as its value, a nested object as its members and points.</summary>
+        private static void WriteItem(XElement element, string listName, object item, Matrix toGlobal)
+        {
+            if (item == null || !(IsPlain(item.GetType()) || IsNested(item.GetType()))) return;
+            var child = new XElement("item", new XAttribute("of", listName), new XAttribute("type", item.GetType().FullName));
+            if (IsPlain(item.GetType())) child.Add(new XAttribute("value", Format(item)));
+            else WriteObject(child, item, toGlobal);
+            element.Add(child);
         }
 
         private static void WriteMembers(XElement element, object source, string prefix, Matrix toGlobal, List<KeyValuePair<string, IList>> lists)
@@ -251,6 +262,16 @@ namespace Tekla.Structures.Model
                     Point value = TransformPoint(ModelStore.ParsePoint((string)child.Attribute("value")), toLocal, point is Vector);
                     point.X = value.X; point.Y = value.Y; point.Z = value.Z;
                     list.Add(point);
+                }
+                foreach (XElement child in element.Elements("item").Where(e => (string)e.Attribute("of") == lists[i].Key))
+                {
+                    string typeName = (string)child.Attribute("type");
+                    Type type = Type.GetType(typeName) ?? typeof(ObjectXml).Assembly.GetType(typeName);
+                    if (type == null) continue;
+                    if (IsPlain(type)) { list.Add(Parse((string)child.Attribute("value"), type)); continue; }
+                    object item = Activator.CreateInstance(type, true);
+                    ReadObject(child, item, toLocal);
+                    list.Add(item);
                 }
             }
         }
