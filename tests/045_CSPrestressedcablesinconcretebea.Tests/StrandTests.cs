@@ -124,6 +124,27 @@ public class StrandTests
     }
 
     [Fact]
+    public void CatalogChoicesGoToTheirRowAndTubeOnApply()
+    {
+        string folder = NewModel();
+
+        using (var form = new Form())
+        {
+            form.Show();
+            var rebars = Field<Tekla.Structures.Dialog.UIControls.ReinforcementCatalog>(form, "rebarCatalog_02");
+            rebars.SelectedRebarSize = "15.7";
+            rebars.SelectedRebarGrade = "Y1860";
+            Field<Tekla.Structures.Dialog.UIControls.ProfileCatalog>(form, "bcb").SelectedProfile = "D40";
+            foreach (string handler in new[] { "ApplyRebarCatalogSet02", "OnSecondProfileSelectionChanged", "ApplyClicked" })
+                typeof(Form).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            form.Close();
+        }
+
+        string[] lines = File.ReadAllLines(Path.Combine(folder, "attributes", "CS_Prestressed_cables_in_concrete_beam_Net_m005.standard"));
+        Assert.Subset(lines.ToHashSet(), new[] { "size_11=15.7", "grade_11=Y1860", "debTubeProfile_10=D40" }.ToHashSet());
+    }
+
+    [Fact]
     public void LayoutAndDebondingChoicesSwitchTheirFields()
     {
         NewModel();
