@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using CS_Draw_Rebar_Symbols_DR002;
 using Xunit;
@@ -16,8 +17,13 @@ public class RebarSymbolTests
 {
     private static string folder;
 
-    /// <summary>Opens the dialog on a fresh copy of the model, its saved settings changed by the "name=value" lines.</summary>
     private static MainForm Open(params string[] settings)
+    {
+        return Open(null, settings);
+    }
+
+    /// <summary>Opens the dialog on a fresh copy of the model (changed by edit), its saved settings changed by the "name=value" lines.</summary>
+    private static MainForm Open(Action<XDocument> edit, params string[] settings)
     {
         string source = AppDomain.CurrentDomain.BaseDirectory;
         folder = Path.Combine(Path.GetTempPath(), "rebarsymbols-" + Guid.NewGuid().ToString("N"));
@@ -31,6 +37,10 @@ public class RebarSymbolTests
         var lines = File.ReadAllLines(standard).ToDictionary(l => l.Substring(0, l.IndexOf('=')));
         foreach (string line in settings) lines[line.Substring(0, line.IndexOf('='))] = line;
         File.WriteAllLines(standard, lines.Values);
+        XDocument model = XDocument.Load(Path.Combine(folder, "model.xml"));
+        model.Root.Element("option").SetAttributeValue("value", Path.Combine(folder, "macros"));
+        if (edit != null) edit(model);
+        model.Save(Path.Combine(folder, "model.xml"));
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
         return new MainForm();
     }
@@ -48,6 +58,11 @@ public class RebarSymbolTests
     private static XElement[] Stored(string type)
     {
         return XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("object").Where(e => (string)e.Attribute("type") == type).ToArray();
+    }
+
+    private static void Select(XDocument model, int id, bool selected = true)
+    {
+        model.Descendants().Single(e => (string)e.Attribute("id") == id.ToString()).SetAttributeValue("selected", selected ? "true" : null);
     }
 
     private static string Uda(XElement element, string name)
@@ -72,5 +87,91 @@ public class RebarSymbolTests
         Assert.Equal("user settings", File.ReadAllText(Path.Combine(folder, "attributes", "standard.sbl")));
         Assert.False(File.Exists(Path.Combine(folder, "attributes", "standard.sbl_csdr002backup")));
         form.Dispose();
+    }
+
+    [Fact]
+    public void LayerModeDrawsTheBottomLayersSymbolsAndTheUBarsLegsTurnedIntoTheView()
+    {
+        // Bottom layer 1 (the beam's lowest 100 mm) holds both bars; symbols and real shape.
+        MainForm form = Open("textCombo17=1", "settingsCombo2=3", "textBox8=100", "textCombo41=7");
+
+        Assert.Equal(0, Press(form, "OnSelectedPartsClick"));
+
+        Assert.Equal(new[] { "3000 58 0 7", "555 0 0 7" }, Stored("Symbol").Select(s => (string)s.Attribute("InsertionPoint") + " " + (string)s.Attribute("SymbolInfo.SymbolIndex")));
+        // The U-bar's two 350 mm legs, folded about its longest leg into the view.
+        Assert.Equal(new[] { "100 0 0 - 100 -350 0", "5900 0 0 - 5900 -350 0" }, Stored("Line").Select(l => (string)l.Attribute("StartPoint") + " - " + (string)l.Attribute("EndPoint")));
+        Assert.All(Stored("Line"), l => Assert.Equal("11", Uda(l, "CS_DR002_REBAR_ID")));
+    }
+
+    [Fact]
+    public void SelectedRebarsGetTheirNotesAtTheChosenPositions()
+    {
+        // Notes for class group 2 (the stirrups) at the start, top inside; no symbols.
+        MainForm form = Open(m => Select(m, 104), "settingsCombo2=0", "bulkOptionsComboBox=3", "dimensionTextBox4=2", "dimensionCombo7=1");
+
+        Assert.Equal(0, Press(form, "OnSelectedRebarsClick"));
+
+        // The first stirrup runs from 500 -100 up: the 50 x 50 note beside its start, 10 / 2 off the bar.
+        XElement note = Stored("Mark").Single();
+        Assert.Equal("530 -75 0", (string)note.Attribute("InsertionPoint"));
+        Assert.Equal(new[] { "CS_DR002_DRAW_REBAR_SYMBOLS_MACRO", "1", "12" }, new[] { "CS_DR002_CREA_BY", "CS_DR002_PART_ID", "CS_DR002_REBAR_ID" }.Select(n => Uda(note, n)));
+        Assert.Empty(Stored("Symbol"));
+    }
+
+    [Fact]
+    public void SelectedDrawingsWriteTheMeshAndDistributionLineMacros()
+    {
+        // Class group 3 is the mesh, with its drawing attributes; distribution lines for the groups.
+        MainForm form = Open("settingsCombo2=0", "offsetTextBox2=3", "textCombo47=mesh1", "textCombo69=1");
+
+        Assert.Equal(0, Press(form, "OnSelectedDrawingsClick"));
+
+        string macros = Path.Combine(folder, "macros");
+        Assert.Contains("string attributeFileName = \"mesh1\";", File.ReadAllText(Path.Combine(macros, "temp_csdr002_modify_mesh.cs")));
+        Assert.Contains("callBack();", File.ReadAllText(Path.Combine(macros, "temp_csdr002_create_dis_line.cs")));
+        // The macros run nothing here, so no distribution line appears; the drawing stays open.
+        Assert.Empty(Stored("StraightDimension"));
+        Assert.Equal("true", (string)XDocument.Load(Path.Combine(folder, "model.xml")).Root.Element("drawing").Attribute("active"));
+    }
+
+    [Fact]
+    public void ARunOnTheSelectedViewsReplacesTheToolsEarlierSymbolsAndKeepsOthers()
+    {
+        MainForm form = Open(m =>
+        {
+            Select(m, 101);
+            m.Descendants("view").Single().Add(new XElement("object", new XAttribute("type", "Symbol"), new XAttribute("id", "106")));
+        });
+
+        Press(form, "OnSelectedViewsClick");
+        Assert.Equal(0, Press(form, "OnSelectedViewsClick"));
+
+        Assert.Equal(new[] { "106", "3000 58 0", "555 0 0" }, Stored("Symbol").Select(s => (string)s.Attribute("InsertionPoint") ?? (string)s.Attribute("id")));
+    }
+
+    [Fact]
+    public void SavedSettingsLoadBackIntoTheDialog()
+    {
+        using (MainForm form = Open())
+        {
+            Func<string, Control> find = name => form.Controls.Find(name, true).Single();
+            form.Show();
+            find("saveAsBox").Text = "mine";
+            ((Button)find("saveAsButton")).PerformClick();
+            find("offsetTextBox4").Text = "9";
+            ((Button)find("loadButton")).PerformClick();
+
+            Assert.Contains("offsetTextBox4=1", File.ReadAllLines(Path.Combine(folder, "attributes", "MainForm.mine")));
+            Assert.Equal("1", find("offsetTextBox4").Text);
+        }
+    }
+
+    [Fact]
+    public void NothingSelectedOrALetterInTheClassesOnlyShowsAMessage()
+    {
+        Assert.Equal(1, Press(Open(m => Select(m, 102, false)), "OnSelectedPartsClick"));
+        Assert.Equal(1, Press(Open("offsetTextBox4=1 a"), "OnSelectedPartsClick"));
+
+        Assert.Empty(Stored("Symbol"));
     }
 }
