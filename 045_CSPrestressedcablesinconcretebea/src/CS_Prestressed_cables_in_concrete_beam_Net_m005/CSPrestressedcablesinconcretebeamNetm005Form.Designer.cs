@@ -5,6 +5,7 @@
 // the left half and in the centre, its cable set (SetFirstGroupEnabled, SetSecondGroupEnabled).
 // Matrix rows run from Pras20 at the top to Pras01; each row's list is held by its label (Get and
 // Load fill it; FillTextBoxesFromLabels splits it) and its attribute text box (Modify writes it).
+// The help link that SetupHelp gives a help file and keyword (toolStripLabelWiki) is the save/load bar.
 using System.Windows.Forms;
 using Tekla.Structures.Dialog.UIControls;
 
