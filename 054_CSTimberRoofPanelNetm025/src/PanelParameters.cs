@@ -659,20 +659,26 @@ using CS_Timber_Roof_Panel_Net_m025;
 			Standard = 0,
 			Outline = 1,
 			Hidden = 2,
-			Shaded = 3
+			Shaded = 3,
+			// The names the layout and the plate builder read: outline lines, the polygon component, plates.
+			HangingCut = Outline, LeftCut = Standard, RightCut = Shaded, Plates = Shaded
 		}
 
 		public enum OffsetMode2
 		{
 			Center = 0,
 			Start = 1,
-			End = 2
+			End = 2,
+			// The names the plate builder reads: the top or the bottom of the plate.
+			Top = Start, Bottom = End
 		}
 
 		public enum JoinType2
 		{
 			None = 0,
 			Butt = 1,
-			Overlap = 2
+			Overlap = 2,
+			// The names the plate builder reads: a butt weld to the plate, or into its assembly.
+			Weld = Butt, Assembly = Overlap
 		}
 	}

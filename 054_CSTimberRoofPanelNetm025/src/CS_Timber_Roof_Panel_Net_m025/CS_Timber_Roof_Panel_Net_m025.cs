@@ -146,6 +146,24 @@ namespace CS_Timber_Roof_Panel_Net_m025
                 }
                 else
                 {
+                    MakePanels(input);
+                }
+            }
+            catch (Exception ex)
+            {
+
+                ex.ToString();
+            }
+            Cursor.Current = System.Windows.Forms.Cursors.Default;
+
+            return true;
+        }
+
+        /// <summary>
+        /// The job behind the licence check: the panels over the picked plate.
+        /// </summary>
+        internal void MakePanels(List<InputDefinition> input)
+        {
                     Beam beam = new Beam();
                     beam.Class = "52";
                     beam.StartPoint = new Point(0, 0, 0);
@@ -167,16 +185,6 @@ namespace CS_Timber_Roof_Panel_Net_m025
                     {
                         MakeTekplugin();
                     }
-                }
-            }
-            catch (Exception ex)
-            {
-
-                ex.ToString();
-            }
-            Cursor.Current = System.Windows.Forms.Cursors.Default;
-
-            return true;
         }
 
 
@@ -847,5 +855,7 @@ internal class PanelShapes
         Notch,
         Slot,
         Edge,
+        // The names the plate builder reads: the first elements from each end, the rest between.
+        End = Edge, Rest = Notch,
     }
 }

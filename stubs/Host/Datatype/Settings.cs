@@ -8,5 +8,12 @@ namespace Tekla.Structures.Datatype
         {
             return Tekla.Structures.Model.ModelStore.Option(name);
         }
+
+        /// <summary>The setting converted to T; the type's default for an unknown name.</summary>
+        public static T GetValue<T>(string name)
+        {
+            object value = GetValue(name);
+            return value == null ? default(T) : (T)System.Convert.ChangeType(value, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 }

@@ -25,6 +25,12 @@ namespace Tekla.Structures.Model
             return true;
         }
 
+        /// <summary>As Add(ModelObject), for an object given by its assemblable side.</summary>
+        public bool Add(IAssemblable assemblable)
+        {
+            return Add(assemblable as ModelObject);
+        }
+
         /// <summary>Takes a secondary part or a sub-assembly out (stored by Modify); false for other objects.</summary>
         public bool Remove(ModelObject modelObject)
         {

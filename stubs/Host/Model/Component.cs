@@ -23,6 +23,11 @@ namespace Tekla.Structures.Model
         private string attributeSet;
         private readonly Dictionary<string, object> attributes = new Dictionary<string, object>();
 
+        public Component() { }
+
+        /// <summary>A component on the given input (as SetComponentInput).</summary>
+        public Component(ComponentInput componentInput) { input = componentInput; }
+
         /// <summary>Takes the set's attribute file (attributes/&lt;Name&gt;.&lt;set&gt;); false when there is no such file.</summary>
         public bool LoadAttributesFromFile(string filename)
         {

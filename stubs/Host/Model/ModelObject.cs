@@ -11,7 +11,7 @@ using Tekla.Structures.Geometry3d;
 
 namespace Tekla.Structures.Model
 {
-    public abstract class ModelObject
+    public abstract class ModelObject : IAssemblable
     {
         public enum ModelObjectEnum
         {
