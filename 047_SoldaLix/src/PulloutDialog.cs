@@ -105,7 +105,7 @@ namespace SoldaLix
             // empty string throws here, and fewer than nine fields throw inside the loop.
             string edatas = text.Substring(1);
             string alltext = edatas;
-            string[] alltextsplit = alltext.Split('.');
+            string[] alltextsplit = alltext.Split(';');
             string multxt;
             int multxti;
             bool multxtboolean = true;

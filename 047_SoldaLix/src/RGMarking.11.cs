@@ -12,6 +12,7 @@ using Tekla.Structures.Model;
 using TeklaReinforcement = Tekla.Structures.Model.Reinforcement;
 using Tekla.Structures.Drawing;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 using System.Windows.Forms;
 using PointG = Tekla.Structures.Geometry3d.Point;
 using Point = Tekla.Structures.Geometry3d.Point;

@@ -106,10 +106,10 @@ namespace SoldaLix
 			pulloutElement = new ReinforcementPulloutElement();
 
 			string[] strArray;
-			char[] delimiterChars = { '.' };
+			char[] delimiterChars = { ';' };
 			// The first character of the string is not a field and is skipped. Fields are
-			// separated by '.'. The string must yield at least 9 fields, or indexing strArray
-			// throws.
+			// separated by ';', as PulloutDialog.GetText writes them. The string must yield at
+			// least 9 fields, or indexing strArray throws.
 			input = input.Substring(1); //cutoff first char
 
 			strArray = input.Split(delimiterChars);

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 using Tekla.Structures.Plugins;
-using Tekla.Structures.Plugins.DrawingPluginBase;
+using static Tekla.Structures.Plugins.DrawingPluginBase;
 using SoldaLix;
 
 

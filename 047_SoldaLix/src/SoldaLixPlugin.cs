@@ -28,7 +28,7 @@ namespace SoldaLix
     {
         private Tekla.Structures.Drawing.View m_DrawingView;
         private DrawingHandler drawingHandler;
-        private Tekla.Structures.Dialog.Localization localization;
+        private Tekla.Structures.Dialog.Localization localization = new Tekla.Structures.Dialog.Localization();
         private List<DrawingPluginBase.InputDefinition> m_InputDefinition;
         private Point startPoint;
         private Point endPoint;
@@ -193,7 +193,7 @@ namespace SoldaLix
                         Tekla.Structures.Drawing.View view = InputDefinitionFactory.GetView(m_InputDefinition[0]) as Tekla.Structures.Drawing.View;
                         // More than two entries means at least one reinforcement object besides
                         // the two points.
-                        if (input.Count > 2)
+                        if (m_InputDefinition.Count > 2)
                         {
                             Tekla.Structures.Drawing.ReinforcementGroup reinforcementGroup = null;
                             Tekla.Structures.Drawing.ReinforcementSingle reinforcementSingle = null;
@@ -203,7 +203,7 @@ namespace SoldaLix
 
                             // The loop stops before the last two entries, because those are the
                             // start and end points.
-                            for (int i = 0; i < input.Count - 2; i++)
+                            for (int i = 0; i < m_InputDefinition.Count - 2; i++)
                             {
                                 if (InputDefinitionFactory.GetDrawingObject(m_InputDefinition[i]) is Tekla.Structures.Drawing.ReinforcementGroup)
                                 {
@@ -238,8 +238,8 @@ namespace SoldaLix
 
                             // The points are taken by position from the end, matching the order
                             // built in DefineInput.
-                            Point markStart = InputDefinitionFactory.GetPoint(m_InputDefinition[input.Count - 2]);
-                            Point markEnd = InputDefinitionFactory.GetPoint(m_InputDefinition[input.Count - 1]);
+                            Point markStart = InputDefinitionFactory.GetPoint(m_InputDefinition[m_InputDefinition.Count - 2]);
+                            Point markEnd = InputDefinitionFactory.GetPoint(m_InputDefinition[m_InputDefinition.Count - 1]);
                             // The comparers read the startPoint field, so it must be set before
                             // sorting. After a re-run it would otherwise still hold a stale value
                             // or null.

@@ -12,6 +12,11 @@ namespace Tekla.Structures.Drawing.Tools
             return new DrawingPluginBase.InputDefinition(view, new Point(point));
         }
 
+        public static DrawingPluginBase.InputDefinition CreateInputDefinition(ViewBase view, DrawingObject drawingObject)
+        {
+            return new DrawingPluginBase.InputDefinition(view, drawingObject);
+        }
+
         /// <summary>The view the input was picked in.</summary>
         public static ViewBase GetView(DrawingPluginBase.InputDefinition input)
         {
@@ -23,6 +28,12 @@ namespace Tekla.Structures.Drawing.Tools
         {
             Point point = input.Input as Point;
             return point == null ? null : new Point(point);
+        }
+
+        /// <summary>The selected drawing object, or null when the input is not one.</summary>
+        public static DrawingObject GetDrawingObject(DrawingPluginBase.InputDefinition input)
+        {
+            return input.Input as DrawingObject;
         }
     }
 }

@@ -17,6 +17,11 @@ namespace Tekla.Structures.Drawing
             content = string.Empty;
         }
 
+        /// <summary>Adds an element (a mark's picture element, ...); the stand-in's content text does not change.</summary>
+        public void Add(object element)
+        {
+        }
+
         /// <summary>The content without its formatting.</summary>
         public string GetUnformattedString()
         {

@@ -15,6 +15,8 @@ namespace Tekla.Structures.Drawing
             Millimeter,
             Centimeter,
             Meter,
+            Automatic,
+            Inch,
         }
 
         /// <summary>The step the value is rounded to: 1, 0.1 or 0.01 of the unit.</summary>
@@ -23,12 +25,27 @@ namespace Tekla.Structures.Drawing
             OnePerOne,
             OnePerTen,
             OnePerHundred,
+            OnePerTwo,
+            OnePerThree,
+            OnePerFour,
+            OnePerEight,
+            OnePerSixteen,
+            OnePerThirtyTwo,
+            OnePerThousand,
         }
 
-        /// <summary>The stand-in writes values as decimal numbers only.</summary>
+        /// <summary>The stand-in writes values as decimal numbers only (the precision rounds them).</summary>
         public enum DimensionValueFormats
         {
             Decimal,
+            NoDecimals,
+            OneOptionalDecimal,
+            OneDecimal,
+            TwoOptionalDecimals,
+            TwoDecimals,
+            ThreeOptionalDecimals,
+            ThreeDecimals,
+            Fractions,
         }
 
         public class DimensionFormatAttributes
@@ -53,10 +70,26 @@ namespace Tekla.Structures.Drawing
             /// <summary>The length (millimetres) in the unit, rounded to the precision, as text.</summary>
             internal string Write(double length)
             {
-                double unit = Unit == DimensionValueUnits.Meter ? 1000.0 : Unit == DimensionValueUnits.Centimeter ? 10.0 : 1.0;
-                double step = Precision == DimensionValuePrecisions.OnePerHundred ? 0.01 : Precision == DimensionValuePrecisions.OnePerTen ? 0.1 : 1.0;
+                double unit = Unit == DimensionValueUnits.Meter ? 1000.0 : Unit == DimensionValueUnits.Centimeter ? 10.0 : Unit == DimensionValueUnits.Inch ? 25.4 : 1.0;
+                double step = Precision == DimensionValuePrecisions.OnePerHundred ? 0.01 : Precision == DimensionValuePrecisions.OnePerTen ? 0.1 : Step(Precision);
                 double value = System.Math.Round(length / unit / step) * step;
                 return System.Math.Round(value, 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
+
+            /// <summary>The rounding step of the other precisions (1 for one per one).</summary>
+            private static double Step(DimensionValuePrecisions precision)
+            {
+                switch (precision)
+                {
+                    case DimensionValuePrecisions.OnePerTwo: return 1.0 / 2;
+                    case DimensionValuePrecisions.OnePerThree: return 1.0 / 3;
+                    case DimensionValuePrecisions.OnePerFour: return 1.0 / 4;
+                    case DimensionValuePrecisions.OnePerEight: return 1.0 / 8;
+                    case DimensionValuePrecisions.OnePerSixteen: return 1.0 / 16;
+                    case DimensionValuePrecisions.OnePerThirtyTwo: return 1.0 / 32;
+                    case DimensionValuePrecisions.OnePerThousand: return 0.001;
+                    default: return 1.0;
+                }
             }
         }
 

@@ -4,5 +4,11 @@ namespace Tekla.Structures.Drawing
     public enum LineTypes
     {
         SolidLine,
+        DashedLine,
+        SlashedLine,
+        DashDot,
+        DottedLine,
+        DashDoubleDot,
+        SlashDash,
     }
 }

@@ -6,8 +6,23 @@ namespace Tekla.Structures.Drawing
         /// <summary>The mark's content and settings; settings files "&lt;name&gt;.note".</summary>
         public class MarkAttributes
         {
+            public MarkAttributes()
+            {
+            }
+
+            /// <summary>The attributes of a mark of the object (the stand-in's are the same for every object).</summary>
+            public MarkAttributes(ModelObject modelObject)
+            {
+            }
+
             /// <summary>What the mark shows; the stand-in's plain mark shows nothing of it.</summary>
             public ContainerElement Content { get; } = new ContainerElement(string.Empty);
+
+            public PlacingAttributes PlacingAttributes { get; set; } = new PlacingAttributes();
+
+            public PreferredTextPlacingTypes PreferredPlacing { get; set; } = PreferredTextPlacingTypes.PointPlacingType();
+
+            public Frame Frame { get; set; } = new Frame();
 
             /// <summary>True when the settings file "&lt;name&gt;.note" is there; the stand-in's mark keeps no settings of its own.</summary>
             public bool LoadAttributes(string attributesFile)

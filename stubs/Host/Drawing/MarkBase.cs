@@ -25,5 +25,12 @@ namespace Tekla.Structures.Drawing
             double size = new FontAttributes().Height * (view == null ? 1.0 : view.Attributes.Scale);
             return RectangleBoundingBox.Around(InsertionPoint, size, size, 0.0);
         }
+
+        /// <summary>The box along the mark: the same square as the axis-aligned one, by its size.</summary>
+        public RectangleBoundingBox GetObjectAlignedBoundingBox()
+        {
+            RectangleBoundingBox box = GetAxisAlignedBoundingBox();
+            return new RectangleBoundingBox(box.Width, box.Height);
+        }
     }
 }

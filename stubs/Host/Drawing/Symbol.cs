@@ -52,5 +52,12 @@ namespace Tekla.Structures.Drawing
             double size = Attributes.Height * (view == null ? 1.0 : view.Attributes.Scale);
             return RectangleBoundingBox.Around(InsertionPoint, size, size, 0.0);
         }
+
+        /// <summary>The box along the symbol: the same square, by its size.</summary>
+        public RectangleBoundingBox GetObjectAlignedBoundingBox()
+        {
+            RectangleBoundingBox box = GetAxisAlignedBoundingBox();
+            return new RectangleBoundingBox(box.Width, box.Height);
+        }
     }
 }

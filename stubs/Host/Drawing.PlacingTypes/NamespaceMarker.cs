@@ -1,0 +1,8 @@
+// Part of the stand-in for the CAD host's API: the namespace Tekla.Structures.Drawing.PlacingTypes, named by the parts
+// only in using lines; a marker type so that those lines resolve.
+namespace Tekla.Structures.Drawing.PlacingTypes
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
