@@ -18,13 +18,15 @@ namespace HostRunner
 {
     public static class PluginRunner
     {
-        /// <summary>Exit codes: 0 run (or dialog closed), 1 input interrupted, 2 failed.</summary>
-        public static int Run(Assembly assembly, bool dialog)
+        /// <summary>Exit codes: 0 run (or dialog closed), 1 input interrupted, 2 failed. With a plug-in
+        /// name, the [Plugin] class of that name (an assembly may hold several); else the first.</summary>
+        public static int Run(Assembly assembly, bool dialog, string pluginName = null)
         {
-            Type pluginType = Types(assembly).FirstOrDefault(t => !t.IsAbstract && Attribute.IsDefined(t, typeof(PluginAttribute)));
+            Type pluginType = Types(assembly).FirstOrDefault(t => !t.IsAbstract && Attribute.IsDefined(t, typeof(PluginAttribute))
+                && (pluginName == null || ((PluginAttribute)Attribute.GetCustomAttribute(t, typeof(PluginAttribute))).Name == pluginName));
             if (pluginType == null)
             {
-                Console.Error.WriteLine("No [Plugin] class in " + assembly.GetName().Name);
+                Console.Error.WriteLine("No [Plugin] class " + (pluginName == null ? "" : pluginName + " ") + "in " + assembly.GetName().Name);
                 return 2;
             }
             string name = ((PluginAttribute)Attribute.GetCustomAttribute(pluginType, typeof(PluginAttribute))).Name;

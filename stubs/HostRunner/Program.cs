@@ -1,6 +1,7 @@
-// Stand-in for the CAD host's plug-in runner: HostRunner.exe <plug-in assembly> [--dialog [form]], with
-// MODEL_FOLDER naming the model folder. A form name after --dialog opens that form of the assembly
-// (a dialog whose plug-in is not in the repo).
+// Stand-in for the CAD host's plug-in runner: HostRunner.exe <plug-in assembly> [plug-in name] [--dialog [form]],
+// with MODEL_FOLDER naming the model folder. The plug-in name picks one of several [Plugin] classes of
+// the assembly. A form name after --dialog opens that form of the assembly (a dialog whose plug-in is
+// not in the repo).
 using System;
 using System.IO;
 using System.Reflection;
@@ -14,7 +15,7 @@ namespace HostRunner
         {
             if (args.Length < 1)
             {
-                Console.Error.WriteLine("usage: HostRunner.exe <plug-in assembly> [--dialog [form]]");
+                Console.Error.WriteLine("usage: HostRunner.exe <plug-in assembly> [plug-in name] [--dialog [form]]");
                 return 2;
             }
             Assembly assembly = Assembly.LoadFrom(Path.GetFullPath(args[0]));
@@ -28,7 +29,7 @@ namespace HostRunner
             bool dialog = Array.IndexOf(args, "--dialog") > 0;
             int form = Array.IndexOf(args, "--dialog") + 1;
             if (dialog && form < args.Length) return PluginRunner.ShowForm(assembly, args[form]);
-            return PluginRunner.Run(assembly, dialog);
+            return PluginRunner.Run(assembly, dialog, args.Length > 1 && !args[1].StartsWith("--") ? args[1] : null);
         }
     }
 }

@@ -42,7 +42,7 @@ public class BeamPluginTests
                 .Invoke(form, new object[] { form, EventArgs.Empty });
         }
 
-        Assert.Equal(0, HostRunner.PluginRunner.Run(Plugin, false));
+        Assert.Equal(0, HostRunner.PluginRunner.Run(Plugin, false, "BeamPlugin"));
 
         XElement beam = Assert.Single(Beams(folder));
         Assert.Equal("100 200 0", (string)beam.Attribute("StartPoint"));
@@ -56,7 +56,7 @@ public class BeamPluginTests
     {
         string folder = NewModel("<pick type=\"point\" value=\"0 0 0\"/><pick type=\"point\" value=\"0 3000 0\"/>");
 
-        Assert.Equal(0, HostRunner.PluginRunner.Run(Plugin, false));
+        Assert.Equal(0, HostRunner.PluginRunner.Run(Plugin, false, "BeamPlugin"));
 
         Assert.Equal("0 3000 0", (string)Assert.Single(Beams(folder)).Attribute("EndPoint"));
     }
@@ -66,7 +66,7 @@ public class BeamPluginTests
     {
         string folder = NewModel("<pick type=\"point\" value=\"0 0 0\"/>");
 
-        Assert.Equal(1, HostRunner.PluginRunner.Run(Plugin, false));
+        Assert.Equal(1, HostRunner.PluginRunner.Run(Plugin, false, "BeamPlugin"));
 
         Assert.Empty(Beams(folder));
     }

@@ -991,7 +991,7 @@ namespace CS_Bricks_on_wall_Net_m004
 
                      if (pelnovel.Compare.EQ(verticalOffset, brickHeight))
                      {
-                        if (HasJointAtLevel(startPoint, genericPart, isUpper, rowHeight, out jointOffset))
+                        if (HasMortar(startPoint, genericPart, isUpper, rowHeight, out jointOffset))
                         {
                            if (pelnovel.Compare.ZR(jointOffset))
                            {
@@ -1006,7 +1006,7 @@ namespace CS_Bricks_on_wall_Net_m004
                      {
                         if (flagLeft == false)
                         {
-                           if (HasJointAtLevel(startPoint, genericPart, isUpper, rowHeight, out jointOffset) == false)
+                           if (HasMortar(startPoint, genericPart, isUpper, rowHeight, out jointOffset) == false)
                            {
                               // When no bed joint is found and the reported joint offset is
                               // exactly zero, the brick is lifted by two courses.
@@ -1027,7 +1027,7 @@ namespace CS_Bricks_on_wall_Net_m004
                   // full brick height and that has a bed joint exactly at the level.
                   if (adjustRow)
                   {
-                     AdjustBrickCorners(genericPart, flagLeft, caliberX, startPoint, isUpper, referencePoint, brickHeight, mortarHeight, rightPoint, leftPoint, rowHeight);
+                     ApplyCornerOffsets(genericPart, flagLeft, caliberX, startPoint, isUpper, referencePoint, brickHeight, mortarHeight, rightPoint, leftPoint, rowHeight);
                   }
 
                   Point levelPoint = new Point(startPoint.X, startPoint.Y, rightPoint.Z);
@@ -1122,7 +1122,7 @@ namespace CS_Bricks_on_wall_Net_m004
                         leftPoint.Z += verticalOffset;
                      }
 
-                     AdjustBrickCorners(genericPart, flagLeft, caliberX, startPoint, isUpper, referencePoint, brickHeight, mortarHeight, rightPoint, leftPoint, rowHeight);
+                     ApplyCornerOffsets(genericPart, flagLeft, caliberX, startPoint, isUpper, referencePoint, brickHeight, mortarHeight, rightPoint, leftPoint, rowHeight);
 
                      // Only the side effects of this call matter here, because its return value is
                      // not used.

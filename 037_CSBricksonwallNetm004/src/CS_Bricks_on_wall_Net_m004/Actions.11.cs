@@ -452,7 +452,7 @@ namespace CS_Bricks_on_wall_Net_m004
 		}
 
 		/// <summary>
-		/// Raises the brick by two courses when li reports a corner and the wall is neither flipped
+		/// Raises the brick by two courses when HasMortar reports a corner and the wall is neither flipped
 		/// nor rotated. For example, a height of 65 and mortar of 10 raise it by 150. At a corner,
 		/// CornerTypeBrick 1 forces the raise even when the offset is zero. The points are shifted
 		/// in place, so the caller's objects change.
@@ -460,7 +460,7 @@ namespace CS_Bricks_on_wall_Net_m004
 		void ApplyCornerOffsets(Part part, bool isCorner, double rotation, Point cornerPoint, bool isUpper, Point point, double mortarHeight, double brickHeight, Point startPoint, Point endPoint, double offset)
 		{
 			double cornerOffset;
-			var hasCorner = li(cornerPoint, part, isUpper, offset, out cornerOffset);
+			var hasCorner = HasMortar(cornerPoint, part, isUpper, offset, out cornerOffset);
 			if (!hasCorner || IsFlipped == 1 || !Compare.ZR(rotation)) {
 				return;
 			}

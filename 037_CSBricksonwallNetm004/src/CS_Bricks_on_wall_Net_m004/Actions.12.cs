@@ -111,22 +111,22 @@ namespace CS_Bricks_on_wall_Net_m004
 
                 // A point at an opening slot's start is moved past the slot to its end, so no
                 // brick is started inside the opening.
-                if (layout.RightSlot.Start != null)
+                if (layout.RightSlot.StartPoint != null)
                 {
-                    if (layout.RightSlot.End != null)
+                    if (layout.RightSlot.EndPoint != null)
                     {
-                        if (Compare.EQ(point.X, layout.RightSlot.Start.X))
+                        if (Compare.EQ(point.X, layout.RightSlot.StartPoint.X))
                         {
-                            point.X = layout.RightSlot.End.X;
+                            point.X = layout.RightSlot.EndPoint.X;
                         }
                     }
                 }
 
-                if (layout.UpperSlot.Start != null)
+                if (layout.UpperSlot.StartPoint != null)
                 {
-                    if (Compare.EQ(point.Z, layout.UpperSlot.Start.Z))
+                    if (Compare.EQ(point.Z, layout.UpperSlot.StartPoint.Z))
                     {
-                        point.Z = layout.UpperSlot.End.Z;
+                        point.Z = layout.UpperSlot.EndPoint.Z;
                     }
                 }
                 #endregion
@@ -559,11 +559,11 @@ namespace CS_Bricks_on_wall_Net_m004
                         // end is accepted.
                         if (Compare.EQ(start.X, solid.MaximumPoint.X) && Compare.EQ(start.X, layout.LeftLimit) && Compare.NE(end.X, hit.X))
                         {
-                            if (layout.LowerSlot.Start != null)
+                            if (layout.LowerSlot.StartPoint != null)
                             {
-                                if (layout.LowerSlot.End != null)
+                                if (layout.LowerSlot.EndPoint != null)
                                 {
-                                    if (Compare.GT(shiftedEnd.Z, layout.LowerSlot.End.Z))
+                                    if (Compare.GT(shiftedEnd.Z, layout.LowerSlot.EndPoint.Z))
                                     {
                                         insert = true;
                                     }
@@ -579,11 +579,11 @@ namespace CS_Bricks_on_wall_Net_m004
                         if (Compare.NE(start.X, hit.X) &&
                             Compare.NE(end.X, hit.X))
                         {
-                            if (layout.LowerSlot.Start != null)
+                            if (layout.LowerSlot.StartPoint != null)
                             {
-                                if (layout.LowerSlot.End != null)
+                                if (layout.LowerSlot.EndPoint != null)
                                 {
-                                    if (Compare.GT(shiftedEnd.Z, layout.LowerSlot.End.Z))
+                                    if (Compare.GT(shiftedEnd.Z, layout.LowerSlot.EndPoint.Z))
                                         insert = true;
                                     else
                                         insert = IsWithinLayout(solid, start, insert);

@@ -407,7 +407,7 @@ namespace CS_Bricks_on_wall_Net_m004
             if (HasHeadJoint(scanPoint, part, flipped, out joint))
             {
                 double openingOffset;
-                if (TryGetOpeningOffset(basePoint, part, flipped, remainder, out openingOffset))
+                if (HasMortar(basePoint, part, flipped, remainder, out openingOffset))
                 {
                     basePoint.X += joint + brickLength;
                     step = brickLength;
@@ -426,7 +426,7 @@ namespace CS_Bricks_on_wall_Net_m004
             double openingDistance;
             // On a flipped wall, an opening found at distance 0 drops the brick one course
             // (brickHeight + mortarHeight).
-            if (IsFlipped == 1 && TryGetOpeningOffset(basePoint, part, flipped, remainder, out openingDistance) && openingDistance == 0)
+            if (IsFlipped == 1 && HasMortar(basePoint, part, flipped, remainder, out openingDistance) && openingDistance == 0)
             {
                 startPoint.Z -= brickHeight + mortarHeight;
                 endPoint.Z -= brickHeight + mortarHeight;
@@ -461,7 +461,7 @@ namespace CS_Bricks_on_wall_Net_m004
             double openingDistance;
             // On a flipped wall with zero shift, an opening at distance 0 lowers all three points
             // by one course.
-            if (IsFlipped == 1 && IsFlipped == 1 && Compare.ZR(shift) && TryGetOpeningOffset(basePoint, part, flipped, remainder, out openingDistance) && openingDistance == 0)
+            if (IsFlipped == 1 && IsFlipped == 1 && Compare.ZR(shift) && HasMortar(basePoint, part, flipped, remainder, out openingDistance) && openingDistance == 0)
             {
                 lowerPoint.Z -= brickHeight + mortarHeight;
                 upperPoint.Z -= brickHeight + mortarHeight;

@@ -97,25 +97,25 @@ namespace CS_Bricks_on_wall_Net_m004 {
 
                 // A slot shift applies only when its original point lies in this band; then every
                 // point on that X (or Z for the lower slot) moves, keeping edges straight.
-                if (layout.LeftSlot.OriginalPoint != null) {
-                    if (layout.LeftSlot.ReplacementPoint != null) {
-                        Point OriginalPoint = new Point(layout.LeftSlot.OriginalPoint.X, (PointsTemp[0] as Point).Y, layout.LeftSlot.OriginalPoint.Z);
+                if (layout.LeftSlot.StartPoint != null) {
+                    if (layout.LeftSlot.EndPoint != null) {
+                        Point OriginalPoint = new Point(layout.LeftSlot.StartPoint.X, (PointsTemp[0] as Point).Y, layout.LeftSlot.StartPoint.Z);
                         if (arrangera_punkter.Contains(OriginalPoint)) {
                             foreach (Point Pt in arrangera_punkter) {
-                                if (Compare.EQ(Pt.X, layout.LeftSlot.OriginalPoint.X)) {
-                                    Pt.X = layout.LeftSlot.ReplacementPoint.X;
+                                if (Compare.EQ(Pt.X, layout.LeftSlot.StartPoint.X)) {
+                                    Pt.X = layout.LeftSlot.EndPoint.X;
                                 }
                             }
                         }
                     }
                 }
-                if (layout.LowerSlot.OriginalPoint != null) {
-                    if (layout.LowerSlot.ReplacementPoint != null) {
-                        Point OriginalPoint = new Point(layout.LowerSlot.OriginalPoint.X, (PointsTemp[0] as Point).Y, layout.LowerSlot.OriginalPoint.Z);
+                if (layout.LowerSlot.StartPoint != null) {
+                    if (layout.LowerSlot.EndPoint != null) {
+                        Point OriginalPoint = new Point(layout.LowerSlot.StartPoint.X, (PointsTemp[0] as Point).Y, layout.LowerSlot.StartPoint.Z);
                         if (arrangera_punkter.Contains(OriginalPoint)) {
                             foreach (Point Pt in arrangera_punkter) {
-                                if (Compare.EQ(Pt.Z, layout.LowerSlot.OriginalPoint.Z)) {
-                                    Pt.Z = layout.LowerSlot.ReplacementPoint.Z;
+                                if (Compare.EQ(Pt.Z, layout.LowerSlot.StartPoint.Z)) {
+                                    Pt.Z = layout.LowerSlot.EndPoint.Z;
                                 }
                             }
                         }
@@ -179,25 +179,25 @@ namespace CS_Bricks_on_wall_Net_m004 {
                 }
 
 
-                if (layout.RightSlot.OriginalPoint != null) {
-                    if (layout.RightSlot.ReplacementPoint != null) {
-                        Point OriginalPoint = new Point(layout.RightSlot.OriginalPoint.X, (PointsTemp[0] as Point).Y, layout.RightSlot.OriginalPoint.Z);
+                if (layout.RightSlot.StartPoint != null) {
+                    if (layout.RightSlot.EndPoint != null) {
+                        Point OriginalPoint = new Point(layout.RightSlot.StartPoint.X, (PointsTemp[0] as Point).Y, layout.RightSlot.StartPoint.Z);
                         if (selected_points.Contains(OriginalPoint)) {
                             foreach (Point Pt in selected_points) {
-                                if (Compare.EQ(Pt.X, layout.RightSlot.OriginalPoint.X)) {
-                                    Pt.X = layout.RightSlot.ReplacementPoint.X;
+                                if (Compare.EQ(Pt.X, layout.RightSlot.StartPoint.X)) {
+                                    Pt.X = layout.RightSlot.EndPoint.X;
                                 }
                             }
                         }
                     }
                 }
-                if (layout.LowerSlot.OriginalPoint != null) {
-                    if (layout.LowerSlot.ReplacementPoint != null) {
-                        Point OriginalPoint = new Point(layout.LowerSlot.OriginalPoint.X, (PointsTemp[0] as Point).Y, layout.LowerSlot.OriginalPoint.Z);
+                if (layout.LowerSlot.StartPoint != null) {
+                    if (layout.LowerSlot.EndPoint != null) {
+                        Point OriginalPoint = new Point(layout.LowerSlot.StartPoint.X, (PointsTemp[0] as Point).Y, layout.LowerSlot.StartPoint.Z);
                         if (selected_points.Contains(OriginalPoint)) {
                             foreach (Point Pt in selected_points) {
-                                if (Compare.EQ(Pt.Z, layout.LowerSlot.OriginalPoint.Z)) {
-                                    Pt.Z = layout.LowerSlot.ReplacementPoint.Z;
+                                if (Compare.EQ(Pt.Z, layout.LowerSlot.StartPoint.Z)) {
+                                    Pt.Z = layout.LowerSlot.EndPoint.Z;
                                 }
                             }
                         }
@@ -235,13 +235,13 @@ namespace CS_Bricks_on_wall_Net_m004 {
                     bottom_points.Insert(0, PointsTemp[i]);
                     bottom_started = false;
 
-                    if (layout.LowerSlot.OriginalPoint != null) {
-                        if (layout.LowerSlot.ReplacementPoint != null) {
-                            Point OriginalPoint = new Point(layout.LowerSlot.OriginalPoint.X, (PointsTemp[0] as Point).Y, layout.LowerSlot.OriginalPoint.Z);
+                    if (layout.LowerSlot.StartPoint != null) {
+                        if (layout.LowerSlot.EndPoint != null) {
+                            Point OriginalPoint = new Point(layout.LowerSlot.StartPoint.X, (PointsTemp[0] as Point).Y, layout.LowerSlot.StartPoint.Z);
                             if (bottom_points.Contains(OriginalPoint)) {
                                 foreach (Point Pt in bottom_points) {
-                                    if (Compare.EQ(Pt.Z, layout.LowerSlot.OriginalPoint.Z)) {
-                                        Pt.Z = layout.LowerSlot.ReplacementPoint.Z;
+                                    if (Compare.EQ(Pt.Z, layout.LowerSlot.StartPoint.Z)) {
+                                        Pt.Z = layout.LowerSlot.EndPoint.Z;
                                     }
                                 }
                             }

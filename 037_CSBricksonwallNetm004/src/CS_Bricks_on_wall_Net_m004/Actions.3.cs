@@ -205,7 +205,7 @@ namespace CS_Bricks_on_wall_Net_m004
             {
                 // Each point is aligned to the solid in place, so the caller's point objects are
                 // changed as well.
-                AlignPointToSolid(point, solid, true);
+                MovePointToLimits(point, solid, true);
                 usedPoints.Add(point);
                 Point source = point;
                 // Every contour point is moved onto the same Y, which makes the plate flat on the
@@ -390,7 +390,7 @@ namespace CS_Bricks_on_wall_Net_m004
             double originalX = point.X;
             bool isCorner = false;
             bool cornerFlag, hasLimits;
-            GetLimitFlags(isUpper, out cornerFlag, out hasLimits);
+            GetCornerFlags(isUpper, out cornerFlag, out hasLimits);
             double edgeX = layout.RightLimit;
             double brickLength = settings.UpperLength;
             double mortarWidth = settings.MortarWidth1;
@@ -475,11 +475,11 @@ namespace CS_Bricks_on_wall_Net_m004
             // moved past that slot to its end X.
             if (layout.LeftLowerSlots != null && layout.LeftUpperSlots != null)
             {
-                foreach (Opening lowerSlot in layout.LeftLowerSlots)
+                foreach (DoorOpeningLayout.OpeningBound lowerSlot in layout.LeftLowerSlots)
                 {
                     if (lowerSlot.StartPoint != null && lowerSlot.EndPoint != null)
                     {
-                        foreach (Opening upperSlot in layout.LeftUpperSlots)
+                        foreach (DoorOpeningLayout.OpeningBound upperSlot in layout.LeftUpperSlots)
                         {
                             if (upperSlot.StartPoint != null && upperSlot.EndPoint != null && Compare.EQ(point.X, lowerSlot.StartPoint.X) && Compare.GE(point.Z, lowerSlot.StartPoint.Z) && Compare.LE(point.Z, upperSlot.StartPoint.Z))
                             {

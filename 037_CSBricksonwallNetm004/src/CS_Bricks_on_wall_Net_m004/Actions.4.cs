@@ -22,9 +22,9 @@ namespace CS_Bricks_on_wall_Net_m004
 
             bool bIsSlipBrick = false;
             bool mBIsMultiCellCo1, bIsMultiCellCo2;
-            // Both flags come from mw; only mBIsMultiCellCo1 decides below whether the X limits
+            // Both flags come from GetCornerFlags; only mBIsMultiCellCo1 decides below whether the X limits
             // come from the layout or from the wall solid's extents.
-            this.mw(IsCoTopLine, out mBIsMultiCellCo1, out bIsMultiCellCo2);
+            this.GetCornerFlags(IsCoTopLine, out mBIsMultiCellCo1, out bIsMultiCellCo2);
 
             double cordXNext = layout.LeftLimit;
             double height = (double)settings.UpperLength;
@@ -453,7 +453,7 @@ namespace CS_Bricks_on_wall_Net_m004
 
                     FindOpeningEdgeX(IsOverWall, ref fPBrickptEdit, ref endpoint, endPoint, udGap, BrickAlignment.Wall, mortar);
 
-                    na(Math.Abs(endpoint.X - fPBrickptEdit.X), Math.Abs(endPoint.X - fPBrickptEdit.X), kaydirilanfPBrickptEdit, kaydirilanEndpoint, startPoint, beamPlane, Tekla.Structures.Model.Position.DepthEnum.FRONT, IsOverWall, udGap,
+                    CreateCornerBrick(Math.Abs(endpoint.X - fPBrickptEdit.X), Math.Abs(endPoint.X - fPBrickptEdit.X), kaydirilanfPBrickptEdit, kaydirilanEndpoint, startPoint, beamPlane, Tekla.Structures.Model.Position.DepthEnum.FRONT, IsOverWall, udGap,
                         WallPart, RoofBrick, EmbeddedResourceLoader.LookupString(21706), kaydirilanfPBrickptEdit.Z, cordXNext);
 
                     pnt.X = wallX;
@@ -834,7 +834,7 @@ namespace CS_Bricks_on_wall_Net_m004
 
                 FindOpeningEdgeX(isFrontBrick, ref fPBrickptEdit2, ref endpoint2, endPoint, udGap2, BrickAlignment.Field, mortar);
 
-                na(Math.Abs(endpoint2.X - fPBrickptEdit2.X),
+                CreateCornerBrick(Math.Abs(endpoint2.X - fPBrickptEdit2.X),
                                             Math.Abs(endPoint.X - fPBrickptEdit2.X), kaydirilanfPBrickptEdit, kaydirilanEndpoint, startPoint,
                                             beamPlane2,
                                             Tekla.Structures.Model.Position.DepthEnum.BEHIND, isFrontBrick, udGap2, WallPart, true, EmbeddedResourceLoader.LookupString(21706), kaydirilanfPBrickptEdit.Z, cordXNext);
@@ -877,9 +877,9 @@ namespace CS_Bricks_on_wall_Net_m004
                 height = (double)settings.UpperLength;
                 brickLength = (double)settings.BrickPartLength1;
 
-                // When ll is false, the part length becomes half a brick less, giving the
+                // When IsFullStartBrick is false, the part length becomes half a brick less, giving the
                 // half-bond stagger. If that goes negative, half a brick is added instead.
-                if (!this.ll(pnt, WallPart, isFrontBrick))
+                if (!this.IsFullStartBrick(pnt, WallPart, isFrontBrick))
                 {
                     number2 = brickLength - (height / 2) - (mortar / 2);
                     if (Compare.LT(number2, 0))
@@ -908,7 +908,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 mortar = (double)settings.MortarWidth2;
                 height = (double)settings.BottomLength;
                 brickLength = (double)settings.BrickPartLength2;
-                if (!this.ll(pnt, WallPart, isFrontBrick))
+                if (!this.IsFullStartBrick(pnt, WallPart, isFrontBrick))
                 {
 
                     number2 = brickLength - (height / 2) - (mortar / 2);
@@ -1007,10 +1007,10 @@ namespace CS_Bricks_on_wall_Net_m004
 
 
                 ArrayList temparr = new ArrayList();
-                // ko runs on the points before scanning. Each group then starts at one point on
+                // RemoveRedundantPoints runs on the points before scanning. Each group then starts at one point on
                 // the top height and ends at the next point on the top height that has a point off
                 // it between them.
-                ko(pointist);
+                RemoveRedundantPoints(pointist);
                 foreach (Tekla.Structures.Geometry3d.Point pntturl in pointist)
                 {
                     // Two points in a row on the top height do not close a group. The second point

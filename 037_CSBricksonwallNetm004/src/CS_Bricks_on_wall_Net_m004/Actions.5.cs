@@ -107,10 +107,10 @@ namespace CS_Bricks_on_wall_Net_m004
       bool isUpper
     )
     {
-      // orderedPoints and reducedPoints are the same list object as points, not copies, so ko and
+      // orderedPoints and reducedPoints are the same list object as points, not copies, so RemoveRedundantPoints and
       // RemoveCollinearPoints reorder and shrink the caller's list in place.
       ArrayList orderedPoints = points;
-      this.ko ( orderedPoints );
+      this.RemoveRedundantPoints ( orderedPoints );
       ArrayList reducedPoints = points;
       this.RemoveCollinearPoints ( reducedPoints );
       bool defaultOrientation = true;
@@ -241,7 +241,7 @@ namespace CS_Bricks_on_wall_Net_m004
         }
       }
       // order points
-      this.ko ( points );
+      this.RemoveRedundantPoints ( points );
       foreach
       (
         Tekla.Structures.Geometry3d.Point point in  points
@@ -250,14 +250,14 @@ namespace CS_Bricks_on_wall_Net_m004
         contour.AddContourPoint ( new Tekla.Structures.Model.ContourPoint
           ( point, null ) );
       }
-      SurfaceTreatment treatment = this.kp ( part, contour, startPoint, endPoint, orientation, width, false, isUpper );
+      SurfaceTreatment treatment = this.InsertSurfaceTreatment ( part, contour, startPoint, endPoint, orientation, width, false, isUpper );
       if ( treatment == null )
       {
         return null;
       }
       // for surface orientation
       treatment.Delete ( );
-      treatment = this.kp ( part, contour, startPoint, endPoint, orientation, width, false, isUpper );
+      treatment = this.InsertSurfaceTreatment ( part, contour, startPoint, endPoint, orientation, width, false, isUpper );
       if ( treatment == null )
       {
         return null;
@@ -285,14 +285,14 @@ namespace CS_Bricks_on_wall_Net_m004
           Tekla.Structures.Geometry3d.Point polygonPoint in  polygonPoints
         )
         {
-          this.kl ( solid, polygonPoint, isUpper );
+          this.AdjustPoint ( solid, polygonPoint, isUpper );
         }
         foreach
         (
           Tekla.Structures.Geometry3d.Point copiedPoint in  contourCopy
         )
         {
-          this.kl ( solid, copiedPoint, isUpper );
+          this.AdjustPoint ( solid, copiedPoint, isUpper );
         }
         // Trimming runs only with a non-zero OutInclinedLine and the plugin enabled.
         // TrimInclinedCorners repeats both checks itself.
@@ -309,11 +309,11 @@ namespace CS_Bricks_on_wall_Net_m004
           Tekla.Structures.Geometry3d.Point polygonPoint in  polygonPoints
         )
         {
-          this.kl ( solid, polygonPoint, isUpper );
+          this.AdjustPoint ( solid, polygonPoint, isUpper );
         }
         foreach ( Tekla.Structures.Geometry3d.Point copiedPoint in  contourCopy )
         {
-          this.kl ( solid, copiedPoint, isUpper );
+          this.AdjustPoint ( solid, copiedPoint, isUpper );
         }
         if ( pelnovel.Compare.NZ ( this.settings.OutInclinedLine ) && this.IsEnabled )
         {
@@ -372,7 +372,7 @@ namespace CS_Bricks_on_wall_Net_m004
         return null;
       }
       // changes depending on plate's orientation
-      bool orientationValid = this.km ( updatedContour, treatment );
+      bool orientationValid = this.HasSameDirection ( updatedContour, treatment );
       if ( treatment == null )
       {
         return null;
@@ -383,7 +383,7 @@ namespace CS_Bricks_on_wall_Net_m004
           this.model.SelectModelObject ( treatment.Identifier )
             as SurfaceTreatment;
         // An origin strictly inside the solid's Y range means the treatment sits inside the wall
-        // rather than on a face, so the orientation counts as invalid even when km accepted it.
+        // rather than on a face, so the orientation counts as invalid even when HasSameDirection accepted it.
         double originY = ( selected.GetCoordinateSystem ( ) ).Origin.Y;
         if ( pelnovel.Compare.GT ( originY, solid.MinimumPoint.Y ) && pelnovel.Compare.LT ( originY, solid.MaximumPoint.Y ) )
         {
@@ -398,7 +398,7 @@ namespace CS_Bricks_on_wall_Net_m004
         // delete
         this.ShiftToBrickJoint ( ref startPoint, ref endPoint, part, isUpper );
         treatment.Delete ( );
-        treatment = this.kp ( part, contour, endPoint, startPoint, orientation, width, true, isUpper );
+        treatment = this.InsertSurfaceTreatment ( part, contour, endPoint, startPoint, orientation, width, true, isUpper );
         if ( treatment == null )
         {
           return null;
@@ -421,7 +421,7 @@ namespace CS_Bricks_on_wall_Net_m004
         {
           upperName = EmbeddedResourceLoader.LookupString ( 21548 );
         }
-        this.ks ( isUpper, treatment, upperName );
+        this.SetSurfaceProperties ( isUpper, treatment, upperName );
       }
       else
       {
@@ -430,7 +430,7 @@ namespace CS_Bricks_on_wall_Net_m004
         {
           lowerName = EmbeddedResourceLoader.LookupString ( 21548 );
         }
-        this.ks ( isUpper, treatment, lowerName );
+        this.SetSurfaceProperties ( isUpper, treatment, lowerName );
       }
       return treatment;
     }

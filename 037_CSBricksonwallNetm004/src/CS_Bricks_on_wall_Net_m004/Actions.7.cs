@@ -229,8 +229,8 @@ namespace CS_Bricks_on_wall_Net_m004
                 switch (item.Key)
                 {
                     case 1:
-                        LayBrickCourse(item.Value, part, true, true, 0.0);
-                        LayBrickCourse(item.Value, part, false, true, 0.0);
+                        InsertCourseBricks(item.Value, part, true, true, 0.0);
+                        InsertCourseBricks(item.Value, part, false, true, 0.0);
                         break;
                     case 2:
                         PlaceBrickRow(item.Value, part, true, true, 0.0);
@@ -253,8 +253,8 @@ namespace CS_Bricks_on_wall_Net_m004
                         LayBrickRow(item.Value, part, false, true, 0.0);
                         break;
                     case 7:
-                        LayBrickCourseEdge(item.Value, part, true, true, 0.0);
-                        LayBrickCourseEdge(item.Value, part, false, true, 0.0);
+                        CreateBricks(item.Value, part, true, true, 0.0);
+                        CreateBricks(item.Value, part, false, true, 0.0);
                         break;
                     case 8:
                         PlaceBricks(item.Value, part, true, true, 0.0);
@@ -271,8 +271,8 @@ namespace CS_Bricks_on_wall_Net_m004
                 switch (item2.Key)
                 {
                     case 1:
-                        LayBrickCourse(item2.Value, part, true, false, 0.0);
-                        LayBrickCourse(item2.Value, part, false, false, 0.0);
+                        InsertCourseBricks(item2.Value, part, true, false, 0.0);
+                        InsertCourseBricks(item2.Value, part, false, false, 0.0);
                         break;
                     case 2:
                         PlaceBrickRow(item2.Value, part, true, false, 0.0);
@@ -295,8 +295,8 @@ namespace CS_Bricks_on_wall_Net_m004
                         LayBrickRow(item2.Value, part, false, false, 0.0);
                         break;
                     case 7:
-                        LayBrickCourseEdge(item2.Value, part, true, false, 0.0);
-                        LayBrickCourseEdge(item2.Value, part, false, false, 0.0);
+                        CreateBricks(item2.Value, part, true, false, 0.0);
+                        CreateBricks(item2.Value, part, false, false, 0.0);
                         break;
                     case 8:
                         PlaceBricks(item2.Value, part, true, false, 0.0);
@@ -340,7 +340,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 }
                 if (layout.LeftLowerSlots != null)
                 {
-                    foreach (BrickGeometry.Opening item3 in layout.LeftLowerSlots)
+                    foreach (DoorOpeningLayout.OpeningBound item3 in layout.LeftLowerSlots)
                     {
                         // Matching is done on rounded whole units. The original Z of item2 is used
                         // here because point.Z may already be moved to BottomLimit. A match jumps

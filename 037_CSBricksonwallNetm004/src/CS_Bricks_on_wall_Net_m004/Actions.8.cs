@@ -71,24 +71,24 @@ namespace CS_Bricks_on_wall_Net_m004
 
                 // A point that lands exactly on a slot start is moved to the slot end. Both slot
                 // points must be set.
-                if (layout.RightSlot.akk != null)
+                if (layout.RightSlot.StartPoint != null)
                 {
-                    if (layout.RightSlot.akl != null)
+                    if (layout.RightSlot.EndPoint != null)
                     {
-                        if (Compare.EQ(TargetPoint.X, layout.RightSlot.akk.X))
+                        if (Compare.EQ(TargetPoint.X, layout.RightSlot.StartPoint.X))
                         {
-                            TargetPoint.X = layout.RightSlot.akl.X;
+                            TargetPoint.X = layout.RightSlot.EndPoint.X;
                         }
                     }
                 }
 
-                if (layout.UpperSlot.akk != null)
+                if (layout.UpperSlot.StartPoint != null)
                 {
-                    if (layout.UpperSlot.akl != null)
+                    if (layout.UpperSlot.EndPoint != null)
                     {
-                        if (Compare.EQ(TargetPoint.Z, layout.UpperSlot.akk.Z))
+                        if (Compare.EQ(TargetPoint.Z, layout.UpperSlot.StartPoint.Z))
                         {
-                            TargetPoint.Z = layout.UpperSlot.akl.Z;
+                            TargetPoint.Z = layout.UpperSlot.EndPoint.Z;
                         }
                     }
                 }

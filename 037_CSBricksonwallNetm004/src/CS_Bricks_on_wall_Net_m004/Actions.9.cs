@@ -31,7 +31,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 }
                 bool snapToLimit;
                 bool cornerOption;
-                GetCornerOptions(isUpper, out snapToLimit, out cornerOption);
+                GetCornerFlags(isUpper, out snapToLimit, out cornerOption);
                 // Remainder pass. With offset 240 and mortar width 10, a point at X 5000 moves to
                 // 4750, so the next brick starts one head joint past the previous one.
                 if (Compare.NZ(offset))
@@ -238,7 +238,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 CopyPoint(brickEnd, ref clippedEnd);
                 FindOpeningEdgeX(isUpper, ref clippedStart, ref clippedEnd, start, height, BrickAlignment.Right, mortarWidth);
                 bool isInside = true;
-                isInside = IsBrickInsideWall(wall, brickStart, brickEnd, isInside, height, false, original);
+                isInside = FitBrickToWall(wall, brickStart, brickEnd, isInside, height, false, original);
                 // Corner bricks are handled in the branch below and are never created as plain
                 // bricks here.
                 if (Compare.LE(brickEnd.X, brickStart.X) && isInside && !cornerBrick)
@@ -491,7 +491,7 @@ namespace CS_Bricks_on_wall_Net_m004
                     // Type 3 additionally gets the corner cut.
                     if (brickType == 3)
                     {
-                        ApplyCornerCut(wall, alignToJoints, fillRemainder, solid, point, isUpper, brickLength, mortarWidth, brickStart, brickEnd, true);
+                        InsertBricksUnderMoment(wall, alignToJoints, fillRemainder, solid, point, isUpper, brickLength, mortarWidth, brickStart, brickEnd, true);
                     }
                 }
                 ClipRowIntersection(isUpper, ref brickStart, ref brickEnd, original, height, BrickAlignment.Middle);
@@ -601,7 +601,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 }
                 bool snapToLimit;
                 bool cornerOption;
-                GetCornerOptions(isUpper, out snapToLimit, out cornerOption);
+                GetCornerFlags(isUpper, out snapToLimit, out cornerOption);
                 if (Compare.EQ(point.X, solid.MaximumPoint.X) && snapToLimit)
                 {
                     point.X = layout.LeftLimit;
@@ -794,7 +794,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 bool isInside = true;
                 if (checkInside && !fillRemainder)
                 {
-                    isInside = IsBrickInsideWall(wall, brickStart, brickEnd, isInside, height, true, original);
+                    isInside = FitBrickToWall(wall, brickStart, brickEnd, isInside, height, true, original);
                 }
                 // On a first pass, an end that reached the point on a short brick is reset to a
                 // full length. On a remainder pass, a full length is used only if it stays within

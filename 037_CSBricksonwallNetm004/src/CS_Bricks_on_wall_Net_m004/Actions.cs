@@ -10,6 +10,7 @@ using Tekla.Structures.Model.UI;
 using Tekla.Structures.Plugins;
 using Tekla.Structures.Dialog;
 using Tekla.Structures.Catalogs;
+using Model = Tekla.Structures.Model.Model;
 
 namespace CS_Bricks_on_wall_Net_m004
 {
@@ -44,7 +45,7 @@ namespace CS_Bricks_on_wall_Net_m004
 
         System.Collections.ArrayList allContours;
         System.Collections.ArrayList innerContour;
-        internal BrickGeometry layout;
+        internal DoorOpeningLayout layout;
         public List<Tekla.Structures.Model.Beam> BrickListType1 = new List<Tekla.Structures.Model.Beam>();
         public List<Tekla.Structures.Model.Beam> BrickListType2 = new List<Tekla.Structures.Model.Beam>();
         public List<Tekla.Structures.Model.Beam> SecondBrickListType1 = new List<Tekla.Structures.Model.Beam>();
@@ -110,7 +111,7 @@ namespace CS_Bricks_on_wall_Net_m004
             {
                 // If the pick is cancelled, the exception is swallowed and an empty list is
                 // returned, which makes Run stop without creating anything.
-                Tekla.Structures.Model.Object o = p.PickObject(Picker.PickObjectEnum.PICK_ONE_PART, StringLookup.LookupString(21694));
+                Tekla.Structures.Model.ModelObject o = p.PickObject(Picker.PickObjectEnum.PICK_ONE_PART, StringLookup.LookupString(21694));
                 InputDefinition id = new InputDefinition(o.Identifier);
                 i.Add(id);
             }
@@ -191,7 +192,7 @@ namespace CS_Bricks_on_wall_Net_m004
                         // points.
                         innerContour.AddRange(lm[0] as System.Collections.ArrayList);
 
-                        layout = new BrickGeometry(p, settings, lm[0] as System.Collections.ArrayList, lm);
+                        layout = new DoorOpeningLayout(p, settings, lm[0] as System.Collections.ArrayList, lm);
 
                         upperSurfaces = null;
                         bottomSurfaces = null;
@@ -208,14 +209,14 @@ namespace CS_Bricks_on_wall_Net_m004
                         IsFlipped = settings.CornerTypeBrick;
 
                         // obsluga wykrylo otworow w scianie
-                        mz(p, lm, ref ly, true);
+                        ClassifyContourCorners(p, lm, ref ly, true);
 
                         IntersectScanLine(p);
 
                         // if wall1 is divided than the main wall is chosen to check if holes intersect with it
                         if (lm.Count > 1)
                         {
-                            mz(p, lm, ref ly, false);
+                            ClassifyContourCorners(p, lm, ref ly, false);
 
                             // When the wall is divided, the points are shifted by the second hole
                             // map before the outer plate is made.
@@ -356,7 +357,7 @@ namespace CS_Bricks_on_wall_Net_m004
                         #endregion
 
                         // metoda labelujaca belke - wym¿dd oraz numer z rekordu
-                        new BrickLayoutWriter(p, settings, this);
+                        new BrickCounter(p, settings, this);
 
                         if (contourPlates.Count > 0)
                         {
@@ -484,8 +485,8 @@ namespace CS_Bricks_on_wall_Net_m004
                             foreach (Point point in mainSurfacesPolygonList[i].Points)
                             {
                                 // A colliding wall polygon counts as covered only when every one
-                                // of its points passes lo.
-                                if (lo(originalHoleInNewCoordinatesSystem, point, true))
+                                // of its points passes IsPointInPolygon.
+                                if (IsPointInPolygon(originalHoleInNewCoordinatesSystem, point, true))
                                     numOfIntersectionPointsBetweenPolygons++;
                             }
                         }
@@ -730,7 +731,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 }
             }
 
-            ko(newPointsInWall);
+            RemoveRedundantPoints(newPointsInWall);
 
             return newPointsInWall;
         }

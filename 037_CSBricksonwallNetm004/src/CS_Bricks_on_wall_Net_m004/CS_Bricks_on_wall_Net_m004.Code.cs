@@ -35,7 +35,19 @@ namespace CS_Bricks_on_wall_Net_m004
         {
             Plain,
             Corner,
-            Inner
+            Inner,
+            // Row searches (FindClosestRow): the nearest row above, below, or on either side.
+            Difference,
+            Integral,
+            DiffFromCentre,
+            Upper = Difference,
+            Lower = Integral,
+            Center = DiffFromCentre,
+            Middle = DiffFromCentre,
+            Left = DiffFromCentre,
+            Right = DiffFromCentre,
+            Wall = DiffFromCentre,
+            Field = DiffFromCentre
         }
 
         #region ClassMethods

@@ -12,6 +12,7 @@ using Tekla.Structures.Dialog;
 using Tekla.Structures.Dialog.UIControls;
 using Tekla.Structures.Model.UI;
 using pelnovel;
+using Settings = Tekla.Structures.Datatype.Settings;
 namespace CS_Bricks_on_wall_Net_m004
 {
     public partial class CS_Bricks_on_wall_m004 : PluginFormBase
