@@ -356,14 +356,14 @@ namespace CS_Slab_Bars_Net_m018
 			this.AddField(bottom, "Bar type", "BarTypeBott", this.Choice(this.ComboBox9, 1, "Mesh", "Bars"), this.CheckBox25, "Integer");
 			this.AddField(bottom, "Primary grade", "BottGradePri", this.TextBox7, this.CheckBox11, "String");
 			this.AddField(bottom, "Primary size", "BottDiaPri", this.TextBox8, this.CheckBox12, "String");
-			this.AddCatalog(bottom, this.Catalog2, this.PushPrimaryToCatalog, this.PullPrimaryFromCatalog);
+			this.AddCatalog(bottom, "Catalog2", this.Catalog2, this.PushPrimaryToCatalog, this.PullPrimaryFromCatalog);
 			this.AddField(bottom, "Primary spacing by", "SpacTypBotPri", this.Choice(this.ComboBox4, 0, "Spacing", "Number"), this.CheckBox10, "Integer");
 			this.AddField(bottom, "Primary spacing", "SpacBarsBottPri", this.TextBox6, this.CheckBox9, "Distance");
 			this.AddField(bottom, "Primary number", "NumberBarsBottPri", this.TextBox5, this.CheckBox8, "Integer");
 			this.AddField(bottom, "Secondary bars", "DefineSecBott", this.Choice(this.ComboBox5, 0, "Own settings", "As primary"), this.CheckBox15, "Integer");
 			this.AddField(bottom, "Secondary grade", "BottGradeSec", this.TextBox3, this.CheckBox6, "String");
 			this.AddField(bottom, "Secondary size", "BottDiaSec", this.TextBox4, this.CheckBox7, "String");
-			this.AddCatalog(bottom, this.Catalog1, this.PushSecondaryToCatalog, this.PullSecondaryFromCatalog);
+			this.AddCatalog(bottom, "Catalog1", this.Catalog1, this.PushSecondaryToCatalog, this.PullSecondaryFromCatalog);
 			this.AddField(bottom, "Secondary spacing by", "SpacTypBotSec", this.Choice(this.ComboBox3, 0, "Spacing", "Number"), this.CheckBox5, "Integer");
 			this.AddField(bottom, "Secondary spacing", "SpacBarsBottSec", this.TextBox2, this.CheckBox4, "Distance");
 			this.AddField(bottom, "Secondary number", "NumberBarsBottSec", this.TextBox1, this.CheckBox3, "Integer");
@@ -379,14 +379,14 @@ namespace CS_Slab_Bars_Net_m018
 			this.AddField(top, "Top settings", "TopAsBott", this.Choice(this.ComboBox2, 1, "As bottom", "Own settings"), this.CheckBox1, "Integer");
 			this.AddField(top, "Primary grade", "TopGradePri", this.TextBox15, this.CheckBox23, "String");
 			this.AddField(top, "Primary size", "TopDiaPri", this.TextBox16, this.CheckBox24, "String");
-			this.AddCatalog(top, this.Catalog4, this.PushTertiaryToCatalog, this.PullTertiaryFromCatalog);
+			this.AddCatalog(top, "Catalog4", this.Catalog4, this.PushTertiaryToCatalog, this.PullTertiaryFromCatalog);
 			this.AddField(top, "Primary spacing by", "SpacTypTopPri", this.Choice(this.ComboBox8, 0, "Spacing", "Number"), this.CheckBox22, "Integer");
 			this.AddField(top, "Primary spacing", "SpacBarsTopPri", this.TextBox14, this.CheckBox21, "Distance");
 			this.AddField(top, "Primary number", "NumberBarsTopPri", this.TextBox10, this.CheckBox14, "Integer");
 			this.AddField(top, "Secondary bars", "DefineSecTop", this.Choice(this.ComboBox7, 0, "Own settings", "As primary"), this.CheckBox20, "Integer");
 			this.AddField(top, "Secondary grade", "TopGradeSec", this.TextBox12, this.CheckBox18, "String");
 			this.AddField(top, "Secondary size", "TopDiaSec", this.TextBox13, this.CheckBox19, "String");
-			this.AddCatalog(top, this.Catalog3, this.PushQuaternaryToCatalog, this.PullQuaternaryFromCatalog);
+			this.AddCatalog(top, "Catalog3", this.Catalog3, this.PushQuaternaryToCatalog, this.PullQuaternaryFromCatalog);
 			this.AddField(top, "Secondary spacing by", "SpacTypTopSec", this.Choice(this.ComboBox6, 0, "Spacing", "Number"), this.CheckBox17, "Integer");
 			this.AddField(top, "Secondary spacing", "SpacBarsTopSec", this.TextBox11, this.CheckBox16, "Distance");
 			this.AddField(top, "Secondary number", "NumberBarsTopSec", this.TextBox9, this.CheckBox13, "Integer");
@@ -399,7 +399,7 @@ namespace CS_Slab_Bars_Net_m018
 			this.InnerTabs.Controls.Add(this.InnerTab);
 			this.InnerTabs.Controls.Add(this.StirrupTab);
 			this.InnerTabs.Name = "InnerTabs";
-			this.InnerTabs.Size = new Size(600, 470);
+			this.InnerTabs.Size = new Size(600, 420);
 			FlowLayoutPanel barsPage = this.NewPage(this.RebarTab);
 			barsPage.Controls.Add(this.InnerTabs);
 			TableLayoutPanel shared = this.NewTable(barsPage, 3);
@@ -482,6 +482,8 @@ namespace CS_Slab_Bars_Net_m018
 			this.TabPage7.Text = "About";
 			this.TabPage7.Name = "TabPage7";
 			TableLayoutPanel about = this.NewTable(this.NewPage(this.TabPage7), 2);
+			this.Label67.Name = "Label67";
+			this.Label68.Name = "Label68";
 			this.Label69.Text = "Version";
 			this.Label71.Text = "Host version";
 			foreach (Label label in new[] { this.Label69, this.Label67, this.Label71, this.Label70, this.Label68 })
@@ -546,7 +548,7 @@ namespace CS_Slab_Bars_Net_m018
 			this.MainLayout.Controls.Add(this.MainTabs, 0, 1);
 			this.MainLayout.Controls.Add(this.ButtonLayout, 0, 2);
 
-			this.ClientSize = new Size(640, 720);
+			this.ClientSize = new Size(640, 660);
 			this.Controls.Add(this.MainLayout);
 			this.Name = "CSSlabBarsNetForm89";
 			this.Text = "CS_Slab_Bars_Net_m018";
@@ -645,9 +647,9 @@ namespace CS_Slab_Bars_Net_m018
 		}
 
 		/// <summary>A catalog button under its grade and size: its click hands the boxes' values over, its choice comes back.</summary>
-		private void AddCatalog(TableLayoutPanel table, Tekla.Structures.Dialog.UIControls.ReinforcementCatalog catalog, EventHandler push, EventHandler pull)
+		private void AddCatalog(TableLayoutPanel table, string name, Tekla.Structures.Dialog.UIControls.ReinforcementCatalog catalog, EventHandler push, EventHandler pull)
 		{
-			catalog.Name = "Catalog" + table.Controls.Count;
+			catalog.Name = name;
 			catalog.Click += push;
 			catalog.SelectionDone += pull;
 			table.Controls.Add(new Label());
