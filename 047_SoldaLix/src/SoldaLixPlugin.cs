@@ -181,84 +181,93 @@ namespace SoldaLix
                 hasPermission = security.ObtainPermission();
                 if (hasPermission)
                 {
-                    // A list from DefineInput in this session takes precedence; otherwise the
-                    // stored input, for example on a re-run, is read into the form.
-                    if (m_InputDefinition == null)
-                    {
-                        m_InputDefinition = input;
-                        m_form.ReadInput(m_InputDefinition);
-                    }
-                    if (m_form.IsValid)
-                    {
-                        Tekla.Structures.Drawing.View view = InputDefinitionFactory.GetView(m_InputDefinition[0]) as Tekla.Structures.Drawing.View;
-                        // More than two entries means at least one reinforcement object besides
-                        // the two points.
-                        if (m_InputDefinition.Count > 2)
-                        {
-                            Tekla.Structures.Drawing.ReinforcementGroup reinforcementGroup = null;
-                            Tekla.Structures.Drawing.ReinforcementSingle reinforcementSingle = null;
-                            List<RGMarking.rebGroup> rebarGroups = new List<RGMarking.rebGroup>();
-                            List<RGMarking.rebSingle> singleRebars = new List<RGMarking.rebSingle>();
-                            List<int> usedIds = new List<int>();
-
-                            // The loop stops before the last two entries, because those are the
-                            // start and end points.
-                            for (int i = 0; i < m_InputDefinition.Count - 2; i++)
-                            {
-                                if (InputDefinitionFactory.GetDrawingObject(m_InputDefinition[i]) is Tekla.Structures.Drawing.ReinforcementGroup)
-                                {
-                                    reinforcementGroup = InputDefinitionFactory.GetDrawingObject(m_InputDefinition[i]) as Tekla.Structures.Drawing.ReinforcementGroup;
-                                    // One ID list covers groups and singles, so an object selected
-                                    // twice is marked once.
-                                    if (!usedIds.Contains(reinforcementGroup.ModelIdentifier.ID))
-                                    {
-                                        RGMarking.rebGroup rebGroup = new RGMarking.rebGroup();
-                                        // The result is null if the model object is missing or is
-                                        // not a RebarGroup. The sort treats such entries as equal
-                                        // to any other.
-                                        rebGroup.rebarGroup = m_Model.SelectModelObject(reinforcementGroup.ModelIdentifier) as StCC.RebarGroup;
-                                        rebGroup.reinforcementGroup = reinforcementGroup;
-                                        rebarGroups.Add(rebGroup);
-                                        usedIds.Add(reinforcementGroup.ModelIdentifier.ID);
-                                    }
-                                }
-                                if (InputDefinitionFactory.GetDrawingObject(m_InputDefinition[i]) is Tekla.Structures.Drawing.ReinforcementSingle)
-                                {
-                                    reinforcementSingle = InputDefinitionFactory.GetDrawingObject(m_InputDefinition[i]) as Tekla.Structures.Drawing.ReinforcementSingle;
-                                    if (!usedIds.Contains(reinforcementSingle.ModelIdentifier.ID))
-                                    {
-                                        RGMarking.rebSingle rebSingle = new RGMarking.rebSingle();
-                                        rebSingle.reinforcementSingle = reinforcementSingle;
-                                        rebSingle.singleRebar = m_Model.SelectModelObject(reinforcementSingle.ModelIdentifier) as StCC.SingleRebar;
-                                        singleRebars.Add(rebSingle);
-                                        usedIds.Add(reinforcementSingle.ModelIdentifier.ID);
-                                    }
-                                }
-                            }
-
-                            // The points are taken by position from the end, matching the order
-                            // built in DefineInput.
-                            Point markStart = InputDefinitionFactory.GetPoint(m_InputDefinition[m_InputDefinition.Count - 2]);
-                            Point markEnd = InputDefinitionFactory.GetPoint(m_InputDefinition[m_InputDefinition.Count - 1]);
-                            // The comparers read the startPoint field, so it must be set before
-                            // sorting. After a re-run it would otherwise still hold a stale value
-                            // or null.
-                            startPoint = markStart;
-                            rebarGroups.Sort(new Comparison<RGMarking.rebGroup>(CompareRebarGroups));
-                            singleRebars.Sort(new Comparison<RGMarking.rebSingle>(CompareSingleRebars));
-
-                            RGMarking marking = new RGMarking();
-                            marking.RGMarkingInit(m_Model);
-                            setRGMarking(marking, view);
-                            marking.DrawRGMarking(view, markStart, markEnd, rebarGroups, singleRebars);
-                        }
-                    }
+                    MarkReinforcement(input);
                 }
             }
             catch (Exception)
             {
             }
             return true;
+        }
+
+        /// <summary>
+        /// The marking behind the licence check: the selected groups and single bars, nearest to
+        /// the start point first, marked between the two picked points.
+        /// </summary>
+        internal void MarkReinforcement(List<InputDefinition> input)
+        {
+            // A list from DefineInput in this session takes precedence; otherwise the
+            // stored input, for example on a re-run, is read into the form.
+            if (m_InputDefinition == null)
+            {
+                m_InputDefinition = input;
+                m_form.ReadInput(m_InputDefinition);
+            }
+            if (m_form.IsValid)
+            {
+                Tekla.Structures.Drawing.View view = InputDefinitionFactory.GetView(m_InputDefinition[0]) as Tekla.Structures.Drawing.View;
+                // More than two entries means at least one reinforcement object besides
+                // the two points.
+                if (m_InputDefinition.Count > 2)
+                {
+                    Tekla.Structures.Drawing.ReinforcementGroup reinforcementGroup = null;
+                    Tekla.Structures.Drawing.ReinforcementSingle reinforcementSingle = null;
+                    List<RGMarking.rebGroup> rebarGroups = new List<RGMarking.rebGroup>();
+                    List<RGMarking.rebSingle> singleRebars = new List<RGMarking.rebSingle>();
+                    List<int> usedIds = new List<int>();
+
+                    // The loop stops before the last two entries, because those are the
+                    // start and end points.
+                    for (int i = 0; i < m_InputDefinition.Count - 2; i++)
+                    {
+                        if (InputDefinitionFactory.GetDrawingObject(m_InputDefinition[i]) is Tekla.Structures.Drawing.ReinforcementGroup)
+                        {
+                            reinforcementGroup = InputDefinitionFactory.GetDrawingObject(m_InputDefinition[i]) as Tekla.Structures.Drawing.ReinforcementGroup;
+                            // One ID list covers groups and singles, so an object selected
+                            // twice is marked once.
+                            if (!usedIds.Contains(reinforcementGroup.ModelIdentifier.ID))
+                            {
+                                RGMarking.rebGroup rebGroup = new RGMarking.rebGroup();
+                                // The result is null if the model object is missing or is
+                                // not a RebarGroup. The sort treats such entries as equal
+                                // to any other.
+                                rebGroup.rebarGroup = m_Model.SelectModelObject(reinforcementGroup.ModelIdentifier) as StCC.RebarGroup;
+                                rebGroup.reinforcementGroup = reinforcementGroup;
+                                rebarGroups.Add(rebGroup);
+                                usedIds.Add(reinforcementGroup.ModelIdentifier.ID);
+                            }
+                        }
+                        if (InputDefinitionFactory.GetDrawingObject(m_InputDefinition[i]) is Tekla.Structures.Drawing.ReinforcementSingle)
+                        {
+                            reinforcementSingle = InputDefinitionFactory.GetDrawingObject(m_InputDefinition[i]) as Tekla.Structures.Drawing.ReinforcementSingle;
+                            if (!usedIds.Contains(reinforcementSingle.ModelIdentifier.ID))
+                            {
+                                RGMarking.rebSingle rebSingle = new RGMarking.rebSingle();
+                                rebSingle.reinforcementSingle = reinforcementSingle;
+                                rebSingle.singleRebar = m_Model.SelectModelObject(reinforcementSingle.ModelIdentifier) as StCC.SingleRebar;
+                                singleRebars.Add(rebSingle);
+                                usedIds.Add(reinforcementSingle.ModelIdentifier.ID);
+                            }
+                        }
+                    }
+
+                    // The points are taken by position from the end, matching the order
+                    // built in DefineInput.
+                    Point markStart = InputDefinitionFactory.GetPoint(m_InputDefinition[m_InputDefinition.Count - 2]);
+                    Point markEnd = InputDefinitionFactory.GetPoint(m_InputDefinition[m_InputDefinition.Count - 1]);
+                    // The comparers read the startPoint field, so it must be set before
+                    // sorting. After a re-run it would otherwise still hold a stale value
+                    // or null.
+                    startPoint = markStart;
+                    rebarGroups.Sort(new Comparison<RGMarking.rebGroup>(CompareRebarGroups));
+                    singleRebars.Sort(new Comparison<RGMarking.rebSingle>(CompareSingleRebars));
+
+                    RGMarking marking = new RGMarking();
+                    marking.RGMarkingInit(m_Model);
+                    setRGMarking(marking, view);
+                    marking.DrawRGMarking(view, markStart, markEnd, rebarGroups, singleRebars);
+                }
+            }
         }
 
         #endregion

@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using SoldaLix;
+using Tekla.Structures.Drawing.Tools;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// The plug-in on the top view (scale 20) of tests/047_SoldaLix.Tests/model.xml: a group of five bars
+// and a single bar selected, the marking line picked across them; results read back from model.xml.
+public class MarkingTests
+{
+    private const string Separator = "#14322";
+
+    private static string NewModel(Func<string, string> change = null)
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "soldalix-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        string model = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "model.xml"));
+        File.WriteAllText(Path.Combine(folder, "model.xml"), change == null ? model : change(model));
+        Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
+        return folder;
+    }
+
+    /// <summary>DefineInput, then the job behind the licence check; the view's new objects.</summary>
+    private static XElement[] Mark(string folder, StructuresData data)
+    {
+        var plugin = new SoldaLixPlugin(data);
+        plugin.MarkReinforcement(plugin.DefineInput());
+        new Tekla.Structures.Model.Model().CommitChanges();
+        return XDocument.Load(Path.Combine(folder, "model.xml")).Root.Element("drawing").Element("view").Elements("object").Skip(2).ToArray();
+    }
+
+    private static string[] Of(XElement[] objects, string type, params string[] members)
+    {
+        return objects.Where(o => (string)o.Attribute("type") == type)
+            .Select(o => string.Join(" | ", members.Select(m => (string)o.Attribute(m)))).ToArray();
+    }
+
+    [Fact]
+    public void BarsGetASymbolAndTickWhereTheLineCrossesThemAndTheirMarksAboveAndBelowTheBottomLine()
+    {
+        string folder = NewModel();
+
+        XElement[] objects = Mark(folder, new StructuresData { mark1Items = "2", mark2Items = "0", lineColor = 1,
+            imageListBox61 = 2, lineLengthBig = 5, lineLengthSmall = 2, symbolFile = "rebar", pointSymbol = 3, symbolHeight = 2 });
+
+        // Where the picked line crosses each bar, from the far end: a symbol and a tick 5 x 20 along the bar, 2 x 20 back.
+        Assert.Equal(new[] { "1500 250 0", "1500 200 0", "1500 100 0", "1500 0 0", "1500 -100 0", "1500 -200 0" },
+            Of(objects, "Symbol", "InsertionPoint"));
+        Assert.Contains("1600 -200 0 | 1460 -200 0", Of(objects, "Line", "StartPoint", "EndPoint"));
+        // The red line through the crossings, the bottom line from the end point as long as the widest text ("BOTTOM": 6 x 2.5 x 20).
+        Assert.Contains("1500 -200 0 | 1500 250 0 | Red", Of(objects, "Line", "StartPoint", "EndPoint", "Attributes.Line.Color"));
+        Assert.Contains("1500 700 0 | 1200 700 0", Of(objects, "Line", "StartPoint", "EndPoint"));
+        // Mark 1 (size) above the line, mark 2 (name) below it; the group's row outermost.
+        Assert.Equal(new[] { "12 | 1252.5 850 0", "BOTTOM | 1352.5 650 0", "16 | 1252.5 750 0", "EDGE | 1302.5 550 0" },
+            Of(objects, "Text", "TextString", "InsertionPoint"));
+    }
+
+    [Fact]
+    public void EqualBarsShareOneMarkWithTheirCountAndMarkThreeShowsThePulloutPicture()
+    {
+        // A second bar like the single one, 50 further out, also selected.
+        string folder = NewModel(m => m.Replace("<drawing", "<object type=\"SingleRebar\" id=\"13\" Father=\"1\" Name=\"EDGE\" Grade=\"B500\" Class=\"4\" Size=\"16\">"
+            + "<point value=\"100 300 0\"/><point value=\"2900 300 0\"/></object><drawing")
+            .Replace("</view>", "<object type=\"ReinforcementSingle\" id=\"104\" ModelIdentifier.ID=\"13\" selected=\"true\"/></view>"));
+
+        XElement[] objects = Mark(folder, new StructuresData { mark1Items = "2", mark3Items = "20.;0;0,0;0,0;1;0;1;1;0;0", mark3Dist = 2 });
+
+        // Mark 1 of the two rows: the count ahead of the equal bars' size, "x" being the hidden string #11818.
+        Assert.Equal(new[] { "12", "2#1181816" }, Of(objects, "Text", "TextString").Take(2));
+        // One pull-out picture, fixed at its point, beyond the line end.
+        Assert.Equal(new[] { "true | PointPlacing" }, Of(objects, "Mark", "Attributes.PlacingAttributes.IsFixed", "Attributes.PreferredPlacing"));
+    }
+}
