@@ -1,13 +1,19 @@
 // Part of the stand-in for the CAD host's API: temporary graphics in the model view. There is no
-// renderer here: drawing reports success and shows nothing.
+// renderer here: drawing reports success and shows nothing; the line segments drawn are kept, in
+// global coordinates, in DrawnLineSegments, the one place a run's temporary lines can be read.
+using System.Collections.Generic;
 using Tekla.Structures.Geometry3d;
 
 namespace Tekla.Structures.Model.UI
 {
     public class GraphicsDrawer
     {
+        /// <summary>The segments drawn in this process, in global coordinates, oldest first.</summary>
+        public static readonly List<LineSegment> DrawnLineSegments = new List<LineSegment>();
+
         public bool DrawLineSegment(Point point1, Point point2, Color color)
         {
+            DrawnLineSegments.Add(new LineSegment(ModelStore.ToGlobal.Transform(point1), ModelStore.ToGlobal.Transform(point2)));
             return true;
         }
 
