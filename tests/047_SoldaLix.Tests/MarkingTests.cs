@@ -76,4 +76,87 @@ public class MarkingTests
         // One pull-out picture, fixed at its point, beyond the line end.
         Assert.Equal(new[] { "true | PointPlacing" }, Of(objects, "Mark", "Attributes.PlacingAttributes.IsFixed", "Attributes.PreferredPlacing"));
     }
+
+    [Fact]
+    public void NothingSelectedInterruptsThePickAfterItsMessage()
+    {
+        NewModel(m => m.Replace(" selected=\"true\"", ""));
+
+        using (var closer = new ModalCloser())
+        {
+            Assert.Throws<PickerInterruptedException>(() => new SoldaLixPlugin(new StructuresData()).DefineInput());
+            Assert.Equal(1, closer.Closed);
+        }
+    }
+
+    [Fact]
+    public void RunnerStartIsRefusedByTheLicenceCheck()
+    {
+        string folder = NewModel();
+
+        using (var closer = new ModalCloser())
+        {
+            Assert.Equal(0, HostRunner.PluginRunner.Run(typeof(SoldaLixPlugin).Assembly, false));
+            closer.WaitFor(1);
+        }
+
+        Assert.Equal(2, XDocument.Load(Path.Combine(folder, "model.xml")).Root.Element("drawing").Element("view").Elements().Count());
+    }
+
+    private static T Field<T>(SoldaLixForm form, string name)
+    {
+        return (T)typeof(SoldaLixForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+    }
+
+    private static void Handler(SoldaLixForm form, string name)
+    {
+        typeof(SoldaLixForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+    }
+
+    /// <summary>Fills the text box of the next modal dialog and presses its OK.</summary>
+    private static void Answer(string text)
+    {
+        var timer = new Timer { Interval = 50 };
+        timer.Tick += (sender, e) =>
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+            if (dialog == null) return;
+            timer.Dispose();
+            dialog.Controls.OfType<TextBox>().Single().Text = text;
+            dialog.Controls.OfType<Button>().Single(b => b.Name == "okButton").PerformClick();
+        };
+        timer.Start();
+    }
+
+    [Fact]
+    public void MarkListEditsBuildTheStoredItemSequenceThatApplyWrites()
+    {
+        string folder = NewModel();
+        using (var form = new SoldaLixForm())
+        {
+            form.Show();
+            for (Timer load = Field<Timer>(form, "refreshTimer"); load.Enabled; ) Application.DoEvents();
+            ListBox items = Field<ListBox>(form, "mark1ItemsList"), list = Field<ListBox>(form, "mark1List");
+
+            items.SelectedIndex = 2;
+            Handler(form, "AddMark1Item");
+            items.SelectedIndex = 0;
+            Handler(form, "AddMark1Item");
+            list.SelectedIndex = 1;
+            Handler(form, "MoveMark1Up");
+            items.SelectedIndex = 15;
+            Answer("D");
+            Handler(form, "AddMark1Item");
+            Assert.Equal(new[] { "Name", "Size", "D" }, list.Items.Cast<string>());
+            list.SelectedIndex = 1;
+            Handler(form, "RemoveMark1Item");
+            Handler(form, "ApplyClick");
+
+            // Codes by the separator (#14322); the text item after its code and #14077.
+            string stored = "0" + Separator + "15#14077D";
+            Assert.Equal(new[] { "Name", "D" }, list.Items.Cast<string>());
+            Assert.Equal(stored, SoldaLixForm.mark1Items);
+            Assert.Contains("#14729=" + stored, File.ReadAllLines(Path.Combine(folder, "attributes", "SoldaLix.standard")));
+        }
+    }
 }
