@@ -21,7 +21,6 @@ using NetEnumerator = System.Collections.IEnumerator;
 
 using pelnovel;
 using pelnovel.Utility;
-using pelnovel.ModelObject;
 using pelnovel.User_Interface;
 
 using T3D = Tekla.Structures.Geometry3d;

@@ -6,7 +6,6 @@ using Math = System.Math;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Plugins;
-using pelnovel = PelnoVel.Functions;
 namespace TelnoVan
 {
     public partial class CsNetM063TubesInFloorSlabs : PluginBase

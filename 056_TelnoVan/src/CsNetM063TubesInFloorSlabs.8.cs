@@ -115,9 +115,9 @@ namespace TelnoVan
         private void BuildLevelChanges( double distance, List<Pipes> intersection, ref List<double> leftSide, ref List<double> rightSide, double startOffset, double endOffset, double numberOfSlices, Tekla.Structures.Geometry3d.Point outPut, Tekla.Structures.Geometry3d.Point drawPoint, ref ArrayList slopesArray, double helpValue )
         {
             // Both dimension lists are checked against startOffset; endOffset is not passed here.
-            IsEnd( leftSide, startOffset );
+            AllValuesEqual( leftSide, startOffset );
 
-            IsEnd( rightSide, startOffset );
+            AllValuesEqual( rightSide, startOffset );
 
             List<double> helpArray = new List<double>();
             double wholeLenth = 0;

@@ -96,7 +96,7 @@ namespace TelnoVan
                     Beam pipe = change.cuttedPipe as Beam;
                     pipe.Select();
                     double pipeDrop = Distance.PointToPoint(pipe.StartPoint, pipe.EndPoint) * slope;
-                    double thicknessOffset = jm(change.thickness);
+                    double thicknessOffset = GetSlopeOffset(change.thickness);
                     // When reversed, EndPoint is the upstream end and StartPoint the downstream
                     // end. The else branch below mirrors this logic with the ends swapped.
                     if (change.reverse)
@@ -345,7 +345,7 @@ namespace TelnoVan
                 firstIndex++;
             }
             int secondIndex = middleIndex;
-            jj(levelGroups, levelPoints, firstValues, secondValues, offset, firstIndex, secondIndex, resultLevels, startLevel, endLevel);
+            CalculateLevels(levelGroups, levelPoints, firstValues, secondValues, offset, firstIndex, secondIndex, resultLevels, startLevel, endLevel);
             // The computed inner levels are framed by the start and end levels, giving the list
             // one entry more than the number of groups.
             resultLevels.Insert(0, startLevel);

@@ -536,7 +536,7 @@ namespace TelnoVan
                 double dimsPlus20 = 0;
                 CutPipesThroughSlabs(ref pipes, ref dimsPlus20);
 
-                AdjustPipeSegments(ref pipes);
+                SortCuttedPipes(ref pipes);
                 double sol = dimsPlus20;
                 CollectIntersections(ref pipes);
 
