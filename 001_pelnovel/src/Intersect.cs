@@ -195,10 +195,21 @@ namespace pelnovel
             /// </summary>
             public List<Point> LineIntersect(TSM.Part part, Point point1, Point point2)
             {
+                return LineIntersect(GetFaces(part.GetSolid()), point1, point2);
+            }
+
+            /// <summary>The same for face loops as GetPartFacesPointsWithCuts gives them, each loop taken as a face.</summary>
+            public List<Point> LineIntersect(List<List<Point>> loops, Point point1, Point point2)
+            {
+                return LineIntersect(loops.ConvertAll(loop => new List<List<Point>> { loop }), point1, point2);
+            }
+
+            private static List<Point> LineIntersect(List<List<List<Point>>> faces, Point point1, Point point2)
+            {
                 Vector direction = new Vector(point2 - point1);
                 List<Point> result = new List<Point>();
                 if (direction.GetLength() <= 0.0) return result;
-                foreach (List<List<Point>> face in GetFaces(part.GetSolid()))
+                foreach (List<List<Point>> face in faces)
                 {
                     Vector normal = LoopNormal(face[0]);
                     double denominator = Vector.Dot(normal, direction);

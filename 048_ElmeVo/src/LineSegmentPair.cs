@@ -107,7 +107,22 @@ internal class LineSegmentPair
 		Inner,
 		Outer,
 		Center,
-		Custom
+		Custom,
+		// The faces the slicer makes, and the names the builders and spacings read them by: the
+		// start, middle (None) and end faces carry the horizontal bars, the cross face the vertical
+		// ones; the end face runs opposite to the start face.
+		Start,
+		End,
+		Cross,
+		Corner,
+		Middle = None,
+		Main = None,
+		Above = Start,
+		Below = End,
+		Opposite = End,
+		Vertical = Cross,
+		Top = Cross,
+		Bottom = Corner
 	}
 	public enum AlignKind
 	{
@@ -115,7 +130,15 @@ internal class LineSegmentPair
 		Top,
 		Bottom,
 		Middle,
-		Free
+		Free,
+		// The directions the slicer's faces run in, and the names the work plane reads them by.
+		NegativeY,
+		PositiveY,
+		NegativeX,
+		PositiveX,
+		Front = NegativeY,
+		Back = PositiveY,
+		Left = NegativeX
 	}
 	public LineSegmentPair()
 	{

@@ -1827,8 +1827,9 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                         }
                         else if (childEnumerator.Current != null)
                         {
-                            TSM.Boolean element6 = childEnumerator.Current as TSM.Boolean;
-                            element6.Father = wallOriginal;
+                            // The host's cut planes and fittings, each with its own Father.
+                            TSM.ModelObject element6 = childEnumerator.Current;
+                            if (element6 is TSM.CutPlane) ((TSM.CutPlane)element6).Father = wallOriginal; else if (element6 is TSM.Fitting) ((TSM.Fitting)element6).Father = wallOriginal;
                             element6.Insert();
                         }
                     }

@@ -7,6 +7,8 @@ using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 
 using pelnovel;
+using SpacingMode = RebarSpacing2.SpacingMode;
+using SideKind = LineSegmentPair.SideKind;
 
     static internal class RebarLayoutBuilder2
     {
@@ -42,18 +44,18 @@ using pelnovel;
                 // v1 and v2 are passed by ref, so they may come back swapped; all later reads of
                 // v1 and v2 see the aligned or swapped pair.
                 AlignSegments(ref v1, ref v2);
-                Solid WallSolid = v1.Settings.afo;
+                Solid WallSolid = v1.Settings.ModelSolid;
                 double InRod = v1.Distance;
                 double Diam = v1.TotalLength;
                 // The covers come from tables keyed by bar size, minus half a diameter, so they
                 // measure to the bar centre line.
-                double op_CL_Out = v1.Settings.blz.bnz[InRod] - (Diam / 2.0);
-                double op_CL_In = v1.Settings.blz.boa[InRod] - (Diam / 2.0);
+                double op_CL_Out = v1.Settings.StirrupSettings.OuterLegs[InRod] - (Diam / 2.0);
+                double op_CL_In = v1.Settings.StirrupSettings.InnerLegs[InRod] - (Diam / 2.0);
                 
                 double op_CL_Beams = v1.BaseLength;
                 double op_CL_Slab = v1.StartOffset;
                 double op_CL_Corner = v1.ExtraLength;
-                double op_size_Vert = v1.Settings.blz.bod[InRod];
+                double op_size_Vert = v1.Settings.StirrupSettings.BendingRadii[InRod];
 
                 double dist = Geo.GetDistanceBeetveenTwoPoints2D(v1.Segment.Point1, v1.Segment.Point2);
                 // The covers may not exceed the segment length less one diameter, so the legs
@@ -126,17 +128,17 @@ using pelnovel;
                 {
                     if (v1.Segment.StartIndex != 3 && v1.Segment.EndIndex != 3)
                     {
-                        // Outside corners, both ends are shifted along X by bkx (fixed pitch) or
-                        // bky, to the side chosen by IsCustom.
-                        if (v1.HasFixedPitch) { if (!v1.IsCustom) pts.X += v1.Settings.bkx; else pts.X -= v1.Settings.bkx; } else { if (!v1.IsCustom) pts.X += v1.Settings.bky; else pts.X -= v1.Settings.bky; }
+                        // Outside corners, both ends are shifted along X by CoverThicknessD (fixed pitch) or
+                        // CoverThicknessDH, to the side chosen by IsCustom.
+                        if (v1.HasFixedPitch) { if (!v1.IsCustom) pts.X += v1.Settings.CoverThicknessD; else pts.X -= v1.Settings.CoverThicknessD; } else { if (!v1.IsCustom) pts.X += v1.Settings.CoverThicknessDH; else pts.X -= v1.Settings.CoverThicknessDH; }
                     }
                 }
-                // These start flags and indexes pull the bar start in by blx along Y; corner bars
+                // These start flags and indexes pull the bar start in by ExtraBackOffset along Y; corner bars
                 // keep their full length.
                 if (v1.Segment.StartIndex == 0 || v1.Segment.StartIndex == 1 || (v1.Segment.StartIndex == -1 && (v1.Index == 1 || v1.Index == 2 || v1.Index == 3 || v1.Index == 4 || v1.Index == 5)))
                 {
                     if (!Bar_Corner && !Bar_Corner2)
-                        pts.Y += v1.Settings.blx;
+                        pts.Y += v1.Settings.ExtraBackOffset;
                 }
                 // The bottom bar lies one slab cover plus half a diameter above the solid's lowest
                 // Z.
@@ -149,7 +151,7 @@ using pelnovel;
                 {
                     if (v1.Segment.StartIndex != 3 && v1.Segment.EndIndex != 3)  
                     {
-                        if (v1.HasFixedPitch) { if (!v1.IsCustom) pte.X += v1.Settings.bkx; else pte.X -= v1.Settings.bkx; } else { if (!v1.IsCustom) pte.X += v1.Settings.bky; else pte.X -= v1.Settings.bky; }
+                        if (v1.HasFixedPitch) { if (!v1.IsCustom) pte.X += v1.Settings.CoverThicknessD; else pte.X -= v1.Settings.CoverThicknessD; } else { if (!v1.IsCustom) pte.X += v1.Settings.CoverThicknessDH; else pte.X -= v1.Settings.CoverThicknessDH; }
                     }
                 }
                 // This mirrors the start rule, except that index 6 applies here where index 5
@@ -157,7 +159,7 @@ using pelnovel;
                 if (v1.Segment.EndIndex == 0 || v1.Segment.EndIndex == 1 || (v1.Segment.EndIndex == -1 && (v1.Index == 1 || v1.Index == 2 || v1.Index == 3 || v1.Index == 4 || v1.Index == 6)))
                 {
                     if (!Bar_Corner && !Bar_Corner2)
-                        pte.Y -= v1.Settings.blx;
+                        pte.Y -= v1.Settings.ExtraBackOffset;
                 }
                 pte.Z = WallSolid.MinimumPoint.Z + op_CL_Slab + (Diam / 2.0);
                 pte.Z *= (double)v1.Rule.Scale;
@@ -174,18 +176,18 @@ using pelnovel;
                     if (v1.HasFixedPitch)
                     {
                         // The X shift is doubled in a spacing so the group still lands on the
-                        // positions. Example: spacing 200 with bkx 50 becomes 300 when the first
+                        // positions. Example: spacing 200 with CoverThicknessD 50 becomes 300 when the first
                         // position is mirrored, or 100 when the last is.
                         if (a[0].IsMirrored)
                         {
                             double v = (double)m_out.Spacings[0];
-                            v += (2 * v1.Settings.bkx);
+                            v += (2 * v1.Settings.CoverThicknessD);
                             m_out.Spacings[0] = v;
                         }
                         else if (a[a.Count - 1].IsMirrored)
                         {
                             double v = (double)m_out.Spacings[m_out.Spacings.Count - 1];
-                            v -= (2 * v1.Settings.bkx);
+                            v -= (2 * v1.Settings.CoverThicknessD);
                             m_out.Spacings[m_out.Spacings.Count - 1] = v;
                         }
                     }
@@ -194,13 +196,13 @@ using pelnovel;
                         if (a[0].IsMirrored)
                         {
                             double v = (double)m_out.Spacings[0];
-                            v += (2 * v1.Settings.bky);
+                            v += (2 * v1.Settings.CoverThicknessDH);
                             m_out.Spacings[0] = v;
                         }
                         else if (a[a.Count - 1].IsMirrored)
                         {
                             double v = (double)m_out.Spacings[m_out.Spacings.Count - 1];
-                            v -= (2 * v1.Settings.bky);
+                            v -= (2 * v1.Settings.CoverThicknessDH);
                             m_out.Spacings[m_out.Spacings.Count - 1] = v;
                         }
                     }
@@ -218,22 +220,22 @@ using pelnovel;
                 // Convert.ToInt32 rounds, e.g. 16.0 gives "16".
                 m_out.Size = Convert.ToInt32(InRod).ToString();
                 m_out.Grade = v1.NumberFormat;
-                m_out.Father = (Part)v1.Settings.bml; // Wall
+                m_out.Father = (Part)v1.Settings.SelectedPart; // Wall
                 m_out.FromPlaneOffset = 0;
 
                 if (!Bar_Corner && !Bar_Corner2)
                 {
-                    m_out.Class = v1.Settings.bma[4].awi(v1.Rule);
-                    m_out.Name = v1.Settings.bma[4].boh;
-                    m_out.NumberingSeries.Prefix = v1.Settings.bma[4].boj;
-                    m_out.NumberingSeries.StartNumber = v1.Settings.bma[4].bok;
+                    m_out.Class = v1.Settings.RebarSets[4].GetClass(v1.Rule);
+                    m_out.Name = v1.Settings.RebarSets[4].Name;
+                    m_out.NumberingSeries.Prefix = v1.Settings.RebarSets[4].Prefix;
+                    m_out.NumberingSeries.StartNumber = v1.Settings.RebarSets[4].StartNumber;
                 }
                 else
                 {
-                    m_out.Class = v1.Settings.bma[2].awi(v1.Rule);
-                    m_out.Name = v1.Settings.bma[2].boh;
-                    m_out.NumberingSeries.Prefix = v1.Settings.bma[2].boj;
-                    m_out.NumberingSeries.StartNumber = v1.Settings.bma[2].bok;
+                    m_out.Class = v1.Settings.RebarSets[2].GetClass(v1.Rule);
+                    m_out.Name = v1.Settings.RebarSets[2].Name;
+                    m_out.NumberingSeries.Prefix = v1.Settings.RebarSets[2].Prefix;
+                    m_out.NumberingSeries.StartNumber = v1.Settings.RebarSets[2].StartNumber;
                 }
 
                 m_out.RadiusValues.Add(op_size_Vert);
@@ -251,11 +253,11 @@ using pelnovel;
                         {
                             if (!Bar_Corner && !Bar_Corner2)
                             {
-                                m_out.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.bma[4].boi);
+                                m_out.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.RebarSets[4].Comment);
                             }
                             else
                             {
-                                m_out.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.bma[2].boi);
+                                m_out.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.RebarSets[2].Comment);
                             }
                             v1.Groups.Add(m_out);
                         }
@@ -331,18 +333,18 @@ using pelnovel;
                 }
                 po_inf.Points.Add(pti);
                 // pti is already in the polygon and is shifted after adding, so the added point
-                // moves by bly too. The start cap undoes this shift before using pti.
+                // moves by ExtraFrontOffset too. The start cap undoes this shift before using pti.
                 if (v1.Segment.StartIndex == 1 || (v1.Segment.StartIndex == -1 && (v1.Index == 3 || v1.Index == 4)))
                 {
                     if (!Bar_Corner && !Bar_Corner2)
-                        pti.Y += v1.Settings.bly;
+                        pti.Y += v1.Settings.ExtraFrontOffset;
                 }
                 po_inf.Points.Add(pti2);
-                // The same applies at the end: pti2 is shifted by bly after being added.
+                // The same applies at the end: pti2 is shifted by ExtraFrontOffset after being added.
                 if (v1.Segment.EndIndex == 1 || (v1.Segment.EndIndex == -1 && (v1.Index == 2 || v1.Index == 4)))
                 {
                     if (!Bar_Corner && !Bar_Corner2)
-                        pti2.Y -= v1.Settings.bly;
+                        pti2.Y -= v1.Settings.ExtraFrontOffset;
                 }
                 if (((v1.Index == 1 || v1.Index == 3 || v1.Index == 6) && v1.Segment.EndIndex == -1) || v1.Segment.EndIndex == 0)
                 {
@@ -362,27 +364,27 @@ using pelnovel;
 
                 m_inf.Size = Convert.ToInt32(InRod).ToString();
                 m_inf.Grade = v1.NumberFormat;
-                m_inf.Father = (Part)v1.Settings.bml; // Wall
+                m_inf.Father = (Part)v1.Settings.SelectedPart; // Wall
                 m_inf.FromPlaneOffset = 0; 
 
-                // bol in the selected settings decides whether the closed stirrup is straightened
+                // Unfold in the selected settings decides whether the closed stirrup is straightened
                 // into one long bar; corner bars never are.
                 bool rotateOverlap = false;
                 if (!Bar_Corner && !Bar_Corner2)
                 {
-                    m_inf.Class = v1.Settings.bma[3].awi(v1.Rule);
-                    m_inf.Name = v1.Settings.bma[3].boh;
-                    m_inf.NumberingSeries.Prefix = v1.Settings.bma[3].boj;
-                    m_inf.NumberingSeries.StartNumber = v1.Settings.bma[3].bok;
-                    rotateOverlap = v1.Settings.bma[3].bol;
+                    m_inf.Class = v1.Settings.RebarSets[3].GetClass(v1.Rule);
+                    m_inf.Name = v1.Settings.RebarSets[3].Name;
+                    m_inf.NumberingSeries.Prefix = v1.Settings.RebarSets[3].Prefix;
+                    m_inf.NumberingSeries.StartNumber = v1.Settings.RebarSets[3].StartNumber;
+                    rotateOverlap = v1.Settings.RebarSets[3].Unfold;
                 }
                 else
                 {
-                    m_inf.Class = v1.Settings.bma[2].awi(v1.Rule);
-                    m_inf.Name = v1.Settings.bma[2].boh;
-                    m_inf.NumberingSeries.Prefix = v1.Settings.bma[2].boj;
-                    m_inf.NumberingSeries.StartNumber = v1.Settings.bma[2].bok;
-                    rotateOverlap = v1.Settings.bma[2].bol;
+                    m_inf.Class = v1.Settings.RebarSets[2].GetClass(v1.Rule);
+                    m_inf.Name = v1.Settings.RebarSets[2].Name;
+                    m_inf.NumberingSeries.Prefix = v1.Settings.RebarSets[2].Prefix;
+                    m_inf.NumberingSeries.StartNumber = v1.Settings.RebarSets[2].StartNumber;
+                    rotateOverlap = v1.Settings.RebarSets[2].Unfold;
                 }
                 m_inf.RadiusValues.Add(op_size_Vert);
 
@@ -396,11 +398,11 @@ using pelnovel;
                     {
                         if (!Bar_Corner && !Bar_Corner2)
                         {
-                            m_inf.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.bma[3].boi);
+                            m_inf.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.RebarSets[3].Comment);
                         }
                         else
                         {
-                            m_inf.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.bma[2].boi);
+                            m_inf.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.RebarSets[2].Comment);
                         }
                         v1.Groups.Add(m_inf);
                     }
@@ -415,12 +417,12 @@ using pelnovel;
                     m_cap1.SpacingType = vSpacingType;
                     m_cap1.StartPoint = new Point(m_inf.StartPoint);
                     m_cap1.EndPoint = new Point(m_inf.EndPoint);
-                    // This undoes the bly shift applied to pti when the stirrup was built, so the
+                    // This undoes the ExtraFrontOffset shift applied to pti when the stirrup was built, so the
                     // cap starts at the unshifted top point.
                     if (v1.Segment.StartIndex == 1 || (v1.Segment.StartIndex == -1 && (v1.Index == 3 || v1.Index == 4)))
                     {
                         if (!Bar_Corner && !Bar_Corner2)
-                            pti.Y -= v1.Settings.bly;
+                            pti.Y -= v1.Settings.ExtraFrontOffset;
                     }
                     Point ptc1 = new Point(pti);
                     ptc1.Y += Diam / 2.0;
@@ -467,15 +469,15 @@ using pelnovel;
                         }
                     }
                     m_cap1.Polygons.Add(po_cap1);
-                    m_cap1.Class = v1.Settings.bma[1].awi(v1.Rule);
-                    m_cap1.Name = v1.Settings.bma[1].boh;
-                    m_cap1.NumberingSeries.Prefix = v1.Settings.bma[1].boj;
-                    m_cap1.NumberingSeries.StartNumber = v1.Settings.bma[1].bok;
+                    m_cap1.Class = v1.Settings.RebarSets[1].GetClass(v1.Rule);
+                    m_cap1.Name = v1.Settings.RebarSets[1].Name;
+                    m_cap1.NumberingSeries.Prefix = v1.Settings.RebarSets[1].Prefix;
+                    m_cap1.NumberingSeries.StartNumber = v1.Settings.RebarSets[1].StartNumber;
                     if (v1.Mode == SpacingMode.All || v1.Mode == SpacingMode.StirrupsAndCaps || v1.Mode == SpacingMode.BarsAndCaps)
                     {
                         if (m_cap1.Insert())
                         {
-                            m_cap1.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.bma[1].boi);
+                            m_cap1.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.RebarSets[1].Comment);
                             v1.Groups.Add(m_cap1);
                         }
                     }
@@ -490,11 +492,11 @@ using pelnovel;
                     m_cap2.SpacingType = vSpacingType;
                     m_cap2.StartPoint = new Point(m_inf.StartPoint);
                     m_cap2.EndPoint = new Point(m_inf.EndPoint);
-                    // This undoes the end bly shift applied to pti2.
+                    // This undoes the end ExtraFrontOffset shift applied to pti2.
                     if (v1.Segment.EndIndex == 1 || (v1.Segment.EndIndex == -1 && (v1.Index == 2 || v1.Index == 4)))
                     {
                         if (!Bar_Corner && !Bar_Corner2)
-                            pti2.Y += v1.Settings.bly;
+                            pti2.Y += v1.Settings.ExtraFrontOffset;
                     }
                     Point ptd1 = new Point(pti2);
                     ptd1.Y -= Diam / 2.0;
@@ -538,15 +540,15 @@ using pelnovel;
                         }
                     }
                     m_cap2.Polygons.Add(po_cap2);
-                    m_cap2.Class = v1.Settings.bma[1].awi(v1.Rule);
-                    m_cap2.Name = v1.Settings.bma[1].boh;
-                    m_cap2.NumberingSeries.Prefix = v1.Settings.bma[1].boj;
-                    m_cap2.NumberingSeries.StartNumber = v1.Settings.bma[1].bok;
+                    m_cap2.Class = v1.Settings.RebarSets[1].GetClass(v1.Rule);
+                    m_cap2.Name = v1.Settings.RebarSets[1].Name;
+                    m_cap2.NumberingSeries.Prefix = v1.Settings.RebarSets[1].Prefix;
+                    m_cap2.NumberingSeries.StartNumber = v1.Settings.RebarSets[1].StartNumber;
                     if (v1.Mode == SpacingMode.All || v1.Mode == SpacingMode.StirrupsAndCaps || v1.Mode == SpacingMode.BarsAndCaps)
                     {
                         if (m_cap2.Insert())
                         {
-                            m_cap2.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.bma[1].boi);
+                            m_cap2.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.RebarSets[1].Comment);
                             v1.Groups.Add(m_cap2);
                         }
                     }
@@ -556,7 +558,7 @@ using pelnovel;
 
         /// <summary>
         /// Builds one hooked straight bar group that runs along the top and down both sides, using
-        /// settings bma[0]. Both lists must be non-empty.
+        /// settings RebarSets[0]. Both lists must be non-empty.
         /// </summary>
         public static void AddStraightBars(System.Collections.Generic.List<AnnotatedLineSegment> a, System.Collections.Generic.List<AnnotatedLineSegment> b)
         {
@@ -579,13 +581,13 @@ using pelnovel;
             RebarSpacing2 v1 = a[0].Spacing;
             RebarSpacing2 v2 = b[0].Spacing;
             AlignSegments(ref v1, ref v2);
-            Solid WallSolid = v1.Settings.afo;
+            Solid WallSolid = v1.Settings.ModelSolid;
             double InRod = v1.Distance;
             double Diam = v1.TotalLength;
             double op_CL_vert = v1.BaseLength;
             double op_CL_Slab = v1.StartOffset;
             double op_CL_Corner = v1.ExtraLength;
-            double op_CL_In = v1.Settings.blz.bod[InRod];
+            double op_CL_In = v1.Settings.StirrupSettings.BendingRadii[InRod];
 
             // The ends of both segments move half a diameter inward, so the vertical legs sit on
             // their centre lines.
@@ -620,7 +622,7 @@ using pelnovel;
             Polygon po_out = new Polygon();
 
             //Hook
-            Tekla.Structures.Catalogs.RebarItem pRebarD = v1.Settings.apk(v1.TotalLength, v1.NumberFormat);
+            Tekla.Structures.Catalogs.RebarItem pRebarD = v1.Settings.FindRebarItem(v1.TotalLength, v1.NumberFormat);
             // The default hook leg is five times the bar size. The catalog's 90 or 135 degree hook
             // length, less half a diameter, replaces it when an item is found.
             double numx0 = InRod * 5;
@@ -641,37 +643,37 @@ using pelnovel;
             //Catalog
 
             //Ganci
-            if (v1.Settings.bmc != 0 && v1.Settings.bmb)
+            if (v1.Settings.Hook8Length != 0 && v1.Settings.Stirrup8Enabled)
             {
-                if (v1.Settings.afn != null)
+                if (v1.Settings.StirrupDatabase != null)
                 {
                     double HookRod = 0;
                     double HookStrap_Diam1 = 0;
                     double HookStrap_Diam2 = 0;
                     double HookStrap_Diam3 = 0;
                     double HookStrap_Diam4 = 0;
-                    HookStrap_Diam1 = v1.Settings.bkz.GetValueOrDefault(v1.Settings.ape(InRod));
-                    HookStrap_Diam2 = v1.Settings.bla.GetValueOrDefault(v1.Settings.ape(InRod));
+                    HookStrap_Diam1 = v1.Settings.FrontOffset.GetValueOrDefault(v1.Settings.ApplyDefaultOffset(InRod));
+                    HookStrap_Diam2 = v1.Settings.BackOffset.GetValueOrDefault(v1.Settings.ApplyDefaultOffset(InRod));
                     HookStrap_Diam3 = 0;
                     HookStrap_Diam4 = 0;
                     if (v1.HasFixedPitch == true)
                     {
-                        double SizeInter = v1.Settings.aph(InRod, v1.Settings.blj);
-                        HookStrap_Diam3 = v1.Settings.blb.GetValueOrDefault(SizeInter);
-                        HookStrap_Diam4 = v1.Settings.blc.GetValueOrDefault(SizeInter);
+                        double SizeInter = v1.Settings.CalculateStirrupLength(InRod, v1.Settings.VerticalGrade);
+                        HookStrap_Diam3 = v1.Settings.VerticalStartOffset.GetValueOrDefault(SizeInter);
+                        HookStrap_Diam4 = v1.Settings.VerticalEndOffset.GetValueOrDefault(SizeInter);
                     }
                     else
                     {
-                        HookStrap_Diam3 = v1.Settings.bkm.GetValueOrDefault(v1.Settings.ape(InRod));
-                        HookStrap_Diam4 = v1.Settings.bkn.GetValueOrDefault(v1.Settings.ape(InRod));
+                        HookStrap_Diam3 = v1.Settings.StartOffset.GetValueOrDefault(v1.Settings.ApplyDefaultOffset(InRod));
+                        HookStrap_Diam4 = v1.Settings.EndOffset.GetValueOrDefault(v1.Settings.ApplyDefaultOffset(InRod));
                     }
                     // The hook database is queried with the smallest of the four looked-up
                     // diameters.
                     HookRod = Math.Min(HookStrap_Diam1, HookStrap_Diam2);
                     HookRod = Math.Min(HookRod, HookStrap_Diam3);
                     HookRod = Math.Min(HookRod, HookStrap_Diam4);
-                    ElmeVo.StirrupsHurksDatabase.StirrupsHurksData hd = v1.Settings.afn.GetHookLength(HookRod, InRod);
-                    if (v1.Settings.bmc == 1)
+                    ElmeVo.StirrupsHurksDatabase.StirrupsHurksData hd = v1.Settings.StirrupDatabase.GetHookLength(HookRod, InRod);
+                    if (v1.Settings.Hook8Length == 1)
                     {
                         numx0 = hd.hookLength1;
                         numx1 = hd.hookLength2;
@@ -686,7 +688,7 @@ using pelnovel;
             //Ganci
 
 
-            if (!(v1.Settings.bmb))
+            if (!(v1.Settings.Stirrup8Enabled))
             {
                 numx0 = ((System.Math.Sqrt(2.0)) * numx0) / 2.0;
                 numx1 = ((System.Math.Sqrt(2.0)) * numx1) / 2.0;
@@ -756,8 +758,8 @@ using pelnovel;
 
             //Change
             int num1 = 1;
-            // num1 gives the sign for the hook's lateral direction; blg 1 flips it.
-            if (v1.Settings.blg == 1) num1 = -1;
+            // num1 gives the sign for the hook's lateral direction; Cb11Direction 1 flips it.
+            if (v1.Settings.Cb11Direction == 1) num1 = -1;
             //Change
 
             if (!v1.IsEnabled)
@@ -778,7 +780,7 @@ using pelnovel;
                 Vector vector_out = new Vector(0, vector_ab.Z, vector_ab.Y);
                 // The SetPlane makes the X and Y edits below act in the plane's local axes; End
                 // restores the previous plane, so Begin and End must stay paired.
-                SetPlane a_sp = new SetPlane(v1.Settings.bmm);
+                SetPlane a_sp = new SetPlane(v1.Settings.ModelInstance);
                 a_sp.AddPoints(new Point[] { pta5, pts, pts2 });
                 a_sp.Begin(pta5, vector_ab, vector_out);
                 if (v1.Rule.StartSide == SideKind.Opposite)
@@ -804,7 +806,7 @@ using pelnovel;
                 }
                 a_sp.End();
 
-                a_sp = new SetPlane(v1.Settings.bmm);
+                a_sp = new SetPlane(v1.Settings.ModelInstance);
                 a_sp.AddPoints(new Point[] { pta2, pts, pts2 });
                 a_sp.Begin(pta2, vector_ab, vector_out);
                 if (v1.Rule.StartSide == SideKind.Opposite)
@@ -852,28 +854,28 @@ using pelnovel;
 
             m_out.Size = Convert.ToInt32(InRod).ToString();
             m_out.Grade = v1.NumberFormat;
-            m_out.Father = (Part)v1.Settings.bml; // Wall
+            m_out.Father = (Part)v1.Settings.SelectedPart; // Wall
             m_out.FromPlaneOffset = 0;
 
-            m_out.Class = v1.Settings.bma[0].awi(v1.Rule);
-            m_out.Name = v1.Settings.bma[0].boh;
-            m_out.NumberingSeries.Prefix = v1.Settings.bma[0].boj;
-            m_out.NumberingSeries.StartNumber = v1.Settings.bma[0].bok;
+            m_out.Class = v1.Settings.RebarSets[0].GetClass(v1.Rule);
+            m_out.Name = v1.Settings.RebarSets[0].Name;
+            m_out.NumberingSeries.Prefix = v1.Settings.RebarSets[0].Prefix;
+            m_out.NumberingSeries.StartNumber = v1.Settings.RebarSets[0].StartNumber;
             m_out.RadiusValues.Add(op_CL_In);
 
             // Optionally straightens the bar into one long bar before Insert.
-            if (v1.Settings.bma[0].bol) UnfoldOverlap(po_out, pts, pts2);
+            if (v1.Settings.RebarSets[0].Unfold) UnfoldOverlap(po_out, pts, pts2);
 
             if (m_out.Insert())
             {
-                m_out.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.bma[0].boi);
+                m_out.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.RebarSets[0].Comment);
                 v1.Groups.Add(m_out);
             }
 
         }
 
         /// <summary>
-        /// Builds the top corner bar group (settings bma[0]). It is an open shape: a bottom leg, a
+        /// Builds the top corner bar group (settings RebarSets[0]). It is an open shape: a bottom leg, a
         /// rise, a top run, a drop and a bottom leg.
         /// </summary>
         public static void AddTopCorners(System.Collections.Generic.List<AnnotatedLineSegment> a, System.Collections.Generic.List<AnnotatedLineSegment> b)
@@ -896,17 +898,17 @@ using pelnovel;
             RebarSpacing2 v1 = a[0].Spacing;
             RebarSpacing2 v2 = b[0].Spacing;
             AlignSegments(ref v1, ref v2);
-            Solid WallSolid = v1.Settings.afo;
+            Solid WallSolid = v1.Settings.ModelSolid;
             double InRod = v1.Distance;
             double Diam = v1.TotalLength;
-            double op_size_Hor_D28 = v1.Settings.blz.bob[InRod];
+            double op_size_Hor_D28 = v1.Settings.StirrupSettings.CornerSizes[InRod];
             double op_CL_vert = v1.BaseLength;
             double op_CL_Slab = v1.StartOffset;
             double op_CL_Corner = v1.ExtraLength;
             double op_CL_Out = op_size_Hor_D28 / 2.0;
-            // The inner leg comes from the boc table, with half the segment length as the default.
-            double op_CL_In = v1.Settings.blz.boc.GetValueOrDefault(v1.Segment.Length() / 2.0);
-            double op_size_Vert = v1.Settings.blz.bod[InRod];
+            // The inner leg comes from the CornerLeg table, with half the segment length as the default.
+            double op_CL_In = v1.Settings.StirrupSettings.CornerLeg.GetValueOrDefault(v1.Segment.Length() / 2.0);
+            double op_size_Vert = v1.Settings.StirrupSettings.BendingRadii[InRod];
 
             v1.Segment.Point1.Y += Diam / 2.0;
             v1.Segment.Point2.Y -= Diam / 2.0;
@@ -981,27 +983,27 @@ using pelnovel;
 
             m_out.Size = Convert.ToInt32(InRod).ToString();
             m_out.Grade = v1.NumberFormat;
-            m_out.Father = (Part)v1.Settings.bml; // Wall
+            m_out.Father = (Part)v1.Settings.SelectedPart; // Wall
             m_out.FromPlaneOffset = 0;
 
-            m_out.Class = v1.Settings.bma[0].awi(v1.Rule);
-            m_out.Name = v1.Settings.bma[0].boh;
-            m_out.NumberingSeries.Prefix = v1.Settings.bma[0].boj;
-            m_out.NumberingSeries.StartNumber = v1.Settings.bma[0].bok;
+            m_out.Class = v1.Settings.RebarSets[0].GetClass(v1.Rule);
+            m_out.Name = v1.Settings.RebarSets[0].Name;
+            m_out.NumberingSeries.Prefix = v1.Settings.RebarSets[0].Prefix;
+            m_out.NumberingSeries.StartNumber = v1.Settings.RebarSets[0].StartNumber;
             m_out.RadiusValues.Add(op_size_Vert);
 
-            if (v1.Settings.bma[0].bol) UnfoldOverlap(po_out, pts, pts2);
+            if (v1.Settings.RebarSets[0].Unfold) UnfoldOverlap(po_out, pts, pts2);
 
             if (m_out.Insert())
             {
-                m_out.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.bma[0].boi);
+                m_out.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.RebarSets[0].Comment);
                 v1.Groups.Add(m_out);
             }
 
         }
 
         /// <summary>
-        /// Builds two bottom corner groups (settings bma[2]): one L shape at the start, and a
+        /// Builds two bottom corner groups (settings RebarSets[2]): one L shape at the start, and a
         /// second one shifted one diameter along X at the end.
         /// </summary>
         public static void AddBottomCorners(System.Collections.Generic.List<AnnotatedLineSegment> a, System.Collections.Generic.List<AnnotatedLineSegment> b)
@@ -1023,18 +1025,18 @@ using pelnovel;
             RebarSpacing2 v1 = a[0].Spacing;
             RebarSpacing2 v2 = b[0].Spacing;
             AlignSegments(ref v1, ref v2);
-            Solid WallSolid = v1.Settings.afo;
+            Solid WallSolid = v1.Settings.ModelSolid;
 
             double InRod = v1.Distance;
             double D = v1.TotalLength;
 
-            double op_size_Hor_D28 = v1.Settings.blz.bob[InRod];
+            double op_size_Hor_D28 = v1.Settings.StirrupSettings.CornerSizes[InRod];
             double op_CL_vert = v1.BaseLength;
             double op_CL_Slab = v1.StartOffset;
             double op_CL_Corner = v1.ExtraLength;
             double op_CL_Out = op_size_Hor_D28 / 2.0;
-            double op_CL_In = v1.Settings.blz.boc.GetValueOrDefault(v1.Segment.Length() / 2.0);
-            double op_size_Vert = v1.Settings.blz.bod[InRod];
+            double op_CL_In = v1.Settings.StirrupSettings.CornerLeg.GetValueOrDefault(v1.Segment.Length() / 2.0);
+            double op_size_Vert = v1.Settings.StirrupSettings.BendingRadii[InRod];
 
             v1.Segment.Point1.Y += D / 2.0;
             v1.Segment.Point2.Y -= D / 2.0;
@@ -1102,18 +1104,18 @@ using pelnovel;
 
             m_out.Size = Convert.ToInt32(InRod).ToString();
             m_out.Grade = v1.NumberFormat;
-            m_out.Father = (Part)v1.Settings.bml; // Wall
+            m_out.Father = (Part)v1.Settings.SelectedPart; // Wall
             m_out.FromPlaneOffset = 0;
 
-            m_out.Class = v1.Settings.bma[2].awi(v1.Rule);
-            m_out.Name = v1.Settings.bma[2].boh;
-            m_out.NumberingSeries.Prefix = v1.Settings.bma[2].boj;
-            m_out.NumberingSeries.StartNumber = v1.Settings.bma[2].bok;
+            m_out.Class = v1.Settings.RebarSets[2].GetClass(v1.Rule);
+            m_out.Name = v1.Settings.RebarSets[2].Name;
+            m_out.NumberingSeries.Prefix = v1.Settings.RebarSets[2].Prefix;
+            m_out.NumberingSeries.StartNumber = v1.Settings.RebarSets[2].StartNumber;
             m_out.RadiusValues.Add(op_size_Vert);
 
             if (m_out.Insert()) 
             {
-                m_out.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.bma[2].boi);
+                m_out.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.RebarSets[2].Comment);
                 v1.Groups.Add(m_out);
             }
 
@@ -1191,18 +1193,18 @@ using pelnovel;
 
             m_inf.Size = Convert.ToInt32(InRod).ToString();
             m_inf.Grade = v1.NumberFormat;
-            m_inf.Father = (Part)v1.Settings.bml; // Wall
+            m_inf.Father = (Part)v1.Settings.SelectedPart; // Wall
             m_inf.FromPlaneOffset = 0;
 
-            m_inf.Class = v1.Settings.bma[2].awi(v1.Rule);
-            m_inf.Name = v1.Settings.bma[2].boh;
-            m_inf.NumberingSeries.Prefix = v1.Settings.bma[2].boj;
-            m_inf.NumberingSeries.StartNumber = v1.Settings.bma[2].bok;
+            m_inf.Class = v1.Settings.RebarSets[2].GetClass(v1.Rule);
+            m_inf.Name = v1.Settings.RebarSets[2].Name;
+            m_inf.NumberingSeries.Prefix = v1.Settings.RebarSets[2].Prefix;
+            m_inf.NumberingSeries.StartNumber = v1.Settings.RebarSets[2].StartNumber;
             m_inf.RadiusValues.Add(op_size_Vert);
 
             if (m_inf.Insert()) 
             {
-                m_inf.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.bma[2].boi);
+                m_inf.SetUserProperty(ResourceStrings.bfh(47018), v1.Settings.RebarSets[2].Comment);
                 v1.Groups.Add(m_inf);
             }
             //Duplicate
@@ -1272,18 +1274,18 @@ using pelnovel;
             }
 
             /// <summary>
-            /// Either swaps the pair, when Scale is positive and bmk is set, or makes both segments
+            /// Either swaps the pair, when Scale is positive and WindowStyle is set, or makes both segments
             /// span their common Y range. Example: 0..3000 and 100..2900 both become 100..2900.
-            /// With bmk set and a non-positive Scale, nothing changes.
+            /// With WindowStyle set and a non-positive Scale, nothing changes.
             /// </summary>
             private static void AlignSegments(ref RebarSpacing2 first, ref RebarSpacing2 second)
             {
-                if ((double)first.Rule.Scale > 0 && first.Settings.bmk)
+                if ((double)first.Rule.Scale > 0 && first.Settings.WindowStyle)
                 {
                     Compare.Swap<RebarSpacing2>(ref first, ref second);
                     return;
                 }
-                if (first.Settings.bmk) return;
+                if (first.Settings.WindowStyle) return;
 
                 if (Compare.GE(second.Segment.Point1.Y, first.Segment.Point1.Y))
                     first.Segment.Point1.Y = second.Segment.Point1.Y;

@@ -21,6 +21,14 @@ class RebarSpacing2
         Middle,
         End,
         Custom,
+        // What the dialog's choice makes, by the names the builders read: nothing, everything,
+        // bottom bars only, stirrups only, or either with the end caps.
+        None = Default,
+        All = Fixed,
+        BarsOnly = Start,
+        StirrupsOnly = Middle,
+        BarsAndCaps = End,
+        StirrupsAndCaps = Custom,
     }
     private bool isCustom;
     private AnnotatedLineSegment segment;
@@ -326,16 +334,16 @@ class RebarSpacing2
             if (Settings.ShowOptionA == true &&
                 Settings.Cb6VerticalStart != 0)
             {
-                aboveSize = Settings.AboveRebarSpec.Size;
+                aboveSize = Settings.AboveRebarSpec.MaxSpacing;
             }
             if (Settings.ShowOptionB == true)
             {
-                mainSize = Settings.MainRebarSpec.Size;
+                mainSize = Settings.MainRebarSpec.MaxSpacing;
             }
             if (Settings.ShowOptionC == true &&
                 Settings.Cb7VerticalEnd != 0)
             {
-                belowSize = Settings.BelowRebarSpec.Size;
+                belowSize = Settings.BelowRebarSpec.MaxSpacing;
             }
             // The largest enabled bar size wins. For example, sizes of 12, 16 and 10 give 16,
             // which is then turned into a diameter with the horizontal grade.
@@ -431,7 +439,7 @@ class RebarSpacing2
                 Rule.StartSide == LineSegmentPair.SideKind.End &&
                 Settings.Cb7VerticalEnd != 0))
             {
-                verticalDiameter = Settings.GetDiameter(Settings.VerticalRebarSpec.Size.ToString(System.Globalization.CultureInfo.InvariantCulture), Settings.VerticalGrade);
+                verticalDiameter = Settings.GetDiameter(Settings.VerticalRebarSpec.MaxSpacing.ToString(System.Globalization.CultureInfo.InvariantCulture), Settings.VerticalGrade);
             }
         }
         if (Settings.Cb10 == 0)
@@ -442,7 +450,7 @@ class RebarSpacing2
         {
             // Here the default offset is worked out from the vertical bar size rather than the
             // segment length, and then the diameter is added.
-            BaseLength = Settings.FrontOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(Settings.VerticalRebarSpec.Size));
+            BaseLength = Settings.FrontOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(Settings.VerticalRebarSpec.MaxSpacing));
             BaseLength = BaseLength + verticalDiameter;
         }
 
@@ -452,7 +460,7 @@ class RebarSpacing2
         }
         else
         {
-            StartOffset = Settings.BackOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(Settings.VerticalRebarSpec.Size));
+            StartOffset = Settings.BackOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(Settings.VerticalRebarSpec.MaxSpacing));
             StartOffset = StartOffset + verticalDiameter;
         }
         if (Settings.CoverThicknessA.HasValue)

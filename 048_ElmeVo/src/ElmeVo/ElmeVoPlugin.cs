@@ -109,6 +109,22 @@ namespace ElmeVo
                     return true;
                 }
 
+                ReinforceWall(input);
+            }
+            catch (System.Exception ex)
+            {
+                ex.ToString();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The job that the licence check in Run guards: the wall's faces sliced and reinforced in
+        /// the plane of the picked points.
+        /// </summary>
+        internal void ReinforceWall(List<InputDefinition> input)
+        {
+            {
                 var updateBeam = new Beam();
                 updateBeam.Class =
                     "1";
@@ -175,11 +191,6 @@ namespace ElmeVo
 
                 #endregion
             }
-            catch (System.Exception ex)
-            {
-                ex.ToString();
-            }
-            return true;
         }
         
     }

@@ -1,5 +1,6 @@
 // Part of the stand-in for the CAD host's API: a reinforcing bar catalog entry
-// (<rebar grade=".." size=".." usage=".." nominalDiameter=".." actualDiameter=".." bendRadius=".."/>).
+// (<rebar grade=".." size=".." usage=".." nominalDiameter=".." actualDiameter=".." bendRadius=".."
+// hookLength90=".." hookLength135=".."/>).
 using System.Xml.Linq;
 using Tekla.Structures.Model;
 
@@ -13,6 +14,8 @@ namespace Tekla.Structures.Catalogs
         public double NominalDiameter;
         public double ActualDiameter;
         public double BendRadius;
+        public double HookLength90Degrees;
+        public double HookLength135Degrees;
 
         public RebarItem() { }
 
@@ -24,6 +27,8 @@ namespace Tekla.Structures.Catalogs
             NominalDiameter = ModelStore.ParseDouble((string)entry.Attribute("nominalDiameter"));
             ActualDiameter = ModelStore.ParseDouble((string)entry.Attribute("actualDiameter"));
             BendRadius = ModelStore.ParseDouble((string)entry.Attribute("bendRadius"));
+            HookLength90Degrees = ModelStore.ParseDouble((string)entry.Attribute("hookLength90"));
+            HookLength135Degrees = ModelStore.ParseDouble((string)entry.Attribute("hookLength135"));
         }
     }
 }

@@ -13,6 +13,7 @@ namespace Tekla.Structures.Model
             SPACING_TYPE_EXACT_SPACE_FLEX_AT_START,
             SPACING_TYPE_EXACT_SPACE_FLEX_AT_END,
             SPACING_TYPE_EXACT_SPACE_FLEX_AT_BOTH,
+            SPACING_TYPE_EXACT_SPACE_FLEX_AT_MIDDLE,
         }
 
         public enum ExcludeTypeEnum

@@ -68,6 +68,14 @@ namespace Tekla.Structures.Model
                 .Select(ObjectXml.Load).OfType<Reinforcement>().ToList());
         }
 
+        /// <summary>The cuts and fittings of this part: the booleans, cut planes and fittings whose Father it is.</summary>
+        public ModelObjectEnumerator GetBooleans()
+        {
+            string id = Identifier.ID.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return new ModelObjectEnumerator(ModelStore.Objects.Where(e => Identifier.ID > 0 && (string)e.Attribute("Father") == id)
+                .Select(ObjectXml.Load).Where(o => o is BooleanPart || o is CutPlane || o is Fitting).ToList());
+        }
+
         /// <summary>The reference line's points (with offsets for a beam), in the current plane (as stored, for a part in the model).</summary>
         public ArrayList GetCenterLine(bool withCutsFittings)
         {

@@ -39,6 +39,9 @@ namespace Tekla.Structures.Model
 
         public RebarHookData EndHook = new RebarHookData();
 
+        /// <summary>How far the bars lie from the plane they are given in (kept with the group).</summary>
+        public double FromPlaneOffset;
+
         internal override List<List<Point>> Bars()
         {
             List<Point> first = (Polygons.Count > 0 ? (Polygon)Polygons[0] : Polygon).Points.OfType<Point>().ToList();
