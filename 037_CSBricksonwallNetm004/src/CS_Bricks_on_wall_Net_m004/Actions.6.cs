@@ -537,9 +537,9 @@ namespace CS_Bricks_on_wall_Net_m004
         /// </summary>
         private static double? ParseColor(double? color, string text)
         {
-            // The branch is chosen by the number of spaces in the text, while the components are
-            // split at '-'. More than two spaces gives null.
-            switch (Actions.CountChar(text, ' '))
+            // The branch is chosen by the number of '-' separators, at which the components are
+            // split. More than two separators gives null.
+            switch (Actions.CountChar(text, '-'))
             {
                 case 0:
                     try

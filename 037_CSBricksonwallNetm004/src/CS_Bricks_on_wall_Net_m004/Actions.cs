@@ -132,253 +132,263 @@ namespace CS_Bricks_on_wall_Net_m004
             // Nothing is built unless the permission check passes.
             if (permission == true)
             {
-
-                try
-                {
-                    ValidateProfileString();
-
-                    if (Input == null)
-                        return false;
-
-                    if (Input.Count == 0 || Input[0] == null)
-                        return false;
-
-                    // in this conditional we don't run a plug-in if both types of a brick aren't chosen
-                    if (settings.BrickType1 == 0 && settings.BrickType2 == 0)
-                    {
-                        return true;
-                    }
-
-                    // assign input parameters
-                    ApplyDefaults();
-
-                    Tekla.Structures.Identifier iden = (Input[0].GetInput() as Tekla.Structures.Identifier);
-                    Tekla.Structures.Model.Part p = model.SelectModelObject(iden) as Tekla.Structures.Model.Part;
-
-                    // set the plane where the wall is contained
-                    SetPlane lk;
-                    // The work plane is switched to the wall before any geometry is read, because
-                    // all the following coordinates are local to it.
-                    SetPlane ph = BeginPlaneSetting(p, out lk);
-
-                    #region ZMIANA PROPORCJI
-
-                    SetBrickPartLengths(p);
-
-                    #endregion
-
-                    #region KSZTALT SCIANY (ZALEZNIE OD KSZTALTU JEST KODOWANE DODATKOWO TO CCX, CCY, CCZ)
-
-                    System.Collections.ArrayList lm = GetScanIntersections(p);
-
-                    // Contours are sorted by X so that lm[0] is the one treated as the main wall
-                    // below.
-                    SortContoursByX(ref lm);
-
-                    allContours = lm;
-
-                    #endregion
-
-                    System.Collections.ArrayList lr = null;
-
-                    System.Collections.Generic.Dictionary<int, System.Collections.ArrayList>[] ly = null;
-
-                    if (lm.Count > 0)
-                    {
-                        innerContour = new System.Collections.ArrayList();
-                        CopyPoints(innerContour, lm[0] as System.Collections.ArrayList);
-                        CollectCollinearPoints(innerContour, p);
-                        // innerContour holds copies of the main contour followed by the original
-                        // points.
-                        innerContour.AddRange(lm[0] as System.Collections.ArrayList);
-
-                        layout = new DoorOpeningLayout(p, settings, lm[0] as System.Collections.ArrayList, lm);
-
-                        upperSurfaces = null;
-                        bottomSurfaces = null;
-                        lr = null;
-                        // There are two hole maps: index 0 is filled for the main wall and index 1
-                        // when the wall is divided.
-                        ly = new System.Collections.Generic.Dictionary<int, System.Collections.ArrayList>[2];
-
-                        #region PRZETWARZANIE INFORMACJI NA TEMAT OTWOROW - WYSZUKANIE JAK I ICH OPERACJA
-
-                        // obliczenie przesuniecia scian glownej i podrzednich
-                        baseHeight = layout.BottomLimit + settings.TypeDistance;
-
-                        IsFlipped = settings.CornerTypeBrick;
-
-                        // obsluga wykrylo otworow w scianie
-                        ClassifyContourCorners(p, lm, ref ly, true);
-
-                        IntersectScanLine(p);
-
-                        // if wall1 is divided than the main wall is chosen to check if holes intersect with it
-                        if (lm.Count > 1)
-                        {
-                            ClassifyContourCorners(p, lm, ref ly, false);
-
-                            // When the wall is divided, the points are shifted by the second hole
-                            // map before the outer plate is made.
-                            MovePointsByOffsets(ref lm, ref ly[1]);
-
-                            CreateOuterPlate(lm, p);
-                        }
-                        else
-                        {
-                            CreateOuterPlate(lm, p);
-                        }
-
-                        CreateBrickPlates(p, lm, ly);
-
-                        #endregion
-
-                        #region PRZYGOTOWANIE POWIERZCHNI, NA KTORYCH WYSTEPUJA POLACZENIA
-
-                        Solid xm_wallSolid = p.GetSolid();
-
-                        // This sum equals the wall thickness when the solid spans Z = 0. For
-                        // example, -100 to 150 gives 250.
-                        double xn_solidsDifference = System.Math.Abs(xm_wallSolid.MinimumPoint.Z) + System.Math.Abs(xm_wallSolid.MaximumPoint.Z);
-
-                        // jezeli wielkosc plaszczyzny jest mniejsza niz scianka skladajaca sie z jednej gornej oraz
-                        // jesli obiekt ma uzupelniona wartosc w rozmiarze cegly
-                        if (pelnovel.Compare.LT(settings.TypeDistance, xn_solidsDifference) && settings.BrickType1 != 0 && settings.KindOfSurface == 0)
-                        {
-                            CheckFit(p, lm[0] as System.Collections.ArrayList, ref lr, ly, true);
-
-                            upperSurfaces = CreateCutTreatments(p, lr, true);
-                        }
-
-                        // jezeli wielkosc plaszczyzny jest wieksza niz zero oraz
-                        // jesli obiekt ma uzupelniona wartosc w rozmiarze cegly
-                        if (pelnovel.Compare.GT(settings.TypeDistance, 0) && settings.BrickType2 != 0 && settings.KindOfSurface == 0)
-                        {
-                            if (lr != null)
-                                lr.Clear();
-
-                            CheckFit(p, lm[0] as System.Collections.ArrayList, ref lr, ly, false);
-
-                            bottomSurfaces = CreateCutTreatments(p, lr, false);
-                        }
-
-                        // jezeli ma wiecej niz jedna warstwe oraz plaszczyzna jest ustawiona a obiekt jest scianka podzielona
-                        if (lm.Count > 1 && upperSurfaces != null)
-                        {
-                            foreach (SurfaceTreatment st in upperSurfaces)
-                            {
-                                CreateBrickPlates(p, lm, st);
-                            }
-                        }
-
-                        if (lm.Count > 1 && bottomSurfaces != null)
-                        {
-                            foreach (SurfaceTreatment st in bottomSurfaces)
-                            {
-                                CreateBrickPlates(p, lm, st);
-                            }
-                        }
-
-                        #endregion
-
-                        #region PRZYGOTOWANIE POWIERZCHNI, NA KTOREJ WYSTEPUJA tylko otwory
-
-                        // whole wall surface XY description like: List<polygon(original polygon+holes which are contained in orignal polygon)>
-                        BuildPolygonsWithHoles(upperSurfaces, ref UpperSurfacesWithHolesXY, true, lm, p);
-                        BuildPolygonsWithHoles(bottomSurfaces, ref BottomSurfacesWithHolesXY, false, lm, p);
-
-                        // wyznaczenie elewacji powierzchni murowanej w postaci point'ów oraz lini
-
-                        //gorna warstwa
-                        BuildBrickLines(true, settings.BrickType1, layout.BottomLimit + settings.TypeDistance, layout.TopLimit, settings.BrickPartLength1, settings.UpperLength, settings.UpperHeight, settings.MortarWidth1, settings.MortarHeight1, ref UpperBricksLinesXY);
-
-                        //dolna warstwa
-                        BuildBrickLines(false, settings.BrickType2, layout.BottomLimit, layout.BottomLimit + settings.TypeDistance, settings.BrickPartLength2, settings.BottomLength, settings.BottomHeight, settings.MortarWidth2, settings.MortarHeight2, ref BottomBricksLinesXY);
-
-                        // archs mortar joints
-                        CopyRowsWithOffset(UpperBricksLinesXY, ref upperLineRows, true, settings.UpperHeight, settings.MortarHeight1);
-                        CopyRowsWithOffset(BottomBricksLinesXY, ref BottomSegments, false, settings.BottomHeight, settings.MortarHeight2);
-
-                        #endregion
-
-                        #region USTAWIENIE WYCIEC NA SUROWICACH
-
-                        // w przypadku zwyklego szyku a grubosc scianky jest mniejsza niz calej scianki
-                        if (settings.KindOfSurface == 0 || settings.KindOfSurface == 1)
-                        {
-                            // wyciec pod warstwe dolna i gorna
-                            if (pelnovel.Compare.GT(settings.TypeDistance, 0) && pelnovel.Compare.LT(settings.TypeDistance, xn_solidsDifference))
-                            {
-                                AddBrickCourses(p, ly);
-                            }
-                        }
-
-                        if (settings.KindOfSurface == 0 || settings.KindOfSurface == 1)
-                        {
-                            ProcessCourses(p, lm, ref ly);
-                        }
-
-                        // usuwanie belek znajdujacych sie pod otworami
-                        DeleteUnusedBricks(upperSurfaces, bottomSurfaces);
-
-                        if (upperSurfaces != null)
-                            foreach (SurfaceTreatment st in upperSurfaces)
-                                ApplyBooleanCuts(st, true);
-                        if (bottomSurfaces != null)
-                            foreach (SurfaceTreatment st in bottomSurfaces)
-                                ApplyBooleanCuts(st, false);
-
-                        #region POPRAWA RYSOWANIA WSZELKICH BELEK, NA KTORYCH UTWORZONE ZOSTALY OTWORY
-
-                        if (beamsByPoint.Count > 0)
-                        {
-                            // The solid is read again because the cuts above changed the wall.
-                            xm_wallSolid = p.GetSolid();
-
-                            foreach (System.Collections.Generic.KeyValuePair<Point, System.Collections.Generic.List<Beam>> bt in beamsByPoint)
-                            {
-                                foreach (Beam ea in bt.Value)
-                                {
-                                    TrimBeamAgainstContours(bt.Key, ea, xm_wallSolid);
-                                }
-                            }
-
-                        }
-
-                        #endregion
-
-                        #endregion
-
-                        #region POPRAWA RYSOWANIA WSZELKICH ELEMENTOW - grupowanie elementow z takim samym zorientowaniem
-
-                        if (settings.AddBrickCombo == 1)
-                            AssignBricksToAssemblies(p, BrickListType1, BrickListType2, SecondBrickListType1, SecondBrickListType2, BackBrickListType1, BackBrickListType2);
-
-                        #endregion
-
-                        // metoda labelujaca belke - wym¿dd oraz numer z rekordu
-                        new BrickCounter(p, settings, this);
-
-                        if (contourPlates.Count > 0)
-                        {
-                            // The contour plates exist only as helpers for the cuts and are
-                            // deleted once the layout is written.
-                            DeletePlates();
-                        }
-                    }
-
-                    // restore current coordinates system
-                    FinishPlane(lk);
-                    FinishPlane(ph);
-                }
-                catch (Exception exc)
-                {
-                    // Any exception is shown to the user and the run returns false.
-                    System.Windows.Forms.MessageBox.Show(exc.ToString());
-                }
+                return LayMasonry(Input);
             }
 
-            // A run that completes still returns false here.
+            // A refused run returns false.
+            return false;
+        }
+
+        /// <summary>
+        /// The job that the licence check in Run guards: lays the bricks on the picked wall. A run
+        /// that completes returns false, as Run did.
+        /// </summary>
+        internal bool LayMasonry(List<InputDefinition> Input)
+        {
+            try
+            {
+                ValidateProfileString();
+
+                if (Input == null)
+                    return false;
+
+                if (Input.Count == 0 || Input[0] == null)
+                    return false;
+
+                // in this conditional we don't run a plug-in if both types of a brick aren't chosen
+                if (settings.BrickType1 == 0 && settings.BrickType2 == 0)
+                {
+                    return true;
+                }
+
+                // assign input parameters
+                ApplyDefaults();
+
+                Tekla.Structures.Identifier iden = (Input[0].GetInput() as Tekla.Structures.Identifier);
+                Tekla.Structures.Model.Part p = model.SelectModelObject(iden) as Tekla.Structures.Model.Part;
+
+                // set the plane where the wall is contained
+                SetPlane lk;
+                // The work plane is switched to the wall before any geometry is read, because
+                // all the following coordinates are local to it.
+                SetPlane ph = BeginPlaneSetting(p, out lk);
+
+                #region ZMIANA PROPORCJI
+
+                SetBrickPartLengths(p);
+
+                #endregion
+
+                #region KSZTALT SCIANY (ZALEZNIE OD KSZTALTU JEST KODOWANE DODATKOWO TO CCX, CCY, CCZ)
+
+                System.Collections.ArrayList lm = GetScanIntersections(p);
+
+                // Contours are sorted by X so that lm[0] is the one treated as the main wall
+                // below.
+                SortContoursByX(ref lm);
+
+                allContours = lm;
+
+                #endregion
+
+                System.Collections.ArrayList lr = null;
+
+                System.Collections.Generic.Dictionary<int, System.Collections.ArrayList>[] ly = null;
+
+                if (lm.Count > 0)
+                {
+                    innerContour = new System.Collections.ArrayList();
+                    CopyPoints(innerContour, lm[0] as System.Collections.ArrayList);
+                    CollectCollinearPoints(innerContour, p);
+                    // innerContour holds copies of the main contour followed by the original
+                    // points.
+                    innerContour.AddRange(lm[0] as System.Collections.ArrayList);
+
+                    layout = new DoorOpeningLayout(p, settings, lm[0] as System.Collections.ArrayList, lm);
+
+                    upperSurfaces = null;
+                    bottomSurfaces = null;
+                    lr = null;
+                    // There are two hole maps: index 0 is filled for the main wall and index 1
+                    // when the wall is divided.
+                    ly = new System.Collections.Generic.Dictionary<int, System.Collections.ArrayList>[2];
+
+                    #region PRZETWARZANIE INFORMACJI NA TEMAT OTWOROW - WYSZUKANIE JAK I ICH OPERACJA
+
+                    // obliczenie przesuniecia scian glownej i podrzednich
+                    baseHeight = layout.BottomLimit + settings.TypeDistance;
+
+                    IsFlipped = settings.CornerTypeBrick;
+
+                    // obsluga wykrylo otworow w scianie
+                    ClassifyContourCorners(p, lm, ref ly, true);
+
+                    IntersectScanLine(p);
+
+                    // if wall1 is divided than the main wall is chosen to check if holes intersect with it
+                    if (lm.Count > 1)
+                    {
+                        ClassifyContourCorners(p, lm, ref ly, false);
+
+                        // When the wall is divided, the points are shifted by the second hole
+                        // map before the outer plate is made.
+                        MovePointsByOffsets(ref lm, ref ly[1]);
+
+                        CreateOuterPlate(lm, p);
+                    }
+                    else
+                    {
+                        CreateOuterPlate(lm, p);
+                    }
+
+                    CreateBrickPlates(p, lm, ly);
+
+                    #endregion
+
+                    #region PRZYGOTOWANIE POWIERZCHNI, NA KTORYCH WYSTEPUJA POLACZENIA
+
+                    Solid xm_wallSolid = p.GetSolid();
+
+                    // This sum equals the wall thickness when the solid spans Z = 0. For
+                    // example, -100 to 150 gives 250.
+                    double xn_solidsDifference = System.Math.Abs(xm_wallSolid.MinimumPoint.Z) + System.Math.Abs(xm_wallSolid.MaximumPoint.Z);
+
+                    // jezeli wielkosc plaszczyzny jest mniejsza niz scianka skladajaca sie z jednej gornej oraz
+                    // jesli obiekt ma uzupelniona wartosc w rozmiarze cegly
+                    if (pelnovel.Compare.LT(settings.TypeDistance, xn_solidsDifference) && settings.BrickType1 != 0 && settings.KindOfSurface == 0)
+                    {
+                        CheckFit(p, lm[0] as System.Collections.ArrayList, ref lr, ly, true);
+
+                        upperSurfaces = CreateCutTreatments(p, lr, true);
+                    }
+
+                    // jezeli wielkosc plaszczyzny jest wieksza niz zero oraz
+                    // jesli obiekt ma uzupelniona wartosc w rozmiarze cegly
+                    if (pelnovel.Compare.GT(settings.TypeDistance, 0) && settings.BrickType2 != 0 && settings.KindOfSurface == 0)
+                    {
+                        if (lr != null)
+                            lr.Clear();
+
+                        CheckFit(p, lm[0] as System.Collections.ArrayList, ref lr, ly, false);
+
+                        bottomSurfaces = CreateCutTreatments(p, lr, false);
+                    }
+
+                    // jezeli ma wiecej niz jedna warstwe oraz plaszczyzna jest ustawiona a obiekt jest scianka podzielona
+                    if (lm.Count > 1 && upperSurfaces != null)
+                    {
+                        foreach (SurfaceTreatment st in upperSurfaces)
+                        {
+                            CreateBrickPlates(p, lm, st);
+                        }
+                    }
+
+                    if (lm.Count > 1 && bottomSurfaces != null)
+                    {
+                        foreach (SurfaceTreatment st in bottomSurfaces)
+                        {
+                            CreateBrickPlates(p, lm, st);
+                        }
+                    }
+
+                    #endregion
+
+                    #region PRZYGOTOWANIE POWIERZCHNI, NA KTOREJ WYSTEPUJA tylko otwory
+
+                    // whole wall surface XY description like: List<polygon(original polygon+holes which are contained in orignal polygon)>
+                    BuildPolygonsWithHoles(upperSurfaces, ref UpperSurfacesWithHolesXY, true, lm, p);
+                    BuildPolygonsWithHoles(bottomSurfaces, ref BottomSurfacesWithHolesXY, false, lm, p);
+
+                    // wyznaczenie elewacji powierzchni murowanej w postaci point'ów oraz lini
+
+                    //gorna warstwa
+                    BuildBrickLines(true, settings.BrickType1, layout.BottomLimit + settings.TypeDistance, layout.TopLimit, settings.BrickPartLength1, settings.UpperLength, settings.UpperHeight, settings.MortarWidth1, settings.MortarHeight1, ref UpperBricksLinesXY);
+
+                    //dolna warstwa
+                    BuildBrickLines(false, settings.BrickType2, layout.BottomLimit, layout.BottomLimit + settings.TypeDistance, settings.BrickPartLength2, settings.BottomLength, settings.BottomHeight, settings.MortarWidth2, settings.MortarHeight2, ref BottomBricksLinesXY);
+
+                    // archs mortar joints
+                    CopyRowsWithOffset(UpperBricksLinesXY, ref upperLineRows, true, settings.UpperHeight, settings.MortarHeight1);
+                    CopyRowsWithOffset(BottomBricksLinesXY, ref BottomSegments, false, settings.BottomHeight, settings.MortarHeight2);
+
+                    #endregion
+
+                    #region USTAWIENIE WYCIEC NA SUROWICACH
+
+                    // w przypadku zwyklego szyku a grubosc scianky jest mniejsza niz calej scianki
+                    if (settings.KindOfSurface == 0 || settings.KindOfSurface == 1)
+                    {
+                        // wyciec pod warstwe dolna i gorna
+                        if (pelnovel.Compare.GT(settings.TypeDistance, 0) && pelnovel.Compare.LT(settings.TypeDistance, xn_solidsDifference))
+                        {
+                            AddBrickCourses(p, ly);
+                        }
+                    }
+
+                    if (settings.KindOfSurface == 0 || settings.KindOfSurface == 1)
+                    {
+                        ProcessCourses(p, lm, ref ly);
+                    }
+
+                    // usuwanie belek znajdujacych sie pod otworami
+                    DeleteUnusedBricks(upperSurfaces, bottomSurfaces);
+
+                    if (upperSurfaces != null)
+                        foreach (SurfaceTreatment st in upperSurfaces)
+                            ApplyBooleanCuts(st, true);
+                    if (bottomSurfaces != null)
+                        foreach (SurfaceTreatment st in bottomSurfaces)
+                            ApplyBooleanCuts(st, false);
+
+                    #region POPRAWA RYSOWANIA WSZELKICH BELEK, NA KTORYCH UTWORZONE ZOSTALY OTWORY
+
+                    if (beamsByPoint.Count > 0)
+                    {
+                        // The solid is read again because the cuts above changed the wall.
+                        xm_wallSolid = p.GetSolid();
+
+                        foreach (System.Collections.Generic.KeyValuePair<Point, System.Collections.Generic.List<Beam>> bt in beamsByPoint)
+                        {
+                            foreach (Beam ea in bt.Value)
+                            {
+                                TrimBeamAgainstContours(bt.Key, ea, xm_wallSolid);
+                            }
+                        }
+
+                    }
+
+                    #endregion
+
+                    #endregion
+
+                    #region POPRAWA RYSOWANIA WSZELKICH ELEMENTOW - grupowanie elementow z takim samym zorientowaniem
+
+                    if (settings.AddBrickCombo == 1)
+                        AssignBricksToAssemblies(p, BrickListType1, BrickListType2, SecondBrickListType1, SecondBrickListType2, BackBrickListType1, BackBrickListType2);
+
+                    #endregion
+
+                    // metoda labelujaca belke - wym¿dd oraz numer z rekordu
+                    new BrickCounter(p, settings, this);
+
+                    if (contourPlates.Count > 0)
+                    {
+                        // The contour plates exist only as helpers for the cuts and are
+                        // deleted once the layout is written.
+                        DeletePlates();
+                    }
+                }
+
+                // restore current coordinates system
+                FinishPlane(lk);
+                FinishPlane(ph);
+            }
+            catch (Exception exc)
+            {
+                // Any exception is shown to the user and the run returns false.
+                System.Windows.Forms.MessageBox.Show(exc.ToString());
+            }
+
             return false;
         }
 

@@ -25,13 +25,16 @@ namespace Tekla.Structures.Model
         {
             this.faces = faces;
             List<Point> vertices = faces.SelectMany(f => f.Vertices).ToList();
-            MinimumPoint = vertices.Count == 0 ? new Point() : new Point(vertices.Min(p => p.X), vertices.Min(p => p.Y), vertices.Min(p => p.Z));
-            MaximumPoint = vertices.Count == 0 ? new Point() : new Point(vertices.Max(p => p.X), vertices.Max(p => p.Y), vertices.Max(p => p.Z));
+            minimumPoint = vertices.Count == 0 ? new Point() : new Point(vertices.Min(p => p.X), vertices.Min(p => p.Y), vertices.Min(p => p.Z));
+            maximumPoint = vertices.Count == 0 ? new Point() : new Point(vertices.Max(p => p.X), vertices.Max(p => p.Y), vertices.Max(p => p.Z));
         }
 
-        public Point MinimumPoint { get; }
+        private readonly Point minimumPoint, maximumPoint;
 
-        public Point MaximumPoint { get; }
+        /// <summary>A new point each time: callers that write into it leave the solid as it is.</summary>
+        public Point MinimumPoint { get { return new Point(minimumPoint); } }
+
+        public Point MaximumPoint { get { return new Point(maximumPoint); } }
 
         public FaceEnumerator GetFaceEnumerator()
         {
