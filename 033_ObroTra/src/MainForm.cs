@@ -214,7 +214,7 @@ namespace ObroTra
 					    System.IO.Directory.CreateDirectory(sAdvancedOption + sMacroDir);
 						
 					//check that there is a file and folder in place
-					if (System.IO.Directory.Exists(sAdvancedOption + sMacroDir) && (!System.IO.File.Exists(sFile)))
+					if (System.IO.Directory.Exists(sAdvancedOption + sMacroDir) && (!System.IO.File.Exists(sAdvancedOption + sMacroDir + @"\" + sFile)))
 					{
 						// Generate file contents
 					

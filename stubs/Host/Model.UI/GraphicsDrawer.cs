@@ -1,6 +1,6 @@
 // Part of the stand-in for the CAD host's API: temporary graphics in the model view. There is no
-// renderer here: drawing reports success and shows nothing; the line segments drawn are kept, in
-// global coordinates, in DrawnLineSegments, the one place a run's temporary lines can be read.
+// renderer here: drawing reports success and shows nothing; the line segments and texts drawn are kept, in
+// global coordinates, in DrawnLineSegments and DrawnTexts, the one place a run's temporary graphics can be read.
 using System.Collections.Generic;
 using Tekla.Structures.Geometry3d;
 
@@ -17,13 +17,17 @@ namespace Tekla.Structures.Model.UI
             return true;
         }
 
+        /// <summary>The texts drawn in this process, at their global points, oldest first.</summary>
+        public static readonly List<KeyValuePair<Point, string>> DrawnTexts = new List<KeyValuePair<Point, string>>();
+
         public bool DrawLineSegment(LineSegment lineSegment, Color color)
         {
-            return true;
+            return DrawLineSegment(lineSegment.Point1, lineSegment.Point2, color);
         }
 
         public bool DrawText(Point location, string text, Color color)
         {
+            DrawnTexts.Add(new KeyValuePair<Point, string>(ModelStore.ToGlobal.Transform(location), text));
             return true;
         }
     }

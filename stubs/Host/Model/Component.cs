@@ -35,6 +35,25 @@ namespace Tekla.Structures.Model
             return File.Exists(Tekla.Structures.Dialog.AttributeFile.PathOf(Name, filename));
         }
 
+        /// <summary>The input the component was inserted with: its stored &lt;input&gt; children (objects selected, points in the work plane); null when it is not in the model.</summary>
+        public ComponentInput GetComponentInput()
+        {
+            XElement stored = StoredElement;
+            if (stored == null) return null;
+            var read = new ComponentInput();
+            foreach (XElement entry in stored.Elements("input"))
+            {
+                XElement found = entry.Attribute("object") == null ? null : ModelStore.Find(ModelStore.ParseInt((string)entry.Attribute("object")));
+                if (entry.Attribute("object") != null)
+                    read.AddInputObject(found == null ? null : ObjectXml.Load(found));
+                else if (entry.Attribute("value") != null)
+                    read.Positions.Add(ModelStore.ToLocal.Transform(ModelStore.ParsePoint((string)entry.Attribute("value"))));
+                else
+                    read.Polygons.Add(entry.Elements("point").Select(p => ModelStore.ToLocal.Transform(ModelStore.ParsePoint((string)p.Attribute("value")))).ToList());
+            }
+            return read;
+        }
+
         public bool SetComponentInput(ComponentInput componentInput)
         {
             input = componentInput;

@@ -1,4 +1,5 @@
 // Part of the stand-in for the CAD host's API: the input (points and objects) a component is inserted with.
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Tekla.Structures.Geometry3d;
@@ -35,6 +36,16 @@ namespace Tekla.Structures.Model
             if (point == null) return false;
             Positions.Add(new Point(point));
             return true;
+        }
+
+        /// <summary>The input items: the input objects as one item (an ArrayList of them), then each point, then each polygon (an ArrayList of its points).</summary>
+        public IEnumerator GetEnumerator()
+        {
+            var items = new List<InputItem>();
+            if (Objects.Count > 0) items.Add(new InputItem(new ArrayList(Objects)));
+            items.AddRange(Positions.Select(p => new InputItem(new Point(p))));
+            items.AddRange(Polygons.Select(polygon => new InputItem(new ArrayList(polygon.Select(p => new Point(p)).ToList()))));
+            return items.GetEnumerator();
         }
     }
 }

@@ -1,0 +1,12 @@
+// Stand-in for the part's hidden-string loader: answers each id with the placeholder "#" + id,
+// never the hidden text.
+namespace ObroTra
+{
+    internal static class EmbeddedStringLoader
+    {
+        public static string LookupCachedString(int id)
+        {
+            return "#" + id;
+        }
+    }
+}
