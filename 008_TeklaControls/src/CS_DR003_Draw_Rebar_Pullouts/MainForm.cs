@@ -143,6 +143,9 @@ namespace CS_DR003_Draw_Rebar_Pullouts
                     m_Manager.DrawingHandler.SetActiveDrawing(m_Manager.SelectedDrawings[i], true);
                 }
 
+                // The reinforcements of this drawing are the ones to process.
+                m_Manager.SelectedReinforcements = m_Manager.GetAllObjectsWithTypeFromActiveDrawing<ReinforcementBase>();
+
                 // Are there any selected reinforcements?
                 if (m_Manager.SelectedReinforcements.Count >= 1)
                 {
@@ -616,7 +619,7 @@ namespace CS_DR003_Draw_Rebar_Pullouts
             string directory = TeklaControls.Language.GetTeklaStructuresLanguage();
             // The save/load control is created here rather than in InitializeComponent, because it
             // needs the language folder at run time.
-            saveLoadPulloutSettingsControl = new TeklaControls.TeklaSaveLoadControl(ResourceStrings.pg(32417), directory, helpProvider);
+            saveLoadPulloutSettingsControl = new TeklaControls.TeklaSaveLoadControl(ResourceStrings.pg(32417), directory);
 
             saveLoadPulloutSettingsControl.Dock = DockStyle.Top;
             saveLoadPulloutSettingsControl.Name = ResourceStrings.pg(31065);

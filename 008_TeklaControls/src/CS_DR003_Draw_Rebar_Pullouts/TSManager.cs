@@ -7,6 +7,7 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Part = Tekla.Structures.Drawing.Part;
 using Point = Tekla.Structures.Geometry3d.Point;
+using View = Tekla.Structures.Drawing.View;
 
 namespace CS_DR003_Draw_Rebar_Pullouts
 {

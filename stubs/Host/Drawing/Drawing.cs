@@ -26,6 +26,12 @@ namespace Tekla.Structures.Drawing
             return true;
         }
 
+        /// <summary>Arranges the views on the sheet; the stand-in's views stay where they are.</summary>
+        public bool PlaceViews()
+        {
+            return StoredElement != null;
+        }
+
         /// <summary>Writes the model and its drawings back to model.xml.</summary>
         public bool CommitChanges()
         {

@@ -79,6 +79,13 @@ namespace Tekla.Structures.Drawing
             return CloseActiveDrawing(true);
         }
 
+        /// <summary>Saves the open drawing (writes the model back); false when none is open.</summary>
+        public bool SaveActiveDrawing()
+        {
+            if (DrawingStore.ActiveDrawing == null) return false;
+            return ModelStore.Save();
+        }
+
         public UI.Picker GetPicker()
         {
             return new UI.Picker();

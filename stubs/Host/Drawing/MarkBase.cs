@@ -15,6 +15,13 @@ namespace Tekla.Structures.Drawing
 
         public Point InsertionPoint { get; set; } = new Point();
 
+        /// <summary>Moves the mark by the vector (view coordinates); Modify stores it.</summary>
+        public bool MoveObjectRelative(Vector translation)
+        {
+            InsertionPoint = new Point(InsertionPoint.X + translation.X, InsertionPoint.Y + translation.Y, InsertionPoint.Z + translation.Z);
+            return true;
+        }
+
         /// <summary>
         /// The box around the mark (view coordinates): the stand-in's plain mark is a square one
         /// default font height wide, times the view's scale, centred on its insertion point.

@@ -66,16 +66,20 @@ namespace Tekla.Structures.Drawing
         /// <summary>Where the view's frame sits relative to its origin (sheet units).</summary>
         public Point FrameOrigin { get; set; } = new Point();
 
-        /// <summary>The width of the view's frame on the sheet.</summary>
+        /// <summary>The width of the view's frame on the sheet; a new width moves the restriction box's right side.</summary>
+        [NotStored]
         public double Width
         {
             get { return GetAxisAlignedBoundingBox().Width; }
+            set { RestrictionBox.MaxPoint.X = RestrictionBox.MinPoint.X + value * (Attributes.Scale == 0.0 ? 1.0 : Attributes.Scale); }
         }
 
-        /// <summary>The height of the view's frame on the sheet.</summary>
+        /// <summary>The height of the view's frame on the sheet; a new height moves the restriction box's bottom, the top stays.</summary>
+        [NotStored]
         public double Height
         {
             get { return GetAxisAlignedBoundingBox().Height; }
+            set { RestrictionBox.MinPoint.Y = RestrictionBox.MaxPoint.Y - value * (Attributes.Scale == 0.0 ? 1.0 : Attributes.Scale); }
         }
 
         /// <summary>The view's frame on the sheet: its restriction box's X and Y extent over its scale, placed at its origin.</summary>
