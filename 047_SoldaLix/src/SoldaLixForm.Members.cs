@@ -359,6 +359,7 @@ namespace SoldaLix
             this.SetSymbolGroupVisible(1, false);
             this.SetSymbolGroupVisible(2, false);
             this.SetSymbolGroupVisible(3, false);
+            this.Cb1Changed(this, EventArgs.Empty);
         }
 
         /// <summary>A tab key typed in the dialog turns to the next page.</summary>
