@@ -258,7 +258,7 @@ namespace CS_Bricks_on_wall_Net_m004
             this.AddField(this.generalTab, 0, 8, "albl_Name", this.ventCheck, this.colorBox, "BrickNameTop", "String");
             this.AddField(this.generalTab, 0, 9, "albl_Class", this.optionCheck9, this.valueBox9, "UpperClass", "String");
             this.AddField(this.generalTab, 0, 10, "albl_Material", null, this.materialBox, "UpperMaterial", "String");
-            this.materialCatalog.Location = new Point(320, 10 + 10 * 26);
+            this.materialCatalog.Location = new Point(330, 10 + 10 * 26);
             this.materialCatalog.Size = new Size(26, 22);
             this.generalTab.Controls.Add(this.materialCatalog);
             this.AddCombo(this.generalTab, 1, 0, "albl_Lower_brick_type", this.optionCheck31, this.layerComboB, this.layerImagesB, 4, 0, "BrickType2");
@@ -272,7 +272,7 @@ namespace CS_Bricks_on_wall_Net_m004
             this.AddField(this.generalTab, 1, 8, "albl_Name", this.optionCheck11, this.valueBox11, "BrickNameBottom", "String");
             this.AddField(this.generalTab, 1, 9, "albl_Class", this.optionCheck10, this.valueBox10, "BottomClass", "String");
             this.AddField(this.generalTab, 1, 10, "albl_Material", null, this.secondMaterialBox, "BottomMaterial", "String");
-            this.secondMaterialCatalog.Location = new Point(650, 10 + 10 * 26);
+            this.secondMaterialCatalog.Location = new Point(670, 10 + 10 * 26);
             this.secondMaterialCatalog.Size = new Size(26, 22);
             this.generalTab.Controls.Add(this.secondMaterialCatalog);
             this.AddField(this.generalTab, 0, 11, "albl_Lower_layer_height", this.coatingCheck, this.rowCountBox, "TypeDistance", "Distance");
