@@ -43,9 +43,9 @@ class PlateBeamPoint : Tekla.Structures.Geometry3d.Point
         {
             this.partsInSecondBeam.Add(_cp.Identifier.ID, _cp);
         }
-        // Top result type means no lower bar, Bottom means no upper bar; any other value creates
+        // Second (top) result type means no lower bar, None (bottom) means no upper bar; any other value creates
         // both.
-        if (setting.ResultType != UnfoldSettings.ResultType2.Top)
+        if (setting.ResultType != UnfoldSettings.ResultType2.Second)
         {
             this.beamNet = new Tekla.Structures.Model.Beam();
             this.beamNet.Name = setting.LevName;
@@ -65,7 +65,7 @@ class PlateBeamPoint : Tekla.Structures.Geometry3d.Point
         {
             this.beamNet = null;
         }
-        if (setting.ResultType != UnfoldSettings.ResultType2.Bottom)
+        if (setting.ResultType != UnfoldSettings.ResultType2.None)
         {
             this.beamNet2 = new Tekla.Structures.Model.Beam();
             this.beamNet2.Name = setting.LevName;
@@ -104,12 +104,12 @@ class PlateBeamPoint : Tekla.Structures.Geometry3d.Point
             beamNet.Insert();
             foreach (Tekla.Structures.Model.ContourPlate cp in partsInFirstBeam.Values)
             {
-                // Any attach mode other than Assembly or Weld leaves the plates unconnected.
-                if (setting.LevAttach == UnfoldSettings.AttachMode.Assembly)
+                // Any attach mode other than None (assembly) or Start (weld) leaves the plates unconnected.
+                if (setting.LevAttach == UnfoldSettings.AttachMode.None)
                 {
                     ModelHelpers.AddToAssembly(cp, beamNet);
                 }
-                else if (setting.LevAttach == UnfoldSettings.AttachMode.Weld)
+                else if (setting.LevAttach == UnfoldSettings.AttachMode.Start)
                 {
                     ModelHelpers.CreateWeld(cp, beamNet, false, setting, 0);
                 }
@@ -137,11 +137,11 @@ class PlateBeamPoint : Tekla.Structures.Geometry3d.Point
             beamNet2.Insert();
             foreach (Tekla.Structures.Model.ContourPlate cp in partsInSecondBeam.Values)
             {
-                if (setting.LevAttach == UnfoldSettings.AttachMode.Assembly)
+                if (setting.LevAttach == UnfoldSettings.AttachMode.None)
                 {
                     ModelHelpers.AddToAssembly(cp, beamNet2);
                 }
-                else if (setting.LevAttach == UnfoldSettings.AttachMode.Weld)
+                else if (setting.LevAttach == UnfoldSettings.AttachMode.Start)
                 {
                     ModelHelpers.CreateWeld(cp, beamNet2, false, setting, 0);
                 }

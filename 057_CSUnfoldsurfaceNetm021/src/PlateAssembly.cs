@@ -348,18 +348,18 @@ class PlateAssembly
 
     /// <summary>
     /// Picks the plate whose plane becomes the working frame before collecting segment inputs.
-    /// Automatic mode collapses to the join plate of the two longest branches only for simple
+    /// Middle (automatic) mode collapses to the join plate of the two longest branches only for simple
     /// chains, and otherwise the contour is collected in place.
     /// </summary>
     public void AlignToPlate()
     {
-        bool collapse = this.settings.LevRefer == UnfoldSettings.ReferenceMode.Automatic;
+        bool collapse = this.settings.LevRefer == UnfoldSettings.ReferenceMode.Middle;
         if (collapse)
         {
             collapse = this.IsSimpleChain();
         }
 
-        if (this.settings.LevRefer != UnfoldSettings.ReferenceMode.SecondBranch && this.settings.LevRefer != UnfoldSettings.ReferenceMode.LongestBranch && !collapse)
+        if (this.settings.LevRefer != UnfoldSettings.ReferenceMode.End && this.settings.LevRefer != UnfoldSettings.ReferenceMode.Start && !collapse)
         {
             this.CollectSegmentInputs();
             return;
@@ -408,7 +408,7 @@ class PlateAssembly
 
         var plane = new pelnovel.SetPlane(this.settings.Model);
         this.AddPlanePointsRecursive(plane);
-        if (this.settings.LevRefer == UnfoldSettings.ReferenceMode.SecondBranch)
+        if (this.settings.LevRefer == UnfoldSettings.ReferenceMode.End)
         {
             plane.Begin(secondBranch.Plate.GetCoordinateSystem());
         }
@@ -518,7 +518,7 @@ class PlateAssembly
     {
         if (this.Parent != null)
         {
-            if (this.settings.BigAttach == UnfoldSettings.AttachMode.Weld)
+            if (this.settings.BigAttach == UnfoldSettings.AttachMode.Start)
             {
                 ModelHelpers.CreateWeld(this.Parent.Plate, this.Plate, true, this.settings, this.angle);
             }
@@ -594,7 +594,7 @@ class PlateAssembly
     {
         if (this.settings.RecCalculate == UnfoldSettings.RecessCalc.None)
             return;
-        if (this.settings.RecLength == "" && this.settings.RecWidth == "" && this.settings.RecCalculate == UnfoldSettings.RecessCalc.Properties)
+        if (this.settings.RecLength == "" && this.settings.RecWidth == "" && this.settings.RecCalculate == UnfoldSettings.RecessCalc.ByLength)
             return;
 
         double minX = double.MaxValue;
@@ -632,7 +632,7 @@ class PlateAssembly
             this.SetUserPropertiesRecursive(this.settings.RecLength, width, this.settings.RecWidth, height);
         }
 
-        if (this.settings.RecCalculate == UnfoldSettings.RecessCalc.ControlLines)
+        if (this.settings.RecCalculate == UnfoldSettings.RecessCalc.ByWidth)
         {
             Tekla.Structures.Model.ControlLine bottom = new Tekla.Structures.Model.ControlLine();
             bottom.Line.Point1 = new Tekla.Structures.Geometry3d.Point(minX, minY);
@@ -651,7 +651,7 @@ class PlateAssembly
             left.Line.Point2 = new Tekla.Structures.Geometry3d.Point(minX, minY);
             left.Insert();
         }
-        else if (this.settings.RecCalculate == UnfoldSettings.RecessCalc.Plate)
+        else if (this.settings.RecCalculate == UnfoldSettings.RecessCalc.Both)
         {
             pelnovel.SetPlane plane = new pelnovel.SetPlane(this.settings.Model);
             plane.Begin(new Tekla.Structures.Geometry3d.Point(0.0, 0.0, this.settings.RecOffset), new Tekla.Structures.Geometry3d.Vector(1.0, 0.0, 0.0), new Tekla.Structures.Geometry3d.Vector(0.0, 1.0, 0.0));
@@ -863,7 +863,7 @@ class PlateAssembly
             }
 
             System.Collections.Generic.List<System.Collections.Generic.List<ClipperLib.IntPoint>> cutPolygons = null;
-            if (this.settings.BigCuts == UnfoldSettings.CutMode.Contours)
+            if (this.settings.BigCuts == UnfoldSettings.CutMode.Secondary)
             {
                 cutPolygons = this.GetCutPolygons();
             }
@@ -880,7 +880,7 @@ class PlateAssembly
                     member.DerivedPlates.Add(clusterPlate);
                     foreach (BeamBuilder beam in member.createdBeams)
                     {
-                        if (this.settings.BigAttach == UnfoldSettings.AttachMode.Weld)
+                        if (this.settings.BigAttach == UnfoldSettings.AttachMode.Start)
                         {
                             ModelHelpers.CreateWeld(clusterPlate, beam.CreatedBeam, false, this.settings, 0.0);
                         }
@@ -902,12 +902,12 @@ class PlateAssembly
                     clusterPlate.SetUserProperty(this.settings.RecWidth, widthValue);
                 }
 
-                if (this.settings.BigCuts == UnfoldSettings.CutMode.Booleans)
+                if (this.settings.BigCuts == UnfoldSettings.CutMode.Primary)
                 {
                     this.BooleanOperands.ForEach(operand => ModelHelpers.CreateBooleanPart(clusterPlate, operand.Part, operand.BooleanType));
                     this.Children.ForEach(child => child.ApplyOperandsTo(clusterPlate));
                 }
-                else if (this.settings.BigCuts == UnfoldSettings.CutMode.Contours && cutPolygons != null && cutPolygons.Count > 0)
+                else if (this.settings.BigCuts == UnfoldSettings.CutMode.Secondary && cutPolygons != null && cutPolygons.Count > 0)
                 {
                     foreach (var cutPolygon in cutPolygons)
                     {
@@ -937,7 +937,7 @@ class PlateAssembly
         {
             for (int index = 0; index < createdPlates.Count - 1; index++)
             {
-                if (this.settings.BigAttach == UnfoldSettings.AttachMode.Weld)
+                if (this.settings.BigAttach == UnfoldSettings.AttachMode.Start)
                 {
                     ModelHelpers.CreateWeld(createdPlates[index], createdPlates[index + 1], false, this.settings, 0.0);
                 }
@@ -1134,7 +1134,7 @@ class PlateAssembly
             Tekla.Structures.Geometry3d.Point secondOwn = null;
             Tekla.Structures.Geometry3d.Point secondParent = null;
             this.FindClosestPoints(parentAssembly.Plate, this.Plate, out closestOwn, out closestParent, out secondOwn, out secondParent);
-            if (this.settings.ResultType != UnfoldSettings.ResultKind.None && this.settings.UnliCreate)
+            if (this.settings.ResultType != UnfoldSettings.ResultType2.None && this.settings.UnliCreate)
             {
                 var beam = new BeamBuilder(closestParent, secondParent, this, parentAssembly, this.settings);
                 this.createdBeams.Add(beam);
@@ -1237,7 +1237,7 @@ class PlateAssembly
                 if (connectedPlate != null)
                 {
                     connectedPlate.Select();
-                    if (this.settings.NeighbourFilter.akj(connectedPlate))
+                    if (this.settings.NeighbourFilter.Matches(connectedPlate))
                     {
                         this.ExternalParts.Add(connectedPlate.Identifier.ID, new PlateCutter(connectedPlate, this.settings));
                         continue;
@@ -1267,7 +1267,7 @@ class PlateAssembly
                 connected.GetReportProperty(LocalStrings.ban(31096), ref partType);
                 if (!(partType == LocalStrings.ban(31085)))
                     continue;
-                if (this.settings.NeighbourFilter.akj(connectedBeam))
+                if (this.settings.NeighbourFilter.Matches(connectedBeam))
                 {
                     this.ExternalParts.Add(connectedBeam.Identifier.ID, new PlateCutter(connectedBeam, this.settings));
                     continue;
@@ -1302,7 +1302,7 @@ class PlateAssembly
                             // part whatever its report type, while a Beam must also match the type
                             // string.
                             bool isPlatePart = partType == LocalStrings.ban(31085) && operandType == typeof(Tekla.Structures.Model.Beam) || operandType == typeof(Tekla.Structures.Model.ContourPlate);
-                            if (isPlatePart && this.settings.NeighbourFilter.akj(booleanPart.OperativePart))
+                            if (isPlatePart && this.settings.NeighbourFilter.Matches(booleanPart.OperativePart))
                             {
                                 this.ExternalParts.Add(booleanPart.OperativePart.Identifier.ID, new PlateCutter(booleanPart.OperativePart, this.settings));
                             }
@@ -1493,7 +1493,7 @@ class PlateAssembly
             candidate.GetReportProperty(LocalStrings.ban(31143), ref value);
             candidateCenter.Z = value;
             value = 0;
-            if (pelnovel.Compare.LE(pelnovel.Geo.GetDistanceBeetveenTwoPoints3D(center, candidateCenter), this.settings.NeighbourFilter.bhq) && !this.ExternalParts.ContainsKey(candidate.Identifier.ID))
+            if (pelnovel.Compare.LE(pelnovel.Geo.GetDistanceBeetveenTwoPoints3D(center, candidateCenter), this.settings.NeighbourFilter.Distance) && !this.ExternalParts.ContainsKey(candidate.Identifier.ID))
             {
                 this.ExternalParts.Add(candidate.Identifier.ID, new PlateCutter(candidate, this.settings));
             }

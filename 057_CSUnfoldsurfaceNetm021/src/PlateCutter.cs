@@ -173,7 +173,7 @@ internal class PlateCutter
                     secondLineEnd.Z -= secondDirection.Z * 100000;
 
                     var listContour = new List<Point>();
-                    foreach (var t1 in plate.Contour.ContourPoints)
+                    foreach (Point t1 in plate.Contour.ContourPoints)
                         listContour.Add(new Point(t1));
 
                     var line_2_isx = pelnovel.Geo.CutLineByPolygon2D(new LineSegment(firstLineStart, firstLineEnd), listContour, true);
@@ -227,19 +227,19 @@ internal class PlateCutter
 
                     // Pair places one profile on each bend line, with its own prefix and start
                     // number, but both use NeiProfile1.
-                    if (this.settings.ProfilesCreate == UnfoldSettings.ProfileCreation.Pair)
+                    if (this.settings.ProfilesCreate == UnfoldSettings.ProfileCreation.Double)
                     {
                         var profile = this.CreateProfile(line_2_isx_1.Point1, line_2_isx_1.Point2, this.settings.NeiProfile1, this.settings.NeiPrefix1, this.settings.NeiStartNumber1);
-                        if (this.settings.NeiAttach == UnfoldSettings.AttachMode.Weld)
+                        if (this.settings.NeiAttach == UnfoldSettings.AttachMode.Start)
                             ModelHelpers.CreateWeld(plate, profile, false, this.settings, 0);
-                        else if (this.settings.NeiAttach == UnfoldSettings.AttachMode.Assembly)
+                        else if (this.settings.NeiAttach == UnfoldSettings.AttachMode.None)
                             ModelHelpers.AddToAssembly(plate, profile);
 
                         this.profiles.Add(profile);
                         profile = this.CreateProfile(line_3_isx_1.Point1, line_3_isx_1.Point2, this.settings.NeiProfile1, this.settings.NeiPrefix2, this.settings.NeiStartNumber2);
-                        if (this.settings.NeiAttach == UnfoldSettings.AttachMode.Weld)
+                        if (this.settings.NeiAttach == UnfoldSettings.AttachMode.Start)
                             ModelHelpers.CreateWeld(plate, profile, false, this.settings, 0);
-                        else if (this.settings.NeiAttach == UnfoldSettings.AttachMode.Assembly)
+                        else if (this.settings.NeiAttach == UnfoldSettings.AttachMode.None)
                             ModelHelpers.AddToAssembly(plate, profile);
 
                         this.profiles.Add(profile);
@@ -253,9 +253,9 @@ internal class PlateCutter
                         var dist2 = pelnovel.Geo.GetDistanceBeetveenTwoPoints3D(line_2_isx_1.Point2, line_3_isx_1.Point2);
                         dist1 = Math.Round(Math.Max(dist1, dist2), 0);
                         var centerProfile = this.CreateProfile(pelnovel.Geo.GetCenterPoint3D(line_2_isx_1.Point1, line_3_isx_1.Point1), pelnovel.Geo.GetCenterPoint3D(line_2_isx_1.Point2, line_3_isx_1.Point2), this.settings.NeiProfile2 + "L " + dist1, this.settings.NeiPrefix1, this.settings.NeiStartNumber1);
-                        if (this.settings.NeiAttach == UnfoldSettings.AttachMode.Weld)
+                        if (this.settings.NeiAttach == UnfoldSettings.AttachMode.Start)
                             ModelHelpers.CreateWeld(plate, centerProfile, false, this.settings, 0);
-                        else if (this.settings.NeiAttach == UnfoldSettings.AttachMode.Assembly)
+                        else if (this.settings.NeiAttach == UnfoldSettings.AttachMode.None)
                             ModelHelpers.AddToAssembly(plate, centerProfile);
 
                         this.profiles.Add(centerProfile);
@@ -294,12 +294,12 @@ internal class PlateCutter
             if (this.settings.NeiUdaProfile != "")
                 part.SetUserProperty(this.settings.NeiUdaProfile, this.partProfile);
             part.Modify();
-            if (this.settings.NeiAttach == UnfoldSettings.AttachMode.Weld)
+            if (this.settings.NeiAttach == UnfoldSettings.AttachMode.Start)
             {
                 ModelHelpers.CreateWeld(plate, part, false, this.settings, 0);
                 continue;
             }
-            if (this.settings.NeiAttach != UnfoldSettings.AttachMode.Assembly)
+            if (this.settings.NeiAttach != UnfoldSettings.AttachMode.None)
             {
                 continue;
             }

@@ -263,13 +263,14 @@ internal class UnfoldSettings
 
         // Negative inclinations
         ProfilesCreate = ProfileCreation.None;
+        // Dialog 1 shows both prefix rows (a pair of profiles), 2 the one-profile fields.
         if (data.neiProfilesCreate == 1)
         {
-            ProfilesCreate = ProfileCreation.Single;
+            ProfilesCreate = ProfileCreation.Double;
         }
         else if (data.neiProfilesCreate == 2)
         {
-            ProfilesCreate = ProfileCreation.Double;
+            ProfilesCreate = ProfileCreation.Single;
         }
         NeiProfile1 = data.neiProfile1;
         NeiProfile2 = data.neiProfile2;

@@ -20,22 +20,22 @@ namespace CS_Unfold_surface_Net_m021
             {
                 // The current attribute value is passed in as the dialog's starting value, and the
                 // dialog's result is written back.
-                string catalog_beam = GetAttributeValue<string>(tv);
+                string catalog_beam = GetAttributeValue<string>(cuttingTextJ);
                 //ダイアログを開いて値を取得する
                 ProfileDialogBeam pdb_t = new ProfileDialogBeam();
                 catalog_beam = pdb_t.GetProfile(catalog_beam);
-                SetAttributeValue(tv, catalog_beam);
+                SetAttributeValue(cuttingTextJ, catalog_beam);
             }
         }
 
         private void button_Click_material_1(object sender, EventArgs e)
         {
             {
-                string catalog_plate = GetAttributeValue<string>(vh);
+                string catalog_plate = GetAttributeValue<string>(extraTextK);
                 //ダイアログを開いて値を取得する
                 ProfileDialogBeam pdp_t = new ProfileDialogBeam();
                 catalog_plate = pdp_t.GetProfile(catalog_plate);
-                SetAttributeValue(vh, catalog_plate);
+                SetAttributeValue(extraTextK, catalog_plate);
             }
         }
 
@@ -44,22 +44,22 @@ namespace CS_Unfold_surface_Net_m021
         private void button_Click_material_2(object sender, EventArgs e)
         {
             {
-                string catalog_material = GetAttributeValue<string>(va);
+                string catalog_material = GetAttributeValue<string>(extraTextH);
                 //ダイアログを開いて値を取得する
                 MaterialDialog pdp_t = new MaterialDialog();
                 catalog_material = pdp_t.GetMaterial(catalog_material);
-                SetAttributeValue(va, catalog_material);
+                SetAttributeValue(extraTextH, catalog_material);
             }
         }
 
         private void button_Click_material_reinforce_flange_0_0(object sender, EventArgs e)
         {
             {
-                string catalog_material = GetAttributeValue<string>(to);
+                string catalog_material = GetAttributeValue<string>(cuttingTextG);
                 //ダイアログを開いて値を取得する
                 MaterialDialog pdp_t = new MaterialDialog();
                 catalog_material = pdp_t.GetMaterial(catalog_material);
-                SetAttributeValue(to, catalog_material);
+                SetAttributeValue(cuttingTextG, catalog_material);
             }
         }
 
@@ -67,63 +67,63 @@ namespace CS_Unfold_surface_Net_m021
         private void comboBox_type_of_blank_SelectedIndexChanged(object sender, EventArgs e)
         {
             // CheckBox_enable
-            bool c = (sz.SelectedIndex != 0);
+            bool c = (cuttingComboB.SelectedIndex != 0);
 
             //---------------------------------------------
-            bool d = (sz.SelectedIndex == 2);
+            bool d = (cuttingComboB.SelectedIndex == 2);
 
-            CheckBox c_Reinforce_web_0 = tu;
+            CheckBox c_Reinforce_web_0 = cuttingCheckM;
             c_Reinforce_web_0.Visible = !d;
-            tx.Visible = d;
-            tv.Visible = !d;
-            ty.Visible = d;
-            tt.Visible = !d;
+            cuttingCheckN.Visible = d;
+            cuttingTextJ.Visible = !d;
+            cuttingTextK.Visible = d;
+            cuttingButtonC.Visible = !d;
 
-            tu.Enabled = c;
-            tx.Enabled = c;
-            tv.Enabled = c;
-            ty.Enabled = c;
-            tt.Enabled = c;
-            tr.Enabled = c;
-            tc.Enabled = c && (!d);
-            ts.Enabled = c;
-            td.Enabled = c && (!d);
-            tp.Enabled = c;
-            ta.Enabled = c && (!d);
-            tq.Enabled = c;
-            tb.Enabled = c && (!d);
+            cuttingCheckM.Enabled = c;
+            cuttingCheckN.Enabled = c;
+            cuttingTextJ.Enabled = c;
+            cuttingTextK.Enabled = c;
+            cuttingButtonC.Enabled = c;
+            cuttingCheckL.Enabled = c;
+            cuttingCheckG.Enabled = c && (!d);
+            cuttingTextI.Enabled = c;
+            cuttingTextD.Enabled = c && (!d);
+            cuttingCheckK.Enabled = c;
+            cuttingCheckF.Enabled = c && (!d);
+            cuttingTextH.Enabled = c;
+            cuttingTextC.Enabled = c && (!d);
 
-            tn.Enabled = c;
-            to.Enabled = c;
-            tl.Enabled = c;
-            tj.Enabled = c;
-            tk.Enabled = c;
-            th.Enabled = c;
-            ti.Enabled = c;
+            cuttingCheckJ.Enabled = c;
+            cuttingTextG.Enabled = c;
+            cuttingButtonB.Enabled = c;
+            cuttingCheckI.Enabled = c;
+            cuttingTextF.Enabled = c;
+            cuttingCheckH.Enabled = c;
+            cuttingTextE.Enabled = c;
 
-            vw.Enabled = c;
-            vv.Enabled = c;
+            extraCheckP.Enabled = c;
+            extraComboC.Enabled = c;
 
             //-----------------------
-            SetControlsEnabled(tz.Controls, c, new Control[0]);
+            SetControlsEnabled(extraGroupA.Controls, c, new Control[0]);
         }
 
         private void comboBox_group_enable_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Control.ControlCollection controls = up.Controls;
+            Control.ControlCollection controls = extraGroupB.Controls;
             // Only index 1 enables. Both excluded controls keep their current enabled state.
-            bool enable = (vl.SelectedIndex == 1);
-            Control[] exclude = new Control[] { vl, vk };
+            bool enable = (extraComboA.SelectedIndex == 1);
+            Control[] exclude = new Control[] { extraComboA, extraCheckL };
             SetControlsEnabled(controls, enable, exclude);
         }
 
         //-------------
         private void button_Click_file_picking_approximate_0(object sender, EventArgs e)
         {
-            string qq = GetAttributeValue<string>(rc);
+            string qq = GetAttributeValue<string>(surfaceTextC);
             MaterialDialog m_dialog = new MaterialDialog();
             qq = m_dialog.GetMaterial(qq);
-            SetAttributeValue(rc, qq);
+            SetAttributeValue(surfaceTextC, qq);
         }
 
         private void onTextChanged(object sender, System.EventArgs e)
@@ -145,24 +145,24 @@ namespace CS_Unfold_surface_Net_m021
                 string path = "";
                 Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_FORM_CATALOG_DIR", ref path);
 
-                mc.Clear();
+                pathList.Clear();
                 // Each option may hold several folders separated by ';'. The split entries are
                 // kept in mc so that later reloads can reuse them without reading the options
                 // again.
-                mc.AddRange(filter.Split(';'));
-                mc.AddRange(material_db_path.Split(';'));
-                mc.AddRange(path.Split(';'));
+                pathList.AddRange(filter.Split(';'));
+                pathList.AddRange(material_db_path.Split(';'));
+                pathList.AddRange(path.Split(';'));
 
-                vy.Items.Clear();
-                vy.Items.AddRange(Get_directory_filder(mc).ToArray());
+                extraComboD.Items.Clear();
+                extraComboD.Items.AddRange(Get_directory_filder(pathList).ToArray());
                 Select_catlog_e();
                 return;
             }
 
             //それ以降は、選択中の値を保持してからリロードする
-            CurrentSetting = (vy.SelectedItem != null) ? vy.SelectedItem.ToString() : "";
-            vy.Items.Clear();
-            vy.Items.AddRange(Get_directory_filder(mc).ToArray());
+            CurrentSetting = (extraComboD.SelectedItem != null) ? extraComboD.SelectedItem.ToString() : "";
+            extraComboD.Items.Clear();
+            extraComboD.Items.AddRange(Get_directory_filder(pathList).ToArray());
             // If restoring the kept value throws, this falls back to the stored attribute value.
             Select_catlog_e(CurrentSetting);
         }
@@ -171,7 +171,7 @@ namespace CS_Unfold_surface_Net_m021
         {
             //-----catalog_pah------------------
             //ArtCompから取得
-            var temp = GetAttributeValue<string>(we);
+            var temp = GetAttributeValue<string>(extraTextO);
             // The library's default string marks an unset attribute, and it is shown as an empty
             // choice.
             if (temp == pelnovel.Constants.DEF_STR)
@@ -181,7 +181,7 @@ namespace CS_Unfold_surface_Net_m021
             //ComboBoxに同期
             try
             {
-                vy.SelectedItem = temp;
+                extraComboD.SelectedItem = temp;
             }
             catch
             {
@@ -189,7 +189,7 @@ namespace CS_Unfold_surface_Net_m021
                 // the dialog.
                 try
                 {
-                    vy.SelectedItem = "";
+                    extraComboD.SelectedItem = "";
                 }
                 catch
                 {
@@ -201,7 +201,7 @@ namespace CS_Unfold_surface_Net_m021
         {
             try
             {
-                vy.SelectedItem = a_0;
+                extraComboD.SelectedItem = a_0;
             }
             catch
             {
@@ -272,7 +272,7 @@ namespace CS_Unfold_surface_Net_m021
             {
                 try
                 {
-                    x.AddRange(Directory.GetFiles(md.GetInfo().ModelPath + LocalStrings.ban(26459)));
+                    x.AddRange(Directory.GetFiles(model.GetInfo().ModelPath + LocalStrings.ban(26459)));
 
                     //material_reform
                     foreach (string path_file in x)
@@ -302,13 +302,13 @@ namespace CS_Unfold_surface_Net_m021
                 // once.
                 for (t = 0; t < material_list.Count; t++)
                 {
-                    int tt = t + 1;
-                    if (tt == material_list.Count)
+                    int cuttingButtonC = t + 1;
+                    if (cuttingButtonC == material_list.Count)
                     {
-                        tt = 0;
+                        cuttingButtonC = 0;
                     }
 
-                    if (material_list[t] == material_list[tt] && t != tt)//ダブり対策
+                    if (material_list[t] == material_list[cuttingButtonC] && t != cuttingButtonC)//ダブり対策
                     {
                         material_list.RemoveAt(t);
                         t--;
@@ -324,14 +324,14 @@ namespace CS_Unfold_surface_Net_m021
         {
             // This is null when nothing is selected, and the null is written to the attribute as
             // is.
-            string str = vy.SelectedItem as string;
-            SetAttributeValue(we, str);
+            string str = extraComboD.SelectedItem as string;
+            SetAttributeValue(extraTextO, str);
         }
 
         private void timer_text_changed_Tick(object sender, EventArgs e)
         {
             // The stop comes before the reload so that the full reload runs once per start.
-            wf.Stop();
+            refreshTimer.Stop();
             reloadMaterialAndProfileAutomatically(true);
         }
 
@@ -347,9 +347,9 @@ namespace CS_Unfold_surface_Net_m021
         protected override void Dispose(bool disposing)
         {
             // me is disposed only on an explicit Dispose and not from the finalizer path.
-            if (disposing && (me != null))
+            if (disposing && (components != null))
             {
-                me.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -799,7 +799,7 @@ namespace CS_Unfold_surface_Net_m021
             this.extraButtonA.TabIndex = 12;
             this.extraButtonA.Text = LocalStrings.ban(24678);
             this.extraButtonA.UseVisualStyleBackColor = true;
-            this.extraButtonA.Click += new global::System.EventHandler(this.OnExtraMaterialBrowseClicked);
+            this.extraButtonA.Click += new global::System.EventHandler(this.button_Click_material_2);
             this.structuresExtender.SetAttributeName(this.extraLabelI, null);
             this.structuresExtender.SetAttributeTypeName(this.extraLabelI, null);
             this.extraLabelI.AutoSize = true;
@@ -882,7 +882,7 @@ namespace CS_Unfold_surface_Net_m021
             this.extraButtonB.TabIndex = 5;
             this.extraButtonB.Text = LocalStrings.ban(24678);
             this.extraButtonB.UseVisualStyleBackColor = true;
-            this.extraButtonB.Click += new global::System.EventHandler(this.OnExtraProfileBrowseClicked);
+            this.extraButtonB.Click += new global::System.EventHandler(this.button_Click_material_1);
             this.structuresExtender.SetAttributeName(this.extraCheckK, LocalStrings.ban(25319));
             this.structuresExtender.SetAttributeTypeName(this.extraCheckK, null);
             this.extraCheckK.AutoSize = true;
@@ -946,7 +946,7 @@ namespace CS_Unfold_surface_Net_m021
             this.extraComboA.Name = LocalStrings.ban(25420);
             this.extraComboA.Size = new global::System.Drawing.Size(103, 21);
             this.extraComboA.TabIndex = 2;
-            this.extraComboA.SelectedIndexChanged += new global::System.EventHandler(this.UpdateExtraControls);
+            this.extraComboA.SelectedIndexChanged += new global::System.EventHandler(this.comboBox_group_enable_SelectedIndexChanged);
             this.structuresExtender.SetAttributeName(this.materialNoteLabel, null);
             this.structuresExtender.SetAttributeTypeName(this.materialNoteLabel, null);
             this.materialNoteLabel.AutoSize = true;
@@ -2251,7 +2251,7 @@ namespace CS_Unfold_surface_Net_m021
             this.cuttingButtonB.TabIndex = 15;
             this.cuttingButtonB.Text = LocalStrings.ban(24678);
             this.cuttingButtonB.UseVisualStyleBackColor = true;
-            this.cuttingButtonB.Click += new global::System.EventHandler(this.OnCuttingMaterialBrowseClicked);
+            this.cuttingButtonB.Click += new global::System.EventHandler(this.button_Click_material_reinforce_flange_0_0);
             this.structuresExtender.SetAttributeName(this.cuttingLabelI, null);
             this.structuresExtender.SetAttributeTypeName(this.cuttingLabelI, null);
             this.cuttingLabelI.AutoSize = true;
@@ -2327,7 +2327,7 @@ namespace CS_Unfold_surface_Net_m021
             this.cuttingButtonC.TabIndex = 8;
             this.cuttingButtonC.Text = LocalStrings.ban(24678);
             this.cuttingButtonC.UseVisualStyleBackColor = true;
-            this.cuttingButtonC.Click += new global::System.EventHandler(this.OnCuttingProfileBrowseClicked);
+            this.cuttingButtonC.Click += new global::System.EventHandler(this.button_Click_material_0);
             this.structuresExtender.SetAttributeName(this.cuttingCheckM, LocalStrings.ban(28924));
             this.structuresExtender.SetAttributeTypeName(this.cuttingCheckM, null);
             this.cuttingCheckM.AutoSize = true;
@@ -2390,7 +2390,7 @@ namespace CS_Unfold_surface_Net_m021
             this.cuttingComboB.Name = LocalStrings.ban(29007);
             this.cuttingComboB.Size = new global::System.Drawing.Size(99, 21);
             this.cuttingComboB.TabIndex = 132;
-            this.cuttingComboB.SelectedIndexChanged += new global::System.EventHandler(this.UpdateCuttingOptionControls);
+            this.cuttingComboB.SelectedIndexChanged += new global::System.EventHandler(this.comboBox_type_of_blank_SelectedIndexChanged);
             this.structuresExtender.SetAttributeName(this.cuttingBrowseButton, null);
             this.structuresExtender.SetAttributeTypeName(this.cuttingBrowseButton, null);
             this.structuresExtender.SetBindPropertyName(this.cuttingBrowseButton, null);
@@ -2506,8 +2506,8 @@ namespace CS_Unfold_surface_Net_m021
             this.extraComboD.Name = LocalStrings.ban(29306);
             this.extraComboD.Size = new global::System.Drawing.Size(298, 21);
             this.extraComboD.TabIndex = 6;
-            this.extraComboD.SelectedIndexChanged += new global::System.EventHandler(this.OnCutModeSelectionChanged);
-            this.extraComboD.Click += new global::System.EventHandler(this.OnCutModeClicked);
+            this.extraComboD.SelectedIndexChanged += new global::System.EventHandler(this.comboBox_path_select_0_SelectedIndexChanged);
+            this.extraComboD.Click += new global::System.EventHandler(this.onTextChanged);
             this.structuresExtender.SetAttributeName(this.extraLabelP, null);
             this.structuresExtender.SetAttributeTypeName(this.extraLabelP, null);
             this.extraLabelP.AutoSize = true;
@@ -2904,7 +2904,7 @@ namespace CS_Unfold_surface_Net_m021
             this.surfaceBrowseButton.TabIndex = 11;
             this.surfaceBrowseButton.Text = LocalStrings.ban(24678);
             this.surfaceBrowseButton.UseVisualStyleBackColor = true;
-            this.surfaceBrowseButton.Click += new global::System.EventHandler(this.OnSurfaceMaterialBrowseClicked);
+            this.surfaceBrowseButton.Click += new global::System.EventHandler(this.button_Click_file_picking_approximate_0);
             this.structuresExtender.SetAttributeName(this.surfaceLabelE, null);
             this.structuresExtender.SetAttributeTypeName(this.surfaceLabelE, null);
             this.surfaceLabelE.AutoSize = true;
@@ -3459,7 +3459,7 @@ namespace CS_Unfold_surface_Net_m021
             this.saveLoad.Size = new global::System.Drawing.Size(807, 43);
             this.saveLoad.TabIndex = 0;
             this.saveLoad.UserDefinedHelpFilePath = null;
-            this.saveLoad.AttributesLoaded += new global::System.EventHandler(this.OnAttributesLoaded);
+            this.saveLoad.AttributesLoaded += new global::System.EventHandler(this.reloadCatalog);
             this.structuresExtender.SetAttributeName(this.buttonLayout, null);
             this.structuresExtender.SetAttributeTypeName(this.buttonLayout, null);
             this.structuresExtender.SetBindPropertyName(this.buttonLayout, null);
@@ -3482,7 +3482,7 @@ namespace CS_Unfold_surface_Net_m021
             this.buttonLayout.Size = new global::System.Drawing.Size(200, 100);
             this.buttonLayout.TabIndex = 0;
             this.refreshTimer.Interval = 1000;
-            this.refreshTimer.Tick += new global::System.EventHandler(this.OnRefreshTimerTick);
+            this.refreshTimer.Tick += new global::System.EventHandler(this.timer_text_changed_Tick);
             this.structuresExtender.SetAttributeName(this, null);
             this.structuresExtender.SetAttributeTypeName(this, null);
             this.AutoScaleDimensions = new global::System.Drawing.SizeF(6F, 13F);

@@ -113,11 +113,11 @@ namespace CS_Unfold_surface_Net_m021 {
 			ModelObjectEnumerator modelObjects =
 				primarySetupObj.Model.
 				GetModelObjectSelector().
-				GetFilteredObjectsWithType(ModelObject.ModelObjectEnum.CONTOURPLATE, primarySetupObj.NeighbourFilter.inputFilter);
+				GetFilteredObjectsWithType(ModelObject.ModelObjectEnum.CONTOURPLATE, primarySetupObj.NeighbourFilter.Label);
 			while (modelObjects.MoveNext()) {
 				try {
 					if (modelObjects.Current != null &&
-						primarySetupObj.NeighbourFilter.isJudgeMasterOrSub(modelObjects.Current as Part) &&
+						primarySetupObj.NeighbourFilter.Matches(modelObjects.Current as Part) &&
 						!aPlaRef.ContainsKey(modelObjects.Current.Identifier.ID)
 						) {
 						aPlaRef.Add(modelObjects.Current.Identifier.ID, modelObjects.Current as Part);
@@ -128,11 +128,11 @@ namespace CS_Unfold_surface_Net_m021 {
 
 			modelObjects = primarySetupObj.Model.
 				GetModelObjectSelector().
-				GetFilteredObjectsWithType(ModelObject.ModelObjectEnum.BEAM, primarySetupObj.NeighbourFilter.inputFilter);
+				GetFilteredObjectsWithType(ModelObject.ModelObjectEnum.BEAM, primarySetupObj.NeighbourFilter.Label);
 			while (modelObjects.MoveNext()) {
 				try {
 					if (modelObjects.Current != null &&
-						primarySetupObj.NeighbourFilter.isJudgeMasterOrSub(modelObjects.Current as Part) &&
+						primarySetupObj.NeighbourFilter.Matches(modelObjects.Current as Part) &&
 						!aPlaRef.ContainsKey(modelObjects.Current.Identifier.ID)
 						) {
 						aPlaRef.Add(modelObjects.Current.Identifier.ID, modelObjects.Current as Part);
@@ -179,9 +179,9 @@ namespace CS_Unfold_surface_Net_m021 {
 						plateAssembly.CreateBoundingPlate();
 
 
-						// MEJIR results skip clustering; the other result types group plates
+						// None results skip clustering; the other result types group plates
 						// before numbering.
-						if (primarySetupObj.ResultType != UnfoldSettings.ResultType2.MEJIR) {
+						if (primarySetupObj.ResultType != UnfoldSettings.ResultType2.None) {
 							plateAssembly.BuildClusters(true);
 						}
 
@@ -189,9 +189,9 @@ namespace CS_Unfold_surface_Net_m021 {
 
 						plateAssembly.ReservedHookWithValue(0);
 						while (true) {
-							// STRAIGHT output deletes the built parts recursively in place of
+							// Second (straight) output deletes the built parts recursively in place of
 							// applying booleans.
-							if (primarySetupObj.ResultType == UnfoldSettings.ResultType2.STRAIGHT) {
+							if (primarySetupObj.ResultType == UnfoldSettings.ResultType2.Second) {
 								plateAssembly.DeleteRecursive();
 								break;
 							}

@@ -10,7 +10,10 @@ namespace ClipperLib
     public enum EndType { etClosed, etButt, etSquare, etRound };
 }
 
+// Kept out: the built copy of IConnectionWeld is 001_pelnovel/src/IConnectionWeld.cs.
+#if PELNOVEL_COPY
 namespace pelnovel
 {
     public interface IConnectionWeld { System.Collections.Generic.List<Connection.weldStructureData> GetWeldStructureList(); }
 }
+#endif

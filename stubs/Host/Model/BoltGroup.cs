@@ -11,6 +11,8 @@ namespace Tekla.Structures.Model
         public Part PartToBeBolted;
         public bool Bolt = true;
         public ArrayList BoltPositions = new ArrayList();
+        /// <summary>Further parts the bolts go through (kept with the object only, not written to model.xml).</summary>
+        public ArrayList OtherPartsToBolt = new ArrayList();
 
         /// <summary>Whether the bolt's thread may lie in the bolted material.</summary>
         public enum BoltThreadInMaterialEnum { THREAD_IN_MATERIAL_YES, THREAD_IN_MATERIAL_NO }

@@ -28,6 +28,16 @@ namespace Tekla.Structures.Model
             return new ModelObjectEnumerator(All(e => string.Equals(((string)e.Attribute("type") ?? string.Empty).Replace("_", string.Empty), wanted, StringComparison.OrdinalIgnoreCase)));
         }
 
+        /// <summary>The objects of the kind that pass the selection filter of that name (see Operation.ObjectMatchesToFilter); an unknown filter gives none.</summary>
+        public ModelObjectEnumerator GetFilteredObjectsWithType(ModelObject.ModelObjectEnum type, string filterName)
+        {
+            var passed = new List<ModelObject>();
+            ModelObjectEnumerator all = GetAllObjectsWithType(type);
+            while (all.MoveNext())
+                if (Operations.Operation.ObjectMatchesToFilter(all.Current, filterName)) passed.Add(all.Current);
+            return new ModelObjectEnumerator(passed);
+        }
+
         public ModelObjectEnumerator GetAllObjectsWithType(Type[] types)
         {
             return new ModelObjectEnumerator(All(e => true).Where(o => types.Any(t => t.IsInstanceOfType(o))));

@@ -1,0 +1,12 @@
+// Part of the stand-in for the CAD host's API: the dialogs' unit settings.
+namespace Tekla.Structures.Dialog
+{
+    public class FormBase
+    {
+        /// <summary>The decimals the user's unit settings give for the kind of value: 2 (no unit settings here).</summary>
+        public static int GetUnitDecimals(dotdiaUnitTypes_e unitType)
+        {
+            return 2;
+        }
+    }
+}
