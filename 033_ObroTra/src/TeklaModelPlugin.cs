@@ -104,74 +104,7 @@ namespace ObroTra
 
                 if (permission && Input.Count > 0)
                 {
-                    Beam wall = new Beam();
-                    wall.Class = EmbeddedStringLoader.LookupCachedString(11091);
-                    wall.StartPoint = new Point(0, 0, 0);
-                    wall.EndPoint = new Point(MAXIMUM, 0, 0);
-                    wall.Profile.ProfileString = EmbeddedStringLoader.LookupCachedString(11080);
-                    wall.Insert();
-                    wall.Delete();
-
-                    GetUserInputParameters();
-
-                    #region Check input
-                    // Only the first input definition is read. An exception for any part ends the
-                    // whole loop, and the message box at the end reports it, so later parts are
-                    // left uncut.
-                    foreach (var input in Input[0].GetInput() as System.Collections.ArrayList)
-                    {
-                        Part currPart = Model.SelectModelObject((Identifier)input) as Part;
-
-                        pelnovel.SetPlane setLocalPlane = new pelnovel.SetPlane(Model);
-
-                        //Local coordinate system
-                        setLocalPlane.Begin(currPart.GetCoordinateSystem());
-
-                        // w34 is the plan diagonal of the solid's bounding box. Each GetSolid call
-                        // asks the model for the solid again.
-                        w34 = Distance.PointToPoint(new Point(currPart.GetSolid().MinimumPoint.X, currPart.GetSolid().MinimumPoint.Y),
-                            new Point(currPart.GetSolid().MaximumPoint.X, currPart.GetSolid().MaximumPoint.Y));
-
-                        //Find intersection with planes
-                        pelnovel.Intersect.PlaneSolidIntersect i3 = new pelnovel.Intersect.PlaneSolidIntersect(Model);
-                        // The plane runs through the local origin along the local X and Y axes, so
-                        // it is the part's own Z = 0 plane. Only the first loop of the
-                        // intersection is used as the contour.
-                        ArrayList npntFaceAL = i3.PlaneIntersect(currPart, new Point(0, 0, 0), new Point(MAXIMUM1, 0, 0), new Point(0, MAXIMUM1, 0));
-                        if (npntFaceAL.Count > 0)
-                        {
-                            ArrayList ar = npntFaceAL[0] as ArrayList;
-                            list2Update = new List<BoundaryPoint>();
-
-                            List<Point> sortedSolidPoints = GetSortedSolidList(ar);
-                            ArrayList resultList = GetEdges(Model, currPart, sortedSolidPoints);
-
-                            List<LineSegment> edges11 = new List<LineSegment>();
-                            // frontBack picks one of the two edge lists from GetEdges. Index 0
-                            // holds the edges at the lowest Z found and index 1 the edges at the
-                            // highest. The same value is passed on as outOrInn, so the list chosen
-                            // and the side the plates are built on always agree.
-                            foreach (LineSegment p in resultList[frontBack] as ArrayList)
-                            {
-                                edges11.Add(p);
-                            }
-
-                            // resultList[2] is the outer height minus the inner height, which is
-                            // the plate thickness. It stays -1 when no vertex has a negative Z.
-                            double thickness = Convert.ToDouble(resultList[2]);
-
-                            // Group and in/out data are both indexed by side, in the order of the
-                            // sorted contour. Entry n of rr pairs with entry n of
-                            // customParameters.
-                            var rr = GetIndexedEdges(edges11);
-                            var LinesInOrIn = saveLinesInOrOut(edges11);
-
-                            calculatePaths(currPart, rr, frontBack, customParameters, thickness, h34, Model, sortedSolidPoints, LinesInOrIn);
-
-                            setLocalPlane.End();
-                        }
-                    }
-                    #endregion
+                    CutParts(Input);
                 }
             }
             catch (Exception Exc)
@@ -181,6 +114,82 @@ namespace ObroTra
                 System.Windows.Forms.MessageBox.Show(Exc.ToString());
             }
             return true;
+        }
+
+        /// <summary>
+        /// The job that the licence check in Run guards: cuts the bevels and edges of the parts in
+        /// the first input definition.
+        /// </summary>
+        internal void CutParts(List<InputDefinition> Input)
+        {
+            Beam wall = new Beam();
+            wall.Class = EmbeddedStringLoader.LookupCachedString(11091);
+            wall.StartPoint = new Point(0, 0, 0);
+            wall.EndPoint = new Point(MAXIMUM, 0, 0);
+            wall.Profile.ProfileString = EmbeddedStringLoader.LookupCachedString(11080);
+            wall.Insert();
+            wall.Delete();
+
+            GetUserInputParameters();
+
+            #region Check input
+            // Only the first input definition is read. An exception for any part ends the
+            // whole loop, and the message box at the end reports it, so later parts are
+            // left uncut.
+            foreach (var input in Input[0].GetInput() as System.Collections.ArrayList)
+            {
+                Part currPart = Model.SelectModelObject((Identifier)input) as Part;
+
+                pelnovel.SetPlane setLocalPlane = new pelnovel.SetPlane(Model);
+
+                //Local coordinate system
+                setLocalPlane.Begin(currPart.GetCoordinateSystem());
+
+                // w34 is the plan diagonal of the solid's bounding box. Each GetSolid call
+                // asks the model for the solid again.
+                w34 = Distance.PointToPoint(new Point(currPart.GetSolid().MinimumPoint.X, currPart.GetSolid().MinimumPoint.Y),
+                    new Point(currPart.GetSolid().MaximumPoint.X, currPart.GetSolid().MaximumPoint.Y));
+
+                //Find intersection with planes
+                pelnovel.Intersect.PlaneSolidIntersect i3 = new pelnovel.Intersect.PlaneSolidIntersect(Model);
+                // The plane runs through the local origin along the local X and Y axes, so
+                // it is the part's own Z = 0 plane. Only the first loop of the
+                // intersection is used as the contour.
+                ArrayList npntFaceAL = i3.PlaneIntersect(currPart, new Point(0, 0, 0), new Point(MAXIMUM1, 0, 0), new Point(0, MAXIMUM1, 0));
+                if (npntFaceAL.Count > 0)
+                {
+                    ArrayList ar = npntFaceAL[0] as ArrayList;
+                    list2Update = new List<BoundaryPoint>();
+
+                    List<Point> sortedSolidPoints = GetSortedSolidList(ar);
+                    ArrayList resultList = GetEdges(Model, currPart, sortedSolidPoints);
+
+                    List<LineSegment> edges11 = new List<LineSegment>();
+                    // frontBack picks one of the two edge lists from GetEdges. Index 0
+                    // holds the edges at the lowest Z found and index 1 the edges at the
+                    // highest. The same value is passed on as outOrInn, so the list chosen
+                    // and the side the plates are built on always agree.
+                    foreach (LineSegment p in resultList[frontBack] as ArrayList)
+                    {
+                        edges11.Add(p);
+                    }
+
+                    // resultList[2] is the outer height minus the inner height, which is
+                    // the plate thickness. It stays -1 when no vertex has a negative Z.
+                    double thickness = Convert.ToDouble(resultList[2]);
+
+                    // Group and in/out data are both indexed by side, in the order of the
+                    // sorted contour. Entry n of rr pairs with entry n of
+                    // customParameters.
+                    var rr = GetIndexedEdges(edges11);
+                    var LinesInOrIn = saveLinesInOrOut(edges11);
+
+                    calculatePaths(currPart, rr, frontBack, customParameters, thickness, h34, Model, sortedSolidPoints, LinesInOrIn);
+
+                    setLocalPlane.End();
+                }
+            }
+            #endregion
         }
 
         /// <summary>
