@@ -856,7 +856,7 @@ namespace DesignGroupNumbering
 
                         while (this.PartEnumModfied.MoveNext())
                         {
-                            if (PartID == ((T3sm.Object)(PartEnumModfied.Current)).Identifier.ID)
+                            if (PartID == ((T3sm.ModelObject)(PartEnumModfied.Current)).Identifier.ID)
                             {
                                 PartData partData = new PartData();
 
@@ -1140,7 +1140,7 @@ namespace DesignGroupNumbering
                             string partMark = "";
 
                             // Get report properties
-                            modelObject.GetReportProperty("NUMBER", ref partIdentifier);
+                            modelObject.GetReportProperty("ID", ref partIdentifier);
                             modelObject.GetReportProperty("PROFILE", ref partProfile);
                             modelObject.GetReportProperty("MATERIAL", ref partMaterial);
                             modelObject.GetReportProperty("LENGTH", ref partLength);
@@ -1329,7 +1329,7 @@ namespace DesignGroupNumbering
                     }
                 }
 
-                string Moname = System.IO.Path.Combine(SettingsFolder, SettingsLoadName + ".dgn");
+                string Moname = System.IO.Path.Combine(SettingsFolder, SettingsLoadName + ".tsdgn");
 
                 if (System.IO.File.Exists(Moname))
                 {
@@ -1461,7 +1461,7 @@ namespace DesignGroupNumbering
                     Directory.CreateDirectory(SettingsDirectory);
                 }
 
-                string SettingsFile = System.IO.Path.Combine(SettingsDirectory, SettingsFileName + ".dgn");
+                string SettingsFile = System.IO.Path.Combine(SettingsDirectory, SettingsFileName + ".tsdgn");
 
                 sw = System.IO.File.CreateText(SettingsFile);
 

@@ -11,7 +11,6 @@ using Tekla.Structures.Model.UI;
 using Tekla.Structures.Datatype;
 
 using pelnovel;    // Separate dll file located in current application folder
-using DGNReport;     // Separate dll file located in current application folder
 
 
 namespace DesignGroupNumbering {

@@ -52,6 +52,7 @@ namespace Tekla.Structures.Model
                 WriteProperty(element, "uda", property.Key, property.Value);
             pendingUserProperties.Clear();
             ModelStore.Add(element);
+            History.ModelHistory.Stamp(element);
             return true;
         }
 
@@ -65,6 +66,7 @@ namespace Tekla.Structures.Model
             foreach (XAttribute attribute in stored.Attributes().Where(a => a.Name == "selected" || a.Name == "guid"))
                 element.SetAttributeValue(attribute.Name, attribute.Value);
             stored.ReplaceWith(element);
+            History.ModelHistory.Stamp(element);
             return true;
         }
 
@@ -118,6 +120,7 @@ namespace Tekla.Structures.Model
                 return true;
             }
             WriteProperty(stored, "uda", name, value);
+            History.ModelHistory.Stamp(stored);
             return true;
         }
 

@@ -43,6 +43,12 @@ namespace Tekla.Structures.Model
             return new ModelObjectEnumerator(All(e => true).Where(o => types.Any(t => t.IsInstanceOfType(o))));
         }
 
+        /// <summary>The objects that pass the selection filter of that name (see Operation.ObjectMatchesToFilter); none without its file.</summary>
+        public ModelObjectEnumerator GetObjectsByFilterName(string filterName)
+        {
+            return new ModelObjectEnumerator(All(e => true).Where(o => Operations.Operation.ObjectMatchesToFilter(o, filterName)));
+        }
+
         /// <summary>The parts whose bounding box meets the box, and the loads whose placing points' box meets it (corners in the current work plane).</summary>
         public ModelObjectEnumerator GetObjectsByBoundingBox(Point minPoint, Point maxPoint)
         {
