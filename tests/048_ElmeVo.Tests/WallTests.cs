@@ -96,6 +96,41 @@ public class WallTests
         Assert.Empty(Reinforce(d => { d.CreateHorizontal = 1; d.CreateMainHoriz = 1; }, false));
     }
 
+    private static T Field<T>(ElmeVoForm form, string name)
+    {
+        return (T)typeof(ElmeVoForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+    }
+
+    [Fact]
+    public void DialogShowsTheHookTableNameSwitchesTheSpacingFieldAndApplyWritesTheFields()
+    {
+        string folder = NewModel();
+        Directory.CreateDirectory(Path.Combine(folder, "attributes"));
+        File.WriteAllLines(Path.Combine(folder, "attributes", "ElmeVo.standard"), new[] { "userConfigFile1=/data/ho", "userConfigFile2=oks.csv", "CoverThicknesA=30" });
+        using (new ModalCloser())
+        using (var form = new ElmeVoForm())
+        {
+            form.Show();
+            Application.DoEvents();
+            // The file name kept in 75-character pieces is shown whole.
+            Assert.Equal("/data/hooks.csv", Field<TextBox>(form, "ach").Text);
+            Assert.Equal("30", Field<TextBox>(form, "nt").Text);
+            // The above spacing's choice: 0 the bar count, 1 to 5 the spacing, any other the list.
+            Field<TabControl>(form, "hk").SelectedIndex = 4;
+            Field<ComboBox>(form, "wn").SelectedIndex = 0;
+            Assert.True(Field<TextBox>(form, "wq").Visible && !Field<TextBox>(form, "wu").Visible);
+            Field<ComboBox>(form, "wn").SelectedIndex = 6;
+            Assert.True(Field<TextBox>(form, "wu").Visible && !Field<TextBox>(form, "ws").Visible);
+            Field<TextBox>(form, "nt").Text = "40";
+            Field<Control>(form, "hj").Controls.Find("okButton", true).OfType<Button>().Single().PerformClick();
+            Assert.False(form.Visible);
+        }
+        string[] saved = File.ReadAllLines(Path.Combine(folder, "attributes", "ElmeVo.standard"));
+        Assert.Contains("CoverThicknesA=40", saved);
+        Assert.Contains("MetAbovSpa=6", saved);
+        Assert.Contains("userConfigFile2=oks.csv", saved);
+    }
+
     [Fact]
     public void RunnerStartIsRefusedByTheLicenceCheck()
     {

@@ -8,6 +8,8 @@ using Tekla.Structures.Dialog;
 using pelnovel;
 using Tekla.Structures.Datatype;
 using Tekla.Structures.Model;
+using Model = Tekla.Structures.Model.Model;
+using Settings = Tekla.Structures.Datatype.Settings;
 
 
 namespace ElmeVo
