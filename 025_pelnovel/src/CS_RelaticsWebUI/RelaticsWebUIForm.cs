@@ -15,6 +15,7 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.Operations;
 using Tekla.Structures.Model.UI;
+using Model = Tekla.Structures.Model.Model;
 
 namespace CS_RelaticsWebUI
 {

@@ -14,6 +14,9 @@ namespace Tekla.Structures.Drawing
             this.drawings = drawings;
         }
 
+        /// <summary>Whether the host reads each drawing's full data while enumerating; the store has it all anyway.</summary>
+        public bool SelectInstances { get; set; } = true;
+
         public Drawing Current
         {
             get { return index >= 0 && index < drawings.Count ? drawings[index] : null; }

@@ -11,6 +11,12 @@ namespace Tekla.Structures.Model.Operations
             return true;
         }
 
+        /// <summary>Macros run nothing here, so none is ever still running.</summary>
+        public static bool IsMacroRunning()
+        {
+            return false;
+        }
+
         /// <summary>The host's prompt line: the text is written to the console.</summary>
         public static void DisplayPrompt(string message)
         {

@@ -12,6 +12,10 @@ namespace Tekla.Structures.Model
 
         public event SelectionChangeDelegate SelectionChange;
 
+        public delegate void ModelLoadDelegate();
+
+        public event ModelLoadDelegate ModelLoad;
+
         public void Register()
         {
         }

@@ -47,6 +47,15 @@ namespace Tekla.Structures.Model
             return new ModelObjectSelector();
         }
 
+        /// <summary>The id of the stored object with that guid; an invalid identifier when there is none.</summary>
+        public Identifier GetIdentifierByGUID(string guid)
+        {
+            System.Guid parsed;
+            if (!System.Guid.TryParse(guid, out parsed)) return new Identifier();
+            var element = ModelStore.Find(new Identifier(parsed));
+            return element == null ? new Identifier() : ModelStore.IdentifierOf(element);
+        }
+
         /// <summary>The stored object with the id, read into the current work plane; null when there is none.</summary>
         public ModelObject SelectModelObject(Identifier identifier)
         {
