@@ -114,6 +114,25 @@ public class SectionTests
     }
 
     [Fact]
+    public void SettingsSavedUnderANameAreLoadedBack()
+    {
+        NewModel("AssemblyDrawing");
+        using (MainForm form = Open())
+        {
+            Control saveLoad = Field<Control>(form, "m_TeklaSaveLoadControl5");
+            Func<string, Control> find = name => saveLoad.Controls.Find(name, true)[0];
+            TextBox plus = Field<TextBox>(form, "textBox_plus");
+            plus.Text = "75";
+            find("txtSaveAs").Text = "mine";
+            ((Button)find("btnSave")).PerformClick();
+            plus.Text = "0";
+            find("cmdSaveLoad").Text = "mine";
+            ((Button)find("btnLoad")).PerformClick();
+            Assert.Equal("75", plus.Text);
+        }
+    }
+
+    [Fact]
     public void AttributeFilesAreListedOnceFromTheModelProjectFirmAndSystemFolders()
     {
         string folder = NewModel("AssemblyDrawing");
