@@ -247,7 +247,7 @@ namespace CS_Unfold_surface_Net_m021
                     foreach (string path_file in x)
                     {
                         {
-                            var d = new List<string>(path_file.Split('\\'));
+                            var d = new List<string>(path_file.Split('\\', '/'));
                             if (d.Count > 0 && d[d.Count - 1] != "")
                             {
                                 var d0 = new List<string>(d[d.Count - 1].Split('.'));
@@ -278,7 +278,7 @@ namespace CS_Unfold_surface_Net_m021
                     foreach (string path_file in x)
                     {
                         {
-                            var d = new List<string>(path_file.Split('\\'));
+                            var d = new List<string>(path_file.Split('\\', '/'));
                             if (d.Count > 0 && d[d.Count - 1] != "")
                             {
                                 var d0 = new List<string>(d[d.Count - 1].Split('.'));

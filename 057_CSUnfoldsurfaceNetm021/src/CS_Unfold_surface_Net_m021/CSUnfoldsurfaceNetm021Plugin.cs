@@ -75,27 +75,7 @@ namespace CS_Unfold_surface_Net_m021 {
 					@"2020/11/25/2021//Calralio //  CS_Unfold_surface_Net_m021";
 				Boolean isPermited = vi.ObtainPermission();
 				if (isPermited) {
-					// A throwaway beam is inserted and removed straight away; it leaves nothing in
-					// the model but goes through the model's insert path before the unfold starts.
-					Beam b = new Beam();
-					b.Class = @"1";
-					b.StartPoint = new Point(0, 0, 0);
-					b.EndPoint = new Point(10, 0, 0);
-					b.Profile.ProfileString = @"H100*50*2*3.2";
-					b.Insert();
-					b.Delete();
-
-					// Input is only loaded here when DefineInput did not run in this instance, as
-					// when the plug-in is rerun from saved input.
-					if (inputDefinition == null) {
-						inputDefinition = input;
-						primarySetupObj.LoadSelection(inputDefinition);
-					}
-					if (primarySetupObj.IsValid) {
-						// Reset before each run so assembly numbering starts again from 1.
-						PlateAssembly.InstanceCounter = 1;
-						RunUnfold();
-					}
+					Unfold(input);
 				}
 
 			} catch (Exception e) {
@@ -103,6 +83,33 @@ namespace CS_Unfold_surface_Net_m021 {
 			}
 			// Always reports success, even after a failed licence check or an exception.
 			return true;
+		}
+
+		/// <summary>
+		/// The job behind the licence check: the picked part's surface unfolded.
+		/// </summary>
+		internal void Unfold(List<InputDefinition> input) {
+			// A throwaway beam is inserted and removed straight away; it leaves nothing in
+			// the model but goes through the model's insert path before the unfold starts.
+			Beam b = new Beam();
+			b.Class = @"1";
+			b.StartPoint = new Point(0, 0, 0);
+			b.EndPoint = new Point(10, 0, 0);
+			b.Profile.ProfileString = @"H100*50*2*3.2";
+			b.Insert();
+			b.Delete();
+
+			// Input is only loaded here when DefineInput did not run in this instance, as
+			// when the plug-in is rerun from saved input.
+			if (inputDefinition == null) {
+				inputDefinition = input;
+				primarySetupObj.LoadSelection(inputDefinition);
+			}
+			if (primarySetupObj.IsValid) {
+				// Reset before each run so assembly numbering starts again from 1.
+				PlateAssembly.InstanceCounter = 1;
+				RunUnfold();
+			}
 		}
 
 		/// <summary>
