@@ -872,6 +872,7 @@ internal class WallRebarInput
         HorizontalWindow.Validate(Plugin);
         VerticalWindow.Validate(Plugin);
         HorizontalWall.Validate(Plugin);
+        VerticalWall.Validate(Plugin);
         // The stirrup table is validated last and receives this instance, so it sees the values
         // already normalised above.
         StirrupSettings.Validate(Plugin, this);

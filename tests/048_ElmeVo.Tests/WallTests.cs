@@ -68,9 +68,9 @@ public class WallTests
         // Under and over the window (2500..3500 by 1000..1800) the bars stop short of it.
         Assert.Equal(new[] { "2525 71 25", "2525 71 975" }, Bar(groups[4]));
         Assert.Equal(new[] { "2525 71 1825", "2525 71 2975" }, Bar(groups[6]));
-        // Beside it the horizontal bars run to its sides, the stirrups hooked round its edge.
+        // Beside it the horizontal bars run to its sides, the stirrups closed at the zone's start and round the window's edge.
         Assert.Equal(new[] { "1025 63 1079", "2475 63 1079" }, Bar(groups[12]));
-        Assert.Equal(new[] { "1029 -63 1079", "2471 -63 1079", "2471 47 1079", "2155 47 1079" }, Bar(groups[13]));
+        Assert.Equal(new[] { "1345 47 1079", "1029 47 1079", "1029 -63 1079", "2471 -63 1079", "2471 47 1079", "2155 47 1079" }, Bar(groups[13]));
     }
 
     [Fact]
