@@ -35,9 +35,10 @@ namespace Tekla.Structures.Model.History
         {
             XElement root = ModelStore.Root;
             if (root == null) return 0;
-            // The root keeps the last number; a file without it counts from its objects' stamps.
+            // The root keeps the last number; a file without it counts from its objects' stamps. A
+            // model's history starts at 1 (its creation).
             if (root.Attribute("modified") != null) return ModelStore.ParseInt((string)root.Attribute("modified"));
-            return ModelStore.Objects.Select(e => ModelStore.ParseInt((string)e.Attribute("modified"))).DefaultIfEmpty(0).Max();
+            return ModelStore.Objects.Select(e => ModelStore.ParseInt((string)e.Attribute("modified"))).DefaultIfEmpty(0).Max() + 1;
         }
     }
 }
