@@ -1,4 +1,5 @@
 using System;
+using cs_scia_steel_export;
 using System.Collections.Generic;
 using System.Linq;
 using Tekla.Structures.Model;
@@ -567,14 +568,14 @@ class ModelExporter
 
                         PartLinks.Add(dz);
 
-                        // A shop-weld link whose FirstKey.awe matches no assembly item's name gets
+                        // A shop-weld link whose FirstKey.Text matches no assembly item's name gets
                         // a new AssemblyItem built from that name. The flag is then cleared, so
                         // each link adds at most one item.
                         if (dz.IsShopWeld)
                         {
                             foreach (AssemblyItem w_ in AssemblyItems)
                             {
-                                if (w_.Name.awe == dz.FirstKey.awe)
+                                if (w_.Name.Text == dz.FirstKey.Text)
                                 {
                                     dz.IsShopWeld = false;
                                     break;
@@ -584,7 +585,7 @@ class ModelExporter
                             if (dz.IsShopWeld)
                             {
                                 dz.IsShopWeld = false;
-                                AssemblyItems.Add(new AssemblyItem(Settings, dz.FirstKey.awe));
+                                AssemblyItems.Add(new AssemblyItem(Settings, dz.FirstKey.Text));
                             }
                         }
                     }
@@ -620,7 +621,7 @@ class ModelExporter
 
                     foreach (AssemblyItem w_ in AssemblyItems)
                     {
-                        if (w_.Name.awe == dz.FirstKey.awe)
+                        if (w_.Name.Text == dz.FirstKey.Text)
                         {
                             dz.IsShopWeld = false;
                             break;
@@ -630,7 +631,7 @@ class ModelExporter
                     if (dz.IsShopWeld)
                     {
                         dz.IsShopWeld = false;
-                        AssemblyItems.Add(new AssemblyItem(Settings, dz.FirstKey.awe));
+                        AssemblyItems.Add(new AssemblyItem(Settings, dz.FirstKey.Text));
                     }
                 }
 
@@ -653,7 +654,7 @@ class ModelExporter
 
                     foreach (AssemblyItem  w_ in AssemblyItems)
                     {
-                        if (w_.Name.awe == dz.FirstKey.awe)
+                        if (w_.Name.Text == dz.FirstKey.Text)
                         {
                             dz.IsShopWeld = false;
                             break;
@@ -663,7 +664,7 @@ class ModelExporter
                     if (dz.IsShopWeld)
                     {
                         dz.IsShopWeld = false;
-                        AssemblyItems.Add(new AssemblyItem(Settings, dz.FirstKey.awe));
+                        AssemblyItems.Add(new AssemblyItem(Settings, dz.FirstKey.Text));
                     }
                 }
 

@@ -1,4 +1,5 @@
 using System;
+using cs_scia_steel_export;
 using System.Collections.Generic;
 using Tekla.Structures.Model;
 using IniFile;

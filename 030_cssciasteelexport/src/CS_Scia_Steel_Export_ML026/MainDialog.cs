@@ -11,12 +11,15 @@ using IniFile;
 using Tekla.Structures.Dialog;
 using Tekla.Structures.Model;
 using Tekla.Structures.Datatype;
-using FormLocalization = Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization;
+using Model = Tekla.Structures.Model.Model;
 
 namespace CS_Scia_Steel_Export_ML026
 {
     public class MainDialog : ApplicationFormBase
     {
+        // The host's shared form localization (a property, so it can't be named by a using alias).
+        private static Localization FormLocalization { get { return Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization; } }
+
         private Model MyModel
         {
             get;

@@ -3,6 +3,7 @@ using Tekla.Structures.Drawing;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 
 namespace cs_scia_steel_export
 {

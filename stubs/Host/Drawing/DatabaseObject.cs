@@ -99,6 +99,16 @@ namespace Tekla.Structures.Drawing
             return true;
         }
 
+        /// <summary>The stored user attribute as a number; false (value unchanged) when there is none or it is no number.</summary>
+        public bool GetUserProperty(string name, ref double value)
+        {
+            string text = null;
+            double number;
+            if (!GetUserProperty(name, ref text) || !double.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number)) return false;
+            value = number;
+            return true;
+        }
+
         /// <summary>True when both objects are the same stored object.</summary>
         public bool IsSameDatabaseObject(DatabaseObject other)
         {

@@ -8,6 +8,13 @@ namespace Tekla.Structures.Drawing
     public abstract class Drawing : DatabaseObject
     {
         public string Name { get; set; } = string.Empty;
+        public string Mark { get; set; } = string.Empty;
+        public string Title1 { get; set; } = string.Empty;
+        public string Title2 { get; set; } = string.Empty;
+        public string Title3 { get; set; } = string.Empty;
+        public System.DateTime CreationDate { get; set; }
+        public System.DateTime ModificationDate { get; set; }
+        public System.DateTime IssuingDate { get; set; }
 
         /// <summary>The drawing's sheet (the container of its views).</summary>
         public ContainerView GetSheet()

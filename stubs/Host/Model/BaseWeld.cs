@@ -38,6 +38,8 @@ namespace Tekla.Structures.Model
 
         public enum WeldFinishEnum { WELD_FINISH_NONE }
 
+        public enum WeldNDTInspectionEnum { NO_VALUE, NDT_AND_INSPECTION, INPORCESS_INSPECTION, INPROCESS_AND_NDT, NDT_INSPECTION, UNDEFINED }
+
         public enum WeldIntermittentTypeEnum { CONTINUOUS, CHAIN_INTERMITTENT, STAGGERED_INTERMITTENT }
 
         public ModelObject MainObject;
@@ -69,5 +71,7 @@ namespace Tekla.Structures.Model
         public string PrefixBelowLine = string.Empty;
         public WeldIntermittentTypeEnum IntermittentType;
         public bool ConnectAssemblies;
+        public int WeldNumber;
+        public WeldNDTInspectionEnum NDTInspection;
     }
 }

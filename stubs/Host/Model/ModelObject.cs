@@ -97,6 +97,20 @@ namespace Tekla.Structures.Model
             return new ModelObjectEnumerator(children);
         }
 
+        /// <summary>The object's phase: the stored Phase whose PhaseNumber the object's "Phase" attribute
+        /// gives (phase 1 when it gives none; a bare phase of that number when none is stored); false
+        /// when the object is not in the model.</summary>
+        public bool GetPhase(out Phase phase)
+        {
+            phase = new Phase();
+            XElement stored = StoredElement;
+            if (stored == null) return false;
+            int number = ModelStore.ParseInt((string)stored.Attribute("Phase") ?? "1");
+            XElement found = ModelStore.Objects.FirstOrDefault(e => (string)e.Attribute("type") == "Phase" && ModelStore.ParseInt((string)e.Attribute("PhaseNumber")) == number);
+            phase = found == null ? new Phase(number, string.Empty, string.Empty, 0) : (Phase)ObjectXml.Load(found);
+            return true;
+        }
+
         /// <summary>The object's local coordinate system, in the current work plane.</summary>
         public virtual CoordinateSystem GetCoordinateSystem()
         {

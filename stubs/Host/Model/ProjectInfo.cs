@@ -7,5 +7,7 @@ namespace Tekla.Structures.Model
     {
         public string Name { get; set; } = string.Empty;
         public string ProjectNumber { get; set; } = string.Empty;
+        public string StartDate { get; set; } = string.Empty;
+        public string EndDate { get; set; } = string.Empty;
     }
 }
