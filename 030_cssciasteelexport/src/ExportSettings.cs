@@ -95,19 +95,20 @@ internal class ExportSettings
         ReportColumn.DrawingAttribute, ReportColumn.UserDefined
     };
 
+    // An index outside the list (no choice made: -1) gives the list's first choice.
     public static ReportColumn TranslateBoxRefIndex(int index)
     {
-        return BoxRef[index];
+        return index >= 0 && index < BoxRef.Length ? BoxRef[index] : BoxRef[0];
     }
 
     public static ReportColumn TranslateBoxRefIndex_2(int index)
     {
-        return BoxRef2[index];
+        return index >= 0 && index < BoxRef2.Length ? BoxRef2[index] : BoxRef2[0];
     }
 
     public static ReportColumn TranslateBoxRefIndex_3(int index)
     {
-        return BoxRef3[index];
+        return index >= 0 && index < BoxRef3.Length ? BoxRef3[index] : BoxRef3[0];
     }
 
     /// <summary>The lifting length choice: the index of the dialog's length list (2: the user's length).</summary>
