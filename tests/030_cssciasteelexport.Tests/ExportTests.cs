@@ -71,4 +71,64 @@ public class ExportTests
                 "[Fastener]", ",40,0,0,0,,,,,", ",40,0,0,0,,,,,", ""), text);
         }
     }
+
+    [Fact]
+    public void SelectionExportsTheSelectedPartWithTheDrawingsOfItsAssemblyAndNothingWhenNothingIsSelected()
+    {
+        Beside("", "<rules/>");
+        using (var dialog = new MainDialog(folder))
+        {
+            // Part and assembly drawings of the exported assemblies only; general drawings only when selected in the list.
+            string[] choices = { "cbxExportOption=1", "cbxOpenExcel=1", "cbxMark2=2", "cbxDisplay1=1", "cbxDisplay2=1", "cbxDisplay3=0" };
+            string text = Export(dialog, choices);
+            Assert.Contains("[Member]\r\nCOLUMN,A,,", text);
+            Assert.Contains("[Member section]\r\n,#9862,C,A,0,0,0,,,,,,,\r\n[Piece mark]\r\n,HEA200,0,0,0,S235,,,0,0,COLUMN,,PAINT,,,\r\n[Connection]\r\n,COLUMN,", text);
+            Assert.DoesNotContain("[Weld]", text);
+
+            new Tekla.Structures.Model.UI.ModelObjectSelector().Select(new System.Collections.ArrayList());
+            Assert.EndsWith("[Assembly]\r\n,,,,,,,,,,,,,,,,,\r\n", Export(dialog, choices));
+        }
+    }
+
+    [Fact]
+    public void ExportOpensTheFileWrittenInTheProgramOfTheSettings()
+    {
+        Beside("", "<rules/>");
+        using (var dialog = new MainDialog(folder))
+        {
+            Export(dialog, "cbxOpenExcel=0");
+            // The program's name is hidden, so it does not start here; it was asked to open the file written.
+            ProcessStartInfo start = Get<Process>(dialog, "_excelAppProcess").StartInfo;
+            Assert.Equal("#11906", start.FileName);
+            Assert.Equal("#11958" + Path.Combine(folder, "#10472") + "#11958", start.Arguments);
+        }
+    }
+
+    [Fact]
+    public void FirstUseAndFileChoiceStopAtTheirHiddenForms()
+    {
+        using (var dialog = new MainDialog(folder))
+        {
+            dialog.Show();
+            // The INI's embedded form is hidden: it is no base-64 text, so nothing is written beside the program.
+            Assert.Throws<FormatException>(() => Get<Button>(dialog, "btnLoad").PerformClick());
+            Assert.False(File.Exists(Path.Combine(folder, "#10659")));
+            // The file dialog's filter is hidden too; the output stays in the model folder.
+            Assert.Throws<ArgumentException>(() => Get<Button>(dialog, "buttonSelectFile1").PerformClick());
+            Assert.Equal(Path.Combine(folder, "#10472"), Get<TextBox>(dialog, "textBox5").Text);
+        }
+    }
+
+    [Fact]
+    public void StartIsRefusedByTheLicenceCheck()
+    {
+        using (var closer = new ModalCloser())
+        {
+            typeof(MainDialog).Assembly.GetType("Launcher").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            // The refusal's serial-number dialog opens on the check's own thread; it is closed before going on.
+            closer.WaitFor(1);
+            Assert.Equal(1, closer.Closed);
+            Assert.Empty(Application.OpenForms.OfType<MainDialog>());
+        }
+    }
 }
