@@ -31,9 +31,14 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>The cell [row, column] counted from the block's first cell (1-based); setting it sets the cell's value.</summary>
+        /// <summary>With cell addresses ("A1", "C4"; the second may be left out) it is the block between them.</summary>
         public dynamic this[object RowIndex, object ColumnIndex]
         {
-            get { return Cell(RowIndex, ColumnIndex); }
+            get
+            {
+                if (RowIndex is string) return Block((string)RowIndex, ColumnIndex as string ?? (string)RowIndex);
+                return Cell(RowIndex, ColumnIndex);
+            }
             set
             {
                 Range cell = Cell(RowIndex, ColumnIndex);
@@ -46,6 +51,43 @@ namespace Microsoft.Office.Interop.Excel
             int row = firstRow + Convert.ToInt32(rowIndex) - 1;
             int column = firstColumn + Convert.ToInt32(columnIndex) - 1;
             return new Range(sheet, row, column, row, column);
+        }
+
+        private Range Block(string cell1, string cell2)
+        {
+            IXLAddress a = sheet.Cell(cell1).Address, b = sheet.Cell(cell2).Address;
+            return new Range(sheet, Math.Min(a.RowNumber, b.RowNumber), Math.Min(a.ColumnNumber, b.ColumnNumber),
+                Math.Max(a.RowNumber, b.RowNumber), Math.Max(a.ColumnNumber, b.ColumnNumber));
+        }
+
+        private IXLRange Cells
+        {
+            get { return sheet.Range(firstRow, firstColumn, lastRow, lastColumn); }
+        }
+
+        /// <summary>The horizontal alignment of every cell of the block.</summary>
+        public object HorizontalAlignment
+        {
+            get { return First.Style.Alignment.Horizontal; }
+            set
+            {
+                switch ((XlHAlign)Convert.ToInt32(value))
+                {
+                    case XlHAlign.xlHAlignCenter: Cells.Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center; break;
+                    case XlHAlign.xlHAlignRight: Cells.Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right; break;
+                    default: Cells.Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left; break;
+                }
+            }
+        }
+
+        public Font Font
+        {
+            get { return new Font(Cells); }
+        }
+
+        public Borders Borders
+        {
+            get { return new Borders(Cells); }
         }
 
         private IXLCell First

@@ -24,6 +24,12 @@ namespace Microsoft.Office.Interop.Excel
             get { return Sheets; }
         }
 
+        /// <summary>The sheet shown first (the first sheet: the stand-in shows none).</summary>
+        public object ActiveSheet
+        {
+            get { return Sheets[1]; }
+        }
+
         /// <summary>The document properties by name ("Title", "Author", "Creation Date", ...).</summary>
         public DocumentProperties BuiltinDocumentProperties { get; private set; }
 

@@ -24,6 +24,28 @@ namespace Microsoft.Office.Interop.Excel
             get { return new Range(Sheet, 1, 1, XLHelper.MaxRowNumber, XLHelper.MaxColumnNumber); }
         }
 
+        /// <summary>Blocks by their cell addresses: Range["A1", "C4"], or Range["A1", Missing.Value] for one cell.</summary>
+        public Range Range
+        {
+            get { return Cells; }
+        }
+
+        public Shapes Shapes
+        {
+            get { return new Shapes(Sheet); }
+        }
+
+        /// <summary>Writes the sheet's workbook as an xlsx package to the file, whatever its extension; the other options are not used.</summary>
+        public void SaveAs(string Filename, object FileFormat, object Password, object WriteResPassword, object ReadOnlyRecommended,
+            object CreateBackup, object AddToMru, object TextCodepage, object TextVisualLayout, object Local)
+        {
+            using (var stream = new System.IO.MemoryStream())
+            {
+                Sheet.Workbook.SaveAs(stream);
+                System.IO.File.WriteAllBytes(Filename, stream.ToArray());
+            }
+        }
+
         /// <summary>The block from the first to the last cell that holds a value (A1 alone on an empty sheet).</summary>
         public Range UsedRange
         {

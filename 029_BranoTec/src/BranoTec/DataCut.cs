@@ -10,8 +10,9 @@ namespace BranoTec
     using Tekla.Structures.Model.UI;
     using Face = Tekla.Structures.Solid.Face;
     using Point = Tekla.Structures.Geometry3d.Point;
-    using Solid = Tekla.Structures.Solid.Solid;
+    using Solid = Tekla.Structures.Model.Solid;
     using Vector = Tekla.Structures.Geometry3d.Vector;
+    using Model = Tekla.Structures.Model.Model;
     /// <summary>
     /// Holds one end cut of a beam and the two saw angles derived from it, in degrees folded into
     /// the range 0 to 90.
@@ -27,7 +28,7 @@ namespace BranoTec
         public double angleY { get; protected set; }
         public double angleZ { get; protected set; }
 
-        public DataCut(ModelObject inputCut, Beam inputBeam, List<Point> startEndFace)
+        public DataCut(ModelObject inputCut, Tekla.Structures.Model.Beam inputBeam, List<Point> startEndFace)
         {
             cut = inputCut;
             typeCut = cut.GetType();

@@ -25,7 +25,7 @@ using Brushes = System.Drawing.Brushes;
 using Bitmap = System.Drawing.Bitmap;
 using Rectangle = System.Drawing.Rectangle;
 using RotateFlipType = System.Drawing.RotateFlipType;
-
+using Model = Tekla.Structures.Model.Model;
 using Polygon = Tekla.Structures.Model.Polygon;
 
 using pelnovel;

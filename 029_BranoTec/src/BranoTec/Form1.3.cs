@@ -217,12 +217,14 @@ namespace BranoTec
                     spacingSecondUpDown.Enabled = enabled;
                     break;
             }
-            if (type == ListItem.ItemType.AREA_NETTO)
+            // The angle-shape and default-material options belong to the angle and material
+            // columns (the names used here are not ItemType members).
+            if (type == ListItem.ItemType.ANGLES_SHAPES)
             {
                 coatingCombo.Enabled = enabled;
                 finishCombo.Enabled = enabled;
             }
-            if (type == ListItem.ItemType.ASSEMBLY_POS)
+            if (type == ListItem.ItemType.MATERIAL)
                 captionCombo.Enabled = enabled;
             if (type == ListItem.ItemType.CROSS_SECTION_IMAGES)
                 crossSectionCombo.Enabled = enabled;

@@ -13,7 +13,7 @@ namespace BranoTec
    /// </summary>
    public class Property
     {
-        public Property(Beam beam)
+        public Property(Tekla.Structures.Model.Beam beam)
         {
             beam.Select();
             ArrayList doubleList = new ArrayList();
@@ -118,7 +118,7 @@ namespace BranoTec
         /// cut plane, fitting or cutting part. allBool receives the objects matched, in the same
         /// order as the faces.
         /// </summary>
-        private List<List<Tekla.Structures.Geometry3d.Point>> TransPerBeam(Beam beam,  out List<ModelObject> allBool)
+        private List<List<Tekla.Structures.Geometry3d.Point>> TransPerBeam(Tekla.Structures.Model.Beam beam,  out List<ModelObject> allBool)
         {
             List<List<Tekla.Structures.Geometry3d.Point>> pointsTBP = new List<List<Tekla.Structures.Geometry3d.Point>>();
             ModelObjectEnumerator moe = beam.GetBooleans();
@@ -212,10 +212,10 @@ namespace BranoTec
                                         if (pointsTBP.Count == tyb.Count)
                                             return pointsTBP;
                                     }
-                                    else if (tyb[i].GetType() == typeof(Fitting))
+                                    else if (tyb[i].GetType() == typeof(Tekla.Structures.Model.Fitting))
                                     {
                                         ModelObject ModelObject_Id = null;
-                                        Tekla.Structures.Model.Plane p1 = (tyb[i] as Fitting).Plane;
+                                        Tekla.Structures.Model.Plane p1 = (tyb[i] as Tekla.Structures.Model.Fitting).Plane;
                                         Tekla.Structures.Geometry3d.GeometricPlane gp = new Tekla.Structures.Geometry3d.GeometricPlane(p1.Origin, p1.AxisX, p1.AxisY);
                                         pPali = Face_GeometricPlane_Intersection(pList, gp);
                                         pointsTBP = CheckForDuplicatedPoints(pPali, pointsTBP, tyb[i], allBool, out ModelObject_Id);

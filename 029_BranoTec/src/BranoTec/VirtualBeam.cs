@@ -18,8 +18,8 @@ namespace BranoTec
 		public double lengthBruto { get { return grossLength; } set { grossLength = value; } }
 		PlaneClass planes;
 		public PlaneClass Planes { get { return planes; } set { planes = value; } }
-		Beam currentBeam;
-		public Beam beam { get { return currentBeam; } set { currentBeam = value; } }
+		Tekla.Structures.Model.Beam currentBeam;
+		public Tekla.Structures.Model.Beam beam { get { return currentBeam; } set { currentBeam = value; } }
 		Property beamProperties;
 		public Property properties { get { return beamProperties; } set { beamProperties = value; } }
 		SetPlane setPlane;
@@ -34,7 +34,7 @@ namespace BranoTec
 		/// points are in beam-local millimetres along the beam axis. If any step throws, the catch
 		/// leaves Planes and Polygons partly filled, and the finally still restores the work plane.
 		/// </summary>
-		public VirtualBeam(Beam inputBeam, Tekla.Structures.Model.Model inputModel, int length)
+		public VirtualBeam(Tekla.Structures.Model.Beam inputBeam, Tekla.Structures.Model.Model inputModel, int length)
 		{
 			model = inputModel;
 			Planes = new PlaneClass();
@@ -274,7 +274,7 @@ namespace BranoTec
 			// When PageLimit is 1, the profile is cut from a temporary copy that has the same
 			// offsets. The copy is deleted only if its Insert succeeded. Otherwise the beam's own
 			// solid is used.
-			Beam droppedBeam = new Beam(beam.StartPoint, beam.EndPoint);
+			Tekla.Structures.Model.Beam droppedBeam = new Tekla.Structures.Model.Beam(beam.StartPoint, beam.EndPoint);
 			if (ReportBuilder.PageLimit == 1)
 			{
 				pelnovel.Model.CopyPartData(droppedBeam, beam);

@@ -70,7 +70,19 @@ namespace Tekla.Structures.Datatype
             Millimeters = value * MillimetersIn(unit);
         }
 
+        /// <summary>A length in millimetres.</summary>
+        public Distance(double value) : this(value, UnitType.Millimeter)
+        {
+        }
+
         public double Millimeters { get; set; }
+
+        /// <summary>The length in millimetres.</summary>
+        public double Value
+        {
+            get { return Millimeters; }
+            set { Millimeters = value; }
+        }
 
         /// <summary>The length in the unit.</summary>
         public double ConvertTo(UnitType unit)

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace Tekla.Structures.Dialog
 {
-    public class ApplicationFormBase : Form
+    public class ApplicationFormBase : FormBase
     {
         protected StructuresExtender structuresExtender = new StructuresExtender();
 
@@ -21,7 +21,7 @@ namespace Tekla.Structures.Dialog
             Localization = new Localization();
         }
 
-        public Localization Localization { get; set; }
+        // Localization: declared on FormBase.
 
         /// <summary>The name the dialog's attribute files carry: the form's class name.</summary>
         internal virtual string AttributeFileName

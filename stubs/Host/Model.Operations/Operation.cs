@@ -17,6 +17,16 @@ namespace Tekla.Structures.Model.Operations
             return false;
         }
 
+        /// <summary>
+        /// Whether the object's numbering is up to date: its PART_POS report property is given and
+        /// holds no '?' (the mark of a part numbered before its last change).
+        /// </summary>
+        public static bool IsNumberingUpToDate(ModelObject modelObject)
+        {
+            string position = string.Empty;
+            return modelObject.GetReportProperty("PART_POS", ref position) && !position.Contains("?");
+        }
+
         /// <summary>The host's prompt line: the text is written to the console.</summary>
         public static void DisplayPrompt(string message)
         {
