@@ -41,7 +41,7 @@ internal partial class CutGeometryHelper
                 ResourceBootstrap.LookupString(26607) + this.Dialog.projectInfo.projectNumber + ResourceBootstrap.LookupString(26622),
                 ResourceBootstrap.LookupString(26496) + this.Dialog.projectInfo.projectName + ResourceBootstrap.LookupString(26622),
                 ResourceBootstrap.LookupString(26513) + this.Dialog.projectInfo.projectArchitect + ResourceBootstrap.LookupString(26622),
-                ResourceBootstrap.LookupString(26524) + DateTime.Today.Year.ToString() + ResourceBootstrap.LookupString(25761) + this.PadSingleChar(DateTime.Today.Month.ToString()) + ResourceBootstrap.LookupString(25761) + this.PadSingleChar(DateTime.Today.Day.ToString()) + ResourceBootstrap.LookupString(26622),
+                ResourceBootstrap.LookupString(26524) + DateTime.Today.Year.ToString() + ResourceBootstrap.LookupString(25761) + PadSingleChar(DateTime.Today.Month.ToString()) + ResourceBootstrap.LookupString(25761) + PadSingleChar(DateTime.Today.Day.ToString()) + ResourceBootstrap.LookupString(26622),
                 ResourceBootstrap.LookupString(26538) + DateTime.Now.ToLongTimeString() + ResourceBootstrap.LookupString(26622),
                 ResourceBootstrap.LookupString(26552) + this.Dialog.projectInfo.language + ResourceBootstrap.LookupString(26622),
                 ResourceBootstrap.LookupString(26692),
@@ -149,8 +149,8 @@ internal partial class CutGeometryHelper
                     Solid solid4 = currentPart.GetSolid(Solid.SolidCreationTypeEnum.PLANECUTTED);
                     FaceEnumerator faceEnumerator = solid4.GetFaceEnumerator();
                     FaceEnumerator faceEnumerator2 = solid2.GetFaceEnumerator();
-                    List<Polygon> list2 = this.GetPolygonsFromFaces(faceEnumerator);
-                    List<Polygon> list3 = this.GetPolygonsFromFaces(faceEnumerator2);
+                    List<Polygon> list2 = GetPolygonsFromFaces(faceEnumerator);
+                    List<Polygon> list3 = GetPolygonsFromFaces(faceEnumerator2);
                     Point rawMaxPoint = new Point(solid2.MaximumPoint);
                     Point rawMinPoint = new Point(solid2.MinimumPoint);
                     Point netMaxPoint = new Point(solid3.MaximumPoint);
@@ -188,7 +188,7 @@ internal partial class CutGeometryHelper
                             // Plane cuts and fittings are skipped entirely when exportCut is off.
                             if (this.Dialog.exportCut)
                             {
-                                setPlane.Begin((children.Current as Tekla.Structures.Model.Boolean).GetCoordinateSystem());
+                                setPlane.Begin((children.Current as ModelObject).GetCoordinateSystem());
                                 int childCutSide;
                                 if (children.Current is CutPlane)
                                 {
@@ -239,7 +239,7 @@ internal partial class CutGeometryHelper
                                 flag2 = true;
                             }
                             FaceEnumerator faceEnumerator3 = part.GetSolid().GetFaceEnumerator();
-                            List<Polygon> list5 = this.GetPolygonsFromFaces(faceEnumerator3);
+                            List<Polygon> list5 = GetPolygonsFromFaces(faceEnumerator3);
                             List<Polygon> list6 = new List<Polygon>();
                             string text4 = part.Name.ToUpper();
                             // Only boolean parts whose upper-cased name is in ignoredNames, or
@@ -274,9 +274,9 @@ internal partial class CutGeometryHelper
                                     faceEnumerator = currentPart.GetSolid(Solid.SolidCreationTypeEnum.PLANECUTTED).GetFaceEnumerator();
                                     faceEnumerator3 = part.GetSolid().GetFaceEnumerator();
                                     faceEnumerator2 = currentPart.GetSolid(Solid.SolidCreationTypeEnum.NORMAL).GetFaceEnumerator();
-                                    list2 = this.GetPolygonsFromFaces(faceEnumerator);
-                                    list3 = this.GetPolygonsFromFaces(faceEnumerator2);
-                                    list5 = this.GetPolygonsFromFaces(faceEnumerator3);
+                                    list2 = GetPolygonsFromFaces(faceEnumerator);
+                                    list3 = GetPolygonsFromFaces(faceEnumerator2);
+                                    list5 = GetPolygonsFromFaces(faceEnumerator3);
                                     list6 = new List<Polygon>();
                                     this.FilterParallelPolygons(list5, list2, list3, ref list6);
                                     if (part.Name.ToUpper() == ResourceBootstrap.LookupString(26731) && this.Dialog.exportCut)
@@ -653,7 +653,7 @@ internal partial class CutGeometryHelper
                                         // side 1 or side 3 by Z. Outside that span, side 2 is
                                         // chosen when the cutting solid lies above net min Y,
                                         // otherwise side 4.
-                                        if (this.IsInRange(highY, lowY, point14.Y, true, true) && pelnovel.Compare.GT(maximumPoint.Z, netMinPoint.Z) && pelnovel.Compare.GT(minimumPoint.Z, netMinPoint.Z))
+                                        if (IsInRange(highY, lowY, point14.Y, true, true) && pelnovel.Compare.GT(maximumPoint.Z, netMinPoint.Z) && pelnovel.Compare.GT(minimumPoint.Z, netMinPoint.Z))
                                         {
                                             setPlane.AddPoints(new Point[]
                                             {
@@ -664,7 +664,7 @@ internal partial class CutGeometryHelper
                                             this.cutSide = 1;
                                             flag3 = true;
                                         }
-                                        else if (this.IsInRange(highY, lowY, point14.Y, true, true) && pelnovel.Compare.LT(maximumPoint.Z, netMaxPoint.Z) && pelnovel.Compare.LT(minimumPoint.Z, netMaxPoint.Z))
+                                        else if (IsInRange(highY, lowY, point14.Y, true, true) && pelnovel.Compare.LT(maximumPoint.Z, netMaxPoint.Z) && pelnovel.Compare.LT(minimumPoint.Z, netMaxPoint.Z))
                                         {
                                             setPlane.AddPoints(new Point[]
                                             {
@@ -675,7 +675,7 @@ internal partial class CutGeometryHelper
                                             this.cutSide = 3;
                                             flag3 = true;
                                         }
-                                        else if (!this.IsInRange(highY, lowY, point14.Y, true, true) && pelnovel.Compare.GT(maximumPoint.Y, netMinPoint.Y) && pelnovel.Compare.GT(minimumPoint.Y, netMinPoint.Y))
+                                        else if (!IsInRange(highY, lowY, point14.Y, true, true) && pelnovel.Compare.GT(maximumPoint.Y, netMinPoint.Y) && pelnovel.Compare.GT(minimumPoint.Y, netMinPoint.Y))
                                         {
                                             this.cutSide = 2;
                                         }
@@ -920,7 +920,7 @@ internal partial class CutGeometryHelper
                                     GeometricPlane plane2 = new GeometricPlane(new Point(), new Vector(0.0, 100.0, 0.0), new Vector(0.0, 0.0, 100.0));
                                     foreach (Polygon polygon6 in list8)
                                     {
-                                        GeometricPlane plane3 = this.GetPolygonPlane(polygon6);
+                                        GeometricPlane plane3 = GetPolygonPlane(polygon6);
                                         if (!Parallel.PlaneToPlane(plane3, plane) && !Parallel.PlaneToPlane(plane3, plane2))
                                         {
                                             polygon_to_move = polygon6;
@@ -1565,7 +1565,7 @@ internal partial class CutGeometryHelper
         // was exported.
         string text6 = ResourceBootstrap.LookupString(27083) + this.mainForm.Localization.GetText(ResourceBootstrap.LookupString(27085)) + string.Format(ResourceBootstrap.LookupString(27103), this.completedCount) + this.mainForm.Localization.GetText(ResourceBootstrap.LookupString(27109)) + string.Format(ResourceBootstrap.LookupString(27125), this.partCounter) + ResourceBootstrap.LookupString(27128);
         this.AddLogEntry(new ReportLine(this.mainForm.Localization.GetText(ResourceBootstrap.LookupString(27130)), ExportConstants.eventType.INFO, DateTime.Now, text6), true);
-        this.exportLog.WriteLine(ResourceBootstrap.LookupString(27025));
+        this.exportLog.AddSeparator(ResourceBootstrap.LookupString(27025));
         this.mainForm.AddLogFormText(false);
     }
 }

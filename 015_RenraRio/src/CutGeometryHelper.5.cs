@@ -27,7 +27,7 @@ internal partial class CutGeometryHelper
 		// Each branch tests whether an axis lies within 45° of a global axis, including the wrap
 		// near 360°. That picks the plane normal; for example, 30° against X falls in the first
 		// branch.
-		double angle = this.GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointX - origin), new Tekla.Structures.Geometry3d.Vector(100.0, 0.0, 0.0));
+		double angle = GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointX - origin), new Tekla.Structures.Geometry3d.Vector(100.0, 0.0, 0.0));
 		if (pelnovel.Compare.GT(startPoint.Y, endPoint.Y))
 		{
 			max = startPoint.Y;
@@ -38,15 +38,15 @@ internal partial class CutGeometryHelper
 			max = endPoint.Y;
 			min = startPoint.Y;
 		}
-		if (this.IsInRange(0.0, 45.0, angle, true, true) || this.IsInRange(135.0, 225.0, angle, true, true) || this.IsInRange(315.0, 360.0, angle, true, true))
+		if (IsInRange(0.0, 45.0, angle, true, true) || IsInRange(135.0, 225.0, angle, true, true) || IsInRange(315.0, 360.0, angle, true, true))
 		{
-			angle = this.GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointZ - origin), new Tekla.Structures.Geometry3d.Vector(0.0, 100.0, 0.0));
-			double secondAngle = this.GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointY - origin), new Tekla.Structures.Geometry3d.Vector(0.0, 100.0, 0.0));
+			angle = GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointZ - origin), new Tekla.Structures.Geometry3d.Vector(0.0, 100.0, 0.0));
+			double secondAngle = GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointY - origin), new Tekla.Structures.Geometry3d.Vector(0.0, 100.0, 0.0));
 			// When the local axes line up exactly with a global axis and either cut point lies
 			// outside the start–end span on that axis, the plane is laid perpendicular to the
 			// other axis instead. For example, a start Y of 0 and end Y of 200 gives a span of 0
 			// to 200; a first point at Y = 250 triggers the swap, giving a Z plane at the mean Z.
-			if ((pelnovel.Compare.ZR(angle) || pelnovel.Compare.EQ(angle, 180.0) || pelnovel.Compare.EQ(angle, 360.0) || pelnovel.Compare.ZR(secondAngle) || pelnovel.Compare.EQ(secondAngle, 180.0) || pelnovel.Compare.EQ(secondAngle, 360.0)) && (!this.IsInRange(min, max, firstPoint.Y, true, true) || !this.IsInRange(min, max, secondPoint.Y, true, true)))
+			if ((pelnovel.Compare.ZR(angle) || pelnovel.Compare.EQ(angle, 180.0) || pelnovel.Compare.EQ(angle, 360.0) || pelnovel.Compare.ZR(secondAngle) || pelnovel.Compare.EQ(secondAngle, 180.0) || pelnovel.Compare.EQ(secondAngle, 360.0)) && (!IsInRange(min, max, firstPoint.Y, true, true) || !IsInRange(min, max, secondPoint.Y, true, true)))
 			{
 				// The plane sits at the mean of the two ends. For example, Z values of 0 and 300
 				// give a level of 150.
@@ -65,11 +65,11 @@ internal partial class CutGeometryHelper
 		}
 		else
 		{
-			angle = this.GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointX - origin), new Tekla.Structures.Geometry3d.Vector(0.0, 100.0, 0.0));
-			if (this.IsInRange(0.0, 45.0, angle, true, true) || this.IsInRange(135.0, 225.0, angle, true, true) || this.IsInRange(315.0, 360.0, angle, true, true))
+			angle = GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointX - origin), new Tekla.Structures.Geometry3d.Vector(0.0, 100.0, 0.0));
+			if (IsInRange(0.0, 45.0, angle, true, true) || IsInRange(135.0, 225.0, angle, true, true) || IsInRange(315.0, 360.0, angle, true, true))
 			{
-				angle = this.GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointZ - origin), new Tekla.Structures.Geometry3d.Vector(0.0, 0.0, 100.0));
-				double secondAngle = this.GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointY - origin), new Tekla.Structures.Geometry3d.Vector(0.0, 0.0, 100.0));
+				angle = GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointZ - origin), new Tekla.Structures.Geometry3d.Vector(0.0, 0.0, 100.0));
+				double secondAngle = GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointY - origin), new Tekla.Structures.Geometry3d.Vector(0.0, 0.0, 100.0));
 				if (pelnovel.Compare.GT(startPoint.Z, endPoint.Z))
 				{
 					max = startPoint.Z;
@@ -80,7 +80,7 @@ internal partial class CutGeometryHelper
 					max = endPoint.Z;
 					min = startPoint.Z;
 				}
-				if ((pelnovel.Compare.ZR(angle) || pelnovel.Compare.EQ(angle, 180.0) || pelnovel.Compare.EQ(angle, 360.0) || pelnovel.Compare.ZR(secondAngle) || pelnovel.Compare.EQ(secondAngle, 180.0) || pelnovel.Compare.EQ(secondAngle, 360.0)) && (!this.IsInRange(min, max, firstPoint.Z, true, true) || !this.IsInRange(min, max, secondPoint.Z, true, true)))
+				if ((pelnovel.Compare.ZR(angle) || pelnovel.Compare.EQ(angle, 180.0) || pelnovel.Compare.EQ(angle, 360.0) || pelnovel.Compare.ZR(secondAngle) || pelnovel.Compare.EQ(secondAngle, 180.0) || pelnovel.Compare.EQ(secondAngle, 360.0)) && (!IsInRange(min, max, firstPoint.Z, true, true) || !IsInRange(min, max, secondPoint.Z, true, true)))
 				{
 					double level = (startPoint.X + endPoint.X) / 2.0;
 					planePoint1 = new Tekla.Structures.Geometry3d.Point(level, 0.0, 0.0);
@@ -97,8 +97,8 @@ internal partial class CutGeometryHelper
 			}
 			else
 			{
-				angle = this.GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointZ - origin), new Tekla.Structures.Geometry3d.Vector(100.0, 0.0, 0.0));
-				double secondAngle = this.GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointY - origin), new Tekla.Structures.Geometry3d.Vector(100.0, 0.0, 0.0));
+				angle = GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointZ - origin), new Tekla.Structures.Geometry3d.Vector(100.0, 0.0, 0.0));
+				double secondAngle = GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(pointY - origin), new Tekla.Structures.Geometry3d.Vector(100.0, 0.0, 0.0));
 				if (pelnovel.Compare.GT(startPoint.X, endPoint.X))
 				{
 					max = startPoint.X;
@@ -111,7 +111,7 @@ internal partial class CutGeometryHelper
 				}
 				// This is the logical negation of the swap condition used in the other branches,
 				// so an X plane is the default here.
-				if ((!pelnovel.Compare.ZR(angle) && !pelnovel.Compare.EQ(angle, 180.0) && !pelnovel.Compare.EQ(angle, 360.0) && !pelnovel.Compare.ZR(secondAngle) && !pelnovel.Compare.EQ(secondAngle, 180.0) && !pelnovel.Compare.EQ(secondAngle, 360.0)) || (this.IsInRange(min, max, firstPoint.X, true, true) && this.IsInRange(min, max, secondPoint.X, true, true)))
+				if ((!pelnovel.Compare.ZR(angle) && !pelnovel.Compare.EQ(angle, 180.0) && !pelnovel.Compare.EQ(angle, 360.0) && !pelnovel.Compare.ZR(secondAngle) && !pelnovel.Compare.EQ(secondAngle, 180.0) && !pelnovel.Compare.EQ(secondAngle, 360.0)) || (IsInRange(min, max, firstPoint.X, true, true) && IsInRange(min, max, secondPoint.X, true, true)))
 				{
 					double level = (startPoint.X + endPoint.X) / 2.0;
 					planePoint1 = new Tekla.Structures.Geometry3d.Point(level, 0.0, 0.0);
@@ -380,7 +380,7 @@ internal partial class CutGeometryHelper
 		// The angle is measured in the horizontal plane: the end is projected onto the start's Z,
 		// then compared with -Y. Its sign is flipped when the end lies at a greater X, so cuts
 		// leaning toward +X and -X get opposite signs.
-		angle = this.GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(0.0, -100.0, 0.0), new Tekla.Structures.Geometry3d.Vector(new Tekla.Structures.Geometry3d.Point(endPoint.X, endPoint.Y, startPoint.Z) - startPoint));
+		angle = GetSignedAngle(new Tekla.Structures.Geometry3d.Vector(0.0, -100.0, 0.0), new Tekla.Structures.Geometry3d.Vector(new Tekla.Structures.Geometry3d.Point(endPoint.X, endPoint.Y, startPoint.Z) - startPoint));
 		Tekla.Structures.Geometry3d.Point projectedPoint = new Tekla.Structures.Geometry3d.Point(startPoint.X, endPoint.Y, endPoint.Z);
 		if (pelnovel.Compare.GT(endPoint.X, startPoint.X))
 		{
@@ -512,7 +512,7 @@ internal partial class CutGeometryHelper
 				width = 10.0;
 				projectedPoint = new Tekla.Structures.Geometry3d.Point(startPoint.X, endPoint.Y, endPoint.Z);
 				projectedVector = new Tekla.Structures.Geometry3d.Vector(projectedPoint - startPoint);
-				rotation = this.GetSignedAngle(projectedVector, new Tekla.Structures.Geometry3d.Vector(0.0, -100.0, 0.0));
+				rotation = GetSignedAngle(projectedVector, new Tekla.Structures.Geometry3d.Vector(0.0, -100.0, 0.0));
 				inclination = DoubleExtensions.ToDegrees(projectedVector.GetAngleBetween(new Tekla.Structures.Geometry3d.Vector(endPoint - startPoint)));
 				length = System.Math.Abs(endPoint.X - startPoint.X);
 			}
@@ -561,11 +561,11 @@ internal partial class CutGeometryHelper
 		if (pelnovel.Compare.LE(startPoint.Y, lowerPoint.Y) || pelnovel.Compare.LT(startPoint.Y, endPoint.Y))
 		{
 			depth *= -1.0;
-			result = this.GetSignedAngle(direction, vector);
+			result = GetSignedAngle(direction, vector);
 		}
 		else
 		{
-			result = this.GetSignedAngle(vector, direction);
+			result = GetSignedAngle(vector, direction);
 		}
 		return result;
 	}

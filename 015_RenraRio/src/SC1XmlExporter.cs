@@ -463,7 +463,7 @@ internal class SC1XmlExporter
         {
             // The list position, not any field of the entry, decides which slot key is used: index
             // 0 becomes extraPar1, index 4 becomes extraPar5.
-            if (element.ExtraParameters[i].aek != ExportConstants.ExtraParameterTypes.NoExtraParameter)
+            if (element.ExtraParameters[i].ParameterType != ExportConstants.ExtraParameterTypes.NoExtraParameter)
             {
                 // Any index beyond 4 keeps the default extraPar1, so a sixth entry would write
                 // that attribute a second time, and XmlWriter rejects a duplicate attribute.
@@ -489,23 +489,23 @@ internal class SC1XmlExporter
                 // A null value, or a value of any type other than int, double or string, writes
                 // nothing for that slot. GetType() compares exact types, so a boxed long or float
                 // is skipped as well.
-                if (element.ExtraParameters[i].ael != null)
+                if (element.ExtraParameters[i].Value != null)
                 {
-                    if (element.ExtraParameters[i].ael.GetType() == typeof(int))
+                    if (element.ExtraParameters[i].Value.GetType() == typeof(int))
                     {
-                        int intVal = (int)element.ExtraParameters[i].ael;
+                        int intVal = (int)element.ExtraParameters[i].Value;
                         writer.WriteAttributeString(itemExtraPar, intVal.ToString());
                     }
-                    else if (element.ExtraParameters[i].ael.GetType() == typeof(double))
+                    else if (element.ExtraParameters[i].Value.GetType() == typeof(double))
                     {
-                        double dblVal = (double)element.ExtraParameters[i].ael;
+                        double dblVal = (double)element.ExtraParameters[i].Value;
                         // The double is written with the invariant culture set in Export, for
                         // example 12.5, and without rounding.
                         writer.WriteAttributeString(itemExtraPar, dblVal.ToString());
                     }
-                    else if (element.ExtraParameters[i].ael.GetType() == typeof(string))
+                    else if (element.ExtraParameters[i].Value.GetType() == typeof(string))
                     {
-                        string strVal = (string)element.ExtraParameters[i].ael;
+                        string strVal = (string)element.ExtraParameters[i].Value;
                         writer.WriteAttributeString(itemExtraPar, strVal);
                     }
                 }

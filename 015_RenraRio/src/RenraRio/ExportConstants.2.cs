@@ -8,7 +8,7 @@ namespace RenraRio
     /// supply the text written to the file, so renaming a member is safe but editing its attribute
     /// string changes the output.
     /// </summary>
-    public static class ExportConstants
+    public static partial class ExportConstants
 	{
         //length of BTL Number
         public const int BTLNumberLength = 8;
@@ -36,6 +36,13 @@ namespace RenraRio
         public const string BTL104Version = "\"BTL V10.4\"";
         public const string BTL102Build = "\"10200\"";
         public const string BTL104Build = "\"10400\"";
+
+        // Values of DialogData.partFilter (the part filter list's index).
+        public static class ExportedPartsFilter
+        {
+            public const int AllParts = 0;
+            public const int OnlySelected = 1;
+        }
 
         public const string packageString = "PACKAGE: ";
         public const string annotationString = "ANNOTATION: ";
@@ -74,133 +81,18 @@ namespace RenraRio
         {
             HORIZONTAL,
             VERTICAL,
+            // The ridge cut's name for a ridge line rising in Y (sides 2 and 4).
+            ABOVE_OR_LEFT = VERTICAL,
         }
 
-        //SC1 parameter                             Type of parameter use with the scane value
-        public enum SC1ParametersTypes
-		{
-			[StringValue("ReferenceSide")]
-			ReferenceSide,
-			[StringValue("Orientation")]
-			Orientation,
-			[StringValue("LengthMeas")]
-			LengthMeasure,
-			[StringValue("CrossMeas")]
-			CrossMeasure,
-			[StringValue("CrossMeas1")]
-			CrossMeasure1,
-			[StringValue("CrossMeas2")]
-			CrossMeasure2,
-			/// <summary>
-			/// CrossMeas carries the same file string as CrossMeasure, so both members write the
-			/// identical parameter name.
-			/// </summary>
-			[StringValue("CrossMeas")]
-			CrossMeas,
-			[StringValue("Angle")]
-			Angle,
-			[StringValue("Bevel")]
-			Bevel,
-			[StringValue("Angle1")]
-			Angle1,
-			[StringValue("Bevel1")]
-			Bevel1,
-			[StringValue("Angle2")]
-			Angle2,
-			[StringValue("Bevel2")]
-			Bevel2,
-			[StringValue("DrillDiam")]
-			DrillDiameter,
-			[StringValue("CountersinkDiam")]
-			CountersinkDiam,
-			[StringValue("HoleDepth")]
-			HoleDepth,
-			[StringValue("CountersinkDepth")]
-			CountersinkDepth,
-			[StringValue("SplinterFree")]
-			SplinterFree,
-			[StringValue("GrooveSide")]
-			GrooveSide,
-			[StringValue("GrooveOpp")]
-			GrooveOpp,
-			[StringValue("Length")]
-			Length,
-			[StringValue("Width")]
-			Width,
-			[StringValue("Depth")]
-			Depth,
-			[StringValue("BackCut")]
-			BackCut,
-			[StringValue("Shape")]
-			Shape,
-			[StringValue("CornerRadius")]
-			CornerRadius,
-			[StringValue("Rotation")]
-			Rotation,
-			[StringValue("RidgeOrientation")]
-			RidgeOrientation,
-			[StringValue("LapOrientation")]
-			LapOrientation,
-			[StringValue("HeightOppositeSide")]
-			HeightOppositeSide,
-			[StringValue("BevelOppositeSide")]
-			BevelOppositeSide,
-			[StringValue("HipHeight")]
-			HipHeight,
-			[StringValue("PurlinWidth")]
-			PurlinWidth,
-			[StringValue("RafterSpikeDrilling")]
-			RafterSpikeDrilling,
-			[StringValue("RoofSlopeAngle")]
-			RoofSlopeAngle,
-			[StringValue("CrossMeasLimit")]
-			CrossMeasLimit,
-			[StringValue("LengthOrientation")]
-			LengthOrientation,
-			[StringValue("WidthOrientation")]
-			WidthOrientation,
-			[StringValue("Unused")]
-			Unused,
-			[StringValue("Unknown")]
-			Unknown
-		}
 
-        //SC1 processing         Type of parameter use with the scane value
-        public enum SC1ProcessingsTypes
-		{
-			[StringValue("SawCut")]
-			SawCut,
-			[StringValue("Drilling")]
-			Drilling,
-			[StringValue("VCut")]
-			VCut,
-			/// <summary>
-			/// The member is named Slot but writes "Slit" to the file.
-			/// </summary>
-			[StringValue("Slit")]
-			Slot,
-			[StringValue("Tenon")]
-			Tenon,
-			[StringValue("RidgeCut")]
-			RidgeCut,
-			[StringValue("HipRidgeCut")]
-			HipRidgeCut,
-			[StringValue("BirdsMouth")]
-			BirdsMouth,
-			[StringValue("Housing")]
-			Housing,
-			[StringValue("Lap")]
-			Lap,
-			[StringValue("BlockingGroove")]
-			BlockingGroove,
-			[StringValue("Unknown")]
-			Unknown
-		}
 
 		public enum ExtraParameterTypes
 		{
 			[StringValue("Empty")]
 			Empty,
+			// The exporter's name for Empty, which the dialog sets when no extra parameter is chosen.
+			NoExtraParameter = Empty,
 			[StringValue("Class")]
 			Class,
 			[StringValue("Phase")]

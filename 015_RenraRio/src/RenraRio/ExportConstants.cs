@@ -7,7 +7,7 @@ namespace RenraRio
     /// identifier, is the text written to the XML, so renaming a member is harmless but editing an
     /// attribute string changes the output file.
     /// </summary>
-    public class ExportConstants
+    public static partial class ExportConstants
     {
         /// <summary>
         /// Sc1 Elements Types
@@ -155,6 +155,23 @@ namespace RenraRio
             [StringValue("BlockingGroove")]
             BlockingGroove,
             #endregion
+
+            [StringValue("SawCut")]
+            SawCut,
+            [StringValue("DoubleCut")]
+            DoubleCut,
+            [StringValue("RidgeValleyCut")]
+            RidgeValleyCut,
+            [StringValue("BlockHouseHalfLap")]
+            BlockHouseHalfLap,
+            [StringValue("TwinCutRemove")]
+            TwinCutRemove,
+            [StringValue("PlinthCut")]
+            plinthCut,
+            [StringValue("PlinthIntersection")]
+            plinthIntersection,
+            [StringValue("SpecialBeveledEndcut")]
+            SpecialBeveledEndcut,
         }
 
         /// <summary>
@@ -390,38 +407,12 @@ namespace RenraRio
             /// Orientation
             /// </summary>
             [StringValue("Orientation")]
-            Orientation
+            Orientation,
+            [StringValue("Unused")]
+            Unused,
+            [StringValue("Unknown")]
+            Unknown
         }
 
-        /// <summary>
-        /// ExtraParameterTypes
-        /// </summary>
-        // It is used for conditional testing of Sc1 elements
-        public enum ExtraParameterTypes
-        {
-            /// <summary>
-            /// None
-            /// </summary>
-            [StringValue("NoExtraParameter")]
-            NoExtraParameter = 0,
-
-            /// <summary>
-            /// Double
-            /// </summary>
-            [StringValue("Double")]
-            Double,
-
-            /// <summary>
-            /// Int
-            /// </summary>
-            [StringValue("Int")]
-            Int,
-
-            /// <summary>
-            /// String
-            /// </summary>
-            [StringValue("String")]
-            String,
-        }
     }
 }

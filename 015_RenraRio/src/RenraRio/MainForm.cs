@@ -6,6 +6,7 @@ using Tekla.Structures.Model;
 using System.IO;
 using System.Windows.Forms;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 
 namespace RenraRio
 {
