@@ -7,7 +7,7 @@ using Tekla.Structures.Model;
 /// values on model objects. The Bind methods must be called before ReadControlsIntoProperties, or
 /// it fails on unbound controls.
 /// </summary>
-internal class ModelPropertyForm
+internal partial class ModelPropertyForm
 {
     #region DFAULT
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal class PartGrouper
+internal partial class PartGrouper
 {
     private PartListBuilder mPartList;
     public List<PartGroup> Groups { get; protected set; }
@@ -15,7 +15,7 @@ internal class PartGrouper
     /// <summary>
     /// One group of rows that share a Key; Ids holds the row indexes in the source list.
     /// </summary>
-    public class PartGroup : IComparable<PartGroup>
+    public partial class PartGroup : IComparable<PartGroup>
     {
         public List<int> Ids { get; set; }
         public int Key { get; set; }

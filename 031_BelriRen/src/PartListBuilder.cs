@@ -9,7 +9,7 @@ using Tekla.Structures.Geometry3d;
 using System.Globalization;
 using BelriRen;
 
-class PartListBuilder
+partial class PartListBuilder
 {
     internal static MainDialog Dialog;
     internal static double VolumeDivisor = 1000000000.0;
@@ -18,64 +18,105 @@ class PartListBuilder
     private Tekla.Structures.Model.Model model;
     public enum PartSortColumn
     {
-        PartColumn0,
-        PartColumn1,
-        PartColumn2,
-        PartColumn3,
-        PartColumn4,
-        PartColumn5,
-        PartColumn6,
-        PartColumn7,
-        PartColumn8,
-        PartColumn9,
-        PartColumn10,
-        PartColumn11,
-        PartColumn12,
-        PartColumn13,
-        PartColumn14,
-        PartColumn15,
-        PartColumn16,
-        PartColumn17,
-        PartColumn18,
-        PartColumn19,
-        PartColumn20,
-        PartColumn21
+        SequenceNumber,
+        Id,
+        AssemblyPosition,
+        ObjectType,
+        Name,
+        Profile,
+        PartClass,
+        BottomLevel,
+        TopLevel,
+        CogX,
+        CogY,
+        CogZ,
+        Material,
+        Group,
+        Weight,
+        Length,
+        Height,
+        Width,
+        Volume,
+        ComputedVolume,
+        Code,
+        Quantity,
+        // The grid's column names for the same keys, in the grid's column order.
+        GridColumn1 = SequenceNumber,
+        GridColumn2 = Id,
+        GridColumn3 = AssemblyPosition,
+        GridColumn4 = ObjectType,
+        GridColumn5 = Name,
+        GridColumn6 = Profile,
+        GridColumn7 = PartClass,
+        FirstColumnA = BottomLevel,
+        FirstColumnB = TopLevel,
+        GridColumn10 = CogX,
+        GridColumn11 = CogY,
+        GridColumn12 = CogZ,
+        GridColumn13 = Material,
+        GridColumn14 = Group,
+        GridColumn15 = Weight,
+        FourthColumnB = Length,
+        FourthColumnA = Height,
+        FourthColumnC = Width,
+        FifthColumnA = Volume,
+        FifthColumnB = ComputedVolume,
+        ComboColumn1 = Code,
+        ComboColumn2 = Quantity
     }
     public static PartSortColumn ActiveSortColumn;
     public enum GroupSortColumn
     {
-        GroupColumn0,
-        GroupColumn1,
-        GroupColumn2,
-        GroupColumn3,
-        GroupColumn4,
-        GroupColumn5,
-        GroupColumn6,
-        GroupColumn7,
-        GroupColumn8,
-        GroupColumn9,
-        GroupColumn10,
-        GroupColumn11,
-        GroupColumn12,
-        GroupColumn13,
-        GroupColumn14,
-        GroupColumn15,
-        GroupColumn16,
-        GroupColumn17,
-        GroupColumn18,
-        GroupColumn19,
-        GroupColumn20,
-        GroupColumn21,
-        GroupColumn22,
-        GroupColumn23,
-        GroupColumn24
+        Number,
+        Name,
+        Time,
+        Kind,
+        Capacity,
+        Used,
+        UsedPercent,
+        Remaining,
+        RemainingPercent,
+        Base,
+        Percent,
+        BoxCapacity,
+        UsedBox,
+        UsedBoxPercent,
+        RemainingBox,
+        RemainingBoxPercent,
+        TotalCount,
+        UsedCount,
+        UsedCountPercent,
+        RemainingCount,
+        RemainingCountPercent,
+        WidthLimit,
+        DepthLimit,
+        HeightLimit,
+        GroupColumn24,
+        // The load grid's names for the same keys.
+        Load = Used,
+        Depth = UsedPercent,
+        Weight = Remaining,
+        Count = RemainingPercent,
+        Length = BoxCapacity,
+        BoxUsed = UsedBox,
+        BoxFree = UsedBoxPercent,
+        Height = RemainingBox,
+        Angle = RemainingBoxPercent,
+        Area = UsedCount,
+        AreaUsed = UsedCountPercent,
+        Width = RemainingCount,
+        Position = RemainingCountPercent
     }
     public static GroupSortColumn ActiveGroupSortColumn;
     public enum ArrangeMode
     {
         ArrangeByNone,
         ArrangeByAdd,
-        ArrangeByReplace
+        ArrangeByReplace,
+        // The names the arrange combo uses, in its order.
+        TSObject = ArrangeByNone,
+        IO = ArrangeByAdd,
+        TSObject_User = ArrangeByReplace
     }
     private AttributeLookupTable attributeTable;
     public List<ReportItem> Rows
@@ -1022,7 +1063,7 @@ class PartListBuilder
             }
             return false;
         }
-        return MainDialog.CurrentTool == MainDialog.TypeOfTool.SequenceTool;
+        return MainDialog.CurrentTool == MainDialog.TypeOfTool.SequencerTool;
     }
     /// <summary>
     /// Recalculates the used weight, volume and count of each load from its rows, then clears the
@@ -1043,7 +1084,7 @@ class PartListBuilder
                 current.Used += current2.Weight ?? 0.0;
                 // With the Diameter setting the reported volume is used; otherwise the row's
                 // computed volume is used.
-                if (MainDialog.VolumeKind == MainDialog.ArchDimension.Diameter)
+                if (MainDialog.VolumeKind == MainDialog.TypeOfVolume.TSVolume)
                 {
                     current.UsedBoxVolume += (current2.Volume ?? 0.0);
                 }

@@ -10,7 +10,7 @@ using CS_BlindAttributes;
 /// PartListBuilder.ActiveSortColumn, which is static, so every comparison in a single sort must run
 /// with the same active column.
 /// </summary>
-class ReportItem : IComparable<ReportItem>
+partial class ReportItem : IComparable<ReportItem>
 {
     #region Internal static variables
     /// <summary>
@@ -558,7 +558,7 @@ class ReportItem : IComparable<ReportItem>
 
             string tempStr = "";
 
-            this.Id = ((Tekla.Structures.Model.Object)this.SourceObject).Identifier.ID;
+            this.Id = ((Tekla.Structures.Model.ModelObject)this.SourceObject).Identifier.ID;
             this.AssemblyPosition = attFile[AttributeTypes.AssemblyPosition].getFromAttributeFile(this.SourceObject);
             this.ObjectType = StringResourceCache.GetCachedString(7776);
             this.Name = attFile[AttributeTypes.Name].getFromAttributeFile(this.SourceObject);
@@ -972,7 +972,7 @@ class ReportItem : IComparable<ReportItem>
             // Any other type is handled as a Part. If the object is not a Part, the cast yields
             // null and reading Name throws. Class must parse as an integer.
             Part part = this.SourceObject as Part;
-            this.Id = ((Tekla.Structures.Model.Object)this.SourceObject).Identifier.ID;
+            this.Id = ((Tekla.Structures.Model.ModelObject)this.SourceObject).Identifier.ID;
             this.AssemblyPosition = position;
             this.ObjectType = StringResourceCache.GetCachedString(7782);
             this.Name = part.Name;
@@ -999,6 +999,10 @@ class ReportItem : IComparable<ReportItem>
     {
         Standard = 0,
         Detailed = 1,
-        Summary = 2
+        Summary = 2,
+        // The flag names the part list uses for the same states.
+        None = Standard,
+        Selected = Detailed,
+        Loaded = Summary
     }
 }

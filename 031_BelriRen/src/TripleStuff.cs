@@ -7,7 +7,7 @@ using BelriRen;
 /// <summary>
 /// Holds the candidate report property names for one attribute, tried in list order.
 /// </summary>
-class ReportPropertyLookup
+partial class ReportPropertyLookup
 {
     public List<string> propertyNames;
 

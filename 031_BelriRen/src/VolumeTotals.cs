@@ -601,7 +601,7 @@ class VolumeTotals : IComparable<VolumeTotals> {
         // nothing, but the part still counts as one.
         switch (BelriRen.MainDialog.VolumeKind)
         {
-            case BelriRen.MainDialog.TypeOfVolume.TopVolume:
+            case BelriRen.MainDialog.TypeOfVolume.TSVolume:
                 if(item.Volume != null)
                     this.UsedBoxVolume += (double)item.Volume;
                 break;
@@ -642,7 +642,7 @@ class VolumeTotals : IComparable<VolumeTotals> {
 
         switch (BelriRen.MainDialog.VolumeKind)
         {
-            case BelriRen.MainDialog.TypeOfVolume.TopVolume:
+            case BelriRen.MainDialog.TypeOfVolume.TSVolume:
                 if (item.Volume != null)
                 {
                     this.UsedBoxVolume -= (double)item.Volume;
@@ -985,7 +985,7 @@ class VolumeTotals : IComparable<VolumeTotals> {
         {
             switch (BelriRen.MainDialog.VolumeKind)
             {
-                case BelriRen.MainDialog.TypeOfVolume.TopVolume:
+                case BelriRen.MainDialog.TypeOfVolume.TSVolume:
                     if (item.Volume != null)
                         result.Base = System.Math.Ceiling((item.Volume ?? 0) / 10) * 10;
                     break;

@@ -38,7 +38,7 @@ class ColorEntry : IComparable<ColorEntry>
     }
 }
 
-class ColorTable
+partial class ColorTable
 {
     private List<ColorEntry> rules;
     public ColorTable()

@@ -26,9 +26,9 @@ namespace BelriRen {
             new pelnovel.UIPosition(this, false);
 
             this.endCombo3.Items.Clear();
-            this.endCombo3.Items.AddRange(this.optionNames);
+            this.endCombo3.Items.AddRange(optionNames);
             this.endCombo1.Items.Clear();
-            this.endCombo1.Items.AddRange(this.typeNames);
+            this.endCombo1.Items.AddRange(typeNames);
 
             this.PickerState = new ColorTable();
 
@@ -58,7 +58,7 @@ namespace BelriRen {
             AttributeNames.ComboSelection secondSelection = new AttributeNames.ComboSelection(this.secondaryComboBox, this.endCombo5);
             this.ViewerState = new AttributeNames(firstSelection, secondSelection, this.rangeSelectCheckBox);
             //Set modelPath 
-            this.ViewerState.SetModelPath(this.CurrentModel.GetInfo().ModelPath + this.FilterFileSuffix);
+            this.ViewerState.SetModelPath(this.CurrentModel.GetInfo().ModelPath + FilterFileSuffix);
             this.ActiveModelInfo = this.CurrentModel.GetInfo();
 
             this.pathTextBox.Text = this.ModelPathText;
@@ -150,8 +150,8 @@ namespace BelriRen {
         /// everything is shown again and the tabs are rebuilt in a fixed order.
         /// </summary>
         private void ApplyToolLayout() {
-            switch (this.CurrentTool) {
-                case TypeOfTool.SekvenceTool: {
+            switch (CurrentTool) {
+                case TypeOfTool.SequencerTool: {
 
                         dateButton.Visible = false;
                         comboColumn1.Visible = false;
@@ -507,13 +507,13 @@ namespace BelriRen {
 
         private void OnUiTypeChanged(object sender, EventArgs e) {
             if (this.listCombo.SelectedIndex == 0) {
-                this.selectedUI = TypeOfUI.SequencerUI;
+                selectedUI = TypeOfUI.SequencerUI;
             }
             else if (this.listCombo.SelectedIndex == 1) {
-                this.selectedUI = TypeOfUI.TruckLoadUI;
+                selectedUI = TypeOfUI.TruckLoadUI;
             }
             else if (this.listCombo.SelectedIndex == 2) {
-                this.selectedUI = TypeOfUI.CustomUI;
+                selectedUI = TypeOfUI.CustomUI;
             }
             ApplyColumnOrder();
         }
@@ -523,7 +523,7 @@ namespace BelriRen {
         /// a header that depends on the UI type. For CustomUI the order is left as it is.
         /// </summary>
         private void ApplyColumnOrder() {
-            if (this.selectedUI == TypeOfUI.SequencerUI) {
+            if (selectedUI == TypeOfUI.SequencerUI) {
                 this.gridColumn1.DisplayIndex = 0;
                 this.gridColumn2.DisplayIndex = 1;
                 this.gridColumn3.DisplayIndex = 2;
@@ -548,7 +548,7 @@ namespace BelriRen {
                 this.comboColumn1.DisplayIndex = 20;
                 this.comboColumn2.DisplayIndex = 21;
             }
-            else if (this.selectedUI == TypeOfUI.TruckLoadUI) {
+            else if (selectedUI == TypeOfUI.TruckLoadUI) {
                 this.gridColumn1.DisplayIndex = 0;
                 this.gridColumn14.DisplayIndex = 1;
                 this.gridColumn14.HeaderText = Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(StringResourceCache.GetCachedString(8102));
@@ -769,7 +769,7 @@ namespace BelriRen {
                     if (cB.Name == this.endCombo3.Name) {
                         int tmp = int.Parse(cB.Text);
                         cB.Items.Clear();
-                        cB.Items.AddRange(this.optionNames);
+                        cB.Items.AddRange(optionNames);
                         if (tmp != 0) {
                             cB.Items.Add(tmp.ToString("D5", System.Threading.Thread.CurrentThread.CurrentCulture));
                             cB.SelectedIndex = cB.Items.Count - 1;
@@ -792,7 +792,7 @@ namespace BelriRen {
                         }
                         if (type == true) {
                             string st = cB.Text;
-                            List<string> lst = new List<string>(this.typeNames);
+                            List<string> lst = new List<string>(typeNames);
                             lst.Add(st);
                             lst.Sort(CompareTime);
                             cB.Items.Clear();

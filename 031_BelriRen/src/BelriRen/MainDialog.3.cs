@@ -157,7 +157,7 @@ namespace BelriRen
             {
                 this.repeatCountBox.Minimum = new decimal(0);
             }
-            if (refresh && this.CurrentTool == TypeOfTool.TruckLoadTool)
+            if (refresh && CurrentTool == TypeOfTool.TruckLoadTool)
             {
                 this.UpdateTruckLoad(false);
             }
@@ -597,7 +597,7 @@ namespace BelriRen
                 return;
             }
             string currentOption = this.ViewState.Rows[this.partsGrid.CurrentCell.RowIndex].OptionName;
-            List<string> list = new List<string>(this.optionNames);
+            List<string> list = new List<string>(optionNames);
             list.Add(currentOption);
             bool found = false;
             for (int i = 0; i < list.Count; i++)
@@ -644,7 +644,7 @@ namespace BelriRen
                 if (e.ColumnIndex == this.comboColumn1.Index)
                 {
                     DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell) this.partsGrid[e.ColumnIndex, e.RowIndex];
-                    List<string> list = new List<string>(this.optionNames);
+                    List<string> list = new List<string>(optionNames);
                     list.Add(this.ViewState.Rows[e.RowIndex].OptionName);
                     cell.Items.Clear();
                     cell.Items.AddRange(list.ToArray());

@@ -264,11 +264,11 @@ namespace BelriRen
 			switch (this.dateCombo.SelectedIndex)
 			{
 				case 0:
-					this.VolumeKind = TypeOfVolume.TSVolume;
+					VolumeKind = TypeOfVolume.TSVolume;
 					break;
 
 				default:
-					this.VolumeKind = TypeOfVolume.BoxVolume;
+					VolumeKind = TypeOfVolume.BoxVolume;
 					break;
 			}
 			this.RefreshGrids(false);

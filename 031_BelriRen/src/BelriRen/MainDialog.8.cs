@@ -22,7 +22,7 @@ namespace BelriRen
         /// <summary>
         /// None applies no type filter, Exclude drops the listed types and Only keeps just them.
         /// </summary>
-        public enum TypeFilters { None, Exclude, Only };
+        public enum TypeFilters { None, Exclude, Only, IgnoreInvisible };
         internal enum TypeOfVolume { TSVolume, BoxVolume };
         internal enum TypeOfTool { SequencerTool, TruckLoadTool };
         public enum TypeOfUI { SequencerUI, TruckLoadUI, CustomUI };

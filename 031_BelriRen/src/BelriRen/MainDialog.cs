@@ -319,8 +319,8 @@ namespace BelriRen
 
         private int pickerIndex;
         private bool isSelecting;
-        private PickerState pickerState;
-        private ViewState viewState;
+        private ColorTable pickerState;
+        private PartListBuilder viewState;
         private int stepCount;
         /// <summary>
         /// ModelPathText and ModelPathFull are written together only by the ActiveModelInfo setter,
@@ -342,8 +342,8 @@ namespace BelriRen
         private int itemCount;
         private bool isLoaded;
         private TypeFilters filterMode;
-        private FilterState filterState;
-        private ViewerState viewerState;
+        private ModelPropertyForm filterState;
+        private AttributeNames viewerState;
         private int rowCount;
         private List<int> idList;
         /// <summary>
@@ -448,13 +448,13 @@ namespace BelriRen
             set { isSelecting = value; }
         }
 
-        private PickerState PickerState
+        private ColorTable PickerState
         {
             get { return pickerState; }
             set { pickerState = value; }
         }
 
-        private ViewState ViewState
+        private PartListBuilder ViewState
         {
             get { return viewState; }
             set { viewState = value; }
@@ -539,6 +539,7 @@ namespace BelriRen
         /// </summary>
         private Tekla.Structures.Model.ModelInfo ActiveModelInfo
         {
+            get { return activeModelInfo; }
             set
             {
                 activeModelInfo = value;
@@ -598,13 +599,13 @@ namespace BelriRen
             set { filterMode = value; }
         }
 
-        private FilterState FilterState
+        private ModelPropertyForm FilterState
         {
             get { return filterState; }
             set { filterState = value; }
         }
 
-        private ViewerState ViewerState
+        private AttributeNames ViewerState
         {
             get { return viewerState; }
             set { viewerState = value; }

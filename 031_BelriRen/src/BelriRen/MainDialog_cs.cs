@@ -415,7 +415,7 @@ namespace BelriRen
         /// <summary>
         /// Occurs when a key is pressed in the grid.  The delete key applies the removal.
         /// </summary>
-        private void OnGridKeyDown(object sender, KeyEventArgs e)
+        private void OnSelectionGridKeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Delete)
             {

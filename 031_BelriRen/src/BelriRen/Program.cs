@@ -464,7 +464,7 @@ namespace BelriRen
                 }
             }
 
-            if (FilterMode != TypeOfSnake.StandartOrder)
+            if (FilterMode != TypeFilters.None)
                 GetObjectByFilter(ref partList, ref i, ref setPrVal, BW);
         }
         /// <summary>

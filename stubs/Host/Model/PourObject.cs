@@ -7,6 +7,8 @@ namespace Tekla.Structures.Model
 {
     public class PourObject : ModelObject
     {
+        public int Class;
+
         public Solid GetSolid()
         {
             return new Solid(new List<Face>());

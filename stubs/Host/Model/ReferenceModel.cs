@@ -4,5 +4,8 @@ namespace Tekla.Structures.Model
 {
     public class ReferenceModel : ModelObject
     {
+        public string Filename = string.Empty;
+
+        public Geometry3d.Point Position = new Geometry3d.Point();
     }
 }

@@ -4,5 +4,12 @@ namespace Tekla.Structures.Model
 {
     public class ReferenceModelObject : ModelObject
     {
+        /// <summary>The reference model this object belongs to, named by id (ReferenceModel="5").</summary>
+        public ReferenceModel ReferenceModel;
+
+        public ReferenceModel GetReferenceModel()
+        {
+            return ReferenceModel;
+        }
     }
 }
