@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BelriRen;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class BelriRenTests
+{
+    private static void NewModel()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "belriren_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "model.xml"), "<model name=\"T\"/>");
+        Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
+    }
+
+    [Fact]
+    public void StartIsRefusedByTheLicenceCheck()
+    {
+        NewModel();
+        MethodInfo main = typeof(MainDialog).Assembly.GetType("Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+        using (var closer = new ModalCloser())
+        {
+            main.Invoke(null, null);
+            // The refusal's dialog opens on the check's own thread.
+            closer.WaitFor(1);
+            Assert.True(closer.Closed >= 1);
+        }
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is MainDialog);
+    }
+
+    [Fact]
+    public void TruckLoadsGroupRowsWithinTheCapacity()
+    {
+        NewModel();
+        MainDialog.CurrentTool = MainDialog.TypeOfTool.TruckLoadTool;
+        VolumeTotals.DefaultCapacity = 10000;
+        var builder = new PartListBuilder(new Tekla.Structures.Model.Model());
+        foreach (double weight in new[] { 6000.0, 3000.0, 5000.0 })
+        {
+            builder.Rows.Add(new ReportItem { Weight = weight, Volume = 1, ComputedVolume = 1, Length = 1000, Height = 100, Width = 100 });
+        }
+        builder.ArrangeRows(PartListBuilder.ArrangeMode.TSObject);
+        // As the dialog's refresh of the load grid does.
+        builder.UpdateGroupTotals();
+        Assert.Equal(2, builder.Groups.Count);
+        Assert.Equal(new[] { 9000.0, 5000.0 }, builder.Groups.Select(g => g.Used).ToArray());
+    }
+}
