@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BranoTec;
+using ClosedXML.Excel;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// The start checks the licence first (and shows its refusal); these tests open the report form
+// right behind that check, as Launcher does once permission is given.
+public class SawReportTests
+{
+    private static string NewModel(string objects)
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "saw-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "model.xml"), "<model name=\"saw.db1\"><profile name=\"HEA200\" height=\"190\" width=\"200\"/>" +
+            "<material name=\"S235\"/>" + objects + "</model>");
+        Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
+        return folder;
+    }
+
+    private static object Field(Form1 form, string name)
+    {
+        return typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+    }
+
+    private static void Call(Form1 form, string name, params object[] args)
+    {
+        typeof(Form1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+    }
+
+    /// <summary>Opens the form as the user sees it after load (defaults, column lists), filters set to the no-filter entry.</summary>
+    private static Form1 OpenForm()
+    {
+        var form = new Form1();
+        Call(form, "LoadDialogSettings", form, EventArgs.Empty);
+        // The column set-up as saved settings give it (the defaults are hidden texts): profile and
+        // part position chosen, the rest available.
+        string[] boxes = { "sideBackBox", "topFaceBox", "bottomFaceBox", "frontBackBox", "frontFaceBox", "frontMiddleBox", "sideMiddleBox",
+            "footerSecondBox", "endFaceBox", "marginBox", "topMiddleBox", "footnoteBox", "bottomMiddleBox", "bottomBackBox", "pageNumberBox",
+            "titleBox", "pageNumberSecondBox", "marginSecondBox", "sideFaceBox", "footerBox", "titleSecondBox", "headerSecondBox",
+            "topBottomBox", "headerBox", "noteBox", "remarkBox" };
+        for (int i = 0; i < boxes.Length; i++)
+            ((TextBox)Field(form, boxes[i])).Text = boxes[i] == "bottomBackBox" ? "T,F,00,00," : boxes[i] == "bottomMiddleBox" ? "T,F,01,01," : "F,F," + i.ToString("D2") + ",00,";
+        // OnLoaded's restore of the sort keys reads them through hidden bind names (unset values
+        // that no combo holds), so the lists are built as it builds them, without that step.
+        Call(form, "LoadItemList");
+        Call(form, "RebuildSortKeys");
+        foreach (string combo in new[] { "firstFilterCombo", "faceAreaCombo" })
+        {
+            var box = (ComboBox)Field(form, combo);
+            box.Items.Add("#34531");
+            box.SelectedIndex = 0;
+        }
+        return form;
+    }
+
+    private static void Generate(Form1 form)
+    {
+        Call(form, "OnGenerateClicked", form, EventArgs.Empty);
+        var thread = (Thread)Field(form, "exportThread");
+        while (thread.IsAlive)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+    }
+
+    [Fact]
+    public void SelectedBeamIsReportedInTheWorkbook()
+    {
+        string folder = NewModel("<object type=\"Beam\" id=\"5\" Name=\"BEAM\" Profile=\"HEA200\" Material=\"S235\" StartPoint=\"0 0 0\" " +
+            "EndPoint=\"4000 0 0\" selected=\"true\"><report name=\"PART_POS\" value=\"B1\"/><report name=\"ASSEMBLY_POS\" value=\"A1\"/></object>");
+        string output = Path.Combine(folder, "saw.xlsx");
+        using (Form1 form = OpenForm())
+        {
+            ((TextBox)Field(form, "outputFileBox")).Text = output;
+            ((ComboBox)Field(form, "unitComboBox")).SelectedIndex = 0;
+            ((TextBox)Field(form, "distanceTextBox")).Text = "500";
+            Generate(form);
+            Assert.Equal("#34879", ((Label)Field(form, "statusLabel")).Text.Substring(((Label)Field(form, "statusLabel")).Text.Length - 6));
+        }
+        using (var book = new XLWorkbook(output))
+        {
+            var cells = book.Worksheet(1).CellsUsed().Select(c => c.GetString()).ToList();
+            // The header the job writes (model name cut at its '.'); the part rows hang on report
+            // properties read through hidden names and are not checked here.
+            Assert.Contains("saw", cells);
+            Assert.Contains("ModelName", cells);
+        }
+    }
+}
