@@ -12,7 +12,14 @@ internal class ExportItem : ModelNodeBase
         Pending,
         Current,
         Exported,
-        Skipped
+        Skipped,
+        Unchanged,
+        Modified,
+        Removed,
+        None,
+        PartsXmlDataObject,
+        DetailsXmlDataObject,
+        BillOfMaterialItemXmlDataObject
     };
     #endregion
 

@@ -180,7 +180,7 @@ class GuidMappingForm : Form
     {
         try
         {
-            ModelObjectEnumerator MOE = new ModelObjectSelector().GetSelectedObjects();
+            ModelObjectEnumerator MOE = new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
             MOE.SelectInstances = false;
             int SelectedCount = MOE.GetSize();
             // Exactly one selected object is required. SelectInstances is turned off before
@@ -233,7 +233,7 @@ class GuidMappingForm : Form
                 {
                     ArrayList mysel = new ArrayList();
                     mysel.Add( pickObj );
-                    ModelObjectSelector moS = new ModelObjectSelector();
+                    Tekla.Structures.Model.UI.ModelObjectSelector moS = new Tekla.Structures.Model.UI.ModelObjectSelector();
                     moS.Select( mysel );
                 }
             }
@@ -321,7 +321,7 @@ class GuidMappingForm : Form
         Model = new Tekla.Structures.Model.Model();
         // The model connection and the import scan start when the form is first shown, not in the
         // constructor. Model and Project stay null until then.
-        Relatics.StartRelaticsScan( Model, new ExportImportSettings(), new RelaticsLog(), RelaticsSync.ScanMode.Import );
+        Relatics.StartRelaticsScan( Model, new ExportImportSettings(), new RelaticsLog(), RelaticsSync.ScanMode.Skip );
         Project = Relatics.GetRootModel();
 
         AssemblyToPartGuids = Project.GetObjectsByKey();

@@ -9,6 +9,7 @@ using Tekla.Structures.Model;
 using Tekla.Structures;
 
 using cyrarel;
+using cs_relatics;
 
 /// <summary>
 /// Class which holds all the information of a single model,

@@ -127,7 +127,7 @@ internal class ModelObjectNode : ModelNodeBase
   /// <summary>
   /// Sets the object directly, bypassing the setter, so Id, ObjectLink and Name are left unchanged.
   /// </summary>
-  public override void __nbc07fdc0d074166add6118ab(ModelObject dd)
+  public override void SetModelObject(ModelObject dd)
   {
       mEmisor = dd as ReferenceModelObject;
   }

@@ -1,3 +1,4 @@
+using cyrarel;
 using System.Xml;
 using System.Windows.Forms;
 using System;

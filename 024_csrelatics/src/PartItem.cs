@@ -205,7 +205,7 @@ internal class PartItem : ModelNodeBase
         return myPart;
     }
 
-    public override void ModelObjectChanged(ModelObject mdlObj)
+    public override void SetModelObject(ModelObject mdlObj)
     {
         // Only the part reference changes; the fields keep their old values, unlike the Part
         // setter.
@@ -438,4 +438,12 @@ internal class PartItem : ModelNodeBase
     }
 
     #endregion
+
+    /// <summary>
+    /// Add throws on a duplicate Id, as AssemblyNode.IndexByKey does.
+    /// </summary>
+    public void IndexByKey(ref Dictionary<string, ModelNodeBase> objects)
+    {
+        objects.Add(Id, this);
+    }
 }

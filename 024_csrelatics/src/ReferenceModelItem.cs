@@ -7,6 +7,7 @@ using System.ComponentModel;
 using Tekla.Structures.Model;
 
 using cyrarel;
+using cs_relatics;
 
 /// <summary>
 /// Class which holds all the information of a single reference model

@@ -4,7 +4,7 @@ using System.IO;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 
-internal static partial class FileSystemUtils
+internal static partial class ExportConstants
 {
 	public static readonly string[]
 DefaultLabels =
@@ -70,7 +70,7 @@ DefaultLabels =
 	{
 		get
 		{
-			return FileSystemUtils.firstText;
+			return ExportConstants.firstText;
 		}
 	}
 
@@ -78,7 +78,7 @@ DefaultLabels =
 	{
 		get
 		{
-			return FileSystemUtils.secondText;
+			return ExportConstants.secondText;
 		}
 	}
 
@@ -86,7 +86,7 @@ DefaultLabels =
 	{
 		get
 		{
-			return FileSystemUtils.thirdText;
+			return ExportConstants.thirdText;
 		}
 	}
 
@@ -94,7 +94,7 @@ DefaultLabels =
 	{
 		get
 		{
-			return FileSystemUtils.fourthText;
+			return ExportConstants.fourthText;
 		}
 	}
 
@@ -102,7 +102,7 @@ DefaultLabels =
 	{
 		get
 		{
-			return FileSystemUtils.fifthText;
+			return ExportConstants.fifthText;
 		}
 	}
 
@@ -110,7 +110,7 @@ DefaultLabels =
 	{
 		get
 		{
-			return FileSystemUtils.sixthText;
+			return ExportConstants.sixthText;
 		}
 	}
 
@@ -118,7 +118,7 @@ DefaultLabels =
 	{
 		get
 		{
-			return FileSystemUtils.seventhText;
+			return ExportConstants.seventhText;
 		}
 	}
 
@@ -126,7 +126,7 @@ DefaultLabels =
 	{
 		get
 		{
-			return FileSystemUtils.eighthText;
+			return ExportConstants.eighthText;
 		}
 	}
 
@@ -134,41 +134,42 @@ DefaultLabels =
 	{
 		get
 		{
-			return FileSystemUtils.ninthText;
+			return ExportConstants.ninthText;
 		}
 	}
 
 	/// <summary>
 	/// The setter may install null, after which AppendLogSection throws.
 	/// </summary>
-	public static List<string> Log
+	public static List<string> Messages
 	{
 		get
 		{
-			return FileSystemUtils.log;
+			return ExportConstants.log;
 		}
 		set
 		{
-			FileSystemUtils.log = value;
+			ExportConstants.log = value;
 		}
 	}
 
 	/// <summary>
 	/// Sets all nine texts to empty and gives the log a fresh list, which drops the list previously
-	/// reachable through Log.
+	/// reachable through Messages.
 	/// </summary>
-	public static void ResetState()
+	public static void Reset()
 	{
-		FileSystemUtils.firstText = string.Empty;
-		FileSystemUtils.secondText = string.Empty;
-		FileSystemUtils.thirdText = string.Empty;
-		FileSystemUtils.fourthText = string.Empty;
-		FileSystemUtils.fifthText = string.Empty;
-		FileSystemUtils.sixthText = string.Empty;
-		FileSystemUtils.seventhText = string.Empty;
-		FileSystemUtils.eighthText = string.Empty;
-		FileSystemUtils.ninthText = string.Empty;
-		FileSystemUtils.log = new List<string>();
+		ExportConstants.firstText = string.Empty;
+		ExportConstants.secondText = string.Empty;
+		ExportConstants.thirdText = string.Empty;
+		ExportConstants.fourthText = string.Empty;
+		ExportConstants.fifthText = string.Empty;
+		ExportConstants.sixthText = string.Empty;
+		ExportConstants.seventhText = string.Empty;
+		ExportConstants.eighthText = string.Empty;
+		ExportConstants.ninthText = string.Empty;
+		ExportConstants.log = new List<string>();
+		ExportConstants.ResetTemplates();
 	}
 
 	/// <summary>
@@ -231,7 +232,7 @@ DefaultLabels =
 			{
 				DirectoryInfo subDir = directories[j];
 				DirectoryInfo destSubDir = new DirectoryInfo(Path.Combine(target.FullName, subDir.Name));
-				FileSystemUtils.CopyDirectory(subDir, destSubDir);
+				ExportConstants.CopyDirectory(subDir, destSubDir);
 			}
 		}
 	}
@@ -265,24 +266,24 @@ DefaultLabels =
 	/// <summary>
 	/// Adds nothing for an empty list. The first section in an empty log gets two header strings,
 	/// each followed by a newline; later sections get only a separating newline. Throws if log is
-	/// null, so ResetState must run first.
+	/// null, so Reset must run first.
 	/// </summary>
 	private static void AppendLogSection(List<string> lines)
 	{
 		if (lines.Count > 0)
 		{
-			if (FileSystemUtils.log.Count > 0)
+			if (ExportConstants.log.Count > 0)
 			{
-				FileSystemUtils.log.Add(Environment.NewLine);
+				ExportConstants.log.Add(Environment.NewLine);
 			}
 			else
 			{
-				FileSystemUtils.log.Add(ResourceStrings.LookupString(24821));
-				FileSystemUtils.log.Add(Environment.NewLine);
-				FileSystemUtils.log.Add(ResourceStrings.LookupString(24627));
-				FileSystemUtils.log.Add(Environment.NewLine);
+				ExportConstants.log.Add(ResourceStrings.LookupString(24821));
+				ExportConstants.log.Add(Environment.NewLine);
+				ExportConstants.log.Add(ResourceStrings.LookupString(24627));
+				ExportConstants.log.Add(Environment.NewLine);
 			}
-			FileSystemUtils.log.AddRange(lines);
+			ExportConstants.log.AddRange(lines);
 		}
 	}
 }

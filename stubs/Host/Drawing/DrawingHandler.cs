@@ -100,5 +100,12 @@ namespace Tekla.Structures.Drawing
         {
             return new UI.DrawingObjectSelector();
         }
+
+        /// <summary>Prints the drawing to the file: the stand-in writes a one-line text page (its mark and name).</summary>
+        public bool PrintDrawing(Drawing drawing, PrintAttributes attributes, string fileName)
+        {
+            System.IO.File.WriteAllText(fileName, drawing.Mark + " " + drawing.Name);
+            return true;
+        }
     }
 }

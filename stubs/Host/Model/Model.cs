@@ -56,6 +56,13 @@ namespace Tekla.Structures.Model
             return element == null ? new Identifier() : ModelStore.IdentifierOf(element);
         }
 
+        /// <summary>The guid of the stored object with the id; empty when there is none.</summary>
+        public string GetGUIDByIdentifier(Identifier identifier)
+        {
+            var element = ModelStore.Find(identifier);
+            return element == null ? string.Empty : ModelStore.IdentifierOf(element).GUID.ToString();
+        }
+
         /// <summary>The stored object with the id, read into the current work plane; null when there is none.</summary>
         public ModelObject SelectModelObject(Identifier identifier)
         {

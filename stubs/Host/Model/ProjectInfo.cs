@@ -9,5 +9,7 @@ namespace Tekla.Structures.Model
         public string ProjectNumber { get; set; } = string.Empty;
         public string StartDate { get; set; } = string.Empty;
         public string EndDate { get; set; } = string.Empty;
+        public string Designer { get; set; } = string.Empty;
+        public string Description { get; set; } = string.Empty;
     }
 }
