@@ -80,9 +80,9 @@ class RelaticsSync
             result = client.GetServiceAddress(PayloadLoader.GetCachedString(24117));
             if (result != string.Empty)
             {
-                client.AddParameter(result, PayloadLoader.GetCachedString(22704), projectCode);
-                client.AddParameter(result, PayloadLoader.GetCachedString(21852), companyCode);
-                client.AddParameter(result, PayloadLoader.GetCachedString(21893), projectName);
+                result = client.AddParameter(result, PayloadLoader.GetCachedString(22704), projectCode);
+                result = client.AddParameter(result, PayloadLoader.GetCachedString(21852), companyCode);
+                result = client.AddParameter(result, PayloadLoader.GetCachedString(21893), projectName);
             }
         }
 

@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using CS_Relatics_Export_Import_ML045;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// The program's form on a copy of model.xml (one beam), its service a loopback listener.
+public class RelaticsTests
+{
+    private static string folder;
+
+    private static CSRelaticsExportImportML045Form Open(string address)
+    {
+        folder = Path.Combine(Path.GetTempPath(), "relatics-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "model.xml"), Path.Combine(folder, "model.xml"));
+        Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
+        var form = new CSRelaticsExportImportML045Form();
+        form.Show();
+        form.AddressBox.Text = address;
+        form.UserBox.Text = "user";
+        form.PasswordBox.Text = "secret";
+        return form;
+    }
+
+    [Fact]
+    public void LoginTakesTheServiceTemplates()
+    {
+        using (var service = new LoopbackService())
+        {
+            service.Replies["connect"] = "S1";
+            service.Replies["query"] = "<r><a><b><c><d><e><section><table name='BEAM' title='Beam'/>"
+                + "<template kind='ModelQuery' source='src' name='served'/></section></e></d></c></b></a></r>";
+            var form = Open(service.Address);
+            form.OnLogin(null, EventArgs.Empty);
+            Assert.Equal("Connected", form.StateLabel.Text);
+            Assert.Equal("served", ExportConstants.Templates[ExportConstants.TemplateKind.ModelQuery].Name);
+            Assert.Contains(service.Requests, r => r.StartsWith("connect") && r.Contains("user=user"));
+            Assert.Contains(service.Requests, r => r.StartsWith("query") && r.Contains("name=SettingsQuery"));
+            form.Close();
+        }
+    }
+
+    [Fact]
+    public void LoginWithoutUserOrRefusedIsReported()
+    {
+        using (var closer = new ModalCloser())
+        {
+            var form = Open("http://127.0.0.1:1/");
+            form.UserBox.Text = string.Empty;
+            form.OnLogin(null, EventArgs.Empty);
+            form.UserBox.Text = "user";
+            form.OnLogin(null, EventArgs.Empty);
+            Assert.Equal(2, closer.Closed);
+            Assert.False(form.Relatics.IsConnected);
+            form.Close();
+        }
+    }
+
+    // Unconnected, the parts are exported as new: the run stops where the spreadsheet program is
+    // created from its hidden class id, and the run is logged in the model folder.
+    [Fact]
+    public void ExportScansTheModelAndLogsTheRun()
+    {
+        using (var closer = new ModalCloser())
+        {
+            var form = Open("http://127.0.0.1:1/");
+            form.OnScan(null, EventArgs.Empty);
+            form.OnExport(null, EventArgs.Empty);
+            Assert.IsType<FormatException>(form.LastError);
+            Assert.Equal(3, form.Log.NumberOfExportedParts); // the beam, its assembly, plus one
+            Assert.True(File.Exists(Path.Combine(folder, "CS_Relatics_Export_Import_ML045_log.txt")));
+            form.Close();
+        }
+    }
+}
