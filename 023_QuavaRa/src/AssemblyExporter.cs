@@ -14,6 +14,7 @@ using Coordinate = Tekla.Structures.Geometry3d.Point;
 using Line = Tekla.Structures.Geometry3d.Line;
 using Polygon = Tekla.Structures.Model.Polygon;
 using Vector = Tekla.Structures.Geometry3d.Vector;
+using ModelObjectSelector = Tekla.Structures.Model.UI.ModelObjectSelector;
 
 internal class AssemblyExporter
 {
@@ -348,9 +349,9 @@ internal class AssemblyExporter
 		var straightBars = new ArrayList();
 		var bentBars = new ArrayList();
 		var girders = new ArrayList();
-		// zh sorts the girder reinforcement into straight and bent bar lists. Both finders remove
+		// CollectRebarInfo sorts the girder reinforcement into straight and bent bar lists. Both finders remove
 		// matched bars from those lists.
-		controller.Exporter.zh(girderReinforcements, straightBars, bentBars);
+		controller.Exporter.CollectRebarInfo(girderReinforcements, straightBars, bentBars);
 		// Triple girders are matched before double ones and consume their bars, so a bar ends up
 		// in one girder at most. Bars left over raise the warning once.
 		girders.AddRange(FindTripleGirders(straightBars, bentBars));

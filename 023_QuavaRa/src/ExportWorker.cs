@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Tekla.Structures.Model;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures;
-using System.Windows;
 
 using TS = Tekla.Structures.Model;
 using pelnovel;
@@ -43,7 +42,7 @@ internal class ExportWorker
             p.Begin(a.mainPart.GetCoordinateSystem());
 
             ArrayList fetchedParts = new ArrayList();
-            w.Scanner.GetPartsFromAssemblyRecursive(a.assembly, fetchedParts);
+            w.Scanner.CollectAssemblyParts(a.assembly, fetchedParts);
             // Counts every fetched part, including those later removed as ignored or stoppers.
             a.counter = a.concreteParts.Count + fetchedParts.Count;
             for (int j = 0; j < fetchedParts.Count; j++)
@@ -64,7 +63,7 @@ internal class ExportWorker
 
                 if (ExportController.SelectedPartNames.Contains(partR.Class))
                 {
-                    // Stoppers and their reinforcements are handed to HandleChildrenOfParts after
+                    // Stoppers and their reinforcements are handed to BuildReinforcement after
                     // the loop instead of becoming mount groups.
                     stoppers.Add(partR);
                     ModelObjectEnumerator rebarE = partR.GetReinforcements();
@@ -124,7 +123,7 @@ internal class ExportWorker
                                 ArrayList mainAndSecondaries = new ArrayList();
                                 if (subs.Count > 0)
                                 {
-                                    TS.Object obj = assr.GetMainPart();
+                                    TS.ModelObject obj = assr.GetMainPart();
                                     // Keeps the assembly's main part unless it is this part, which
                                     // is added either way.
                                     if (obj.Identifier.ID != partR.Identifier.ID) 
@@ -206,7 +205,7 @@ internal class ExportWorker
                                     }
 
                                     ArrayList con2 = new ArrayList();
-                                    w.Scanner.GetChildrenRecursive(mainOrSecondaryR, con2);
+                                    w.Scanner.CollectWeldedParts(mainOrSecondaryR, con2);
 
                                     bool ccc = false;
                                     foreach (Part c2 in con2)
@@ -272,7 +271,7 @@ internal class ExportWorker
                 }
 
             // Runs after all mount groups are built and before the plane is restored.
-            w.Scanner.HandleChildrenOfParts(a, stoppers);
+            w.Scanner.BuildReinforcement(a, stoppers);
             p.End();
 
             if (fetchedParts.Count > 0 && !showStopWarning)

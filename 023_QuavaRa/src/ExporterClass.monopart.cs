@@ -266,7 +266,7 @@ partial class ExportController
 
         // Frame girders take their angle and origin from the front rebar; other girders use the
         // first straight rebar. Each rebar used needs at least two points.
-        if (pInfo.type == GirderInfo.Type.FRAME)
+        if (pInfo.type == GirderType.FRAME)
         {
             GetRebarObjectPoints(pInfo.frontRebar);
             GetRebarObjectPoints(pInfo.bendedRebar2);

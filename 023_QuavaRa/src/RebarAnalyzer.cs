@@ -8,6 +8,7 @@ using Tekla.Structures.Model.UI;
 using Tekla.Structures.Catalogs;
 using Tekla.Structures;
 using pelnovel;
+using QuavaRa;
 
 
 /// <summary>
@@ -93,16 +94,49 @@ private double _x;
         set { _z = value; }
     }
 
+    /// <summary>
+    /// A group of reinforcement exported together: it starts with one reinforcement, whose name
+    /// is the group's mark and whose class its position number (the keys the grouping compares).
+    /// </summary>
+    public RebarAnalyzer(Tekla.Structures.Model.Reinforcement rebar, QuavaRa.AssemblyInfo info, QuavaRa.Form1 form, List<RebarItem> rebarItems)
+    {
+        this.m_Info = info;
+        this.m_p_form = form;
+        this.rebarItems = rebarItems;
+        this.Reinforcements = new List<Tekla.Structures.Model.Reinforcement>();
+        this.Geometries = new ArrayList();
+        this.RebarInfos = new ArrayList();
+        this.sizes = new List<string>();
+        this.Mark = rebar.Name;
+        this.Position = rebar.Class;
+        this.Grade = rebar.Grade;
+        AddReinforcement(rebar);
+    }
+
     public void AddReinforcement(Tekla.Structures.Model.Reinforcement rebar)
     {
         this.Reinforcements.Add(rebar);
         this.Geometries.AddRange(rebar.GetRebarGeometries(true));
+        addSizes(rebar);
     }
 
     public void AppendReinforcement(Tekla.Structures.Model.Reinforcement rebar)
     {
         this.Reinforcements.Add(rebar);
         this.Geometries.AddRange(rebar.GetRebarGeometries(true));
+        addSizes(rebar);
+    }
+
+    /// <summary>
+    /// One size per geometry of the reinforcement, so sizes keeps the index of Geometries; a
+    /// mesh gives its longitudinal size.
+    /// </summary>
+    private void addSizes(Tekla.Structures.Model.Reinforcement rebar)
+    {
+        string size = rebar is SingleRebar ? ((SingleRebar)rebar).Size
+            : rebar is RebarGroup ? ((RebarGroup)rebar).Size
+            : rebar is RebarMesh ? ((RebarMesh)rebar).LongitudinalSize : "";
+        for (int i = this.sizes.Count; i < this.Geometries.Count; i++) this.sizes.Add(size);
     }
 
 

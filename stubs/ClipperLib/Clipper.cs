@@ -24,6 +24,12 @@ namespace ClipperLib
             return true;
         }
 
+        /// <summary>A closed path is a polygon (the callers add closed paths only).</summary>
+        public bool AddPath(List<IntPoint> pg, PolyType polyType, bool Closed)
+        {
+            return AddPolygon(pg, polyType);
+        }
+
         public bool AddPolygons(List<List<IntPoint>> ppg, PolyType polyType)
         {
             bool result = false;

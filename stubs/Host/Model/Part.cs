@@ -68,6 +68,14 @@ namespace Tekla.Structures.Model
                 .Select(ObjectXml.Load).OfType<Reinforcement>().ToList());
         }
 
+        /// <summary>The surface treatments laid on this part (whose Father it is).</summary>
+        public ModelObjectEnumerator GetSurfaceTreatments()
+        {
+            string id = Identifier.ID.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return new ModelObjectEnumerator(ModelStore.Objects.Where(e => Identifier.ID > 0 && (string)e.Attribute("Father") == id)
+                .Select(ObjectXml.Load).OfType<SurfaceTreatment>().ToList());
+        }
+
         /// <summary>The cuts and fittings of this part: the booleans, cut planes and fittings whose Father it is.</summary>
         public ModelObjectEnumerator GetBooleans()
         {

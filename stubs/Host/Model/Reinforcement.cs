@@ -36,7 +36,16 @@ namespace Tekla.Structures.Model
         /// <summary>One geometry per bar, in the current plane; the bars' lines are their points as given (hooks included).</summary>
         public ArrayList GetRebarGeometries(bool withHooks)
         {
-            return new ArrayList(InCurrentPlane().Bars().Select(bar => new RebarGeometry(new PolyLine(bar.Select(p => new Point(p))))).ToList());
+            return new ArrayList(InCurrentPlane().Bars().Select(bar => new RebarGeometry(new PolyLine(bar.Select(p => new Point(p))), SizeDiameter())).ToList());
+        }
+
+        /// <summary>The bars' size (a mesh's longitudinal size) read as a number; 0 when it is not one.</summary>
+        internal double SizeDiameter()
+        {
+            string size = (this as SingleRebar)?.Size ?? (this as RebarGroup)?.Size ?? (this as RebarMesh)?.LongitudinalSize;
+            double diameter;
+            double.TryParse(size, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out diameter);
+            return diameter;
         }
     }
 }
