@@ -5,6 +5,7 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 
 /// <summary>
 /// Bounding box of an assembly and its sub-assemblies; MinPoint and MaxPoint start inverted so the

@@ -12,6 +12,7 @@ using TSMDRAW = Tekla.Structures.Model.UI.GraphicsDrawer;
 using TSMVIEW = Tekla.Structures.Model.UI.View;
 using TSGVEC = Tekla.Structures.Geometry3d.Vector;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 using CS_BTL_Export__BELVATOR_;
 
 /// <summary>

@@ -53,7 +53,7 @@ partial class PartCutExporter
                     {
                         // An extra parameter is skipped when its type is Unavailable or its value
                         // is null, so a null value never reaches ToString.
-                        if (extraParameter.parameterType != ParameterTypeEnum.Unavailable && extraParameter.value != null)
+                        if (extraParameter.parameterType != ExportConstants.ExtraParameterTypes.Empty && extraParameter.value != null)
                         {
                             tempHeader.Add(extraParameter.name + LocalizedStrings.GetString(28639) + extraParameter.value.ToString() + LocalizedStrings.GetString(28639));
                         }

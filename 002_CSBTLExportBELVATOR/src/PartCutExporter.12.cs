@@ -273,7 +273,7 @@ internal partial class PartCutExporter
             string processType = intVariant + "_" + planeSide;
 
             ReferencePlane pp_refPlane = new ReferencePlane(0, 0, 0, 100, 0, 0, 0, 100, 0);
-            partItem.AddProcessing(new Processing((processType + "_" + processingCount), ExportConstants.BTLProcessingsTypes.CUT, planeSide,
+            partItem.AddProcessing(new Processing((processType + "_" + processingCount), ExportConstants.BTLProcessingsTypes.Cut, planeSide,
                 pp_refPlane, processingCount,
                 new ProcessingParameter("DistanceX", pp_XDist_),
                 new ProcessingParameter("DistanceY", pp_YDist_),
@@ -363,7 +363,7 @@ internal partial class PartCutExporter
         if (list3 != null && list3.Count > 0)
         {
             ReferencePlane pp_refPlane = new ReferencePlane(0, 0, 0, 100, 0, 0, 0, 100, 0);
-            partItem.AddProcessing(new Processing((ProcessType + "_" + processingCount), ExportConstants.BTLProcessingsTypes.CUT, 2,
+            partItem.AddProcessing(new Processing((ProcessType + "_" + processingCount), ExportConstants.BTLProcessingsTypes.Cut, 2,
                 pp_refPlane, processingCount,
                 new ProcessingParameter("DistanceX", x),
                 new ProcessingParameter("DistanceY", 0),
@@ -438,6 +438,8 @@ internal partial class PartCutExporter
         return buffer;
     }
 
+
+    private static readonly string FILE_EXPORT_FILE_NAME = Path.DirectorySeparatorChar + ExportConstants.defaultExportFileName;
 
     private void ApplyDefaultSettings()
     {

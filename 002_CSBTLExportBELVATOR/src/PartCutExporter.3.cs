@@ -321,7 +321,7 @@ partial class PartCutExporter
         if (cutPoints.Count == 0)
         {
             candidatePolygons.Clear();
-            this.mx(contourPolygons, facePolygons, cutPolygons, ref candidatePolygons);
+            this.FindCoplanarPolygons(contourPolygons, facePolygons, cutPolygons, ref candidatePolygons);
             for (int index = 0; index < candidatePolygons.Count; index++)
             {
                 bool isBelow = true;

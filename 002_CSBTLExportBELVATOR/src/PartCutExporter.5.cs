@@ -125,7 +125,7 @@ partial class PartCutExporter
 			{
 				if (input != null && input.Count > 0)
 				{
-					SortPointsByX(ref input);
+					RemoveDuplicatePoints(ref input);
 					// Only exactly two crossings are used. Their distance is taken as both width
 					// and height. Any other count leaves both at 0.
 					if (input.Count == 2)
@@ -162,7 +162,7 @@ partial class PartCutExporter
 				axis = new Point(0.0, 100.0, 0.0);
 			}
 			planeSnd.Begin(new CoordinateSystem(new Point(), new Vector(100.0, 0.0, 0.0), new Vector(axis)));
-			List<Polygon> facePolygons = GetFacePolygons(cutSolid.GetFaceEnumerator());
+			List<Polygon> facePolygons = GetPolygonsFromFaces(cutSolid.GetFaceEnumerator());
 			polygons = GetPolygonsInsideFaces(cutPart, facePolygons);
 			// The part name is matched to the Cut type name without regard to case, and only when
 			// plain cuts are enabled in the dialog.
@@ -178,7 +178,7 @@ partial class PartCutExporter
 					// plane.
 					if (polygonPoints != null && polygonPoints.Count == 4)
 					{
-						int side = GetCutSide(cutPart, partToMake);
+						int side = GetPartOrder(cutPart, partToMake);
 						AddReferencePlaneProcessings(new Point(polygonPoints[0] as Point), new Point(polygonPoints[1] as Point), new Point(polygonPoints[3] as Point), partToMake, side, cutOffset, flag, cutPart.Identifier, minimumCutpoint, maximumCutpoint);
 					}
 					planeSnd.End();
@@ -190,7 +190,7 @@ partial class PartCutExporter
 				Point firstCorner = null;
 				Point secondCorner = null;
 				Point thirdCorner = null;
-				int num7 = GetCutSide(cutPart, partToMake);
+				int num7 = GetPartOrder(cutPart, partToMake);
 				// The part solid is crossed with each face's plane. Points 1, 0 and 2 of the face
 				// set the plane.
 				ArrayList arrayList2 = partSolid.Intersect(polygons[0].Points[1] as Point, polygons[0].Points[0] as Point, polygons[0].Points[2] as Point);
@@ -256,7 +256,7 @@ partial class PartCutExporter
 							arrayList[0] = arrayList[1];
 							arrayList[1] = obj;
 						}
-						ExportConstants.cutDirection sideAndFaceBeam = GetCutDirection(arrayList);
+						ExportConstants.cutDirection sideAndFaceBeam = GetCutDirectionFromLine(arrayList);
 						Point cornerPoint = null;
 						pelnovel.SetPlane setPlane2 = planeSnd;
 						Polygon[] polygonArray2 = new Polygon[2]
@@ -266,7 +266,7 @@ partial class PartCutExporter
 						};
 						setPlane2.AddPolygons(polygonArray2);
 						planeSnd.AddArrayList(arrayList);
-						if (sideAndFaceBeam == ExportConstants.cutDirection.side1)
+						if (sideAndFaceBeam == ExportConstants.cutDirection.HORIZONTAL)
 						{
 							planeSnd.Begin(new CoordinateSystem(new Point(), new Vector(100.0, 0.0, 0.0), new Vector(0.0, 0.0, 100.0)));
 							// The plane side follows both the cut direction and the cut side.
@@ -377,8 +377,8 @@ partial class PartCutExporter
 					else
 					{
 						LogEvent(ExportConstants.eventTypes.INFO, cutPart.Identifier.ID.ToString(), mainForm.Localization.GetText(LocalizedStrings.GetString(25162)), string.Empty, partItem.exportedPart.Identifier.ID.ToString(), partItem.exportedPart.Name, partItem.exportedPart.Profile.ProfileString);
-						AddReferencePlaneProcessings(polygons[0].Points[0] as Point, polygons[0].Points[1] as Point, polygons[0].Points[3] as Point, partToMake, GetCutSide(cutPart, partToMake), cutOffset, flag, cutPart.Identifier, minimumCutpoint, maximumCutpoint);
-						AddReferencePlaneProcessings(polygons[1].Points[0] as Point, polygons[1].Points[1] as Point, polygons[1].Points[3] as Point, partToMake, GetCutSide(cutPart, partToMake), cutOffset, flag, cutPart.Identifier, minimumCutpoint, maximumCutpoint);
+						AddReferencePlaneProcessings(polygons[0].Points[0] as Point, polygons[0].Points[1] as Point, polygons[0].Points[3] as Point, partToMake, GetPartOrder(cutPart, partToMake), cutOffset, flag, cutPart.Identifier, minimumCutpoint, maximumCutpoint);
+						AddReferencePlaneProcessings(polygons[1].Points[0] as Point, polygons[1].Points[1] as Point, polygons[1].Points[3] as Point, partToMake, GetPartOrder(cutPart, partToMake), cutOffset, flag, cutPart.Identifier, minimumCutpoint, maximumCutpoint);
 						// Two plain cuts were added in place of one double cut. This decrement
 						// offsets the count against what those calls add.
 						exportedCount--;
@@ -395,7 +395,7 @@ partial class PartCutExporter
 		private void ExportSlantedCuts(Part beam, Part cutPart, Solid cutPartSolid, Point minRef, Point maxRef, List<Polygon> polygonPlusYnot, List<Polygon> polygonMinusY, List<Polygon> polygonZeroY)
 		{
 			List<Polygon> polygonList = new List<Polygon>();
-			CollectSlantedPolygons(polygonPlusYnot, polygonMinusY, polygonZeroY, ref polygonList);
+			FindCoplanarPolygons(polygonPlusYnot, polygonMinusY, polygonZeroY, ref polygonList);
 			foreach (Polygon polygon in polygonList)
 			{
 				double num1 = double.MaxValue;
@@ -406,7 +406,7 @@ partial class PartCutExporter
 				Point point1 = null;
 				Point point2 = null;
 				Point minimumCutpoint = null;
-				List<Point> pointList3 = GetPolygonPoints(polygon);
+				List<Point> pointList3 = GetFirstThreePoints(polygon);
 				ArrayList arrayList = cutPartSolid.Intersect(pointList3[0], pointList3[1], pointList3[2]);
 				double num3;
 				double num4;

@@ -24,7 +24,7 @@ internal partial class PartCutExporter
         List<Polygon> polyListToUsing1 = FaceInMaskingMainPart;
         List<Polygon> polyListToUsing2 = FaceInMaskingOtherPart;
 
-        CollectCutPolygons(polyListToUsing1, polyListResult, polyListToUsing2, ref tempPolygonList);
+        FindCoplanarPolygons(polyListToUsing1, polyListResult, polyListToUsing2, ref tempPolygonList);
 
         // Only one or two faces are passed to the set-plane. With more than two, nothing is added
         // and no cut is exported.
@@ -304,15 +304,15 @@ internal partial class PartCutExporter
                 oSltHigthval = Math.Abs(moSolid.MaximumPoint.Y - P1.Y);
 
 
-                if (isMask_Z(tempPolygonList[0], tempPolygonList[1]))
+                if (IsNotHigher(tempPolygonList[0], tempPolygonList[1]))
                 {
-                    oPointP1mpy = GetpointInList(tempPolygonList[0], P1);
-                    oPointP1ppy = GetpointInList(tempPolygonList[1], P1);
+                    oPointP1mpy = GetLeftmostOtherPoint(tempPolygonList[0], P1);
+                    oPointP1ppy = GetLeftmostOtherPoint(tempPolygonList[1], P1);
                 }
                 else
                 {
-                    oPointP1mpy = GetpointInList(tempPolygonList[1], P1);
-                    oPointP1ppy = GetpointInList(tempPolygonList[0], P1);
+                    oPointP1mpy = GetLeftmostOtherPoint(tempPolygonList[1], P1);
+                    oPointP1ppy = GetLeftmostOtherPoint(tempPolygonList[0], P1);
                 }
 
                 // GetAngleBetween returns radians, converted here to degrees. For example, π/2
@@ -342,14 +342,14 @@ internal partial class PartCutExporter
                     _cuttingType = ExportConstants.BTLProcessingsTypes.ValleyCut;
                     cutDescription = LocalizedStrings.GetString(25312);
 
-                    this.LogEvent(ExportConstants.eventTypes.Information, main.Identifier.ID.ToString(), mainForm.Localization.GetText(LocalizedStrings.GetString(25337)), string.Empty, partItem.exportedPart.Identifier.ID.ToString(), partItem.exportedPart.Name, partItem.exportedPart.Profile.ProfileString);
+                    this.LogEvent(ExportConstants.eventTypes.INFO, main.Identifier.ID.ToString(), mainForm.Localization.GetText(LocalizedStrings.GetString(25337)), string.Empty, partItem.exportedPart.Identifier.ID.ToString(), partItem.exportedPart.Name, partItem.exportedPart.Profile.ProfileString);
                 }
                 else
                 {
                     _cuttingType = ExportConstants.BTLProcessingsTypes.RidgeCut;
                     cutDescription = LocalizedStrings.GetString(25310);
 
-                    this.LogEvent(ExportConstants.eventTypes.Information, main.Identifier.ID.ToString(), mainForm.Localization.GetText(LocalizedStrings.GetString(25302)), string.Empty, partItem.exportedPart.Identifier.ID.ToString(), partItem.exportedPart.Name, partItem.exportedPart.Profile.ProfileString);
+                    this.LogEvent(ExportConstants.eventTypes.INFO, main.Identifier.ID.ToString(), mainForm.Localization.GetText(LocalizedStrings.GetString(25302)), string.Empty, partItem.exportedPart.Identifier.ID.ToString(), partItem.exportedPart.Name, partItem.exportedPart.Profile.ProfileString);
                 }
 
                 // exportedCount counts every cut found, including cut types the dialog has

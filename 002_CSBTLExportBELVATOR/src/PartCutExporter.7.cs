@@ -28,13 +28,13 @@ internal partial class PartCutExporter
         Polygon parallelPoly = null;
         if (cleanPolys.Count > 1)
         {
-            GeometricPlane thisPlane = getPlane(cleanPolys[0]);
+            GeometricPlane thisPlane = GetPlane(cleanPolys[0]);
 
             for (int i = 1; i < cleanPolys.Count; i++)
             {
                 // Look for a face parallel to the first one; a parallel pair are the two sides of
                 // one contact, and the cut is placed midway between them.
-                if (Parallel.PlaneToPlane(thisPlane, getPlane(cleanPolys[i])))
+                if (Parallel.PlaneToPlane(thisPlane, GetPlane(cleanPolys[i])))
                 {
                     parallelPoly = cleanPolys[i];
                     break;
@@ -46,12 +46,12 @@ internal partial class PartCutExporter
             if (parallelPoly == null)
             {
                 parallelPoly = cleanPolys[1];
-                thisPlane = getPlane(parallelPoly);
+                thisPlane = GetPlane(parallelPoly);
 
                 bool perp = false;
                 for (int i = 2; i < cleanPolys.Count; i++)
                 {
-                    if (Parallel.PlaneToPlane(thisPlane, getPlane(cleanPolys[i])))
+                    if (Parallel.PlaneToPlane(thisPlane, GetPlane(cleanPolys[i])))
                     {
                         perp = true;
                         break;
@@ -389,7 +389,7 @@ internal partial class PartCutExporter
                 // has been used.
                 String machiningType = face + "_" + planeSide;
 
-                ReferencePlane thisRefPlaneFour = new ReferencePlane();
+                ReferencePlane thisRefPlaneFour = new ReferencePlane(0, 0, 0, 100, 0, 0, 0, 100, 0);
 
                 partItem.AddProcessing(new Processing(machiningType + "_" + processingCount, ExportConstants.BTLProcessingsTypes.PartCut, planeSide, thisRefPlaneFour, processingCount,
                     new ProcessingParameter("mil_x", test), new ProcessingParameter("L_y", h_up_z), new ProcessingParameter("x", x),
@@ -505,12 +505,12 @@ internal partial class PartCutExporter
             new Vector((Point)movingPoly.Points[2] - (Point)movingPoly.Points[1])
             );
 
-        GeometricPlane pl = getPlane(movingPoly);
+        GeometricPlane pl = GetPlane(movingPoly);
         foreach (Polygon stable in polyList)
         {
             if (!movingPoly.Equals(stable))
             {
-                GeometricPlane stablePlane = getPlane(stable);
+                GeometricPlane stablePlane = GetPlane(stable);
                 if (Parallel.PlaneToPlane(pl, stablePlane))
                 {
                     if (movingPoly.Points.Count != stable.Points.Count)

@@ -17,7 +17,7 @@ internal partial class PartCutExporter
         sp.AddPoints(new Point[] { p1, p2 });
 
         List<Polygon> pl = new List<Polygon>();
-        CollectPolygons(pIn, pOut, pn, ref pl);
+        FindCoplanarPolygons(pIn, pOut, pn, ref pl);
 
         // When CollectPolygons yields no polygons, nothing is exported and the plane set up above
         // is never begun. The loops below read pl[1], so at least two polygons are assumed once
@@ -262,7 +262,7 @@ internal partial class PartCutExporter
             ComputeCutOffsets(p2, point2, point1, lp_non_shared_0, lp_non_shared_1, out d4, out d5, cuts);
 
             double posX = lp_non_shared_0.X + offset;
-            double angle = GetAngleInDegrees(new Vector(lp_non_shared_1 - lp_non_shared_0), new Vector(100, 0, 0));
+            double angle = GetSignedAngleBetween(new Vector(lp_non_shared_1 - lp_non_shared_0), new Vector(100, 0, 0));
             // The X extent of the part's bounding box is exported as RefPointShiftX.
             double length = Math.Abs(p1.X - p2.X);
 

@@ -97,7 +97,7 @@ internal partial class PartCutExporter
         List<Polygon> listOfSideFacePolygons = new List<Polygon>();
         // Each face of the part becomes a polygon. A face needs at least three points for the
         // plane built below.
-        List<Polygon> listOfFrontFacePolygons = getPolygonListFromSolid(part.GetSolid().GetFaceEnumerator());
+        List<Polygon> listOfFrontFacePolygons = GetPolygonsFromFaces(part.GetSolid().GetFaceEnumerator());
 
         SetPlane setPlane1 = new SetPlane(model);
 
@@ -531,7 +531,7 @@ internal partial class PartCutExporter
 
         // The direction is taken before the points are swapped below, so it always describes the
         // point1 passed in by the caller.
-        ExportConstants.cutDirection cutDirectionOrientation = GetDirection(point1, point3, point4);
+        ExportConstants.cutDirection cutDirectionOrientation = GetCutDirection(point1, point3, point4);
 
         double maxX;
         double minX;
@@ -549,15 +549,15 @@ internal partial class PartCutExporter
         // outside the point3/point4 box on that axis, and point2 is strictly inside it.
         if ((Compare.GE(point2.X, maxX) || Compare.LE(point2.X, minX)) && (Compare.LT(point1.X, maxX) && Compare.GT(point1.X, minX)))
         {
-            invert(ref point1, ref point2);
+            SwapPoints(ref point1, ref point2);
         }
         else if ((Compare.GE(point2.Y, maxY) || Compare.LE(point2.Y, minY)) && (Compare.LT(point1.Y, maxY) && Compare.GT(point1.Y, minY)))
         {
-            invert(ref point1, ref point2);
+            SwapPoints(ref point1, ref point2);
         }
         else if ((Compare.GE(point2.Z, maxZ) || Compare.LE(point2.Z, minZ)) && (Compare.LT(point1.Z, maxZ) && Compare.GT(point1.Z, minZ)))
         {
-            invert(ref point1, ref point2);
+            SwapPoints(ref point1, ref point2);
         }
 
         // Default is side 3. The X-limit branch and the pointConnectPoint2 check below switch it

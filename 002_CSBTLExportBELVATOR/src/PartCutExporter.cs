@@ -323,8 +323,8 @@ internal partial class PartCutExporter
                         Solid edgeSolid = mainPart.GetSolid(Solid.SolidCreationTypeEnum.NORMAL_WITHOUT_EDGECHAMFERS);
                         FaceEnumerator edgeFaces = edgeSolid.GetFaceEnumerator();
                         FaceEnumerator fittedFaces = fittedSolid.GetFaceEnumerator();
-                        List<Tekla.Structures.Model.Polygon> partPolygons = ne(edgeFaces);
-                        List<Tekla.Structures.Model.Polygon> fittedPolygons = ne(fittedFaces);
+                        List<Tekla.Structures.Model.Polygon> partPolygons = GetPolygonsFromFaces(edgeFaces);
+                        List<Tekla.Structures.Model.Polygon> fittedPolygons = GetPolygonsFromFaces(fittedFaces);
                         Point maxPoint = new Point(fittedSolid.MaximumPoint);
                         Point minPoint = new Point(fittedSolid.MinimumPoint);
                         Point edgeMax = new Point(edgeSolid.MaximumPoint);
@@ -377,7 +377,7 @@ internal partial class PartCutExporter
                                     isDrillSection = true;
                                 }
                                 FaceEnumerator cutFaces = operativePart.GetSolid().GetFaceEnumerator();
-                                List<Tekla.Structures.Model.Polygon> cutPolygons = ne(cutFaces);
+                                List<Tekla.Structures.Model.Polygon> cutPolygons = GetPolygonsFromFaces(cutFaces);
                                 string cutName = operativePart.Name.ToUpper();
 
                                 // The order of these branches decides the result when a name
@@ -456,18 +456,18 @@ internal partial class PartCutExporter
                         {
                             // Each cut plane or fitting opens its own plane and closes it at the
                             // end of the iteration. This keeps the two outer Begin calls balanced.
-                            setPlane.Begin((cutObject as Tekla.Structures.Model.Boolean).GetCoordinateSystem());
+                            setPlane.Begin(cutObject.GetCoordinateSystem());
                             int side;
                             if (cutObject is CutPlane)
                             {
                                 // The side for a CutPlane is derived from the part coordinate
                                 // system, because the plane set by Begin above is already active.
                                 // The side for a Fitting comes from the part/fitting pair.
-                                side = nc(mainPart.GetCoordinateSystem());
+                                side = GetAxisDirection(mainPart.GetCoordinateSystem());
                             }
                             else
                             {
-                                side = nd(mainPart, cutObject as Fitting);
+                                side = GetFittingEnd(mainPart, cutObject as Fitting);
                             }
                             Point planeOrigin = new Point(originPoint);
                             Point planeX = new Point(xAxisPoint);
@@ -504,7 +504,7 @@ internal partial class PartCutExporter
                                     {
                                         CopyPointInto(intersections[0] as Point, ref entryPoint);
                                         CopyPointInto(intersections[1] as Point, ref exitPoint);
-                                        mv(new Point[] { axisX, axisZ });
+                                        GetCutDirectionFromPoints(new Point[] { axisX, axisZ });
                                         // End must run on both branches, because Begin was called
                                         // once per bolt position.
                                         setPlane.End();

@@ -14,6 +14,12 @@ namespace Microsoft.Office.Interop.Excel
 
         public Workbooks Workbooks { get; private set; }
 
+        /// <summary>The front sheet of the workbook added or opened last; null with none.</summary>
+        public object ActiveSheet
+        {
+            get { return Workbooks.Active == null ? null : Workbooks.Active.ActiveSheet; }
+        }
+
         /// <summary>Nothing runs behind the stand-in, so there is nothing to end.</summary>
         public void Quit()
         {

@@ -12,6 +12,16 @@ namespace Microsoft.Office.Interop.Excel
             this.range = range;
         }
 
+        /// <summary>The font colour of every cell of the block: an RGB number (red in the low byte).</summary>
+        public object Color
+        {
+            set
+            {
+                int rgb = System.Convert.ToInt32(value);
+                range.Style.Font.FontColor = XLColor.FromArgb(rgb & 0xFF, (rgb >> 8) & 0xFF, (rgb >> 16) & 0xFF);
+            }
+        }
+
         /// <summary>Bold for every cell of the block; read from its first cell.</summary>
         public object Bold
         {

@@ -80,6 +80,13 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
+        /// <summary>Widens the block's used columns to their contents.</summary>
+        public void AutoFit()
+        {
+            foreach (IXLColumn column in sheet.ColumnsUsed(c => c.ColumnNumber() >= firstColumn && c.ColumnNumber() <= lastColumn))
+                column.AdjustToContents();
+        }
+
         public Font Font
         {
             get { return new Font(Cells); }

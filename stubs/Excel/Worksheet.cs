@@ -3,7 +3,7 @@ using ClosedXML.Excel;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public class Worksheet
+    public class Worksheet : _Worksheet
     {
         internal readonly IXLWorksheet Sheet;
 
@@ -26,6 +26,12 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>Blocks by their cell addresses: Range["A1", "C4"], or Range["A1", Missing.Value] for one cell.</summary>
         public Range Range
+        {
+            get { return Cells; }
+        }
+
+        /// <summary>The columns of the sheet (AutoFit widens the used ones to their contents).</summary>
+        public Range Columns
         {
             get { return Cells; }
         }

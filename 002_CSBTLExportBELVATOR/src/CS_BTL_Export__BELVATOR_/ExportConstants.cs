@@ -83,6 +83,33 @@ namespace CS_BTL_Export__BELVATOR_
             FreeContour,
             [StringValue("LapJoint")]
             LapJoint,
+            // The processings the exporter's other writers name; each is written under its own name.
+            [StringValue("ET_OPENING")]
+            ET_OPENING,
+            [StringValue("MARKING")]
+            MARKING,
+            [StringValue("PLN")]
+            PLN,
+            [StringValue("Borelog")]
+            Borelog,
+            [StringValue("End_Bevel")]
+            End_Bevel,
+            [StringValue("BTLProcessing_CUT_PLANE_CUTOUT")]
+            BTLProcessing_CUT_PLANE_CUTOUT,
+            [StringValue("BTLProcessing_CUT_ARC")]
+            BTLProcessing_CUT_ARC,
+            [StringValue("PartCut")]
+            PartCut,
+            [StringValue("KneeCrop")]
+            KneeCrop,
+            [StringValue("Plane")]
+            Plane,
+            [StringValue("TopPlane")]
+            TopPlane,
+            [StringValue("CONN")]
+            CONN,
+            [StringValue("BTL_PT_SIDE1_CUT")]
+            BTL_PT_SIDE1_CUT,
         }
 
         public enum compositeType
@@ -137,6 +164,11 @@ namespace CS_BTL_Export__BELVATOR_
             assebmlyPosString = "ASSEMBLY_POS", heightString = "HEIGHT", widthString = "WIDTH", lengthString = "LENGTH",
             moduleNumberString = "MODULENUMBER: ", userField1 = "USER_FIELD_1", userField2 = "USER_FIELD_2", userField3 = "USER_FIELD_3", userField4 = "USER_FIELD_4", userField5 = "USER_FIELD_5",
             nailLineName = "Nail Line", compositeProcessingKey = "0-300-0";
+
+        /// <summary>Parameter names of the head notch opening processing.</summary>
+        public const string
+            length = "Length", distance = "Distance", width = "Width", radius = "Radius", angleZ = "AngleZ", angleX = "AngleX", angleY = "AngleY",
+            startAngle = "StartAngle", height = "Height", slopeDepth = "SlopeDepth", toolPosition = "ToolPosition", slopeLength = "SlopeLength";
 
         private const string longitudinalCutStr = "Longitudinal Cut";
     }

@@ -7,6 +7,8 @@ using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
+using ModelObjectSelector = Tekla.Structures.Model.UI.ModelObjectSelector;
 
 namespace CS_BTL_Export__BELVATOR_
 {
@@ -45,11 +47,11 @@ namespace CS_BTL_Export__BELVATOR_
 
             foreach( ModelObject modelObject in arrayList )
             {
-                if( modelObject is Tekla.Structures.Model.Boolean )
+                if( modelObject is BooleanPart || modelObject is CutPlane || modelObject is Fitting )
                 {
-                    if( ( ( modelObject as Tekla.Structures.Model.Boolean ).Father as Part ) != null )
+                    if( ( ( (dynamic)modelObject ).Father as Part ) != null )
                     {
-                        Part mainPart = ( ( modelObject as Tekla.Structures.Model.Boolean ).Father as Part );
+                        Part mainPart = ( ( (dynamic)modelObject ).Father as Part );
                         // Duplicate fathers are dropped so each part's solid is read once.
                         if( parts.Contains( mainPart ) == false )
                         {

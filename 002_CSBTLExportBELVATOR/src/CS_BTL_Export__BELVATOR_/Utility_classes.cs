@@ -205,7 +205,7 @@ namespace CS_BTL_Export__BELVATOR_
             string typeString;
             switch (type)
             {
-                case ExportConstants.eventTypes.aError:
+                case ExportConstants.eventTypes.ERROR:
                     typeString = _langObj.GetText(lang.EXPORTFAILED_ID_ERROR); break;
                 default:
                     typeString = _langObj.GetText(lang.EXPORTFAILED_ID_WARNING); break;
@@ -229,13 +229,13 @@ namespace CS_BTL_Export__BELVATOR_
 
                 // A fresh workbook is used when overwriting is requested or no earlier log exists.
                 // Otherwise new events are appended below the existing rows.
-                if (this._overwriteLogFile || !System.IO.File.Exists(this.path + export_setting._LOG_FILE))
+                if (this._overwriteLogFile || !System.IO.File.Exists(this.path + ExportConstants.logExtension))
                 {
                     xlApp.Workbooks.Add(System.Reflection.Missing.Value);
                 }
                 else
                 {
-                    xlApp.Workbooks.Open(this.path + export_setting._LOG_FILE, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
+                    xlApp.Workbooks.Open(this.path + ExportConstants.logExtension, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
                                     System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
                                     System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
                 }
@@ -268,7 +268,7 @@ namespace CS_BTL_Export__BELVATOR_
                     // always blue.
                     Excel.Range cell = xlWorksheet.Range[xlWorksheet.Cells[logEventRow, "A"], 
                                                         xlWorksheet.Cells[logEventRow, "F"]];
-                    cell.Font.Color = System.Drawing.ColorTranslator.ToOle(this.logEvents[i].type == ExportConstants.eventTypes.aError ? System.Drawing.Color.Green : System.Drawing.Color.Red);
+                    cell.Font.Color = System.Drawing.ColorTranslator.ToOle(this.logEvents[i].type == ExportConstants.eventTypes.ERROR ? System.Drawing.Color.Green : System.Drawing.Color.Red);
 
                     cell = xlWorksheet.Range[xlWorksheet.Cells[logEventRow, "G"],
                                             xlWorksheet.Cells[logEventRow, "G"]];
@@ -279,7 +279,7 @@ namespace CS_BTL_Export__BELVATOR_
                 // AutoFit runs after all rows are filled so the widths take the new text into
                 // account.
                 xlWorksheet.Columns.AutoFit();
-                xlWorksheet.SaveAs(this.path);
+                xlWorksheet.SaveAs(this.path + ExportConstants.logExtension);
             }
             catch (Exception)
             {
@@ -366,7 +366,7 @@ namespace CS_BTL_Export__BELVATOR_
         {
             switch (_sortType)
             {
-                case ExportConstants.sortType.LENGTH_UP:
+                case ExportConstants.sortType.UPWARDS:
                     {
 
                         // Lengths are compared exactly, without the tolerance the point sorters
@@ -374,7 +374,7 @@ namespace CS_BTL_Export__BELVATOR_
                         return line1.Length().CompareTo(line2.Length());
                     }
 
-                case ExportConstants.sortType.LENGTH_DOWN:
+                case ExportConstants.sortType.DOWNWARDS:
                 default:
                     {
                         return line2.Length().CompareTo(line1.Length());

@@ -12,6 +12,7 @@ namespace Tekla.Structures.Model
     public class Assembly : ModelObject
     {
         public string Name = string.Empty;
+        public NumberingSeries AssemblyNumber = new NumberingSeries();
 
         private readonly List<ModelObject> added = new List<ModelObject>();
         private readonly List<ModelObject> removed = new List<ModelObject>();
