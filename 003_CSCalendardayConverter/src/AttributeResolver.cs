@@ -4,6 +4,7 @@ using System.Collections;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 using CS_Calendar_day_Converter;
+using BelriRen;
 
 /// <summary>
 /// Maps each AttributeTypes value to the ordered list of report property names used to read it from

@@ -135,23 +135,22 @@ internal class UserSettings
 	
 	/// <summary>
 	/// Keys must be unique for loading to reach every item: lookup takes the first item whose Key
-	/// matches, so SixthColumnWidth to NinthColumnWidth share "OffsetX" with FirstColumnWidth and
-	/// never receive a loaded value, though each is still written on save.
+	/// matches.
 	/// </summary>
 	public UserSettings()
 	{
 		settindList = new List<SettingItem>();
-		WindowWidth = new IntSetting("orderIndex",1130);
-		WindowHeight = new IntSetting("timeDay",420);
+		WindowWidth = new IntSetting("WindowWidth",1130);
+		WindowHeight = new IntSetting("WindowHeight",420);
 		FirstColumnWidth = new IntSetting("OffsetX",108);
 		SecondColumnWidth = new IntSetting("OffsetY",108);
 		ThirdColumnWidth = new IntSetting("OffsetZ",108);
 		FourthColumnWidth = new IntSetting("OffsetXZ",108);
 		FifthColumnWidth = new IntSetting("OffsetYZ",108);
-		SixthColumnWidth = new IntSetting("OffsetX",108);
-		SeventhColumnWidth = new IntSetting("OffsetX",108);
-		EighthColumnWidth = new IntSetting("OffsetX",108);
-		NinthColumnWidth = new IntSetting("OffsetX",108);
+		SixthColumnWidth = new IntSetting("SixthColumnWidth",108);
+		SeventhColumnWidth = new IntSetting("SeventhColumnWidth",108);
+		EighthColumnWidth = new IntSetting("EighthColumnWidth",108);
+		NinthColumnWidth = new IntSetting("NinthColumnWidth",108);
 		
 		settindList.Add(WindowWidth);
 		settindList.Add(WindowHeight);

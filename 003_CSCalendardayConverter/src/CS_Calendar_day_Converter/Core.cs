@@ -10,8 +10,8 @@ using M = Tekla.Structures.Model;
 
 using TSM = Tekla.Structures.Model;
 using Tekla.Structures.Model.Operations;
-using Tekla.Structures.Model.Solid;
 using Tekla.Structures.Geometry3d;
+using BelriRen;
 
 namespace CS_Calendar_day_Converter
 {
@@ -23,7 +23,7 @@ namespace CS_Calendar_day_Converter
         public List<DataCore> dataCore;
         public List<DataCore> dataCoreSort;
         public static int orderIndex = 0;
-        private AttributeMap attributeMap;
+        private AttributeResolver attributeMap;
 
         #endregion [ Fields ]
 
@@ -33,7 +33,7 @@ namespace CS_Calendar_day_Converter
         {
             currentModel = model;
             dataCore = new List<DataCore>();
-            attributeMap = new AttributeMap();
+            attributeMap = new AttributeResolver();
         }
 
         #endregion [ initialization ]
@@ -346,11 +346,11 @@ namespace CS_Calendar_day_Converter
                 ReferenceModelObject reference = (ReferenceModelObject)modelObject;
                 dataCore[index].order = _order;
                 dataCore[index].id = reference.Identifier.ID;
-                dataCore[index].name = attributeMap[AttributeTypes.Name].xc((ModelObject)modelObject);
+                dataCore[index].name = attributeMap[AttributeTypes.Name].getOneValue((ModelObject)modelObject);
                 dataCore[index].selection = "";
                 dataCore[index].activityTime = _time;
-                dataCore[index].selection = attributeMap[AttributeTypes.Profile].xc((ModelObject)modelObject);
-                string InputClass = attributeMap[AttributeTypes.Class].xc((ModelObject)modelObject);
+                dataCore[index].selection = attributeMap[AttributeTypes.Profile].getOneValue((ModelObject)modelObject);
+                string InputClass = attributeMap[AttributeTypes.Class].getOneValue((ModelObject)modelObject);
                 // An empty class leaves classPart unchanged, and a non-numeric class is ignored as
                 // well.
                 if (InputClass.Length > 0)

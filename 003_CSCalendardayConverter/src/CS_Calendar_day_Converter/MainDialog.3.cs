@@ -14,6 +14,7 @@ using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 using Tekla.Structures.Geometry3d;
 using Point = Tekla.Structures.Geometry3d.Point;
+using Color = System.Drawing.Color;
 
 namespace CS_Calendar_day_Converter
 {

@@ -69,13 +69,13 @@ namespace CS_Calendar_day_Converter
             /// the names defined there exactly.
             /// </summary>
             [ReportName("ACN")]
-            AssemblyControlNumber,
+            Filter,
             [ReportName("assembly-time")]
-            AssemblyTime,
+            SCark,
             [ReportName("assembly_day_nr")]
-            AssemblyDayNumber,
+            SCarkNumber,
             [ReportName("PLANNED_START_(E)")]
-            PlannedStartErectionNote,
+            Phase,
         }
 
         private enum NoteAttribute
@@ -91,45 +91,45 @@ namespace CS_Calendar_day_Converter
         private enum FirstRuleOption
         {
             [ReportName("UDA")]
-            Uda,
+            Holidays,
             [ReportName("engineering_time")]
-            EngineeringTime,
+            WeekendDays,
             [ReportName("detailing_time")]
-            DetailingTime,
+            Shift12Hours,
             [ReportName("assembly_time")]
-            AssemblyTime,
+            _4BrigadesInTwoShifts,
             [ReportName("production_time")]
-            ProductionTime,
+            _3BrigadesInThreeShifts,
             [ReportName("shipment_time")]
-            ShipmentTime,
+            _5BrigadesInThreeShifts,
 
             /// <summary>
-            /// The Alt member carries the same ReportName as AssemblyTime, so both resolve to one
+            /// The last member carries the same ReportName as _4BrigadesInTwoShifts, so both resolve to one
             /// property.
             /// </summary>
             [ReportName("assembly_time")]
-            AssemblyTimeAlt,
+            _5BrigadesInThreeShifts2,
         }
         private enum DayNumberAttribute
         {
             [ReportName("UDA")]
-            Uda,
+            Normal,
             [ReportName("engineering_day_nr")]
-            EngineeringDayNumber,
+            SixDayInWeek,
             [ReportName("detailing_day_nr")]
-            DetailingDayNumber,
+            FiveDayInWeek,
             [ReportName("assembly_day_nr")]
-            AssemblyDayNumber,
+            FourDayInWeek,
             [ReportName("production_day_nr")]
-            ProductionDayNumber,
+            ThreeDayInWeek,
             [ReportName("shipment_day_nr")]
-            ShipmentDayNumber,
+            TwoDayInWeek,
 
             /// <summary>
-            /// Shares its ReportName with AssemblyDayNumber; both read and write the same property.
+            /// Shares its ReportName with FourDayInWeek; both read and write the same property.
             /// </summary>
             [ReportName("assembly_day_nr")]
-            AssemblyDayNumberAlt,
+            OneDayInWeek,
         }
 
         /// <summary>
@@ -139,34 +139,35 @@ namespace CS_Calendar_day_Converter
         private enum StartDateAttribute
         {
             [ReportName("UDA")]
-            Uda,
+            Custom,
             [ReportName("PLANNED_START_(ENG)")]
-            PlannedStartEngineering,
+            Option1,
             [ReportName("ACTUAL_START_(ENG)")]
-            ActualStartEngineering,
+            Option2,
             [ReportName("PLANNED_START_(DET)")]
-            PlannedStartDetailing,
+            Option3,
             [ReportName("ACTUAL_START_(DET)")]
-            ActualStartDetailing,
+            Option4,
             [ReportName("PLANNED_START_(F)")]
-            PlannedStartFabrication,
+            Option5,
             [ReportName("ACTUAL_START_(F)")]
-            ActualStartFabrication,
+            Option6,
             [ReportName("PLANNED_START_(S)")]
-            PlannedStartShipping,
+            Option7,
             [ReportName("ACTUAL_START_(S)")]
-            ActualStartShipping,
+            Option8,
             [ReportName("PLANNED_START_(E)")]
-            PlannedStartErection,
+            Option9,
             [ReportName("ACTUAL_START_(E)")]
-            ActualStartErection,
+            Option10,
 
         }
         private enum FilterMode
         {
-            OptionFirst,
-            OptionSecond,
-            OptionThird
+            None,
+            All,
+            Included,
+            Excluded
         }
         #endregion
 

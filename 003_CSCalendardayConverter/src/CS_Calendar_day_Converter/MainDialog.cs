@@ -8,6 +8,7 @@ using Tekla.Structures.Dialog;
 using Tekla.Structures.Dialog.UIControls;
 using Tekla.Structures.Model;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 using Component = Tekla.Structures.Model.Component;
 using ModelObject = Tekla.Structures.Model.ModelObject;
 
@@ -186,7 +187,6 @@ namespace CS_Calendar_day_Converter
 		private DataGridViewTextBoxColumn remarkColumn;
 
 		//Helper fields
-		private static readonly string SettingsFileName;
 		public string nameOfFilterView = "Filter View";
 		private bool isRepresentationSet = true;
 

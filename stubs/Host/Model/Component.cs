@@ -14,7 +14,7 @@ using Tekla.Structures.Geometry3d;
 
 namespace Tekla.Structures.Model
 {
-    public class Component : ModelObject
+    public class Component : BaseComponent
     {
         public string Name = string.Empty;
         public int Number;

@@ -87,6 +87,13 @@ namespace Tekla.Structures.Model
             return true;
         }
 
+        /// <summary>The component whose element holds this object's (the component that made it); null when none.</summary>
+        public BaseComponent GetFatherComponent()
+        {
+            XElement parent = StoredElement?.Parent;
+            return parent != null && parent.Name == "object" ? ObjectXml.Load(parent) as BaseComponent : null;
+        }
+
         /// <summary>The objects nested in this object's element in the store (what a component made), and the cuts, fittings and booleans whose Father it is.</summary>
         public ModelObjectEnumerator GetChildren()
         {
