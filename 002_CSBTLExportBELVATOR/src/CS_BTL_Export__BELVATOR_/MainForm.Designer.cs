@@ -601,6 +601,7 @@ namespace CS_BTL_Export__BELVATOR_
 			this.cbxExportPartDesignation.Name = LocalizedText.acb(32059);
 			this.cbxExportPartDesignation.Size = new System.Drawing.Size(170, 21);
 			this.cbxExportPartDesignation.TabIndex = 34;
+			this.cbxExportPartDesignation.SelectedIndexChanged += new System.EventHandler(this.cbxExportPartDesignation_SelectedIndexChanged);
 			// 
 			// chkOverwriteLog
 			// 
@@ -861,6 +862,7 @@ namespace CS_BTL_Export__BELVATOR_
 			this.tbxExportPath.ReadOnly = true;
 			this.tbxExportPath.Size = new System.Drawing.Size(567, 20);
 			this.tbxExportPath.TabIndex = 1;
+			this.tbxExportPath.TextChanged += new System.EventHandler(this.tbxExportPath_TextChanged);
 			// 
 			// chkParts
 			// 
@@ -1840,6 +1842,7 @@ namespace CS_BTL_Export__BELVATOR_
 			this.cbxExportBirdsMouth.Name = LocalizedText.acb(30186);
 			this.cbxExportBirdsMouth.Size = new System.Drawing.Size(15, 14);
 			this.cbxExportBirdsMouth.TabIndex = 19;
+			this.cbxExportBirdsMouth.CheckedChanged += new System.EventHandler(this.cbxExportBirdsMouth_SelectedIndexChanged);
 			this.cbxExportBirdsMouth.UseVisualStyleBackColor = true;
 			// 
 			// lblBirdsMouth
