@@ -1,0 +1,93 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using CS_Calendar_day_Converter;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// The program starts behind the licence check; these tests open its dialog as Program.Main does after it.
+public class ConverterTests
+{
+    private static string NewModel()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "cal-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "model.xml"), "<model name=\"T\"><profile name=\"HEA200\" height=\"190\" width=\"200\"/>" +
+            "<object type=\"Beam\" id=\"5\" Name=\"B1\" Profile=\"HEA200\" StartPoint=\"0 0 0\" EndPoint=\"6000 0 0\"><uda name=\"ORDER\" value=\"1\"/><uda name=\"TIME\" value=\"2.5\"/><uda name=\"DAYNR\" value=\"3\"/></object>" +
+            "<object type=\"Beam\" id=\"6\" Name=\"B2\" Profile=\"HEA200\" StartPoint=\"0 0 0\" EndPoint=\"0 6000 0\"><uda name=\"ORDER\" value=\"2\"/><uda name=\"TIME\" value=\"1.5\"/><uda name=\"DAYNR\" value=\"4\"/></object></model>");
+        Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
+        return folder;
+    }
+
+    private static T Get<T>(MainDialog dialog, string name)
+    {
+        return (T)typeof(MainDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(dialog);
+    }
+
+    private static void Call(MainDialog dialog, string name, params object[] args)
+    {
+        typeof(MainDialog).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, args);
+    }
+
+    /// <summary>Opens the dialog, names the attributes on its options page and loads all parts as the Load button's worker does.</summary>
+    private static MainDialog Load()
+    {
+        MainDialog dialog = new MainDialog();
+        IntPtr handle = dialog.Handle;
+        Call(dialog, "OnFormLoad", dialog, EventArgs.Empty);
+        Get<ComboBox>(dialog, "firstRuleCombo").SelectedIndex = 0;
+        Get<ComboBox>(dialog, "secondRuleCombo").SelectedIndex = 0;
+        Get<ComboBox>(dialog, "sourceMonthComboBox").SelectedIndex = 0;
+        Get<TextBox>(dialog, "dayNameTextBox1").Text = "ORDER";
+        Get<ComboBox>(dialog, "calendarDayTypeBox").SelectedIndex = 1;
+        Get<TextBox>(dialog, "assemblyTimeNameBox").Text = "TIME";
+        Get<ComboBox>(dialog, "assemblyTimeTypeBox").SelectedIndex = 2;
+        Get<TextBox>(dialog, "dayNameTextBox3").Text = "DAYNR";
+        Get<ComboBox>(dialog, "dayNrTypeBox").SelectedIndex = 1;
+        Get<TextBox>(dialog, "calendarDayNameBox").Text = "CALDAY";
+        Get<ComboBox>(dialog, "fromCalendarComboBox").SelectedIndex = 3;
+        Get<ComboBox>(dialog, "primaryOptionBox").SelectedIndex = 0;
+        BackgroundWorker worker = Get<BackgroundWorker>(dialog, "loadWorker");
+        bool done = false;
+        worker.RunWorkerCompleted += (s, e) => done = true;
+        Call(dialog, "OnLoadPartsClick", dialog, EventArgs.Empty);
+        for (int i = 0; i < 200 && !done; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+        Application.DoEvents();
+        return dialog;
+    }
+
+    [Fact]
+    public void LoadReadsTheSelectedAttributesIntoTheGrid()
+    {
+        NewModel();
+        using (MainDialog dialog = Load())
+        {
+            DataGridView grid = Get<DataGridView>(dialog, "dayGrid");
+            Assert.Equal(2, grid.RowCount);
+            Core core = Get<Core>(dialog, "calendarCore");
+            Assert.Equal(new[] { 3, 4 }, core.dataCore.Select(d => d.dayNr).OrderBy(n => n));
+            Assert.Equal(new[] { 1.5, 2.5 }, core.dataCore.Select(d => d.activityTime).OrderBy(n => n));
+        }
+    }
+
+    [Fact]
+    public void WriteStoresDayNumbersAndCalendarDaysAsUserAttributes()
+    {
+        string folder = NewModel();
+        using (MainDialog dialog = Load())
+        {
+            Core core = Get<Core>(dialog, "calendarCore");
+            foreach (DataCore data in core.dataCore) data.calendarDay = new DateTime(2000, 1, 1);
+            Get<TextBox>(dialog, "dayNameTextBox3").Text = "DAY2";
+            Call(dialog, "OnWriteClick", dialog, EventArgs.Empty);
+        }
+        XElement beam = XDocument.Load(Path.Combine(folder, "model.xml")).Root.Elements("object").First(o => (string)o.Attribute("id") == "5");
+        Assert.Equal("3", (string)beam.Elements("uda").First(u => (string)u.Attribute("name") == "DAY2").Attribute("value"));
+        Assert.Equal("946684800", (string)beam.Elements("uda").First(u => (string)u.Attribute("name") == "CALDAY").Attribute("value"));
+    }
+}
