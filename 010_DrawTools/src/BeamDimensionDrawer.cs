@@ -7,6 +7,7 @@ using Tekla.Structures.Solid;
 using DrawTools;
 using DrawTools.Core;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 
 internal class BeamDimensionDrawer
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 using DrawTools;
 using Tekla.Structures;
 using Tekla.Structures.Drawing;

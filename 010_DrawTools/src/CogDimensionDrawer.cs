@@ -1,7 +1,7 @@
 using System;
 using DrawTools;
 using DrawTools.Core;
-using DrawTools.Core.Constants;
+using static DrawTools.Core.Constants;
 using Tekla.Structures.Drawing;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
@@ -47,7 +47,7 @@ internal sealed class CogDimensionDrawer:DrawingDefinerBase
     /// </summary>
     protected override void FillDrawingObjectsRemoveList()
 	{
-        this.drawingObjectsModuleRemoveList.Add(DrawingObjectTypes.DRAFTINGOBJECT);
+        this.drawingObjectsModuleRemoveList.Add(DrawingObjectTypes.TEXT);
 		drawingObjectsModuleRemoveList.Add(DrawingObjectTypes.SYMBOL);
 		drawingObjectsModuleRemoveList.Add(DrawingObjectTypes.STRAIGHTDIMENSION);
 	} 

@@ -1,9 +1,9 @@
 internal enum Variant
 {
-    First = 0,
-    Second = 1,
-    Third = 2,
-    Fourth = 3
+    SCH_PRIMARY = 0,
+    SCH_SECONDARY = 1,
+    SCH_PRIMARY_INVISIBLE = 2,
+    SCH_SECONDARY_INVISIBLE = 3
 }
 
 internal enum SettingCode

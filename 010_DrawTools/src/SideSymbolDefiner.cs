@@ -7,6 +7,7 @@ using Tekla.Structures.Model;
 
 using pelnovel;
 using DrawTools.Core;
+using Constants = DrawTools.Core.Constants;
 
 using DrawTools;
 

@@ -1,5 +1,6 @@
 using System;
 using pelnovel;
+using Model = Tekla.Structures.Model.Model;
 using DrawTools;
 using Tekla.Structures.Drawing;
 using Tekla.Structures.Geometry3d;

@@ -1,6 +1,5 @@
 using pelnovel;
 using DrawTools.Core;
-using DrawTools.Gui;
 using System.Collections.Generic;
 using Tekla.Structures;
 

@@ -1,9 +1,7 @@
 using Tekla.Structures.Model;
 using pelnovel.Exceptions;
 using DrawTools.Core;
-using DrawTools.Core.Constants;
-using MarkTools.Core.Mark;
-using MarkTools.Core.Option;
+using static DrawTools.Core.Constants;
 using Microsoft.Win32;
 
 

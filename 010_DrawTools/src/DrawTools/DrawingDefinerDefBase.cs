@@ -7,6 +7,7 @@ using Tekla.Structures;
 using Tekla.Structures.Drawing;
 using Tekla.Structures.Drawing.UI;
 using Tekla.Structures.Model;
+using Model = Tekla.Structures.Model.Model;
 
 namespace DrawTools
 {

@@ -243,7 +243,7 @@ namespace DrawTools
 			string[] arrToolNumbers = Enum.GetNames(typeof(ToolNumbers));
 			foreach (string str in arrToolNumbers)
 			{
-				if (!str.Equals(ToolNumbers.DrawingDefinerConfig.ToString()))
+				if (!str.Equals(ToolNumbers.Wizard.ToString()))
 					lst.Add(str.ToLower());
 			}
 
@@ -1293,7 +1293,7 @@ namespace DrawTools
 						SetStatusStripText(currentDrawing, Resource.StatusStrip_DrawingDefinerConfig);
 						InformationLog.ActivateTool(Resource.ToolChosen_DrawingDefinerConfig);
 
-						ToolCollector configApplyer = new ToolCollector();
+						DrawingWizard configApplyer = new DrawingWizard();
 						// The drawing is already open, so the collector only inspects it. Its used
 						// tools and setting names drive the rest of this call.
 						configApplyer.DoIt(currentDrawing, _opened_inSelected_DrawingProcess);
@@ -1301,8 +1301,8 @@ namespace DrawTools
 						m_TmpUsedTools.Clear();
 						m_TmpUsedSettingNames.Clear();
 
-						m_TmpUsedTools = configApplyer.UsedTools;
-						m_TmpUsedSettingNames = configApplyer.UsedSettingNames;
+						m_TmpUsedTools = configApplyer.FileExtensions;
+						m_TmpUsedSettingNames = configApplyer.FilePaths;
 
 						// Lowercased to match ToolNumbersEnumStringList. PrepareToolChain compares
 						// with case.
@@ -1331,7 +1331,7 @@ namespace DrawTools
 						InformationLog.ActivateTool(Resource.ToolChosen_DrawingDefinerSettings);
 						InformationLog.AddInfo(Resource.ThisToolIsNotApplicable, LogItemInformationType.TOOLNAME, true);
 
-						DrawingDefinerBase config = new ToolTenDefiner(_dh);
+						DrawingDefinerBase config = new ViewSettingsApplier(_dh);
 						config.DoIt(currentDrawing, _opened_inSelected_DrawingProcess);
 						InformationLog.DeactivateTool();
 
@@ -1348,7 +1348,7 @@ namespace DrawTools
 						InformationLog.ActivateTool(Resource.ToolChosen_DrawingDefinerAllTools);
 						InformationLog.AddInfo(Resource.ThisToolIsNotApplicable, LogItemInformationType.TOOLNAME, true);
 						
-						DrawingDefinerBase config = new ToolOneDefiner(_dh);
+						DrawingDefinerBase config = new DrawingDimensioner(_dh);
 						config.DoIt(currentDrawing, _opened_inSelected_DrawingProcess);
 
 						InformationLog.DeactivateTool();
@@ -1363,7 +1363,7 @@ namespace DrawTools
 						InformationLog.ActivateTool(Resource.ToolChosen_DrawingDefinerGrids);
 						InformationLog.AddInfo(Resource.ThisToolIsNotApplicable, LogItemInformationType.TOOLNAME, true);
 						
-						DrawingDefinerBase config = new ToolTwoDefiner(_dh);
+						DrawingDefinerBase config = new TopViewDepthUpdater(_dh);
 						config.DoIt(currentDrawing, _opened_inSelected_DrawingProcess);
 
 						InformationLog.DeactivateTool();
@@ -1378,7 +1378,7 @@ namespace DrawTools
 						InformationLog.ActivateTool(Resource.ToolChosen_DrawingDefinerDimensionsSetOrientation);
 						InformationLog.AddInfo(Resource.ThisToolIsNotApplicable, LogItemInformationType.TOOLNAME, true);
 
-						DrawingDefinerBase config = new ToolFourDefiner(_dh);
+						DrawingDefinerBase config = new SideSymbolDefiner(_dh);
 						config.DoIt(currentDrawing, _opened_inSelected_DrawingProcess);
 
 						InformationLog.DeactivateTool();
@@ -1393,7 +1393,7 @@ namespace DrawTools
 						InformationLog.ActivateTool(Resource.ToolChosen_DrawingDefinerDimensionsSetDirectionAsCurrentView);
 						InformationLog.AddInfo(Resource.ThisToolIsNotApplicable, LogItemInformationType.TOOLNAME, true);
 
-						DrawingDefinerBase config = new ToolFiveDefiner(_dh);
+						DrawingDefinerBase config = new CogDimensionDrawer(_dh);
 						config.DoIt(currentDrawing, _opened_inSelected_DrawingProcess);
 
 						InformationLog.DeactivateTool();
@@ -1408,7 +1408,7 @@ namespace DrawTools
 						InformationLog.ActivateTool(Resource.ToolChosen_DrawingDefinerMarksUp);
 						InformationLog.AddInfo(Resource.ThisToolIsNotApplicable, LogItemInformationType.TOOLNAME, true);
 
-						DrawingDefinerBase config = new ToolEightDefiner(_dh);
+						DrawingDefinerBase config = new CastUnitSymbolPlacer(_dh);
 						config.DoIt(currentDrawing, _opened_inSelected_DrawingProcess);
 
 						InformationLog.DeactivateTool();
@@ -1453,7 +1453,7 @@ namespace DrawTools
 						InformationLog.ActivateTool(Resource.ToolChosen_DrawingDefinerParts);
 						InformationLog.AddInfo(Resource.ThisToolIsNotApplicable, LogItemInformationType.TOOLNAME, true);
 
-						DrawingDefinerBase config = new ToolThreeDefiner(_dh);
+						DrawingDefinerBase config = new StraightDimensionSetAligner(_dh);
 						config.DoIt(currentDrawing, _opened_inSelected_DrawingProcess);
 
 						InformationLog.DeactivateTool();
@@ -1468,7 +1468,7 @@ namespace DrawTools
 						InformationLog.ActivateTool(Resource.ToolChosen_DrawingDefinerLocatorLine);
 						InformationLog.AddInfo(Resource.ThisToolIsNotApplicable, LogItemInformationType.TOOLNAME, true);
 
-						DrawingDefinerBase config = new ToolZeroDefiner(_dh);
+						DrawingDefinerBase config = new GridDimCommand(_dh);
 						config.DoIt(currentDrawing, _opened_inSelected_DrawingProcess);
 
 						InformationLog.DeactivateTool();
@@ -1483,7 +1483,7 @@ namespace DrawTools
 						InformationLog.ActivateTool(Resource.ToolChosen_DrawingDefinerDimensionsApply);
 						InformationLog.AddInfo(Resource.ThisToolIsNotApplicable, LogItemInformationType.TOOLNAME, true);
 
-						DrawingDefinerBase config = new ToolNineDefiner(_dh);
+						DrawingDefinerBase config = new BeamSymbolPlacer(_dh);
 						config.DoIt(currentDrawing, _opened_inSelected_DrawingProcess);
 
 						InformationLog.DeactivateTool();
@@ -1498,7 +1498,7 @@ namespace DrawTools
 						InformationLog.ActivateTool(Resource.ToolChosen_DrawingDefinerRemoveDuplicateConnectionDimensions);
 						InformationLog.AddInfo(Resource.ThisToolIsNotApplicable, LogItemInformationType.TOOLNAME, true);
 
-						DrawingDefinerBase config = new ToolElevenDefiner(_dh);
+						DrawingDefinerBase config = new CurvedDimlinesDrawer(_dh);
 						config.DoIt(currentDrawing, _opened_inSelected_DrawingProcess);
 
 						InformationLog.DeactivateTool();
@@ -1513,7 +1513,7 @@ namespace DrawTools
 						InformationLog.ActivateTool(Resource.ToolChosen_DrawingDefinerRemoveDimensionByMask);
 						InformationLog.AddInfo(Resource.ThisToolIsNotApplicable, LogItemInformationType.TOOLNAME, true);
 
-						DrawingDefinerBase config = new ToolTwelveDefiner(_dh);
+						DrawingDefinerBase config = new MarkPlacementDefiner(_dh);
 						config.DoIt(currentDrawing, _opened_inSelected_DrawingProcess);
 
 						InformationLog.DeactivateTool();
@@ -1701,9 +1701,9 @@ namespace DrawTools
 
 			foreach (Drawing drawing in drawingsList)
 			{
-				ToolCollector collector = new ToolCollector();
+				DrawingWizard collector = new DrawingWizard();
 				collector.DoIt(drawing, false);
-				string toolChain = PrepareToolChain(collector.UsedTools);
+				string toolChain = PrepareToolChain(collector.FileExtensions);
 
 				for (int i = 0; i < toolChain.Length; i++)
 				{

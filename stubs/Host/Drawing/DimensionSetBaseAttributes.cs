@@ -103,9 +103,28 @@ namespace Tekla.Structures.Drawing
         public class DimensionPlacingAttributes
         {
             public Placings Placing { get; set; }
+
+            /// <summary>How far automatic placing may move the set.</summary>
+            public PlacingDistance Distance { get; set; } = new PlacingDistance();
+        }
+
+        /// <summary>The kind of a curved dimension.</summary>
+        public enum CurvedDimensionTypes
+        {
+            Relative,
+            Absolute,
+        }
+
+        /// <summary>Whether the dimension draws extension lines.</summary>
+        public enum ExtensionLineTypes
+        {
+            No,
+            Yes,
         }
 
         public DimensionTypes DimensionType { get; set; }
+
+        public ExtensionLineTypes ExtensionLine { get; set; } = ExtensionLineTypes.Yes;
 
         public DimensionPlacingAttributes Placing { get; set; } = new DimensionPlacingAttributes();
 

@@ -4,5 +4,7 @@ namespace Tekla.Structures.Drawing
     public class Frame
     {
         public FrameTypes Type { get; set; } = FrameTypes.None;
+
+        public DrawingColors Color { get; set; } = DrawingColors.Black;
     }
 }

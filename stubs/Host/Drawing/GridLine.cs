@@ -18,6 +18,12 @@ namespace Tekla.Structures.Drawing
                 this.view = view;
             }
 
+            /// <summary>The point of the grid line the label is at (view coordinates).</summary>
+            public Point GridPoint
+            {
+                get { return new Point(centre); }
+            }
+
             /// <summary>The label's box (view coordinates): a square one default font height wide, times the view's scale, centred on the line's end.</summary>
             public RectangleBoundingBox GetAxisAlignedBoundingBox()
             {
@@ -37,6 +43,11 @@ namespace Tekla.Structures.Drawing
         public GridLineLabel StartLabel
         {
             get { return new GridLineLabel(StartPoint, ParentView as View); }
+        }
+
+        public GridLineLabel EndLabel
+        {
+            get { return new GridLineLabel(EndPoint, ParentView as View); }
         }
     }
 }

@@ -4,8 +4,18 @@ namespace Tekla.Structures.Drawing
 {
     public class Part : ModelObject
     {
+        /// <summary>How the part is drawn in its view.</summary>
+        public class PartAttributes
+        {
+            public bool DrawHiddenLines { get; set; } = true;
+
+            public bool DrawOwnHiddenLines { get; set; } = true;
+        }
+
         private Part()
         {
         }
+
+        public PartAttributes Attributes { get; set; } = new PartAttributes();
     }
 }

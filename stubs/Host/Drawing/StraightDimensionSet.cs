@@ -30,6 +30,20 @@ namespace Tekla.Structures.Drawing
             return new DrawingObjectEnumerator(stored == null ? Enumerable.Empty<XElement>() : stored.Elements(DrawingStore.ObjectElement));
         }
 
+        /// <summary>Moves the dimensions of the other set into this one and deletes the other set; false when either is not stored.</summary>
+        public bool AddToDimensionSet(StraightDimensionSet other)
+        {
+            XElement stored = StoredElement;
+            XElement otherStored = other == null ? null : other.StoredElement;
+            if (stored == null || otherStored == null || otherStored == stored) return false;
+            foreach (XElement dimension in otherStored.Elements(DrawingStore.ObjectElement).ToList())
+            {
+                dimension.Remove();
+                stored.Add(dimension);
+            }
+            return other.Delete();
+        }
+
         public class StraightDimensionSetAttributes : DimensionSetBaseAttributes
         {
             /// <summary>The file extension of dimension settings files.</summary>
@@ -49,6 +63,9 @@ namespace Tekla.Structures.Drawing
             {
                 LoadAttributes(attributesFile);
             }
+
+            /// <summary>The tag shown at the right upper end of the set (kept in memory only).</summary>
+            public ContainerElement RightUpperTag { get; set; } = new ContainerElement(string.Empty);
 
             /// <summary>The attributes of the dimension's text.</summary>
             public Text.TextAttributes Text { get; set; } = new Text.TextAttributes();

@@ -48,11 +48,15 @@ namespace Tekla.Structures.Drawing
             Attributes = attributes ?? new TextAttributes();
         }
 
-        public Text(ViewBase view, Point insertionPoint, string textString) : this(view, insertionPoint, textString, null)
+        public Text(ViewBase view, Point insertionPoint, string textString) : this(view, insertionPoint, textString, (TextAttributes)null)
         {
         }
 
         /// <summary>A text placed by the placing (along a line, ...).</summary>
+        public Text(ViewBase view, Point insertionPoint, string textString, PlacingBase placing) : this(view, insertionPoint, textString, placing, (TextAttributes)null)
+        {
+        }
+
         public Text(ViewBase view, Point insertionPoint, string textString, PlacingBase placing, TextAttributes attributes)
             : this(view, insertionPoint, textString, attributes)
         {

@@ -1,4 +1,3 @@
-using DrawingDefinerGUI;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -30,6 +30,22 @@ namespace DrawTools.Core
       STRAIGHTDIMENSION,
       STRAIGHTDIMENSIONSET
     }
+
+    // Characters of the tool option strings: one flag per tool.
+    public const string C_DEFAULT_OPTION_TRUE = "1";
+    public const string C_DEFAULT_OPTION_FALSE = "0";
+
+    // Names with a meaning of their own in the tool configurations.
+    public static class DrawingObjectTypesNames
+    {
+      // An entry of this name matches every part.
+      public const string SpecialId = "*";
+      // User attribute of a part holding the side it was cast on (CD_SideTypes).
+      public const string CreationMethodName = "CREATION_METHOD";
+      // Symbol texts of the side symbols.
+      public const string SymbolValueA = "A";
+      public const string SymbolValueB = "B";
+    }
   }
 #endregion Constants
 }
