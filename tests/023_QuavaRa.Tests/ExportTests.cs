@@ -1,0 +1,143 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using QuavaRa;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Program.Main asks for the licence first; these tests open the form it shows behind that check,
+// fill its fields and press its buttons on model.xml (one precast slab with a bar).
+public class ExportTests
+{
+    private static string NewModel(bool selected = true)
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "quavara-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        string model = File.ReadAllText("../../../model.xml");
+        File.WriteAllText(Path.Combine(folder, "model.xml"), selected ? model : model.Replace(" selected=\"true\"", ""));
+        Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
+        return folder;
+    }
+
+    private static T Field<T>(Form1 form, string name)
+    {
+        return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+    }
+
+    private static object Call(Form1 form, string name, params object[] args)
+    {
+        return typeof(Form1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(form, args);
+    }
+
+    private static Form1 Open(string path)
+    {
+        var form = new Form1();
+        form.Show();
+        Field<TextBox>(form, "textBoxFilePath").Text = path;
+        return form;
+    }
+
+    /// <summary>Presses OK and pumps messages until the export's thread ended.</summary>
+    private static void PressOk(Form1 form)
+    {
+        Call(form, "btnOk_Click", form, EventArgs.Empty);
+        for (DateTime end = DateTime.Now.AddSeconds(20); Field<bool>(form, "inProgress") && DateTime.Now < end; )
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(20);
+        }
+    }
+
+    private static ExportController Controller(Form1 form)
+    {
+        return Field<ExportController>(form, "prod");
+    }
+
+    [Fact]
+    public void OkCollectsTheSelectedSlabThenStopsAtTheHiddenDoubleWallCheck()
+    {
+        string folder = NewModel();
+        using (var closer = new ModalCloser())
+        using (Form1 form = Open(Path.Combine(folder, "out.xml")))
+        {
+            PressOk(form);
+            closer.WaitFor(1);
+            // The first leaf of a double wall is told by a hidden report property, so none is found:
+            // the export warns and stops after collecting, and no file is written.
+            Assert.Equal(1, closer.Closed);
+            AssemblyInfo assembly = (AssemblyInfo)Controller(form).CollectedParts.Cast<AssemblyInfo>().Single();
+            PartInfo slab = (PartInfo)assembly.concreteParts[0];
+            Assert.Equal(1, slab.part.Identifier.ID);
+            // No product type property (-1): the assembly is named an element slab.
+            Assert.Equal("#18115", assembly.typeString);
+            Assert.Equal(TopInFormFace.FRONT, assembly.topInFormFace);
+            Assert.Equal(new[] { "model.xml" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+            Assert.Equal("Form1_OK_button", Field<Button>(form, "btnOk").Text);
+        }
+    }
+
+    [Fact]
+    public void BehindTheCheckTheSlabGivesItsLayerContourAndBarButTheHiddenXmlNamesStopTheWriter()
+    {
+        string folder = NewModel();
+        using (var closer = new ModalCloser())
+        using (Form1 form = Open(Path.Combine(folder, "out.xml")))
+        {
+            PressOk(form);
+            closer.WaitFor(1);
+            // The steps RunExport takes next, on what it collected.
+            ExportController prod = Controller(form);
+            form.SetProgressBar(prod.CollectedParts.Count);
+            prod.Exporter.ProcessAssemblies();
+            typeof(ExportController).GetMethod("WriteInfoFromPartsInListToPxml", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prod, null);
+            PartInfo slab = (PartInfo)((AssemblyInfo)prod.CollectedParts[0]).concreteParts[0];
+            Assert.Equal(new[] { 3000.0, 2000.0, 60.0 }, new[] { slab.length, slab.width, slab.height });
+            Layer layer = slab.layers.Single();
+            Assert.Equal(60.0, layer.height);
+            Assert.Equal("0 0 0|3000 0 0|3000 2000 0|0 2000 0", string.Join("|", layer.Contours.Single().Select(l => Math.Round(l.line.Point1.X) + " " + Math.Round(l.line.Point1.Y) + " " + l.GetHexCode())));
+            RebarInfo bar = (RebarInfo)((RebarAnalyzer)slab.reinforcement[0]).RebarInfos[0];
+            Assert.Equal("10 2800 0", bar.nominalDiameter + " " + bar.segments.Single() + " " + bar.angle);
+            XmlExporter.outputPath = Path.Combine(folder, "out.xml");
+            Assert.Throws<ArgumentException>(() => new XmlExporter(prod.CollectedParts, form));
+            Assert.False(File.Exists(XmlExporter.outputPath));
+        }
+    }
+
+    [Fact]
+    public void OkWithoutAFileOrWithNothingSelectedWritesNothing()
+    {
+        string folder = NewModel(false);
+        using (var closer = new ModalCloser())
+        using (Form1 form = Open(""))
+        {
+            Call(form, "btnOk_Click", form, EventArgs.Empty);
+            closer.WaitFor(1);
+            Assert.Null(Controller(form));
+            Field<TextBox>(form, "textBoxFilePath").Text = Path.Combine(folder, "out.xml");
+            PressOk(form);
+            closer.WaitFor(2);
+            Assert.Null(Controller(form).CollectedParts);
+            Assert.Equal(new[] { "model.xml" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+        }
+    }
+
+    [Fact]
+    public void SymbolsButtonListsTheEdgeCodes()
+    {
+        NewModel();
+        using (Form1 form = Open("a.xml"))
+        {
+            Call(form, "SymbolsForm_Click", form, EventArgs.Empty);
+            using (var symbols = Application.OpenForms.OfType<SAForm>().Single())
+            {
+                ListView list = symbols.Controls.OfType<ListView>().Single();
+                Assert.Equal(9, list.Items.Count);
+                Assert.Equal("Male 40", list.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[1].Text).Single(t => t.StartsWith("Male")));
+            }
+        }
+    }
+}
