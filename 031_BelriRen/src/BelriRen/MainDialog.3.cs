@@ -113,6 +113,10 @@ namespace BelriRen
             {
                 keepLast = true;
             }
+            // Under Mono, Rows.Add raises CellValueChanged, whose handler rebinds the grid in the
+            // middle of this loop; the handlers' own guard is held while the rows are added.
+            bool guard = this.FlagThree;
+            this.FlagThree = false;
             this.partsGrid.Rows.Clear();
             for (int index = 0; index < this.ViewState.Rows.Count; index++)
             {
@@ -125,6 +129,7 @@ namespace BelriRen
             }
             // The minimum is set before the maximum. With zero rows, the maximum of 0 is below the
             // minimum of 1, and NumericUpDown then lowers the minimum to match.
+            this.FlagThree = guard;
             this.spacingUpDown1.Minimum = new decimal(1);
             this.spacingUpDown1.Maximum = this.partsGrid.Rows.Count;
             this.countNumeric.Minimum = new decimal(1);
@@ -176,6 +181,10 @@ namespace BelriRen
             {
                 keepLast = true;
             }
+            // Under Mono, Rows.Add raises CellValueChanged, whose handler rebinds the grid in the
+            // middle of this loop; the handlers' own guard is held while the rows are added.
+            bool guard = this.FlagThree;
+            this.FlagThree = false;
             this.partsGrid.Rows.Clear();
             for (int index = 0; index < this.ViewState.Rows.Count; index++)
             {
@@ -202,6 +211,7 @@ namespace BelriRen
                     }
                 }
             }
+            this.FlagThree = guard;
             this.spacingUpDown1.Minimum = new decimal(1);
             this.spacingUpDown1.Maximum = this.partsGrid.RowCount;
             this.countNumeric.Minimum = new decimal(1);

@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BelriRen;
+using Xunit;
+
+public class JobTests
+{
+    private const string Beams =
+        "<profile name=\"HEA200\" height=\"190\" width=\"200\"/><material name=\"S235\"/>" +
+        "<object type=\"Beam\" id=\"1\" Name=\"B\" Profile=\"HEA200\" Material=\"S235\" Class=\"3\" StartPoint=\"4000 0 0\" EndPoint=\"4000 1000 0\" selected=\"true\"/>" +
+        "<object type=\"Beam\" id=\"2\" Name=\"B\" Profile=\"HEA200\" Material=\"S235\" Class=\"3\" StartPoint=\"0 0 0\" EndPoint=\"0 1000 0\" selected=\"true\"/>" +
+        "<object type=\"Beam\" id=\"3\" Name=\"B\" Profile=\"HEA200\" Material=\"S235\" Class=\"3\" StartPoint=\"2000 0 0\" EndPoint=\"2000 1000 0\" selected=\"true\"/>";
+
+    internal static string NewModel(string body)
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "belriren_" + Guid.NewGuid().ToString("N"));
+        // The model's folder for the filter files (its name is hidden: "#8281").
+        Directory.CreateDirectory(Path.Combine(folder, "#8281"));
+        File.WriteAllText(Path.Combine(folder, "model.xml"), "<model name=\"T\">" + body + "</model>");
+        Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
+        return folder;
+    }
+
+    // The dialog as Program.Main shows it after its licence checks.
+    internal static MainDialog Open()
+    {
+        MainDialog.CurrentTool = MainDialog.TypeOfTool.TruckLoadTool;
+        var dialog = new MainDialog();
+        dialog.Show();
+        Application.DoEvents();
+        return dialog;
+    }
+
+    internal static void Click(MainDialog dialog, string handler)
+    {
+        typeof(MainDialog).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+            .Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+    }
+
+    internal static T Field<T>(MainDialog dialog, string name)
+    {
+        return (T)typeof(MainDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(dialog);
+    }
+
+    internal static string Dump(DataGridView g)
+    {
+        return string.Join("\n", g.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => g.Columns[c.ColumnIndex].Name + "=" + c.Value))));
+    }
+
+    internal static void PumpUntil(Func<bool> done)
+    {
+        for (DateTime end = DateTime.Now.AddSeconds(10); !done() && DateTime.Now < end; )
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(20);
+        }
+    }
+
+    internal static string[] Column(MainDialog dialog, int column)
+    {
+        return Field<DataGridView>(dialog, "partsGrid").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToArray();
+    }
+
+    [Fact]
+    public void PickPartsFillsTheGrid()
+    {
+        NewModel(Beams + "<pick type=\"object\" id=\"2\"/><pick type=\"object\" id=\"3\"/>");
+        using (var dialog = Open())
+        {
+            var grid = Field<DataGridView>(dialog, "partsGrid");
+            Click(dialog, "OnPickPartsClicked");
+            PumpUntil(() => grid.RowCount == 2);
+            Assert.Equal(new[] { "2", "3" }, Column(dialog, 1));
+            // Picking again with nothing left to pick (the user interrupts) adds nothing.
+            Click(dialog, "OnPickPartsClicked");
+            dialog.partsPickerThreads.ForEach(t => t.Join());
+            Application.DoEvents();
+            Assert.Equal(2, grid.RowCount);
+        }
+    }
+
+    [Fact]
+    public void FilterRunNumbersTheSelectedParts()
+    {
+        NewModel(Beams);
+        using (var dialog = Open())
+        {
+            var grid = Field<DataGridView>(dialog, "partsGrid");
+            Click(dialog, "OnRunFilterClicked");
+            PumpUntil(() => grid.RowCount == 3);
+            // Ordered along X, the first direction.
+            Assert.Equal(new[] { "2", "3", "1" }, Column(dialog, 1));
+            // With nothing selected the run adds nothing.
+            new Tekla.Structures.Model.UI.ModelObjectSelector().Select(new System.Collections.ArrayList());
+            Click(dialog, "OnRunFilterClicked");
+            PumpUntil(() => !Field<System.ComponentModel.BackgroundWorker>(dialog, "PartWorker").IsBusy);
+            Application.DoEvents();
+            Assert.Equal(3, grid.RowCount);
+        }
+    }
+}
