@@ -101,4 +101,30 @@ public class JobTests
             Assert.Equal(3, grid.RowCount);
         }
     }
+
+    [Fact]
+    public void SnakeRunOrdersPartsAlongThePickedPolybeam()
+    {
+        // The snake runs back along X, so the parts come in the opposite order.
+        NewModel(Beams + "<object type=\"PolyBeam\" id=\"10\" Name=\"S\" Profile=\"HEA200\" Material=\"S235\" Class=\"1\">" +
+            "<point value=\"5000 500 0\"/><point value=\"-1000 500 0\"/></object><pick type=\"object\" id=\"10\"/>");
+        using (var dialog = Open())
+        {
+            var grid = Field<DataGridView>(dialog, "partsGrid");
+            Click(dialog, "OnRunClicked");
+            PumpUntil(() => grid.RowCount == 3);
+            Assert.Equal(new[] { "1", "3", "2" }, Column(dialog, 1));
+            // Resequence moves the selected row one place on.
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            Click(dialog, "OnResequenceClicked");
+            Assert.Equal(new[] { "3", "1", "2" }, Column(dialog, 1));
+            // With no snake picked the run numbers nothing.
+            grid.ClearSelection();
+            Click(dialog, "OnRunClicked");
+            PumpUntil(() => !Field<System.ComponentModel.BackgroundWorker>(dialog, "SnakeWorker").IsBusy);
+            Application.DoEvents();
+            Assert.Equal(new[] { "3", "1", "2" }, Column(dialog, 1));
+        }
+    }
 }
