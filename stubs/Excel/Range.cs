@@ -31,12 +31,13 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>The cell [row, column] counted from the block's first cell (1-based); setting it sets the cell's value.</summary>
-        /// <summary>With cell addresses ("A1", "C4"; the second may be left out) it is the block between them.</summary>
+        /// <summary>With cell addresses ("A1", "C4"; the second may be left out) or two cells it is the block between them.</summary>
         public dynamic this[object RowIndex, object ColumnIndex]
         {
             get
             {
                 if (RowIndex is string) return Block((string)RowIndex, ColumnIndex as string ?? (string)RowIndex);
+                if (RowIndex is Range) return Span((Range)RowIndex, ColumnIndex as Range ?? (Range)RowIndex);
                 return Cell(RowIndex, ColumnIndex);
             }
             set
@@ -49,7 +50,8 @@ namespace Microsoft.Office.Interop.Excel
         private Range Cell(object rowIndex, object columnIndex)
         {
             int row = firstRow + Convert.ToInt32(rowIndex) - 1;
-            int column = firstColumn + Convert.ToInt32(columnIndex) - 1;
+            // A column is given by its number or its letters ("A", "G").
+            int column = firstColumn + (columnIndex is string ? XLHelper.GetColumnNumberFromLetter((string)columnIndex) : Convert.ToInt32(columnIndex)) - 1;
             return new Range(sheet, row, column, row, column);
         }
 
@@ -58,6 +60,13 @@ namespace Microsoft.Office.Interop.Excel
             IXLAddress a = sheet.Cell(cell1).Address, b = sheet.Cell(cell2).Address;
             return new Range(sheet, Math.Min(a.RowNumber, b.RowNumber), Math.Min(a.ColumnNumber, b.ColumnNumber),
                 Math.Max(a.RowNumber, b.RowNumber), Math.Max(a.ColumnNumber, b.ColumnNumber));
+        }
+
+        /// <summary>The block between two cells (or blocks) of the same sheet.</summary>
+        private Range Span(Range a, Range b)
+        {
+            return new Range(sheet, Math.Min(a.firstRow, b.firstRow), Math.Min(a.firstColumn, b.firstColumn),
+                Math.Max(a.lastRow, b.lastRow), Math.Max(a.lastColumn, b.lastColumn));
         }
 
         private IXLRange Cells
