@@ -1,33 +1,54 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.Linq;
-using Tekla.Structures.Drawing;
+using DrawTools;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class DrawToolsTests
 {
-    private static string NewModel()
+    private static string folder;
+
+    private static void NewModel()
     {
-        string folder = Path.Combine(Path.GetTempPath(), "010_" + Guid.NewGuid().ToString("N"));
+        folder = Path.Combine(Path.GetTempPath(), "010_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "model.xml"), Path.Combine(folder, "model.xml"));
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
         Directory.SetCurrentDirectory(folder);
-        return folder;
+    }
+
+    private static object Call(MainForm form, string name, params object[] args)
+    {
+        return typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, null,
+            args.Select(a => a.GetType()).ToArray(), null).Invoke(form, args);
+    }
+
+    /// <summary>Turns on the tools given as a 14-character options string, chooses the drawings
+    /// (0 all, 1 selected, 2 active) and presses Apply; returns the objects of the first view and the modal dialogs closed.</summary>
+    private static XElement[] Apply(string options, int whichDrawings, out int dialogs)
+    {
+        NewModel();
+        using (ModalCloser closer = new ModalCloser())
+        using (MainForm form = new MainForm())
+        {
+            Call(form, "SetOptions", options, true);
+            ((ToolStripComboBox)typeof(MainForm).GetField("cbDrawings", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).SelectedIndex = whichDrawings;
+            Call(form, "btnApply_Click", form, EventArgs.Empty);
+            dialogs = closer.Closed;
+        }
+        return XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("view").First().Elements("object").ToArray();
     }
 
     [Fact]
-    public void GridDimensionsAreDrawnInTheFrontView()
+    public void GridDimensionsAreDrawnInTheActiveDrawing()
     {
-        string folder = NewModel();
-        DrawingHandler dh = new DrawingHandler();
-        Drawing drawing = dh.GetActiveDrawing();
-        new GridDimCommand(dh).DoIt(drawing, true);
-        new Tekla.Structures.Model.Model().CommitChanges();
-        XElement view = XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("view").First();
-        Assert.Contains(view.Elements("object"), o => (string)o.Attribute("type") == "StraightDimensionSet");
+        int dialogs;
+        XElement[] objects = Apply("10000000000000", 2, out dialogs);
+        Assert.Contains(objects, o => (string)o.Attribute("type") == "StraightDimensionSet");
     }
 }
