@@ -127,4 +127,29 @@ public class JobTests
             Assert.Equal(new[] { "3", "1", "2" }, Column(dialog, 1));
         }
     }
+
+    [Fact]
+    public void RenumberAndApplyWriteTheSequenceIntoTheModel()
+    {
+        string folder = NewModel(Beams);
+        using (var dialog = Open())
+        using (var closer = new ModalCloser())
+        {
+            var grid = Field<DataGridView>(dialog, "partsGrid");
+            Click(dialog, "OnRunFilterClicked");
+            PumpUntil(() => grid.RowCount == 3);
+            Field<TextBox>(dialog, "PartPrefixBox").Text = "SEQ";
+            Field<TextBox>(dialog, "SnakeCountBox").Text = "1";
+            // An empty start falls back to 1.
+            Field<TextBox>(dialog, "StepBox").Text = "";
+            Click(dialog, "OnPickSnakeClicked");
+            Assert.Equal(new[] { "1", "2", "3" }, Column(dialog, 0));
+            Field<TextBox>(dialog, "StepBox").Text = "10";
+            Click(dialog, "OnPickSnakeClicked");
+            Click(dialog, "OnDateButtonClicked");
+            closer.WaitFor(1);
+            var model = System.Xml.Linq.XDocument.Load(Path.Combine(folder, "model.xml"));
+            Assert.Equal(new[] { "12", "10", "11" }, model.Root.Elements("object").Select(o => (string)o.Elements("uda").First(u => (string)u.Attribute("name") == "SEQ").Attribute("value")).ToArray());
+        }
+    }
 }
