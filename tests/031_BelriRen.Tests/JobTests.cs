@@ -152,4 +152,34 @@ public class JobTests
             Assert.Equal(new[] { "12", "10", "11" }, model.Root.Elements("object").Select(o => (string)o.Elements("uda").First(u => (string)u.Attribute("name") == "SEQ").Attribute("value")).ToArray());
         }
     }
+
+    [Fact]
+    public void AnimationPlaysEachSequenceStep()
+    {
+        // Each part in its own group (the attribute "Elem.").
+        int group = 4;
+        string folder = NewModel(System.Text.RegularExpressions.Regex.Replace(Beams, "selected=\"true\"/>", m => "selected=\"true\"><uda name=\"Elem.\" value=\"" + (--group % 3 + 1) + "\" type=\"int\"/></object>"));
+        using (var dialog = Open())
+        {
+            var grid = Field<DataGridView>(dialog, "partsGrid");
+            Click(dialog, "OnRunFilterClicked");
+            PumpUntil(() => grid.RowCount == 3);
+            Field<ComboBox>(dialog, "menuCombo").SelectedIndex = 1;
+            Field<NumericUpDown>(dialog, "intervalNumeric").Value = 0.1m;
+            Field<NumericUpDown>(dialog, "countNumeric").Value = 3;
+            var timer = Field<Timer>(dialog, "animationTimer");
+            var steps = new System.Collections.Generic.List<string>();
+            timer.Tick += (s, e) => steps.Add(Tekla.Structures.Model.UI.ViewHandler.CurrentRepresentation + ":" + string.Join(",", grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index)));
+            Click(dialog, "OnListButton2Click");
+            PumpUntil(() => !timer.Enabled);
+            // Group 1 (the last row) first, in the colour representation, then back to the user's.
+            Assert.Equal(new[] { "xs_color_representation:2", "xs_color_representation:1", "xs_color_representation:0", "Restored_User:0" }, steps);
+            Assert.True(File.Exists(Path.Combine(folder, "#8281", "xs_color_representation.xml")));
+            // A second press while it plays stops it.
+            Click(dialog, "OnListButton2Click");
+            Click(dialog, "OnListButton2Click");
+            Assert.False(timer.Enabled);
+            Assert.Equal("Restored_User", Tekla.Structures.Model.UI.ViewHandler.CurrentRepresentation);
+        }
+    }
 }
