@@ -34,6 +34,50 @@ internal sealed class BeamSymbolPlacer : DrawingDefinerBase
 
     #region "Methods"
     /// <summary>
+    /// Places a symbol on each foundation pile (a beam named as NameOfFoundationpiles) in the named
+    /// views: the symbol set for its profile, else the symbol for undefined piles.
+    /// </summary>
+    public override void DoIt(DR.Drawing drw, bool saveWorkInTool)
+    {
+        bool itemChanged = false;
+        Model model = new Model();
+        TransformationPlane planeBefore = model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
+        try
+        {
+            DR.DrawingObjectEnumerator views = drw.GetSheet().GetViews();
+            while (views.MoveNext())
+            {
+                DR.View view = views.Current as DR.View;
+                if (view == null || !HandleThisView(view, def.NameOfView)) continue;
+
+                model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(view.DisplayCoordinateSystem));
+                itemChanged |= RemoveExistingDrawingObjects(view.GetAllObjects(), udaProgramNameValue);
+                DR.DrawingObjectEnumerator parts = view.GetObjects();
+                while (parts.MoveNext())
+                {
+                    DR.Part drawingPart = parts.Current as DR.Part;
+                    Beam pile = drawingPart == null ? null : model.SelectModelObject(drawingPart.ModelIdentifier) as Beam;
+                    if (pile == null || !IsPartnameInCollection(model, pile, new System.Collections.Generic.List<string> { def.NameOfFoundationpiles }, false, true)) continue;
+
+                    int profileIndex = def.lstProfiles.IndexOf(pile.Profile.ProfileString);
+                    string symbol = profileIndex >= 0 && profileIndex < def.lstSymbols.Count ? def.lstSymbols[profileIndex] : def.SymbolForUndefinedPiles;
+                    itemChanged |= HandleThisView(view, symbol, pile, view.Name, 0.0);
+                }
+            }
+        }
+        catch (Exception exc)
+        {
+            InformationLog.AddException(exc.ToString(), LogItemInformationType.NOTHING);
+        }
+        model.GetWorkPlaneHandler().SetCurrentTransformationPlane(planeBefore);
+
+        if (itemChanged && saveWorkInTool && !drawingHandler.SaveActiveDrawing())
+        {
+            InformationLog.AddError("An error occurred when saving the drawing.", LogItemInformationType.NOTHING);
+        }
+    }
+
+    /// <summary>
     /// Inserts the symbol at the upper end point of the beam into the view.
     /// </summary>
     private bool HandleThisView(DR.View viewToHandle, string symbol, Beam curSelectedObject, string nameOfView, double symbolAngle)

@@ -109,6 +109,53 @@ internal sealed class SideSymbolDefiner : DrawTools.DrawingDefinerBase
 
 
 
+    /// <summary>
+    /// Marks the cast and mould sides of the embedded parts of each part's assembly in the named
+    /// views: the embedded parts are collected, the main part's top and bottom planes built, then
+    /// the symbols placed.
+    /// </summary>
+    public override void DoIt(Drawing drawing, bool saveWorkInTool)
+    {
+        bool itemChanged = false;
+        Tekla.Structures.Model.Model model = new Tekla.Structures.Model.Model();
+        TransformationPlane planeBefore = model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
+        try
+        {
+            DrawingObjectEnumerator views = drawing.GetSheet().GetViews();
+            while (views.MoveNext())
+            {
+                View view = views.Current as View;
+                if (view == null || !HandleThisView(view, CS_Defs.NameOfFrontView)) continue;
+
+                model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(view.DisplayCoordinateSystem));
+                itemChanged |= RemoveExistingDrawingObjects(view.GetAllObjects(), udaProgramNameValue);
+                DrawingObjectEnumerator parts = view.GetObjects();
+                while (parts.MoveNext())
+                {
+                    Tekla.Structures.Drawing.Part drawingPart = parts.Current as Tekla.Structures.Drawing.Part;
+                    Tekla.Structures.Model.Part part = drawingPart == null ? null : model.SelectModelObject(drawingPart.ModelIdentifier) as Tekla.Structures.Model.Part;
+                    if (part == null || modifiedparts.Contains(part) || !part.Identifier.Equals(part.GetAssembly().GetMainPart().Identifier)) continue;
+
+                    modifiedparts.Add(part);
+                    embedTargetList.Clear();
+                    addEmbededParts(model, view, part);
+                    showNormalLine(model, view, part);
+                    itemChanged |= addTopBottomSymbols(model, part, view);
+                }
+            }
+        }
+        catch (Exception exc)
+        {
+            InformationLog.AddException(exc.ToString(), DrawTools.Core.LogItemInformationType.NOTHING);
+        }
+        model.GetWorkPlaneHandler().SetCurrentTransformationPlane(planeBefore);
+
+        if (itemChanged && saveWorkInTool && !drw.SaveActiveDrawing())
+        {
+            InformationLog.AddError("An error occurred when saving the drawing.", DrawTools.Core.LogItemInformationType.NOTHING);
+        }
+    }
+
     List<Tekla.Structures.Identifier> GetAssemblyPartsInOriginalArea(Tekla.Structures.Geometry3d.AABB aabb, Tekla.Structures.Model.Model model, List<Tekla.Structures.Identifier> Ids)
     {
         List<Tekla.Structures.Identifier> found = new List<Tekla.Structures.Identifier>();
