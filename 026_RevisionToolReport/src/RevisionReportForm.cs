@@ -666,7 +666,7 @@ internal class RevisionReportForm : Form
 	{
 		// The selector is created before the count check, but nothing is selected when no row is
 		// selected.
-		ModelObjectSelector selector = new ModelObjectSelector();
+		Tekla.Structures.Model.UI.ModelObjectSelector selector = new Tekla.Structures.Model.UI.ModelObjectSelector();
 		if (selectedCount <= 0)
 		{
 			return;

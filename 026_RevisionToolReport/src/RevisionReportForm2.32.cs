@@ -190,7 +190,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
         this.helpButton.UseVisualStyleBackColor = true;
         // Both this button and the hidden refresh button in the progress group call
         // CreateRevision.
-        this.helpButton.Click += new System.EventHandler(this.CreateRevision);
+        this.helpButton.Click += new System.EventHandler(this.RunButton_Click);
         // 
         // radioButton_selection_2
         // 
@@ -205,7 +205,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
         this.browseButton.UseVisualStyleBackColor = true;
         // RefreshSelection is also wired to the refresh buttons on the Plan and Visualization tabs
         // and to the report group's refresh button. A change to it affects all four.
-        this.browseButton.Click += new System.EventHandler(this.RefreshSelection);
+        this.browseButton.Click += new System.EventHandler(this.RefreshButton_Click);
         // 
         // groupBox_selection
         // 
@@ -549,7 +549,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
         this.CancelButton.TabIndex = 11;
         this.CancelButton.Text = "Close";
         this.CancelButton.UseVisualStyleBackColor = true;
-        this.CancelButton.Click += new System.EventHandler(this.CloseForm);
+        this.CancelButton.Click += new System.EventHandler(this.CloseButton_Click);
         // 
         // progressBar_selection_progress_bar_1
         // 
@@ -646,7 +646,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
         // This button starts hidden, so CreateRevision is reachable from the progress group only
         // through the visible "Create new revision" button unless code elsewhere shows it.
         this.revisionButton.Visible = false;
-        this.revisionButton.Click += new System.EventHandler(this.CreateRevision);
+        this.revisionButton.Click += new System.EventHandler(this.RunButton_Click);
         // 
         // label_end_message
         // 
@@ -710,7 +710,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
         this.versionAddButton.TabIndex = 5;
         this.versionAddButton.Text = "Print planning schedule";
         this.versionAddButton.UseVisualStyleBackColor = true;
-        this.versionAddButton.Click += new System.EventHandler(this.RunVersionQueries);
+        this.versionAddButton.Click += new System.EventHandler(this.ExportButton_Click);
         // 
         // button_print_revision_report
         // 
@@ -723,7 +723,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
         this.versionRemoveButton.TabIndex = 4;
         this.versionRemoveButton.Text = "Refresh";
         this.versionRemoveButton.UseVisualStyleBackColor = true;
-        this.versionRemoveButton.Click += new System.EventHandler(this.RefreshSelection);
+        this.versionRemoveButton.Click += new System.EventHandler(this.RefreshButton_Click);
         // 
         // tabPage_drawings
         // 
@@ -1012,7 +1012,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
         this.filterButton.TabIndex = 2;
         this.filterButton.Text = "Refresh";
         this.filterButton.UseVisualStyleBackColor = true;
-        this.filterButton.Click += new System.EventHandler(this.RefreshSelection);
+        this.filterButton.Click += new System.EventHandler(this.RefreshButton_Click);
         // 
         // tabPage_visualization
         // 
@@ -1252,7 +1252,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
         this.plateRunButton.TabIndex = 2;
         this.plateRunButton.Text = "Refresh";
         this.plateRunButton.UseVisualStyleBackColor = true;
-        this.plateRunButton.Click += new System.EventHandler(this.RefreshSelection);
+        this.plateRunButton.Click += new System.EventHandler(this.RefreshButton_Click);
         // 
         // tabPage_excel
         // 
@@ -1539,7 +1539,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
         this.settingsSaveButton.UseVisualStyleBackColor = true;
         // Both Browse buttons share BrowseFolder. The handler has to tell them apart, for example
         // by sender.
-        this.settingsSaveButton.Click += new System.EventHandler(this.BrowseFolder);
+        this.settingsSaveButton.Click += new System.EventHandler(this.StepButton_Click);
         // 
         // button_open_folder_2
         // 
@@ -1552,7 +1552,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
         this.cancelButton.TabIndex = 24;
         this.cancelButton.Text = "Browse";
         this.cancelButton.UseVisualStyleBackColor = true;
-        this.cancelButton.Click += new System.EventHandler(this.BrowseFolder);
+        this.cancelButton.Click += new System.EventHandler(this.StepButton_Click);
         // 
         // label_log_folder
         // 
@@ -2118,7 +2118,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
 
     private ListBox AssemblyListBox;
 
-    private ListBox CompareListBox;
+    internal ListBox CompareListBox;
 
     private Button filterButton;
 
@@ -2186,7 +2186,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
 
     private ListBox LeftListBox;
 
-    private ListBox FirstTargetList;
+    internal ListBox FirstTargetList;
 
     private Button summaryButton;
 
@@ -2210,9 +2210,9 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
 
     private TextBox InputFolderBox;
 
-    private Label LogStatusLabel;
+    internal Label LogStatusLabel;
 
-    private ProgressBar LogProgress;
+    internal ProgressBar LogProgress;
 
     private Button logButton;
 
@@ -2234,9 +2234,9 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
 
     private Label logWarningLabel;
 
-    private ComboBox SourceCombo;
+    internal ComboBox SourceCombo;
 
-    private ComboBox ProfileCombo;
+    internal ComboBox ProfileCombo;
 
     private TabPage settingsTab;
 

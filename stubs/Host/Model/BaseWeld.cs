@@ -73,5 +73,12 @@ namespace Tekla.Structures.Model
         public bool ConnectAssemblies;
         public int WeldNumber;
         public WeldNDTInspectionEnum NDTInspection;
+        public enum WeldElectrodeClassificationEnum { WELD_ELECTRODE_CLASSIFICATION_NONE }
+        public enum WeldProcessTypeEnum { WELD_PROCESS_NONE }
+        public WeldElectrodeClassificationEnum ElectrodeClassification;
+        public double ElectrodeCoefficient;
+        public double ElectrodeStrength;
+        public WeldProcessTypeEnum ProcessType;
+        public string WeldNumberPrefix = string.Empty;
     }
 }

@@ -17,5 +17,25 @@ namespace Tekla.Structures.Model
         {
             BoltDistY = (BoltDistY.Length == 0 ? string.Empty : BoltDistY + " ") + ModelStore.FormatDouble(distance);
         }
+    
+        public int GetBoltDistXCount()
+        {
+            return BoltDistX.Length == 0 ? 0 : BoltDistX.Split(' ').Length;
+        }
+
+        public int GetBoltDistYCount()
+        {
+            return BoltDistY.Length == 0 ? 0 : BoltDistY.Split(' ').Length;
+        }
+
+        public double GetBoltDistX(int index)
+        {
+            return ModelStore.ParseDouble(BoltDistX.Split(' ')[index]);
+        }
+
+        public double GetBoltDistY(int index)
+        {
+            return ModelStore.ParseDouble(BoltDistY.Split(' ')[index]);
+        }
     }
 }

@@ -38,6 +38,18 @@ namespace Tekla.Structures.Model
         public bool Hole1;
         public bool Hole2;
         public bool Hole3;
+        public enum BoltTypeEnum { BOLT_TYPE_SITE, BOLT_TYPE_WORKSHOP }
+        public enum BoltRotateSlotsEnum { ROTATE_SLOTS_ODD, ROTATE_SLOTS_EVEN, ROTATE_SLOTS_SAME }
+        public BoltTypeEnum BoltType;
+        public BoltRotateSlotsEnum RotateSlots;
+        public bool Washer1;
+        public bool Washer2;
+        public bool Washer3;
+
+        public ArrayList GetOtherPartsToBolt()
+        {
+            return OtherPartsToBolt;
+        }
         public bool Hole4;
         public bool Hole5;
         public bool Nut1;

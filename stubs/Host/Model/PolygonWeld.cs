@@ -3,5 +3,6 @@ namespace Tekla.Structures.Model
 {
     public class PolygonWeld : BaseWeld
     {
+        public Polygon Polygon = new Polygon();
     }
 }
