@@ -30,9 +30,12 @@ public class DrawToolsTests
 
     /// <summary>Turns on the tools given as a 14-character options string, chooses the drawings
     /// (0 all, 1 selected, 2 active) and presses Apply; returns the objects of the first view and the modal dialogs closed.</summary>
-    private static XElement[] Apply(string options, int whichDrawings, out int dialogs)
+    private static XElement[] Apply(string options, int whichDrawings, out int dialogs, string settingsFile = null, string settings = "")
     {
         NewModel();
+        if (settingsFile != null)
+            File.WriteAllText(Path.Combine(folder, "#35450#35448" + settingsFile), "<configuration><appSettings>" + string.Concat(settings.Split(';').Select(
+                kv => "<add key=\"" + kv.Split('=')[0] + "\" value=\"" + kv.Split('=')[1] + "\"/>")) + "</appSettings></configuration>");
         using (ModalCloser closer = new ModalCloser())
         using (MainForm form = new MainForm())
         {
@@ -50,5 +53,15 @@ public class DrawToolsTests
         int dialogs;
         XElement[] objects = Apply("10000000000000", 2, out dialogs);
         Assert.Contains(objects, o => (string)o.Attribute("type") == "StraightDimensionSet");
+    }
+
+    [Fact]
+    public void FoundationPilesGetTheirSymbol()
+    {
+        int dialogs;
+        XElement[] objects = Apply("00000000010000", 2, out dialogs, "DrawToolsSymFoundationPiles.ini",
+            "NameOfTopView=front_view;NameOfFoundationpiles=PILE;SymbolForUndefinedPiles=xsteel@3");
+        XElement symbol = objects.Single(o => (string)o.Attribute("type") == "Symbol");
+        Assert.Equal("xsteel", (string)symbol.Attribute("SymbolInfo.SymbolFile"));
     }
 }
