@@ -90,4 +90,68 @@ public class ConverterTests
         Assert.Equal("3", (string)beam.Elements("uda").First(u => (string)u.Attribute("name") == "DAY2").Attribute("value"));
         Assert.Equal("946684800", (string)beam.Elements("uda").First(u => (string)u.Attribute("name") == "CALDAY").Attribute("value"));
     }
+
+    /// <summary>Converts with 1.5 h a day from Friday 2024-01-05, Monday to Friday working: B1 (2.5 h) ends on day 2, B2 (1.5 h) on day 3.</summary>
+    private static void Convert(MainDialog dialog)
+    {
+        Get<NumericUpDown>(dialog, "defaultValueInput").Value = 1.5m;
+        Get<DateTimePicker>(dialog, "startDatePicker").Value = new DateTime(2024, 1, 5);
+        Call(dialog, "OnConvertClick", dialog, EventArgs.Empty);
+    }
+
+    private static string Mark(string folder, string id)
+    {
+        XElement part = XDocument.Load(Path.Combine(folder, "model.xml")).Root.Elements("object").First(o => (string)o.Attribute("id") == id);
+        return (string)part.Elements("uda").Where(u => (string)u.Attribute("name") == ComboBoxSettings.BackupSuffix).Select(u => u.Attribute("value")).FirstOrDefault();
+    }
+
+    [Fact]
+    public void ConvertFillsTheWorkingDaysSkippingWeekendsAndHolidays()
+    {
+        NewModel();
+        using (MainDialog dialog = Load())
+        {
+            Get<DataGridView>(dialog, "datesGrid").Rows.Add(new DateTime(2024, 1, 8));
+            Convert(dialog);
+            Core core = Get<Core>(dialog, "calendarCore");
+            DataCore b1 = core.dataCore.First(d => d.id == 5), b2 = core.dataCore.First(d => d.id == 6);
+            Assert.Equal(new object[] { 2, new DateTime(2024, 1, 9), 0.5 }, new object[] { b1.dayNr, b1.calendarDay, b1.restTime });
+            Assert.Equal(new object[] { 3, new DateTime(2024, 1, 10), 0.5 }, new object[] { b2.dayNr, b2.calendarDay, b2.restTime });
+            Assert.Equal(3m, Get<NumericUpDown>(dialog, "maxDayNrSpin").Value);
+        }
+    }
+
+    [Fact]
+    public void AutoplayMarksPastAndTodayDayByDayThenSetsTheRepresentation()
+    {
+        string folder = NewModel();
+        using (MainDialog dialog = Load())
+        {
+            Assert.True(File.Exists(Path.Combine(folder, "#23336#23492")) && File.Exists(Path.Combine(folder, "#23336#23327")));
+            Convert(dialog);
+            Get<NumericUpDown>(dialog, "heightUpDown").Value = 0.5m;
+            Get<NumericUpDown>(dialog, "minDayNrSpin").Value = 2;
+            Timer timer = Get<Timer>(dialog, "refreshTimer");
+            Call(dialog, "OnAutoplayClick", dialog, EventArgs.Empty);
+            for (int i = 0; i < 200 && (int)typeof(MainDialog).GetField("currentPageIndex", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog) < 2; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+            Assert.Equal(new[] { "#20607", "#21395" }, new[] { Mark(folder, "5"), Mark(folder, "6") });
+            for (int i = 0; i < 200 && timer.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+            Assert.Equal("Filter View", Tekla.Structures.Model.UI.ViewHandler.CurrentRepresentation);
+            Assert.Equal(new[] { "", "" }, new[] { Mark(folder, "5"), Mark(folder, "6") });
+        }
+    }
+
+    [Fact]
+    public void ClickingARowSelectsItsPartInTheModel()
+    {
+        string folder = NewModel();
+        using (MainDialog dialog = Load())
+        {
+            DataGridView grid = Get<DataGridView>(dialog, "dayGrid");
+            grid.ClearSelection();
+            grid.Rows[1].Selected = true;
+            Call(dialog, "OnGridCellClick", grid, new DataGridViewCellEventArgs(0, 1));
+        }
+        Assert.Equal(new[] { "6" }, XDocument.Load(Path.Combine(folder, "model.xml")).Root.Elements("object").Where(o => (string)o.Attribute("selected") == "true").Select(o => (string)o.Attribute("id")));
+    }
 }

@@ -495,7 +495,7 @@ namespace CS_Calendar_day_Converter
             {
                 try
                 {
-                    int num = int.Parse((string)dayGrid.Rows[index].Cells[6].Value);
+                    int num = int.Parse(Convert.ToString(dayGrid.Rows[index].Cells[6].Value));
                     if (num > maximum)
                         maximum = num;
                     if (num < minimum)

@@ -134,6 +134,40 @@ namespace CS_Calendar_day_Converter
             refreshTimer.Start();
         }
 
+        /// <summary>
+        /// Converts the activity times into day numbers and calendar days: the parts, in order, fill each
+        /// working day (ResolveWorkingDay) up to its work time (GetDayValue), from the start date on;
+        /// each part gets the day it ends on. With a default work time of 0 nothing spills to a next day.
+        /// </summary>
+        private void OnConvertClick(object sender, EventArgs e)
+        {
+            calendarCore.SortTableDataToCalculate();
+            DateTime day = ResolveWorkingDay(startDatePicker.Value.Date.AddDays(-1));
+            int dayNr = 1;
+            double rest = GetDayValue(day);
+            foreach (DataCore data in calendarCore.dataCoreSort)
+            {
+                double time = data.activityTime;
+                while (time > rest && defaultValueInput.Value > 0)
+                {
+                    time -= rest;
+                    day = ResolveWorkingDay(day);
+                    dayNr++;
+                    rest = GetDayValue(day);
+                }
+                rest -= time;
+                data.dayNr = dayNr;
+                data.calendarDay = day;
+                data.restTime = Math.Round(rest, 2);
+                data.restTimeShow = true;
+            }
+            RefreshRows(false);
+            int firstColumn = 0;
+            int lastColumn = 0;
+            GetColumnRange(ref firstColumn, ref lastColumn);
+            SetNumericRanges(firstColumn, lastColumn);
+        }
+
         private void OnTimerTick(object sender, EventArgs e)
         {
             OnNextPageClick(sender, e);

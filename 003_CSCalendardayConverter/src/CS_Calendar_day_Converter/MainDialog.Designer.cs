@@ -256,6 +256,8 @@ namespace CS_Calendar_day_Converter
 			this.cancelButton.Click += new System.EventHandler(this.OnCancelLoadClick);
 			this.convertButton.Text = "albl_Write";
 			this.convertButton.Click += new System.EventHandler(this.OnWriteClick);
+			this.applyButton.Text = "albl_Convert";
+			this.applyButton.Click += new System.EventHandler(this.OnConvertClick);
 			this.actionButton.Text = "albl_Autoplay";
 			this.actionButton.Click += new System.EventHandler(this.OnAutoplayClick);
 			this.nextButton.Text = ">";
@@ -278,8 +280,8 @@ namespace CS_Calendar_day_Converter
 			this.modeCombo.SelectedIndexChanged += new System.EventHandler(this.OnModeChanged);
 			this.buttonLayoutPanel.Dock = DockStyle.Bottom;
 			this.buttonLayoutPanel.AutoSize = true;
-			this.buttonLayoutPanel.ColumnCount = 14;
-			this.buttonLayoutPanel.Controls.AddRange(new Control[] { this.exportButton, this.cancelButton, this.busyLabel, this.progressBar, this.convertButton, this.includeReferencesCheckBox, this.minDayNrSpin, this.maxDayNrSpin, this.heightUpDown, this.actionButton, this.nextButton, this.filterComboBox, this.modeCombo, this.resetButton, this.resultLabel });
+			this.buttonLayoutPanel.ColumnCount = 15;
+			this.buttonLayoutPanel.Controls.AddRange(new Control[] { this.exportButton, this.cancelButton, this.busyLabel, this.progressBar, this.applyButton, this.convertButton, this.includeReferencesCheckBox, this.minDayNrSpin, this.maxDayNrSpin, this.heightUpDown, this.actionButton, this.nextButton, this.filterComboBox, this.modeCombo, this.resetButton, this.resultLabel });
 			this.dataTabPage.Text = "albl_Parts";
 			this.dataTabPage.Controls.Add(this.dayGrid);
 			this.dataTabPage.Controls.Add(this.buttonLayoutPanel);
