@@ -182,4 +182,31 @@ public class JobTests
             Assert.Equal("Restored_User", Tekla.Structures.Model.UI.ViewHandler.CurrentRepresentation);
         }
     }
+
+    [Fact]
+    public void ExportWritesTheSequenceAndTheLoads()
+    {
+        string folder = NewModel(Beams);
+        string file = Path.Combine(folder, "sequence.xml"), loads = Path.Combine(folder, "loads.xml");
+        using (var dialog = Open())
+        using (var closer = new ModalCloser())
+        {
+            var grid = Field<DataGridView>(dialog, "partsGrid");
+            Click(dialog, "OnRunFilterClicked");
+            PumpUntil(() => grid.RowCount == 3);
+            Field<TextBox>(dialog, "pathTextBox").Text = file;
+            Field<TextBox>(dialog, "nameTextBox").Text = loads;
+            Field<CheckBox>(dialog, "confirmOverwriteCheckBox").Checked = true;
+            Field<CheckBox>(dialog, "endCheck2").Checked = true;
+            Click(dialog, "OnExportSequenceClick");
+            var rows = System.Xml.Linq.XDocument.Load(file).Root.Elements("row");
+            Assert.Equal(new[] { "2", "3", "1" }, rows.Select(r => (string)r.Attribute("idDays")).ToArray());
+            Assert.True(File.Exists(loads));
+            // Exporting over the file asks first; cancelled, the file is left as it was.
+            File.WriteAllText(file, "kept");
+            Click(dialog, "OnExportSequenceClick");
+            closer.WaitFor(2);
+            Assert.Equal("kept", File.ReadAllText(file));
+        }
+    }
 }
