@@ -113,8 +113,11 @@ public class TrimmingTests
     {
         string folder = NewModel();
 
-        using (new ModalCloser())
+        using (var closer = new ModalCloser())
+        {
             Assert.Equal(0, HostRunner.PluginRunner.Run(typeof(CSTrimmingsteelNetm036Plugin).Assembly, false));
+            closer.WaitFor(1);
+        }
 
         Assert.Equal(4, XDocument.Load(Path.Combine(folder, "model.xml")).Root.Elements("object").Count());
     }
