@@ -45,11 +45,6 @@ public class JobTests
         return (T)typeof(MainDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(dialog);
     }
 
-    internal static string Dump(DataGridView g)
-    {
-        return string.Join("\n", g.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => g.Columns[c.ColumnIndex].Name + "=" + c.Value))));
-    }
-
     internal static void PumpUntil(Func<bool> done)
     {
         for (DateTime end = DateTime.Now.AddSeconds(10); !done() && DateTime.Now < end; )
