@@ -25,6 +25,11 @@ public class BtlExportTests
         return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
     }
 
+    private static void Press(MainForm form, string handler)
+    {
+        typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+    }
+
     [Fact]
     public void ExportWritesTheSelectedPartAndItsLog()
     {
@@ -36,14 +41,14 @@ public class BtlExportTests
             Application.DoEvents();
             string path = Path.Combine(folder, "out.btl");
             Field<TextBox>(form, "tbxExportPath").Text = path;
-            // The Export button's steps: the dialog's values, the exporter, the log beside the export.
-            var dialogData = (DialogData)typeof(MainForm).GetMethod("GetTextBoxDialogValues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-            LogFile log;
-            new PartCutExporter(dialogData, new Tekla.Structures.Model.Model(), Field<LogForm>(form, "logForm"), form, out log).Export();
-            log.WriteLogFile();
+            Field<ComboBox>(form, "cbxParts").SelectedIndex = 0;
+            Press(form, "CloseDialogAndExport");
+            Assert.Equal(0, closer.Closed);
             Assert.True(File.Exists(path));
             string btl = File.ReadAllText(path);
             Assert.Contains("P-7", btl);
+            Assert.Contains("BEAM", btl);
+            Assert.DoesNotContain("COLUMN", btl);
             Assert.True(File.Exists(Path.Combine(folder, "out.xlsx")));
             form.Close();
         }

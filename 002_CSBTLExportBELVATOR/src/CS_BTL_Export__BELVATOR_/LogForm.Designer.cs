@@ -51,7 +51,11 @@ namespace CS_BTL_Export__BELVATOR_
         private void AddLogEventToDataGridView(LogEvent logEvent)
         {
             string[] row = new string[] { logEvent.typeString, logEvent.id, logEvent.message, logEvent.summary };
-            LogDataGridView.Rows.Add(row);
+            // The row gets its cells filled before it is added: the runtime selects a newly added
+            // row at once, and the selection handler reads its Id cell.
+            DataGridViewRow newRow = new DataGridViewRow();
+            newRow.CreateCells(LogDataGridView, row);
+            LogDataGridView.Rows.Add(newRow);
             addRowStyle(logEvent);
         }
 
