@@ -34,7 +34,7 @@ public class DrawToolsTests
     {
         NewModel();
         if (settingsFile != null)
-            File.WriteAllText(Path.Combine(folder, "#35450#35448" + settingsFile), "<configuration><appSettings>" + string.Concat(settings.Split(';').Select(
+            File.WriteAllText(Path.Combine(folder, settingsFile), "<configuration><appSettings>" + string.Concat(settings.Split(';').Select(
                 kv => "<add key=\"" + kv.Split('=')[0] + "\" value=\"" + kv.Split('=')[1] + "\"/>")) + "</appSettings></configuration>");
         using (ModalCloser closer = new ModalCloser())
         using (MainForm form = new MainForm())
@@ -59,9 +59,27 @@ public class DrawToolsTests
     public void FoundationPilesGetTheirSymbol()
     {
         int dialogs;
-        XElement[] objects = Apply("00000000010000", 2, out dialogs, "DrawToolsSymFoundationPiles.ini",
+        XElement[] objects = Apply("00000000010000", 2, out dialogs, "#35450#35448DrawToolsSymFoundationPiles.ini",
             "NameOfTopView=front_view;NameOfFoundationpiles=PILE;SymbolForUndefinedPiles=xsteel@3");
         XElement symbol = objects.Single(o => (string)o.Attribute("type") == "Symbol");
         Assert.Equal("xsteel", (string)symbol.Attribute("SymbolInfo.SymbolFile"));
+    }
+
+    [Fact]
+    public void TopViewDepthIsSetFromTheMainPart()
+    {
+        int dialogs;
+        Apply("00100000000000", 2, out dialogs, "#35450#35448#44608", "NameOfTopView=front_view;TopViewDepthValue=400");
+        XElement view = XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("view").First();
+        Assert.Equal("-100 -500 -305", (string)view.Attribute("RestrictionBox.MinPoint"));
+    }
+
+    [Fact]
+    public void SelectToolsOnTheActiveDrawingIsRefused()
+    {
+        int dialogs;
+        XElement[] objects = Apply("00000000000001", 2, out dialogs);
+        Assert.Equal(1, dialogs);
+        Assert.Equal(3, objects.Length);
     }
 }
