@@ -82,4 +82,12 @@ public class DrawToolsTests
         Assert.Equal(1, dialogs);
         Assert.Equal(3, objects.Length);
     }
+
+    [Fact]
+    public void TopViewDimensionsAreDrawn()
+    {
+        int dialogs;
+        XElement[] objects = Apply("01000000000000", 2, out dialogs, "#35450#35448TS20_DR001_Drawing_definer.def", "#33336=front_view;VALUE_MEASURE_MAT_CONCRETE=False");
+        Assert.Contains(objects, o => (string)o.Attribute("type") == "StraightDimensionSet");
+    }
 }
