@@ -112,7 +112,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 				}
 				else if (extension == ResourceLoader.GetSharedValue(26806))
 				{
-					SaveReportAlternate(modelPath);
+					ExportReport(modelPath);
 				}
 				else
 				{

@@ -595,14 +595,14 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		List<int> assemblyIds = new List<int>();
 		List<int> classIds = new List<int>();
 		List<int> extraIds = new List<int>();
-		LoadPartDetails(ids, ref partIds, ref assemblyIds, ref classIds, ref reportItems, ref itemNames, ref extraIds);
+		LoadPartChanges(ids, ref partIds, ref assemblyIds, ref classIds, ref reportItems, ref itemNames, ref extraIds);
 		if (CheckCancelRequested(e))
 		{
 			Connection.Close();
 			return false;
 		}
 		List<int> fourthIds = new List<int>();
-		LoadFourthIds(ids, ref fourthIds, ref reportItems, ref itemNames);
+		LoadAssemblyChanges(ids, ref fourthIds, ref reportItems, ref itemNames);
 		if (CheckCancelRequested(e))
 		{
 			Connection.Close();
@@ -615,7 +615,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 			Connection.Close();
 			return false;
 		}
-		LoadRemainingData(ids, ref reportItems, ref itemNames);
+		LoadMainIds(ids, ref reportItems, ref itemNames);
 		if (CheckCancelRequested(e))
 		{
 			Connection.Close();

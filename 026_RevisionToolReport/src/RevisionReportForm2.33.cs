@@ -12,7 +12,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 {
 	private void InvokeRunner()
 	{
-		this.Runner();
+		this.RunExportProcessor();
 	}
 
 	private void SetStageProgressContinuous()
@@ -23,7 +23,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private void StartExport()
 	{
-		this.yc();
+		this.StartExport2();
 	}
 
 	private void RunExportProcessor()
@@ -360,8 +360,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 			{
 				bool exists = this.Context.Dialog.TryOpenFile(modelPath, reportFile);		// 判斷「報表檔XML」欄位內容，(是第一次比對, 已存在比對過的結果)
 				// The overwrite path is taken only when the caller asked to replace and the file
-				// already exists. Otherwise the Report2 or WriteReport variants receive the
-				// existence flag and decide for themselves.
+				// already exists. Otherwise the Report2 variant receives the existence flag and
+				// decides for itself; the text report is written as on the overwrite path.
 				if (this.ReplaceExisting && exists)                                         // 若「比對結果資料夾內已存在比對過的結果」+ flag
 				{
 					if (nameParts.Length == 2)                                              // 若有增加副檔名
@@ -403,7 +403,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 					}
 					else if (extension == "CSRPT")
 					{
-						this.Context.Dialog.WriteReport(modelPath, reportFile, exists);
+						this.Context.Dialog.ExportRevisionReport(modelPath, reportFile);
 					}
 					else
 					{

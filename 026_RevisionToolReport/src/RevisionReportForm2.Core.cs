@@ -103,6 +103,56 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     {
         InitializeComponent();
         CoordinatePlane = new pelnovel.SetPlane(Model);
+        // The result grid exists hidden from the start: the compare ends ask reportForm.Visible.
+        reportForm = new RevisionReportForm(Model, TopMost, "", this, Connection);
+    }
+
+    /// <summary>Shows the result grid from any thread.</summary>
+    internal void xo(Form form)
+    {
+        if (form.InvokeRequired)
+        {
+            form.Invoke(new MethodInvoker(() => form.Show(Tekla.Structures.TeklaStructures.MainWindow)));
+            return;
+        }
+        form.Show(Tekla.Structures.TeklaStructures.MainWindow);
+    }
+
+    /// <summary>
+    /// Ends the assembly comparison (ProcessSecondSelection): frees the inputs it locked and, when
+    /// the grid box is ticked, shows the assemblies in the result grid (all revisions in split mode).
+    /// </summary>
+    private void OnWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+    {
+        SetTabEnabled(2, true);
+        foreach (Control control in new Control[] { OptionsGroup, SplitCheck, ReinforcementCheck, AllCheck, OpenOnSaveCheckBox, ReportCheck, ClearButton, FilePathBox, SaveLoadControl, CancelButton })
+        {
+            SetEnabled(control, true);
+        }
+        if (e.Cancelled || e.Error != null || !ReinforcementCheck.Checked)
+        {
+            return;
+        }
+        if (!reportForm.Visible)
+        {
+            reportForm = new RevisionReportForm(Model, TopMost, Localization.GetText("Modified Summary"), this, Connection);
+            reportForm.Show(Tekla.Structures.TeklaStructures.MainWindow);
+        }
+        if (SplitCheck.Checked)
+        {
+            reportForm.FillAllAssemblyReports(ResultRows, PreviousAltRows, FirstSummaries, Connection);
+        }
+        else
+        {
+            reportForm.FillAssemblyReport(ExtraItems, ChangedBeams, AddedParts, MarkRows, SelectedIds, Model);
+        }
+    }
+
+    // The "Protect file details" button of the general-info group starts the user-attribute
+    // export, which reads that group's boxes.
+    private void ProtectFileDetails(object sender, EventArgs e)
+    {
+        ExportButton_Click(sender, e);
     }
 
     // The same model, read under the name the summary sheet uses.
