@@ -30,9 +30,10 @@ public class DrawToolsTests
 
     /// <summary>Turns on the tools given as a 14-character options string, chooses the drawings
     /// (0 all, 1 selected, 2 active) and presses Apply; returns the objects of the first view and the modal dialogs closed.</summary>
-    private static XElement[] Apply(string options, int whichDrawings, out int dialogs, string settingsFile = null, string settings = "")
+    private static XElement[] Apply(string options, int whichDrawings, out int dialogs, string settingsFile = null, string settings = "", string viewObjects = "")
     {
         NewModel();
+        File.WriteAllText(Path.Combine(folder, "model.xml"), File.ReadAllText(Path.Combine(folder, "model.xml")).Replace("</view>", viewObjects + "</view>"));
         if (settingsFile != null)
             File.WriteAllText(Path.Combine(folder, settingsFile), "<configuration><appSettings>" + string.Concat(settings.Split(';').Select(
                 kv => "<add key=\"" + kv.Split('=')[0] + "\" value=\"" + kv.Split('=')[1] + "\"/>")) + "</appSettings></configuration>");
@@ -89,5 +90,16 @@ public class DrawToolsTests
         int dialogs;
         XElement[] objects = Apply("01000000000000", 2, out dialogs, "#35450#35448TS20_DR001_Drawing_definer.def", "#33336=front_view;VALUE_MEASURE_MAT_CONCRETE=False");
         Assert.Contains(objects, o => (string)o.Attribute("type") == "StraightDimensionSet");
+    }
+
+    [Fact]
+    public void AbsoluteDimensionsAreMeasuredFromTheMainPart()
+    {
+        int dialogs;
+        XElement[] objects = Apply("00010000000000", 2, out dialogs, "#35450#35448Delta_StructuresDefinerSetAbsDimDefs.xml", "NameOfFrontView=front_view",
+            "<object type=\"StraightDimensionSet\" id=\"200\" Attributes.DimensionType=\"Absolute\"><object type=\"StraightDimension\" id=\"201\" " +
+            "StartPoint=\"1000 -100 0\" EndPoint=\"3000 -100 0\" UpDirection=\"0 -1 0\" Distance=\"300\"/></object>");
+        XElement set = objects.Single(o => (string)o.Attribute("type") == "StraightDimensionSet");
+        Assert.Equal("0 -100 -95", (string)set.Element("object").Attribute("StartPoint"));
     }
 }
