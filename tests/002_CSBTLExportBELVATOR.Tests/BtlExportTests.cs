@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CS_BTL_Export__BELVATOR_;
@@ -8,16 +9,24 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Program.Main asks for the licence first; these tests open the form it shows behind that check
-// and press its buttons on model.xml (a selected beam and a column).
+// and press its buttons on model.xml (a selected beam and a column) or geometry.xml (a rafter with
+// a cut, a fitting, a boolean end cut and bolts).
 public class BtlExportTests
 {
-    private static string NewModel()
+    private string folder;
+
+    private MainForm Open(string model)
     {
-        string folder = Path.Combine(Path.GetTempPath(), "btl-" + Guid.NewGuid().ToString("N"));
+        folder = Path.Combine(Path.GetTempPath(), "btl-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
-        File.Copy("../../../model.xml", Path.Combine(folder, "model.xml"));
+        File.Copy("../../../" + model, Path.Combine(folder, "model.xml"));
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
-        return folder;
+        var form = new MainForm();
+        form.Show();
+        Application.DoEvents();
+        Field<TextBox>(form, "tbxExportPath").Text = Path.Combine(folder, "out.btl");
+        Field<ComboBox>(form, "cbxParts").SelectedIndex = 0;
+        return form;
     }
 
     private static T Field<T>(object form, string name)
@@ -33,23 +42,36 @@ public class BtlExportTests
     [Fact]
     public void ExportWritesTheSelectedPartAndItsLog()
     {
-        string folder = NewModel();
         using (var closer = new ModalCloser())
         {
-            var form = new MainForm();
-            form.Show();
-            Application.DoEvents();
-            string path = Path.Combine(folder, "out.btl");
-            Field<TextBox>(form, "tbxExportPath").Text = path;
-            Field<ComboBox>(form, "cbxParts").SelectedIndex = 0;
+            var form = Open("model.xml");
             Press(form, "CloseDialogAndExport");
             Assert.Equal(0, closer.Closed);
-            Assert.True(File.Exists(path));
-            string btl = File.ReadAllText(path);
+            string btl = File.ReadAllText(Path.Combine(folder, "out.btl"));
             Assert.Contains("P-7", btl);
             Assert.Contains("BEAM", btl);
             Assert.DoesNotContain("COLUMN", btl);
             Assert.True(File.Exists(Path.Combine(folder, "out.xlsx")));
+            form.Close();
+        }
+    }
+
+    [Fact]
+    public void CutsFittingsAndBoltsAreLoggedAndALogRowSelectsItsObject()
+    {
+        using (var closer = new ModalCloser())
+        {
+            var form = Open("geometry.xml");
+            Press(form, "CloseDialogAndExport");
+            DataGridView grid = Field<DataGridView>(Field<LogForm>(form, "logForm"), "LogDataGridView");
+            var ids = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToList();
+            Assert.Equal(new[] { "", "14", "11", "12", "20", "20", "" }, ids);
+            grid.ClearSelection();
+            grid.Rows[2].Selected = true;
+            var selected = new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
+            Assert.True(selected.MoveNext());
+            Assert.Equal(11, selected.Current.Identifier.ID);
+            Assert.False(selected.MoveNext());
             form.Close();
         }
     }
