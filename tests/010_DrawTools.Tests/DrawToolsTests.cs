@@ -102,4 +102,12 @@ public class DrawToolsTests
         XElement set = objects.Single(o => (string)o.Attribute("type") == "StraightDimensionSet");
         Assert.Equal("0 -100 -95", (string)set.Element("object").Attribute("StartPoint"));
     }
+
+    [Fact]
+    public void CentreOfGravityIsMarked()
+    {
+        int dialogs;
+        XElement[] objects = Apply("00000100000000", 2, out dialogs, "#35450#35448DimCOG.ini", "NameOfTopView=front_view");
+        Assert.Equal("3000 -100 0", (string)objects.Single(o => (string)o.Attribute("type") == "Symbol").Attribute("InsertionPoint"));
+    }
 }
