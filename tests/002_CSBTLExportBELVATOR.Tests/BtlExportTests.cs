@@ -76,3 +76,71 @@ public class BtlExportTests
         }
     }
 }
+
+public class BtlDialogTests
+{
+    private static T Field<T>(object form, string name)
+    {
+        return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+    }
+
+    private static MainForm Open(out string folder)
+    {
+        folder = Path.Combine(Path.GetTempPath(), "btl-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.Copy("../../../model.xml", Path.Combine(folder, "model.xml"));
+        Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
+        var form = new MainForm();
+        form.Show();
+        Application.DoEvents();
+        return form;
+    }
+
+    private static void Press(MainForm form, string handler)
+    {
+        typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+    }
+
+    private static void Click(Control root, string name)
+    {
+        ((Button)root.Controls.Find(name, true).Single()).PerformClick();
+    }
+
+    [Fact]
+    public void NothingSelectedExportsNoPartAndOpeningTheLogLooksForItsHiddenName()
+    {
+        string folder;
+        using (var closer = new ModalCloser())
+        {
+            var form = Open(out folder);
+            Field<TextBox>(form, "tbxExportPath").Text = Path.Combine(folder, "x.btl");
+            Field<ComboBox>(form, "cbxParts").SelectedIndex = 0;
+            new Tekla.Structures.Model.UI.ModelObjectSelector().Select(new System.Collections.ArrayList());
+            Press(form, "CloseDialogAndExport");
+            Assert.DoesNotContain("BEAM", File.ReadAllText(Path.Combine(folder, "x.btl")));
+            Assert.True(File.Exists(Path.Combine(folder, "x.xlsx")));
+            // The log is opened under the export's name plus a hidden suffix ("#30846"), which no
+            // file has, so the button opens nothing.
+            Press(form, "btOpenLogFileInExcel_Click");
+            Assert.Equal(0, closer.Closed);
+            form.Close();
+        }
+    }
+
+    [Fact]
+    public void SettingsAreSavedAndLoadedBack()
+    {
+        string folder;
+        var form = Open(out folder);
+        var saveLoad = Field<Tekla.Structures.Dialog.UIControls.SaveLoad>(form, "saveLoad");
+        TextBox path = Field<TextBox>(form, "tbxExportPath");
+        path.Text = Path.Combine(folder, "kept.btl");
+        saveLoad.SaveAsText = "mine";
+        Click(saveLoad, "saveAsButton");
+        path.Text = "other";
+        Click(saveLoad, "loadButton");
+        Assert.True(File.Exists(Path.Combine(folder, "attributes", "MainForm.mine")));
+        Assert.Equal(Path.Combine(folder, "kept.btl"), path.Text);
+        form.Close();
+    }
+}
