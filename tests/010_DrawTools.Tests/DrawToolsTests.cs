@@ -30,10 +30,11 @@ public class DrawToolsTests
 
     /// <summary>Turns on the tools given as a 14-character options string, chooses the drawings
     /// (0 all, 1 selected, 2 active) and presses Apply; returns the objects of the first view and the modal dialogs closed.</summary>
-    private static XElement[] Apply(string options, int whichDrawings, out int dialogs, string settingsFile = null, string settings = "", string viewObjects = "")
+    private static XElement[] Apply(string options, int whichDrawings, out int dialogs, string settingsFile = null, string settings = "", params string[] edits)
     {
         NewModel();
-        File.WriteAllText(Path.Combine(folder, "model.xml"), File.ReadAllText(Path.Combine(folder, "model.xml")).Replace("</view>", viewObjects + "</view>"));
+        for (int i = 0; i < edits.Length; i += 2)
+            File.WriteAllText(Path.Combine(folder, "model.xml"), File.ReadAllText(Path.Combine(folder, "model.xml")).Replace(edits[i], edits[i + 1]));
         if (settingsFile != null)
             File.WriteAllText(Path.Combine(folder, settingsFile), "<configuration><appSettings>" + string.Concat(settings.Split(';').Select(
                 kv => "<add key=\"" + kv.Split('=')[0] + "\" value=\"" + kv.Split('=')[1] + "\"/>")) + "</appSettings></configuration>");
@@ -96,9 +97,9 @@ public class DrawToolsTests
     public void AbsoluteDimensionsAreMeasuredFromTheMainPart()
     {
         int dialogs;
-        XElement[] objects = Apply("00010000000000", 2, out dialogs, "#35450#35448Delta_StructuresDefinerSetAbsDimDefs.xml", "NameOfFrontView=front_view",
+        XElement[] objects = Apply("00010000000000", 2, out dialogs, "#35450#35448Delta_StructuresDefinerSetAbsDimDefs.xml", "NameOfFrontView=front_view", "</view>",
             "<object type=\"StraightDimensionSet\" id=\"200\" Attributes.DimensionType=\"Absolute\"><object type=\"StraightDimension\" id=\"201\" " +
-            "StartPoint=\"1000 -100 0\" EndPoint=\"3000 -100 0\" UpDirection=\"0 -1 0\" Distance=\"300\"/></object>");
+            "StartPoint=\"1000 -100 0\" EndPoint=\"3000 -100 0\" UpDirection=\"0 -1 0\" Distance=\"300\"/></object></view>");
         XElement set = objects.Single(o => (string)o.Attribute("type") == "StraightDimensionSet");
         Assert.Equal("0 -100 -95", (string)set.Element("object").Attribute("StartPoint"));
     }
@@ -109,5 +110,13 @@ public class DrawToolsTests
         int dialogs;
         XElement[] objects = Apply("00000100000000", 2, out dialogs, "#35450#35448DimCOG.ini", "NameOfTopView=front_view");
         Assert.Equal("3000 -100 0", (string)objects.Single(o => (string)o.Attribute("type") == "Symbol").Attribute("InsertionPoint"));
+    }
+
+    [Fact]
+    public void CastSideSymbolIsPlaced()
+    {
+        int dialogs;
+        XElement[] objects = Apply("00000000100000", 2, out dialogs, "#35450#35448#43769", "NameOfTopView=front_view;SymbolOfCastside=xsteel@5", "AssemblyDrawing", "CastUnitDrawing");
+        Assert.Equal("xsteel", (string)objects.Single(o => (string)o.Attribute("type") == "Symbol").Attribute("SymbolInfo.SymbolFile"));
     }
 }
