@@ -119,4 +119,13 @@ public class DrawToolsTests
         XElement[] objects = Apply("00000000100000", 2, out dialogs, "#35450#35448#43769", "NameOfTopView=front_view;SymbolOfCastside=xsteel@5", "AssemblyDrawing", "CastUnitDrawing");
         Assert.Equal("xsteel", (string)objects.Single(o => (string)o.Attribute("type") == "Symbol").Attribute("SymbolInfo.SymbolFile"));
     }
+
+    [Fact]
+    public void SelectToolsRunsTheToolsConfiguredForTheDrawing()
+    {
+        // The pre-scan stores the placeholder-joined model path in the name; the tool run adds it again.
+        int dialogs;
+        XElement[] objects = Apply("00000000000001", 0, out dialogs, "#35450#35448#35450#35448#36631", "NameOfDrawing36642=A1;Configuration36642=plan.griddim");
+        Assert.Contains(objects, o => (string)o.Attribute("type") == "StraightDimensionSet");
+    }
 }
