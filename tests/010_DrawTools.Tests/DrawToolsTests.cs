@@ -128,4 +128,13 @@ public class DrawToolsTests
         XElement[] objects = Apply("00000000000001", 0, out dialogs, "#35450#35448#35450#35448#36631", "NameOfDrawing36642=A1;Configuration36642=plan.griddim");
         Assert.Contains(objects, o => (string)o.Attribute("type") == "StraightDimensionSet");
     }
+
+    [Fact]
+    public void ContextMenuWritesTheDefaultSettingsOfAToolFile()
+    {
+        NewModel();
+        using (MainForm form = new MainForm())
+            Call(form, "SelectDefSetting_cs_Menu", new ToolStripMenuItem { Name = "plan.#36802" }, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+        Assert.Contains("key=\"#36596\"", File.ReadAllText(Path.Combine(folder, "plan.#36802")));
+    }
 }
