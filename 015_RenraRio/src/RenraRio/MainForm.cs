@@ -2928,6 +2928,7 @@ namespace RenraRio
             this.btnApply.TabIndex = 0;
             this.btnApply.Text = ResourceBootstrap.LookupString(28220);
             this.btnApply.UseVisualStyleBackColor = true;
+            this.btnApply.Click += new System.EventHandler(this.btnApply2_Click);
             this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
             // 
             // saveFileDialog
