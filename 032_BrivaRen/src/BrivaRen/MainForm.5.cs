@@ -52,6 +52,39 @@ namespace BrivaRen
             public List<Part> Parts;
         }
 
+        /// <summary>
+        /// Put between the form's title and the word "Cancel" in the progress dialog's title.
+        /// </summary>
+        internal const string NAMESPACE_CORE_STR = " - ";
+
+        /// <summary>
+        /// Predicates for the List.FindIndex calls of the weld numbering: a weld entry by its id or
+        /// by its weld, a part group by its group value.
+        /// </summary>
+        private class WeldIdFilter
+        {
+            public int WeldId;
+            public bool Matches(WeldEntry entry) { return entry.WeldId == this.WeldId; }
+        }
+
+        private class ExistingWeldFilter
+        {
+            public BaseWeld Weld;
+            public bool Matches(WeldEntry entry) { return entry.WeldId == this.Weld.Identifier.ID; }
+        }
+
+        private class TargetWeldFilter
+        {
+            public BaseWeld Weld;
+            public bool Matches(WeldEntry entry) { return entry.WeldId == this.Weld.Identifier.ID; }
+        }
+
+        private class PartIdFilter
+        {
+            public int PartId;
+            public bool Matches(PartGroup group) { return group.PartId == this.PartId; }
+        }
+
         public delegate void DelegateShowExceptionDialog(string exceptionMessage, ExceptionDialogBox.ExceptionDialogBoxButtons buttons);
 
         public delegate void DelegateShowMessageBox(string text);

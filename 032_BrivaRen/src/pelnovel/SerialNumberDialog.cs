@@ -249,7 +249,8 @@ internal class AppStrings
         Class=3,
         Material=4,
         Profile = 5,
-        Phase = 6
+        Phase = 6,
+        None = NoAction
     }
     public enum UdaType
     {
@@ -273,7 +274,7 @@ internal class AppStrings
     public enum PrefixAction
     {
         NoAction = 0,
-        CleanUpAndAddPhase,
+        ReplaceWithPhase,
         AddPhase,
         AddText,
         MakeEqualToText,
@@ -297,7 +298,8 @@ internal class AppStrings
         NoAction = 0,
         Uda,
         Prefix,
-        ReferenceText
+        ReferenceText,
+        None = NoAction
     };
     public enum RebarsAction
     {
@@ -306,28 +308,33 @@ internal class AppStrings
     };
     public enum ListOrder
     {
-        Ignore = 0,
-        Add,
-        Replace
+        SelectedParts = 0,
+        AllParts,
+        SelectedReinforcements,
+        SelectedObjects = SelectedParts,
+        AllObjects = AllParts
     };
     public enum ConfirmChoice
     {
-        Confirm = 0,
-        Skip
+        No = 0,
+        Yes,
+        MainPart = No,
+        SecondaryPart = Yes
     };
     public enum RangeMode
     {
-        Single = 0,
-        Multiple
+        All = 0,
+        Range,
+        Renumber = Range
     };
     public enum ProgressStage
     {
-        Idle = 0,
-        Started,
-        Running,
-        Paused,
-        Completed,
-        Failed
+        PartPosition = 0,
+        PartPrefix,
+        PartStartNumber,
+        AssemblyPosition,
+        AssemblyPrefix,
+        AssemblyStartNumber
     };
 
     public const string LogoFileName = "cs_rentalin_logo.bmp";

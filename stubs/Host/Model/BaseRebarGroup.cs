@@ -4,6 +4,8 @@ namespace Tekla.Structures.Model
 {
     public abstract class BaseRebarGroup : Reinforcement
     {
+        public string Size = string.Empty;
+
         public enum RebarGroupSpacingTypeEnum
         {
             SPACING_TYPE_UNDEFINED,

@@ -23,6 +23,7 @@ namespace Tekla.Structures.Model
         public NumberingSeries AssemblyNumber = new NumberingSeries();
         public CastUnitTypeEnum CastUnitType = CastUnitTypeEnum.PRECAST;
         public DeformingData DeformingData = new DeformingData();
+        public int PourPhase;
 
         /// <summary>The label SetLabel gave the part (kept with the object, not written to the file).</summary>
         internal string Label;

@@ -17,7 +17,7 @@ namespace Tekla.Structures.Model
     {
         public Polygon Polygon = new Polygon();
 
-        public string Size = string.Empty;
+        // Size stands in BaseRebarGroup, where callers read it from any bar group.
 
         public Point StartPoint = new Point();
 
