@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using BrivaRen;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class JobTests
+{
+    private const string Beams =
+        "<profile name=\"HEA200\" height=\"190\" width=\"200\"/><material name=\"S235\"/>" +
+        "<object type=\"Beam\" id=\"1\" Name=\"B\" Profile=\"HEA200\" Material=\"S235\" Class=\"3\" StartPoint=\"0 0 0\" EndPoint=\"0 1000 0\" PartNumber.Prefix=\"p\"/>" +
+        "<object type=\"Beam\" id=\"2\" Name=\"B\" Profile=\"HEA200\" Material=\"S235\" Class=\"3\" StartPoint=\"2000 0 0\" EndPoint=\"2000 1000 0\" PartNumber.Prefix=\"p\"/>";
+
+    private static string NewModel(string body)
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "brivaren_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "model.xml"), "<model name=\"T\">" + body + "</model>");
+        Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
+        return folder;
+    }
+
+    // The form as Program.Main shows it after its licence check.
+    private static MainForm Open()
+    {
+        System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        var form = new MainForm();
+        form.Show();
+        Application.DoEvents();
+        return form;
+    }
+
+    private static T Field<T>(MainForm form, string name)
+    {
+        return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+    }
+
+    private static void Run(MainForm form)
+    {
+        typeof(MainForm).GetMethod("OnRunClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(form, new object[] { form, EventArgs.Empty });
+    }
+
+    [Fact]
+    public void RunSetsPrefixAndWritesItIntoTheUda()
+    {
+        string folder = NewModel(Beams);
+        using (var form = Open())
+        {
+            Field<ComboBox>(form, "partNumberCombo").SelectedIndex = 1;   // all parts
+            Field<ComboBox>(form, "firstCombo").SelectedIndex = 4;        // part prefix: make equal to text
+            Field<TextBox>(form, "firstCustomText").Text = "Q";
+            Field<ComboBox>(form, "startTypeCombo").SelectedIndex = 0;    // write the part prefix ...
+            Field<TextBox>(form, "suffixTextBox").Text = "PFX";           // ... into the UDA PFX
+            Run(form);
+        }
+        var beams = XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("object").ToList();
+        Assert.All(beams, b => Assert.Equal("Q", (string)b.Attribute("PartNumber.Prefix")));
+        Assert.All(beams, b => Assert.Equal("Q", (string)b.Elements("uda").Single(u => (string)u.Attribute("name") == "PFX").Attribute("value")));
+    }
+}
