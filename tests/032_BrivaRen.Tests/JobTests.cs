@@ -63,4 +63,37 @@ public class JobTests
         Assert.All(beams, b => Assert.Equal("Q", (string)b.Attribute("PartNumber.Prefix")));
         Assert.All(beams, b => Assert.Equal("Q", (string)b.Elements("uda").Single(u => (string)u.Attribute("name") == "PFX").Attribute("value")));
     }
+
+    [Fact]
+    public void RunNumbersTheWeldsOfTheParts()
+    {
+        string folder = NewModel(Beams +
+            "<object type=\"Weld\" id=\"5\" MainObject=\"1\" SecondaryObject=\"2\"/>" +
+            "<object type=\"Weld\" id=\"6\" MainObject=\"1\" SecondaryObject=\"2\"/>");
+        using (var form = Open())
+        {
+            Field<ComboBox>(form, "partNumberCombo").SelectedIndex = 1;   // all parts
+            Field<ComboBox>(form, "partComboA").SelectedIndex = 1;        // number welds
+            Run(form);
+        }
+        var welds = XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("object").Where(o => (string)o.Attribute("type") == "Weld");
+        Assert.Equal(new[] { "1", "2" }, welds.Select(w => (string)w.Attribute("ReferenceText")).OrderBy(t => t));
+    }
+
+    [Fact]
+    public void RunWithNothingSelectedSaysSoAndChangesNothing()
+    {
+        string folder = NewModel(Beams);
+        string before = File.ReadAllText(Path.Combine(folder, "model.xml"));
+        using (var closer = new ModalCloser())
+        using (var form = Open())
+        {
+            Field<ComboBox>(form, "partStepCombo").SelectedIndex = 1;     // numbering on the selected parts
+            Run(form);
+            var worker = Field<System.ComponentModel.BackgroundWorker>(form, "backgroundWorkerUDANumbering");
+            for (DateTime end = DateTime.Now.AddSeconds(10); worker.IsBusy && DateTime.Now < end; ) Application.DoEvents();
+            Assert.Equal(2, closer.Closed);                                // the progress box and the "nothing selected" message
+        }
+        Assert.Equal(before, File.ReadAllText(Path.Combine(folder, "model.xml")));
+    }
 }
