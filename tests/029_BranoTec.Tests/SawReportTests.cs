@@ -21,6 +21,10 @@ public class SawReportTests
         File.WriteAllText(Path.Combine(folder, "model.xml"), "<model name=\"saw.db1\"><profile name=\"HEA200\" height=\"190\" width=\"200\"/>" +
             "<material name=\"S235\"/>" + objects + "</model>");
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
+        // Selection filters under the placeholder names (filter extension #33579, no-filter entry #34531).
+        Directory.CreateDirectory(Path.Combine(folder, "attributes"));
+        foreach (string filter in new[] { "#34531", "beams" })
+            File.WriteAllText(Path.Combine(folder, "attributes", filter + ".#33579"), "");
         return folder;
     }
 
@@ -51,12 +55,6 @@ public class SawReportTests
         // that no combo holds), so the lists are built as it builds them, without that step.
         Call(form, "LoadItemList");
         Call(form, "RebuildSortKeys");
-        foreach (string combo in new[] { "firstFilterCombo", "faceAreaCombo" })
-        {
-            var box = (ComboBox)Field(form, combo);
-            box.Items.Add("#34531");
-            box.SelectedIndex = 0;
-        }
         return form;
     }
 
@@ -82,6 +80,8 @@ public class SawReportTests
             ((TextBox)Field(form, "outputFileBox")).Text = output;
             ((ComboBox)Field(form, "unitComboBox")).SelectedIndex = 0;
             ((TextBox)Field(form, "distanceTextBox")).Text = "500";
+            Assert.Equal(new[] { "#34531", "beams" }, ((ComboBox)Field(form, "firstFilterCombo")).Items.Cast<string>());
+            Assert.Equal("#34531", ((ComboBox)Field(form, "faceAreaCombo")).Text);
             Generate(form);
             Assert.Equal("#34879", ((Label)Field(form, "statusLabel")).Text.Substring(((Label)Field(form, "statusLabel")).Text.Length - 6));
         }

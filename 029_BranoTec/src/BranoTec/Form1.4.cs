@@ -10,79 +10,79 @@ namespace BranoTec
 {
     public partial class Form1 : Tekla.Structures.Dialog.ApplicationFormBase
     {
-        private void userControl1_UserControl_Load(object sender, System.EventArgs e)
+        private void OnAttributesLoaded(object sender, System.EventArgs e)
         {            
             // Every value is read first and then written back below. This refreshes the stored
             // settings before LoadItemList runs.
-            string AttributeValue = GetAttributeValue<string>(rr);
-            string AttributeValue2 = GetAttributeValue<string>(rq);
-            string AttributeValue3 = GetAttributeValue<string>(rp);
-            string AttributeValue4 = GetAttributeValue<string>(ro);
-            string AttributeValue5 = GetAttributeValue<string>(rn);
-            string AttributeValue6 = GetAttributeValue<string>(tu);
-            string AttributeValue7 = GetAttributeValue<string>(rs);
-            string AttributeValue8 = GetAttributeValue<string>(tv);
-            string AttributeValue9 = GetAttributeValue<string>(rm);
-            string AttributeValue10 = GetAttributeValue<string>(tt);
-            string AttributeValue11 = GetAttributeValue<string>(rl);
-            string AttributeValue12 = GetAttributeValue<string>(tr);
-            string AttributeValue13 = GetAttributeValue<string>(rk);
-            string AttributeValue14 = GetAttributeValue<string>(uq);
-            string AttributeValue15 = GetAttributeValue<string>(rj);
-            string AttributeValue16 = GetAttributeValue<string>(ri);
-            string AttributeValue17 = GetAttributeValue<string>(rh);
-            string AttributeValue18 = GetAttributeValue<string>(rg);
-            string AttributeValue19 = GetAttributeValue<string>(tx);
-            string AttributeValue20 = GetAttributeValue<string>(tz);
-            string AttributeValue21 = GetAttributeValue<string>(ty);
-            string AttributeValue22 = GetAttributeValue<string>(tw);
-            string AttributeValue23 = GetAttributeValue<string>(ua);
-            string AttributeValue24 = GetAttributeValue<string>(ts);
-            string AttributeValue25 = GetAttributeValue<string>(ur);
-            string AttributeValue26 = GetAttributeValue<string>(us);
+            string AttributeValue = GetAttributeValue<string>(bottomBackBox);
+            string AttributeValue2 = GetAttributeValue<string>(bottomMiddleBox);
+            string AttributeValue3 = GetAttributeValue<string>(bottomFaceBox);
+            string AttributeValue4 = GetAttributeValue<string>(sideBackBox);
+            string AttributeValue5 = GetAttributeValue<string>(sideMiddleBox);
+            string AttributeValue6 = GetAttributeValue<string>(footerSecondBox);
+            string AttributeValue7 = GetAttributeValue<string>(endFaceBox);
+            string AttributeValue8 = GetAttributeValue<string>(marginBox);
+            string AttributeValue9 = GetAttributeValue<string>(sideFaceBox);
+            string AttributeValue10 = GetAttributeValue<string>(footerBox);
+            string AttributeValue11 = GetAttributeValue<string>(topBottomBox);
+            string AttributeValue12 = GetAttributeValue<string>(headerBox);
+            string AttributeValue13 = GetAttributeValue<string>(topMiddleBox);
+            string AttributeValue14 = GetAttributeValue<string>(footnoteBox);
+            string AttributeValue15 = GetAttributeValue<string>(topFaceBox);
+            string AttributeValue16 = GetAttributeValue<string>(frontBackBox);
+            string AttributeValue17 = GetAttributeValue<string>(frontMiddleBox);
+            string AttributeValue18 = GetAttributeValue<string>(frontFaceBox);
+            string AttributeValue19 = GetAttributeValue<string>(pageNumberBox);
+            string AttributeValue20 = GetAttributeValue<string>(titleBox);
+            string AttributeValue21 = GetAttributeValue<string>(pageNumberSecondBox);
+            string AttributeValue22 = GetAttributeValue<string>(marginSecondBox);
+            string AttributeValue23 = GetAttributeValue<string>(titleSecondBox);
+            string AttributeValue24 = GetAttributeValue<string>(headerSecondBox);
+            string AttributeValue25 = GetAttributeValue<string>(noteBox);
+            string AttributeValue26 = GetAttributeValue<string>(remarkBox);
 
-            SetAttributeValue(rr, AttributeValue);
-            SetAttributeValue(rq, AttributeValue2);
-            SetAttributeValue(rp, AttributeValue3);
-            SetAttributeValue(ro, AttributeValue4);
-            SetAttributeValue(rn, AttributeValue5);
-            SetAttributeValue(tu, AttributeValue6);
-            SetAttributeValue(rs, AttributeValue7);
-            SetAttributeValue(tv, AttributeValue8);
-            SetAttributeValue(rm, AttributeValue9);
-            SetAttributeValue(tt, AttributeValue10);
-            SetAttributeValue(rl, AttributeValue11);
-            SetAttributeValue(tr, AttributeValue12);
-            SetAttributeValue(rk, AttributeValue13);
-            SetAttributeValue(uq, AttributeValue14);
-            SetAttributeValue(rj, AttributeValue15);
-            SetAttributeValue(ri, AttributeValue16);
-            SetAttributeValue(rh, AttributeValue17);
-            SetAttributeValue(rg, AttributeValue18);
-            SetAttributeValue(tx, AttributeValue19);
-            SetAttributeValue(tz, AttributeValue20);
-            SetAttributeValue(ty, AttributeValue21);
-            SetAttributeValue(tw, AttributeValue22);
-            SetAttributeValue(ua, AttributeValue23);
-            SetAttributeValue(ts, AttributeValue24);
-            SetAttributeValue(ur, AttributeValue25);
-            SetAttributeValue(us, AttributeValue26);
+            SetAttributeValue(bottomBackBox, AttributeValue);
+            SetAttributeValue(bottomMiddleBox, AttributeValue2);
+            SetAttributeValue(bottomFaceBox, AttributeValue3);
+            SetAttributeValue(sideBackBox, AttributeValue4);
+            SetAttributeValue(sideMiddleBox, AttributeValue5);
+            SetAttributeValue(footerSecondBox, AttributeValue6);
+            SetAttributeValue(endFaceBox, AttributeValue7);
+            SetAttributeValue(marginBox, AttributeValue8);
+            SetAttributeValue(sideFaceBox, AttributeValue9);
+            SetAttributeValue(footerBox, AttributeValue10);
+            SetAttributeValue(topBottomBox, AttributeValue11);
+            SetAttributeValue(headerBox, AttributeValue12);
+            SetAttributeValue(topMiddleBox, AttributeValue13);
+            SetAttributeValue(footnoteBox, AttributeValue14);
+            SetAttributeValue(topFaceBox, AttributeValue15);
+            SetAttributeValue(frontBackBox, AttributeValue16);
+            SetAttributeValue(frontMiddleBox, AttributeValue17);
+            SetAttributeValue(frontFaceBox, AttributeValue18);
+            SetAttributeValue(pageNumberBox, AttributeValue19);
+            SetAttributeValue(titleBox, AttributeValue20);
+            SetAttributeValue(pageNumberSecondBox, AttributeValue21);
+            SetAttributeValue(marginSecondBox, AttributeValue22);
+            SetAttributeValue(titleSecondBox, AttributeValue23);
+            SetAttributeValue(headerSecondBox, AttributeValue24);
+            SetAttributeValue(noteBox, AttributeValue25);
+            SetAttributeValue(remarkBox, AttributeValue26);
 
             LoadItemList();
 
-            if (!ug.Checked)
+            if (!faceAreaCheck.Checked)
             {
                 // Called directly with null sender and args, so the handler must not rely on them.
                 ToggleFaceAreas(null, null);
             }
         }
 
-        private void userControl1_spread(object sender, System.EventArgs e)
+        private void OnAttributesSaved(object sender, System.EventArgs e)
         {
             int i = 0;
-            foreach (ListItem item in oe)
+            foreach (ListItem item in gradeEntries)
             {
-                // Renumbers each item's rightPosition to its index in oe. Only items whose
+                // Renumbers each item's rightPosition to its index in gradeEntries. Only items whose
                 // position changed get their text reset.
                 if (item.rightPosition != i)
                 {
@@ -109,15 +109,15 @@ namespace BranoTec
 
             // The model's attributes folder comes first. Each advanced option may hold several
             // folders separated by ';', and each becomes its own entry.
-            S.Add(nw.GetInfo().ModelPath + "\\attributes");
+            S.Add(model.GetInfo().ModelPath + "\\attributes");
             S.AddRange(BaseOutputPath.Split(new char[] { ';' }));
             S.AddRange(OutputPath2.Split(new char[] { ';' }));
             S.AddRange(OutputPath3.Split(new char[] { ';' }));
 
-            uu.Items.Clear();
-            uu.Items.AddRange(User_super_extension_spot_files_get(S).ToArray());
-            ut.Items.Clear();
-            ut.Items.AddRange(User_super_extension_spot_files_get(S).ToArray());
+            firstFilterCombo.Items.Clear();
+            firstFilterCombo.Items.AddRange(User_super_extension_spot_files_get(S).ToArray());
+            faceAreaCombo.Items.Clear();
+            faceAreaCombo.Items.AddRange(User_super_extension_spot_files_get(S).ToArray());
 
             // Runs after both lists are filled, so the default entry can be selected in each.
             User_super_extension_combodefaults();
@@ -166,7 +166,7 @@ namespace BranoTec
 
                     foreach (string aa in SS)
                     {
-                        List<string> SSS = new List<string>(aa.Split(new char[] { '\\' }));
+                        List<string> SSS = new List<string>(aa.Split(new char[] { '\\', '/' }));
                         // A path ending in a backslash gives an empty last part and is ignored.
                         if (SSS.Count > 0 && SSS[SSS.Count - 1] != "")
                         {
@@ -195,11 +195,11 @@ namespace BranoTec
             {
                 // Names found here may repeat those found in the loop. The sort and dedup below
                 // collapse them.
-                SS.AddRange(Directory.GetFiles(nt.TeklaModel.GetInfo().ModelPath + "\\attributes"));
+                SS.AddRange(Directory.GetFiles(exporter.TeklaModel.GetInfo().ModelPath + "\\attributes"));
 
                 foreach (string dd in SS)
                 {
-                    List<string> SSS = new List<string>(dd.Split(new char[] { '\\' }));
+                    List<string> SSS = new List<string>(dd.Split(new char[] { '\\', '/' }));
 
                     if (SSS.Count > 0 && SSS[SSS.Count - 1] != "")
                     {
@@ -246,58 +246,58 @@ namespace BranoTec
         {
             try
             {
-                uu.SelectedItem = StringTable.aey(34531);
-                ut.SelectedItem = StringTable.aey(34531);
+                firstFilterCombo.SelectedItem = StringTable.aey(34531);
+                faceAreaCombo.SelectedItem = StringTable.aey(34531);
             }
             catch
             {
             }
         }
 
-        private void User_super_extension_button_append_CheckedChanged(object sender, System.EventArgs e)
+        private void ToggleFirstFilter(object sender, System.EventArgs e)
         {
-            // uu is editable only while uh is checked.
-            uu.Enabled = uh.Checked;
+            // firstFilterCombo is editable only while autoNumberCheck is checked.
+            firstFilterCombo.Enabled = autoNumberCheck.Checked;
         }
 
-        private void User_super_name_and_attr_name_check_comboboxes(object sender, System.EventArgs e)
+        private void OnFirstFilterChanged(object sender, System.EventArgs e)
         {
-            // uw is disabled only when both ut and uu show this same entry. Any other combination
+            // levelCombo is disabled only when both faceAreaCombo and firstFilterCombo show this same entry. Any other combination
             // enables it.
-            if (ut.Text == StringTable.aey(34531) && uu.Text == StringTable.aey(34531))
+            if (faceAreaCombo.Text == StringTable.aey(34531) && firstFilterCombo.Text == StringTable.aey(34531))
             {
-                uw.Enabled = false;
+                levelCombo.Enabled = false;
             }
             else
             {
-                uw.Enabled = true;
+                levelCombo.Enabled = true;
             }
         }
 
-        private void User_launched_special_type_changed(object sender, System.EventArgs e)
+        private void OnFaceAreaChanged(object sender, System.EventArgs e)
         {
             // Same rule as the other combo handler. Keep the two in step.
-            if (ut.Text == StringTable.aey(34531) && uu.Text == StringTable.aey(34531))
+            if (faceAreaCombo.Text == StringTable.aey(34531) && firstFilterCombo.Text == StringTable.aey(34531))
             {
-                uw.Enabled = false;
+                levelCombo.Enabled = false;
             }
             else
             {
-                uw.Enabled = true;
+                levelCombo.Enabled = true;
             }
         }
 
-        private void User_extension_selection_changed(object sender, System.EventArgs e)
+        private void OnLevelChanged(object sender, System.EventArgs e)
         {
-            oi = uw.SelectedIndex;
+            unitIndex = levelCombo.SelectedIndex;
         }
 
         protected override void Dispose(bool disposing)
         {
-            // oj is released only on an explicit Dispose, and only if it was created.
-            if (disposing && oj != null)
+            // components is released only on an explicit Dispose, and only if it was created.
+            if (disposing && components != null)
             {
-                oj.Dispose();
+                components.Dispose();
             }
 
             base.Dispose(disposing);

@@ -238,6 +238,7 @@ namespace BranoTec
             }
 
             this.InitializeComponent();
+            this.userControl1_extension_UserControl_Load();
             this.InitializeForm();
             new pelnovel.UIPosition(this);
             this.versionLabel.Text = pelnovel.Constants.GetTSVersion();
@@ -258,8 +259,8 @@ namespace BranoTec
                 this.levelCombo.Enabled = false;
             }
 
-            // Read once, here. useFirstUnit in RunExport is based on this value, so a selection
-            // changed later is not seen by the export.
+            // Read here and again on each change of the level combo; useFirstUnit in RunExport is
+            // based on this value.
             this.unitIndex = this.levelCombo.SelectedIndex;
             // The current work plane is kept so RunExport can restore it after the report has
             // changed it.
