@@ -8,6 +8,14 @@ using Xunit;
 
 public class JobTests
 {
+    private sealed class FormContext : System.Threading.SynchronizationContext
+    {
+        private readonly Control form;
+        public FormContext(Control form) { this.form = form; }
+        public override void Post(System.Threading.SendOrPostCallback d, object state) { form.BeginInvoke(d, state); }
+        public override void Send(System.Threading.SendOrPostCallback d, object state) { form.Invoke(d, state); }
+    }
+
     private const string Beams =
         "<profile name=\"HEA200\" height=\"190\" width=\"200\"/><material name=\"S235\"/>" +
         "<object type=\"Beam\" id=\"1\" Name=\"B\" Profile=\"HEA200\" Material=\"S235\" Class=\"3\" StartPoint=\"4000 0 0\" EndPoint=\"4000 1000 0\" selected=\"true\"/>" +
@@ -31,6 +39,9 @@ public class JobTests
         var dialog = new MainDialog();
         dialog.Show();
         Application.DoEvents();
+        // The workers report back on this form's thread, as under Application.Run (Mono's own
+        // context posts to the thread of the first form made, another test's).
+        System.Threading.SynchronizationContext.SetSynchronizationContext(new FormContext(dialog));
         return dialog;
     }
 
