@@ -18,6 +18,10 @@ public class SawReportTests
     {
         string folder = Path.Combine(Path.GetTempPath(), "saw-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
+        Directory.CreateDirectory(Path.Combine(folder, "attributes"));
+        // Selection filters under the placeholder names (filter extension #33579, no-filter entry #34531).
+        foreach (string filter in new[] { "#34531", "beams" })
+            File.WriteAllText(Path.Combine(folder, "attributes", filter + ".#33579"), "");
         File.WriteAllText(Path.Combine(folder, "model.xml"), "<model name=\"saw.db1\"><profile name=\"HEA200\" height=\"190\" width=\"200\"/>" +
             "<material name=\"S235\"/>" + objects + "</model>");
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
@@ -69,29 +73,52 @@ public class SawReportTests
         }
     }
 
+    private const string SelectedBeam = "<object type=\"Beam\" id=\"5\" Name=\"BEAM\" Profile=\"HEA200\" Material=\"S235\" StartPoint=\"0 0 0\" " +
+        "EndPoint=\"4000 0 0\" selected=\"true\"><report name=\"PART_POS\" value=\"B1\"/><report name=\"ASSEMBLY_POS\" value=\"A1\"/></object>";
+
+    /// <summary>The defaults are set through hidden bind names, so the user picks the selection
+    /// mode and the hole and cut modes; the part type is read by a hidden report property name.</summary>
     [Fact]
-    public void SelectedBeamIsReportedInTheWorkbook()
+    public void SelectedBeamIsRefusedByItsHiddenPartType()
     {
-        string folder = NewModel("<object type=\"Beam\" id=\"5\" Name=\"BEAM\" Profile=\"HEA200\" Material=\"S235\" StartPoint=\"0 0 0\" " +
-            "EndPoint=\"4000 0 0\" selected=\"true\"><report name=\"PART_POS\" value=\"B1\"/><report name=\"ASSEMBLY_POS\" value=\"A1\"/></object>");
+        string folder = NewModel(SelectedBeam);
         string output = Path.Combine(folder, "saw.xlsx");
+        using (var closer = new ModalCloser())
+        using (Form1 form = OpenForm())
+        {
+            Assert.Equal(new[] { "#34531", "beams" }, ((ComboBox)Field(form, "firstFilterCombo")).Items.Cast<string>());
+            Assert.Equal("#34531", ((ComboBox)Field(form, "faceAreaCombo")).Text);
+            ((TextBox)Field(form, "outputFileBox")).Text = output;
+            foreach (string combo in new[] { "unitComboBox", "partFilterCombo", "gradeCombo", "materialCombo" })
+                ((ComboBox)Field(form, combo)).SelectedIndex = 0;
+            ((TextBox)Field(form, "distanceTextBox")).Text = "500";
+            Generate(form);
+            closer.WaitFor(1);
+            Assert.Equal(1, closer.Closed);
+            Assert.Equal("Aborted ...#34879", ((Label)Field(form, "statusLabel")).Text);
+        }
+        Assert.False(File.Exists(output));
+    }
+
+    /// <summary>Harmless mistake: no selection mode chosen. Nothing is collected and the workbook
+    /// holds the header only (the model name cut at its '.').</summary>
+    [Fact]
+    public void NoSelectionModeWritesTheHeaderOnly()
+    {
+        string output = Path.Combine(NewModel(SelectedBeam), "saw.xlsx");
         using (Form1 form = OpenForm())
         {
             ((TextBox)Field(form, "outputFileBox")).Text = output;
             ((ComboBox)Field(form, "unitComboBox")).SelectedIndex = 0;
             ((TextBox)Field(form, "distanceTextBox")).Text = "500";
-            Assert.Equal(new[] { "#34531", "beams" }, ((ComboBox)Field(form, "firstFilterCombo")).Items.Cast<string>());
-            Assert.Equal("#34531", ((ComboBox)Field(form, "faceAreaCombo")).Text);
             Generate(form);
-            Assert.Equal("#34879", ((Label)Field(form, "statusLabel")).Text.Substring(((Label)Field(form, "statusLabel")).Text.Length - 6));
+            Assert.Equal("Results found ...#34879", ((Label)Field(form, "statusLabel")).Text);
         }
         using (var book = new XLWorkbook(output))
         {
             var cells = book.Worksheet(1).CellsUsed().Select(c => c.GetString()).ToList();
-            // The header the job writes (model name cut at its '.'); the part rows hang on report
-            // properties read through hidden names and are not checked here.
             Assert.Contains("saw", cells);
-            Assert.Contains("ModelName", cells);
+            Assert.DoesNotContain("B1", cells);
         }
     }
 }
