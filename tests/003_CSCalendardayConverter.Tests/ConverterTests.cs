@@ -35,7 +35,7 @@ public class ConverterTests
     }
 
     /// <summary>Opens the dialog, names the attributes on its options page and loads all parts as the Load button's worker does.</summary>
-    private static MainDialog Load()
+    private static MainDialog Load(int objects = 0)
     {
         MainDialog dialog = new MainDialog();
         IntPtr handle = dialog.Handle;
@@ -51,7 +51,7 @@ public class ConverterTests
         Get<ComboBox>(dialog, "dayNrTypeBox").SelectedIndex = 1;
         Get<TextBox>(dialog, "calendarDayNameBox").Text = "CALDAY";
         Get<ComboBox>(dialog, "fromCalendarComboBox").SelectedIndex = 3;
-        Get<ComboBox>(dialog, "primaryOptionBox").SelectedIndex = 0;
+        Get<ComboBox>(dialog, "primaryOptionBox").SelectedIndex = objects;
         BackgroundWorker worker = Get<BackgroundWorker>(dialog, "loadWorker");
         bool done = false;
         worker.RunWorkerCompleted += (s, e) => done = true;
@@ -153,5 +153,50 @@ public class ConverterTests
             Call(dialog, "OnGridCellClick", grid, new DataGridViewCellEventArgs(0, 1));
         }
         Assert.Equal(new[] { "6" }, XDocument.Load(Path.Combine(folder, "model.xml")).Root.Elements("object").Where(o => (string)o.Attribute("selected") == "true").Select(o => (string)o.Attribute("id")));
+    }
+
+    [Fact]
+    public void WindowAndColumnSizesAreSavedToSettingsAndReadBack()
+    {
+        NewModel();
+        using (MainDialog dialog = Load())
+        {
+            dialog.Size = new System.Drawing.Size(600, 400);
+            Get<DataGridViewTextBoxColumn>(dialog, "sourceDateColumn").Width = 77;
+            Get<DataGridViewTextBoxColumn>(dialog, "sourceMonthColumn").Width = 66;
+            Call(dialog, "HandleFormClosing", dialog, new FormClosingEventArgs(CloseReason.UserClosing, false));
+        }
+        Assert.Contains("code=\"WindowWidth\" value=\"600\"", File.ReadAllText(Path.Combine(Application.LocalUserAppDataPath, "settings_v2.xml")));
+        using (MainDialog dialog = Load())
+        {
+            Assert.Equal(new[] { 600, 400, 77, 66 }, new[] { dialog.Width, dialog.Height, Get<DataGridViewTextBoxColumn>(dialog, "sourceDateColumn").Width, Get<DataGridViewTextBoxColumn>(dialog, "sourceMonthColumn").Width });
+        }
+    }
+
+    [Fact]
+    public void NothingSelectedLoadsAnEmptyListAndConvertsNothing()
+    {
+        NewModel();
+        using (MainDialog dialog = Load(1))
+        {
+            Convert(dialog);
+            Assert.Equal(0, Get<DataGridView>(dialog, "dayGrid").RowCount);
+            Assert.Equal(0m, Get<NumericUpDown>(dialog, "maxDayNrSpin").Maximum);
+        }
+    }
+
+    [Fact]
+    public void StartIsRefusedByTheLicenceCheck()
+    {
+        NewModel();
+        MethodInfo main = typeof(MainDialog).Assembly.GetType("Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+        using (var closer = new ModalCloser())
+        {
+            main.Invoke(null, null);
+            // The refusal's dialog opens on the check's own thread.
+            closer.WaitFor(1);
+            Assert.True(closer.Closed >= 1);
+        }
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is MainDialog);
     }
 }
