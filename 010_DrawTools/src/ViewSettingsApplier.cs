@@ -95,8 +95,9 @@ internal sealed class ViewSettingsApplier : DrawingDefinerBase{
                                     {
                                         // The side file is only read when the attribute file
                                         // reference is confirmed, since both steps below are
-                                        // guarded by this result.
-                                        bool fileReferenceExists = DrawTools.Core.FileHandler.GetInstance().CheckFileExistence(model, attribFile, "FILE_REFERENCE::" + Environment.NewLine + "    AttributeFileExists: NOK" + Environment.NewLine + "    ATTRIBUTE_FILE: ", true, Environment.NewLine);
+                                        // guarded by this result. The file checked is the view
+                                        // attributes file "<name>.vi" that LoadAttributes reads.
+                                        bool fileReferenceExists = DrawTools.Core.FileHandler.GetInstance().CheckFileExistence(model, attribFile, "vi", true, "FILE_REFERENCE::" + Environment.NewLine + "    AttributeFileExists: NOK" + Environment.NewLine + "    ATTRIBUTE_FILE: " + Environment.NewLine);
                                         if ( fileReferenceExists )
                                         {
                                             Tekla.Structures.Drawing.View.ViewAttributes viewAttributes = new View.ViewAttributes();

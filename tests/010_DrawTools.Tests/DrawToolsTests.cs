@@ -12,6 +12,7 @@ using Xunit;
 public class DrawToolsTests
 {
     private static string folder;
+    private static string[] files = new string[0];
 
     private static void NewModel()
     {
@@ -38,6 +39,12 @@ public class DrawToolsTests
         if (settingsFile != null)
             File.WriteAllText(Path.Combine(folder, settingsFile), "<configuration><appSettings>" + string.Concat(settings.Split(';').Select(
                 kv => "<add key=\"" + kv.Split('=')[0] + "\" value=\"" + kv.Split('=')[1] + "\"/>")) + "</appSettings></configuration>");
+        for (int i = 0; i < files.Length; i += 2)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(folder, files[i])));
+            File.WriteAllText(Path.Combine(folder, files[i]), files[i + 1]);
+        }
+        files = new string[0];
         using (ModalCloser closer = new ModalCloser())
         using (MainForm form = new MainForm())
         {
@@ -136,5 +143,14 @@ public class DrawToolsTests
         using (MainForm form = new MainForm())
             Call(form, "SelectDefSetting_cs_Menu", new ToolStripMenuItem { Name = "plan.#36802" }, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
         Assert.Contains("key=\"#36596\"", File.ReadAllText(Path.Combine(folder, "plan.#36802")));
+    }
+
+    [Fact]
+    public void ViewSettingsAreLoadedFromTheViewAttributesFile()
+    {
+        int dialogs;
+        files = new[] { "attributes/big.vi", "Scale=5", "attributes/big.dr1", "FixViewPlacingSetting::value, 1" };
+        Apply("00000000001000", 2, out dialogs, "#35450#35448PRJ_DEFS", "ReferenceNameOfView36642=front_view;ReferenceFileView36642=big;KeepScaleValue36642=True");
+        Assert.Equal("5", (string)XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("view").First().Attribute("Attributes.Scale"));
     }
 }
