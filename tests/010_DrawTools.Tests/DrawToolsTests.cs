@@ -153,4 +153,16 @@ public class DrawToolsTests
         Apply("00000000001000", 2, out dialogs, "#35450#35448PRJ_DEFS", "ReferenceNameOfView36642=front_view;ReferenceFileView36642=big;KeepScaleValue36642=True");
         Assert.Equal("5", (string)XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("view").First().Attribute("Attributes.Scale"));
     }
+
+    [Fact]
+    public void EmbeddedPartsGetCastSideSymbols()
+    {
+        // Sub-assembly 8 of the drawing's assembly: an embedded part EMB at the top of the main part.
+        int dialogs;
+        XElement[] objects = Apply("00001000000000", 2, out dialogs, "#35450#35448#36641", "#36596=front_view;#3646836642=EMB;#3645136642=xsteel@3;#3636836642=xsteel@4",
+            "<object type=\"Assembly\" id=\"3\" MainPart=\"1\">", "<object type=\"Beam\" id=\"9\" Name=\"EMB\" Profile=\"HEA200\" StartPoint=\"3000 0 0\" EndPoint=\"3000 0 95\"/>" +
+            "<object type=\"Assembly\" id=\"8\" MainPart=\"9\"/><object type=\"Assembly\" id=\"3\" MainPart=\"1\"><subassembly id=\"8\"/>");
+        XElement symbol = objects.Single(o => (string)o.Attribute("type") == "Symbol");
+        Assert.Equal("3000 0 0 | 3", (string)symbol.Attribute("InsertionPoint") + " | " + (string)symbol.Attribute("SymbolInfo.SymbolIndex"));
+    }
 }
