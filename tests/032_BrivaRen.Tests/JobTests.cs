@@ -96,4 +96,28 @@ public class JobTests
         }
         Assert.Equal(before, File.ReadAllText(Path.Combine(folder, "model.xml")));
     }
+
+    [Fact]
+    public void SettingsAreSavedByName()
+    {
+        string folder = NewModel(Beams);
+        Directory.CreateDirectory(Path.Combine(folder, "attributes"));
+        using (var closer = new ModalCloser())
+        using (var form = Open())
+        {
+            var control = Field<TeklaControls.TeklaSaveLoadControl>(form, "saveLoadControl");
+            var uda = Field<TextBox>(form, "suffixTextBox");
+            uda.Text = "PFX";
+            ((TextBox)control.GetType().GetField("saveAsTextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control)).Text = "mine";
+            Invoke(control, "SaveAttributes");
+            Assert.Equal(0, closer.Closed);
+            Assert.Contains("suffixTextBox~PFX", File.ReadAllLines(Path.Combine(folder, "attributes", "mine.CS_Write_Numbering_Results_Into_UDA_(RENTEREN).xml")));
+        }
+    }
+
+    private static void Invoke(Control control, string handler)
+    {
+        control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(EventArgs) }, null)
+            .Invoke(control, new object[] { control, EventArgs.Empty });
+    }
 }

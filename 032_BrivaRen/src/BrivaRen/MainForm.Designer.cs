@@ -251,6 +251,12 @@ namespace BrivaRen
             this.Controls.Add(this.mainTabs);
             this.Controls.Add(this.runButton);
             this.Controls.Add(this.closeButton);
+            // Each control is named after its field: the save/load control stores values by name.
+            foreach (System.Reflection.FieldInfo field in typeof(MainForm).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+            {
+                Control control = field.GetValue(this) as Control;
+                if (control != null) control.Name = field.Name;
+            }
             this.Name = "MainForm";
             this.Text = "Write numbering results into UDA";
         }
