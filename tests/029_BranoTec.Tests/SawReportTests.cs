@@ -121,4 +121,49 @@ public class SawReportTests
             Assert.DoesNotContain("B1", cells);
         }
     }
+
+    [Fact]
+    public void ScanningPlanesFileIsRead()
+    {
+        string file = Path.Combine(NewModel(""), "planes.txt");
+        File.WriteAllText(file, "// profile, front, top\nIPE200\t10 50 90  5 100 195");
+        using (Form1 form = OpenForm())
+        {
+            ((TextBox)Field(form, "inputFileBox")).Text = file;
+            ReportBuilder.ScanPlanes = new System.Collections.Generic.List<ScanningPlanes>();
+            Call(form, "LoadScanningPlanesFile", file);
+        }
+        ScanningPlanes planes = Assert.Single(ReportBuilder.ScanPlanes);
+        Assert.Equal(new object[] { "IPE200", 10, 50, 90, 5, 100, 195 }, new object[] { planes.profileType, planes.Front.front,
+            planes.Front.middle, planes.Front.back, planes.Top.top, planes.Top.middle, planes.Top.bottom });
+    }
+
+    /// <summary>A column added with the button between the lists is kept by Save as and comes back on Load.</summary>
+    [Fact]
+    public void AddedColumnIsSavedAndLoaded()
+    {
+        NewModel("");
+        string added;
+        using (Form1 form = OpenForm())
+        {
+            form.Show();
+            var available = (ListBox)Field(form, "availableListBox");
+            available.SelectedIndex = 0;
+            added = available.SelectedItem.ToString();
+            ((Button)Field(form, "moveDownButton")).PerformClick();
+            var bar = ((Control)Field(form, "saveLoad")).Controls[0].Controls;
+            bar[4].Text = "cols";
+            ((Button)bar[3]).PerformClick();
+        }
+        using (Form1 form = OpenForm())
+        {
+            form.Show();
+            var chosen = (ListBox)Field(form, "profileListBox");
+            Assert.Equal(2, chosen.Items.Count);
+            var bar = ((Control)Field(form, "saveLoad")).Controls[0].Controls;
+            bar[0].Text = "cols";
+            ((Button)bar[1]).PerformClick();
+            Assert.Equal(new[] { "3", added }, new[] { chosen.Items.Count.ToString(), chosen.Items[2].ToString() });
+        }
+    }
 }
