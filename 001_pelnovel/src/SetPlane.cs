@@ -10,15 +10,15 @@ namespace pelnovel
     /// Switches the model's work plane and carries registered points and model objects along:
     /// the point objects are transformed in place into the new plane's coordinates, the model
     /// objects are read again from the model. Begin is given in the current plane's coordinates
-    /// (Begin after Begin goes on from the plane set last); End returns to the plane that was
-    /// current before the first Begin.
+    /// (Begin after Begin goes on from the plane set last); each End undoes one Begin, returning to
+    /// the plane that was current before it (the parts pair them: 018, 055, 056).
     /// </summary>
     public class SetPlane
     {
         private readonly TSM.Model model;
         private readonly List<object> points = new List<object>();
         private readonly List<TSM.ModelObject> modelObjects = new List<TSM.ModelObject>();
-        private TSM.TransformationPlane original;
+        private readonly Stack<TSM.TransformationPlane> previous = new Stack<TSM.TransformationPlane>();
 
         public SetPlane(TSM.Model model)
         {
@@ -29,13 +29,13 @@ namespace pelnovel
         {
             TSM.WorkPlaneHandler handler = model.GetWorkPlaneHandler();
             TSM.TransformationPlane current = handler.GetCurrentTransformationPlane();
-            if (original == null)
-            {
-                original = current;
-            }
+            previous.Push(current);
             Matrix toGlobal = current.TransformationMatrixToGlobal;
             Point origin = toGlobal.Transform(coordinateSystem.Origin);
-            Point axisX = toGlobal.Transform(coordinateSystem.Origin + coordinateSystem.AxisX) - origin;
+            // A beam's X axis is as long as the beam: its direction alone turns the plane.
+            Vector directionX = new Vector(coordinateSystem.AxisX);
+            directionX.Normalize();
+            Point axisX = toGlobal.Transform(coordinateSystem.Origin + directionX) - origin;
             Point axisY = toGlobal.Transform(coordinateSystem.Origin + coordinateSystem.AxisY) - origin;
             SwitchTo(current, new TSM.TransformationPlane(new CoordinateSystem(origin, new Vector(axisX), new Vector(axisY))));
         }
@@ -45,17 +45,15 @@ namespace pelnovel
             Begin(new CoordinateSystem(origin, axisX, axisY));
         }
 
-        /// <summary>Returns to the plane current before the first Begin; without a Begin it does nothing.</summary>
+        /// <summary>Returns to the plane current before the last Begin not yet ended; without one it does nothing.</summary>
         public void End()
         {
-            if (original == null)
+            if (previous.Count == 0)
             {
                 return;
             }
             TSM.TransformationPlane current = model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
-            TSM.TransformationPlane back = original;
-            original = null;
-            SwitchTo(current, back);
+            SwitchTo(current, previous.Pop());
         }
 
         public void AddPoints(params Point[] newPoints)

@@ -391,6 +391,21 @@ namespace TelnoVan
                 if (!security.ObtainPermission())
                     return false;
 
+                return RouteTubes(input);
+            }
+            catch (Exception)
+            {
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The job behind the licence check: routes the picked tube run through the slabs.
+        /// </summary>
+        internal bool RouteTubes(List<InputDefinition> input)
+        {
+            try
+            {
                 List<int> pipeClasses = new List<int>();
                 // Class and name lists for the tube parts. They select which parts of the assembly
                 // count as tubes in FilterBeamsByClassAndName.

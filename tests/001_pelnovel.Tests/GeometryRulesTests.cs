@@ -69,6 +69,9 @@ public class GeometryRulesTests
         // A second Begin is given in the plane set by the first one.
         plane.Begin(new Point(0, 0, 20), new Vector(1, 0, 0), new Vector(0, 1, 0));
         Assert.True(Geo.CompareTwoPoints3D(point, new Point(500, 0, 0)));
+        // Each End undoes one Begin.
+        plane.End();
+        Assert.True(Geo.CompareTwoPoints3D(point, new Point(500, 0, 20)));
         plane.End();
         Assert.True(Geo.CompareTwoPoints3D(point, new Point(1000, 500, 20)));
         Assert.True(Geo.CompareTwoPoints3D(model.GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToGlobal.Transform(new Point(1, 2, 3)), new Point(1, 2, 3)));

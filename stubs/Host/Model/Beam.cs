@@ -37,11 +37,14 @@ namespace Tekla.Structures.Model
             return BeamBox(StartPoint, EndPoint, StartPointOffset, EndPointOffset);
         }
 
-        /// <summary>Origin at the start point, X along the beam, Y up (global Z made square to X; global X for a vertical beam); as stored, for a beam in the model.</summary>
+        /// <summary>Origin at the start point, X along the beam as long as the beam (the parts read the length from it: 010, 056),
+        /// Y up (global Z made square to X; global X for a vertical beam); as stored, for a beam in the model.</summary>
         public override CoordinateSystem GetCoordinateSystem()
         {
             Beam beam = InCurrentPlane() as Beam ?? this;
-            return AxisSystem(beam.StartPoint, beam.EndPoint);
+            CoordinateSystem axes = AxisSystem(beam.StartPoint, beam.EndPoint);
+            if (Distance.PointToPoint(beam.StartPoint, beam.EndPoint) > 0.0) axes.AxisX = new Vector(beam.EndPoint - beam.StartPoint);
+            return axes;
         }
 
         internal static CoordinateSystem AxisSystem(Point start, Point end)

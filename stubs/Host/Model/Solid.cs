@@ -47,10 +47,11 @@ namespace Tekla.Structures.Model
             return LineIntersections(lineSegment.Point1, lineSegment.Point2, true);
         }
 
-        /// <summary>The points where the line through the two points crosses the solid's faces, in order along it.</summary>
+        /// <summary>The points where the segment between the two points crosses the solid's faces, in order from the first
+        /// (the callers reach past the solid when they want the whole crossing: 044, 045, 052, 056).</summary>
         public ArrayList Intersect(Point point1, Point point2)
         {
-            return LineIntersections(point1, point2, false);
+            return LineIntersections(point1, point2, true);
         }
 
         /// <summary>The outlines (ArrayLists of points) where the plane through the three points cuts the solid.</summary>
