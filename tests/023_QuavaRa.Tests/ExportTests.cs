@@ -140,4 +140,52 @@ public class ExportTests
             }
         }
     }
+
+    [Fact]
+    public void OkPressedAgainWhileTheExportRunsAbortsIt()
+    {
+        string folder = NewModel();
+        using (var closer = new ModalCloser())
+        using (Form1 form = Open(Path.Combine(folder, "out.xml")))
+        {
+            Call(form, "btnOk_Click", form, EventArgs.Empty);
+            Assert.Equal("Form1_Abort_button", Field<Button>(form, "btnOk").Text);
+            Call(form, "btnOk_Click", form, EventArgs.Empty);
+            Assert.False(Field<bool>(form, "inProgress"));
+            Assert.Equal("Form1_OK_button", Field<Button>(form, "btnOk").Text);
+            Assert.True(Field<System.Threading.Thread>(form, "thread").Join(10000));
+            Assert.False(File.Exists(Path.Combine(folder, "out.xml")));
+        }
+    }
+
+    [Fact]
+    public void BrowseStopsAtTheHiddenFileFilter()
+    {
+        NewModel();
+        using (Form1 form = Open("a.xml"))
+        {
+            // The filter is a hidden string, so its placeholder is no "name|pattern" pair and the dialog refuses it.
+            var error = Assert.Throws<TargetInvocationException>(() => Call(form, "Save_As", form, EventArgs.Empty));
+            Assert.IsType<ArgumentException>(error.InnerException);
+            Assert.Equal("a.xml", Field<TextBox>(form, "textBoxFilePath").Text);
+        }
+    }
+
+    [Fact]
+    public void SaveLoadBarSavesAndLoadsTheSettings()
+    {
+        string folder = NewModel();
+        using (Form1 form = Open("first.xml"))
+        {
+            Control bar = Field<Control>(form, "saveLoad1");
+            Func<string, Control> part = name => bar.Controls[0].Controls[name];
+            part("saveAsBox").Text = "mine";
+            ((Button)part("saveAsButton")).PerformClick();
+            Assert.True(File.Exists(Path.Combine(folder, "attributes", "Form1.mine")));
+            Field<TextBox>(form, "textBoxFilePath").Text = "second.xml";
+            part("setList").Text = "mine";
+            ((Button)part("loadButton")).PerformClick();
+            Assert.Equal("first.xml", Field<TextBox>(form, "textBoxFilePath").Text);
+        }
+    }
 }
