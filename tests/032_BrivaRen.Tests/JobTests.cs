@@ -112,6 +112,10 @@ public class JobTests
             Invoke(control, "SaveAttributes");
             Assert.Equal(0, closer.Closed);
             Assert.Contains("suffixTextBox~PFX", File.ReadAllLines(Path.Combine(folder, "attributes", "mine.CS_Write_Numbering_Results_Into_UDA_(RENTEREN).xml")));
+            uda.Text = "";
+            Invoke(control, "LoadAttributes");
+            Assert.Equal(0, closer.Closed);
+            Assert.Equal("PFX", uda.Text);
         }
     }
 

@@ -126,9 +126,9 @@ namespace TeklaControls
 
                         foreach (FileInfo fileInfo in fileInfoTable)
                         {
-                            // The exact Extension check drops matches that the wildcard pattern
-                            // lets through, such as longer extensions.
-                            if (fileInfo != null && fileInfo.Exists && fileInfo.Extension == fileExtension)
+                            // The exact end check drops matches that the wildcard pattern lets
+                            // through, such as longer extensions; extensions may hold dots.
+                            if (fileInfo != null && fileInfo.Exists && fileInfo.Name.EndsWith(fileExtension))
                             {
                                 // "beam.xsp" gives "beam".
                                 string fileName = fileInfo.Name.Substring(0, fileInfo.Name.Length - fileExtension.Length);
