@@ -132,10 +132,10 @@ namespace Tekla.Structures.Model
             return GetSolid(Solid.SolidCreationTypeEnum.NORMAL);
         }
 
-        /// <summary>The part's plain solid (see Solid), in the current work plane (as stored, for a part in the model).</summary>
+        /// <summary>The part's plain solid (see Solid; as stored, for a part in the model).</summary>
         public Solid GetSolid(Solid.SolidCreationTypeEnum type)
         {
-            return Solid.Transformed((GlobalCopy() ?? InGlobal()).GlobalFaces(), ModelStore.ToLocal);
+            return new Solid((GlobalCopy() ?? InGlobal()).GlobalFaces());
         }
 
         /// <summary>This object's values, read in global coordinates.</summary>

@@ -2,7 +2,8 @@
 // sized from its profile (height, width), a prism for a contour plate (contour and thickness), a
 // box per segment of a polybeam; a beam's box has the hollow cores that its profile's catalog entry
 // gives. Faces, loops and vertices, and intersections with lines and planes, are computed on it for
-// real, in the current work plane.
+// real, in the work plane current at each call; MinimumPoint and MaximumPoint stay as they were
+// in the work plane current when the solid was taken.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,11 +20,28 @@ namespace Tekla.Structures.Model
 
         private const double Tolerance = 1e-6;
 
-        private readonly List<Face> faces;
+        private readonly List<Face> globalFaces;
 
-        internal Solid(List<Face> faces)
+        private TransformationPlane facesPlane;
+        private List<Face> localFaces;
+
+        /// <summary>The faces in the current work plane (worked out again when the plane has changed).</summary>
+        private List<Face> faces
         {
-            this.faces = faces;
+            get
+            {
+                if (localFaces == null || !ReferenceEquals(facesPlane, ModelStore.CurrentPlane))
+                {
+                    facesPlane = ModelStore.CurrentPlane;
+                    localFaces = Moved(globalFaces, ModelStore.ToLocal);
+                }
+                return localFaces;
+            }
+        }
+
+        internal Solid(List<Face> globalFaces)
+        {
+            this.globalFaces = globalFaces;
             List<Point> vertices = faces.SelectMany(f => f.Vertices).ToList();
             minimumPoint = vertices.Count == 0 ? new Point() : new Point(vertices.Min(p => p.X), vertices.Min(p => p.Y), vertices.Min(p => p.Z));
             maximumPoint = vertices.Count == 0 ? new Point() : new Point(vertices.Max(p => p.X), vertices.Max(p => p.Y), vertices.Max(p => p.Z));
@@ -202,15 +220,15 @@ namespace Tekla.Structures.Model
         }
 
         /// <summary>The faces moved by the matrix (into the current work plane).</summary>
-        internal static Solid Transformed(List<Face> globalFaces, Matrix matrix)
+        private static List<Face> Moved(List<Face> globalFaces, Matrix matrix)
         {
             Point origin = matrix.Transform(new Point());
-            return new Solid(globalFaces.Select(f =>
+            return globalFaces.Select(f =>
             {
                 var face = new Face(new Vector(matrix.Transform(f.Normal) - origin), f.Vertices.Select(matrix.Transform).ToList(), f.OriginPartId);
                 foreach (List<Point> hole in f.Holes) face.AddHole(hole.Select(matrix.Transform).ToList());
                 return face;
-            }).ToList());
+            }).ToList();
         }
 
         /// <summary>
