@@ -277,7 +277,7 @@ internal class PartItem : ModelNodeBase
         worker.ReportProgress(1);
     }
 
-    public void PartEditableGuidFillDictionary(ref Dictionary<string, ModelNodeBase> dictionary)
+    public void IndexByKey(ref Dictionary<string, ModelNodeBase> dictionary)
     {
         // Throws if two parts share an Id, including two with an empty Id.
         dictionary.Add(Id, this);
@@ -438,12 +438,4 @@ internal class PartItem : ModelNodeBase
     }
 
     #endregion
-
-    /// <summary>
-    /// Add throws on a duplicate Id, as AssemblyNode.IndexByKey does.
-    /// </summary>
-    public void IndexByKey(ref Dictionary<string, ModelNodeBase> objects)
-    {
-        objects.Add(Id, this);
-    }
 }

@@ -31,6 +31,8 @@ public class RelaticsTests
         using (var service = new LoopbackService())
         {
             service.Replies["connect"] = "S1";
+            service.Replies["session"] = "active";
+            service.Replies["address"] = "http://127.0.0.1/page";
             service.Replies["query"] = "<r><a><b><c><d><e><section><table name='BEAM' title='Beam'/>"
                 + "<template kind='ModelQuery' source='src' name='served'/></section></e></d></c></b></a></r>";
             var form = Open(service.Address);
@@ -39,6 +41,8 @@ public class RelaticsTests
             Assert.Equal("served", ExportConstants.Templates[ExportConstants.TemplateKind.ModelQuery].Name);
             Assert.Contains(service.Requests, r => r.StartsWith("connect") && r.Contains("user=user"));
             Assert.Contains(service.Requests, r => r.StartsWith("query") && r.Contains("name=SettingsQuery"));
+            Assert.Matches("^http://127.0.0.1/page\\?.*=P1&.*=C1&.*=N1$", form.Relatics.BuildRequestUrl("P1", "C1", "N1"));
+            Assert.True(form.Relatics.RefreshConnection());
             form.Close();
         }
     }
@@ -72,6 +76,36 @@ public class RelaticsTests
             Assert.IsType<FormatException>(form.LastError);
             Assert.Equal(3, form.Log.NumberOfExportedParts); // the beam, its assembly, plus one
             Assert.True(File.Exists(Path.Combine(folder, "CS_Relatics_Export_Import_ML045_log.txt")));
+            form.Close();
+        }
+    }
+
+    // Unconnected there is no service model: the import changes nothing and is logged so.
+    [Fact]
+    public void ImportWithoutTheServiceModelChangesNothing()
+    {
+        var form = Open("http://127.0.0.1:1/");
+        form.OnScan(null, EventArgs.Empty);
+        form.OnImport(null, EventArgs.Empty);
+        string log = File.ReadAllText(Path.Combine(folder, "CS_Relatics_Export_Import_ML045_log.txt"));
+        Assert.Null(form.LastError);
+        Assert.Contains("Import started", log);
+        Assert.Contains("Exported parts: 0", log);
+        form.Close();
+    }
+
+    // Sending drawings the scan has not listed is refused with a message and not logged.
+    [Fact]
+    public void SendingUnlistedDrawingsIsRefused()
+    {
+        using (var closer = new ModalCloser())
+        {
+            var form = Open("http://127.0.0.1:1/");
+            form.OnScan(null, EventArgs.Empty);
+            form.OnExportDrawings(null, EventArgs.Empty);
+            Assert.Equal(1, closer.Closed);
+            Assert.Null(form.LastError);
+            Assert.False(File.Exists(Path.Combine(folder, "CS_Relatics_Export_Import_ML045_log.txt")));
             form.Close();
         }
     }
