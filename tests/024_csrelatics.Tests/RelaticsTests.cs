@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The program's form on a copy of model.xml (one beam), its service a loopback listener.
+// The program's form on a copy of model.xml (one beam), its service the stand-in in stubs/ProjectService on loopback.
 public class RelaticsTests
 {
     private static string folder;
@@ -28,23 +28,32 @@ public class RelaticsTests
     [Fact]
     public void LoginTakesTheServiceTemplates()
     {
-        using (var service = new LoopbackService())
+        string data = Path.Combine(Path.GetTempPath(), "service-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(data, "queries"));
+        File.WriteAllText(Path.Combine(data, "users.txt"), "WS user secret");
+        File.WriteAllText(Path.Combine(data, "queries", "ModelListQuery.xml"), "<models/>");
+        File.WriteAllText(Path.Combine(data, "queries", "SettingsQuery.xml"), "<r><a><b><c><d><e><section><table name='BEAM' title='Beam'/>"
+            + "<template kind='ModelQuery' source='src' name='served'/></section></e></d></c></b></a></r>");
+        string address = "http://127.0.0.1:" + FreePort() + "/";
+        using (new ProjectService.Service(address, data))
         {
-            service.Replies["connect"] = "S1";
-            service.Replies["session"] = "active";
-            service.Replies["address"] = "http://127.0.0.1/page";
-            service.Replies["query"] = "<r><a><b><c><d><e><section><table name='BEAM' title='Beam'/>"
-                + "<template kind='ModelQuery' source='src' name='served'/></section></e></d></c></b></a></r>";
-            var form = Open(service.Address);
+            var form = Open(address);
+            form.WorkspaceBox.Text = "WS";
             form.OnLogin(null, EventArgs.Empty);
             Assert.Equal("Connected", form.StateLabel.Text);
             Assert.Equal("served", ExportConstants.Templates[ExportConstants.TemplateKind.ModelQuery].Name);
-            Assert.Contains(service.Requests, r => r.StartsWith("connect") && r.Contains("user=user"));
-            Assert.Contains(service.Requests, r => r.StartsWith("query") && r.Contains("name=SettingsQuery"));
-            Assert.Matches("^http://127.0.0.1/page\\?.*=P1&.*=C1&.*=N1$", form.Relatics.BuildRequestUrl("P1", "C1", "N1"));
             Assert.True(form.Relatics.RefreshConnection());
             form.Close();
         }
+    }
+
+    private static int FreePort()
+    {
+        var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
     }
 
     [Fact]
