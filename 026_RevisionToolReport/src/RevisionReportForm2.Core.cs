@@ -264,8 +264,16 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
     private void StartSelectedCompare(object sender, EventArgs e)
     {
+        // As on the other tabs: two different revisions of this tab's lists, whose texts name the report.
+        if (partList.SelectedItem == null || sourceListBox.SelectedItem == null || partList.SelectedIndex == sourceListBox.SelectedIndex)
+        {
+            MessageBox.Show(this, Localization.GetText(ResourceLoader.GetSharedValue(10193)), ResourceLoader.GetSharedValue(5770), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            return;
+        }
         CompareContext compare = new CompareContext();
         compare.Context = new ExportContext { Owner = this, Dialog = this };
+        compare.FirstSpec = ListItemTexts[partList.SelectedIndex];
+        compare.SecondSpec = ListItemTexts[sourceListBox.SelectedIndex];
         new Thread(new ThreadStart(compare.Run)).Start();
     }
 

@@ -1,0 +1,127 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Tekla.Structures.Model;
+using Xunit;
+
+// The jobs behind the licence check, from the buttons of the window the start opens, on tests/model.xml.
+public class RevisionJobTests
+{
+    private static RevisionReportForm2 NewForm()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "revtool-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.Copy("model.xml", Path.Combine(folder, "model.xml"));
+        Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
+        RevisionReportForm2 form = new RevisionReportForm2();
+        // Opening lists the revisions; that too stops at the hidden connection string (no dialog for it here).
+        ThreadExceptionEventHandler load = (s, e) => Assert.Contains("Invalid ConnectionString format", e.Exception.Message);
+        Application.ThreadException += load;
+        form.Show();
+        Application.ThreadException -= load;
+        return form;
+    }
+
+    private static T Get<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    private static Action Click(object owner, string handler, object sender = null, EventArgs args = null)
+    {
+        return () => owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new[] { sender ?? owner, args ?? EventArgs.Empty });
+    }
+
+    // Runs the clicks and returns the texts of the message boxes they open, closing each.
+    private static List<string> Answers(params Action[] clicks)
+    {
+        List<string> texts = new List<string>();
+        using (var timer = new System.Windows.Forms.Timer { Interval = 20 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    texts.Add(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string);
+                    box.Close();
+                }
+            };
+            timer.Start();
+            foreach (Action click in clicks) click();
+        }
+        return texts;
+    }
+
+    private static void WaitWhile(Func<bool> busy)
+    {
+        for (int i = 0; i < 500 && busy(); i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+    }
+
+    [Fact]
+    public void CreateRevisionAndUserAttributeExportStopAtTheHiddenConnectionString()
+    {
+        using (RevisionReportForm2 form = NewForm())
+        {
+            List<string> texts = Answers(Click(form, "RunButton_Click"), Click(form, "ExportButton_Click"));
+            // System.Data.SQLite itself (its native library loaded) refuses the database's hidden connection string.
+            Assert.Equal(2, texts.Count(t => t.Contains("Invalid ConnectionString format")));
+            Assert.Empty(form.beams);
+        }
+    }
+
+    [Fact]
+    public void CompareTabsAskForTwoRevisionsWhenNoneIsListed()
+    {
+        using (RevisionReportForm2 form = NewForm())
+        {
+            List<string> texts = Answers(Click(form, "StartSelectedCompare"), Click(form, "RunSelectedExport"), Click(form, "StartComparison"), Click(form, "CompareSelectedItems"));
+            Assert.Equal(new[] { "#10193", "#10193", "Select_Revision_Diffrent", "Please select something in both lists." }, texts);
+        }
+    }
+
+    [Fact]
+    public void ResultGridRowSelectsItsObjectInTheModel()
+    {
+        using (RevisionReportForm2 form = NewForm())
+        {
+            // A weld report with only the id column on, one weld row.
+            form.reportForm.Show();
+            form.reportForm.FillWeldReport(new ArrayList(), new ArrayList { new ArrayList { "30" } }, new ArrayList(), form.Model, new List<string> { ResourceLoader.GetSharedValue(26733) }, null);
+            form.reportForm.ReportGrid.Rows[0].Selected = true;
+            Assert.Empty(Answers(Click(form.reportForm, "OnReportGridCellClick", null, new DataGridViewCellEventArgs(0, 0))));
+            ModelObjectEnumerator selected = new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
+            Assert.True(selected.MoveNext());
+            Assert.Equal(30, selected.Current.Identifier.ID);
+            Assert.False(selected.MoveNext());
+        }
+    }
+
+    [Fact]
+    public void UserAttributesMarkThePartsACompareFound()
+    {
+        using (RevisionReportForm2 form = NewForm())
+        {
+            // The id lists a part compare leaves: beam 12 changed its part mark.
+            RevisionReportForm2.ExportData2.ObjectIds08 = new List<int>();
+            RevisionReportForm2.ExportData2.ObjectIds02 = new List<int> { 12 };
+            RevisionReportForm2.ExportData2.ObjectIds05 = new List<int>();
+            RevisionReportForm2.ExportData2.ObjectIds11 = new List<int>();
+            Get<TextBox>(form, "NumberFilterBox").Text = "REV_STATE";
+            Click(form, "StepButton_Click", Get<Button>(form, "cancelButton"))();
+            WaitWhile(() => !Get<TabControl>(form, "MainTabs").Enabled);
+            string value = "";
+            Assert.True(form.Model.SelectModelObject(new Tekla.Structures.Identifier(12)).GetUserProperty("REV_STATE", ref value));
+            Assert.Equal(ResourceLoader.GetSharedValue(36397), value);
+            Assert.False(form.Model.SelectModelObject(new Tekla.Structures.Identifier(13)).GetUserProperty("REV_STATE", ref value));
+        }
+    }
+}
