@@ -62,6 +62,7 @@ public class DrawToolsTests
         int dialogs;
         XElement[] objects = Apply("10000000000000", 2, out dialogs);
         Assert.Contains(objects, o => (string)o.Attribute("type") == "StraightDimensionSet");
+        Assert.Contains("<Grid dimensions>", File.ReadAllText(Path.Combine(folder, "#40957")));
     }
 
     [Fact]
@@ -164,5 +165,32 @@ public class DrawToolsTests
             "<object type=\"Assembly\" id=\"8\" MainPart=\"9\"/><object type=\"Assembly\" id=\"3\" MainPart=\"1\"><subassembly id=\"8\"/>");
         XElement symbol = objects.Single(o => (string)o.Attribute("type") == "Symbol");
         Assert.Equal("3000 0 0 | 3", (string)symbol.Attribute("InsertionPoint") + " | " + (string)symbol.Attribute("SymbolInfo.SymbolIndex"));
+    }
+
+    [Fact]
+    public void CurvedDimensionsAreDrawnAlongTheArc()
+    {
+        // The main part is a polybeam on an arc of radius 5000 about (3000, -4000): two outer and two inner dimensions by default.
+        int dialogs;
+        XElement[] objects = Apply("00000000000100", 2, out dialogs, "#35450#35448Programdata", "NameOfFrontView=front_view",
+            "<object type=\"Beam\" id=\"1\" Profile=\"HEA200\" StartPoint=\"0 0 0\" EndPoint=\"6000 0 0\"/>", "<object type=\"PolyBeam\" id=\"1\" Profile=\"HEA200\">" +
+            "<point value=\"0 0 0\"/><point value=\"1454.92 755.28 0\"/><point value=\"3000 1000 0\"/><point value=\"4545.08 755.28 0\"/><point value=\"6000 0 0\"/></object>");
+        Assert.Equal("16 3000 1050.617989 0|26 3000 1050.617989 0|-16 3000 949.371442 0|-26 3000 949.371442 0", string.Join("|", objects.Where(o => (string)o.Attribute("type") ==
+            "CurvedDimensionRadial").Select(o => (string)o.Attribute("Distance") + " " + (string)o.Elements("point").ElementAt(1).Attribute("value"))));
+    }
+
+    [Fact]
+    public void DepositMarkIsPlacedAtTheContour()
+    {
+        // The view looks at the beam from the side (height up); the pile's old mark lies on the pile below it. The new mark
+        // runs from the main part's contour outward, two mark sizes (2 x 2.5 x 20) long.
+        int dialogs;
+        XElement[] objects = Apply("00000000000010", 2, out dialogs, "#35450#35448DepositMarks.ini", "NameOfView=front_view", "Origin=\"0 0 0\"",
+            "Origin=\"0 0 0\" DisplayCoordinateSystem.AxisY=\"0 0 1\"", "</view>", "<object type=\"Mark\" id=\"107\" InsertionPoint=\"1000 -1500 0\" " +
+            "Placing=\"LeaderLinePlacing\" Placing.StartPoint=\"1000 -1500 0\"/></view>");
+        XElement mark = objects.Last(o => (string)o.Attribute("type") == "Mark");
+        double[] start = ((string)mark.Attribute("Placing.StartPoint")).Split(' ').Select(double.Parse).ToArray();
+        double[] end = ((string)mark.Attribute("Placing.EndPoint")).Split(' ').Select(double.Parse).ToArray();
+        Assert.Equal("108 AlongLinePlacing 1000 0 100", (string)mark.Attribute("id") + " " + (string)mark.Attribute("Placing") + " " + start[0] + " " + (end[0] - start[0]) + " " + Math.Abs(end[1] - start[1]));
     }
 }

@@ -1,4 +1,11 @@
 // Part of the stand-in for the CAD host's API: a mark of one object in a view (see MarkBase).
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using Tekla.Structures.Geometry3d;
+using Tekla.Structures.Model;
+
 namespace Tekla.Structures.Drawing
 {
     public class Mark : MarkBase
@@ -42,7 +49,34 @@ namespace Tekla.Structures.Drawing
 
         public MarkAttributes Attributes { get; set; } = new MarkAttributes();
 
-        /// <summary>The placing given to the mark, or null; written with the mark but not read back (any placing type).</summary>
+        /// <summary>The placing given to the mark, or null; stored as its type's name ("Placing") and its points
+        /// ("Placing.StartPoint", "Placing.EndPoint"), and read back from them.</summary>
         public PlacingBase Placing { get; set; }
+
+        public override bool Insert()
+        {
+            return base.Insert() && StorePlacingType();
+        }
+
+        public override bool Modify()
+        {
+            return base.Modify() && StorePlacingType();
+        }
+
+        private bool StorePlacingType()
+        {
+            if (Placing != null) StoredElement.SetAttributeValue("Placing", Placing.GetType().Name);
+            return true;
+        }
+
+        internal override void ReadFrom(XElement element)
+        {
+            base.ReadFrom(element);
+            Type type = typeof(PlacingBase).Assembly.GetType(typeof(PlacingBase).Namespace + "." + (string)element.Attribute("Placing"));
+            Placing = type == null || !typeof(PlacingBase).IsAssignableFrom(type) ? null : (PlacingBase)Activator.CreateInstance(type, true);
+            if (Placing == null) return;
+            foreach (PropertyInfo property in type.GetProperties().Where(p => p.PropertyType == typeof(Point) && element.Attribute("Placing." + p.Name) != null))
+                property.SetValue(Placing, ModelStore.ParsePoint((string)element.Attribute("Placing." + property.Name)), null);
+        }
     }
 }

@@ -150,9 +150,7 @@ namespace DrawTools.Core
             // das Ranking ist ein Weg den vom DL ausgegebenen String in eine Reihenfolge der Maßlinien umzurechnen. Dabei müssen aber alle Zahlen belegt sein
             string[] ranking = rankingString.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 
-            // An empty or all-separator ranking returns an empty list, even when materials are
-            // registered.
-            if (ranking.Length > 0)
+            // An empty ranking (the curved dimension lines pass "") gives the materials in enum order.
             {
                 for (int i = 0; i < System.Math.Min(NumberBaseMaterials, ranking.Length); i++)
                 {
