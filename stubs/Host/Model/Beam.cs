@@ -47,6 +47,15 @@ namespace Tekla.Structures.Model
             return axes;
         }
 
+        /// <summary>AxisSystem of two points of the current work plane, its up taken in global coordinates (the axes don't turn with the work plane).</summary>
+        internal static CoordinateSystem AxisSystemInPlane(Point start, Point end)
+        {
+            Matrix toGlobal = ModelStore.ToGlobal, toLocal = ModelStore.ToLocal;
+            CoordinateSystem axes = AxisSystem(toGlobal.Transform(start), toGlobal.Transform(end));
+            Point origin = toLocal.Transform(axes.Origin);
+            return new CoordinateSystem(origin, new Vector(toLocal.Transform(axes.Origin + axes.AxisX) - origin), new Vector(toLocal.Transform(axes.Origin + axes.AxisY) - origin));
+        }
+
         internal static CoordinateSystem AxisSystem(Point start, Point end)
         {
             Vector x = new Vector(end - start);

@@ -55,12 +55,12 @@ namespace Tekla.Structures.Model
         public bool Nut1;
         public bool Nut2;
 
-        /// <summary>Origin at the first bolt, X toward the second (laid as a beam between them); the bolts run along Z.</summary>
+        /// <summary>Origin at the first bolt, X toward the second (laid as a beam between them, Y up from global Z whatever the work plane); the bolts run along Z.</summary>
         public override CoordinateSystem GetCoordinateSystem()
         {
             Point first = BoltPositions.Count > 0 ? (Point)BoltPositions[0] : new Point();
             Point second = BoltPositions.Count > 1 ? (Point)BoltPositions[1] : first;
-            return Beam.AxisSystem(first, second);
+            return Beam.AxisSystemInPlane(first, second);
         }
     }
 }
