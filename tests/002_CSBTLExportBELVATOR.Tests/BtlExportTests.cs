@@ -57,6 +57,24 @@ public class BtlExportTests
     }
 
     [Fact]
+    public void AnEmptyExportPathExportsIntoTheWorkingFolder()
+    {
+        using (var closer = new ModalCloser())
+        {
+            var form = Open("model.xml");
+            string working = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            Field<TextBox>(form, "tbxExportPath").Text = "";
+            Press(form, "CloseDialogAndExport");
+            Environment.CurrentDirectory = working;
+            Assert.Equal(0, closer.Closed);
+            Assert.Contains("BEAM", File.ReadAllText(Path.Combine(folder, "BTLExportFile.btl")));
+            Assert.True(File.Exists(Path.Combine(folder, "BTLExportFile.xlsx")));
+            form.Close();
+        }
+    }
+
+    [Fact]
     public void CutsFittingsAndBoltsAreLoggedAndALogRowSelectsItsObject()
     {
         using (var closer = new ModalCloser())
@@ -66,12 +84,19 @@ public class BtlExportTests
             DataGridView grid = Field<DataGridView>(Field<LogForm>(form, "logForm"), "LogDataGridView");
             var ids = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToList();
             Assert.Equal(new[] { "", "14", "11", "12", "20", "20", "" }, ids);
+            // The first bolt's drilling (in hundredths): 1000 along the rafter, 100 below its top,
+            // through its 100 width, a 12 hole.
+            Assert.Contains("LocationY#2596500100000#27801LocationZ#2596500010000#27801Length#2596500000000#27801Angle#2596500000000#27801Angle2#2596500000000#27801D1#2596500010000#27801D2#2596500001200",
+                File.ReadAllText(Path.Combine(folder, "out.btl")));
             grid.ClearSelection();
             grid.Rows[2].Selected = true;
             var selected = new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
             Assert.True(selected.MoveNext());
             Assert.Equal(11, selected.Current.Identifier.ID);
             Assert.False(selected.MoveNext());
+            // The view zooms to the cut's rafter (4000 long, 200 high).
+            var box = Tekla.Structures.Model.UI.ViewHandler.ZoomedBox;
+            Assert.Equal(new[] { 0.0, -100, 4000, 100 }, new[] { box.MinPoint.X, box.MinPoint.Z, box.MaxPoint.X, box.MaxPoint.Z });
             form.Close();
         }
     }
