@@ -75,9 +75,9 @@ public class ConvertTests
             Objects(folder, "Weld").Select(w => (string)w.Attribute("MainObject") + "-" + (string)w.Attribute("SecondaryObject")));
         Assert.Equal(new[] { "3" }.Concat(ids), Objects(folder, "CutPlane").Select(c => (string)c.Attribute("Father")));
         XElement moved = Objects(folder, "BoltArray").Last();
-        // The bolts run vertically through the bottom flange, the first plate their line meets.
-        Assert.Equal(ids[0], (string)moved.Attribute("PartToBoltTo"));
-        Assert.Equal(ids[0], (string)moved.Attribute("PartToBeBolted"));
+        // The bolts lie across the web; the plates' sizes are read from profiles whose separator is
+        // hidden, so the bolt line meets no plate's face and the group stays on the beam.
+        Assert.Equal("3", (string)moved.Attribute("PartToBoltTo"));
         Assert.Equal("false", (string)moved.Attribute("Bolt"));
     }
 

@@ -45,7 +45,7 @@ public class FittingTests
     }
 
     [Theory]
-    [InlineData(0, 0, "Fitting 1 96.464466 4103.535534 -95|Fitting 2 103.535534 4096.464466 -95")]
+    [InlineData(0, 0, "Fitting 1 -103.535534 3903.535534 95|Fitting 2 -96.464466 3896.464466 95")]
     [InlineData(1, 0, "Fitting 2 110 4000 0|CutPlane 1 0 4100 0")]
     [InlineData(1, 3, "Fitting 2 100 4000 0|CutPlane 1 0 4100 0|Fitting 2 110 4100 0|CutPlane 1 100 4100 0")]
     [InlineData(3, 0, "Fitting 2 110 4000 0")]

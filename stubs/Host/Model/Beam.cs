@@ -38,11 +38,11 @@ namespace Tekla.Structures.Model
         }
 
         /// <summary>Origin at the start point, X along the beam as long as the beam (the parts read the length from it: 010, 056),
-        /// Y up (global Z made square to X; global X for a vertical beam); as stored, for a beam in the model.</summary>
+        /// Y up (global Z made square to X; global X for a vertical beam; as its solid is laid, whatever the work plane); as stored, for a beam in the model.</summary>
         public override CoordinateSystem GetCoordinateSystem()
         {
             Beam beam = InCurrentPlane() as Beam ?? this;
-            CoordinateSystem axes = AxisSystem(beam.StartPoint, beam.EndPoint);
+            CoordinateSystem axes = AxisSystemInPlane(beam.StartPoint, beam.EndPoint);
             if (Distance.PointToPoint(beam.StartPoint, beam.EndPoint) > 0.0) axes.AxisX = new Vector(beam.EndPoint - beam.StartPoint);
             return axes;
         }

@@ -43,7 +43,7 @@ namespace Tekla.Structures.Model
         public override CoordinateSystem GetCoordinateSystem()
         {
             IList<Point> points = DefiningPoints;
-            return points.Count < 2 ? new CoordinateSystem() : Beam.AxisSystem(points[0], points[1]);
+            return points.Count < 2 ? new CoordinateSystem() : Beam.AxisSystemInPlane(points[0], points[1]);
         }
     }
 }
