@@ -183,7 +183,7 @@ public class DrawToolsTests
     public void DepositMarkIsPlacedAtTheContour()
     {
         // The view looks at the beam from the side (height up); the pile's old mark lies on the pile below it. The new mark
-        // runs from the main part's contour outward, two mark sizes (2 x 2.5 x 20) long.
+        // runs from the main part's contour (the beam's top at 95, plus the 100 offset) outward, two mark sizes (2 x 2.5 x 20) long.
         int dialogs;
         XElement[] objects = Apply("00000000000010", 2, out dialogs, "#35450#35448DepositMarks.ini", "NameOfView=front_view", "Origin=\"0 0 0\"",
             "Origin=\"0 0 0\" DisplayCoordinateSystem.AxisY=\"0 0 1\"", "</view>", "<object type=\"Mark\" id=\"107\" InsertionPoint=\"1000 -1500 0\" " +
@@ -191,6 +191,6 @@ public class DrawToolsTests
         XElement mark = objects.Last(o => (string)o.Attribute("type") == "Mark");
         double[] start = ((string)mark.Attribute("Placing.StartPoint")).Split(' ').Select(double.Parse).ToArray();
         double[] end = ((string)mark.Attribute("Placing.EndPoint")).Split(' ').Select(double.Parse).ToArray();
-        Assert.Equal("108 AlongLinePlacing 1000 0 100", (string)mark.Attribute("id") + " " + (string)mark.Attribute("Placing") + " " + start[0] + " " + (end[0] - start[0]) + " " + Math.Abs(end[1] - start[1]));
+        Assert.Equal("108 AlongLinePlacing 1000 195 1000 295", (string)mark.Attribute("id") + " " + (string)mark.Attribute("Placing") + " " + string.Join(" ", start.Take(2).Concat(end.Take(2))));
     }
 }
