@@ -42,9 +42,7 @@ namespace ProjectService
                 using (var reader = new StreamReader(context.Request.InputStream))
                     fields = HttpUtility.ParseQueryString(reader.ReadToEnd());
                 string operation = context.Request.Url.AbsolutePath.Trim('/');
-                byte[] body;
-                lock (sessions)
-                    body = Encoding.UTF8.GetBytes(operation == "connect" || sessions.Contains(fields["session"] ?? string.Empty) ? Answer(operation, fields) : string.Empty);
+                byte[] body = Encoding.UTF8.GetBytes(operation == "connect" || sessions.Contains(fields["session"] ?? string.Empty) ? Answer(operation, fields) : string.Empty);
                 context.Response.ContentLength64 = body.Length;
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
