@@ -111,26 +111,30 @@ public class JobTests
     [Fact]
     public void SnakeRunOrdersPartsAlongThePickedPolybeam()
     {
-        // The snake runs back along X, so the parts come in the opposite order.
-        NewModel(Beams + "<object type=\"PolyBeam\" id=\"10\" Name=\"S\" Profile=\"HEA200\" Material=\"S235\" Class=\"1\">" +
-            "<point value=\"5000 500 0\"/><point value=\"-1000 500 0\"/></object><pick type=\"object\" id=\"10\"/>");
+        // A U-shaped snake: out along y=2400 past parts 2 and 4, back along y=400 past 1 and 3.
+        string part = "<object type=\"Beam\" id=\"{0}\" Name=\"B\" Profile=\"HEA200\" Material=\"S235\" Class=\"3\" StartPoint=\"{1} {2} 0\" EndPoint=\"{1} {3} 0\" selected=\"true\"/>";
+        NewModel("<profile name=\"HEA200\" height=\"190\" width=\"200\"/><material name=\"S235\"/>" +
+            string.Format(part, 1, 4500, 0, 800) + string.Format(part, 2, 1500, 2000, 2800) +
+            string.Format(part, 3, 1500, 0, 800) + string.Format(part, 4, 4500, 2000, 2800) +
+            "<object type=\"PolyBeam\" id=\"10\" Name=\"S\" Profile=\"HEA200\" Material=\"S235\" Class=\"1\">" +
+            "<point value=\"0 2400 0\"/><point value=\"6000 2400 0\"/><point value=\"6000 400 0\"/><point value=\"0 400 0\"/></object><pick type=\"object\" id=\"10\"/>");
         using (var dialog = Open())
         {
             var grid = Field<DataGridView>(dialog, "partsGrid");
             Click(dialog, "OnRunClicked");
-            PumpUntil(() => grid.RowCount == 3);
-            Assert.Equal(new[] { "1", "3", "2" }, Column(dialog, 1));
+            PumpUntil(() => grid.RowCount == 4);
+            Assert.Equal(new[] { "2", "4", "1", "3" }, Column(dialog, 1));
             // Resequence moves the selected row one place on.
             grid.ClearSelection();
             grid.Rows[0].Selected = true;
             Click(dialog, "OnResequenceClicked");
-            Assert.Equal(new[] { "3", "1", "2" }, Column(dialog, 1));
+            Assert.Equal(new[] { "4", "2", "1", "3" }, Column(dialog, 1));
             // With no snake picked the run numbers nothing.
             grid.ClearSelection();
             Click(dialog, "OnRunClicked");
             PumpUntil(() => !Field<System.ComponentModel.BackgroundWorker>(dialog, "SnakeWorker").IsBusy);
             Application.DoEvents();
-            Assert.Equal(new[] { "3", "1", "2" }, Column(dialog, 1));
+            Assert.Equal(new[] { "4", "2", "1", "3" }, Column(dialog, 1));
         }
     }
 

@@ -153,8 +153,8 @@ namespace BelriRen
 
         /// <summary>
         /// All boxes and lines are built in the beam's own coordinate system, which SetPlane
-        /// switches to between Begin and End. The returned segments are therefore local to the
-        /// beam, not global coordinates.
+        /// switches to between Begin and End; End turns the segments' points back to the plane
+        /// current before Begin.
         /// </summary>
         private List<LineSegment> GetBeamSectionLines(Beam part)
         {
@@ -233,7 +233,7 @@ namespace BelriRen
 
             foreach (var item in temp)
             {
-                setA.AddPoints(new Tekla.Structures.Geometry3d.Point(item.Point1), new Tekla.Structures.Geometry3d.Point(item.Point2));
+                setA.AddPoints(item.Point1, item.Point2);
             }
             setA.End();
 
