@@ -109,6 +109,29 @@ public class PhaseTests
     }
 
     [Fact]
+    public void ListInTheFirmFolderIsImportedAndSavedOver()
+    {
+        string firm = Path.Combine(Path.GetTempPath(), "phase-firm-" + Guid.NewGuid().ToString("N")) + "/";
+        Directory.CreateDirectory(firm);
+        File.WriteAllText(firm + "firm.txt", "9;Nine;;;;\n");
+        string folder = NewModel(Phases + "<option name=\"XS_FIRM\" value=\"" + firm + "\"/>");
+        using (Form1 form = Open())
+        {
+            Field<ComboBox>(form, "cmbExportSettings").SelectedItem = "firm";
+            Click(form, "btnImport_Click");
+            Assert.Equal(new[] { "9;Nine;;;;" }, Rows(form));
+            Click(form, "btnGetPhases_Click");
+            Click(form, "btnImportSettings_Click");
+            Assert.Equal(new[] { "1;One;c1;a;b;c", "2;Two;;;;" }, File.ReadAllLines(firm + "firm.txt"));
+            Field<ListView>(form, "lvPhases").Items.RemoveAt(1);
+            Field<TextBox>(form, "txtExportSettings").Text = "firm";
+            Click(form, "btnExport_Click");
+            Assert.Equal(new[] { "1;One;c1;a;b;c" }, File.ReadAllLines(firm + "firm.txt"));
+            Assert.False(File.Exists(Path.Combine(folder, "ops.txt", "firm.txt")));
+        }
+    }
+
+    [Fact]
     public void ImportWithNoListOnAFreshModelLeavesTheGridEmpty()
     {
         string folder = NewModel(Phases);

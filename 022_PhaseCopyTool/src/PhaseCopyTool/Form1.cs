@@ -210,7 +210,7 @@ namespace PhaseCopyTool
         /// The option value may hold several folders separated by ";". Each folder is joined to the
         /// file name without adding a separator. For "C:/firm/" this gives "C:\firm\name.txt", so a
         /// folder must end with a slash or backslash to be matched. Forward slashes are turned into
-        /// backslashes before the path is compared with the Directory.GetFiles results.
+        /// the system's separator before the path is compared with the Directory.GetFiles results.
         /// </summary>
         private void CheckPathForSettingsOnClick(String path, ref bool toggle)
         {
@@ -223,7 +223,7 @@ namespace PhaseCopyTool
                 foreach (string single in dss_paths2)
                 {
                     string files_exists = single;
-                    files_exists = files_exists.Replace("/", "\\");
+                    files_exists = files_exists.Replace('/', Path.DirectorySeparatorChar);
                     if (Directory.Exists(files_exists))
                     {
                         string[] files_in_dir = Directory.GetFiles(files_exists);
@@ -259,7 +259,7 @@ namespace PhaseCopyTool
                 foreach (string single in dss_paths2)
                 {
                     string files_exists = single;
-                    files_exists = files_exists.Replace("/", "\\");
+                    files_exists = files_exists.Replace('/', Path.DirectorySeparatorChar);
                     if (Directory.Exists(files_exists))
                     {
                         string[] files_in_dir = Directory.GetFiles(files_exists);
@@ -482,7 +482,7 @@ namespace PhaseCopyTool
                     string directory_list = child_label;
                     if (Directory.Exists(directory_list))
                     {
-                        directory_list = directory_list.Replace("/", "\\");
+                        directory_list = directory_list.Replace('/', Path.DirectorySeparatorChar);
                         string[] toggle_strs2 = Directory.GetFiles(directory_list);
                         files = toggle_strs2.ToList();
                         directory_list = directory_list + cmbExportSettings.Text + ".txt";
