@@ -60,11 +60,11 @@ public class SlabBarsTests
         Assert.All(groups, g => Assert.Equal(4, g.Father.Identifier.ID));
         // 25 cover plus half the bar (14 actual), 200 apart over 2936: 16 bars along X.
         Assert.Equal(16, groups[0].GetNumberOfRebars());
-        Assert.Equal("25 32 -68 / 3975 32 -68", Line(groups[0], 0));
-        Assert.Equal("32 25 -54 / 32 2975 -54", Line(groups[1], 0));
+        Assert.Equal("25 32 932 / 3975 32 932", Line(groups[0], 0));
+        Assert.Equal("32 25 946 / 32 2975 946", Line(groups[1], 0));
         // The bottom layer's 250 spreads evenly: 13 bars; its left hook: 90 degrees, 100 long.
         Assert.Equal(13, groups[2].GetNumberOfRebars());
-        Assert.Equal("31 2969 69 / 3975 2969 69", Line(groups[2], 12));
+        Assert.Equal("31 2969 1069 / 3975 2969 1069", Line(groups[2], 12));
         Assert.Equal(RebarHookData.RebarHookShapeEnum.CUSTOM_HOOK, groups[2].StartHook.Shape);
         Assert.Equal(new[] { 90.0, 100.0, 40.0 }, new[] { groups[2].StartHook.Angle, groups[2].StartHook.Length, groups[2].StartHook.Radius });
         Assert.Equal(RebarHookData.RebarHookShapeEnum.NO_HOOK, groups[2].EndHook.Shape);
@@ -78,7 +78,7 @@ public class SlabBarsTests
         Assert.Empty(Stored<RebarGroup>());
         RebarMesh mesh = Stored<RebarMesh>().Single();
         Assert.Equal(new object[] { 4, "10", "10", "B500B", 3 }, new object[] { mesh.Father.Identifier.ID, mesh.LongitudinalSize, mesh.CrossSize, mesh.Grade, mesh.Class });
-        Assert.Equal(new[] { "0 0 69", "0 3000 69", "4000 3000 69", "4000 0 69" }, mesh.Polygon.Points.Cast<Point>().Select(p => p.X + " " + p.Y + " " + p.Z));
+        Assert.Equal(new[] { "0 0 1069", "0 3000 1069", "4000 3000 1069", "4000 0 1069" }, mesh.Polygon.Points.Cast<Point>().Select(p => p.X + " " + p.Y + " " + p.Z));
         // 200 apart inside the covers and the bar: 14 along, 19 across.
         Assert.Equal(Enumerable.Repeat(200.0, 14), mesh.LongitudinalDistances.Cast<double>());
         Assert.Equal(Enumerable.Repeat(200.0, 19), mesh.CrossDistances.Cast<double>());
@@ -93,8 +93,8 @@ public class SlabBarsTests
 
         RebarGroup[] groups = Stored<RebarGroup>();
         // (200 - 2 x 12) / 2 from the face: the two directions meet at mid-height.
-        Assert.Equal("25 31 6 / 3975 31 6", Line(groups[0], 0));
-        Assert.Equal("31 25 -6 / 31 2975 -6", Line(groups[1], 0));
+        Assert.Equal("25 31 1006 / 3975 31 1006", Line(groups[0], 0));
+        Assert.Equal("31 25 994 / 31 2975 994", Line(groups[1], 0));
     }
 
     [Fact]

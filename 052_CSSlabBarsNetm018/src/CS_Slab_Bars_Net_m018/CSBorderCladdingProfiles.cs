@@ -65,7 +65,12 @@ namespace CS_Slab_Bars_Net_m018
             }
             // The bars of a polygon definition belong to the picked slab too.
             structuresData.PartPoly = structuresData.Part;
+            // The bars are built in the slab's own plane; the user's work plane comes back after.
+            pelnovel.SetPlane slabPlane = new pelnovel.SetPlane(structuresData.Model);
+            slabPlane.AddModelObjects(structuresData.Part);
+            slabPlane.Begin(structuresData.Part.GetCoordinateSystem());
             new CreateRebars(structuresData);
+            slabPlane.End();
             return true;
         }
     }
