@@ -20,9 +20,14 @@ public class PulloutTests
 
     private static MainForm Open(params int[] selected)
     {
+        return Open("model.xml", selected);
+    }
+
+    private static MainForm Open(string file, params int[] selected)
+    {
         folder = Path.Combine(Path.GetTempPath(), "pullouts-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(folder, "attributes"));
-        XDocument model = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "model.xml"));
+        XDocument model = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
         foreach (int id in selected.Where(i => i > 0))
             model.Descendants().Single(e => (string)e.Attribute("id") == id.ToString()).SetAttributeValue("selected", "true");
         model.Save(Path.Combine(folder, "model.xml"));
@@ -84,6 +89,23 @@ public class PulloutTests
         Assert.Equal(0, Press(form, "Drawings"));
 
         Assert.Equal(new[] { "25 -395 0", "95 -395 0" }, Notes());
+        form.Dispose();
+    }
+
+    /// <summary>Drawing 100 open, 200 also selected (two-drawings.xml): each gets the notes of its own two bars, once, on either press.</summary>
+    [Fact]
+    public void SeveralDrawingsEachGetTheNotesOfTheirOwnBars()
+    {
+        MainForm form = Open("two-drawings.xml");
+
+        for (int press = 1; press <= 2; press++)
+        {
+            Assert.Equal(0, Press(form, "Drawings"));
+
+            XElement[] drawings = XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("drawing").ToArray();
+            Assert.Equal(new[] { "25 -395 0", "95 -395 0" }, drawings[0].Descendants("object").Where(e => (string)e.Attribute("type") == "Mark").Select(e => (string)e.Attribute("InsertionPoint")));
+            Assert.Equal(new[] { "1025 -395 0", "1095 -395 0" }, drawings[1].Descendants("object").Where(e => (string)e.Attribute("type") == "Mark").Select(e => (string)e.Attribute("InsertionPoint")));
+        }
         form.Dispose();
     }
 

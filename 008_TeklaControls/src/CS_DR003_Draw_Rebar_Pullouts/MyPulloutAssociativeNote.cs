@@ -1729,6 +1729,7 @@ namespace CS_DR003_Draw_Rebar_Pullouts
 				AllInitialDrawingNotes = TSManager.GetAllObjectsWithTypeFromActiveDrawing<Mark>();
 				OrderAllReinforcementsList(TSManager.SelectedReinforcements);
 				SortOutRebarsToExclude();
+				AllSortedRebars.Clear();
 				OrderAllSortedReinforcementsList();
 
 #region Create assotiative pullout notes for each reinforcement

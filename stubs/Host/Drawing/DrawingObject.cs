@@ -1,5 +1,6 @@
 // Part of the stand-in for the CAD host's API: the base of the objects placed in a view (or on a
-// drawing's sheet). Insert stores the object as an <object> child of its view's element.
+// drawing's sheet). Insert stores the object as an <object> child of its view's element; as the
+// host, it refuses (false) an object whose view belongs to a drawing that is not the open one.
 using System.Linq;
 using System.Xml.Linq;
 using Tekla.Structures.Model;
@@ -37,7 +38,7 @@ namespace Tekla.Structures.Drawing
         public override bool Insert()
         {
             XElement parent = ParentView == null ? null : ParentView.StoredElement;
-            if (parent == null) return false;
+            if (parent == null || DrawingStore.DrawingOf(parent) != DrawingStore.ActiveDrawing) return false;
             int id = ModelStore.NewId();
             XElement element = DrawingStore.Write(this, ElementName, id);
             parent.Add(element);
