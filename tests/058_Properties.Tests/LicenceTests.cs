@@ -1,19 +1,16 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 
 public class LicenceTests
 {
-    public LicenceTests()
-    {
-        UpdateRentalinLicence.Properties.Settings.Default.TimeServer = "127.0.0.1";
-    }
-
     private static string PressOk(string key)
     {
         using (var form = new MainForm())
@@ -24,6 +21,37 @@ public class LicenceTests
                 .Invoke(form, new object[] { form, EventArgs.Empty });
         }
         return LicenseManager.GetInstance().statusMessage;
+    }
+
+    // The expiry clock as the shipped program reads it: Mono takes the settings from the entry
+    // assembly's config, so 058_Properties.exe is started in its own domain and asked once its window is up.
+    private static DateTime ClockOfTheStartedProgram()
+    {
+        string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "058_Properties.exe");
+        AppDomain domain = AppDomain.CreateDomain("058_Properties", null,
+            new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = exe + ".config" });
+        try
+        {
+            domain.DoCallBack(AskClockWhenIdle);
+            domain.ExecuteAssembly(exe);
+            return (DateTime)domain.GetData("clock");
+        }
+        finally
+        {
+            AppDomain.Unload(domain);
+        }
+    }
+
+    private static void AskClockWhenIdle()
+    {
+        EventHandler ask = null;
+        ask = (sender, e) =>
+        {
+            Application.Idle -= ask;
+            AppDomain.CurrentDomain.SetData("clock", NetworkTime.GetNetworkTime());
+            Application.Exit();
+        };
+        Application.Idle += ask;
     }
 
     private static object SavedKey()
@@ -58,7 +86,7 @@ public class LicenceTests
     public async Task ExpiryClockComesFromTheConfiguredTimeServerOrToday()
     {
         // Refused on loopback: the check falls back to the computer's date.
-        Assert.Equal(DateTime.Today, NetworkTime.GetNetworkTime());
+        Assert.Equal(DateTime.Today, ClockOfTheStartedProgram());
 
         var listener = new TcpListener(IPAddress.Loopback, 13);
         listener.Start();
@@ -72,7 +100,7 @@ public class LicenceTests
                     client.GetStream().Write(line, 0, line.Length);
                 }
             });
-            Assert.Equal(new DateTime(2025, 11, 20), NetworkTime.GetNetworkTime());
+            Assert.Equal(new DateTime(2025, 11, 20), ClockOfTheStartedProgram());
             await serve;
         }
         finally

@@ -14,14 +14,11 @@ namespace UpdateRentalinLicence.Properties {
         }
 
         /// <summary>The one time server asked instead of the named ones, where set (App.config).</summary>
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string TimeServer {
             get {
                 return ((string)(this["TimeServer"]));
-            }
-            set {
-                this["TimeServer"] = value;
             }
         }
     }
