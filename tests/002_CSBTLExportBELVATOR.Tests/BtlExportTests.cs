@@ -57,6 +57,23 @@ public class BtlExportTests
     }
 
     [Fact]
+    public void TwoSelectedPartsAreExportedAsTwoAssemblies()
+    {
+        using (var closer = new ModalCloser())
+        {
+            var form = Open("model.xml");
+            var model = new Tekla.Structures.Model.Model();
+            new Tekla.Structures.Model.UI.ModelObjectSelector().Select(new System.Collections.ArrayList
+                { model.SelectModelObject(new Tekla.Structures.Identifier(12)), model.SelectModelObject(new Tekla.Structures.Identifier(13)) });
+            Press(form, "CloseDialogAndExport");
+            // Each assembly writes its own report block, opened by its sequence number line.
+            string btl = File.ReadAllText(Path.Combine(folder, "out.btl"));
+            Assert.Equal(2, btl.Split(new[] { "Project assembly sequence number" }, StringSplitOptions.None).Length - 1);
+            form.Close();
+        }
+    }
+
+    [Fact]
     public void AnEmptyExportPathExportsIntoTheWorkingFolder()
     {
         using (var closer = new ModalCloser())

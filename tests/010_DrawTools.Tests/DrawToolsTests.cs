@@ -73,6 +73,8 @@ public class DrawToolsTests
             "NameOfTopView=front_view;NameOfFoundationpiles=PILE;SymbolForUndefinedPiles=xsteel@3");
         XElement symbol = objects.Single(o => (string)o.Attribute("type") == "Symbol");
         Assert.Equal("xsteel", (string)symbol.Attribute("SymbolInfo.SymbolFile"));
+        Assert.Equal("9.5", (string)symbol.Attribute("Attributes.Height")); // the pile's height 190 at scale 1:20
+        Assert.DoesNotContain("ERROR", File.ReadAllText(Path.Combine(folder, "#40957")));
     }
 
     [Fact]

@@ -81,6 +81,20 @@ public class ExportTests
     }
 
     [Fact]
+    public void OkCollectsEachOfTwoSelectedAssemblies()
+    {
+        string folder = NewModel();
+        File.WriteAllText(Path.Combine(folder, "model.xml"), File.ReadAllText(Path.Combine(folder, "model.xml")).Replace("MainPart=\"2\"", "MainPart=\"2\" selected=\"true\""));
+        using (var closer = new ModalCloser())
+        using (Form1 form = Open(Path.Combine(folder, "out.xml")))
+        {
+            PressOk(form);
+            closer.WaitFor(1);
+            Assert.Equal(new[] { 1, 2 }, Controller(form).CollectedParts.Cast<AssemblyInfo>().Select(a => ((PartInfo)a.concreteParts[0]).part.Identifier.ID));
+        }
+    }
+
+    [Fact]
     public void BehindTheCheckTheSlabGivesItsLayerContourAndBarButTheHiddenXmlNamesStopTheWriter()
     {
         string folder = NewModel();

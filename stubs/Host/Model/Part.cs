@@ -197,6 +197,12 @@ namespace Tekla.Structures.Model
                 case "CLASS": value = global.Class; return true;
                 case "FINISH": value = global.Finish; return true;
                 case "LENGTH": value = global.ReportLength(); return true;
+                case "HEIGHT":
+                case "WIDTH":
+                    double height, width;
+                    global.ProfileSize(out height, out width);
+                    value = name == "HEIGHT" ? height : width;
+                    return true;
             }
             AABB box = global.GlobalBox();
             Point centre = box.GetCenterPoint();

@@ -32,6 +32,12 @@ namespace Tekla.Structures
             return ID;
         }
 
+        /// <summary>The text of the object's guid, unique to the object (the parts key their objects by it).</summary>
+        public override string ToString()
+        {
+            return GUID.ToString();
+        }
+
         public bool IsValid()
         {
             return ID > 0;
