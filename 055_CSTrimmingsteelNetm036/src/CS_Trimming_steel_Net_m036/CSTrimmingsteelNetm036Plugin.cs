@@ -264,9 +264,9 @@ namespace CS_Trimming_steel_Net_m036
                             Solid getSolid = Parts[1].GetSolid();
                             double xPointp = pickPoint.X;
                             double xPointm = data.SupHandOffset + offsetSH;
-                            // Uses the WIDTH report property when it exists. Otherwise it falls
+                            // Uses the LENGTH report property when it exists. Otherwise it falls
                             // back to the X extent of the solid, read in the work plane set above.
-                            if (!Parts[1].GetReportProperty("WIDTH", ref maxPointX))
+                            if (!Parts[1].GetReportProperty("LENGTH", ref maxPointX))
                             {
                                 maxPointX = Math.Abs(getSolid.MaximumPoint.X - getSolid.MinimumPoint.X);
                             }
