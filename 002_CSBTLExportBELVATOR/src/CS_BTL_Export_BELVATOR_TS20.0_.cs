@@ -82,12 +82,12 @@ internal partial class PartCutExporter
             // The second probe moves to 5 units off the averaged Y, keeping the 4 unit spacing
             // from the first roughly intact.
             y2 = avg - 5;
-            // The retry points are moved back to y1 so the first pair still lies on the intended
-            // probe line.
+            // The retry points are kept at the averaged Y so the first pair lies on the line that
+            // actually crossed the part.
             for (int i = 0; i < sl1x.Count; i++)
             {
                 var p = sl1x[i] as Tekla.Structures.Geometry3d.Point;
-                p.Y = y1;
+                p.Y = avg;
             }
         }
 
@@ -161,6 +161,8 @@ internal partial class PartCutExporter
             {
                 //Intersects the plane through the three given points with the solid
                 sl1x = rightSolid.Intersect(p11, p22, p33);
+                if (sl1x == null || sl1x.Count == 0)
+                    return;
                 List<Tekla.Structures.Geometry3d.Point> sl1 = ToPointList((ArrayList)sl1x[0]);
                 bool is3D = false;
 
@@ -222,6 +224,12 @@ internal partial class PartCutExporter
                     sl1x = rightSolid.Intersect(new Tekla.Structures.Geometry3d.Point(p11.X + offSet, p11.Y, p11.Z),
                         new Tekla.Structures.Geometry3d.Point(p22.X + offSet, p22.Y, p22.Z),
                         new Tekla.Structures.Geometry3d.Point(p33.X + offSet, p33.Y, p33.Z));
+                    if (sl1x == null || sl1x.Count == 0)
+                    {
+                        if (is3D)
+                            sp.End();
+                        return;
+                    }
                     List<Tekla.Structures.Geometry3d.Point> sl2 = ToPointList((ArrayList)sl1x[0]);
                     sl2.Sort(new PointSorter(ExportConstants.sortType.Y_Down));
 
