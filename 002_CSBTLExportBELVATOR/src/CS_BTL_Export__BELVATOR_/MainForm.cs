@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -255,7 +256,7 @@ namespace CS_BTL_Export__BELVATOR_
 
 			// drilling maximum diameter
 			if (this.txtMaxDrillingDiameter.Text == Constants.DEF_STR) dialogData.drillMaxDiameter = Constants.DEF;
-			else if (double.TryParse(this.txtMaxDrillingDiameter.Text.Replace('.',','), out double temp2)) dialogData.drillMaxDiameter = temp2;
+			else if (double.TryParse(this.txtMaxDrillingDiameter.Text.Replace(',','.'), NumberStyles.Float, CultureInfo.InvariantCulture, out double temp2)) dialogData.drillMaxDiameter = temp2;
 			return dialogData;
 		}
 
