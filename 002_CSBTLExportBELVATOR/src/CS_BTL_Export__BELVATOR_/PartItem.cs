@@ -248,8 +248,8 @@ namespace CS_BTL_Export__BELVATOR_
 
         /// <summary>
         /// The first listed name that exists is used; later names are not checked even if its parse
-        /// fails. Doubles are parsed with the invariant culture without a sign allowed, so a
-        /// negative value or one that fails to parse gives 0. Missing names also give 0.
+        /// fails. Doubles are parsed with the invariant culture, so a value that fails to parse
+        /// gives 0. Missing names also give 0.
         /// </summary>
         public double GetDoubleProperty(params string[] propertyNames)
         {
@@ -260,7 +260,7 @@ namespace CS_BTL_Export__BELVATOR_
                 if (doubleUserProperties.ContainsKey(propertyName))
                 {
                     double d;
-                    if (double.TryParse(doubleUserProperties[propertyName].ToString(), NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out d))
+                    if (double.TryParse(Convert.ToString(doubleUserProperties[propertyName], CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                         returnValue = d;
                     break;
                 }
