@@ -55,7 +55,7 @@ internal partial class PartCutExporter
 
         if (testMarkingsVertical)
         {
-            // The vertical branch returns early without calling setPlane.End, unlike the path at
+            // The vertical branch returns early and calls setPlane.End itself, like the path at
             // the end of the method.
             LogEvent(ExportConstants.eventTypes.INFO, ID.ID.ToString(), mainForm.Localization.GetText(GUI.FILE_TEXT_NO_MARKS_REQUIRED),
                 string.Empty, partItem.exportedPart.Identifier.ID.ToString(), partItem.exportedPart.Name, partItem.exportedPart.Profile.ProfileString);
@@ -100,6 +100,8 @@ internal partial class PartCutExporter
             LogEvent(ExportConstants.eventTypes.INFO, ID.ID.ToString(), mainForm.Localization.GetText(GUI.FILE_TEXT_COMPONENT_MARKED),
                 string.Empty, partItem.exportedPart.Identifier.ID.ToString(), partItem.exportedPart.Name, partItem.exportedPart.Profile.ProfileString);
             exportedCount++;
+            setPlane.End();
+            setPlane.End();
             return;
         }
 
@@ -245,6 +247,8 @@ internal partial class PartCutExporter
         // from here on.
         if ((planePoint == null) || (planePoint2 == null) || (planePoint1 == null))
         {
+            setPlane.End();
+            setPlane.End();
             return;
         }
         bool evaluation = false;
@@ -381,7 +385,7 @@ internal partial class PartCutExporter
         // Rounds to dialogData.scale decimals, then shifts them into the integer, e.g. 12.345 at
         // scale 2 gives 1235 (1234.5 rounded away from the even digit is not used here: Math.Round
         // uses banker's rounding, so 12.345 may give 1234).
-        int ganzzahl = (int)(Math.Round(wert, dialogData.scale) * Math.Pow(10, dialogData.scale));
+        int ganzzahl = (int)Math.Round(Math.Round(wert, dialogData.scale) * Math.Pow(10, dialogData.scale));
         string valString = ganzzahl + "";
         // Left-pads with zeros to eight characters; a value already eight or more digits long gets
         // no padding and is not cut, and a negative value keeps its minus sign after the zeros.
