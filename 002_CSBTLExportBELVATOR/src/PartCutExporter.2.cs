@@ -354,7 +354,7 @@ partial class PartCutExporter
     private void TrimDuplicateYPoints(List<Point> cutPoints, List<Point> planePoints)
     {
         bool differsFromFirst = pelnovel.Compare.NE(planePoints[0].Y, cutPoints[0].Y);
-        if (differsFromFirst || pelnovel.Compare.NE(planePoints[0].Y, cutPoints[1].Y))
+        if (differsFromFirst && pelnovel.Compare.NE(planePoints[0].Y, cutPoints[1].Y))
         {
             planePoints.RemoveAt(1);
         }
