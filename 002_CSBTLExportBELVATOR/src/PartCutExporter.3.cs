@@ -87,7 +87,7 @@ partial class PartCutExporter
             }
         }
 
-        if (cutPoints.Count > 0)
+        if (cutPoints.Count >= 4)
         {
             // Bubble sort by X using as many passes as there are points, so the order is complete
             // on exit. The first two points and the next two then form the two segments across the
@@ -342,7 +342,7 @@ partial class PartCutExporter
             }
         }
 
-        if (cutPoints.Count > 0)
+        if (cutPoints.Count >= 4)
         {
             for (int pass = 0; pass < cutPoints.Count; pass++)
             {
