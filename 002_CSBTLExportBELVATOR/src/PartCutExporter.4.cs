@@ -56,7 +56,7 @@ internal partial class PartCutExporter
                 }
                 intPoint = mySolidWeb.Intersect(new Point(originX - 50000, zpoint, cutFace.Z), new Point(originX + 50000, zpoint, cutFace.Z));
                 edgeY = zpoint - 5;
-                for (int i = 0; i < intPoint.Count; i++)
+                for (int i = 0; intPoint != null && i < intPoint.Count; i++)
                 {
                     Point item = intPoint[i] as Point;
                     item.Y = cutFace.Y;
@@ -172,9 +172,9 @@ internal partial class PartCutExporter
 
                         inputPlaneList.Sort(new PointSorter(ExportConstants.sortType.Y_Down));
 
+                        intPoint = mySolidFlangeTop.Intersect(new Point(xp1.X + shiftX, xp1.Y, xp1.Z), new Point(xp2.X + shiftX, xp2.Y, xp2.Z), new Point(xp3.X + shiftX, xp3.Y, xp3.Z));
                         if (intPoint != null && intPoint.Count > 0)
                         {
-                            intPoint = mySolidFlangeTop.Intersect(new Point(xp1.X + shiftX, xp1.Y, xp1.Z), new Point(xp2.X + shiftX, xp2.Y, xp2.Z), new Point(xp3.X + shiftX, xp3.Y, xp3.Z));
                             List<Point> outputPlaneList = ToPointList(intPoint[0] as ArrayList);
                             outputPlaneList.Sort(new PointSorter(ExportConstants.sortType.Y_Down));
                             double outPointX1 = 0;
