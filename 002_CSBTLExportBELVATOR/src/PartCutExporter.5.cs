@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Catalogs;
 using Tekla.Structures.Model;
@@ -117,8 +118,8 @@ partial class PartCutExporter
 				// field that fails to parse leaves its value at 0.
 				if (strArray.Length == 4)
 				{
-					double.TryParse(strArray[1], out dimensionX);
-					double.TryParse(strArray[0], out dimensionY);
+					double.TryParse(strArray[1], NumberStyles.Float, CultureInfo.InvariantCulture, out dimensionX);
+					double.TryParse(strArray[0], NumberStyles.Float, CultureInfo.InvariantCulture, out dimensionY);
 				}
 			}
 			else
