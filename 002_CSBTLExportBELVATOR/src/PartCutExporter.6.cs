@@ -83,7 +83,6 @@ internal partial class PartCutExporter
             Point commonP = new Point();
 
             double max_Y, min_Y;
-            SortRange(maxP.Y, minP.Y, out max_Y, out min_Y);
 
             foreach (Point point0 in tempPolygonList[0].Points)
             {
@@ -97,7 +96,7 @@ internal partial class PartCutExporter
                 }
             }
 
-            foreach (Point point1 in tempPolygonList[0].Points)
+            foreach (Point point1 in tempPolygonList[1].Points)
             {
                 if (!tempPolygonList[0].Points.Contains(point1))
                 {
@@ -105,6 +104,7 @@ internal partial class PartCutExporter
                     break;
                 }
             }
+            SortRange(maxP.Y, minP.Y, out max_Y, out min_Y);
 
             if (GeometryExtensions.IsWithinRange(commonP.Y, max_Y, min_Y, true, true) && Compare.GT(mainMaximumPoint.Z, oMinCornerFirst.Z) && Compare.GT(mainMinimumPoint.Z, oMinCornerFirst.Z))
             {
