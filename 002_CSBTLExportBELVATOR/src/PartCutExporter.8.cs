@@ -242,8 +242,8 @@ internal partial class PartCutExporter
         // deliberate and must be kept.
         FindSectionExtremePoints(p, p2, p1, p4, p3, out lp_non_shared_0, out lp_non_shared_1);
 
-        // When no section corners are found, nothing is exported, and the plane begun above stays
-        // open because sp.End is only inside this block.
+        // When no section corners are found, nothing is exported, and the plane begun above is
+        // still closed after this block.
         if (lp_non_shared_0 != null && lp_non_shared_1 != null)
         {
             // Orders both point pairs so that p3 and p1 hold the larger Y. The swap has to happen
@@ -259,7 +259,7 @@ internal partial class PartCutExporter
 
             double d4;
             double d5;
-            ComputeCutOffsets(p2, point2, point1, lp_non_shared_0, lp_non_shared_1, out d4, out d5, cuts);
+            ComputeCutOffsets(p2, p4, p3, lp_non_shared_0, lp_non_shared_1, out d4, out d5, cuts);
 
             double posX = lp_non_shared_0.X + offset;
             double angle = GetSignedAngleBetween(new Vector(lp_non_shared_1 - lp_non_shared_0), new Vector(100, 0, 0));
@@ -289,8 +289,8 @@ internal partial class PartCutExporter
             LogEvent(ExportConstants.eventTypes.INFO, p.Identifier.ID.ToString(), mainForm.Localization.GetText("Horizonatl Plane cut"), string.Empty, partItem.exportedPart.Identifier.ID.ToString(), partItem.exportedPart.Name, partItem.exportedPart.Profile.ProfileString);
 
             this.exportedCount++;
-            sp.End();
         }
+        sp.End();
     }
 
     private void ExportLineCut(Part p, List<Polygon> pn, T3D.Point point1, T3D.Point point2, T3D.Point point3, T3D.Point point4, Part cP)
