@@ -252,7 +252,7 @@ internal partial class PartCutExporter
             pointCOf = FindFirstDistinctPoint(pointsOfPolygon1, point1);
             pointBOf = FindFirstDistinctPoint(pointsOfPolygon2, point1);
             // After this swap, pointCOf is the corner with the higher Z.
-            if (Compare.GT(pointBOf.Z, pointCOf.Z))
+            if (pointBOf != null && pointCOf != null && Compare.GT(pointBOf.Z, pointCOf.Z))
             {
                 Point tempPoint = pointCOf;
                 pointCOf = pointBOf;
