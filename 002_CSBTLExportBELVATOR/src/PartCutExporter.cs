@@ -365,15 +365,14 @@ internal partial class PartCutExporter
                                 double drillDiameter = double.MaxValue;
                                 bool isDrillSection = false;
                                 // A drill-section profile is the prefix followed by a diameter.
-                                // The decimal point is replaced by a comma before parsing, so the
-                                // parse relies on a comma-decimal current culture. If parsing
-                                // fails, drillDiameter becomes 0 and passes the maximum-diameter
-                                // test below.
+                                // A decimal comma is replaced by a point and parsed with the
+                                // invariant culture. If parsing fails, drillDiameter becomes 0
+                                // and passes the maximum-diameter test below.
                                 if (dialogData.drillSectionPrefix != pelnovel.Constants.DEF_STR && operativePart.Profile.ProfileString.Contains(dialogData.drillSectionPrefix))
                                 {
                                     string diameterText = operativePart.Profile.ProfileString;
                                     diameterText = diameterText.Replace(dialogData.drillSectionPrefix, "").Trim();
-                                    double.TryParse(diameterText.Replace('.', ','), out drillDiameter);
+                                    double.TryParse(diameterText.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out drillDiameter);
                                     isDrillSection = true;
                                 }
                                 FaceEnumerator cutFaces = operativePart.GetSolid().GetFaceEnumerator();
