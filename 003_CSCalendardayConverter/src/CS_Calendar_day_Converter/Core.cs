@@ -59,9 +59,9 @@ namespace CS_Calendar_day_Converter
         {
             Type objectType = modelObject.GetType();
 
-            // Any object that is neither an assembly nor a reference model is cast to Part, so
-            // other types throw here.
-            if (objectType != typeof(TSM.Assembly) && objectType != typeof(ReferenceModel))
+            // Any object that is neither an assembly, a reference model nor a reference model
+            // object is cast to Part, so other types throw here.
+            if (objectType != typeof(TSM.Assembly) && objectType != typeof(ReferenceModel) && objectType != typeof(ReferenceModelObject))
             {
                 Part p = (Part)modelObject;
                 TSM.Assembly _ass = GetTopAssembly(p.GetAssembly());
@@ -75,6 +75,10 @@ namespace CS_Calendar_day_Converter
                 BaseComponent _comRef = r.GetFatherComponent();
                 // A reference model only counts when it is not owned by a component.
                 return _comRef == null;
+            }
+            else if (objectType == typeof(ReferenceModelObject))
+            {
+                return true;
             }
             return false;
         }
@@ -464,9 +468,17 @@ namespace CS_Calendar_day_Converter
             {
                 if (type == UDATYPES.INTEGER)
                 {
-                    // The integer branch passes activityTime unchanged, so SetUserProperty is
-                    // called with whatever type that field has.
-                    if (!dataCore[i].part.SetUserProperty(nameUDA, dataCore[i].activityTime))
+                    // The integer branch converts activityTime to a whole number before writing.
+                    int _timeInt = 0;
+                    try
+                    {
+                        _timeInt = Convert.ToInt32(dataCore[i].activityTime);
+                    }
+                    catch
+                    {
+                        _timeInt = 0;
+                    }
+                    if (!dataCore[i].part.SetUserProperty(nameUDA, _timeInt))
                     {
                         ret = false;
                     }
