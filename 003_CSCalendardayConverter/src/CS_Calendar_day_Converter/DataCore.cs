@@ -116,8 +116,7 @@ namespace CS_Calendar_day_Converter
 					}
 					return -1;
 				case 4://Class
-					// Nullable comparison: two nulls are equal; one null against a value is
-					// neither bigger, so the result is -1 both ways.
+					// Nullable comparison: two nulls are equal; a value is bigger than a null.
 					if (classPart == other.classPart)
 					{
 						return 0;
@@ -189,8 +188,8 @@ namespace CS_Calendar_day_Converter
 		}
 		public static bool IsBiggerClass(DataCore a, DataCore b)
 		{
-			// A null on either side is never bigger.
-			if (a.classPart > b.classPart && a.classPart.HasValue && b.classPart.HasValue)
+			// A null is never bigger; a value is bigger than a null.
+			if (a.classPart.HasValue && (!b.classPart.HasValue || a.classPart > b.classPart))
 				return true;
 			
 			return false;
