@@ -626,14 +626,16 @@ namespace CS_Calendar_day_Converter
 
         /// <summary>
         /// Steps forward from the given date, one day at a time, and returns the first later date
-        /// that counts as working. The given date itself is never returned, even if it is a working
-        /// day.
+        /// that counts as working. The given date itself is returned only when no later date can
+        /// count as working.
         /// </summary>
         private DateTime ResolveWorkingDay(DateTime dateHoliday)
         {
             // Stays true while the search must continue. Each check below may set it false to stop
             // on the current date.
             bool flag = true;
+            DateTime startDate = dateHoliday;
+            bool anyWeekday = this.mondayCheck.Checked || this.tuesdayCheck.Checked || this.wednesdayCheck.Checked || this.thursdayCheck.Checked || this.fridayCheck.Checked || this.saturdayCheck.Checked || this.sundayCheck.Checked;
             while (flag)
             {
                 // Set when the date is in datesGrid, so the weekday check is skipped for that
@@ -722,8 +724,21 @@ namespace CS_Calendar_day_Converter
                             break;
                     }
                 }
+                // With no weekday box checked, only a later listed date can still count as working.
+                if (flag && !anyWeekday && !this.HasLaterCalendarDay(dateHoliday))
+                    return startDate;
             }
             return dateHoliday;
+        }
+
+        private bool HasLaterCalendarDay(DateTime date)
+        {
+            for (int index = 0; index < this.calendarDayGrid.Rows.Count - 1; ++index)
+            {
+                if (DateTime.Compare((DateTime)this.calendarDayGrid.Rows[index].Cells[0].Value, date) > 0)
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>
