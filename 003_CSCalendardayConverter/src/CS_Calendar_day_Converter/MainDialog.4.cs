@@ -70,7 +70,7 @@ namespace CS_Calendar_day_Converter
             /// </summary>
             [ReportName("ACN")]
             Filter,
-            [ReportName("assembly-time")]
+            [ReportName("assembly_time")]
             SCark,
             [ReportName("assembly_day_nr")]
             SCarkNumber,
