@@ -31,8 +31,8 @@ namespace CS_Create_Multiple_Sections_In_Drawings_DR004
             {
                 // Showing the form owned by the Tekla main window keeps it above that window.
                 mf.Show(Tekla.Structures.TeklaStructures.MainWindow);
-                // The message loop only starts if the form took focus after being shown.
-                if (mf.ContainsFocus)
+                // The message loop starts once the form has been shown, whether or not it took focus.
+                if (!mf.IsDisposed)
                 {
                     Application.Run(mf);
                 }
