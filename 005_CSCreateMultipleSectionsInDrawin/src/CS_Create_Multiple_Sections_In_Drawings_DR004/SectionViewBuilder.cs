@@ -343,17 +343,17 @@ namespace CS_Create_Multiple_Sections_In_Drawings_DR004
                 
                 // Second, advanced options - TeklaStructuresDatabase.UDA
                 TeklaStructuresSettings.GetAdvancedOption("XS_UDA_DATABASES", ref modelPath);
+                searchPath.Append(modelPath + ";");
                 // Each option value is put into modelPath, so each appended entry uses the value
                 // just read. Each value may hold several folders separated by ';'.
-                searchPath.Append(modelPath + "attributes" + @"\");
 
                 // Third, advanced options - UserDefinedAttributesPath
                 TeklaStructuresSettings.GetAdvancedOption("XS_USER_DEFINED_ATTRIBUTES_PATH", ref modelPath);
-                searchPath.Append(modelPath + "attributes" + @"\");
+                searchPath.Append(modelPath + ";");
 
                 // Forth, advanced options - DrawingAttributes
                 TeklaStructuresSettings.GetAdvancedOption("XS_DRAWING_ATTRIBUTES_PATH", ref modelPath);
-                searchPath.Append(modelPath + "attributes" + @"\");
+                searchPath.Append(modelPath + ";");
 
                 modelPath = searchPath.ToString();
                 // Empty entries from doubled or trailing ';' are dropped; the first folder that
@@ -372,7 +372,7 @@ namespace CS_Create_Multiple_Sections_In_Drawings_DR004
                         if (modelPath[(modelPath.Length - 1)] != @"\"[0])
                             modelPath += @"\";
 
-                        tmpFN = modelPath + optionValue;
+                        tmpFN = modelPath + "attributes" + @"\" + optionValue;
                         ret = File.Exists(tmpFN);
                         if (ret)
                         {
