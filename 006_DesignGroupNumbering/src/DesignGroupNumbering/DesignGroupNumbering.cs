@@ -477,7 +477,7 @@ namespace DesignGroupNumbering {
             this.btnRetrieve.Name = "btnRetrieve";
             this.btnRetrieve.Size = new System.Drawing.Size(55, 24);
             this.btnRetrieve.TabIndex = 9;
-            this.btnRetrieve.Text = "Retrieve";
+            this.btnRetrieve.Text = "Save";
             this.btnRetrieve.Click += new System.EventHandler(this.retrieveSetting);
             // 
             // btnRename
