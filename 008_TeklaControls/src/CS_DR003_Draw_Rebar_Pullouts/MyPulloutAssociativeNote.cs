@@ -1724,8 +1724,8 @@ namespace CS_DR003_Draw_Rebar_Pullouts
 				Tekla.Structures.Model.WorkPlaneHandler  modelHandler = TSManager.Model.GetWorkPlaneHandler();
                 Tekla.Structures.Model.TransformationPlane  tempUnmodifiedTransformationPlane = modelHandler.GetCurrentTransformationPlane();
 
-				// Notes present before any insertion; each new note is compared against this
-				// snapshot, not against notes added in this run.
+				// Notes present on the drawing before any insertion; each new note is compared
+				// against the notes of its own view, not against notes added in this run.
 				AllInitialDrawingNotes = TSManager.GetAllObjectsWithTypeFromActiveDrawing<Mark>();
 				OrderAllReinforcementsList(TSManager.SelectedReinforcements);
 				SortOutRebarsToExclude();
@@ -1754,7 +1754,7 @@ namespace CS_DR003_Draw_Rebar_Pullouts
 					bool doesNoteObjectExist = true;
 					
 					assocNoteRef.Select();
-					foreach(Mark inViewNote in AllInitialDrawingNotes)
+					foreach(Mark inViewNote in AllInitialViewNotes)
 					{
 						// A new note that resolves to a database object already on the drawing is
 						// treated as a repeat and deleted, so only notes that are new are laid
