@@ -31,7 +31,7 @@ internal class StringComparers
 
         public int CompareTo(string value)
         {
-            return this.Compare(this, value);
+            return this.Compare(this.ToString(), value);
         }
 
         /// <summary>
