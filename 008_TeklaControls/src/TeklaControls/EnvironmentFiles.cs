@@ -167,8 +167,8 @@ namespace TeklaControls
                     string currentPath = searchDirectory;
 
                     // file was found 
-                    if (System.IO.File.Exists(currentPath + fileName))
-                        return new System.IO.FileInfo(currentPath + fileName);
+                    if (System.IO.File.Exists(Path.Combine(currentPath, fileName)))
+                        return new System.IO.FileInfo(Path.Combine(currentPath, fileName));
                 }
             }
             catch (Exception ex)
