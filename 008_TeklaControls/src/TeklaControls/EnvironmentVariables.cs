@@ -66,9 +66,9 @@ namespace TeklaControls
                         string str = sr.ReadLine();
                         while (str != null)
                         {
-                            // Matching is by prefix, so a key that begins another key's name can
-                            // pick up that line. The value starts after the first separator.
-                            if (str.StartsWith(key))
+                            // A line matches when the key is followed by the separator. The value
+                            // starts after the first separator.
+                            if (str.StartsWith(key) && str.Substring(key.Length).TrimStart().StartsWith(ResourceStrings.pg(29029)))
                             {
                                 value = str.Substring(str.IndexOf(ResourceStrings.pg(29029)) + 1);
                                 break;
@@ -89,7 +89,7 @@ namespace TeklaControls
                             string str = sr.ReadLine();
                             while (str != null)
                             {
-                                if (str.StartsWith(key))
+                                if (str.StartsWith(key) && str.Substring(key.Length).TrimStart().StartsWith(ResourceStrings.pg(29029)))
                                 {
                                     value = str.Substring(str.IndexOf(ResourceStrings.pg(29029)) + 1);
                                     break;
