@@ -47,12 +47,13 @@ namespace TeklaControls
             {
                 try
                 {
-                    // If construction throws, _Model stays null and the status check below throws.
+                    // If construction throws, _Model stays null and null is returned.
                     _Model = new Model();
                 }
                 catch
                 {
                     ConnectedToModel = false;
+                    return _Model;
                 }
             }
 
