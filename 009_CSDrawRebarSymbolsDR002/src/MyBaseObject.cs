@@ -196,8 +196,17 @@ namespace CS_Draw_Rebar_Symbols_DR002
 
             rebarExists = false;
 
-            int indexCurrent = this.CurrentRebarStartPoints.IndexOf(currentPoint);
-            int nextindexEnd = this.CurrentRebarEndPoints.IndexOf(nextPoint);
+            int indexCurrent = -1;
+            int nextindexEnd = -1;
+            for (int i = 0; i < this.CurrentRebarStartPoints.Count; i++)
+            {
+                if (this.CurrentRebarStartPoints[i] == currentPoint && this.CurrentRebarEndPoints[i] == nextPoint)
+                {
+                    indexCurrent = i;
+                    nextindexEnd = i;
+                    break;
+                }
+            }
             // A bar counts as already seen only when its start and end were stored together as one
             // pair, that is, at the same index in both lists. A matching start from one bar and a
             // matching end from another is not a duplicate.
