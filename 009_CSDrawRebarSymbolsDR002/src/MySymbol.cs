@@ -1394,7 +1394,7 @@ namespace CS_Draw_Rebar_Symbols_DR002
             // regardless of the current work plane.
             List<Point> ListWithRebarPointsIn3DModelSpace = TransformPointsByGivenMatrix(theCurrentTransformationPlane.TransformationMatrixToGlobal, theModelRebarInfo.RebarPoints[theRebarIndex]);
             //Set the model work plane to the drawing view's axes, with origin at the start of the longest part.
-            Point origoPoint = new Point(theModelRebarInfo.RebarPoints[theRebarIndex][indexOfLongestPart]);
+            Point origoPoint = new Point(ListWithRebarPointsIn3DModelSpace[indexOfLongestPart]);
             Vector theVector1 = new Vector(theView.DisplayCoordinateSystem.AxisX.X, theView.DisplayCoordinateSystem.AxisX.Y, theView.DisplayCoordinateSystem.AxisX.Z);
             Vector theVector2 = new Vector(theView.DisplayCoordinateSystem.AxisY.X, theView.DisplayCoordinateSystem.AxisY.Y, theView.DisplayCoordinateSystem.AxisY.Z);
             // The origin is at the start of the longest segment and the axes are the view axes. Z
