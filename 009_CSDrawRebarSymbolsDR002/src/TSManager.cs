@@ -269,10 +269,13 @@ namespace CS_Draw_Rebar_Symbols_DR002
 
 			if( Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption( teklaVariableName, ref directoriesString ) && directoriesString != String.Empty)
 			{
-				// Collapses doubled backslashes so the same folder written in two ways is not
-				// listed twice.
-				directoriesString = directoriesString.Replace( "\\\\", "\\" );
 				string[] pathsFromAdvancedOptions = directoriesString.Split( new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries );
+				// Collapses doubled backslashes so the same folder written in two ways is not
+				// listed twice. A leading double backslash of a network share path is kept.
+				for( int pathIndex = 0; pathIndex < pathsFromAdvancedOptions.Length; pathIndex++ )
+				{
+					pathsFromAdvancedOptions[ pathIndex ] = ( pathsFromAdvancedOptions[ pathIndex ].StartsWith( "\\\\" ) ? "\\" : "" ) + pathsFromAdvancedOptions[ pathIndex ].Replace( "\\\\", "\\" );
+				}
 
 				foreach( string currentDirectoryPath in pathsFromAdvancedOptions)
 				{
