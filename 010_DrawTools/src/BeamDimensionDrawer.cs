@@ -191,9 +191,9 @@ internal class BeamDimensionDrawer
             SetPlane setPlane = new SetPlane(model);
             setPlane.AddModelObjects(beam);
             CoordinateSystem coordinateSystem = beam.GetCoordinateSystem();
-            // AxisX.X is used as the beam length. This relies on the beam coordinate system's X
-            // axis spanning the full part.
-            double length = coordinateSystem.AxisX.X;
+            // The length of AxisX is used as the beam length. This relies on the beam coordinate
+            // system's X axis spanning the full part.
+            double length = coordinateSystem.AxisX.GetLength();
             Point origin = new Point(0, 0, 0);
             Point xAxis = new Point(0, 0, 0);
             setPlane.AddPoints(origin);
@@ -593,9 +593,9 @@ internal class BeamDimensionDrawer
             // Start and end angles are measured around 90 degrees (straight up from the centre).
             // They are widened by the bounding box corners, which are pushed 10 units outward, so
             // the chord sweep covers the whole part.
-            _StartAngleOffset = System.Math.Tan(System.Math.Abs(_OriginPoint.X - minimumPoint.X) / System.Math.Abs(minimumPoint.Y - _OriginPoint.Y));
+            _StartAngleOffset = System.Math.Atan(System.Math.Abs(_OriginPoint.X - minimumPoint.X) / System.Math.Abs(minimumPoint.Y - _OriginPoint.Y));
             _StartAngle = 90 * pelnovel.Constants.DEG_TO_RAD - _StartAngleOffset;
-            _EndAngleOffset = System.Math.Tan(System.Math.Abs(_OriginPoint.X - maximumPoint.X) / System.Math.Abs(maximumPoint.Y - _OriginPoint.Y));
+            _EndAngleOffset = System.Math.Atan(System.Math.Abs(_OriginPoint.X - maximumPoint.X) / System.Math.Abs(maximumPoint.Y - _OriginPoint.Y));
             _EndAngle = 90 * pelnovel.Constants.DEG_TO_RAD + _EndAngleOffset;
             // One sweep step, in radians.
             _SectorAngle = _SectorAngleStep * pelnovel.Constants.DEG_TO_RAD;
