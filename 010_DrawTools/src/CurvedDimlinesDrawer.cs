@@ -48,10 +48,11 @@ internal sealed class CurvedDimlinesDrawer : DrawingDefinerBase
     List<DimensionLineRegistry> listAllDimensionLines = new List<DimensionLineRegistry>();
     List<BeamDimensionDrawer> listAllDimensionLinesRef = new List<BeamDimensionDrawer>();
     /// <summary>
-    /// Secondary profiles in drawing-part order. Index i here pairs with index i of every lst*
-    /// settings list in CurvedDimlinesDefs.
+    /// Secondary profiles in drawing-part order. The matching index into the lst* settings lists
+    /// in CurvedDimlinesDefs is kept at the same position in listSecondaryProfileSettingIndex.
     /// </summary>
     List<Beam> listSecondaryProfile = new List<Beam>();
+    List<int> listSecondaryProfileSettingIndex = new List<int>();
 
 
     /// <summary>
@@ -203,6 +204,7 @@ internal sealed class CurvedDimlinesDrawer : DrawingDefinerBase
 
                     //Find secondary profiles
                     listSecondaryProfile.Clear();
+                    listSecondaryProfileSettingIndex.Clear();
                     // This depends on drawingParts as loaded for this view above.
                     GetListSubProfiles();
 
@@ -218,16 +220,17 @@ internal sealed class CurvedDimlinesDrawer : DrawingDefinerBase
                         listAllDimensionLines.Clear();
 
                         //Parameter einstellen
-                        horizonzalDistanceLeftSide  = CurvedDimlinesDefs.lstStartDistanceVerticalDimensionLineLeft[i];
-                        horizonzalDistanceRightSide = -CurvedDimlinesDefs.lstStartDistanceVerticalDimensionLineLeft[i];
-                        stepHorizontalDistance      = CurvedDimlinesDefs.lstStepDistanceHorizontalDimensionLine[i];
-                        if (CurvedDimlinesDefs.lstNumberReferenceLineCenter[i] > 0 || CurvedDimlinesDefs.lstNumberReferenceLineOuter[i] > 0 || CurvedDimlinesDefs.lstNumberReferenceLineInner[i] > 0)
+                        int k = listSecondaryProfileSettingIndex[i];
+                        horizonzalDistanceLeftSide  = CurvedDimlinesDefs.lstStartDistanceVerticalDimensionLineLeft[k];
+                        horizonzalDistanceRightSide = -CurvedDimlinesDefs.lstStartDistanceVerticalDimensionLineLeft[k];
+                        stepHorizontalDistance      = CurvedDimlinesDefs.lstStepDistanceHorizontalDimensionLine[k];
+                        if (CurvedDimlinesDefs.lstNumberReferenceLineCenter[k] > 0 || CurvedDimlinesDefs.lstNumberReferenceLineOuter[k] > 0 || CurvedDimlinesDefs.lstNumberReferenceLineInner[k] > 0)
                         {
-                            DrawBalusterCurvedDimension(myModel, (DOEnum.Current as View), listSecondaryProfile[i], CurvedDimlinesDefs.lstNumberReferenceLineInner[i], CurvedDimlinesDefs.lstNumberReferenceLineOuter[i], CurvedDimlinesDefs.lstNumberReferenceLineCenter[i]);
+                            DrawBalusterCurvedDimension(myModel, (DOEnum.Current as View), listSecondaryProfile[i], CurvedDimlinesDefs.lstNumberReferenceLineInner[k], CurvedDimlinesDefs.lstNumberReferenceLineOuter[k], CurvedDimlinesDefs.lstNumberReferenceLineCenter[k]);
                         }
 
                         //Bemaßung setzen
-                        TreatDimensionLine(DOEnum.Current as View, ref bolChanges, CurvedDimlinesDefs.lstDimLineSetting[i]);
+                        TreatDimensionLine(DOEnum.Current as View, ref bolChanges, CurvedDimlinesDefs.lstDimLineSetting[k]);
 
                         if (bolChanges)
                         {
@@ -289,6 +292,7 @@ internal sealed class CurvedDimlinesDrawer : DrawingDefinerBase
                         if (beam != null)
                         {
                             listSecondaryProfile.Add(beam);
+                            listSecondaryProfileSettingIndex.Add(i);
                         }
                     }
                 }
