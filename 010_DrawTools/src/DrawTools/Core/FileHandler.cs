@@ -162,7 +162,7 @@ namespace DrawTools.Core
             }
             else
             {
-                newExt = "\\*." + extension;
+                newExt = extension;
             }
 
 
