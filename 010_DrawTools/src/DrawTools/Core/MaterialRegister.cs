@@ -85,10 +85,9 @@ namespace DrawTools.Core
         public List<DL_Material> GetAllMaterials()
         {
             List<DL_Material> allMaterialList = new List<DL_Material>();
-            // Takes the enum values 0 to 15 in order: 8 base materials, 9 openings would need 17,
-            // so with this bound only OPENING_1 to OPENING_8 are included, if the openings follow
-            // from 8.
-            for (int i = 0; i < 16; i++)
+            // Takes the enum values in order: the base materials followed by all hole materials,
+            // with the openings following from 8.
+            for (int i = 0; i < _baseMaterialCount + GetAllHoleMaterials().Count; i++)
             {
                 allMaterialList.Add((DL_Material)i);
             }
@@ -106,11 +105,14 @@ namespace DrawTools.Core
             if (MaterialRegisterList.Contains(DL_Material.STEEL))
                 sequencedList.Add(DL_Material.STEEL);
 
-            if (MaterialRegisterList.Contains(DL_Material.OTHER_GROUP))
-                sequencedList.Add(DL_Material.OTHER_GROUP);
+            if (MaterialRegisterList.Contains(DL_Material.STEEL_GROUP))
+                sequencedList.Add(DL_Material.STEEL_GROUP);
 
             if (MaterialRegisterList.Contains(DL_Material.CONCRETE))
                 sequencedList.Add(DL_Material.CONCRETE);
+
+            if (MaterialRegisterList.Contains(DL_Material.CONCRETE_GROUP))
+                sequencedList.Add(DL_Material.CONCRETE_GROUP);
 
             if (MaterialRegisterList.Contains(DL_Material.OTHER))
                 sequencedList.Add(DL_Material.OTHER);
