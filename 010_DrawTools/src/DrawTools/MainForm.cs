@@ -1534,8 +1534,19 @@ namespace DrawTools
 
 					InformationLog.DeactivateDrawing();
 				}
-				catch
+				catch (Exception ex)
 				{
+					// Hands the user's selection back even when a tool fails, so the next drawing
+					// and the saved settings do not use this drawing's collector-derived set.
+					if (_forPluginMode && callFromSelectedDrawings)
+					{
+						SetFormFromModelControlInApply();
+					}
+
+					// Logged like the tools' own failures, so the run log and the status line report it.
+					InformationLog.AddException(ex.ToString(), LogItemInformationType.NOTHING);
+					InformationLog.DeactivateTool();
+					InformationLog.DeactivateDrawing();
 				}
 			}
 			finally
