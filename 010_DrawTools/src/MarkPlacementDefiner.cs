@@ -109,7 +109,7 @@ internal sealed class MarkPlacementDefiner : DrawTools.DrawingDefinerBase
                     // The views are placed before their objects are read.
                     drw.PlaceViews();
                     Drawing.DrawingObjectEnumerator viewObjects = view.GetAllObjects();
-                    modified = RemoveExistingDrawingObjects(viewObjects, udaProgramNameValue);
+                    modified |= RemoveExistingDrawingObjects(viewObjects, udaProgramNameValue);
                     markParts.Clear();
                     contourPoints.Clear();
                     marks.Clear();
@@ -123,9 +123,9 @@ internal sealed class MarkPlacementDefiner : DrawTools.DrawingDefinerBase
                     CollectMarks(model, view, mainPart, viewObjects);
                     PairMarksWithParts();
                     DropMarksAwayFromContour();
-                    // The result of placing replaces the earlier value, so the save below depends
-                    // on whether marks were placed in the last handled view.
-                    modified = PlaceMarks(model, view);
+                    // The result of placing is combined with the earlier value, so the save below
+                    // covers changes made in any handled view.
+                    modified |= PlaceMarks(model, view);
                     if (modified && saveWorkInTool)
                     {
                         drw.PlaceViews();
@@ -407,10 +407,10 @@ internal sealed class MarkPlacementDefiner : DrawTools.DrawingDefinerBase
                 Vector partDirection = new Vector(referenceLine.Point2 - referenceLine.Point1);
                 Vector lineDirection = new Vector(nearestLine.Point2 - nearestLine.Point1);
                 double angle = partDirection.GetAngleBetween(lineDirection);
-                // Only the antiparallel case gets the 5 degree tolerance, about 0.0873 rad. A
-                // direction that deviates slightly from the same orientation (angle near 0 but not
-                // exactly 0) still counts as crossing the contour.
-                if (Math.Abs(pelnovel.Constants.PI - angle) < angleToleranceDegrees * pelnovel.Constants.DEG_TO_RAD
+                // Both the parallel and the antiparallel case get the 5 degree tolerance, about
+                // 0.0873 rad.
+                if (angle < angleToleranceDegrees * pelnovel.Constants.DEG_TO_RAD
+                    || Math.Abs(pelnovel.Constants.PI - angle) < angleToleranceDegrees * pelnovel.Constants.DEG_TO_RAD
                     || angle == 0.0 || angle == pelnovel.Constants.PI)
                 {
                     crossesContour = false;
