@@ -159,7 +159,7 @@ class ModelReportUtils
            if (part != null)
            {
                String att1 = ReadModelInfoValue(model, lab + ".INFO", "NAME");
-               s = GetReportPropertyValues(part, att1, false, '\u0001');
+               s = GetReportPropertyValues(part, att1, false, '\n');
            }
        }
        return s;
