@@ -121,6 +121,7 @@ internal sealed class TopViewDepthUpdater : DrawingDefinerBase
                                     // option to hide all parts in top drawing or not to hide
                                     currentPart.Attributes.DrawHiddenLines = !def.HideParts;
                                     currentPart.Attributes.DrawOwnHiddenLines = !def.HideParts;
+                                    currentPart.Modify();
                                 }
                             }
 
