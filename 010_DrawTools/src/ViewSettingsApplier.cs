@@ -170,11 +170,10 @@ internal sealed class ViewSettingsApplier : DrawingDefinerBase{
 
                                             if (reference)
                                             {
-                                                if (!sameScaleValue)
+                                                if (!sameScaleValue && scaleString.Length > 0)
                                                 {
-                                                    // If the side file has no scale entry, scale stays
-                                                    // 0.0 and is still assigned when the scale is not
-                                                    // kept.
+                                                    // The scale is only assigned when the scale is not
+                                                    // kept and the side file has a scale entry.
                                                     TeklaComponentHandler.Drawings.View.GetView(ref view).Scale = scale;
                                                 }
                                                 view.Attributes.FixedViewPlacing = fixViewPlacing;
