@@ -301,7 +301,7 @@ namespace CS_Exchange_Coordinate_Points_m003
                                                   Type.Missing,
                                                   Type.Missing);
 
-                // The sheet is found by name. An unknown name throws, the outer catch swallows it,
+                // The sheet is found by name. An unknown name throws, the outer catch logs it,
                 // and an empty list is returned.
                 xlWorkSheet = ((Excel.Worksheet)xlWorkBook.Worksheets[spreadSheet]);
                 Excel.Range xlRange = xlWorkSheet.UsedRange;
@@ -333,7 +333,7 @@ namespace CS_Exchange_Coordinate_Points_m003
                     try
                     {
                         // Spreadsheet columns are 1-based: name in 1, X, Y and Z in 2 to 4,
-                        // comment in 5, UDA 1 to 8 in 6 to 13, and so on. This differs from the
+                        // comment in 7, UDA 1 to 8 in 8 to 15, and so on. This differs from the
                         // text-file word positions.
                         receivedRow.cpName          = GetStringValueFromCell(xlWorkSheet, numOfRows, 1);
                         // Numeric cells fall back to 0 when empty or unreadable, so a bad
@@ -341,25 +341,25 @@ namespace CS_Exchange_Coordinate_Points_m003
                         receivedRow.origin.X        = GetDoubleValueFromCell(xlWorkSheet, numOfRows, 2, 0);
                         receivedRow.origin.Y        = GetDoubleValueFromCell(xlWorkSheet, numOfRows, 3, 0);
                         receivedRow.origin.Z        = GetDoubleValueFromCell(xlWorkSheet, numOfRows, 4, 0);
-                        receivedRow.comment         = GetStringValueFromCell(xlWorkSheet, numOfRows, 5);
-                        receivedRow.uda1            = GetStringValueFromCell(xlWorkSheet, numOfRows, 6);
-                        receivedRow.uda2            = GetStringValueFromCell(xlWorkSheet, numOfRows, 7);
-                        receivedRow.uda3            = GetStringValueFromCell(xlWorkSheet, numOfRows, 8);
-                        receivedRow.uda4            = GetStringValueFromCell(xlWorkSheet, numOfRows, 9);
-                        receivedRow.uda5            = GetStringValueFromCell(xlWorkSheet, numOfRows, 10);
-                        receivedRow.uda6            = GetStringValueFromCell(xlWorkSheet, numOfRows, 11);
-                        receivedRow.uda7            = GetStringValueFromCell(xlWorkSheet, numOfRows, 12);
-                        receivedRow.uda8            = GetStringValueFromCell(xlWorkSheet, numOfRows, 13);
-                        receivedRow.profile         = GetStringValueFromCell(xlWorkSheet, numOfRows, 14);
-                        receivedRow.material        = GetStringValueFromCell(xlWorkSheet, numOfRows, 15);
-                        receivedRow.Class           = GetStringValueFromCell(xlWorkSheet, numOfRows, 16);
-                        receivedRow.partPrefix      = GetStringValueFromCell(xlWorkSheet, numOfRows, 17);
-                        receivedRow.assemblyPrefix  = GetStringValueFromCell(xlWorkSheet, numOfRows, 18);
+                        receivedRow.comment         = GetStringValueFromCell(xlWorkSheet, numOfRows, 7);
+                        receivedRow.uda1            = GetStringValueFromCell(xlWorkSheet, numOfRows, 8);
+                        receivedRow.uda2            = GetStringValueFromCell(xlWorkSheet, numOfRows, 9);
+                        receivedRow.uda3            = GetStringValueFromCell(xlWorkSheet, numOfRows, 10);
+                        receivedRow.uda4            = GetStringValueFromCell(xlWorkSheet, numOfRows, 11);
+                        receivedRow.uda5            = GetStringValueFromCell(xlWorkSheet, numOfRows, 12);
+                        receivedRow.uda6            = GetStringValueFromCell(xlWorkSheet, numOfRows, 13);
+                        receivedRow.uda7            = GetStringValueFromCell(xlWorkSheet, numOfRows, 14);
+                        receivedRow.uda8            = GetStringValueFromCell(xlWorkSheet, numOfRows, 15);
+                        receivedRow.profile         = GetStringValueFromCell(xlWorkSheet, numOfRows, 16);
+                        receivedRow.material        = GetStringValueFromCell(xlWorkSheet, numOfRows, 17);
+                        receivedRow.Class           = GetStringValueFromCell(xlWorkSheet, numOfRows, 18);
+                        receivedRow.partPrefix      = GetStringValueFromCell(xlWorkSheet, numOfRows, 19);
+                        receivedRow.assemblyPrefix  = GetStringValueFromCell(xlWorkSheet, numOfRows, 20);
                         // The current field value is passed as the fallback, so an empty or
                         // non-numeric cell keeps the row's default start number.
-                        receivedRow.partStartNo     = GetIntValueFromCell(xlWorkSheet, numOfRows, 19, receivedRow.partStartNo);
-                        receivedRow.assemblyStartNo = GetIntValueFromCell(xlWorkSheet, numOfRows, 20, receivedRow.assemblyStartNo);
-                        receivedRow.finish          = GetStringValueFromCell(xlWorkSheet, numOfRows, 21);
+                        receivedRow.partStartNo     = GetIntValueFromCell(xlWorkSheet, numOfRows, 21, receivedRow.partStartNo);
+                        receivedRow.assemblyStartNo = GetIntValueFromCell(xlWorkSheet, numOfRows, 22, receivedRow.assemblyStartNo);
+                        receivedRow.finish          = GetStringValueFromCell(xlWorkSheet, numOfRows, 23);
 
                         importedData.Add(receivedRow);
                     }
@@ -383,6 +383,9 @@ namespace CS_Exchange_Coordinate_Points_m003
             }
             catch (System.Exception ex)
             {
+                string s3 = Localization.GetText(constants.FILE) + pathToImportFile + "'" + Localization.GetText(constants.COULDNTREAD);
+                WriteErrorMessage(dirLogFile, s3);
+                allOk.allDone = false;
                 
             }
 
