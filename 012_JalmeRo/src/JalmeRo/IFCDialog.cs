@@ -260,12 +260,15 @@ namespace JalmeRo
 
           private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
           {
-               // The list is rebuilt after every edit so that a change of data type updates the
-               // allowed signs.
-               List<IFCData> listOfIFCData = GetIFCDataFromGrid();
-               for (int i = 0; i < listOfIFCData.Count; i++)
+               // Each row's data type is read again after every edit so that a change of data type
+               // updates the allowed signs.
+               for (int i = 0; i < dataGridView1.Rows.Count; i++)
                {
-                    this.AdaptComboItemsAccordingToAnotherComboSelection(listOfIFCData[i].dataType, i, 3);               
+                    int dTypeIndex = GetArrayIndex(dataGridView1.Rows[i].Cells[2].Value as string, _dataTypeStrings);
+                    if (dTypeIndex != Constants.VALUE_NOT_IN_ARRAY)
+                    {
+                         this.AdaptComboItemsAccordingToAnotherComboSelection((Constants.dataType)dTypeIndex, i, 3);
+                    }
                }
           }
 
