@@ -165,6 +165,7 @@ namespace JalmeRo
 
             int parameterO;
             int checkedPartNo;
+            TransformationPlane currentTransformationPlane = null;
             // read excel file and place data in ArrayList
             try
             {
@@ -175,7 +176,7 @@ namespace JalmeRo
                 if (ReadFile.ReadExcelFile(path, excelSheetCB.SelectedItem.ToString(), ref _excelArrayList, _udaData._listOfUDAData.Count, parameterO))
                 {
                     // Set the current coordinate system to "identity"
-                    TransformationPlane currentTransformationPlane = _myModel.GetWorkPlaneHandler().GetCurrentTransformationPlane();
+                    currentTransformationPlane = _myModel.GetWorkPlaneHandler().GetCurrentTransformationPlane();
                     // Global coordinates are needed so that solid Z values compared by the level
                     // criteria are absolute. The user's plane is restored below.
                     _myModel.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
@@ -197,8 +198,13 @@ namespace JalmeRo
                     _myModel.GetWorkPlaneHandler().SetCurrentTransformationPlane(currentTransformationPlane);
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                if (currentTransformationPlane != null)
+                    _myModel.GetWorkPlaneHandler().SetCurrentTransformationPlane(currentTransformationPlane);
+                InitializingReadingProgress();
+                MessageBox.Show(ex.Message, Localization.GetText(ResourceLoader.GetCachedString(39609)), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void InitializeReadingProgress(int noOfModelObjects)
