@@ -216,6 +216,8 @@ namespace JalmeRo
                 int paramValue = stringAt(nameStr, _paramStrings);
 
                 int signValue = stringAt(signStr, Constants.signStrings);
+                if (signValue == Constants.VALUE_NOT_IN_ARRAY)
+                    signValue = 0;
 
 
                 if (paramValue != Constants.VALUE_NOT_IN_ARRAY) 
@@ -279,9 +281,11 @@ namespace JalmeRo
         {
             List<ParameterData> listOfParaData = GetListOfParaData();
 
-            for (int no = 0; no < listOfParaData.Count; no++) 
+            for (int no = 0; no < parameter_dataGridView.Rows.Count; no++) 
             {
-                AdaptComboItemsAccordingToAnotherComboSelection(listOfParaData[no].paramType, no, 2);
+                int paramValue = stringAt(parameter_dataGridView.Rows[no].Cells[1].Value as string, _paramStrings);
+                if (paramValue != Constants.VALUE_NOT_IN_ARRAY)
+                    AdaptComboItemsAccordingToAnotherComboSelection((Constants.paramType)paramValue, no, 2);
             }
         }
     }
