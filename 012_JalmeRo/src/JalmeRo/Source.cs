@@ -39,7 +39,8 @@ namespace JalmeRo
                 else
                   connectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + path + ";Extended Properties=\"Excel 12.0;HDR=YES;IMEX=1\"";
                   
-                  OleDbConnection con = new OleDbConnection(connectionString);
+                  using (OleDbConnection con = new OleDbConnection(connectionString))
+                  {
                 
                 
                   OleDbConnection oleCon = con;
@@ -53,6 +54,7 @@ namespace JalmeRo
                         string sheetName1 = _dataTable.Rows[i]["TABLE_NAME"].ToString();
                         names.Add(sheetName1);
                     }
+                  }
     
 
             }
@@ -273,11 +275,8 @@ namespace JalmeRo
                         }
                         catch (System.Exception err)
                         {
-                            columnNo--;
-                            rowNo--;
-
                             MessageBox.Show(Localization.GetText("Error in column") + ":" +
-                                    rowNo + " Cell:" + columnNo + ")",
+                                    (rowNo - 1) + " Cell:" + (columnNo - 1) + ")",
                                     Localization.GetText("Read error"),
                                     MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         }
