@@ -132,13 +132,13 @@ namespace LorlaZo
 
         /// <summary>
         /// This holds all the export values for one part. Every value comes straight from the
-        /// arguments, and only the length is stored twice.
+        /// arguments.
         /// </summary>
         public PartData(double cutLength, double width, double height, int totalAmount, int processedAmount, double inPlaneAngle1, double pointOffset1, double inPlaneAngle2, double pointOffset2, double inPlaneAngle3, double pointOffset3, double inPlaneAngle4, double pointOffset4, double outPlaneAngleP1, double outPlaneAngleP2, double outPlaneAngleP3, double outPlaneAngleP4, double displayLength, int woodCodeValue, int valueIndex, int secondaryIndex, int priorityN4, int processingOrder, int groupNumber, int partRef, int subType, int referenceNumber, int headShapeLeft, int headShapeRight, int methodOfAngles, int cutPlanePosition, int priorityN14, int labelIndex, int markType, int reviewCode, int levelNumber, int sequenceNumber, int revisionNumber, string packNumber, string woodType, string grossSectionValue, string orderNumber, string netSectionSize, string supplierCodeValue, string contramalValue, string detailNumber, string code, string postProcessCode, string studMakingInfo, List<Notch> millingCutterInfo, string drillingInfo, string secondaryInfo, string extraOperations) {
             this.cutLength = cutLength;
-            // The display length starts equal to the cut length. The class itself never changes it
+            // The display length is taken as given. The class itself never changes it
             // afterwards, since the setter is protected.
-            this.displayLength = cutLength;
+            this.displayLength = displayLength;
             this.width = width;
             this.height = height;
             this.totalAmount = totalAmount;
