@@ -33,6 +33,7 @@ internal class BoardPart
     private string profile;
     private string partKey;
     private bool isFirstOfKind;
+    private static readonly double baseTolerance = CutGeometryHelper.Tolerance;
 
     public int Status
     {
@@ -136,9 +137,9 @@ internal class BoardPart
         Processings = new List<Processing>();
         ExtraParameters = new List<ExtraParameter>();
 
-        // Shared static tolerance grows with every board built, by the start offset plus 100, so
-        // its value depends on how many boards came before.
-        CutGeometryHelper.Tolerance += startOffset + 100;
+        // Shared static tolerance is set for each board built to the initial tolerance plus the
+        // start offset plus 100, so it does not depend on how many boards came before.
+        CutGeometryHelper.Tolerance = baseTolerance + startOffset + 100;
         Status = 0;
         DuplicateCount = 1;
 
