@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using RenraRio;
 using Tekla.Structures.Geometry3d;
@@ -230,12 +231,12 @@ internal partial class CutGeometryHelper
                             {
                                 string text3 = part.Profile.ProfileString;
                                 text3 = text3.Replace(this.Dialog.drillSectionPrefix, "").Trim();
-                                // The remainder has '.' turned into ',' and is parsed with the
-                                // current culture. A failed parse leaves val at 0, which then
+                                // The remainder has ',' turned into '.' and is parsed with the
+                                // invariant culture. A failed parse leaves val at 0, which then
                                 // passes the LE test against drillMaxDiameter whenever that limit
                                 // is not negative. Example: prefix "D" and profile "D12.5" leave
-                                // "12,5".
-                                double.TryParse(text3.Replace('.', ','), out val);
+                                // "12.5".
+                                double.TryParse(text3.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out val);
                                 flag2 = true;
                             }
                             FaceEnumerator faceEnumerator3 = part.GetSolid().GetFaceEnumerator();
@@ -545,8 +546,14 @@ internal partial class CutGeometryHelper
                                             else
                                             {
                                                 this.AddLogEntry(new ReportLine(part.Identifier.ID.ToString(), this.mainForm.Localization.GetText(ResourceBootstrap.LookupString(26649)), ExportConstants.eventType.INFO), false);
-                                                this.ExportPlaneCut(list6[0].Points[0] as Point, list6[0].Points[1] as Point, list6[0].Points[3] as Point, currentPart, setPlane, minpoint, this.CompareByMaxX(part, currentPart), num4, flag, part.Identifier);
-                                                this.ExportPlaneCut(list6[1].Points[0] as Point, list6[1].Points[1] as Point, list6[1].Points[3] as Point, currentPart, setPlane, minpoint, this.CompareByMaxX(part, currentPart), num4, flag, part.Identifier);
+                                                if (list6[0].Points.Count > 3)
+                                                {
+                                                    this.ExportPlaneCut(list6[0].Points[0] as Point, list6[0].Points[1] as Point, list6[0].Points[3] as Point, currentPart, setPlane, minpoint, this.CompareByMaxX(part, currentPart), num4, flag, part.Identifier);
+                                                }
+                                                if (list6[1].Points.Count > 3)
+                                                {
+                                                    this.ExportPlaneCut(list6[1].Points[0] as Point, list6[1].Points[1] as Point, list6[1].Points[3] as Point, currentPart, setPlane, minpoint, this.CompareByMaxX(part, currentPart), num4, flag, part.Identifier);
+                                                }
                                                 this.completedCount--;
                                             }
                                         }
@@ -871,13 +878,13 @@ internal partial class CutGeometryHelper
                                             this.processingIndex++;
                                             this.AddLogEntry(new ReportLine(part.Identifier.ID.ToString(), this.mainForm.Localization.GetText(ResourceBootstrap.LookupString(26843)), ExportConstants.eventType.INFO), false);
                                             this.completedCount++;
-                                            // flag3 is set only where a Begin was issued above, so
-                                            // this End pairs with it.
-                                            if (flag3)
-                                            {
-                                                setPlane.End();
-                                            }
                                         }
+                                    }
+                                    // flag3 is set only where a Begin was issued above, so
+                                    // this End pairs with it.
+                                    if (flag3)
+                                    {
+                                        setPlane.End();
                                     }
                                 }
                                 if (this.slotKeys.Contains(part.Name.ToUpper()) && this.Dialog.exportSlot)
@@ -1476,8 +1483,8 @@ internal partial class CutGeometryHelper
                                         // processings when two were written.
                                         this.AddLogEntry(new ReportLine(part.Identifier.ID.ToString(), this.mainForm.Localization.GetText(ResourceBootstrap.LookupString(26944)), ExportConstants.eventType.INFO), false);
                                         this.completedCount++;
-                                        setPlane.End();
                                     }
+                                    setPlane.End();
                                 }
                             }
                             else
