@@ -313,13 +313,13 @@ internal partial class CutGeometryHelper
                 #endregion
 
                 completedCount++;
-                // End restores the plane that Begin switched. For cut side 2 Begin was never
-                // called, so End is skipped.
-                if (normal == false)
-                {
-                    setPlaneOperative.End();
-                }
             }
+        }
+        // End restores the plane that Begin switched. For cut side 2 Begin was never
+        // called, so End is skipped.
+        if (normal == false)
+        {
+            setPlaneOperative.End();
         }
     }
 
@@ -399,7 +399,7 @@ internal partial class CutGeometryHelper
             // FindDistinctPoint can return null when no such vertex exists.
             maxPointZ_ref = FindDistinctPoint(iPolygon1, minPointY_ref);
             minPointZ_ref = FindDistinctPoint(iPolygon2, minPointY_ref);
-            if (Compare.GT(minPointZ_ref.Z, maxPointZ_ref.Z))
+            if (minPointZ_ref != null && maxPointZ_ref != null && Compare.GT(minPointZ_ref.Z, maxPointZ_ref.Z))
             {
                 Point tmp5 = maxPointZ_ref;
                 maxPointZ_ref = minPointZ_ref;
