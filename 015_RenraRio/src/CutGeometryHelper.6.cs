@@ -437,7 +437,7 @@ internal partial class CutGeometryHelper
                 secondEdgeStart = newPoints1[0];
                 secondEdgeEnd = newPoints1[1];
             }
-            else
+            else if (newPoints1.Count > 1)
             {
                 secondEdgeStart = newPoints1[1];
                 secondEdgeEnd = newPoints1[0];
@@ -489,7 +489,7 @@ internal partial class CutGeometryHelper
                 firstEdgeStart = newPoints1[0];
                 firstEdgeEnd = newPoints1[1];
             }
-            else
+            else if (newPoints1.Count > 1)
             {
                 firstEdgeStart = newPoints1[1];
                 firstEdgeEnd = newPoints1[0];
@@ -523,7 +523,7 @@ internal partial class CutGeometryHelper
                 secondEdgeStart = newPoints1[1];
                 secondEdgeEnd = newPoints1[0];
             }
-            else
+            else if (newPoints1.Count > 1)
             {
                 secondEdgeStart = newPoints1[0];
                 secondEdgeEnd = newPoints1[1];
