@@ -42,7 +42,7 @@ internal partial class CutGeometryHelper
             intersectionPoint3
         });
         // Each Begin is matched by one of the two End calls at the bottom of the method. An early
-        // return before them leaves both planes set.
+        // return ends both planes before leaving.
         CoordinateSystem beamCoordinateSystem = currentPart.GetCoordinateSystem();
         setPlane.Begin(beamCoordinateSystem);
 
@@ -271,6 +271,8 @@ internal partial class CutGeometryHelper
 
         if (pf == null || qe == null || hg == null || nm == null)
         {
+            setPlane.End();
+            setPlane.End();
             return;
         }
 
