@@ -45,7 +45,7 @@ class PolygonEdgePair
         }
 
         // The sum of Y values decides which candidate edge becomes FirstEdge.
-        if (Compare.GT(point1.Point1.Y + point1.Point2.Y, point1.Point2.Y + point2.Point2.Y))
+        if (Compare.GT(point1.Point1.Y + point1.Point2.Y, point2.Point1.Y + point2.Point2.Y))
         {
             FirstEdge = new LineSegment(point1.Point1, point1.Point2);
             SecondEdge = new LineSegment(point2.Point1, point2.Point2);
