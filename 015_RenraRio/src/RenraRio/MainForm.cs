@@ -505,10 +505,10 @@ namespace RenraRio
             if (txtDrillMaxDiameter.Text != Constants.DEF_STR)
             {
                 double drillMaxDiameter;
-                // Dots are turned into commas before parsing, so "12.5" is read as "12,5"; this
-                // only yields 12.5 under a culture whose decimal separator is a comma. If parsing
+                // Commas are turned into dots and the text is parsed with the invariant culture,
+                // so "12.5" and "12,5" both give 12.5 under any system culture. If parsing
                 // fails, drillMaxDiameter keeps whatever default DialogData gives it.
-                if (double.TryParse(txtDrillMaxDiameter.Text.Replace('.', ','), out drillMaxDiameter))
+                if (double.TryParse(txtDrillMaxDiameter.Text.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out drillMaxDiameter))
                     data.drillMaxDiameter = drillMaxDiameter;
             }
             else
