@@ -517,6 +517,10 @@ namespace CS_Loads_On_Drawings_DR006
         /// </summary>
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.ToString());
+            }
             if (e.Cancelled == true)
             {
                 this.progressBar1.Value = 0;
