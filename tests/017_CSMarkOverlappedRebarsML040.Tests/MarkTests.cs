@@ -57,7 +57,8 @@ public class MarkTests
     {
         string folder = NewModel(1);
 
-        Press("buttonMark_Click", "50", "30", "60", HookOrientationTypes.LAST_INVERSE);
+        // A run that marked bars shows no message.
+        Assert.Equal(0, Press("buttonMark_Click", "50", "30", "60", HookOrientationTypes.LAST_INVERSE));
 
         // Only the first bar of a lapping pair takes the hook; its lap plus the hook length.
         Assert.Equal("1", Uda(folder, 11, "NET_RBSP_IsMarked"));
@@ -76,8 +77,8 @@ public class MarkTests
     {
         string folder = NewModel(2);
 
-        // An empty hook length falls back to 100.
-        Press("buttonMarkInAssemblies_Click", "");
+        // An empty hook length falls back to 100; a run that marked bars shows no message.
+        Assert.Equal(0, Press("buttonMarkInAssemblies_Click", ""));
 
         Assert.Equal("1", Uda(folder, 12, "NET_RBSP_IsMarked"));
         Assert.Equal("400|", Uda(folder, 12, "NET_RBSP_HookLengthE_TOP"));

@@ -177,7 +177,6 @@ namespace CS_Mark_Overlapped_Rebars_ML040
             if (MarkAllRebarsInParts(partsList) == false)
                 return;
             myModel.CommitChanges();
-            MessageBox.Show(LocalizeForm.Localization.GetText("KeineArmiermittelInAuswahlGefunden"));
         }
         /// <summary>
         /// Marks per top-level assembly. A selected part is lifted to its outermost assembly, and
@@ -242,7 +241,6 @@ namespace CS_Mark_Overlapped_Rebars_ML040
             if (wereRebarsMarked == false)
                 return;
             myModel.CommitChanges();
-            MessageBox.Show(LocalizeForm.Localization.GetText("KeineArmiermittelInAuswahlGefunden"));
         }
         /// <summary>
         /// The main part is matched by Identifier, not by object reference, because each selection
@@ -1052,12 +1050,12 @@ namespace CS_Mark_Overlapped_Rebars_ML040
             // parallel and antiparallel segments both give a value near 0. Example: an angle of 0
             // becomes 180, and 180 mod 180 is 0; an angle of 180 becomes 360, and 360 mod 180 is
             // 0; an angle of 90 becomes 270, which leaves 90. Only segments whose remainder is
-            // within SINGLE_REBARS_ANGLE_DEVIATION are tested for overlap.
+            // within SINGLE_REBARS_ANGLE_DEVIATION of 0 or of 180 degrees are tested for overlap.
             alpha += 180.0 * pelnovel.Constants.DEG_TO_RAD;
             double mod = alpha % (180.0 * pelnovel.Constants.DEG_TO_RAD);
             // Crossing segments never reach the endpoint tests below, because their angle
             // remainder is not near zero. Only nearly parallel segments can set a hook flag.
-            if (Math.Abs(mod) <= RebarGeometry.SINGLE_REBARS_ANGLE_DEVIATION)
+            if (Math.Abs(mod) <= RebarGeometry.SINGLE_REBARS_ANGLE_DEVIATION || Math.Abs(mod - 180.0 * pelnovel.Constants.DEG_TO_RAD) <= RebarGeometry.SINGLE_REBARS_ANGLE_DEVIATION)
             {
                 List<Point> list3DRes = new List<Point>();
                 pelnovel.Intersect.IntersectLineSegmentToLineSegment2D(lineSegmentFirst, lineSegmentSecond, ref list3DRes);
