@@ -873,6 +873,7 @@ namespace CS_Mark_Overlapped_Rebars_ML040
     {
       if (m_Reinforcement != null)
       {
+        m_OriginalRebarGeometry.Clear();
         m_TranslatedRebarGeometry.Clear();
 
         // Obtém todas as geometrias das barras
