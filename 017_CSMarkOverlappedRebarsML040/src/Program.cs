@@ -46,8 +46,8 @@ static class Program
       dia.Show(Tekla.Structures.TeklaStructures.MainWindow);
       
       // The dialog is shown modeless over the Tekla Structures main window. The message loop runs
-      // only if the dialog took focus; otherwise Main returns right after showing it.
-      if (dia.ContainsFocus)
+      // for as long as the dialog stays open.
+      if (!dia.IsDisposed)
         Application.Run(dia);
       
     }
