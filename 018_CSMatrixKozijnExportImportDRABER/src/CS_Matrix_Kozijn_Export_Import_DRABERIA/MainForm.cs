@@ -105,12 +105,20 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
 
         /// <summary>
         /// Runs on a background thread; any exception thrown by the export is captured by the
-        /// worker and, with no RunWorkerCompleted handler, is never shown.
+        /// worker and shown by the RunWorkerCompleted handler.
         /// </summary>
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
             Core mlCore = new Core((DialogData)e.Argument, this.Localization);
             mlCore.DoExport();
+        }
+
+        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
         }
 
         /// <summary>
@@ -725,6 +733,7 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
             // 
             this.backgroundWorker1.WorkerSupportsCancellation = true;
             this.backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker1_DoWork);
+            this.backgroundWorker1.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker1_RunWorkerCompleted);
             // 
             // saveFileDialog
             // 
