@@ -1722,6 +1722,11 @@ namespace CS_Model_Communication_Tool
         /// </summary>
         private void SelectedNewPartsInModel()
         {
+            if (InvokeRequired)
+            {
+                Invoke(selectedNewPartDelegate);
+                return;
+            }
             if (sortChange)
             {
                 TeklaTSM.ModelObjectEnumerator modelObjectEnumerator = new TUIL.ModelObjectSelector().GetSelectedObjects();
