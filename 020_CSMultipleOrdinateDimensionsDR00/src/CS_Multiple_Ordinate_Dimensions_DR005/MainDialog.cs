@@ -400,9 +400,15 @@ namespace CS_Multiple_Ordinate_Dimensions_DR005
         private void PickCoordSystemPointDelegate()
         {
             this.coordSystemPointsPickerActive = true;
-            InputValidator validator = new InputValidator(this);
-            validator.PickCoordSystemPoints();
-            this.coordSystemPointsPickerActive = false;
+            try
+            {
+                InputValidator validator = new InputValidator(this);
+                validator.PickCoordSystemPoints();
+            }
+            finally
+            {
+                this.coordSystemPointsPickerActive = false;
+            }
         }
 
         /// <summary>
