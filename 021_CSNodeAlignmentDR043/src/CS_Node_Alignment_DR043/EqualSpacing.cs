@@ -137,9 +137,9 @@ namespace CS_Node_Alignment_DR043
                 }
                 else
                 {
-                    // This parse uses the current culture, while OnLengthLeave uses en-US, so a
-                    // comma-decimal culture can read the same text differently.
-                    spacings = double.Parse(lengthBox.Text);
+                    // This parse uses en-US, as OnLengthLeave does, so both read the same text
+                    // the same way.
+                    spacings = double.Parse(lengthBox.Text, culture);
                 }
                 Close();
             }
