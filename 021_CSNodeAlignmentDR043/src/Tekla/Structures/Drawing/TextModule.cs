@@ -1678,13 +1678,12 @@ namespace Tekla.Structures.Drawing
             }
 
             // Delete the original dimension sets
-            foreach (object obj in objectlistExceptForStrDimSet)
+            foreach (object obj in objectKeys_SDS)
             {
-                // Every collected set is deleted, including one whose recreation was skipped, so
-                // its dimensions would be lost.
-                if (obj is StraightDimensionSet)
+                // Only sets that got a key, and so were recreated above, are deleted.
+                if ((obj as ClassId).ID is StraightDimensionSet)
                 {
-                    StraightDimensionSet dimSetBase = obj as StraightDimensionSet;
+                    StraightDimensionSet dimSetBase = (obj as ClassId).ID as StraightDimensionSet;
                     if (dimSetBase != null)
                         dimSetBase.Delete();
                 }
