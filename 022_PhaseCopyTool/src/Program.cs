@@ -18,9 +18,9 @@ static class Program
         {
             PhaseCopyTool.Form1 form = new PhaseCopyTool.Form1();
             form.Show(Tekla.Structures.TeklaStructures.MainWindow);
-            // The main window is owned by the Tekla Structures window; the message loop runs only
-            // if the window actually took focus, otherwise Main returns.
-            if (form.ContainsFocus) Application.Run(form);
+            // The main window is owned by the Tekla Structures window; the message loop runs
+            // until the window is closed.
+            Application.Run(form);
         }
     }
 }
