@@ -63,7 +63,10 @@ namespace pelnovel
                 catch
                 {
                     // Reopening reloads from disk, so a failure in this second Save is not caught.
+                    KeyValueConfigurationCollection pending = configuration.AppSettings.Settings;
                     Open();
+                    foreach (string key in pending.AllKeys)
+                        WriteValue(key, pending[key].Value);
                     configuration.Save();
                 }
             }
