@@ -570,6 +570,7 @@ internal class AssemblyExporter
 									// so it cannot match itself as a side.
 									straightBars.Remove(frontBar);
 									int matchCount = 1;
+									int sideIndex = -1;
 									var centers = new List<Coordinate>();
 									centers.Add(ExportController.MidPoint(firstBent.points[1] as Coordinate, firstBent.points[2] as Coordinate));
 									centers.Add(ExportController.MidPoint(secondBent.points[1] as Coordinate, secondBent.points[2] as Coordinate));
@@ -603,17 +604,18 @@ internal class AssemblyExporter
 															straightBars.RemoveAt(l);
 															girderInfo.bendedRebar1 = firstBent;
 															girderInfo.bendedRebar2 = secondBent;
-															bentBars.RemoveAt(i);
-															// j > i is assumed so that j shifts to j - 1 after i
-															// is removed. i = -1 and j = 0 restart both scans
+															// The higher index is removed first, so the lower one
+															// does not shift. i = -1 and j = 0 restart both scans
 															// once the outer loops advance.
-															bentBars.RemoveAt(j - 1);
+															bentBars.RemoveAt(Math.Max(i, j));
+															bentBars.RemoveAt(Math.Min(i, j));
 															i = -1;
 															j = 0;
 															break;
 														}
 														matchCount++;
 														girderInfo.straightRebar1 = sideBar;
+														sideIndex = l;
 														straightBars.RemoveAt(l);
 														l--;
 														break;
@@ -621,6 +623,15 @@ internal class AssemblyExporter
 												}
 											}
 										}
+									}
+									// Bars of an incomplete match go back to their places.
+									if (!found)
+									{
+										if (matchCount == 2)
+										{
+											straightBars.Insert(sideIndex, girderInfo.straightRebar1);
+										}
+										straightBars.Insert(k, frontBar);
 									}
 								}
 							}
@@ -1070,8 +1081,8 @@ internal class AssemblyExporter
 					if (outlines.Count > 1)
 					{
 						// Up to 7 refinements halve the level spacing until the slices merge into
-						// one outline. RefineLevels drops the top level, so [0,100,200] becomes
-						// [0,50,100,150].
+						// one outline. RefineLevels keeps the top level, so [0,100,200] becomes
+						// [0,50,100,150,200].
 						for (int k = 0; k < 7; k++)
 						{
 							levels = RefineLevels(levels);
@@ -1286,12 +1297,16 @@ internal class AssemblyExporter
 	private List<double> RefineLevels(List<double> levels)
 	{
 		var refined = new List<double>();
-		// The last level is not copied. Each pair of levels contributes its lower value and their
-		// midpoint.
+		// Each pair of levels contributes its lower value and their midpoint, and the last level
+		// is appended.
 		for (int i = 0; i < levels.Count - 1; i++)
 		{
 			refined.Add(levels[i]);
 			refined.Add((levels[i] + levels[i + 1])/2.0);
+		}
+		if (levels.Count > 0)
+		{
+			refined.Add(levels[levels.Count - 1]);
 		}
 		return refined;
 	}
