@@ -375,13 +375,16 @@ internal class ExportWorker
 
             if (hierarchyParent == null && topAInfo.concreteParts.Count > 0)
             {
-                // The plane is ended only when the info is kept; otherwise no End is called for
-                // it.
+                // The plane is ended here when the info is kept, and in the branch below otherwise.
                 p.End();
 
                 partCount += topAInfo.concreteParts.Count;
 
                 w.CollectedParts.Add(topAInfo);
+            }
+            else if (hierarchyParent == null)
+            {
+                p.End();
             }
         }
 
