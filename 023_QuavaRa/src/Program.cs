@@ -22,12 +22,13 @@ static class Program
         try
         {
             f.Show(Tekla.Structures.TeklaStructures.MainWindow);
-            // The message loop runs only if the form actually took focus after being shown over
-            // the host window.
-            if (f.ContainsFocus)
+            // The form is activated if the host window kept focus after it was shown, and the
+            // message loop then runs.
+            if (!f.ContainsFocus)
             {
-                Application.Run(f);
+                f.Activate();
             }
+            Application.Run(f);
         }
         catch (Exception e)
         {
