@@ -406,6 +406,7 @@ namespace QuavaRa
             // example, 3 objects give a maximum of 3 * 10000 + 200 = 30200.
             int ext_count = count * PROGRESSSTEP + 200;
             maxProgressBar = ext_count;
+            currentProgressBarStep = 0;
             SetProgressMin(0);
             SetProgressMax(maxProgressBar);
             SetProgressStep(1);
