@@ -110,7 +110,7 @@ namespace QuavaRa
                     ItemDesignation = tmpNumber + "";
                     break;
                 case ExportValues.ItemDesignation_Material:
-                    ConcretePart.part.GetReportProperty("PARTPOS", ref ItemDesignation);
+                    ConcretePart.part.GetReportProperty("MATERIAL", ref ItemDesignation);
                     break;
                 case ExportValues.ItemDesignation_MaterialNumber:
                     ConcretePart.part.GetReportProperty("MATERIAL_NUMBER", ref tmpNumber);
@@ -223,6 +223,8 @@ namespace QuavaRa
                 || positionCode.Contains('-'))
                 i++;
 
+            if (positionCode.Length < prefix.Length + i)
+                return positionCode;
             return positionCode.Substring(prefix.Length + i);
 
         }
