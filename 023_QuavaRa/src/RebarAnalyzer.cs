@@ -412,9 +412,10 @@ private double _x;
         double a, a_90;
 
         x = v1.GetAngleBetween(v2) * Constants.RAD_TO_DEG;
+        double planAngle = Compare.LT(v1.Y, 0) ? -x : x;
 
             //rotate xy plane to parallal with the 1st segment
-            Matrix m = MatrixFactory.Rotate(-(x * Constants.DEG_TO_RAD), new Vector(0, 0, 1000));
+            Matrix m = MatrixFactory.Rotate(planAngle * Constants.DEG_TO_RAD, new Vector(0, 0, 1000));
             Point p_out_1 = m.Transform(new Point(0, 0, 0) + (Point)new Vector(0, 1000, 0));
             Point p_out_2 = m.Transform(new Point(0, 0, 0) + (Point)new Vector(1000, 0, 0));
 
