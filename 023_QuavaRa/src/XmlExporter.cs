@@ -489,25 +489,25 @@ internal class XmlExporter
         // The prefix is added only for values of 0 or more. Negative values already start with "-"
         // from ToString, so every number carries an explicit sign.
         returnStr += (originPoint.X >= 0.0) ? StringResources.LookupString(23263) : "";
-        returnStr += originPoint.X.ToString(StringResources.LookupString(23249)) + StringResources.LookupString(23254);
+        returnStr += originPoint.X.ToString(StringResources.LookupString(23249), CultureInfo.InvariantCulture) + StringResources.LookupString(23254);
         returnStr += (originPoint.Y >= 0.0) ? StringResources.LookupString(23263) : "";
-        returnStr += originPoint.Y.ToString(StringResources.LookupString(23249)) + StringResources.LookupString(23254);
+        returnStr += originPoint.Y.ToString(StringResources.LookupString(23249), CultureInfo.InvariantCulture) + StringResources.LookupString(23254);
         returnStr += (originPoint.Z >= 0.0) ? StringResources.LookupString(23263) : "";
-        returnStr += originPoint.Z.ToString(StringResources.LookupString(23249)) + StringResources.LookupString(23254);
+        returnStr += originPoint.Z.ToString(StringResources.LookupString(23249), CultureInfo.InvariantCulture) + StringResources.LookupString(23254);
 
         returnStr += (xDirection.X >= 0.0) ? StringResources.LookupString(23263) : "";
-        returnStr += xDirection.X.ToString(StringResources.LookupString(23249)) + StringResources.LookupString(23254);
+        returnStr += xDirection.X.ToString(StringResources.LookupString(23249), CultureInfo.InvariantCulture) + StringResources.LookupString(23254);
         returnStr += (xDirection.Y >= 0.0) ? StringResources.LookupString(23263) : "";
-        returnStr += xDirection.Y.ToString(StringResources.LookupString(23249)) + StringResources.LookupString(23254);
+        returnStr += xDirection.Y.ToString(StringResources.LookupString(23249), CultureInfo.InvariantCulture) + StringResources.LookupString(23254);
         returnStr += (xDirection.Z >= 0.0) ? StringResources.LookupString(23263) : "";
-        returnStr += xDirection.Z.ToString(StringResources.LookupString(23249)) + StringResources.LookupString(23254);
+        returnStr += xDirection.Z.ToString(StringResources.LookupString(23249), CultureInfo.InvariantCulture) + StringResources.LookupString(23254);
 
         returnStr += (yDirection.X >= 0.0) ? StringResources.LookupString(23263) : "";
-        returnStr += yDirection.X.ToString(StringResources.LookupString(23249)) + StringResources.LookupString(23254);
+        returnStr += yDirection.X.ToString(StringResources.LookupString(23249), CultureInfo.InvariantCulture) + StringResources.LookupString(23254);
         returnStr += (yDirection.Y >= 0.0) ? StringResources.LookupString(23263) : "";
-        returnStr += yDirection.Y.ToString(StringResources.LookupString(23249)) + StringResources.LookupString(23254);
+        returnStr += yDirection.Y.ToString(StringResources.LookupString(23249), CultureInfo.InvariantCulture) + StringResources.LookupString(23254);
         returnStr += (yDirection.Z >= 0.0) ? StringResources.LookupString(23263) : "";
-        returnStr += yDirection.Z.ToString(StringResources.LookupString(23249));
+        returnStr += yDirection.Z.ToString(StringResources.LookupString(23249), CultureInfo.InvariantCulture);
 
         return returnStr;
     }
