@@ -129,11 +129,11 @@ class DrawingExport : ModelNodeBase
                     {
                         // Each typed read leaves its variable at the sentinel when the attribute
                         // is missing or of another type. The first non-sentinel value wins, in the
-                        // order string, double, int. The int read uses a double that holds
+                        // order string, double, int. The int read uses an int that holds
                         // Int32.MinValue as its sentinel.
                         string TempUDA = String.Empty;
                         double TempUDA_Double = double.MinValue;
-                        double TempUDA_Int = Int32.MinValue;
+                        int TempUDA_Int = Int32.MinValue;
                         drawing.GetUserProperty(PNC.Value, ref TempUDA);
                         drawing.GetUserProperty(PNC.Value, ref TempUDA_Double);
                         drawing.GetUserProperty(PNC.Value, ref TempUDA_Int);
@@ -270,7 +270,7 @@ class DrawingExport : ModelNodeBase
                         // int. Nothing is appended if all three reads keep their sentinels.
                         string TempUDA = String.Empty;
                         double TempUDA_Double = double.MinValue;
-                        double TempUDA_Int = Int32.MinValue;
+                        int TempUDA_Int = Int32.MinValue;
                         drawing.GetUserProperty(PNC.Value, ref TempUDA);
                         drawing.GetUserProperty(PNC.Value, ref TempUDA_Double);
                         drawing.GetUserProperty(PNC.Value, ref TempUDA_Int);
