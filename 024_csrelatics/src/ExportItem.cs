@@ -180,8 +180,8 @@ internal class ExportItem : ModelNodeBase
                         string removedDir = Path.GetDirectoryName(myDrawingFiles[i].FullName);
                         // The new name uses the first matching item's name plus a counter, e.g.
                         // "A.dwg" with counter 2 becomes "A2.dwg" in the source folder;
-                        // duplicatedItems must hold at least one item here.
-                        string removedFile = Path.GetFileNameWithoutExtension(duplicatedItems[0].Name);
+                        // the file's own name is used when no item matches.
+                        string removedFile = Path.GetFileNameWithoutExtension(duplicatedItems.Count != 0 ? duplicatedItems[0].Name : myDrawingFiles[i].Name);
                         string removedFileExt = Path.GetExtension(myDrawingFiles[i].FullName);
                         removedDir = Path.Combine(removedDir, Path.ChangeExtension(removedFile + renameNumber.ToString(), removedFileExt));
                         File.Copy(myDrawingFiles[i].FullName, removedDir);
