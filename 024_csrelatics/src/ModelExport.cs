@@ -267,7 +267,7 @@ class ModelExport : ModelNodeBase
             exporters[GlobalParameters.HarmonyRowTypeName].SaveWorkbook();
             // A key is requested only when none exists; an empty reply leaves the flags unset but
             // the name update is still queued under the empty key.
-            if (Id == string.Empty && !IsChanged)
+            if (Id == string.Empty)
             {
                 Id = filter.RequestKey(GlobalParameters.ModelTypeName);
                 if (Id != string.Empty)
