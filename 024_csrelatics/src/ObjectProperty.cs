@@ -154,8 +154,12 @@ class ObjectProperty : IComparable<ObjectProperty>
     public void RemoveValue(string item)
     {
         isModified = false;
-        // IndexOf matches substrings, so "b" also matches within "ab".
+        // IndexOf matches substrings, so only a match bounded by commas or the ends counts.
         int index = value.IndexOf(item);
+        while (index > -1 && !((index == 0 || value[index - 1] == ',') && (index + item.Length == value.Length || value[index + item.Length] == ',')))
+        {
+            index = index < value.Length ? value.IndexOf(item, index + 1) : -1;
+        }
         if (index>-1)
         {
             isModified = true;
