@@ -150,6 +150,10 @@ namespace CS_RelaticsWebUI
 
             if (drawing.Exists)
             {
+                if (MessageBox.Show(path + Environment.NewLine + Environment.NewLine + "Open this file?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                {
+                    return;
+                }
                 try
                 {
                     System.Diagnostics.Process.Start(path);
