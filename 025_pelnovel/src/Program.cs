@@ -41,11 +41,11 @@ static class WebUiLauncher
 
             TheForm.Show(Tekla.Structures.TeklaStructures.MainWindow);
 
-            // If showing the form did not leave it holding focus, Main returns here and no message
+            // If showing the form did not leave it holding focus, activate it before the message
             // loop is started.
             if (TheForm.ContainsFocus == false)
             {
-                return;
+                TheForm.Activate();
             }
 
             Application.Run(TheForm); ;
