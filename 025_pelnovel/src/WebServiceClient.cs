@@ -112,7 +112,8 @@ class WebServiceClient
                 // 100, the text from 104 on is kept. The next line then cuts it at the 28158 end
                 // marker.
                 x_ret = x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(28155)) + 4);
-                x_ret = x_ret.Substring(0, x_ret.IndexOf(ResourceStrings.LookupString(28158)));
+                int endIndex = x_ret.IndexOf(ResourceStrings.LookupString(28158));
+                x_ret = (endIndex >= 0) ? x_ret.Substring(0, endIndex) : string.Empty;
             }
             else
             {
@@ -266,9 +267,15 @@ class WebServiceClient
             // Skips a fixed 12 characters from the marker's start. If the marker sits at index 30,
             // reading starts at 42.
             result = result.Substring(result.IndexOf(ResourceStrings.LookupString(27771)) + 12);
+            int endIndex = result.IndexOf(ResourceStrings.LookupString(28158));
+            if (endIndex < 0)
+            {
+                break;
+            }
+
             // ToUpper makes the comparison below case-insensitive, as long as the 24918 string is
             // itself upper-case.
-            result = result.Substring(0, result.IndexOf(ResourceStrings.LookupString(28158))).ToUpper();
+            result = result.Substring(0, endIndex).ToUpper();
 
             fResult = (result == ResourceStrings.LookupString(24918)) ? true : false;
 
@@ -600,7 +607,8 @@ class WebServiceClient
             if (x_ret.Contains(ResourceStrings.LookupString(28155)))
             {
                 x_ret = x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(28155)) + 4);
-                x_ret = x_ret.Substring(0, x_ret.IndexOf(ResourceStrings.LookupString(27021)));
+                int endIndex = x_ret.IndexOf(ResourceStrings.LookupString(27021));
+                x_ret = (endIndex >= 0) ? x_ret.Substring(0, endIndex) : string.Empty;
             }
             else
             {
@@ -1197,7 +1205,8 @@ class WebServiceClient
                 // at index 40, the id starts at index 53. The end marker (28158) then cuts the id
                 // off.
                 _sSessionId = x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(29303)) + 13);
-                _sSessionId = _sSessionId.Substring(0, _sSessionId.IndexOf(ResourceStrings.LookupString(28158)));
+                int endIndex = _sSessionId.IndexOf(ResourceStrings.LookupString(28158));
+                _sSessionId = (endIndex >= 0) ? _sSessionId.Substring(0, endIndex) : string.Empty;
 
                 x_ret = _sSessionId;
 
