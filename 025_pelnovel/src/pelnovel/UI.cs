@@ -23,8 +23,8 @@ namespace pelnovel
         /// </summary>
         public static void DrawPlane(CoordinateSystem planeCoord, TeklaColor lineColor, TeklaColor textColor, string comment)
         {
-            Vector planeX = planeCoord.AxisX;
-            Vector planeY = planeCoord.AxisY;
+            Vector planeX = new Vector(planeCoord.AxisX);
+            Vector planeY = new Vector(planeCoord.AxisY);
             // Z is derived as X cross Y, so it follows the right-hand rule and is perpendicular to
             // both axes even if the system has no Z of its own.
             Vector planeZ = planeX.Cross(planeY);
@@ -33,15 +33,15 @@ namespace pelnovel
             planeX.Normalize(1500.0);
             planeY.Normalize(1500.0);
             // Z is drawn from planeZ, so its segment is always 1500 long. The X and Y segments are
-            // drawn from the axes as given, so their length is whatever planeCoord holds.
+            // drawn from copies of the axes, so planeCoord itself keeps its own lengths.
             planeZ.Normalize(1500.0);
 
             TeklaDrawer drawer = new TeklaDrawer();
             Point coordinatePositionX = new Point(
-               planeCoord.Origin + (Point)planeCoord.AxisX);
+               planeCoord.Origin + (Point)planeX);
 
             Point coordinatePositionY = new Point(
-                planeCoord.Origin + (Point)planeCoord.AxisY);
+                planeCoord.Origin + (Point)planeY);
 
             Point coordinatePositionZ = new Point(
                 planeCoord.Origin + (Point)planeZ);
