@@ -122,7 +122,7 @@ namespace pelnovel
                 // is useless at that point, and SaveLocation falls back to this earlier value.
                 this.uiLocation = this.uiLocationMove;
                 this.uiWindowState = this.uiWindowStateMove;
-                this.uiLocationMove = this.uiControl.Location;
+                this.uiLocationMove = this.uiControl.FindForm().Location;
                 this.uiWindowStateMove = this.uiControl.FindForm().WindowState;
             }
         }
@@ -231,7 +231,7 @@ namespace pelnovel
             currentLocation.Y += screen.WorkingArea.Top;
 
             // muda a localização da janela na tela
-            ctrl.Location = currentLocation;
+            ctrl.FindForm().Location = currentLocation;
         }
 
         /// <summary>
@@ -261,19 +261,19 @@ namespace pelnovel
             {
                 // The position is stored relative to the screen, so it can be replayed on the same
                 // monitor even if the monitor's place in the desktop has changed.
-                newLocation = new Point(this.uiLocation.X - currentScreen.Bounds.Left, this.uiLocation.Y - currentScreen.Bounds.Top);
+                newLocation = new Point(this.uiLocation.X - currentScreen.WorkingArea.Left, this.uiLocation.Y - currentScreen.WorkingArea.Top);
             }
             else
             {
-                newLocation = new Point(ctrl.Location.X - currentScreen.Bounds.Left, ctrl.Location.Y - currentScreen.Bounds.Top);
+                newLocation = new Point(form.Location.X - currentScreen.WorkingArea.Left, form.Location.Y - currentScreen.WorkingArea.Top);
             }
 
             // caso a janela esteja maximizada, precisamos usar a variável de tamanho RestoreBounds
             // em vez da Width e Height pois senão a janela irá abrir com o tamanho máximo
             Size formSizeToSave = form.Size;
-            if (form.WindowState == FormWindowState.Maximized)
+            if (form.WindowState != FormWindowState.Normal)
             {
-                // When maximized, Size is the full screen. RestoreBounds gives the normal size, so
+                // When maximized or minimized, Size is not the normal size. RestoreBounds gives the normal size, so
                 // the next open is not stuck at maximum size.
                 formSizeToSave = form.RestoreBounds.Size;
             }
