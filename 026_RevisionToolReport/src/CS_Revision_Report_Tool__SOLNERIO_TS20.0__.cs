@@ -90,6 +90,10 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		{
 			modelPath = modelPath + ResourceLoader.GetSharedValue(5600) + fileName;
 		}
+		else
+		{
+			modelPath = string.Join("\\", pathParts, 0, pathParts.Length - 1) + "\\" + fileName;
+		}
 		if (CheckCancelRequested(e))
 		{
 			return;
@@ -120,7 +124,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 					SaveReport(modelPath);
 				}
 			}
-			else if (nameParts.Length == 1)
+			else
 			{
 				if (canWrite)
 				{
@@ -130,6 +134,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		}
 		catch
 		{
+			return;
 		}
 		if (CheckCancelRequested(e))
 		{
@@ -217,6 +222,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		}
 		catch (Exception)
 		{
+			return;
 		}
 		if (ExtraItems == null)
 		{
@@ -247,6 +253,10 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		if (pathParts.Length == 1)
 		{
 			modelPath = modelPath + ResourceLoader.GetSharedValue(5600) + fileName;
+		}
+		else
+		{
+			modelPath = string.Join("\\", pathParts, 0, pathParts.Length - 1) + "\\" + fileName;
 		}
 		if (CheckCancelRequested(e))
 		{
@@ -463,7 +473,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		}
 		List<string> names = nameGroups[groupIndex];
 		int nameIndex = names.FindIndex(item => item == name);
-		if (names.Count > nameIndex + 1)
+		if (nameIndex < 0)
 		{
 			List<List<int>> appended = new List<List<int>>();
 			List<int> appendedIds = new List<int>();
