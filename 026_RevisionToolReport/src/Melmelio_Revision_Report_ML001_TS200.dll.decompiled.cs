@@ -604,13 +604,13 @@ internal class UserPropertyWriter
     }
 
     /// <summary>
-    /// Order matters here. phaseIds first receive the 36393 value inside ApplyAssemblyProperties
-    /// and are then overwritten with 36401, so the final value on those assemblies is 36401.
+    /// Order matters here. selectedIds are stamped with 36401 after ApplyAssemblyProperties, so an
+    /// id that also appears in another list ends with 36401.
     /// </summary>
     internal static void ApplyAllProperties(Model a, List<int> assemblyMarkIds, List<int> partMarkIds, List<int> phaseIds, List<int> selectedIds, string propertyName)
     {
         ApplyAssemblyProperties(a, assemblyMarkIds, partMarkIds, phaseIds, propertyName);
-        SetAssemblyProperty(a, phaseIds, propertyName, ResourceLoader.GetSharedValue(36401));
+        SetAssemblyProperty(a, selectedIds, propertyName, ResourceLoader.GetSharedValue(36401));
     }
 
     internal static void ApplyAssemblyProperties(Model a, List<int> assemblyMarkIds, List<int> partMarkIds, List<int> phaseIds, string propertyName)
