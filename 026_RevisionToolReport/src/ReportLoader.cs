@@ -68,40 +68,40 @@ internal class ReportLoader
 			case 0:
 				// AwayFromZero sends exact halves outward. With decimals 2, 0.125 becomes 0.13 and
 				// -0.125 becomes -0.13. The default banker's rounding would give 0.12 instead.
-				r = System.Math.Round(double.Parse(value), decimals, System.MidpointRounding.AwayFromZero);
+				r = System.Math.Round(double.Parse(normalizedValue), decimals, System.MidpointRounding.AwayFromZero);
 				break;
 			case 1:
-				r = System.Math.Round(double.Parse(value) / 10, decimals, System.MidpointRounding.AwayFromZero);
+				r = System.Math.Round(double.Parse(normalizedValue) / 10, decimals, System.MidpointRounding.AwayFromZero);
 				break;
 			case 2:
-				r = System.Math.Round(double.Parse(value) / 1000, decimals, System.MidpointRounding.AwayFromZero);
+				r = System.Math.Round(double.Parse(normalizedValue) / 1000, decimals, System.MidpointRounding.AwayFromZero);
 				break;
 			case 3:
-				r = System.Math.Round(double.Parse(value), decimals, System.MidpointRounding.AwayFromZero);
+				r = System.Math.Round(double.Parse(normalizedValue), decimals, System.MidpointRounding.AwayFromZero);
 				break;
 			case 4:
-				r = System.Math.Round(double.Parse(value) / 100, decimals, System.MidpointRounding.AwayFromZero);
+				r = System.Math.Round(double.Parse(normalizedValue) / 100, decimals, System.MidpointRounding.AwayFromZero);
 				break;
 			case 5:
-				r = System.Math.Round(double.Parse(value) / 1000000, decimals, System.MidpointRounding.AwayFromZero);
+				r = System.Math.Round(double.Parse(normalizedValue) / 1000000, decimals, System.MidpointRounding.AwayFromZero);
 				break;
 			case 6:
-				r = System.Math.Round(double.Parse(value), decimals, System.MidpointRounding.AwayFromZero);
+				r = System.Math.Round(double.Parse(normalizedValue), decimals, System.MidpointRounding.AwayFromZero);
 				break;
 			case 7:
-				r = System.Math.Round(double.Parse(value) / 1000, decimals, System.MidpointRounding.AwayFromZero);
+				r = System.Math.Round(double.Parse(normalizedValue) / 1000, decimals, System.MidpointRounding.AwayFromZero);
 				break;
 			case 8:
-				r = System.Math.Round(double.Parse(value) / 1000000000, decimals, System.MidpointRounding.AwayFromZero);
+				r = System.Math.Round(double.Parse(normalizedValue) / 1000000000, decimals, System.MidpointRounding.AwayFromZero);
 				break;
 			case 9:
-				r = System.Math.Round(double.Parse(value), decimals, System.MidpointRounding.AwayFromZero);
+				r = System.Math.Round(double.Parse(normalizedValue), decimals, System.MidpointRounding.AwayFromZero);
 				break;
 			case 10:
-				r = System.Math.Round(double.Parse(value) / 1000, decimals, System.MidpointRounding.AwayFromZero);
+				r = System.Math.Round(double.Parse(normalizedValue) / 1000, decimals, System.MidpointRounding.AwayFromZero);
 				break;
 			default:
-				r = System.Math.Round(double.Parse(value), decimals, System.MidpointRounding.AwayFromZero);
+				r = System.Math.Round(double.Parse(normalizedValue), decimals, System.MidpointRounding.AwayFromZero);
 				break;
 		};
 		return r;
