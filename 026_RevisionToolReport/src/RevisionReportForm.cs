@@ -954,9 +954,11 @@ internal class RevisionReportForm : Form
 						int objectId = identifier.ID;
 						string objectIdText = objectId.ToString();
 						SQLiteCommand revisionCommand = new SQLiteCommand();
-						// Opened here and closed after the marker is made. If a step in between
-						// throws, the outer catch runs and the close here is skipped.
+						// Opened here and closed after the marker is made, also when a step in
+						// between throws and the outer catch runs.
 						connection.Open();
+						try
+						{
 						revisionCommand.Connection = connection;
 						revisionCommand.CommandText = ResourceLoader.GetSharedValue(6729);
 						List<int> revisions = new List<int>();
@@ -1016,7 +1018,11 @@ internal class RevisionReportForm : Form
 							ExtendBounds(ref boundsMin, ref boundsMax, solid.MinimumPoint, solid.MaximumPoint);
 						}
 						objects.Add(Model.SelectModelObject(marker.Identifier));
-						connection.Close();
+						}
+						finally
+						{
+							connection.Close();
+						}
 					}
 					else
 					{
@@ -1033,7 +1039,7 @@ internal class RevisionReportForm : Form
 			}
 		}
 		// Only the multi-row case zooms here. If no row added bounds, boundsMin stays null.
-		if (selectedCount > 1 && zoomCheckBox.Checked)
+		if (selectedCount > 1 && zoomCheckBox.Checked && boundsMin != null)
 		{
 			ViewHandler.ZoomToBoundingBox(new AABB(boundsMin, boundsMax));
 		}
