@@ -101,49 +101,49 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { return 0; }
+            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
             ////******polybeam
             ExportPolyBeams(PolyBeam_Count, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { return 0; }
+            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
             ////******Plate
             ExportContourPlates(contourPlates, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count + PolyBeam_Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { return 0; }
+            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
             ////******Bolt
             ExportBoltCircles(boltCircles, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count + PolyBeam_Count + ContourPlate_Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { return 0; }
+            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
             ////******Bolt
             ExportBoltArrays(boltArrays, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count + PolyBeam_Count + ContourPlate_Count + boltCircles.Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { return 0; }
+            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
             ////******Bolt
             ExportBoltXYLists(boltArrays, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count + PolyBeam_Count + ContourPlate_Count + boltCircles.Count + boltArrays.Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { return 0; }
+            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
             ////******Weld
             ExportWelds(welds, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count + PolyBeam_Count + ContourPlate_Count + boltCircles.Count + boltArrays.Count + BoltXYLists.Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { return 0; }
+            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
             ////******Weld
             ExportPolygonWelds(polygonWelds, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count + PolyBeam_Count + ContourPlate_Count + boltCircles.Count + boltArrays.Count + BoltXYLists.Count + welds.Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { return 0; }
+            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
 
 
 
