@@ -745,7 +745,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
         int sourceIndex = GetSelectedIndex(sourceListBox);
         int partIndex = GetSelectedIndex(partList);
 
-        if (buffers.PartNameGroups.Count < groupIndex)
+        if (buffers.PartNameGroups.Count <= groupIndex)
             return;
 
         List<string> partNames = buffers.PartNameGroups[groupIndex];
@@ -781,6 +781,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     }
                 }
 
+                SQLiteReader1.Close();
+                Command1.Dispose();
+
                 AppendChangeDetails(ref sw, dnDetail, settinglist, ph, selectedRows, ref changeRows, cellEntries, firstRow, ref changeCount);
             }
 
@@ -809,6 +812,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                         cellEntries.Add(SQLiteReader2[y].ToString());
                     }
                 }
+
+                SQLiteReader2.Close();
+                Command2.Dispose();
 
                 AppendChangeDetails(ref sw, dnDetail, settinglist, ph, singleRow, ref changeRows, cellEntries, relatedRow, ref changeCount);
             }
