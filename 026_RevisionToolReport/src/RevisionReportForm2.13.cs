@@ -116,11 +116,11 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     {
                         case "Parts ID":
                             if (ph.partsId == false) continue;
-                            newAmount = newAmount + temp + ",";
+                            newAmount = newAmount + temp.TrimEnd(',') + ",";
                             PartsID = PartsID + addedPart_subPart + ",";
                             if (isHolded == true)
                             {
-                                originAmount = originAmount + holdedSubTemp + ",";
+                                originAmount = originAmount + holdedSubTemp.TrimEnd(',') + ",";
                             }
                             break;
                         case "Origin":
