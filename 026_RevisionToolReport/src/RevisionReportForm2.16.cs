@@ -330,7 +330,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 	private void WriteReportRows(ref CarlosAg.ExcelXmlWriter.WorksheetRow row, ref CarlosAg.ExcelXmlWriter.Worksheet sheet, ref CarlosAg.ExcelXmlWriter.Workbook workbook, System.Collections.Generic.List<string> columns, RevisionToolReport.PartHeader header, System.Collections.Generic.List<int> ids, RevisionReportForm2.ExportBuffers buffers, string querySource, int groupIndex, System.Collections.Generic.List<int> sourceIds, ref System.Collections.Generic.List<int> writtenIds, string compareSource, ref int rowIndex)
 	{
 		int groupCount = buffers.PartNameGroups.Count;
-		if (groupCount < groupIndex)
+		if (groupCount <= groupIndex)
 		{
 			return;
 		}
