@@ -553,6 +553,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		SQLiteCommand command = new SQLiteCommand();
 		command.Connection = Connection;
 		command.CommandText = ResourceLoader.GetSharedValue(6729);
+		idListReadFailed = false;
 		try
 		{
 			SQLiteDataReader reader = command.ExecuteReader();
@@ -564,8 +565,13 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		}
 		catch
 		{
+			idListReadFailed = true;
 		}
 	}
+
+	private bool idListReadFailed;
+
+	private bool partsLoadFailed;
 
 	/// <summary>
 	/// The loading stages run in a fixed order, and all of them add to the same reportItems and
@@ -578,7 +584,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		Connection.Open();
 		List<int> ids = new List<int>();
 		ReadIdList(ref ids);
-		if (CheckCancelRequested(e))
+		if (idListReadFailed || CheckCancelRequested(e))
 		{
 			Connection.Close();
 			return false;
@@ -586,7 +592,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		List<ReportData> reportItems = new List<ReportData>();
 		List<string> itemNames = new List<string>();
 		LoadPartsFromDatabase(ids, ref reportItems, ref itemNames);
-		if (CheckCancelRequested(e))
+		if (partsLoadFailed || CheckCancelRequested(e))
 		{
 			Connection.Close();
 			return false;
@@ -635,6 +641,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 	private void LoadPartsFromDatabase(List<int> ids, ref List<ReportData> items, ref List<string> names)
 	{
 		string orderSuffix = "";
+		partsLoadFailed = false;
 		// The two list box indexes are used directly as positions in ids, so each selection has to
 		// be within the range of ids.
 		int compareIndex = GetSelectedIndex(CompareListBox);
@@ -858,6 +865,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		}
 		catch
 		{
+			partsLoadFailed = true;
 		}
 	}
 }
