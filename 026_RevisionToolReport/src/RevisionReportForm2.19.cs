@@ -582,7 +582,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     {
                         s8.LeftIds.Add(secondId);
                     }
-                    if (firstLinkedId != -1)
+                    if (secondLinkedId != -1)
                     {
                         s8.RightIds.Add(secondLinkedId);
                     }
@@ -616,7 +616,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     o7.Title = row.SecondExpected;
                     titles.Add(row.SecondExpected);
                     o7.LeftIds.Add(secondId);
-                    if (firstLinkedId != -1)
+                    if (secondLinkedId != -1)
                     {
                         o7.RightIds.Add(secondLinkedId);
                     }
@@ -728,7 +728,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                         {
                             s10.LeftIds.Add(secondId);
                         }
-                        if (firstLinkedId != -1)
+                        if (secondLinkedId != -1)
                         {
                             s10.RightIds.Add(secondLinkedId);
                         }
@@ -741,7 +741,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     o9.Title = row.SecondExpected;
                     titles.Add(row.SecondExpected);
                     o9.LeftIds.Add(secondId);
-                    if (firstLinkedId != -1)
+                    if (secondLinkedId != -1)
                     {
                         o9.RightIds.Add(secondLinkedId);
                     }
@@ -824,7 +824,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                         {
                             s12.LeftIds.Add(secondId);
                         }
-                        if (firstLinkedId != -1)
+                        if (secondLinkedId != -1)
                         {
                             s12.RightIds.Add(secondLinkedId);
                         }
@@ -837,7 +837,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     o11.Title = row.SecondExpected;
                     titles.Add(row.SecondExpected);
                     o11.LeftIds.Add(secondId);
-                    if (firstLinkedId != -1)
+                    if (secondLinkedId != -1)
                     {
                         o11.RightIds.Add(secondLinkedId);
                     }
