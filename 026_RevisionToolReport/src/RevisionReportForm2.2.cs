@@ -309,7 +309,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                                 }
                             }
                         // The same dedupe for the shape ids.
-                        if (!sql_tmp_ra_to.Contains(int.Parse(_mainrow[0].ToString())))
+                        if (!from_tmp_ra_sql.Contains(int.Parse(_mainrow[0].ToString())))
                             {
                             ExtraItems.Add(_mainrow);
                             }
@@ -478,8 +478,9 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 
             if (filterThreeCheck.Checked)
             {
-                // ExtraItems is read two rows at a time: row k from one revision and row k+1 from
-                // the other for the same object. The flags are set only when both ids match.
+                // ExtraItems is read in pairs: row k from one revision and row k+1 from the other
+                // for the same object. When the ids differ, row k is taken alone and row k+1 starts
+                // the next pair. The flags are set only when both ids match.
                 for (int k = 0; k < ExtraItems.Count; k=k+2)
                 {
                     if (CheckCancelRequested(a))
@@ -498,7 +499,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 
                     ArrayList obj1 = ExtraItems[k] as ArrayList;
 
-                    ArrayList obj2 = ExtraItems[k + 1] as ArrayList;
+                    ArrayList obj2 = (k + 1 < ExtraItems.Count ? ExtraItems[k + 1] : ExtraItems[k]) as ArrayList;
 
                     string dbname = obj1[0].ToString();
 
@@ -523,13 +524,19 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                             _addtxt = ResourceLoader.GetSharedValue(3623);
                             }
                         }
+                    else
+                    {
+                        k--;
+                        }
 
                     // This walks the chain of related objects in the target revision. Each row's
                     // column 1 becomes the next id to look up, until that column equals the end
-                    // value 12727. If a row never reaches it, the loop does not end, apart from a
-                    // cancel request.
+                    // value 12727, or until a lookup leaves the id unchanged (no row, or the query
+                    // failed).
+                    string prevname;
                     do 
                         {
+                        prevname = dbname;
                          if (CheckCancelRequested(a))
                             {
                             sqlite_db.Close();
@@ -586,7 +593,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     catch
                     {
                     }
-                       } while(dbname!=ResourceLoader.GetSharedValue(12727));
+                       } while(dbname!=ResourceLoader.GetSharedValue(12727) && dbname != prevname);
                     }
                 // The paired raw rows are replaced by the flagged chain rows collected in
                 // _tmpprofil.
