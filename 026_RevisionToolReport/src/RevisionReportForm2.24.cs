@@ -252,14 +252,22 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             // The revision codes are looked up by the selected index of each filter list. The
             // order of the list boxes must match the row order of REVCODE. If REVCODE is empty or
             // the read failed, items is empty, and the indexing throws an
-            // ArgumentOutOfRangeException outside the try. The background worker then reports it
-            // through e.Error.
+            // ArgumentOutOfRangeException; the connection is closed and the background worker then
+            // reports it through e.Error.
+            try
+            {
             cmdAssemblies.CommandText = "SELECT "
                             + "" + items[this.GetSelectedIndex(FirstFilterList)] + ", "
                             + "" + items[this.GetSelectedIndex(SecondFilterList)] + ", "
                             + "" + items[this.GetSelectedIndex(SecondFilterList)] + ", "
                             + "" + items[this.GetSelectedIndex(FirstFilterList)] +" "
                             + "FROM REVMAINASSEMBLY";
+            }
+            catch
+            {
+                Connection.Close();
+                throw;
+            }
 
             //prepare query for parts
             SQLiteCommand cmdParts = new SQLiteCommand();
