@@ -699,15 +699,15 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                             {
                                 if (alInsert1[14].ToString() == alInsert2[14].ToString())
                                 {
-                                    // The shown TRUE/FALSE text is taken from the after value even
-                                    // on the before row. The comparison is still made on the raw
+                                    // The shown TRUE/FALSE text is taken from the before value on
+                                    // the before row. The comparison is still made on the raw
                                     // values.
-                                    row.Cells.Add(new WorksheetCell(alInsert2[14].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[14].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
                                     _changeFromPreviousData.Add(false);
                                 }
                                 else
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[14].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[14].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
                                     _changeFromPreviousData.Add(true);
                                 }
                                 colorStr += (alInsert2[14].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE")) + ";" + Environment.NewLine;
@@ -718,12 +718,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                             {
                                 if (alInsert1[15].ToString() == alInsert2[15].ToString())
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[15].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[15].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
                                     _changeFromPreviousData.Add(false);
                                 }
                                 else
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[15].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[15].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
                                     _changeFromPreviousData.Add(true);
                                 }
                                 colorStr += (alInsert2[15].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE")) + ";" + Environment.NewLine;
@@ -734,12 +734,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                             {
                                 if (alInsert1[16].ToString() == alInsert2[16].ToString())
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[16].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[16].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
                                     _changeFromPreviousData.Add(false);
                                 }
                                 else
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[16].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[16].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
                                     _changeFromPreviousData.Add(true);
                                 }
                                 colorStr += (alInsert2[16].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE")) + ";" + Environment.NewLine;
@@ -750,12 +750,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                             {
                                 if (alInsert1[17].ToString() == alInsert2[17].ToString())
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[17].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[17].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
                                     _changeFromPreviousData.Add(false);
                                 }
                                 else
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[17].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[17].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
                                     _changeFromPreviousData.Add(true);
                                 }
                                 colorStr += (alInsert2[17].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE")) + ";" + Environment.NewLine;
@@ -766,12 +766,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                             {
                                 if (alInsert1[18].ToString() == alInsert2[18].ToString())
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[18].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[18].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
                                     _changeFromPreviousData.Add(false);
                                 }
                                 else
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[18].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[18].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
                                     _changeFromPreviousData.Add(true);
                                 }
                                 colorStr += (alInsert2[18].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE")) + ";" + Environment.NewLine;
@@ -782,12 +782,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                             {
                                 if (alInsert1[19].ToString() == alInsert2[19].ToString())
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[19].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[19].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
                                     _changeFromPreviousData.Add(false);
                                 }
                                 else
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[19].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[19].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
                                     _changeFromPreviousData.Add(true);
                                 }
                                 colorStr += (alInsert2[19].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE")) + ";" + Environment.NewLine;
@@ -798,12 +798,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                             {
                                 if (alInsert1[20].ToString() == alInsert2[20].ToString())
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[20].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[20].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
                                     _changeFromPreviousData.Add(false);
                                 }
                                 else
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[20].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[20].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
                                     _changeFromPreviousData.Add(true);
                                 }
                                 colorStr += (alInsert2[20].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE")) + ";" + Environment.NewLine;
@@ -814,12 +814,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                             {
                                 if (alInsert1[21].ToString() == alInsert2[21].ToString())
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[21].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[21].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
                                     _changeFromPreviousData.Add(false);
                                 }
                                 else
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[21].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[21].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
                                     _changeFromPreviousData.Add(true);
                                 }
                                 colorStr += (alInsert2[21].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE")) + ";" + Environment.NewLine;
@@ -830,12 +830,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                             {
                                 if (alInsert1[22].ToString() == alInsert2[22].ToString())
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[22].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[22].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
                                     _changeFromPreviousData.Add(false);
                                 }
                                 else
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[22].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[22].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
                                     _changeFromPreviousData.Add(true);
                                 }
                                 colorStr += (alInsert2[22].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE")) + ";" + Environment.NewLine;
@@ -846,12 +846,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                             {
                                 if (alInsert1[23].ToString() == alInsert2[23].ToString())
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[23].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[23].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
                                     _changeFromPreviousData.Add(false);
                                 }
                                 else
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[23].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[23].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
                                     _changeFromPreviousData.Add(true);
                                 }
                                 colorStr += (alInsert2[23].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE")) + ";" + Environment.NewLine;
@@ -862,12 +862,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                             {
                                 if (alInsert1[24].ToString() == alInsert2[24].ToString())
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[24].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[24].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String));
                                     _changeFromPreviousData.Add(false);
                                 }
                                 else
                                 {
-                                    row.Cells.Add(new WorksheetCell(alInsert2[24].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
+                                    row.Cells.Add(new WorksheetCell(alInsert1[24].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE"), DataType.String, positionStyle));
                                     _changeFromPreviousData.Add(true);
                                 }
                                 colorStr += (alInsert2[24].ToString().ToUpper() == boltYes ? Localization.GetText("TRUE") : Localization.GetText("FALSE")) + ";" + Environment.NewLine;
