@@ -52,6 +52,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 		catch (Exception x)
 		{
 			x.ToString();
+			throw;
 		}
 		if (CheckCancelRequested(b))
 		{
@@ -126,9 +127,14 @@ partial class RevisionReportForm2 : ApplicationFormBase
 			});
 		}
 		// With no backslash in the entered name, the file is placed under the model folder.
+		// Otherwise it is placed under the folder given in the entered name.
 		if (array5.Length == 1)
 		{
 			modelPath += ResourceLoader.GetSharedValue(5600) + fileName;
+		}
+		else
+		{
+			modelPath = string.Join("\\", array5, 0, array5.Length - 1) + ResourceLoader.GetSharedValue(5600) + fileName;
 		}
 		if (CheckCancelRequested(b))
 		{
@@ -157,7 +163,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 				this.ExportBoltReport(modelPath, fileName);
 			}
 		}
-		else if (array6.Length == 1 && flag)
+		else if (flag)
 		{
 			this.ExportBoltReport(modelPath, fileName);
 		}
