@@ -210,7 +210,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     }
                     // Changes are found by comparing the text of both values, so "1.0" against "1"
                     // counts as changed.
-                    bool sameValue = rowOne[new_i].ToString() == rowTwo[new_i].ToString();
+                    bool sameValue = new_i >= rowOne.Count || rowOne[new_i].ToString() == rowTwo[new_i].ToString();
                     switch (valueColumns_OnePointZero)
                     {
                         case 1:
@@ -264,6 +264,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
                 Excel_row = Excel_sheet.Table.Rows.Add(); //new row to load all the information
                 new_i = 0;
+                revComment = "";
                 for (int i = 0; i < SelectedColumnNames.Count; new_i++, i++)
                 {
                     string rowString;
@@ -280,8 +281,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     {
                         continue;
                     }
-                    bool sameValue = rowOne[new_i].ToString() == rowTwo[new_i].ToString();
-                    string valueTwo = rowTwo[new_i].ToString();
+                    bool sameValue = new_i >= rowOne.Count || rowOne[new_i].ToString() == rowTwo[new_i].ToString();
+                    string valueTwo = new_i < rowTwo.Count ? rowTwo[new_i].ToString() : "";
                     switch (valueColumns_OnePointOne)
                     {
                         case 0:
@@ -289,8 +290,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                             // Only codes 0 and 1 start the summary text over; every other code
                             // appends to it. If both are selected, whichever comes later in
                             // SelectedColumnNames replaces what was built before it. If neither is
-                            // selected, the text keeps growing from the previous row, since
-                            // revComment is declared once for the whole method.
+                            // selected, the text starts empty for each row.
                             revComment = this.Localization.GetText(ResourceLoader.GetSharedValue(37188)) + ": ";
                             revComment = revComment + valueTwo + " ";
                             break;
@@ -458,6 +458,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                 // As in the first table, the trailing entry is removed from the stored row itself.
                 rowOne.RemoveAt(rowOne.Count - 1);
                 int new_i = 0;//value index, moves independently of the column index
+                revComment = "";
                 for (int i = 0; i < SelectedColumnNames.Count; new_i++, i++)
                 {
                     string rowString;
