@@ -203,8 +203,8 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
         this.browseButton.TabIndex = 6;
         this.browseButton.Text = "Refresh";
         this.browseButton.UseVisualStyleBackColor = true;
-        // RefreshSelection is also wired to the refresh buttons on the Plan and Visualization tabs
-        // and to the report group's refresh button. A change to it affects all four.
+        // RefreshButton_Click is also wired to the refresh buttons on the Plan, Visualization and Excel
+        // tabs and to the report group's refresh button. A change to it affects all five.
         this.browseButton.Click += new System.EventHandler(this.RefreshButton_Click);
         // 
         // groupBox_selection
@@ -1492,6 +1492,7 @@ internal partial class RevisionReportForm2 : TSDialog.ApplicationFormBase{
         this.summaryButton.TabIndex = 2;
         this.summaryButton.Text = "Refresh";
         this.summaryButton.UseVisualStyleBackColor = true;
+        this.summaryButton.Click += new System.EventHandler(this.RefreshButton_Click);
         // 
         // tabPage_folder
         // 
