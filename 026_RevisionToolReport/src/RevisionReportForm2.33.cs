@@ -336,12 +336,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 			// Exactly one dot keeps the original extension after the closing parenthesis. A name
 			// with no dot, or with several dots, keeps only its first segment and takes a shared
 			// resource suffix instead.
+			mainParts[0] = mainParts[0].Replace('/', '-');
+			childParts[0] = childParts[0].Replace('/', '-');
 			if (nameParts.Length == 2)
 			{
 				// Colons become commas because a colon cannot appear in a Windows file name. For
 				// example, "rep.XLSM" with main "2020/1/2 3:04:05" gives
-				// "rep(2020/1/2_3,04,05__...).XLSM". Any slash in the date part still passes
-				// through unchanged.
+				// "rep(2020-1-2_3,04,05__...).XLSM". Any slash in the date part becomes a
+				// dash.
 				reportFile = nameParts[0] + "(" + mainParts[0] + "_" + mainTime[0] + "," + mainTime[1] + "," + mainTime[2] + "__" + childParts[0] + "_" + childTime[0] + "," + childTime[1] + "," + childTime[2] + ")." + nameParts[1];
 			}
 			else
