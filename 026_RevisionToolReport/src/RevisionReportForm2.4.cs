@@ -329,11 +329,10 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                                 break;
 
                             case 8:
-                                // The Weld column is gated by header.changed rather than
-                                // header.weldChanged, while the header row uses weldChanged. If
-                                // those two flags differ, the header and the data rows get
-                                // different column counts.
-                                if (header.changed)
+                                // The Weld column is gated by header.weldChanged, as the header
+                                // row is, so the header and the data rows keep the same column
+                                // count.
+                                if (header.weldChanged)
                                 {
                                     // The weld flag is appended rather than stored at a fixed
                                     // index, and is then read back at index 9. This only lines up
@@ -418,11 +417,10 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                                 case 1:
                                     if (header.newOrigin)
                                     {
-                                        // In this section the Origin cell also repeats the id and
-                                        // adds an extra cell to both lines. These rows therefore
-                                        // have one more column than the "ASSEMBLIES MOVED" header.
-                                        firstLine = firstLine + firstRow[0] + ";" + Localization.GetText("Active Filter") + ";";
-                                        secondLine = secondLine + ";" + Localization.GetText("Previous Filter") + ";";
+                                        // The Origin cell names the filter of each line, as in the
+                                        // "ASSEMBLIES MOVED" rows above.
+                                        firstLine = firstLine + Localization.GetText("Active Filter") + ";";
+                                        secondLine = secondLine + Localization.GetText("Previous Filter") + ";";
                                     }
                                     break;
 
@@ -516,7 +514,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                                     break;
 
                                 case 8:
-                                    if (header.changed)
+                                    if (header.weldChanged)
                                     {
                                         firstLine = firstLine + ";";
                                         secondLine = secondLine + "*" + Localization.GetText("New") + "*" + ";";
