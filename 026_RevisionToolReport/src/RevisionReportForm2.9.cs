@@ -342,7 +342,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     // points. For a poly beam or contour plate they are the first two contour
                     // points, which throws if there are fewer than two. Any other type leaves all
                     // six values at zero.
-                    if (part.ToString() == "T.Beam")
+                    if (part is Tekla.Structures.Model.Beam)
                     {
                         Tekla.Structures.Model.Beam beam = part as Tekla.Structures.Model.Beam;
                         startX = beam.StartPoint.X;
@@ -352,7 +352,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                         endY = beam.EndPoint.Y;
                         endZ = beam.EndPoint.Z;
                     }
-                    else if (part.ToString() == "T.PolyBeam")
+                    else if (part is Tekla.Structures.Model.PolyBeam)
                     {
                         Tekla.Structures.Model.PolyBeam polyBeam = part as Tekla.Structures.Model.PolyBeam;
                         for (int i = 0; i < 2; i++)
@@ -372,7 +372,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                             }
                         }
                     }
-                    else if (part.ToString() == "T.ContourPlate")
+                    else if (part is Tekla.Structures.Model.ContourPlate)
                     {
                         Tekla.Structures.Model.ContourPlate contourPlate = part as Tekla.Structures.Model.ContourPlate;
                         for (int j = 0; j < 2; j++)
@@ -401,7 +401,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     // -1 marks an assembly that has no parent assembly.
                     parentId = ((assembly.GetAssembly() != null) ? assembly.GetAssembly().Identifier.ID : (-1));
                     // Assembly coordinates use "." as the decimal separator, like part rows.
-                    text = "A;{0};{1};{2};{3};{4};{5};{6};{7};{8};{9};{10};{11};{12}:" + string.Format("A;{0};{1};{2};{3};{4};{5};{6};{7};{8};{9};{10};{11};{12}", assemblyId, parentId, name, prefix, startNumber, number, text, System.Math.Round(startX, 6).ToString().Replace(',', '.'), System.Math.Round(startY, 6).ToString().Replace(',', '.'), System.Math.Round(startZ, 6).ToString().Replace(',', '.'),
+                    text = string.Format("A;{0};{1};{2};{3};{4};{5};{6};{7};{8};{9};{10};{11};{12}:", assemblyId, parentId, name, prefix, startNumber, number, text, System.Math.Round(startX, 6).ToString().Replace(',', '.'), System.Math.Round(startY, 6).ToString().Replace(',', '.'), System.Math.Round(startZ, 6).ToString().Replace(',', '.'),
                         System.Math.Round(endX, 6).ToString().Replace(',', '.'), System.Math.Round(endY, 6).ToString().Replace(',', '.'), System.Math.Round(endZ, 6).ToString().Replace(',', '.'));
                     ExecuteSql(text);
                 }
