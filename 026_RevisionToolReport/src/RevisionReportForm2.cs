@@ -214,10 +214,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             {
                 // Any failure while collecting the enumerators is shown in full, and no counting
                 // thread is started.
+                isRunning = false;
                 MessageBox.Show(exception.ToString());
             }
             return;
         }
+        isRunning = false;
         MessageBox.Show(this, ResourceLoader.GetSharedValue(6961), ResourceLoader.GetSharedValue(5770), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
     }
     /// <summary>
