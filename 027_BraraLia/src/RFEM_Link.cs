@@ -143,11 +143,12 @@ namespace BraraLia
         private void applyDialogBtn_Click(object sender, System.EventArgs e)
         {
             // The work runs in the global plane, and the caller's plane is restored before the
-            // commit. Any exception ends the run without further messages and skips the restore
-            // and the commit.
+            // commit. Any exception ends the run, restores the caller's plane, commits what was
+            // made and shows the message.
+            TransformationPlane currentPlane = null;
             try
             {
-                TransformationPlane currentPlane =
+                currentPlane =
                     ChangeToCoord(new TransformationPlane());
 
                 // State from a previous run is cleared, so each click starts from empty lists.
@@ -177,9 +178,15 @@ namespace BraraLia
                 ChangeToCoord(currentPlane);
                 model.CommitChanges();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                if (currentPlane != null)
+                {
+                    ChangeToCoord(currentPlane);
+                    model.CommitChanges();
+                }
+                MessageBox.Show(ex.Message, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(ResourceLoader.GetCachedString(22774)),
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -308,8 +315,8 @@ namespace BraraLia
                     }
                     else
                     {
-                        xMinCurr = Math.Min(longitudinal.xMin, xMinCurr);
-                        xMaxCurr = Math.Max(longitudinal.xMax, xMaxCurr);
+                        xMinCurr = firstTime ? longitudinal.xMin : Math.Min(longitudinal.xMin, xMinCurr);
+                        xMaxCurr = firstTime ? longitudinal.xMax : Math.Max(longitudinal.xMax, xMaxCurr);
                     }
                     firstTime = false;
 
@@ -535,8 +542,8 @@ namespace BraraLia
         private List<List<Beam>> TranslateAssembley(List<Beam> beams, ArrayList ids)
         {
             // The first valid member's assembly becomes the main one, and the others are added as
-            // secondaries. Modify is called once per set. Sets without a valid member are left out
-            // of the returned list.
+            // secondaries. Modify is called once per set. Sets without a valid member get an empty
+            // list, so list positions stay aligned with set numbers.
             List<List<Beam>> listOfMembersAssemblies = new List<List<Beam>>();
             foreach (SetsOfMembers set in ids)
             {
@@ -563,8 +570,8 @@ namespace BraraLia
                 if (setsAssembly != null)
                 {
                     setsAssembly.Modify();
-                    listOfMembersAssemblies.Add(listOfMembers);
                 }
+                listOfMembersAssemblies.Add(listOfMembers);
             }
             return listOfMembersAssemblies;
         }
