@@ -21,19 +21,20 @@ namespace CS_RFID_Export_Import_ML028
             this.assemblyNm = assemblyName;
 
             // The parts are joined with no separator, so "1"+"23" and "12"+"3" give the same key
-            // and land in one group.
+            // value; the comparer also checks the parts, so they stay in separate groups.
             this.keyValue = this.assemblyNr + this.blockNr + this.houseNr + this.assemblyNm;
         }
 
         /// <summary>
-        /// Equality and hashing use only keyValue, so two keys with equal concatenations are one
-        /// key in a dictionary.
+        /// Hashing uses keyValue; equality also compares the parts, so two keys with equal
+        /// concatenations but different parts stay distinct in a dictionary.
         /// </summary>
         public class EqualityComparer : IEqualityComparer<GroupKey>
         {
             public bool Equals(GroupKey key1, GroupKey key2)
             {
-                return key1.keyValue == key2.keyValue;
+                return key1.keyValue == key2.keyValue && key1.assemblyNr == key2.assemblyNr
+                    && key1.blockNr == key2.blockNr && key1.houseNr == key2.houseNr;
             }
 
             public int GetHashCode(GroupKey key1)
