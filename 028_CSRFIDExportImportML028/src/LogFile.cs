@@ -102,7 +102,11 @@ namespace CS_RFID_Export_Import_ML028
             {
                 // Creates the missing folder first, because opening a writer on a path in a folder
                 // that does not exist throws.
-                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                string directory = Path.GetDirectoryName(path);
+                if (!string.IsNullOrEmpty(directory))
+                {
+                    Directory.CreateDirectory(directory);
+                }
                 m_streamWriter = new StreamWriter(path);
                 bNewFile = true;
             }
