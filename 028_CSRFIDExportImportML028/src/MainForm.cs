@@ -28,7 +28,8 @@ namespace CS_RFID_Export_Import_ML028
 
         RFIDTool myRFIDTool;
         /// <summary>
-        /// Set at the end of every worker run, cancelled or not. UPDATE checks it for IMPORT, and
+        /// Set at the end of every worker run, cancelled or not; a run that failed with an exception
+        /// is recorded as NONE. UPDATE checks it for IMPORT, and
         /// the completion handler uses it to decide the follow-up steps.
         /// </summary>
         Operations lastOperationDone;
@@ -233,6 +234,8 @@ namespace CS_RFID_Export_Import_ML028
         /// </summary>
         private void clearButton_Click(object sender, EventArgs e)
         {
+            if (Start_ApplyChangesButton.IsBusy)
+                return;
             newLogForm.ResetAllText();
             myRFIDTool.ClearReferenceObjectsData();
             dataGridView.SuspendLayout();
@@ -449,6 +452,7 @@ namespace CS_RFID_Export_Import_ML028
                             updateProcessDataLabel(Localization.GetText(ResourceStringLoader.LookupString(14688))); //modify the label in the GUI to indicate when the program is updating data
                             myRFIDTool.UpdateUDAInTS(Start_ApplyChangesButton);
                         }
+                        else if (!Start_ApplyChangesButton.CancellationPending) Start_ApplyChangesButton.CancelAsync();
                     }
                     break;
             }
@@ -469,13 +473,15 @@ namespace CS_RFID_Export_Import_ML028
 
             exportButton.Text = Localization.GetText(ResourceStringLoader.LookupString(14403));
             UpdateTimerStatus();
+            if (e.Error != null)
+                lastOperationDone = Operations.NONE;
 
             if (e.Cancelled)
             {
                 progressBar1.Value = 0;
             }
 
-            // The CSV is moved aside only after a successful AUTO run or after an UPDATE. A
+            // The CSV is moved aside only after a successful AUTO run or UPDATE. A
             // cancelled AUTO leaves it in place, so the next run retries it.
             if (lastOperationDone == Operations.AUTO)
             {
@@ -494,8 +500,15 @@ namespace CS_RFID_Export_Import_ML028
             }
             else if (lastOperationDone == Operations.UPDATE)
             {
-                moveCSVFileToSubFolder(data.importPath);
-                myLogFile.AddEvent(new LogLine(Localization.GetText(ResourceStringLoader.LookupString(14846)), RFIDConstants.eventType.INFO, DateTime.Now, ""));
+                if (!e.Cancelled)
+                {
+                    moveCSVFileToSubFolder(data.importPath);
+                    myLogFile.AddEvent(new LogLine(Localization.GetText(ResourceStringLoader.LookupString(14846)), RFIDConstants.eventType.INFO, DateTime.Now, ""));
+                }
+                else
+                {
+                    myLogFile.AddEvent(new LogLine(Localization.GetText(ResourceStringLoader.LookupString(14595)), RFIDConstants.eventType.INFO, DateTime.Now, ""));
+                }
             }
             else if (lastOperationDone == Operations.EXPORT)
             {
@@ -510,7 +523,7 @@ namespace CS_RFID_Export_Import_ML028
                     myLogFile.AddEvent(new LogLine(Localization.GetText(ResourceStringLoader.LookupString(14796)), RFIDConstants.eventType.INFO, DateTime.Now, ""));
                 }
             }
-            else if (!e.Cancelled)
+            else if (!e.Cancelled && e.Error == null)
             {
                 myLogFile.AddEvent(new LogLine(Localization.GetText(ResourceStringLoader.LookupString(14767)), RFIDConstants.eventType.INFO, DateTime.Now, ""));
                 AddRFIDObjectDataToDataGridView(myRFIDTool.ReferenceObjectsData);
