@@ -33,12 +33,13 @@ static class Program
             // The form is shown owned by the main window of the modelling application.
             form.Show(TeklaStructures.MainWindow);
             bool focus = form.ContainsFocus;
-            // The message loop only runs when the form got focus after showing; otherwise Main
-            // returns without it.
-            if (focus)
+            // When the form did not get focus after showing it is activated; the message loop
+            // runs in either case.
+            if (!focus)
             {
-                Application.Run(form);
+                form.Activate();
             }
+            Application.Run(form);
 
         }
 
