@@ -110,6 +110,7 @@ namespace CS_RFID_Export_Import_ML028
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -173,6 +174,7 @@ namespace CS_RFID_Export_Import_ML028
                             if (line.Length == 15)
                             {
                                 RFIDObjectData modelObject = null;
+                                unusedRecords.Clear();
 
                                 // A match on the full tag in column 1 wins at once; an empty tag
                                 // in the line never matches, so those lines fall through to
