@@ -153,10 +153,11 @@ namespace BranoTec
             EndCooTop = beams[beams.Count - 1].EndCooTop;
             StartCoo = beams[0].StartCoo;
             Number = 1;
-            // Only net length is summed here; lengthBruto stays 0 for poly beams.
+            // Net and gross lengths are summed over all pieces.
             foreach (var b in beams)
             {
                 lengthNetto += b.lengthNetto;
+                lengthBruto += b.lengthBruto;
             }
         }
         /// <summary>
