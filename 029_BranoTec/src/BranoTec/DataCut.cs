@@ -61,10 +61,10 @@ namespace BranoTec
                             // Is start point face or end point face?
                             foreach (var point in facePoints)
                             {
-                                // The flag is cleared as soon as any point differs from either the
-                                // minimum or the maximum X of the beam solid, so it stays set only
-                                // when every point matches both.
-                                if (Compare.NE(point.X, inputBeam.GetSolid().MinimumPoint.X) || Compare.NE(point.X, inputBeam.GetSolid().MaximumPoint.X))
+                                // The flag is cleared as soon as any point lies at neither the
+                                // minimum nor the maximum X of the beam solid, so it stays set only
+                                // when every point matches one of them.
+                                if (Compare.NE(point.X, inputBeam.GetSolid().MinimumPoint.X) && Compare.NE(point.X, inputBeam.GetSolid().MaximumPoint.X))
                                 {
                                     isStartCheck = false;
                                 }
