@@ -211,10 +211,10 @@ namespace BranoTec
             this.OldCulture = Thread.CurrentThread.CurrentCulture;
 
             /* Creating length format string which depends on decimals for had chosen */
-            this.dec_length = new string('#', decLength);
-            this.dec_surface = new string('#', decSurface);
-            this.dec_weight = new string('#', decWeight);
-            this.dec_angle = new string('#', decAngle);
+            this.dec_length = decLength > 0 ? "0." + new string('#', decLength) : "0";
+            this.dec_surface = decSurface > 0 ? "0." + new string('#', decSurface) : "0";
+            this.dec_weight = decWeight > 0 ? "0." + new string('#', decWeight) : "0";
+            this.dec_angle = decAngle > 0 ? "0." + new string('#', decAngle) : "0";
 
             try
             {
