@@ -71,15 +71,20 @@ namespace BranoTec
 				{
 					return;
 				}
-				// An empty interval box falls back to 500. Any other text goes to double.Parse,
-				// which throws on text that is not a number, such as a lone ".".
+				// An empty interval box falls back to 500. Any other text that is not a number,
+				// such as a lone ".", leaves the export unstarted.
 				if (distanceTextBox.Text == "")
 				{
 					ReportBuilder.ScanInterval = 500;
 				}
 				else
 				{
-					ReportBuilder.ScanInterval = double.Parse(distanceTextBox.Text);
+					double interval;
+					if (!double.TryParse(distanceTextBox.Text, out interval))
+					{
+						return;
+					}
+					ReportBuilder.ScanInterval = interval;
 				}
 			}
 			else
@@ -88,7 +93,12 @@ namespace BranoTec
 				{
 					return;
 				}
-				ReportBuilder.ScanInterval = double.Parse(exportPathBox.Text);
+				double secondInterval;
+				if (!double.TryParse(exportPathBox.Text, out secondInterval))
+				{
+					return;
+				}
+				ReportBuilder.ScanInterval = secondInterval;
 			}
 
 			Excel.PictureHeight = layoutSecondCombo.SelectedIndex;
@@ -265,6 +275,8 @@ namespace BranoTec
 			{
 				exportThread.Abort();
 				ReportBuilder.ReleaseCom(exportThread);
+				model.GetWorkPlaneHandler().SetCurrentTransformationPlane(savePlane);
+				model.CommitChanges();
 			}
 		}
 
@@ -475,10 +487,9 @@ namespace BranoTec
 
 		private void AddUserDefinedItems(ref ArrayList items)
 		{
-			// An empty first box ends the scan even if a later box holds text; AppendItemText
-			// always tries the first box before the others, so the others only fill once it has
-			// text.
-			if (endBackBox.Text == "")
+			// The scan ends at once only when all four boxes are empty; removing items can empty
+			// the first box while later boxes still hold text.
+			if (endBackBox.Text == "" && endMiddleBox.Text == "" && extraBox.Text == "" && extraSecondBox.Text == "")
 			{
 				return;
 			}
