@@ -447,7 +447,7 @@ namespace BranoTec
         /// <summary>
         /// When the saved item has gone from allItems, the combo falls back to index 0, the first
         /// entry, and the attribute stores 0. Otherwise the attribute stores the item's index in
-        /// allItems, which RestoreSelections reads back as SelectedIndex.
+        /// allItems with the face-area block included, which RestoreSelections reads back as SelectedIndex.
         /// </summary>
         private void SelectSortItem(ComboBox comboBox, ListItem listItem)
         {
@@ -457,7 +457,11 @@ namespace BranoTec
             {
                 case true:
                     comboBox.SelectedItem = listItem;
-                    SetAttributeValue((Control)comboBox, (Object)allItems.IndexOf((ListItem)listItem));
+                    int savedIndex = allItems.IndexOf((ListItem)listItem);
+                    // While the face-area block is out of allItems, store the index as it falls in the full list.
+                    if (pendingItems != null && !allItems.Contains(ListItem.ItemType.FACE_AREA_NETTO) && savedIndex >= insertIndex)
+                        savedIndex += pendingItems.Count;
+                    SetAttributeValue((Control)comboBox, (Object)savedIndex);
                     return;
 
                 default:
