@@ -147,9 +147,10 @@ namespace BranoTec
             this.userDefined = (itemString[2] == 'T');
             if (this.userDefined)
             {
-                // Takes everything from index 10 on, including the trailing space GetAllValues
-                // appends, so a reloaded name ends with that space.
-                this.name = itemString.Substring(10); //user defined name in string
+                // Takes everything from index 10 on, dropping the trailing space GetAllValues
+                // appends, so a reloaded name matches the saved one.
+                string storedName = itemString.Substring(10); //user defined name in string
+                this.name = storedName.EndsWith(" ") ? storedName.Substring(0, storedName.Length - 1) : storedName;
                 this.translatedName = this.name;
 
             } else
