@@ -85,11 +85,12 @@ namespace BranoTec
                 if (allBool.Count > 0 && facesBF!=null && facesBF.Count > 0)
                     {
                     double dist1, dist2;
-                    // Every collected boolean is paired with every collected face, so n booleans
-                    // and m faces give n*m DataCut entries.
-                    foreach (ModelObject mo in allBool)
+                    // Each collected boolean is paired with the face at the same index, so each
+                    // boolean gives one DataCut entry.
+                    for (int k = 0; k < allBool.Count && k < facesBF.Count; k++)
                     {
-                        foreach (List<Tekla.Structures.Geometry3d.Point> pl in facesBF)
+                        ModelObject mo = allBool[k];
+                        List<Tekla.Structures.Geometry3d.Point> pl = facesBF[k];
                         {
                             // Each face is judged by its first vertex. It goes to whichever beam
                             // end is nearer along local X, and a tie goes to endCuts.
@@ -106,11 +107,10 @@ namespace BranoTec
                     }
                 }
             }
-            catch
+            finally
             {
                 sp.End();
             }
-            sp.End();
         }
 
         /// <summary>
