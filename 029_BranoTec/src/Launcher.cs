@@ -32,10 +32,10 @@ static class Launcher
             }
             try
             {
-                // The message loop runs only if the form took focus. On any error, event
+                // The message loop runs unless the form is already disposed. On any error, event
                 // unregistration is attempted and its failure ignored, and the process always
                 // exits.
-                if (form.ContainsFocus)
+                if (!form.IsDisposed)
                 {
                     Application.Run(form);
                 }
