@@ -270,11 +270,10 @@ internal class ReportBuilder
         try
         {
             workPlane = new CoordinateSystem(new Tekla.Structures.Geometry3d.Point(0.0, 0.0, 0.0), new Tekla.Structures.Geometry3d.Vector(1.0, 0.0, 0.0), new Tekla.Structures.Geometry3d.Vector(0.0, 1.0, 0.0));
-            CollectBeams(mainFilter, extraFilter, useExtraFilter, useMainFilter, preferExtra);
-            // The plane is applied only after collection succeeds; if collection throws, this step
-            // is skipped.
+            // The plane is applied before collection, so geometry is read in global coordinates.
             pelnovel.SetPlane setPlane = new pelnovel.SetPlane(TeklaModel);
             setPlane.Begin(workPlane);
+            CollectBeams(mainFilter, extraFilter, useExtraFilter, useMainFilter, preferExtra);
         }
         catch (Exception ex)
         {
@@ -404,13 +403,19 @@ internal class ReportBuilder
                     if (useExtraFilter)
                     {
                         // ToList drains an enumerator, and the selection enumerator is reused for
-                        // several lists, so it is fetched again before the main loop.
+                        // several lists, so it is fetched again after each use.
                         extraBeamList = ((extraFilter == StringTable.aey(34531)) ? ToList(selected) : ToList(extraBeams));
+                        selected = uiSelector.GetSelectedObjects();
+                        selected.SelectInstances = false;
                         extraPolyBeamList = ((extraFilter == StringTable.aey(34531)) ? ToList(selected) : ToList(extraPolyBeams));
+                        selected = uiSelector.GetSelectedObjects();
+                        selected.SelectInstances = false;
                     }
                     if (useMainFilter)
                     {
                         mainBeamList = ((mainFilter == StringTable.aey(34531)) ? ToList(selected) : ToList(mainBeams));
+                        selected = uiSelector.GetSelectedObjects();
+                        selected.SelectInstances = false;
                         mainPolyBeamList = ((mainFilter == StringTable.aey(34531)) ? ToList(selected) : ToList(mainPolyBeams));
                     }
                     selected = uiSelector.GetSelectedObjects();
