@@ -594,14 +594,13 @@ class AssemblyItem : ConfigBase, IComparable<AssemblyItem>
                     {
                         if (i != int.MinValue)
                         {
-                            result = i.ToString();
+                            result = i.ToString(CultureInfo.InvariantCulture);
                         }
-                        else
+                        else if (!double.IsNaN(d))
                         {
-                            // This branch is reached even when no double was read, so an attribute
-                            // that is missing as every type yields "NaN". The current culture sets
-                            // the number format here, unlike the drawing overload.
-                            result = d.ToString();
+                            // A double is used only when one was read. The invariant culture sets
+                            // the number format here, as in the drawing overload.
+                            result = d.ToString(CultureInfo.InvariantCulture);
                         }
                     }
                     catch
