@@ -611,7 +611,7 @@ namespace CS_Scia_Steel_Export_ML026
             {
                 Process[] procsScd = Process.GetProcessesByName(ResourceLoader.LookupString(11930));
                 foreach (Process proc in procsScd)
-                    if (!proc.HasExited)
+                    if (null != _excelAppProcess && proc.Id == _excelAppProcess.Id && !proc.HasExited)
                         proc.Kill();
 
                 if (null != _excelAppProcess && !_excelAppProcess.HasExited)
@@ -642,7 +642,12 @@ namespace CS_Scia_Steel_Export_ML026
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (!_abortProcess)
+            if (e.Error != null)
+            {
+                lblProgress.Text = e.Error.Message;
+                MessageBox.Show(e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (!_abortProcess)
             {
                 lblProgress.Text = FormLocalization.GetText(ResourceLoader.LookupString(11956));
             }
@@ -652,7 +657,10 @@ namespace CS_Scia_Steel_Export_ML026
             }
 
             btnLoad.Text = FormLocalization.GetText(ResourceLoader.LookupString(10634));
-            progressBar1.Value = progressBar1.Maximum;
+            if (e.Error == null)
+            {
+                progressBar1.Value = progressBar1.Maximum;
+            }
         }
 
         #endregion
