@@ -473,14 +473,20 @@ internal static class GeometryHelpers
                 LineSegment interpre2 = Intersection.LineToLine(l1, l3);
                 // The shifted edge is cut against the neighbouring edge lines so corners stay
                 // joined; parallel neighbours can give no intersection.
-                a[index].X = interpre1.Point1.X;
-                a[index].Y = interpre1.Point1.Y;
-                a[index].Z = interpre1.Point1.Z;
-                a[index1].X = interpre2.Point1.X;
-                a[index1].Y = interpre2.Point1.Y;
-                // Points are updated in place, so each later edge is built from corners already
-                // moved by the edge before it.
-                a[index1].Z = interpre2.Point1.Z;
+                if (interpre1 != null)
+                {
+                    a[index].X = interpre1.Point1.X;
+                    a[index].Y = interpre1.Point1.Y;
+                    a[index].Z = interpre1.Point1.Z;
+                }
+                if (interpre2 != null)
+                {
+                    a[index1].X = interpre2.Point1.X;
+                    a[index1].Y = interpre2.Point1.Y;
+                    // Points are updated in place, so each later edge is built from corners already
+                    // moved by the edge before it.
+                    a[index1].Z = interpre2.Point1.Z;
+                }
             }
         }
     }
@@ -522,6 +528,7 @@ internal static class GeometryHelpers
             }
             p.Add(new LineSegment(a[index1], a[index2]));
         }
+        bool ccw = a.Count > 2 && IsCounterClockwise(a);
         for (int index1 = 0; index1 < p.Count; index1++)
         {
             int index2 = index1 + 1;
@@ -532,6 +539,10 @@ internal static class GeometryHelpers
             Vector v1 = pelnovel.Geo.GetVectorLineSegment(p[index1]);
             Vector v2 = pelnovel.Geo.GetVectorLineSegment(p[index2]);
             double num = GeometryHelpers.GetSignedAngle(v1, v2);
+            if (ccw)
+            {
+                num = 2 * Math.PI - num;
+            }
             // A turn past pi counts as reflex; angles at 0 or 2pi, from collinear edges, do not
             // make the outline concave.
             if (pelnovel.Compare.GT(num, Math.PI) && pelnovel.Compare.NE(num, 0.0) && pelnovel.Compare.NE(num, 2 * Math.PI))
