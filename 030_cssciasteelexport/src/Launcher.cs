@@ -29,9 +29,8 @@ static class Launcher
         try
         {
             dialog.Show(Tekla.Structures.TeklaStructures.MainWindow);
-            // The message loop only runs if the shown dialog took focus; otherwise Main returns
-            // straight away.
-            if (dialog.ContainsFocus) Application.Run(dialog);
+            // The message loop runs until the shown dialog is closed.
+            Application.Run(dialog);
         }
         catch (Exception ex)
         {
