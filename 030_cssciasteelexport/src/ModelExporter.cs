@@ -77,6 +77,7 @@ class ModelExporter
         catch (Exception e_)
         {
             e_.ToString();
+            throw;
         }
     }
 
