@@ -380,19 +380,19 @@ namespace BelriRen
             String tPath = tInfo.ModelPath + FilterFileSuffix;
 
             // Each file is written from an embedded resource as raw bytes.
-            using (FileStream tStream = File.OpenWrite(tPath + "\\xs_color_representation.xml"))
+            using (FileStream tStream = File.Create(tPath + "\\xs_color_representation.xml"))
             {
                 tStream.Write(BelriRen.Properties.Resources.xs_color_representation, 0, BelriRen.Properties.Resources.xs_color_representation.Length);
             }
-            using (FileStream tStream = File.OpenWrite(tPath + "\\xs_view_filter.xml"))
+            using (FileStream tStream = File.Create(tPath + "\\xs_view_filter.xml"))
             {
                 tStream.Write(BelriRen.Properties.Resources.xs_color_representation, 0, BelriRen.Properties.Resources.xs_color_representation.Length);
             }
-            using (FileStream tStream = File.OpenWrite(tPath + "\\xs_filter_view.xml"))
+            using (FileStream tStream = File.Create(tPath + "\\xs_filter_view.xml"))
             {
                 tStream.Write(BelriRen.Properties.Resources.xs_filter_view, 0, BelriRen.Properties.Resources.xs_filter_view.Length);
             }
-            using (FileStream tStream = File.OpenWrite(tPath + "\\xs_fwv_filter.xml"))
+            using (FileStream tStream = File.Create(tPath + "\\xs_fwv_filter.xml"))
             {
                 tStream.Write(BelriRen.Properties.Resources.xs_filter_view, 0, BelriRen.Properties.Resources.xs_filter_view.Length);
             }
