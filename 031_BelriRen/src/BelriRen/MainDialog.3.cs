@@ -46,7 +46,7 @@ namespace BelriRen
             ConfigurationUserLevel userLevel = ConfigurationUserLevel.PerUserRoamingAndLocal;
             string filePath = ConfigurationManager.OpenExeConfiguration(userLevel).FilePath;
             this.ModelNameText = filePath;
-            this.ModelNameText = this.ModelNameText.Replace("ApplicationSettings.config", StringResourceCache.GetCachedString(7242));
+            this.ModelNameText = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(this.ModelNameText), StringResourceCache.GetCachedString(7242));
             this.PickerState.LoadColors(this.ModelNameText);
         }
 
@@ -600,7 +600,7 @@ namespace BelriRen
             // For the option combo, the row's own current name is added to the standard list, and
             // the second copy is dropped if it was already there, so the name appears exactly
             // once.
-            e.Control.KeyPress += new KeyPressEventHandler(this.FilterKeyPress2);
+            e.Control.KeyPress -= new KeyPressEventHandler(this.FilterKeyPress2);
             ComboBox comboBox = (ComboBox) e.Control;
             if (comboBox == null)
             {
