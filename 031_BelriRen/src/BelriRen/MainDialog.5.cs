@@ -384,10 +384,10 @@ namespace BelriRen
 		{
 			// PendingMessage holds the model path used later by BuildProfileList to read the
 			// XS_FIRM folder.
-			this.PendingMessage = this.ActiveModelInfo.ModelPath;
 			// Both calls marshal to the UI thread and run in order, so model info is refreshed
 			// before the profile list is rebuilt.
 			base.Invoke(new MethodInvoker(this.UpdateModelInfo));
+			this.PendingMessage = this.ActiveModelInfo.ModelPath;
 			base.Invoke(new MethodInvoker(this.ReloadProfiles));
 		}
 
@@ -519,8 +519,8 @@ namespace BelriRen
 				{
 					collection.Add(this.nameFilterBox.Items[i].ToString());
 				}
-				// Throws when nothing is selected, because SelectedItem is then null.
-				this.PartsPathText = this.nameFilterBox.SelectedItem.ToString();
+				// When nothing is selected, SelectedItem is null and no profile is remembered.
+				this.PartsPathText = this.nameFilterBox.SelectedItem == null ? null : this.nameFilterBox.SelectedItem.ToString();
 				List<string> list2 = this.BuildProfileList(new List<string>());
 				for (int i = 0; i < list2.Count; i++)
 				{
