@@ -50,6 +50,12 @@ namespace BelriRen
             bool insideRoot = false;
             // FlagFive is cleared together with the records, since the list it refers to is about
             // to be rebuilt.
+            bool previousFlagFive = FlagFive;
+            var previousRecords = new List<ReportItem>();
+            foreach (ReportItem previousItem in ViewState.Records)
+            {
+                previousRecords.Add(previousItem);
+            }
             FlagFive = false;
             ViewState.Records.Clear();
             // The previous culture is rebuilt from its LCID so it can be restored after parsing.
@@ -200,12 +206,18 @@ namespace BelriRen
                 ViewState.Commit();
                 RebindGrid(true);
             }
-            catch
+            catch (Exception ex)
             {
-                // On any read or XML error, the grid is still rebound so that it shows whatever
-                // records were added before the failure. The error itself is not reported to the
-                // user.
+                // On any read or XML error, the records that were there before are put back, the
+                // grid is rebound and the error is reported to the user.
+                ViewState.Records.Clear();
+                foreach (ReportItem restoredItem in previousRecords)
+                {
+                    ViewState.Records.Add(restoredItem);
+                }
+                FlagFive = previousFlagFive;
                 RebindGrid(true);
+                MessageBox.Show(ex.Message);
             }
             // This sits after the try/catch, so the culture is restored after both success and a
             // caught exception. An exception thrown by RebindGrid inside the catch block would
