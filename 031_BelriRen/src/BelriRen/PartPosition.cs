@@ -333,7 +333,7 @@ namespace BelriRen
             // Differences are rounded to whole units, so parts under 0.5 apart compare as equal;
             // e.g. 10.4 minus 10.0 rounds to 0, 10.6 minus 10.0 rounds to 1. Two parts both at
             // Double.MaxValue give 0.
-            return Convert.ToInt32(Math.Round(a.distanceOfSnake - b.distanceOfSnake));
+            return Math.Sign(Math.Round(a.distanceOfSnake - b.distanceOfSnake));
         }
 
         #endregion
