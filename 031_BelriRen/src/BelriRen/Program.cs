@@ -171,7 +171,8 @@ namespace BelriRen
 
             }
             // Any outcome other than option 7 clears PickerIndex, so the extra key is used only
-            // while 7 is selected.
+            // while 7 is selected: here when no slot is found, else in AssignSlot, which first
+            // gives the stored choice to the combo that held the new pair.
             if (items == -1 && a.SelectedIndex != 7)
             {
                 PickerIndex = -1;
@@ -661,10 +662,10 @@ namespace BelriRen
                                     else
                                     {
                                         // If the part cannot be inserted or intersected, it is
-                                        // removed. part still points to the removed entry, so the
-                                        // code below runs on that detached object.
+                                        // removed and the code below is skipped for it.
                                         partList.RemoveAt(i);
                                         i--;
+                                        continue;
                                     }
                                 }
                             }
@@ -672,6 +673,7 @@ namespace BelriRen
                             {
                                 partList.RemoveAt(i);
                                 i--;
+                                continue;
                             }
                         }
 
