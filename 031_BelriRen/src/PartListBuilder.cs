@@ -987,10 +987,10 @@ partial class PartListBuilder
         this.GroupNumbers.Clear();
         foreach (VolumeTotals current in this.Groups)
         {
-            this.GroupNumbers.Add(a.Number);
+            this.GroupNumbers.Add(current.Number);
         }
         this.GroupNumbers.Sort();
-        // This pass walks the sorted list and drops an entry whenever it differs from the next
+        // This pass walks the sorted list and drops an entry whenever it equals the next
         // one. It stops as soon as the next index runs past the end.
         for (int i = 0; i < this.GroupNumbers.Count; i++)
         {
@@ -999,7 +999,7 @@ partial class PartListBuilder
             {
                 return;
             }
-            if (this.GroupNumbers[i] != this.GroupNumbers[num])
+            if (this.GroupNumbers[i] == this.GroupNumbers[num])
             {
                 this.GroupNumbers.RemoveAt(i);
                 i--;
@@ -1148,10 +1148,8 @@ partial class PartListBuilder
         }
         else if (c > 180.0 && c < 270.0)
         {
-            // This range maps with 270 - c rather than c - 180, so 200 becomes 70, not 20. The
-            // extents then come out with width and height swapped compared with the other
-            // quadrants.
-            c = 270.0 - c;
+            // This range maps with c - 180, so 200 becomes 20.
+            c = c - 180.0;
         }
         else if (c >= 270.0 && c < 360.0)
         {
@@ -1466,8 +1464,8 @@ partial class PartListBuilder
         //Sort is used to sort list in ascending numerical order.
         list2.Sort();
         int previous = VolumeTotals.DefaultNumber;
-        // With no gap, the result is DefaultNumber plus the count. This equals max + 1 only when
-        // the numbers start at DefaultNumber + 1. With no groups it is DefaultNumber itself.
+        // With no gap, the result is one above the highest number. With no groups it is
+        // DefaultNumber itself.
         int num = previous + list.Count;
         foreach (int current2 in list)
         {
@@ -1479,6 +1477,7 @@ partial class PartListBuilder
                 break;
             }
             previous = current2;
+            num = previous + 1;
         }
         return num;
     }
