@@ -634,9 +634,9 @@ partial class ReportItem : IComparable<ReportItem>
             if (!successful)
             {
                 this.CogX = Convert.ToDouble(attFile[AttributeTypes.COGX].getFromModelObject(this.SourceObject));
-                // When the numeric model-object value is non-zero, the string lookup replaces it.
+                // When the numeric model-object value is zero, the string lookup replaces it.
                 // If that lookup throws, the numeric value stays.
-                if (pelnovel.Compare.NE(this.CogX.GetValueOrDefault(), 0))
+                if (!pelnovel.Compare.NE(this.CogX.GetValueOrDefault(), 0))
                 {
                     try
                     {
