@@ -931,17 +931,17 @@ class VolumeTotals : IComparable<VolumeTotals> {
         double KickerX;
         double KickerY;
 
-        // These two empty loops bring the angle into [0, 360), so -30 becomes 330 and 400 becomes
-        // 40. A very large value takes one pass per 360 degrees.
-        for (; ringGradient >= 360; ringGradient -= 360) ;
-        for (; ringGradient < 0; ringGradient += 360) ;
+        // These two lines bring the angle into [0, 360), so -30 becomes 330 and 400 becomes
+        // 40. A very large value is reduced in one step.
+        ringGradient %= 360;
+        if (ringGradient < 0) ringGradient += 360;
         // Folds the angle into the first quadrant so that sine and cosine are never negative and
-        // the extents never cancel. 135 becomes 45 and 300 becomes 60, but 200 becomes 70 (270 −
-        // 200), not 20.
+        // the extents never cancel. 135 becomes 45, 300 becomes 60 and 200 becomes 20 (200 −
+        // 180).
         if (ringGradient > 90 && ringGradient <= 180)
             ringGradient = 180 - ringGradient;
         if (ringGradient > 180 && ringGradient < 270)
-            ringGradient = 270 - ringGradient;
+            ringGradient = ringGradient - 180;
         if (ringGradient >= 270 && ringGradient < 360)
             ringGradient = 360 - ringGradient;
             
