@@ -92,16 +92,16 @@ partial class ColorTable
                                                     // default: key -1, colour part 0.
                                                     try { objRule.Key = Int32.Parse(rd.Value); } catch { }
                                                     break;
-                                                case "color A":
+                                                case "colorA":
                                                     try { objRule.Alpha = Int32.Parse(rd.Value); } catch { }
                                                     break;
-                                                case "color R":
+                                                case "colorR":
                                                     try { objRule.Red = Int32.Parse(rd.Value); } catch { }
                                                     break;
-                                                case "color G":
+                                                case "colorG":
                                                     try { objRule.Green = Int32.Parse(rd.Value); } catch { }
                                                     break;
-                                                case "color B":
+                                                case "colorB":
                                                     try { objRule.Blue = Int32.Parse(rd.Value); } catch { }
                                                     break;
                                             }
@@ -146,10 +146,10 @@ partial class ColorTable
                 {
                     xml.WriteStartElement("assemblyColorRule"); //subelement
                     xml.WriteAttributeString("rule", rules[i].Key.ToString()); //atribut 1 a jeho hodnota
-                    xml.WriteAttributeString("color A", ((Color)rules[i].Color).A.ToString()); //atribut 2 a jeho hodnota
-                    xml.WriteAttributeString("color R", ((Color)rules[i].Color).R.ToString()); //atribut 3 a jeho hodnota
-                    xml.WriteAttributeString("color G", ((Color)rules[i].Color).G.ToString()); //atribut 4 a jeho hodnota
-                    xml.WriteAttributeString("color B", ((Color)rules[i].Color).B.ToString()); //atribut 5 a jeho hodnota
+                    xml.WriteAttributeString("colorA", ((Color)rules[i].Color).A.ToString()); //atribut 2 a jeho hodnota
+                    xml.WriteAttributeString("colorR", ((Color)rules[i].Color).R.ToString()); //atribut 3 a jeho hodnota
+                    xml.WriteAttributeString("colorG", ((Color)rules[i].Color).G.ToString()); //atribut 4 a jeho hodnota
+                    xml.WriteAttributeString("colorB", ((Color)rules[i].Color).B.ToString()); //atribut 5 a jeho hodnota
                     xml.WriteFullEndElement(); //ukoncenie subelementu
                     xml.WriteWhitespace("\n");
                 }
