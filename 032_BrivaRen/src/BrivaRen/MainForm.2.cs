@@ -498,7 +498,7 @@ namespace BrivaRen
         // Parts already in sourceIds are skipped. This check, together with the Add in
         // CollectAssemblyParts, ends the recursion between the two methods and stops nested
         // assemblies from being walked twice.
-        if (this.sourceIds.Contains(aboutthispart.Identifier.ID)) continue;
+        if ((aboutthispart == null) || this.sourceIds.Contains(aboutthispart.Identifier.ID)) continue;
 
         this.CollectAssemblyParts(aboutthispart);
       }
