@@ -505,8 +505,8 @@ namespace BrivaRen
             }
             for (int i = 0; i < this.reinforcements.Count; i++)
             {
-                // strCnt is not reset between bars. If a bar yields no value, it keeps the
-                // previous bar's value.
+                // strCnt is cleared before a phase, storey or UDA value is read, so a bar with no
+                // such value gets an empty one.
                 if (this.rebarAction == AppStrings.RebarAction.MakeEqualToDiameter)
                 {
                     if (this.reinforcements[i] is SingleRebar)
@@ -525,6 +525,7 @@ namespace BrivaRen
                 else if (this.rebarAction == AppStrings.RebarAction.AddPhaseNumber || this.rebarAction == AppStrings.RebarAction.AddPhaseName)
                 {
                     Phase rebarPhase;
+                    strCnt = string.Empty;
                     if (this.reinforcements[i] != null && this.reinforcements[i].GetPhase(out rebarPhase))
                     {
                         if (this.rebarAction == AppStrings.RebarAction.AddPhaseNumber)
@@ -539,6 +540,7 @@ namespace BrivaRen
                 }
                 else if (this.rebarAction == AppStrings.RebarAction.AddModelOrganiserStorey)
                 {
+                    strCnt = string.Empty;
                     if (this.reinforcements[i] is SingleRebar)
                     {
                         (this.reinforcements[i] as SingleRebar).GetReportProperty("ASSEMBLY.EXPORT_GROUP.STOREY", ref strCnt);
@@ -554,6 +556,7 @@ namespace BrivaRen
                 }
                 else if (this.rebarAction == AppStrings.RebarAction.AddRebarUDA)
                 {
+                    strCnt = string.Empty;
                     this.reinforcements[i].GetReportProperty(this.rebarUdaName, ref strCnt);
                 }
                 else if (cnt < 0 && this.rebarAction == AppStrings.RebarAction.AddPourPhase)
