@@ -52,9 +52,8 @@ internal class NaturalComparers
 
         public int CompareTo(string value)
         {
-            // Passes this comparer object itself as the first argument, so the type check in
-            // Compare fails and the culture comparer receives a non-string.
-            return Compare(this, value);
+            // Passes this comparer's string form as the first argument, so both sides are strings.
+            return Compare(ToString(), value);
         }
 
         /// <summary>
