@@ -223,9 +223,10 @@ namespace TeklaControls
                 foreach (string directory in searchDirectories)
                 {
                     string propertyFileDirectory = directory;
-                    // The directory and file name are concatenated with no separator, so either
-                    // the directory must end with a backslash or the file name must start with
-                    // one. The first folder in list order that has the file wins. Null is returned
+                    if (propertyFileDirectory != "" && !propertyFileDirectory.EndsWith(@"\") && !propertyFileDirectory.EndsWith("/") && !fileName.StartsWith(@"\") && !fileName.StartsWith("/"))
+                        propertyFileDirectory += @"\";
+                    // A backslash is placed between the directory and file name when neither
+                    // supplies one. The first folder in list order that has the file wins. Null is returned
                     // when no folder has it or an error occurs.
                     if (File.Exists(propertyFileDirectory + fileName))
                     {
