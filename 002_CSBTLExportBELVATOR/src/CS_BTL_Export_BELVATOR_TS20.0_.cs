@@ -84,7 +84,7 @@ internal partial class PartCutExporter
             y2 = avg - 5;
             // The retry points are kept at the averaged Y so the first pair lies on the line that
             // actually crossed the part.
-            for (int i = 0; i < sl1x.Count; i++)
+            for (int i = 0; sl1x != null && i < sl1x.Count; i++)
             {
                 var p = sl1x[i] as Tekla.Structures.Geometry3d.Point;
                 p.Y = avg;
