@@ -59,7 +59,7 @@ internal partial class PartCutExporter
                 for (int i = 0; intPoint != null && i < intPoint.Count; i++)
                 {
                     Point item = intPoint[i] as Point;
-                    item.Y = cutFace.Y;
+                    item.Y = zpoint;
                 }
             }
             AddPointPair(intPoint, ref newPoint);
