@@ -188,7 +188,8 @@ class WebServiceClient
             if (x_ret.Contains(ResourceStrings.LookupString(28155)))
             {
                 x_ret = x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(28155)) + 4);
-                x_ret = x_ret.Substring(0, x_ret.IndexOf(ResourceStrings.LookupString(28158)));
+                int endIndex = x_ret.IndexOf(ResourceStrings.LookupString(28158));
+                x_ret = (endIndex >= 0) ? x_ret.Substring(0, endIndex) : string.Empty;
             }
             else
             {
@@ -349,7 +350,12 @@ class WebServiceClient
             }
 
             result = result.Substring(result.IndexOf(ResourceStrings.LookupString(27771)) + 12);
-            result = result.Substring(0, result.IndexOf(ResourceStrings.LookupString(28158))).ToUpper();
+            int endIndex = result.IndexOf(ResourceStrings.LookupString(28158));
+            if (endIndex < 0)
+            {
+                break;
+            }
+            result = result.Substring(0, endIndex).ToUpper();
 
             fResult = (result == ResourceStrings.LookupString(24918)) ? true : false;
 
@@ -1504,7 +1510,12 @@ class WebServiceClient
             }
 
             result = result.Substring(result.IndexOf(ResourceStrings.LookupString(27771)) + 12);
-            result = result.Substring(0, result.IndexOf(ResourceStrings.LookupString(28158))).ToUpper();
+            int endIndex = result.IndexOf(ResourceStrings.LookupString(28158));
+            if (endIndex < 0)
+            {
+                break;
+            }
+            result = result.Substring(0, endIndex).ToUpper();
 
             fResult = (result == ResourceStrings.LookupString(24918)) ? true : false;
 
@@ -1580,7 +1591,12 @@ class WebServiceClient
             }
 
             result = result.Substring(result.IndexOf(ResourceStrings.LookupString(27771)) + 12);
-            result = result.Substring(0, result.IndexOf(ResourceStrings.LookupString(28158))).ToUpper();
+            int endIndex = result.IndexOf(ResourceStrings.LookupString(28158));
+            if (endIndex < 0)
+            {
+                break;
+            }
+            result = result.Substring(0, endIndex).ToUpper();
 
             fResult = (result == ResourceStrings.LookupString(24918)) ? true : false;
 
