@@ -862,7 +862,8 @@ namespace BraraLia
 
 		/// <summary>
 		/// Reads every sheet through one open connection. The members sheet is read only when both
-		/// combo indexes are 0. Any failure shows the sheet being read and returns false.
+		/// combo indexes are 0. A failing sheet shows the sheet being read, a workbook that cannot be
+		/// opened shows its path; either returns false.
 		/// </summary>
 		public static bool ReadExcelFile(string path, ref System.Collections.ArrayList points, ref System.Collections.ArrayList lines, ref System.Collections.ArrayList beamMaterials, ref System.Collections.ArrayList beamLines, ref System.Collections.ArrayList setsOfMembers, ref System.Collections.ArrayList longitudeBars, ref System.Collections.ArrayList shearBars, RFEM_Link dialog, System.Collections.ArrayList sheet_names, System.Collections.ArrayList setsOfMembersProfiles, int membersComboSelectedIndex, int setsOfMembersComboSelectedIndex)
 		{
@@ -942,6 +943,7 @@ namespace BraraLia
 			}
 			catch (Exception ex)
 			{
+				MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.FILE) + path + Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.COULDNTREAD), Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				success = false;
 			}
 			return success;
