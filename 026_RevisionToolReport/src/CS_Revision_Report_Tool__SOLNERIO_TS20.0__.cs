@@ -288,14 +288,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 					GenerateReport(modelPath, fileName, canWrite);
 				}
 			}
-			else if (nameParts.Length == 1)
+			else
 			{
 				if (CheckCancelRequested(e))
 				{
 					return;
 				}
-				// With no extension, the fixed suffix is added to the file name passed on to the
-				// writer.
+				// With no extension or several dots, the fixed suffix is added to the file name
+				// passed on to the writer.
 				fileName += ResourceLoader.GetSharedValue(26802);
 				GenerateReport(modelPath, fileName, canWrite);
 			}
@@ -323,7 +323,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 					ExportRevisionReport3(modelPath, fileName);
 				}
 			}
-			else if (nameParts.Length == 1)
+			else
 			{
 				if (CheckCancelRequested(e))
 				{
