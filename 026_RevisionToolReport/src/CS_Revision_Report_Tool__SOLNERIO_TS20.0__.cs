@@ -66,6 +66,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		// the file name.
 		string[] firstParts = first.Split(new char[] { ' ' });
 		string[] secondParts = second.Split(new char[] { ' ' });
+		firstParts[0] = firstParts[0].Replace('/', '-');
+		secondParts[0] = secondParts[0].Replace('/', '-');
 		string[] firstTime = firstParts[1].Split(new char[] { ':' });
 		string[] secondTime = secondParts[1].Split(new char[] { ':' });
 		string[] pathParts = fileName.Split(new char[] { '\\' });
@@ -234,6 +236,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		string second = ListItemTexts[GetSelectedIndex(AssemblyListBox)];
 		string[] firstParts = first.Split(new char[] { ' ' });
 		string[] secondParts = second.Split(new char[] { ' ' });
+		firstParts[0] = firstParts[0].Replace('/', '-');
+		secondParts[0] = secondParts[0].Replace('/', '-');
 		string[] firstTime = firstParts[1].Split(new char[] { ':' });
 		string[] secondTime = secondParts[1].Split(new char[] { ':' });
 		string[] pathParts = fileName.Split(new char[] { '\\' });
