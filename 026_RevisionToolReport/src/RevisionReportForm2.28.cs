@@ -70,6 +70,8 @@ partial class RevisionReportForm2 : ApplicationFormBase
 		string[] array2 = excelFormat.Split(' ');
 		string[] array3 = array[1].Split(':');
 		string[] array4 = array2[1].Split(':');
+		array[0] = array[0].Replace('/', '-');
+		array2[0] = array2[0].Replace('/', '-');
 		// Only the last path segment, after the final backslash, is used as the base name. array6
 		// separates that segment's name from its extension.
 		string[] array5 = fileName.Split('\\');
