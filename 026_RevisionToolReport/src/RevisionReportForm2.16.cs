@@ -362,6 +362,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 						firstValues.Add(firstReader[field].ToString());
 					}
 				}
+				firstReader.Close();
 				this.AddDataCells(ref row, ref sheet, ref workbook, firstRows, columns, header, objectIds, ref writtenIds, firstValues, firstId, ref rowIndex);
 			}
 			for (int relatedIndex = 0; relatedIndex < relatedIds.Count; relatedIndex++)
@@ -384,6 +385,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 						relatedValues.Add(relatedReader[field].ToString());
 					}
 				}
+				relatedReader.Close();
 				this.AddDataCells(ref row, ref sheet, ref workbook, relatedRows, columns, header, singleId, ref writtenIds, relatedValues, relatedId, ref rowIndex);
 			}
 		}
