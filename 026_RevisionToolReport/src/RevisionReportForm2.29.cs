@@ -36,9 +36,8 @@ partial class RevisionReportForm2 : ApplicationFormBase
         // PendingRows is replaced before anything is written, so an exception part way through
         // leaves it empty rather than holding the previous export's results.
         PendingRows = new ArrayList();
-        // Declared outside all loops. Only the code 0 and code 1 columns reset it; every other
-        // column appends to it. Without one of those columns, the text keeps growing across rows
-        // and across the first two sections.
+        // Declared outside all loops and started empty for each row. Only the code 0 and code 1
+        // columns reset it; every other column appends to it.
         string mark = "";
 
         string strPageBreak = ResourceLoader.GetSharedValue(8435);
@@ -232,6 +231,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
             {
                 string data1 = "";
                 string data2 = "";
+                mark = "";
                 // A non-ArrayList entry gives null here, and the RemoveAt below then throws.
                 ArrayList CPSestInfoOld = ExtraRows[i] as ArrayList;
                 ArrayList CPSestInfoNew = ExtraRows[i + 1] as ArrayList;
@@ -610,6 +610,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
             for (int i = 0; i < Footers.Count; i++)
             {
                 string data1 = "";
+                mark = "";
                 ArrayList CPSestinfoOld = Footers[i] as ArrayList;
                 // Drops the trailing element in place, as in the extra-rows section, so the stored
                 // row is shortened.
