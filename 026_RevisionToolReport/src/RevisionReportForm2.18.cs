@@ -609,7 +609,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		}
 		List<int> fourthIds = new List<int>();
 		LoadAssemblyChanges(ids, ref fourthIds, ref reportItems, ref itemNames);
-		if (CheckCancelRequested(e))
+		if (partsLoadFailed || CheckCancelRequested(e))
 		{
 			Connection.Close();
 			return false;

@@ -442,8 +442,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
     /// <summary>
     /// Adds assembly-level rows to the same `titles`/`reports` pair that `LoadPartChanges` uses, so
-    /// titles shared between the two passes merge into one group. Any failure is ignored silently
-    /// and leaves the lists partly filled.
+    /// titles shared between the two passes merge into one group. Any failure leaves the lists
+    /// partly filled and sets partsLoadFailed, so LoadReportData stops.
     /// </summary>
     private void LoadAssemblyChanges(List<int> id, ref List<int> foundIds, ref List<ReportData> reports, ref List<string> titles)
     {
@@ -856,6 +856,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
         }
         catch
         {
+            partsLoadFailed = true;
         }
     }
 }
