@@ -616,7 +616,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		}
 		List<int> fifthIds = new List<int>();
 		LoadAssociations(ids, ref fifthIds, ref reportItems, ref itemNames);
-		if (CheckCancelRequested(e))
+		if (partsLoadFailed || CheckCancelRequested(e))
 		{
 			Connection.Close();
 			return false;

@@ -45,9 +45,8 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
         {
           if (reader[0].ToString() != null)
           {
-            // int.Parse throws on a non-numeric id or revision. The empty catch below then ends
-            // all loading silently, so groups gathered before the bad row stay and later rows are
-            // lost.
+            // int.Parse throws on a non-numeric id or revision. The catch below then ends all
+            // loading and sets partsLoadFailed, so LoadReportData stops.
             int objectId = int.Parse(reader[0].ToString());
             string name = reader[1].ToString();
             int revision = int.Parse(reader[2].ToString());
@@ -184,6 +183,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
     }
     catch
     {
+      partsLoadFailed = true;
     }
   }
   /// <summary>
