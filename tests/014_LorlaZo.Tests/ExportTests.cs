@@ -88,6 +88,21 @@ public class ExportTests
     }
 
     [Fact]
+    public void ExportThatCannotWriteItsFileSaysSo()
+    {
+        string folder = NewModel();
+        // A folder in the file's place makes the writer throw.
+        Directory.CreateDirectory(Path.Combine(folder, "roof.lst"));
+        using (var closer = new ModalCloser())
+        using (MainForm form = Open(Path.Combine(folder, "roof.lst"), 0, 0))
+        {
+            Export(form);
+            closer.WaitFor(1);
+            Assert.Equal(1, closer.Closed);
+        }
+    }
+
+    [Fact]
     public void ExportOfNothingSelectedWritesNoFile()
     {
         string folder = NewModel(false);

@@ -62,6 +62,7 @@ namespace LorlaZo
             backgroundWorker1.WorkerSupportsCancellation = true;
             backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(backgroundWorker1_DoWork);
             backgroundWorker1.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(backgroundWorker1_ProgressChanged);
+            backgroundWorker1.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
             structuresExtender.SetAttributeName(mainLayout, null);
             structuresExtender.SetAttributeTypeName(mainLayout, null);
             structuresExtender.SetBindPropertyName(mainLayout, null);

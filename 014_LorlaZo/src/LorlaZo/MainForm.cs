@@ -26,6 +26,12 @@ namespace LorlaZo
             core.ExportTS_HMs(backgroundWorker1);
         }
 
+        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
+        }
+
         private void LoadLocalization()
         {
             string languagePath = "";
