@@ -23,11 +23,12 @@ internal static class Program
         CS_DR003_Draw_Rebar_Pullouts.MainForm form1 = new CS_DR003_Draw_Rebar_Pullouts.MainForm();
         try
         {
-            // Attaching the form to the host window keeps it owned by the application; the message
-            // loop runs only if the form took focus, otherwise Main returns after Show.
+            // Attaching the form to the host window keeps it owned by the application; a form that
+            // did not take focus is activated, and the message loop runs either way.
             form1.Show(Tekla.Structures.TeklaStructures.MainWindow);
-            if (form1.ContainsFocus == true)
-                Application.Run(form1);
+            if (form1.ContainsFocus == false)
+                form1.Activate();
+            Application.Run(form1);
         }
 
         catch (Exception)
