@@ -30,10 +30,11 @@ namespace LorlaZo
                 try
                 {
                     T.Show(TeklaStructures.MainWindow);
-                    // The message loop runs only if the shown form took focus; otherwise Main
-                    // returns right after Show.
-                    if (T.ContainsFocus)
-                        Application.Run(T);
+                    // A shown form that did not take focus is activated; the message loop runs
+                    // either way.
+                    if (!T.ContainsFocus)
+                        T.Activate();
+                    Application.Run(T);
 
                 }
                 catch (Exception)
