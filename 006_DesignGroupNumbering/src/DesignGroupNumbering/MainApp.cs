@@ -74,10 +74,11 @@ namespace DesignGroupNumbering
                 {
                     DesignGroupNumbering um = new DesignGroupNumbering();
                     um.Show(TeklaStructures.MainWindow);
-                    // Application.Run is entered only if the shown window took focus; otherwise
-                    // the constructor returns and the process ends.
-                    if (um.ContainsFocus == true)
-                        Application.Run(um);
+                    // A shown window that did not take focus is activated; Application.Run is
+                    // entered either way.
+                    if (um.ContainsFocus == false)
+                        um.Activate();
+                    Application.Run(um);
                 }
             }
 
