@@ -25,11 +25,12 @@ static class Program
             MainForm myMainForm = new MainForm();
             try
             {
-                // The form is shown owned by the Tekla Structures main window; the message loop
-                // runs only when it holds focus.
+                // The form is shown owned by the Tekla Structures main window and activated when it
+                // does not hold focus; the message loop runs either way.
                 myMainForm.Show(TeklaStructures.MainWindow);
-                if (myMainForm.ContainsFocus)
-                    Application.Run(myMainForm);
+                if (!myMainForm.ContainsFocus)
+                    myMainForm.Activate();
+                Application.Run(myMainForm);
             }
             catch (Exception ex)
             {
