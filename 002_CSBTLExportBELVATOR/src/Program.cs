@@ -31,12 +31,13 @@ internal static class Program
         {
             mainForm.Show(TeklaStructures.MainWindow);
 
-            // The message loop runs only if the form took focus after being shown over the Tekla
-            // Structures main window; otherwise Main returns at once.
-            if (mainForm.ContainsFocus)
+            // The form is activated if it did not take focus after being shown over the Tekla
+            // Structures main window; the message loop runs either way.
+            if (!mainForm.ContainsFocus)
             {
-                Application.Run(mainForm);
+                mainForm.Activate();
             }
+            Application.Run(mainForm);
         }
 
         catch (Exception x)
