@@ -30,12 +30,13 @@ internal static class Program
             try
             {
                 dialog.Show(Tekla.Structures.TeklaStructures.MainWindow);
-                // Application.Run is entered only when the dialog took focus after Show; otherwise
-                // Main returns and the finally block runs at once.
-                if (dialog.ContainsFocus)
+                // The dialog is activated when it did not take focus after Show; Application.Run is
+                // entered either way.
+                if (!dialog.ContainsFocus)
                 {
-                    Application.Run(dialog);
+                    dialog.Activate();
                 }
+                Application.Run(dialog);
             }
             catch (Exception)
             {
