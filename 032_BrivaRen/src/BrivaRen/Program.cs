@@ -54,12 +54,13 @@ namespace BrivaRen
             m_MainForm.ShowInTaskbar = false;
             m_MainForm.Show(Tekla.Structures.TeklaStructures.MainWindow);
 
-            // Application.Run starts only if the shown form took focus; either way, the Tekla
-            // events are unregistered once Main returns from here.
-            if (m_MainForm.ContainsFocus == true)
+            // A shown form that did not take focus is activated and Application.Run starts; the
+            // Tekla events are unregistered once Main returns from here.
+            if (m_MainForm.ContainsFocus == false)
             {
-                Application.Run(m_MainForm);
+                m_MainForm.Activate();
             }
+            Application.Run(m_MainForm);
 
             m_MainForm.UnRegisterTeklaEvents();
         }
