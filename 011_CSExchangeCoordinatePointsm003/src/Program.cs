@@ -36,12 +36,12 @@ static class Program
                 // Showing the form owned by the host main window keeps it above that window.
                 Caarina.Show(Tekla.Structures.TeklaStructures.MainWindow);
 
-                // The message loop only runs while the shown form has focus; otherwise Main
-                // returns and the process ends.
-                if (Caarina.ContainsFocus)
+                // A shown form without focus is activated; the message loop runs either way.
+                if (!Caarina.ContainsFocus)
                 {
-                    Application.Run(Caarina);
+                    Caarina.Activate();
                 }
+                Application.Run(Caarina);
 
             }
 
