@@ -27,12 +27,13 @@ internal static class Launcher
 			MainForm mainForm = new MainForm();
 			// The form is owned by the host application's main window so it stays above it.
 			mainForm.Show((IWin32Window)Tekla.Structures.TeklaStructures.MainWindow);
-			// The message loop runs only while the form holds focus; otherwise Main returns once
-			// the form is shown.
-			if (mainForm.ContainsFocus)
+			// A form that does not hold focus once shown is activated; the message loop runs
+			// either way.
+			if (!mainForm.ContainsFocus)
 			{
-				Application.Run(mainForm);
+				mainForm.Activate();
 			}
+			Application.Run(mainForm);
 		}
 	} // Main
 } // class Launcher
