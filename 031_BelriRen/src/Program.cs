@@ -41,12 +41,13 @@ static class Program
             try
             {
                 mainDialog.Show(Tekla.Structures.TeklaStructures.MainWindow);
-                // The message loop is started only when the dialog took focus after Show;
-                // otherwise Main returns and the program ends.
-                if (mainDialog.ContainsFocus)
+                // The dialog is activated when it did not take focus after Show; the message loop
+                // is started either way.
+                if (!mainDialog.ContainsFocus)
                 {
-                    Application.Run(mainDialog);
+                    mainDialog.Activate();
                 }
+                Application.Run(mainDialog);
             }
             catch (Exception e)
             {
