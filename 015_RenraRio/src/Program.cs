@@ -29,8 +29,8 @@ static class Program
             // Owned by the Tekla main window so the dialog stays on top of it.
             f.Show(Tekla.Structures.TeklaStructures.MainWindow);
 
-            //If f get loose focus, then exit.
-            if (!f.ContainsFocus) return;
+            // A dialog that did not take focus is activated before the message loop runs.
+            if (!f.ContainsFocus) f.Activate();
 
             Application.Run(f);
         }
