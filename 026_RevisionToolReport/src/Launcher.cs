@@ -63,12 +63,13 @@ internal static class Launcher
 				// The window is owned by the modelling application's main window.
 				_form.Show(TeklaStructures.MainWindow);
 
-				// The message loop starts only if the shown form took focus. Otherwise Main
-				// returns right after showing it.
-				if (_form.ContainsFocus)
+				// A shown form that did not take focus is activated; the message loop starts
+				// either way.
+				if (!_form.ContainsFocus)
 				{
-					Application.Run(_form);
+					_form.Activate();
 				}
+				Application.Run(_form);
 			}
 			catch
 			{
