@@ -241,9 +241,9 @@ namespace pelnovel
 
             Point saveCoordinates;
             if (useFormCoordinates)
-                saveCoordinates = new System.Drawing.Point(formCoordinates.X - currentScreen.Bounds.Left, formCoordinates.Y - currentScreen.Bounds.Top);
+                saveCoordinates = new System.Drawing.Point(formCoordinates.X - currentScreen.WorkingArea.Left, formCoordinates.Y - currentScreen.WorkingArea.Top);
             else
-                saveCoordinates = new System.Drawing.Point(ctrl.Location.X - currentScreen.Bounds.Left, ctrl.Location.Y - currentScreen.Bounds.Top);
+                saveCoordinates = new System.Drawing.Point(ctrl.Location.X - currentScreen.WorkingArea.Left, ctrl.Location.Y - currentScreen.WorkingArea.Top);
 
             WritePositionToRegistry(strScreenRealName, saveCoordinates, currentScreen);
         }
