@@ -203,6 +203,9 @@ public class PulloutTests
         Assert.Equal(a + "Beam.xsp", EnvironmentFiles.GetAttributeFile(folders, "Beam.xsp").FullName);
         Assert.Equal("GERMAN", Language.GetTeklaStructuresLanguage());
         Assert.Equal("", EnvironmentVariables.GetEnvironmentVariable("XS_NOT_SET"));
+        File.WriteAllText("tekla_environment_variables.dat", "XS_PART_DIR=elsewhere\nXS_PART=here\n");
+        try { Assert.Equal("here", EnvironmentVariables.GetEnvironmentVariable("XS_PART")); }
+        finally { File.Delete("tekla_environment_variables.dat"); }
         Tekla.Structures.Model.Model model;
         Assert.True(ModelAccess.ConnectToModel(out model));
         Assert.Equal("Pullouts", model.GetInfo().ModelName);

@@ -76,12 +76,11 @@ namespace TeklaControls
                         string line = environmentFileReader.ReadLine();
                         while (line != null)
                         {
-                            // Matching is by prefix, so the key "XS" would also match a line for
-                            // "XS_FIRM". The first matching line is used.
-                            if (line.StartsWith(key))
+                            // A line matches when the key is followed by "=", so the key "XS" does
+                            // not match a line for "XS_FIRM". The first matching line is used.
+                            if (line.StartsWith(key) && line.Substring(key.Length).TrimStart().StartsWith("="))
                             {
-                                // The value is everything after the first "=". A line without "="
-                                // yields the whole line.
+                                // The value is everything after the first "=".
                                 strEnvironmentVariableValue = line.Substring(line.IndexOf("=") + 1);
                                 break;
                             }
@@ -101,7 +100,7 @@ namespace TeklaControls
                             string line = environmentFileReader.ReadLine();
                             while (line != null)
                             {
-                                if (line.StartsWith(key))
+                                if (line.StartsWith(key) && line.Substring(key.Length).TrimStart().StartsWith("="))
                                 {
                                     strEnvironmentVariableValue = line.Substring(line.IndexOf("=") + 1);
                                     break;
