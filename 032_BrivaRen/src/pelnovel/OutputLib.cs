@@ -80,10 +80,12 @@ namespace pelnovel
                 }
                 catch
                 {
-                    // Reopening reloads the file, so the retried save writes the reloaded
-                    // configuration, not the values set before the failure. An exception from this
-                    // second save reaches the caller.
+                    // Reopening reloads the file, so the values set before the failure are set again
+                    // before the retried save. An exception from this second save reaches the caller.
+                    KeyValueConfigurationCollection pending = configuration.AppSettings.Settings;
                     Open();
+                    foreach (string key in pending.AllKeys)
+                        setValue(key, pending[key].Value);
                     configuration.Save();
                 }
             }
