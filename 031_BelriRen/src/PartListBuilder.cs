@@ -1130,13 +1130,10 @@ partial class PartListBuilder
     private double[] RotatedExtents(double a, double b, double c)
     {
         double[] array = new double[2];
-        // Angles of any size are folded into [0, 360) first; a very large or non-finite angle
-        // keeps these loops running for a long time or forever.
-        while (c >= 360.0)
-        {
-            c -= 360.0;
-        }
-        while (c < 0.0)
+        // Angles of any size are folded into [0, 360) first; a very large value is reduced in
+        // one step.
+        c %= 360.0;
+        if (c < 0.0)
         {
             c += 360.0;
         }
