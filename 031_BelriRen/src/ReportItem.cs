@@ -665,7 +665,7 @@ partial class ReportItem : IComparable<ReportItem>
             if (!successful)
             {
                 this.CogY = Convert.ToDouble(attFile[AttributeTypes.COGY].getFromModelObject(this.SourceObject));
-                if (pelnovel.Compare.NE(this.CogY.GetValueOrDefault(), 0))
+                if (!pelnovel.Compare.NE(this.CogY.GetValueOrDefault(), 0))
                 {
                     try
                     {
@@ -694,7 +694,7 @@ partial class ReportItem : IComparable<ReportItem>
             if (!successful)
             {
                 this.CogZ = Convert.ToDouble(attFile[AttributeTypes.COGZ].getFromModelObject(this.SourceObject));
-                if (pelnovel.Compare.NE(this.CogZ.GetValueOrDefault(), 0))
+                if (!pelnovel.Compare.NE(this.CogZ.GetValueOrDefault(), 0))
                 {
                     try
                     {
@@ -726,7 +726,7 @@ partial class ReportItem : IComparable<ReportItem>
             if (!successful)
             {
                 this.CogY = Convert.ToDouble(attFile[AttributeTypes.COGY].getFromModelObject(this.SourceObject));
-                if (pelnovel.Compare.NE(this.CogY.GetValueOrDefault(), 0))
+                if (!pelnovel.Compare.NE(this.CogY.GetValueOrDefault(), 0))
                 {
                     try
                     {
@@ -756,7 +756,7 @@ partial class ReportItem : IComparable<ReportItem>
             if (!successful)
             {
                 this.Weight = Convert.ToDouble(attFile[AttributeTypes.Weight].getFromModelObject(this.SourceObject));
-                if (pelnovel.Compare.NE(this.Weight.GetValueOrDefault(), 0))
+                if (!pelnovel.Compare.NE(this.Weight.GetValueOrDefault(), 0))
                 {
                     try
                     {
@@ -786,7 +786,7 @@ partial class ReportItem : IComparable<ReportItem>
             if (!successful)
             {
                 this.Volume = Convert.ToDouble(attFile[AttributeTypes.Volume].getFromModelObject(this.SourceObject)) / VolumeScale;
-                if (pelnovel.Compare.NE(this.Volume.GetValueOrDefault(), 0))
+                if (!pelnovel.Compare.NE(this.Volume.GetValueOrDefault(), 0))
                 {
                     try
                     {
@@ -816,7 +816,7 @@ partial class ReportItem : IComparable<ReportItem>
             if (!successful)
             {
                 this.Length = Convert.ToDouble(attFile[AttributeTypes.Length].getFromModelObject(this.SourceObject));
-                if (pelnovel.Compare.NE(this.Length.GetValueOrDefault(), 0))
+                if (!pelnovel.Compare.NE(this.Length.GetValueOrDefault(), 0))
                 {
                     try
                     {
@@ -844,7 +844,7 @@ partial class ReportItem : IComparable<ReportItem>
             if (!successful)
             {
                 this.Height = Convert.ToDouble(attFile[AttributeTypes.Height].getFromModelObject(this.SourceObject));
-                if (pelnovel.Compare.NE(this.Height.GetValueOrDefault(), 0))
+                if (!pelnovel.Compare.NE(this.Height.GetValueOrDefault(), 0))
                 {
                     try
                     {
@@ -872,7 +872,7 @@ partial class ReportItem : IComparable<ReportItem>
             if (!successful)
             {
                 this.Width = Convert.ToDouble(attFile[AttributeTypes.Width].getFromModelObject(this.SourceObject));
-                if (pelnovel.Compare.NE(this.Width.GetValueOrDefault(), 0))
+                if (!pelnovel.Compare.NE(this.Width.GetValueOrDefault(), 0))
                 {
                     try
                     {
