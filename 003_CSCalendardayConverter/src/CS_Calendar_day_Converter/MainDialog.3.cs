@@ -537,13 +537,13 @@ namespace CS_Calendar_day_Converter
             ModelInfo info = model.GetInfo();
             // The same embedded content is written under two suffixes, and a second block under
             // two more. UnSetFilter deletes these same four suffixes.
-            using (FileStream fileStream = File.OpenWrite(info.ModelPath + SettingsFileName + ResourceLoader.LookupString(23492)))
+            using (FileStream fileStream = File.Create(info.ModelPath + SettingsFileName + ResourceLoader.LookupString(23492)))
                 fileStream.Write(CS_Calendar_day_Converter.Properties.Resources.BinaryDataFirst, 0, CS_Calendar_day_Converter.Properties.Resources.BinaryDataFirst.Length);
-            using (FileStream fileStream = File.OpenWrite(info.ModelPath + SettingsFileName + ResourceLoader.LookupString(23533)))
+            using (FileStream fileStream = File.Create(info.ModelPath + SettingsFileName + ResourceLoader.LookupString(23533)))
                 fileStream.Write(CS_Calendar_day_Converter.Properties.Resources.BinaryDataFirst, 0, CS_Calendar_day_Converter.Properties.Resources.BinaryDataFirst.Length);
-            using (FileStream fileStream = File.OpenWrite(info.ModelPath + SettingsFileName + ResourceLoader.LookupString(23542)))
+            using (FileStream fileStream = File.Create(info.ModelPath + SettingsFileName + ResourceLoader.LookupString(23542)))
                 fileStream.Write(CS_Calendar_day_Converter.Properties.Resources.BinaryDataSecond, 0, CS_Calendar_day_Converter.Properties.Resources.BinaryDataSecond.Length);
-            using (FileStream fileStream = File.OpenWrite(info.ModelPath + SettingsFileName + ResourceLoader.LookupString(23327)))
+            using (FileStream fileStream = File.Create(info.ModelPath + SettingsFileName + ResourceLoader.LookupString(23327)))
                 fileStream.Write(CS_Calendar_day_Converter.Properties.Resources.BinaryDataSecond, 0, CS_Calendar_day_Converter.Properties.Resources.BinaryDataSecond.Length);
         }
 
