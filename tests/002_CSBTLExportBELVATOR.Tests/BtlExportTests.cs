@@ -15,11 +15,13 @@ public class BtlExportTests
 {
     private string folder;
 
-    private MainForm Open(string model)
+    // from/to, when given, change the copied model's text (e.g. one attribute) before it is read.
+    private MainForm Open(string model, string from = null, string to = null)
     {
         folder = Path.Combine(Path.GetTempPath(), "btl-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
-        File.Copy("../../../" + model, Path.Combine(folder, "model.xml"));
+        string text = File.ReadAllText("../../../" + model);
+        File.WriteAllText(Path.Combine(folder, "model.xml"), from == null ? text : text.Replace(from, to));
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
         var form = new MainForm();
         form.Show();
@@ -114,6 +116,23 @@ public class BtlExportTests
             // The view zooms to the cut's rafter (4000 long, 200 high).
             var box = Tekla.Structures.Model.UI.ViewHandler.ZoomedBox;
             Assert.Equal(new[] { 0.0, -100, 4000, 100 }, new[] { box.MinPoint.X, box.MinPoint.Z, box.MaxPoint.X, box.MaxPoint.Z });
+            form.Close();
+        }
+    }
+
+    [Fact]
+    public void ATenonCutWhoseShiftedPlaneMissesThePartLeavesTheExportRunning()
+    {
+        using (var closer = new ModalCloser())
+        {
+            // The box beyond the rafter's end, named as a tenon: the plane 5 off its face meets no
+            // solid, so no tenon is written, but the rest of the part still is.
+            var form = Open("geometry.xml", "Name=\"CUT\"", "Name=\"TENON\"");
+            Field<TextBox>(form, "txtTenon").Text = "TENON";
+            Field<CheckBox>(form, "cbxExportTenon").Checked = true;
+            Press(form, "CloseDialogAndExport");
+            Assert.Equal(0, closer.Closed);
+            Assert.Contains("D2#2596500001200", File.ReadAllText(Path.Combine(folder, "out.btl")));
             form.Close();
         }
     }
