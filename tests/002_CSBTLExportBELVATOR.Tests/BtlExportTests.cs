@@ -136,6 +136,23 @@ public class BtlExportTests
             form.Close();
         }
     }
+    [Fact]
+    public void ADrillSectionWiderThanAFractionalMaximumIsNoDrilling()
+    {
+        using (var closer = new ModalCloser())
+        {
+            // The end cut's box becomes drill section D150: wider than the maximum 15.5, it is no
+            // drilling, so only the two bolts give drillings.
+            var form = Open("geometry.xml", "Name=\"CUT\" Profile=\"R300*200\"", "Name=\"HOLE\" Profile=\"D150\"");
+            Field<TextBox>(form, "txtDrillSectionPrefix").Text = "D";
+            Field<TextBox>(form, "txtMaxDrillingDiameter").Text = "15.5";
+            Press(form, "CloseDialogAndExport");
+            string btl = File.ReadAllText(Path.Combine(folder, "out.btl"));
+            Assert.Equal(2, btl.Split(new[] { "LocationY" }, StringSplitOptions.None).Length - 1);
+            form.Close();
+        }
+    }
+
 }
 
 public class BtlDialogTests
