@@ -153,6 +153,18 @@ public class BtlExportTests
         }
     }
 
+    [Fact]
+    public void AFractionalBoltSizeKeepsItsLastDigit()
+    {
+        using (var closer = new ModalCloser())
+        {
+            // 16.4 times 100 is just below 1640 in floating point; the hole is still 1640 hundredths.
+            var form = Open("geometry.xml", "BoltSize=\"12\"", "BoltSize=\"16.4\"");
+            Press(form, "CloseDialogAndExport");
+            Assert.Contains("D2#2596500001640", File.ReadAllText(Path.Combine(folder, "out.btl")));
+            form.Close();
+        }
+    }
 }
 
 public class BtlDialogTests
