@@ -165,6 +165,25 @@ public class BtlExportTests
             form.Close();
         }
     }
+
+    // The rafter's slanted end cut becomes a lengthwise vertical cut (its points share one Y) or a
+    // horizontal one (parallel to the top face): either way the bolts drilled after it keep their
+    // own position, depth and width.
+    [Theory]
+    [InlineData("0 -20 0", "0 0 1")]
+    [InlineData("0 0 50", "0 1 0")]
+    public void ALengthwiseOrHorizontalCutLeavesTheBoltDrillingsInPlace(string origin, string axisY)
+    {
+        using (var closer = new ModalCloser())
+        {
+            var form = Open("geometry.xml", "Plane.Origin=\"4000 0 0\" Plane.AxisX=\"1 0 1\" Plane.AxisY=\"0 1 0\"",
+                "Plane.Origin=\"" + origin + "\" Plane.AxisX=\"1 0 0\" Plane.AxisY=\"" + axisY + "\"");
+            Press(form, "CloseDialogAndExport");
+            Assert.Contains("LocationY#2596500100000#27801LocationZ#2596500010000#27801Length#2596500000000#27801Angle#2596500000000#27801Angle2#2596500000000#27801D1#2596500010000#27801D2#2596500001200",
+                File.ReadAllText(Path.Combine(folder, "out.btl")));
+            form.Close();
+        }
+    }
 }
 
 public class BtlDialogTests
