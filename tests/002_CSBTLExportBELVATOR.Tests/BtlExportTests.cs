@@ -15,13 +15,16 @@ public class BtlExportTests
 {
     private string folder;
 
-    // from/to, when given, change the copied model's text (e.g. one attribute) before it is read.
-    private MainForm Open(string model, string from = null, string to = null)
+    // edits, when given, are pairs of texts: the first of each pair is replaced by the second in
+    // the copied model before it is read.
+    private MainForm Open(string model, params string[] edits)
     {
         folder = Path.Combine(Path.GetTempPath(), "btl-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         string text = File.ReadAllText("../../../" + model);
-        File.WriteAllText(Path.Combine(folder, "model.xml"), from == null ? text : text.Replace(from, to));
+        for (int i = 0; i + 1 < edits.Length; i += 2)
+            text = text.Replace(edits[i], edits[i + 1]);
+        File.WriteAllText(Path.Combine(folder, "model.xml"), text);
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
         var form = new MainForm();
         form.Show();
@@ -181,6 +184,23 @@ public class BtlExportTests
             Press(form, "CloseDialogAndExport");
             Assert.Contains("LocationY#2596500100000#27801LocationZ#2596500010000#27801Length#2596500000000#27801Angle#2596500000000#27801Angle2#2596500000000#27801D1#2596500010000#27801D2#2596500001200",
                 File.ReadAllText(Path.Combine(folder, "out.btl")));
+            form.Close();
+        }
+    }
+
+    [Fact]
+    public void AnAddedTenonWhoseShiftedPlaneMissesThePartLeavesTheExportRunning()
+    {
+        using (var closer = new ModalCloser())
+        {
+            // The box beyond the rafter's end, added as a tenon: the plane 5 off its face meets no
+            // solid, so no tenon is written, but the rest of the part still is.
+            var form = Open("geometry.xml", "BOOLEAN_CUT", "BOOLEAN_ADD", "Name=\"CUT\"", "Name=\"TENON\"");
+            Field<TextBox>(form, "txtTenon").Text = "TENON";
+            Field<CheckBox>(form, "cbxExportTenon").Checked = true;
+            Press(form, "CloseDialogAndExport");
+            Assert.Equal(0, closer.Closed);
+            Assert.Contains("D2#2596500001200", File.ReadAllText(Path.Combine(folder, "out.btl")));
             form.Close();
         }
     }
