@@ -35,7 +35,7 @@ public class ConverterTests
     }
 
     /// <summary>Opens the dialog, names the attributes on its options page and loads all parts as the Load button's worker does.</summary>
-    private static MainDialog Load(int objects = 0)
+    private static MainDialog Load(int objects = 0, int mode = 3)
     {
         MainDialog dialog = new MainDialog();
         IntPtr handle = dialog.Handle;
@@ -50,7 +50,7 @@ public class ConverterTests
         Get<TextBox>(dialog, "dayNameTextBox3").Text = "DAYNR";
         Get<ComboBox>(dialog, "dayNrTypeBox").SelectedIndex = 1;
         Get<TextBox>(dialog, "calendarDayNameBox").Text = "CALDAY";
-        Get<ComboBox>(dialog, "fromCalendarComboBox").SelectedIndex = 3;
+        Get<ComboBox>(dialog, "fromCalendarComboBox").SelectedIndex = mode;
         Get<ComboBox>(dialog, "primaryOptionBox").SelectedIndex = objects;
         BackgroundWorker worker = Get<BackgroundWorker>(dialog, "loadWorker");
         bool done = false;
@@ -89,6 +89,31 @@ public class ConverterTests
         XElement beam = XDocument.Load(Path.Combine(folder, "model.xml")).Root.Elements("object").First(o => (string)o.Attribute("id") == "5");
         Assert.Equal("3", (string)beam.Elements("uda").First(u => (string)u.Attribute("name") == "DAY2").Attribute("value"));
         Assert.Equal("946684800", (string)beam.Elements("uda").First(u => (string)u.Attribute("name") == "CALDAY").Attribute("value"));
+    }
+
+    [Fact]
+    public void IntegerAssemblyTimeIsWrittenAsAWholeNumber()
+    {
+        string folder = NewModel();
+        using (MainDialog dialog = Load())
+        {
+            Get<ComboBox>(dialog, "assemblyTimeTypeBox").SelectedIndex = 1;
+            Call(dialog, "OnWriteClick", dialog, EventArgs.Empty);
+        }
+        XElement time = XDocument.Load(Path.Combine(folder, "model.xml")).Root.Elements("object").First(o => (string)o.Attribute("id") == "6").Elements("uda").First(u => (string)u.Attribute("name") == "TIME");
+        Assert.Equal(new[] { "2", "int" }, new[] { (string)time.Attribute("value"), (string)time.Attribute("type") });
+    }
+
+    [Fact]
+    public void AReferenceModelObjectIsLoadedWithTheMainPartTestOn()
+    {
+        string folder = NewModel();
+        string file = Path.Combine(folder, "model.xml");
+        File.WriteAllText(file, File.ReadAllText(file).Replace("</model>", "<object type=\"ReferenceModelObject\" id=\"7\"><uda name=\"ORDER\" value=\"3\"/><uda name=\"TIME\" value=\"1\"/></object></model>"));
+        using (MainDialog dialog = Load(0, 1))
+        {
+            Assert.Contains(7, Get<Core>(dialog, "calendarCore").dataCore.Select(d => d.id));
+        }
     }
 
     /// <summary>Converts with 1.5 h a day from Friday 2024-01-05, Monday to Friday working: B1 (2.5 h) ends on day 2, B2 (1.5 h) on day 3.</summary>
