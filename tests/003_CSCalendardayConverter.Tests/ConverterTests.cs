@@ -147,6 +147,19 @@ public class ConverterTests
     }
 
     [Fact]
+    public void ConvertEndsWhenNoWeekdayIsAWorkingDay()
+    {
+        NewModel();
+        using (MainDialog dialog = Load())
+        {
+            foreach (string day in new[] { "monday", "tuesday", "wednesday", "thursday", "friday", "saturday", "sunday" })
+                Get<CheckBox>(dialog, day + "Check").Checked = false;
+            Convert(dialog);
+            Assert.Equal(new[] { 2, 3 }, Get<Core>(dialog, "calendarCore").dataCore.Select(d => d.dayNr).OrderBy(n => n));
+        }
+    }
+
+    [Fact]
     public void AutoplayMarksPastAndTodayDayByDayThenSetsTheRepresentation()
     {
         string folder = NewModel();
