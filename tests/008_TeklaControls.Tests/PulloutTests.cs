@@ -92,6 +92,28 @@ public class PulloutTests
         form.Dispose();
     }
 
+    /// <summary>A second view (106) of the same drawing shows bar 11 too; view 101 already holds its note from an earlier run.</summary>
+    [Fact]
+    public void ANoteInAnotherViewDoesNotKeepThisViewFromItsNote()
+    {
+        XDocument model = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "model.xml"));
+        XElement front = model.Descendants("view").Single();
+        XElement second = new XElement(front);
+        second.SetAttributeValue("id", "106");
+        second.Elements("object").Where(o => (string)o.Attribute("id") != "103").Remove();
+        second.Element("object").SetAttributeValue("id", "107");
+        front.Add(new XElement("object", new XAttribute("type", "Mark"), new XAttribute("id", "150"), new XAttribute("InsertionPoint", "25 -395 0")));
+        front.AddAfterSelf(second);
+        string file = Path.Combine(Path.GetTempPath(), "pullouts-" + Guid.NewGuid().ToString("N") + ".xml");
+        model.Save(file);
+        MainForm form = Open(file, 106);
+
+        Assert.Equal(0, Press(form, "Views"));
+
+        Assert.Single(XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("view").Single(v => (string)v.Attribute("id") == "106").Elements("object").Where(e => (string)e.Attribute("type") == "Mark"));
+        form.Dispose();
+    }
+
     /// <summary>Drawing 100 open, 200 also selected (two-drawings.xml): each gets the notes of its own two bars, once, on either press.</summary>
     [Fact]
     public void SeveralDrawingsEachGetTheNotesOfTheirOwnBars()
