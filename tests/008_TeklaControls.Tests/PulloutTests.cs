@@ -223,6 +223,7 @@ public class PulloutTests
 
         Assert.Equal(new[] { "Beam", "beam", "col" }, EnvironmentFiles.GetMultiDirectoryFileList(folders, "xsp"));
         Assert.Equal(a + "Beam.xsp", EnvironmentFiles.GetAttributeFile(folders, "Beam.xsp").FullName);
+        Assert.Equal(b + "col.xsp", EnvironmentFiles.GetAttributeFile(new List<string> { b.TrimEnd('/') }, "col.xsp").FullName);
         Assert.Equal("GERMAN", Language.GetTeklaStructuresLanguage());
         Assert.Equal("", EnvironmentVariables.GetEnvironmentVariable("XS_NOT_SET"));
         File.WriteAllText("tekla_environment_variables.dat", "XS_PART_DIR=elsewhere\nXS_PART=here\n");
