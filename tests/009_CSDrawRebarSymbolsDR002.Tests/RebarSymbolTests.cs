@@ -104,6 +104,17 @@ public class RebarSymbolTests
     }
 
     [Fact]
+    public void TheRealShapeFollowsAViewWhoseOriginIsNotTheModelOrigin()
+    {
+        // The same bars in a view whose display coordinate system starts at y = 1000.
+        MainForm form = Open(m => m.Descendants("view").Single().SetAttributeValue("DisplayCoordinateSystem.Origin", "0 1000 0"), "textCombo17=1", "settingsCombo2=3", "textBox8=100", "textCombo41=7");
+
+        Assert.Equal(0, Press(form, "OnSelectedPartsClick"));
+
+        Assert.Equal(new[] { "100 -1000 0 - 100 -1350 0", "5900 -1000 0 - 5900 -1350 0" }, Stored("Line").Select(l => (string)l.Attribute("StartPoint") + " - " + (string)l.Attribute("EndPoint")));
+    }
+
+    [Fact]
     public void SelectedRebarsGetTheirNotesAtTheChosenPositions()
     {
         // Notes for class group 2 (the stirrups) at the start, top inside; no symbols.
