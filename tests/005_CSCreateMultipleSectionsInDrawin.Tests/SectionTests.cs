@@ -101,6 +101,26 @@ public class SectionTests
     }
 
     [Fact]
+    public void AViewSettingsFileInTheDrawingAttributesFolderIsFound()
+    {
+        string folder = NewModel("AssemblyDrawing");
+        string firm = Path.Combine(folder, "firm");
+        Directory.CreateDirectory(Path.Combine(firm, "attributes"));
+        File.WriteAllText(Path.Combine(firm, "attributes", "far.vi"), "Scale=7");
+        string model = Path.Combine(folder, "model.xml");
+        File.WriteAllText(model, File.ReadAllText(model).Replace("<model name=\"T\">", "<model name=\"T\"><option name=\"XS_FIRM\" value=\"" + Path.Combine(firm, "attributes") +
+            "\"/><option name=\"XS_DRAWING_ATTRIBUTES_PATH\" value=\"" + firm + "\"/>"));
+        using (MainForm form = Open())
+        using (var closer = new ModalCloser())
+        {
+            Field<ComboBox>(form, "comboBox_findMacrosinProgramFolder").SelectedItem = "far";
+            PickPoints(form);
+            Assert.Equal(0, closer.Closed);
+        }
+        Assert.Equal(3, Views().Length);
+    }
+
+    [Fact]
     public void InAGeneralArrangementDrawingNothingIsMade()
     {
         NewModel("GADrawing");
