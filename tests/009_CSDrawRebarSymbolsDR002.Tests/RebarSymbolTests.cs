@@ -130,6 +130,28 @@ public class RebarSymbolTests
     }
 
     [Fact]
+    public void WiresThatCoverEachOtherInTheViewGetOneNote()
+    {
+        // The mesh seen from its end: its three longitudinal wires show as points, its six cross wires all as the same
+        // line from the first of those points to the last.
+        MainForm form = Open(m =>
+        {
+            Select(m, 105);
+            XElement view = m.Descendants("view").Single();
+            view.SetAttributeValue("DisplayCoordinateSystem.AxisX", "0 1 0");
+            view.SetAttributeValue("DisplayCoordinateSystem.AxisY", "0 0 1");
+            XElement mesh = view.Elements("object").Single(o => (string)o.Attribute("id") == "105");
+            mesh.SetAttributeValue("Attributes.MeshReinforcementVisibilityLongitudinal", "All");
+            mesh.SetAttributeValue("Attributes.MeshReinforcementVisibilityCrossing", "All");
+        }, "settingsCombo2=0", "bulkOptionsComboBox=3", "dimensionTextBox3=3", "dimensionCombo6=1");
+
+        Assert.Equal(0, Press(form, "OnSelectedRebarsClick"));
+
+        // A note for each point and one for the line.
+        Assert.Equal(4, Stored("Mark").Length);
+    }
+
+    [Fact]
     public void SelectedDrawingsWriteTheMeshAndDistributionLineMacros()
     {
         // Class group 3 is the mesh, with its drawing attributes; distribution lines for the groups.
