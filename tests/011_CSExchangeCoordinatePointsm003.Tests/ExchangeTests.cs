@@ -137,6 +137,25 @@ public class ExchangeTests
     }
 
     [Fact]
+    public void SpreadsheetImportReadsTheUdasFromTheColumnsTheExportWrites()
+    {
+        using (new ModalCloser())
+        using (Form1 form = Open())
+        {
+            Check(form, "checkedListBoxExport", "A (10)");
+            Check(form, "checkedListBoxImport", "Global");
+            Get<CheckBox>(form, "checkBoxWriteToUDA").Checked = true;
+            Get<TextBox>(form, "textBoxExportFile").Text = "out.xlsx";
+            Click(form, "buttonExport_Click");
+            Get<TextBox>(form, "textBoxImportFile").Text = Path.Combine(folder, "out.xlsx");
+            Click(form, "comboBoxSheet_DropDown");
+            Import(form, Path.Combine(folder, "out.xlsx"), "10");
+        }
+        XElement p2 = XDocument.Load(Path.Combine(folder, "model.xml")).Root.Elements("object").First(o => Uda(o, "CP_NAME") == "P2" && (string)o.Attribute("Name") == "MARKER");
+        Assert.Equal("u", Uda(p2, "CP_UDA_1"));
+    }
+
+    [Fact]
     public void IdenticalCopyIsAskedAboutAndASameNameElsewhereIsMarked()
     {
         string file = Path.Combine(folder, "points.txt");
