@@ -182,6 +182,26 @@ public class JalmeRoTests
     }
 
     [Fact]
+    public void ACriterionLeftWithoutASignIsKeptWithEqualAndTheDialogOpensAgain()
+    {
+        NewModel();
+        using (new ModalCloser())
+        using (var form = Open())
+        {
+            Click(form, "setParamButton_Click");
+            ParaDialog paraDialog = Application.OpenForms.OfType<ParaDialog>().Single();
+            Field<DataGridView>(paraDialog, "parameter_dataGridView").Rows[1].Cells[2].Value = null;
+            Click(paraDialog, "OnGoButtonClicked");
+            Assert.Equal(Constants.signType.EQ, Field<ParaDialogData>(form, "_paraDialogData")._listOfParameterData[1].singType);
+
+            Click(form, "setParamButton_Click");
+            paraDialog = Application.OpenForms.OfType<ParaDialog>().Single();
+            Assert.Equal(Constants.signStrings[0], Field<DataGridView>(paraDialog, "parameter_dataGridView").Rows[1].Cells[2].Value);
+            Click(paraDialog, "OnGoButtonClicked");
+        }
+    }
+
+    [Fact]
     public void SettingsAreSavedToTheAttributesFolderAndLoadedBackAndAStartupFileIsListed()
     {
         string folder = NewModel();
