@@ -158,6 +158,15 @@ public class DrawToolsTests
     }
 
     [Fact]
+    public void ViewScaleIsKeptWhenTheSideFileHasNoScale()
+    {
+        int dialogs;
+        files = new[] { "attributes/big.vi", "Scale=5", "attributes/big.dr1", "FixViewPlacingSetting::value, 1" };
+        Apply("00000000001000", 2, out dialogs, "#35450#35448PRJ_DEFS", "ReferenceNameOfView36642=front_view;ReferenceFileView36642=big;KeepScaleValue36642=False");
+        Assert.Equal("5", (string)XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("view").First().Attribute("Attributes.Scale"));
+    }
+
+    [Fact]
     public void EmbeddedPartsGetCastSideSymbols()
     {
         // Sub-assembly 8 of the drawing's assembly: an embedded part EMB at the top of the main part.
