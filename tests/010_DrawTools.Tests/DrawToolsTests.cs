@@ -87,6 +87,14 @@ public class DrawToolsTests
     }
 
     [Fact]
+    public void TopViewPartsAreDrawnWithoutHiddenLines()
+    {
+        int dialogs;
+        XElement part = Apply("00100000000000", 2, out dialogs, "#35450#35448#44608", "NameOfTopView=front_view;HideParts=True").First(o => (string)o.Attribute("id") == "102");
+        Assert.Equal("false false", (string)part.Attribute("Attributes.DrawHiddenLines") + " " + (string)part.Attribute("Attributes.DrawOwnHiddenLines"));
+    }
+
+    [Fact]
     public void SelectToolsOnTheActiveDrawingIsRefused()
     {
         int dialogs;
