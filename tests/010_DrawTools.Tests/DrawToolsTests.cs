@@ -89,8 +89,11 @@ public class DrawToolsTests
     [Fact]
     public void TopViewPartsAreDrawnWithoutHiddenLines()
     {
+        // A run keeps the joined path in the tool's settings name; it is set back for the other test of the tool.
         int dialogs;
-        XElement part = Apply("00100000000000", 2, out dialogs, "#35450#35448#44608", "NameOfTopView=front_view;HideParts=True").First(o => (string)o.Attribute("id") == "102");
+        TopViewDepthDefs.GetInstance().SettingName = "#44608";
+        XElement part = Apply("00100000000000", 2, out dialogs, "#35450#35448#44608", "NameOfTopView=front_view").First(o => (string)o.Attribute("id") == "102");
+        TopViewDepthDefs.GetInstance().SettingName = "#44608";
         Assert.Equal("false false", (string)part.Attribute("Attributes.DrawHiddenLines") + " " + (string)part.Attribute("Attributes.DrawOwnHiddenLines"));
     }
 
