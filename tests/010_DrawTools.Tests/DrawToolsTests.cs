@@ -172,8 +172,11 @@ public class DrawToolsTests
     public void ViewScaleIsKeptWhenTheSideFileHasNoScale()
     {
         int dialogs;
+        // A run keeps the joined path in the tool's settings name; it is set back for the other test of the tool.
         files = new[] { "attributes/big.vi", "Scale=5", "attributes/big.dr1", "FixViewPlacingSetting::value, 1" };
+        LoadViewSettingDefs.GetInstance().SettingName = "PRJ_DEFS";
         Apply("00000000001000", 2, out dialogs, "#35450#35448PRJ_DEFS", "ReferenceNameOfView36642=front_view;ReferenceFileView36642=big;KeepScaleValue36642=False");
+        LoadViewSettingDefs.GetInstance().SettingName = "PRJ_DEFS";
         Assert.Equal("5", (string)XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("view").First().Attribute("Attributes.Scale"));
     }
 
