@@ -205,6 +205,22 @@ public class DrawToolsTests
     }
 
     [Fact]
+    public void TwoSecondaryProfilesOfOneConfiguredNameAreBothHandled()
+    {
+        // The pile and a second beam are both named SEC; the one configured name has one entry in each settings list.
+        // A run keeps the joined path in the tool's settings name; it is set back for the other test of the tool.
+        int dialogs;
+        CurvedDimlinesDefs.GetInstance().SettingName = "Programdata";
+        Apply("00000000000100", 2, out dialogs, "#35450#35448Programdata", "NameOfFrontView=front_view;NumberReferenceLineOuter=0;NumberReferenceLineInner=0;" +
+            "NameSecondaryProfile_36642=SEC;numberReferenceLineOuter_36642=0;numberReferenceLineCenter_36642=0;numberReferenceLineInner_36642=0;" +
+            "EinstellungBemassungLinie_36642=standard;listStartDistanceVerticalDimensionLineLeft_36642=16;lstStepDistanceHorizontalDimensionLine_36642=10",
+            "Name=\"PILE\"", "Name=\"SEC\"", "<object type=\"Assembly\"", "<object type=\"Beam\" id=\"9\" Name=\"SEC\" Profile=\"HEA200\" StartPoint=\"5000 0 -3000\" EndPoint=\"5000 0 0\"/><object type=\"Assembly\"",
+            "<object type=\"Grid\"", "<object type=\"Part\" id=\"107\" ModelIdentifier.ID=\"9\"/><object type=\"Grid\"");
+        CurvedDimlinesDefs.GetInstance().SettingName = "Programdata";
+        Assert.DoesNotContain("Exception", File.ReadAllText(Path.Combine(folder, "#40957")));
+    }
+
+    [Fact]
     public void DepositMarkIsPlacedAtTheContour()
     {
         // The view looks at the beam from the side (height up); the pile's old mark lies on the pile below it. The new mark
