@@ -221,6 +221,24 @@ public class DrawToolsTests
     }
 
     [Fact]
+    public void ACurvedSecondaryBeamAlongYGetsItsArcDimension()
+    {
+        // Beam SEC runs along global Y, 6000 long, on an arc of radius 5000 (report values); the arc's apex lies 900 off its chord.
+        // A run keeps the joined path in the tool's settings name; it is set back for the other test of the tool.
+        int dialogs;
+        CurvedDimlinesDefs.GetInstance().SettingName = "Programdata";
+        XElement[] objects = Apply("00000000000100", 2, out dialogs, "#35450#35448Programdata", "NameOfFrontView=front_view;NumberReferenceLineOuter=0;NumberReferenceLineInner=0;" +
+            "NameSecondaryProfile_36642=SEC;numberReferenceLineOuter_36642=1;numberReferenceLineCenter_36642=0;numberReferenceLineInner_36642=1;" +
+            "EinstellungBemassungLinie_36642=standard;listStartDistanceVerticalDimensionLineLeft_36642=16;lstStepDistanceHorizontalDimensionLine_36642=10",
+            "<object type=\"Assembly\"", "<object type=\"Beam\" id=\"9\" Name=\"SEC\" Profile=\"HEA200\" StartPoint=\"0 0 0\" EndPoint=\"0 6000 0\"><report name=\"#35580\" " +
+            "type=\"double\" value=\"5000\"/><report name=\"#35619\" type=\"double\" value=\"190\"/><report name=\"#35549\" type=\"double\" value=\"200\"/>" +
+            "<report name=\"#35532\" type=\"int\" value=\"20\"/></object><object type=\"Assembly\"",
+            "<object type=\"Grid\"", "<object type=\"Part\" id=\"107\" ModelIdentifier.ID=\"9\"/><object type=\"Grid\"");
+        CurvedDimlinesDefs.GetInstance().SettingName = "Programdata";
+        Assert.Equal("900 3000 0", (string)objects.Single(o => (string)o.Attribute("type") == "CurvedDimensionRadial").Elements("point").ElementAt(1).Attribute("value"));
+    }
+
+    [Fact]
     public void DepositMarkIsPlacedAtTheContour()
     {
         // The view looks at the beam from the side (height up); the pile's old mark lies on the pile below it. The new mark
