@@ -156,6 +156,20 @@ public class ExchangeTests
     }
 
     [Fact]
+    public void AMissingSpreadsheetIsLoggedAsUnreadable()
+    {
+        using (var closer = new ModalCloser())
+        using (Form1 form = Open())
+        {
+            Check(form, "checkedListBoxImport", "Global");
+            Get<ComboBox>(form, "comboBoxSheet").Text = "Coordinate Points";
+            Import(form, Path.Combine(folder, "missing.xlsx"));
+            Assert.Equal(1, closer.Closed);
+        }
+        Assert.Contains("missing.xlsx'" + constants.COULDNTREAD, File.ReadAllText(Path.Combine(folder, "ExchangeCoordinatePoints.log")));
+    }
+
+    [Fact]
     public void IdenticalCopyIsAskedAboutAndASameNameElsewhereIsMarked()
     {
         string file = Path.Combine(folder, "points.txt");
