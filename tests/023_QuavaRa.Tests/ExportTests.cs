@@ -121,6 +121,37 @@ public class ExportTests
         }
     }
 
+    /// <summary>The slab's bar, laid through the given points, as the export's steps analyse it.</summary>
+    private static RebarInfo AnalysedBar(params string[] points)
+    {
+        string folder = NewModel();
+        string model = Path.Combine(folder, "model.xml");
+        File.WriteAllText(model, File.ReadAllText(model).Replace("<point value=\"100 500 30\"/><point value=\"2900 500 30\"/>", string.Concat(points.Select(p => "<point value=\"" + p + "\"/>"))));
+        using (var closer = new ModalCloser())
+        using (Form1 form = Open(Path.Combine(folder, "out.xml")))
+        {
+            PressOk(form);
+            closer.WaitFor(1);
+            ExportController prod = Controller(form);
+            form.SetProgressBar(prod.CollectedParts.Count);
+            prod.Exporter.ProcessAssemblies();
+            PartInfo slab = (PartInfo)((AssemblyInfo)prod.CollectedParts[0]).concreteParts[0];
+            return (RebarInfo)((RebarAnalyzer)slab.reinforcement[0]).RebarInfos[0];
+        }
+    }
+
+    [Fact]
+    public void AnLBarAndItsTurnedCopyGetTheSameBendAngles()
+    {
+        // The first leg runs along +Y, in the copy along -Y; both then bend to the right. The bar's
+        // frame lies along its first leg, so that leg has no bend and the second one turns by 90.
+        foreach (RebarInfo bar in new[] { AnalysedBar("100 500 30", "100 1500 30", "900 1500 30"), AnalysedBar("900 1500 30", "900 500 30", "100 500 30") })
+        {
+            Assert.Equal(new[] { 0.0, 90.0 }, bar.bentYAngles.Select(a => Math.Round(a, 6)));
+            Assert.Equal(new[] { 0.0, 90.0 }, bar.rotXAngles.Select(a => Math.Round(a, 6)));
+        }
+    }
+
     [Fact]
     public void OkWithoutAFileOrWithNothingSelectedWritesNothing()
     {
