@@ -153,6 +153,28 @@ public class ExportTests
     }
 
     [Fact]
+    public void SlabDataGivesTheMaterialAndAPositionShorterThanItsPrefix()
+    {
+        string folder = NewModel();
+        string model = Path.Combine(folder, "model.xml");
+        File.WriteAllText(model, File.ReadAllText(model).Replace("<report name=\"PART_POS\" value=\"E1\"/>", "<report name=\"PARTPOS\" value=\"7\"/><report name=\"WALL_PART_POS\" value=\"K765\"/>"));
+        using (var closer = new ModalCloser())
+        using (Form1 form = Open(Path.Combine(folder, "out.xml")))
+        {
+            // Slab number: the position from 1000 on; item designation: the material.
+            Field<ComboBox>(form, "cmbSecondaryAssemblyLevel").SelectedIndex = 2;
+            Field<ComboBox>(form, "cmbPartLevel").SelectedIndex = 5;
+            PressOk(form);
+            closer.WaitFor(1);
+            // The step the writer takes for each slab before its hidden element names stop it.
+            SlabInfo slab = ((AssemblyInfo)Controller(form).CollectedParts[0]).slabs[0];
+            slab.GetSlabData();
+            Assert.Equal("7", slab.SlabNumber);
+            Assert.Equal("C30/37", slab.ItemDesignation);
+        }
+    }
+
+    [Fact]
     public void OkWithoutAFileOrWithNothingSelectedWritesNothing()
     {
         string folder = NewModel(false);
