@@ -105,6 +105,37 @@ public class ImportTests
     }
 
     [Fact]
+    public void BarsOfASetAfterOneWithoutMembersGetItsBeamsAndSideBySideBarsOneCover()
+    {
+        // Set 1 names no member of the sheet; set 2's two top bars lie side by side, the first at 2-4 m.
+        string folder = NewModel();
+        using (var closer = new ModalCloser())
+        using (var form = new RFEM_Link())
+        {
+            ArrayList profiles = new ArrayList();
+            ArrayList nodes = Sheet(0, null, "1||||0|0", "2||||5|0", "3||||10,0|0");
+            ArrayList lines = Sheet(1, null, "1||1,2", "2||2,3");
+            ArrayList members = Sheet(3, null, "1|1", "2|2");
+            ArrayList sets = Sheet(4, null, "1|Beam|Continuous|7", "2|Beam|Continuous|1,2");
+            ArrayList longitudal = Sheet(5, profiles, "R2 .dp300x500", "1|-z (top)|3|16||2|4", "2|-z (top)|2|16||0|1");
+            typeof(RFEM_Link).GetField("setsOfMembers", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, sets);
+
+            var beams = (List<Beam>)Call(form, "CreateBeams", nodes, lines, (string)Call(form, "GetMaterial", new ArrayList()), members);
+            Call(form, "SetUpProfiles", beams, profiles);
+            Call(form, "SetBeamStructure", beams);
+            Call(form, "CreateReinforcement", Call(form, "TranslateAssembley", beams, sets), longitudal, new ArrayList());
+            new Model().CommitChanges();
+        }
+
+        XElement[] objects = XDocument.Load(Path.Combine(folder, "model.xml")).Root.Elements("object").ToArray();
+        string firstBeam = (string)objects.First(o => (string)o.Attribute("type") == "Beam").Attribute("id");
+        XElement[] components = objects.Where(o => (string)o.Attribute("type") == "Component").ToArray();
+        Assert.Equal(2, components.Length);
+        Assert.All(components, c => Assert.Equal(firstBeam, (string)c.Elements("input").Last().Attribute("object")));
+        Assert.All(components, c => Assert.Equal("45", (string)c.Elements("attribute").Single(a => (string)a.Attribute("name") == "dStartingCover_Z").Attribute("value")));
+    }
+
+    [Fact]
     public void SheetListOfAWorkbookWithoutOleDbIsEmptyWithAWarning()
     {
         NewModel();
