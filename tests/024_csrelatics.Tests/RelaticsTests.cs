@@ -118,4 +118,21 @@ public class RelaticsTests
             form.Close();
         }
     }
+
+    // The export keeps a copy of each drawing file (a step behind the spreadsheet program's hidden
+    // class id): a kept file of the same name that no drawing item names gets a numbered copy beside it.
+    [Fact]
+    public void KeepingADrawingFileWhoseNameIsTakenNumbersTheCopy()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "keep-" + Guid.NewGuid().ToString("N"));
+        string source = Path.Combine(root, "source"), keep = Path.Combine(root, "keep");
+        Directory.CreateDirectory(source);
+        Directory.CreateDirectory(keep);
+        File.WriteAllText(Path.Combine(source, "A.pdf"), "new");
+        File.WriteAllText(Path.Combine(keep, "A.pdf"), "old");
+        var settings = new cs_relatics.ExportImportSettings { DrawingKeepCopyPath = keep };
+        ExportItem.CopyFilesToKeepPath(settings, new DirectoryInfo(source).GetFiles(), new System.Collections.Generic.List<ExportItem>(), null);
+        Assert.Equal("old", File.ReadAllText(Path.Combine(keep, "A.pdf")));
+        Assert.Equal("new", File.ReadAllText(Path.Combine(keep, "A1.pdf")));
+    }
 }
