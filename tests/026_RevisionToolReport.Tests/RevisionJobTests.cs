@@ -79,6 +79,18 @@ public class RevisionJobTests
     }
 
     [Fact]
+    public void RunAfterAFailedRunStartsAnew()
+    {
+        using (RevisionReportForm2 form = NewForm())
+        {
+            // The second click starts a new run (and stops at the same refusal) instead of asking to stop the failed one.
+            List<string> texts = Answers(Click(form, "RunButton_Click"), Click(form, "RunButton_Click"));
+            Assert.Equal(2, texts.Count);
+            Assert.All(texts, t => Assert.Contains("Invalid ConnectionString format", t));
+        }
+    }
+
+    [Fact]
     public void CompareTabsAskForTwoRevisionsWhenNoneIsListed()
     {
         using (RevisionReportForm2 form = NewForm())
