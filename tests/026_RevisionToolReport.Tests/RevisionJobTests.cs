@@ -118,6 +118,23 @@ public class RevisionJobTests
     }
 
     [Fact]
+    public void ResultGridSelectsSeveralRowsWithZoomOn()
+    {
+        using (RevisionReportForm2 form = NewForm())
+        {
+            // Two weld-report rows, both selected, zoom on (the default): no row adds bounds here.
+            form.reportForm.Show();
+            form.reportForm.FillWeldReport(new ArrayList(), new ArrayList { new ArrayList { "30" }, new ArrayList { "12" } }, new ArrayList(), form.Model, new List<string> { ResourceLoader.GetSharedValue(26733) }, null);
+            form.reportForm.ReportGrid.SelectAll();
+            Assert.Empty(Answers(Click(form.reportForm, "OnReportGridCellClick", null, new DataGridViewCellEventArgs(0, 1))));
+            ModelObjectEnumerator selected = new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
+            List<int> ids = new List<int>();
+            while (selected.MoveNext()) ids.Add(selected.Current.Identifier.ID);
+            Assert.Equal(new[] { 12, 30 }, ids.OrderBy(id => id));
+        }
+    }
+
+    [Fact]
     public void UserAttributesMarkThePartsACompareFound()
     {
         using (RevisionReportForm2 form = NewForm())
