@@ -153,4 +153,27 @@ public class RevisionJobTests
             Assert.False(form.Model.SelectModelObject(new Tekla.Structures.Identifier(13)).GetUserProperty("REV_STATE", ref value));
         }
     }
+
+    [Fact]
+    public void UserAttributesMarkTheAssembliesACompareFound()
+    {
+        using (RevisionReportForm2 form = NewForm())
+        {
+            // The id lists an assembly compare leaves: beam 12's assembly changed its phase, beam 13's is selected.
+            int phaseAssembly = ((Part)form.Model.SelectModelObject(new Tekla.Structures.Identifier(12))).GetAssembly().Identifier.ID;
+            int selectedAssembly = ((Part)form.Model.SelectModelObject(new Tekla.Structures.Identifier(13))).GetAssembly().Identifier.ID;
+            RevisionReportForm2.ExportData2.ObjectIds07 = new List<int>();
+            RevisionReportForm2.ExportData2.ObjectIds01 = new List<int>();
+            RevisionReportForm2.ExportData2.ObjectIds04 = new List<int> { phaseAssembly };
+            RevisionReportForm2.ExportData2.ObjectIds10 = new List<int> { selectedAssembly };
+            Get<TextBox>(form, "NameFilterBox").Text = "REV_STATE";
+            Click(form, "StepButton_Click", Get<Button>(form, "settingsSaveButton"))();
+            WaitWhile(() => !Get<TabControl>(form, "MainTabs").Enabled);
+            string value = "";
+            Assert.True(form.Model.SelectModelObject(new Tekla.Structures.Identifier(phaseAssembly)).GetUserProperty("REV_STATE", ref value));
+            Assert.Equal(ResourceLoader.GetSharedValue(36393), value);
+            Assert.True(form.Model.SelectModelObject(new Tekla.Structures.Identifier(selectedAssembly)).GetUserProperty("REV_STATE", ref value));
+            Assert.Equal(ResourceLoader.GetSharedValue(36401), value);
+        }
+    }
 }
