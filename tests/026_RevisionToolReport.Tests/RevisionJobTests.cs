@@ -101,6 +101,26 @@ public class RevisionJobTests
     }
 
     [Fact]
+    public void ComparedRevisionsWorkbookWithTheLabelColumnLast()
+    {
+        using (RevisionReportForm2 form = NewForm())
+        {
+            // Two changed pairs (the compare's rows, each with its trailing entry); columns: a value (code 3), then the pairs' label (code 2, no value).
+            Get<ListBox>(form, "FirstTargetList").Items.Add("2020-01-01 10:00:00");
+            Get<ListBox>(form, "LeftListBox").Items.Add("2020-01-02 11:00:00");
+            Get<ListBox>(form, "FirstTargetList").SelectedIndex = Get<ListBox>(form, "LeftListBox").SelectedIndex = 0;
+            Get<CheckBox>(form, "OpenOnSaveCheckBox").Checked = false;
+            form.SelectedColumnNames = new List<string> { ResourceLoader.GetSharedValue(26741), ResourceLoader.GetSharedValue(8219) };
+            form.ExtraRows = new ArrayList { new ArrayList { "A1", "" }, new ArrayList { "B1", "" }, new ArrayList { "A2", "" }, new ArrayList { "B2", "" } };
+            string file = Path.Combine(Environment.GetEnvironmentVariable("MODEL_FOLDER"), "report.xml");
+            typeof(RevisionReportForm2).GetMethod("SaveReport", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { file });
+            Assert.Contains("B2", File.ReadAllText(file));
+            // One summary per pair, of that pair's values only.
+            Assert.Equal(new[] { "B1 ", "B2 " }, (List<string>)form.PendingRows[0]);
+        }
+    }
+
+    [Fact]
     public void ResultGridRowSelectsItsObjectInTheModel()
     {
         using (RevisionReportForm2 form = NewForm())
