@@ -143,6 +143,19 @@ public class RfidTests
     }
 
     [Fact]
+    public void UpdateWithoutImportLeavesTheFileInPlace()
+    {
+        string folder = NewModel();
+        File.WriteAllText(Path.Combine(folder, "in.csv"), Csv);
+        using (MainForm form = Open())
+        {
+            Field<TextBox>(form, "importPathTxtBx").Text = Path.Combine(folder, "in.csv");
+            Press(form, "autoButton_Click");
+        }
+        Assert.True(File.Exists(Path.Combine(folder, "in.csv")));
+    }
+
+    [Fact]
     public void ALineWithoutFifteenFieldsIsLoggedAsAnError()
     {
         string folder = NewModel();
