@@ -156,6 +156,20 @@ public class RfidTests
     }
 
     [Fact]
+    public void ExportIntoAMissingFolderIsNotLoggedAsDone()
+    {
+        string folder = NewModel();
+        using (MainForm form = Open())
+        {
+            Field<TextBox>(form, "exportPathTxtBx").Text = folder + @"\missing\out.csv";
+            Press(form, "exportButton_Click");
+        }
+        string log = File.ReadAllText(Path.Combine(folder, "#14224"));
+        Assert.DoesNotContain("#14805", log);
+        Assert.Contains("#14595", log);
+    }
+
+    [Fact]
     public void ALineWithoutFifteenFieldsIsLoggedAsAnError()
     {
         string folder = NewModel();
