@@ -122,6 +122,25 @@ public class SawReportTests
         }
     }
 
+    /// <summary>An interval of a lone decimal point (the key filter lets it in), or an empty
+    /// interval in the second unit mode, starts no export instead of throwing.</summary>
+    [Fact]
+    public void IntervalThatIsNoNumberStartsNoExport()
+    {
+        string output = Path.Combine(NewModel(SelectedBeam), "saw.xlsx");
+        using (Form1 form = OpenForm())
+        {
+            ((TextBox)Field(form, "outputFileBox")).Text = output;
+            ((ComboBox)Field(form, "unitComboBox")).SelectedIndex = 0;
+            ((TextBox)Field(form, "distanceTextBox")).Text = ".";
+            Generate(form);
+            ((ComboBox)Field(form, "unitComboBox")).SelectedIndex = 1;
+            ((TextBox)Field(form, "exportPathBox")).Text = "";
+            Generate(form);
+        }
+        Assert.False(File.Exists(output));
+    }
+
     [Fact]
     public void ScanningPlanesFileIsRead()
     {
