@@ -50,15 +50,20 @@ public class ExportTests
         return typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
     }
 
-    /// <summary>Presses Export and waits for its background run to end.</summary>
-    private static void Export(MainForm form)
+    /// <summary>Presses Export, waits for its background run to end and returns how many messages it showed (closed at once).</summary>
+    private static int Export(MainForm form)
     {
-        Call(form, "whatIsDoingButton_Click", form, EventArgs.Empty);
-        BackgroundWorker worker = Field<BackgroundWorker>(form, "backgroundWorker1");
-        while (worker.IsBusy)
+        using (var closer = new ModalCloser())
         {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(20);
+            Call(form, "whatIsDoingButton_Click", form, EventArgs.Empty);
+            BackgroundWorker worker = Field<BackgroundWorker>(form, "backgroundWorker1");
+            while (worker.IsBusy)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            closer.WaitFor(0);
+            return closer.Closed;
         }
     }
 
@@ -101,9 +106,10 @@ public class ExportTests
         string chosen = Path.Combine(folder, "out.xml");
         using (MainForm form = Open(chosen, 0))
         {
-            Export(form);
+            // The writer's stop at the hidden element names is shown to the user each time.
+            Assert.Equal(1, Export(form));
             Field<TextBox>(form, "txtBoxExportPath").Text = Path.Combine(folder, "missing", "frames.xml");
-            Export(form);
+            Assert.Equal(1, Export(form));
         }
         Assert.StartsWith("<?xml", File.ReadAllText(chosen));
         Assert.True(File.Exists(Path.Combine(folder, "#33659", "frames.xml")));
