@@ -100,6 +100,18 @@ public class AlignmentTests
     }
 
     [Fact]
+    public void LeftKeepsASelectedDimensionSet()
+    {
+        NewModel(Text(21, "3000 500 0") + "<object type=\"StraightDimensionSet\" id=\"22\" selected=\"true\">" +
+            "<object type=\"StraightDimension\" id=\"23\" StartPoint=\"0 0 0\" EndPoint=\"1000 0 0\" UpDirection=\"0 1 0\" Distance=\"100\"/></object>");
+
+        Align(TextModule.Alignment.Left, new Point(1000, 300, 0));
+
+        Assert.Equal("1050 500 0", At(21));
+        Assert.Equal("0 0 0", At(23, "StartPoint"));
+    }
+
+    [Fact]
     public void HorizontalDistributionSpacesTheTextsByTheEnteredSpacingAndKeepsIt()
     {
         NewModel(Text(21, "5000 500 0") + Text(22, "3000 100 0") + Text(23, "4000 300 0"));
