@@ -74,6 +74,29 @@ public class ExportTests
     }
 
     [Fact]
+    public void DrillDiameterWithADecimalPointIsHandedToTheExportAsTyped()
+    {
+        NewModel();
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+        try
+        {
+            using (var form = new MainForm())
+            {
+                form.Show();
+                Field<TextBox>(form, "txtDrillMaxDiameter").Text = "12.5";
+                // The dialog values as Apply hands them to the export.
+                var data = (DialogData)typeof(MainForm).GetMethod("getControlInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                Assert.Equal(12.5, data.drillMaxDiameter);
+            }
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
     public void ChosenExportPathIsSavedAndLoadedBack()
     {
         string folder = NewModel();
