@@ -50,4 +50,30 @@ public class BelriRenTests
         Assert.Equal(2, builder.Groups.Count);
         Assert.Equal(new[] { 9000.0, 5000.0 }, builder.Groups.Select(g => g.Used).ToArray());
     }
+
+    [Fact]
+    public void TruckLoadsMeasureARowTurnedBy200DegreesAsAt20()
+    {
+        NewModel();
+        MainDialog.CurrentTool = MainDialog.TypeOfTool.TruckLoadTool;
+        VolumeTotals.DefaultCapacity = 10000;
+        double heightLimit = VolumeTotals.DefaultHeightLimit;
+        VolumeTotals.DefaultHeightLimit = 1;
+        try
+        {
+            var builder = new PartListBuilder(new Tekla.Structures.Model.Model());
+            // 2000 long and 100 high, turned 200 degrees: about 1.91 m wide and 0.78 m high.
+            builder.Rows.Add(new ReportItem { Weight = 100, Volume = 1, ComputedVolume = 1, Length = 2000, Height = 100, Width = 100, Code = "200" });
+            // The mode that gives a row too big for an empty load a load with raised limits.
+            builder.ArrangeRows(PartListBuilder.ArrangeMode.TSObject_User);
+            builder.UpdateGroupTotals();
+            VolumeTotals load = builder.Groups.Single();
+            Assert.Equal(1, load.HeightLimit);
+            Assert.True(load.HeightFits);
+        }
+        finally
+        {
+            VolumeTotals.DefaultHeightLimit = heightLimit;
+        }
+    }
 }
