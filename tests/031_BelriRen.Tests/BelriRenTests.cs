@@ -76,4 +76,21 @@ public class BelriRenTests
             VolumeTotals.DefaultHeightLimit = heightLimit;
         }
     }
+
+    [Fact]
+    public void TruckLoadsTakeARowTurnedByAHugeAngle()
+    {
+        NewModel();
+        MainDialog.CurrentTool = MainDialog.TypeOfTool.TruckLoadTool;
+        VolumeTotals.DefaultCapacity = 10000;
+        var builder = new PartListBuilder(new Tekla.Structures.Model.Model());
+        builder.Rows.Add(new ReportItem { Weight = 100, Volume = 1, ComputedVolume = 1, Length = 1000, Height = 100, Width = 100, Code = "1e300" });
+        var arrange = System.Threading.Tasks.Task.Run(() =>
+        {
+            builder.ArrangeRows(PartListBuilder.ArrangeMode.TSObject_User);
+            builder.UpdateGroupTotals();
+        });
+        Assert.True(arrange.Wait(TimeSpan.FromSeconds(10)));
+        Assert.Single(builder.Groups);
+    }
 }
