@@ -93,4 +93,16 @@ public class BelriRenTests
         Assert.True(arrange.Wait(TimeSpan.FromSeconds(10)));
         Assert.Single(builder.Groups);
     }
+
+    [Fact]
+    public void PickerColoursAreSavedAndReadBack()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "belriren_colours_" + Guid.NewGuid().ToString("N") + ".xml");
+        var colours = new ColorTable();
+        colours.SetColor(3, System.Drawing.Color.FromArgb(255, 10, 20, 30));
+        colours.Save(file);
+        var read = new ColorTable();
+        read.Load(file);
+        Assert.Equal(System.Drawing.Color.FromArgb(255, 10, 20, 30), read.Find(3).Color);
+    }
 }
