@@ -219,4 +219,17 @@ public class JobTests
             Assert.Equal("kept", File.ReadAllText(file));
         }
     }
+
+    [Fact]
+    public void OpeningWritesTheFilterFilesWholeOverLongerOnes()
+    {
+        string folder = NewModel(Beams);
+        // A filter file left longer than the new one, as by an earlier write.
+        string file = Path.Combine(folder, "#8281", "xs_filter_view.xml");
+        File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<filter><rule/><rule/><rule/></filter>\n");
+        using (Open())
+        {
+            Assert.Equal("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<filter/>\n", File.ReadAllText(file));
+        }
+    }
 }
