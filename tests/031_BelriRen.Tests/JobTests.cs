@@ -232,4 +232,25 @@ public class JobTests
             Assert.Equal("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<filter/>\n", File.ReadAllText(file));
         }
     }
+
+    [Fact]
+    public void ImportOfABrokenSequenceFileKeepsTheRowsAndSaysSo()
+    {
+        string folder = NewModel(Beams);
+        string file = Path.Combine(folder, "sequence.xml");
+        File.WriteAllText(file, "<rows><row");
+        using (var dialog = Open())
+        using (var closer = new ModalCloser())
+        {
+            var grid = Field<DataGridView>(dialog, "partsGrid");
+            Click(dialog, "OnRunFilterClicked");
+            PumpUntil(() => grid.RowCount == 3);
+            Field<TextBox>(dialog, "pathTextBox").Text = file;
+            Field<CheckBox>(dialog, "confirmOverwriteCheckBox").Checked = true;
+            Click(dialog, "OnExportReportClick");
+            Assert.Equal(new[] { "2", "3", "1" }, Column(dialog, 1));
+            closer.WaitFor(1);
+            Assert.Equal(1, closer.Closed);
+        }
+    }
 }
