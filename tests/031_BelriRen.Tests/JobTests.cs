@@ -253,4 +253,17 @@ public class JobTests
             Assert.Equal(1, closer.Closed);
         }
     }
+
+    [Fact]
+    public void RefreshOfTheFilterListWithNoneChosen()
+    {
+        NewModel(Beams);
+        using (var dialog = Open())
+        {
+            var filters = Field<ComboBox>(dialog, "nameFilterBox");
+            filters.SelectedIndex = -1;
+            Click(dialog, "OnRefreshClick");
+            Assert.Null(filters.SelectedItem);
+        }
+    }
 }
