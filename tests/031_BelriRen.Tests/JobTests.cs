@@ -266,4 +266,18 @@ public class JobTests
             Assert.Null(filters.SelectedItem);
         }
     }
+
+    [Fact]
+    public void LeavingTheExtraOrderOfTheThirdDirectionGivesBackItsKeptChoice()
+    {
+        NewModel(Beams);
+        using (var dialog = Open())
+        {
+            var combos = new[] { "FirstSnakeCombo", "SecondSnakeCombo", "ThirdSnakeCombo" }.Select(name => Field<ComboBox>(dialog, name)).ToArray();
+            // From 0, 2, 4: the third takes option 7, then the first direction's pair.
+            combos[2].SelectedIndex = 7;
+            combos[2].SelectedIndex = 0;
+            Assert.Equal(new[] { 4, 2, 0 }, combos.Select(c => c.SelectedIndex).ToArray());
+        }
+    }
 }
