@@ -131,4 +131,26 @@ public class ExportTests
             Assert.Empty(Application.OpenForms.OfType<MainDialog>());
         }
     }
+
+    [Fact]
+    public void ExportThatCannotWriteItsFileSaysSo()
+    {
+        Beside("", "<rules/>");
+        // A folder stands where the file is to be written.
+        Directory.CreateDirectory(Path.Combine(folder, "#10472"));
+        using (var closer = new ModalCloser())
+        using (var dialog = new MainDialog(folder))
+        {
+            dialog.Show();
+            Get<ComboBox>(dialog, "cbxOpenExcel").SelectedIndex = 1;
+            Get<Button>(dialog, "btnLoad").PerformClick();
+            var worker = Get<System.ComponentModel.BackgroundWorker>(dialog, "backgroundWorker1");
+            for (DateTime end = DateTime.Now.AddSeconds(30); worker.IsBusy && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                Application.DoEvents();
+            closer.WaitFor(1);
+            Assert.Equal(1, closer.Closed);
+            ProgressBar progress = Get<ProgressBar>(dialog, "progressBar1");
+            Assert.NotEqual(progress.Maximum, progress.Value);
+        }
+    }
 }
