@@ -65,6 +65,23 @@ public class JobTests
     }
 
     [Fact]
+    public void RunGivesABarWithoutTheUdaNoValueOfTheBarBefore()
+    {
+        string bar = "<object type=\"SingleRebar\" id=\"{0}\" Father=\"1\"><point value=\"0 0 0\"/><point value=\"0 1000 0\"/>{1}</object>";
+        string folder = NewModel(Beams + string.Format(bar, 3, "<report name=\"GRP\" value=\"X\"/>") + string.Format(bar, 4, ""));
+        using (var form = Open())
+        {
+            Field<ComboBox>(form, "partNumberCombo").SelectedIndex = 1;   // all parts
+            Field<ComboBox>(form, "eleventhCombo").SelectedIndex = 8;     // bar prefix: add the bar's UDA ...
+            Field<TextBox>(form, "fifteenthText").Text = "GRP";           // ... GRP
+            Field<ComboBox>(form, "summaryComboB").SelectedIndex = 1;     // in place of the old prefix
+            Run(form);
+        }
+        var bars = XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("object").Where(o => (string)o.Attribute("type") == "SingleRebar");
+        Assert.Equal(new[] { "X", "" }, bars.Select(b => (string)b.Attribute("NumberingSeries.Prefix") ?? ""));
+    }
+
+    [Fact]
     public void RunNumbersTheWeldsOfTheParts()
     {
         string folder = NewModel(Beams +
