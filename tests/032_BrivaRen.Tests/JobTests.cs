@@ -82,6 +82,23 @@ public class JobTests
     }
 
     [Fact]
+    public void RunSetsTheBarPrefixThroughASubAssemblyWithoutAMainPart()
+    {
+        string folder = NewModel(Beams + "<object type=\"Assembly\" id=\"20\" MainPart=\"1\"><subassembly id=\"21\"/></object><object type=\"Assembly\" id=\"21\"/>" +
+            "<object type=\"SingleRebar\" id=\"3\" Father=\"1\"><point value=\"0 0 0\"/><point value=\"0 1000 0\"/></object>");
+        using (var form = Open())
+        {
+            Field<ComboBox>(form, "partNumberCombo").SelectedIndex = 1;   // all parts
+            Field<ComboBox>(form, "eleventhCombo").SelectedIndex = 2;     // bar prefix: make equal to text ...
+            Field<TextBox>(form, "fifteenthText").Text = "R";             // ... R
+            Field<ComboBox>(form, "summaryComboB").SelectedIndex = 1;     // in place of the old prefix
+            Run(form);
+        }
+        var bar = XDocument.Load(Path.Combine(folder, "model.xml")).Descendants("object").Single(o => (string)o.Attribute("type") == "SingleRebar");
+        Assert.Equal("R", (string)bar.Attribute("NumberingSeries.Prefix"));
+    }
+
+    [Fact]
     public void RunNumbersTheWeldsOfTheParts()
     {
         string folder = NewModel(Beams +
