@@ -105,4 +105,22 @@ public class BelriRenTests
         read.Load(file);
         Assert.Equal(System.Drawing.Color.FromArgb(255, 10, 20, 30), read.Find(3).Color);
     }
+
+    [Fact]
+    public void TruckLoadsOpenedAfterTheFirstWasRemovedGetANewNumber()
+    {
+        NewModel();
+        MainDialog.CurrentTool = MainDialog.TypeOfTool.TruckLoadTool;
+        VolumeTotals.DefaultCapacity = 10000;
+        var builder = new PartListBuilder(new Tekla.Structures.Model.Model());
+        // Loads 2 and 3 are left; three rows need a load each.
+        builder.AddGroup(new VolumeTotals(2), -1);
+        builder.AddGroup(new VolumeTotals(3), -1);
+        foreach (double weight in new[] { 6000.0, 6000.0, 6000.0 })
+        {
+            builder.Rows.Add(new ReportItem { Weight = weight, Volume = 1, ComputedVolume = 1, Length = 1000, Height = 100, Width = 100 });
+        }
+        builder.ArrangeRows(PartListBuilder.ArrangeMode.TSObject_User);
+        Assert.Equal(new[] { 2, 3, 4 }, builder.Groups.Select(g => g.Number).OrderBy(n => n).ToArray());
+    }
 }
