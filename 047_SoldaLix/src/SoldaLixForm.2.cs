@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Tekla.Structures.Dialog;
 using System.Windows.Forms;
 using Tekla.Structures.Model.UI;
@@ -57,15 +58,15 @@ namespace SoldaLix
         }
 
         /// <summary>
-        /// The dot is replaced by a comma before parsing, so the text is read with a comma as the
-        /// decimal separator under the current culture. On failure TryParse writes zero into the
+        /// A comma is replaced by a dot before parsing, so the text is read with a dot as the
+        /// decimal separator whatever the culture. On failure TryParse writes zero into the
         /// field, which is then overwritten with the default of 10.
         /// </summary>
         private void OnLineLengthBigChanged(object sender, EventArgs e)
         {
-            String text = this.lineLengthBigTextBox.Text.Replace('.', ',');
+            String text = this.lineLengthBigTextBox.Text.Replace(',', '.');
 
-            if (double.TryParse(text, out this.marking.lineLengthBig) == false)
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out this.marking.lineLengthBig) == false)
             {
                 this.marking.lineLengthBig = 10;
             }
@@ -76,9 +77,9 @@ namespace SoldaLix
         /// </summary>
         private void OnLineLengthSmallChanged(object sender, EventArgs e)
         {
-            String text = this.lineLengthSmallTextBox.Text.Replace('.', ',');
+            String text = this.lineLengthSmallTextBox.Text.Replace(',', '.');
 
-            if (double.TryParse(text, out this.marking.lineLengthSmall) == false)
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out this.marking.lineLengthSmall) == false)
             {
                 this.marking.lineLengthSmall = 5;
             }
@@ -86,9 +87,9 @@ namespace SoldaLix
 
         private void OnLineLengthBig2Changed(object sender, EventArgs e)
         {
-            String text = this.lineLengthBig2TextBox.Text.Replace('.', ',');
+            String text = this.lineLengthBig2TextBox.Text.Replace(',', '.');
 
-            if (double.TryParse(text, out this.marking.lineLengthBig2) == false)
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out this.marking.lineLengthBig2) == false)
             {
                 this.marking.lineLengthBig2 = 10;
             }
@@ -96,9 +97,9 @@ namespace SoldaLix
 
         private void OnLineLengthSmall2Changed(object sender, EventArgs e)
         {
-            String text = this.lineLengthSmall2TextBox.Text.Replace('.', ',');
+            String text = this.lineLengthSmall2TextBox.Text.Replace(',', '.');
 
-            if (double.TryParse(text, out this.marking.lineLengthSmall2) == false)
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out this.marking.lineLengthSmall2) == false)
             {
                 this.marking.lineLengthSmall2 = 5;
             }
@@ -139,9 +140,9 @@ namespace SoldaLix
         /// </summary>
         private void OnSymbolHeight2Changed(object sender, EventArgs e)
         {
-            String text = this.mark1ExtraBox.Text.Replace('.', ',');
+            String text = this.mark1ExtraBox.Text.Replace(',', '.');
 
-            if (double.TryParse(text, out this.marking.symbolHeight2) == false)
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out this.marking.symbolHeight2) == false)
             {
                 this.marking.symbolHeight2 = 4;
             }

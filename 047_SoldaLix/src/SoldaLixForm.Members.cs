@@ -1,6 +1,7 @@
 namespace SoldaLix
 {
     using System;
+    using System.Globalization;
     using System.Drawing;
     using System.Windows.Forms;
     using Tekla.Structures.Dialog.UIControls;
@@ -431,9 +432,9 @@ namespace SoldaLix
         /// <summary>Same parsing as the second symbol's height, with a default of 4 when the text does not parse.</summary>
         private void SymbolHeightChanged(object sender, EventArgs e)
         {
-            String text = this.symbolHeightBox.Text.Replace('.', ',');
+            String text = this.symbolHeightBox.Text.Replace(',', '.');
 
-            if (double.TryParse(text, out this.marking.symbolHeight) == false)
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out this.marking.symbolHeight) == false)
             {
                 this.marking.symbolHeight = 4;
             }
