@@ -159,4 +159,16 @@ public class MarkingTests
             Assert.Contains("#14729=" + stored, File.ReadAllLines(Path.Combine(folder, "attributes", "SoldaLix.standard")));
         }
     }
+
+    [Fact]
+    public void ALineLengthWithADecimalPointIsReadAsTyped()
+    {
+        NewModel();
+        using (var form = new SoldaLixForm())
+        {
+            Field<TextBox>(form, "lineLengthBigTextBox").Text = "2.5";
+            Handler(form, "OnLineLengthBigChanged");
+            Assert.Equal(2.5, Field<RGMarking>(form, "marking").lineLengthBig);
+        }
+    }
 }
