@@ -101,49 +101,49 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
+            { return CancelExport(transaction, tTransformationPlane); }
             ////******polybeam
             ExportPolyBeams(PolyBeam_Count, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
+            { return CancelExport(transaction, tTransformationPlane); }
             ////******Plate
             ExportContourPlates(contourPlates, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count + PolyBeam_Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
+            { return CancelExport(transaction, tTransformationPlane); }
             ////******Bolt
             ExportBoltCircles(boltCircles, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count + PolyBeam_Count + ContourPlate_Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
+            { return CancelExport(transaction, tTransformationPlane); }
             ////******Bolt
             ExportBoltArrays(boltArrays, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count + PolyBeam_Count + ContourPlate_Count + boltCircles.Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
+            { return CancelExport(transaction, tTransformationPlane); }
             ////******Bolt
             ExportBoltXYLists(boltArrays, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count + PolyBeam_Count + ContourPlate_Count + boltCircles.Count + boltArrays.Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
+            { return CancelExport(transaction, tTransformationPlane); }
             ////******Weld
             ExportWelds(welds, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count + PolyBeam_Count + ContourPlate_Count + boltCircles.Count + boltArrays.Count + BoltXYLists.Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
+            { return CancelExport(transaction, tTransformationPlane); }
             ////******Weld
             ExportPolygonWelds(polygonWelds, transaction, All_Total_Size, start_ticks, Size_Division, is_from_profile_catalog0_or_tool17, tTransformationPlane, BeamFreeAssbly_Count + PolyBeam_Count + ContourPlate_Count + boltCircles.Count + boltArrays.Count + BoltXYLists.Count + welds.Count);
             // 暫停訊號 對data on/off的控制
             pauseEvent.WaitOne();
             if (cancelRequested)
-            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
+            { return CancelExport(transaction, tTransformationPlane); }
 
 
 
@@ -158,7 +158,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
             // rows and every inserted row, and puts back the user's work plane, so the database
             // and the model view both stay as they were before the run.
             if (cancelRequested)
-            { try { transaction.Rollback(); } catch { } Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane); return 0; }
+            { return CancelExport(transaction, tTransformationPlane); }
             // The bar is pushed to its maximum at the end, because the periodic refresh only fires
             // on multiples of Size_Division and can stop short of the total.
             UpdateProgress(All_Total_Size);
@@ -210,6 +210,18 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 
 
         /// <summary>
+        /// Ends a cancelled export: rolls the transaction back and puts the user's work plane back,
+        /// then gives 0. The rollback is wrapped because a transaction that was already rolled back
+        /// or closed would throw here. Cancel must still restore the work plane and return.
+        /// </summary>
+        private int CancelExport(SQLiteTransaction my_transaction, Tekla.Structures.Model.TransformationPlane tTransformationPlane)
+        {
+            try { my_transaction.Rollback(); } catch { }
+            Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane);
+            return 0;
+        }
+
+        /// <summary>
         /// Exports the first beam_count entries of beams. Beams are the first stage, so the
         /// progress index is the loop index itself, with no offset. Returns 0 after rolling back on
         /// cancel, and 1 when every beam is written.
@@ -222,12 +234,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 pauseEvent.WaitOne();
                 if (cancelRequested)
                 {
-                    // The rollback is wrapped because a transaction that was already rolled back
-                    // or closed would throw here. Cancel must still restore the work plane and
-                    // return.
-                    try { my_transaction.Rollback(); } catch { }
-                    Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane);
-                    return 0;
+                    return CancelExport(my_transaction, tTransformationPlane);
                 }
 
                 // Every bound and size is reset for each item, so a part that fills only some of
@@ -284,9 +291,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 pauseEvent.WaitOne();
                 if (cancelRequested)
                 {
-                    try { my_transaction.Rollback(); } catch { }
-                    Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane);
-                    return 0;
+                    return CancelExport(my_transaction, tTransformationPlane);
                 }
 
                 // For example, with offset_count 120 and index 3, the bar shows item 123 of the
@@ -317,9 +322,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 pauseEvent.WaitOne();
                 if (cancelRequested)
                 {
-                    try { my_transaction.Rollback(); } catch { }
-                    Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane);
-                    return 0;
+                    return CancelExport(my_transaction, tTransformationPlane);
                 }
 
                 int total_progress_finished = index + offset_count;
@@ -349,9 +352,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 pauseEvent.WaitOne();
                 if (cancelRequested)
                 {
-                    try { my_transaction.Rollback(); } catch { }
-                    Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane);
-                    return 0;
+                    return CancelExport(my_transaction, tTransformationPlane);
                 }
 
                 int total_progress_finished = index + offset_count;
@@ -381,9 +382,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 pauseEvent.WaitOne();
                 if (cancelRequested)
                 {
-                    try { my_transaction.Rollback(); } catch { }
-                    Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane);
-                    return 0;
+                    return CancelExport(my_transaction, tTransformationPlane);
                 }
 
                 double size_1 = 0, size_2 = 0, size_3 = 0;
@@ -431,9 +430,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 pauseEvent.WaitOne();
                 if (cancelRequested)
                 {
-                    try { my_transaction.Rollback(); } catch { }
-                    Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane);
-                    return 0;
+                    return CancelExport(my_transaction, tTransformationPlane);
                 }
 
                 double size_1 = 0, size_2 = 0, size_3 = 0;
@@ -481,9 +478,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 pauseEvent.WaitOne();
                 if (cancelRequested)
                 {
-                    try { my_transaction.Rollback(); } catch { }
-                    Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane);
-                    return 0;
+                    return CancelExport(my_transaction, tTransformationPlane);
                 }
 
                 int total_progress_finished = index + offset_count;
@@ -512,9 +507,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 pauseEvent.WaitOne();
                 if (cancelRequested)
                 {
-                    try { my_transaction.Rollback(); } catch { }
-                    Model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tTransformationPlane);
-                    return 0;
+                    return CancelExport(my_transaction, tTransformationPlane);
                 }
 
                 int total_progress_finished = index + offset_count;

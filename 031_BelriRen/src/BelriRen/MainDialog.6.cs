@@ -51,11 +51,7 @@ namespace BelriRen
             // FlagFive is cleared together with the records, since the list it refers to is about
             // to be rebuilt.
             bool previousFlagFive = FlagFive;
-            var previousRecords = new List<ReportItem>();
-            foreach (ReportItem previousItem in ViewState.Records)
-            {
-                previousRecords.Add(previousItem);
-            }
+            var previousRecords = new List<ReportItem>(ViewState.Records);
             FlagFive = false;
             ViewState.Records.Clear();
             // The previous culture is rebuilt from its LCID so it can be restored after parsing.
@@ -211,10 +207,7 @@ namespace BelriRen
                 // On any read or XML error, the records that were there before are put back, the
                 // grid is rebound and the error is reported to the user.
                 ViewState.Records.Clear();
-                foreach (ReportItem restoredItem in previousRecords)
-                {
-                    ViewState.Records.Add(restoredItem);
-                }
+                ViewState.Records.AddRange(previousRecords);
                 FlagFive = previousFlagFive;
                 RebindGrid(true);
                 MessageBox.Show(ex.Message);

@@ -87,7 +87,8 @@ namespace DrawTools.Core
             List<DL_Material> allMaterialList = new List<DL_Material>();
             // Takes the enum values in order: the base materials followed by all hole materials,
             // with the openings following from 8.
-            for (int i = 0; i < _baseMaterialCount + GetAllHoleMaterials().Count; i++)
+            int materialCount = _baseMaterialCount + GetAllHoleMaterials().Count;
+            for (int i = 0; i < materialCount; i++)
             {
                 allMaterialList.Add((DL_Material)i);
             }
