@@ -94,6 +94,7 @@ namespace TeklaControls
                     catch
                     {
                         ConnectedToModel = false;
+                        break;
                     }
                 }
 
