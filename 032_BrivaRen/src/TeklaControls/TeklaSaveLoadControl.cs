@@ -271,7 +271,6 @@ namespace TeklaControls
         /// </summary>
         private void SaveToSelectedFile(object obj, EventArgs e)
         {
-            SaveAttributes(fileComboBox.Text);
             if (_EventHandlerAttributesSaving != null)
             {
                 // Handler exceptions are swallowed so a failing subscriber does not interrupt the
@@ -279,6 +278,14 @@ namespace TeklaControls
                 try
                 {
                     _EventHandlerAttributesSaving(null, null);
+                }
+                catch { }
+            }
+            if (SaveAttributes(fileComboBox.Text) && _EventHandlerAttributesSaved != null)
+            {
+                try
+                {
+                    _EventHandlerAttributesSaved(null, null);
                 }
                 catch { }
             }
