@@ -428,7 +428,7 @@ namespace pelnovel
                     value = "cs-CZ";
                     break;
                 default:
-                    value = Constants.Culture.ENGLISH.ToString();
+                    value = "en-US";
                     break;
             }
             // Passing false ignores the user's regional overrides, so separators and formats are
