@@ -322,10 +322,10 @@ namespace ObroTra
                     {
                         if (num_ != "")
                         {
-                            // A range with no start, such as "-4" in an otherwise empty list,
-                            // starts at side 1. Otherwise the range starts just after the last
-                            // number stored in this call.
-                            if (polygonEdgeComponents.Count == 0)
+                            // A range with no start, such as "-4" with no number stored before it
+                            // in this call, starts at side 1. Otherwise the range starts just after
+                            // the last number stored in this call.
+                            if (polygonEdgeComponents.Count == 0 || indexOfNonNumber == int.MinValue)
                             {
                                 polygonEdgeComponents[1] = polygonEdgeComponent;
                                 indexOfNonNumber = 1;
