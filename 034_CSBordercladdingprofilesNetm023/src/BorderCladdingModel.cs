@@ -1165,6 +1165,8 @@ class BorderCladdingModel
         else
         {
             this.InputsValid = false;
+            this.StartPoint = new Point();
+            this.EndPoint = new Point();
         }
 
         this.initialisation();

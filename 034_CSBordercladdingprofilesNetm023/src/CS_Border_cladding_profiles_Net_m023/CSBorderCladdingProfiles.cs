@@ -141,8 +141,9 @@ namespace CS_Border_cladding_profiles_Net_m023
                         dp_CheckInputModificationGroup();
 
                         // The panel object is not kept. Whatever it does must happen inside its
-                        // constructor.
-                        new CladdingPanel(this, gp);
+                        // constructor. Without two picked points there is no edge to clad.
+                        if (gp.InputsValid)
+                            new CladdingPanel(this, gp);
         }
 
         /// <summary>
