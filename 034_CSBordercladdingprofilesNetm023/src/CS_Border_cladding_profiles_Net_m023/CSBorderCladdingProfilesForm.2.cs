@@ -179,9 +179,9 @@ namespace CS_Border_cladding_profiles_Net_m023
             // -1 restores every section at once, so the drop-downs match the values just loaded
             // before anything is applied.
             RestoreComboSelections(-1);
-            // When the base call gives back a null or empty path, the current dialog values are
+            // When the base call gives back a non-empty path, the loaded dialog values are
             // applied straight away.
-            if (string.IsNullOrEmpty(path))
+            if (!string.IsNullOrEmpty(path))
             {
                 this.Apply();
             }
