@@ -233,10 +233,10 @@ class CladdingPanel
         }
         if (reversed)
         {
-            // Reversed lists are laid from the far end, whose distance is taken as the Y
-            // difference of the two end points. The origin starts there, less half of (clip width
+            // Reversed lists are laid from the far end, whose distance is taken as the row's
+            // start offset plus its length. The origin starts there, less half of (clip width
             // - overlap).
-            origin.X = Math.Abs(data.EndPoint.Y - data.StartPoint.Y) - (clipWidth - overlap) / 2d;
+            origin.X = origin.X + length - (clipWidth - overlap) / 2d;
         }
         else
         {
@@ -353,7 +353,7 @@ class CladdingPanel
             data.Profile2Overlap = length / 2d;
         }
         Point origin = new Point(0d, data.Cb1H, -data.Cb1V);
-        CreateProfileRow(2, type, data.Profile2PartPrefix, data.Profile2PartNum, data.Profile2AssPrefix, data.Profile2AssNum, data.Profile2Material, data.Profile2Name, data.Profile2Class, data.Profile2Uda, startOffset, endOffset, length, data.Plate1Thickness, data.Cb2Splitting2, origin, data.Profile2Finish);
+        CreateProfileRow(2, type, data.Profile2PartPrefix, data.Profile2PartNum, data.Profile2AssPrefix, data.Profile2AssNum, data.Profile2Material, data.Profile2Name, data.Profile2Class, data.Profile2Uda, startOffset, endOffset, length, data.Plate2Thickness, data.Cb2Splitting2, origin, data.Profile2Finish);
     }
 
     private void CreateType0ThirdProfile()
@@ -881,7 +881,7 @@ class CladdingPanel
         // length and then right by the overlap.
         if (reversed)
         {
-            origin.X = Math.Abs(data.EndPoint.Y - data.StartPoint.Y);
+            origin.X = origin.X + length;
         }
         foreach (double value in lengths)
         {
