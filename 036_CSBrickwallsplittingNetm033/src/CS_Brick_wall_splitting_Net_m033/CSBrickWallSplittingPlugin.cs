@@ -1077,15 +1077,15 @@ namespace CS_Brick_wall_splitting_Net_m033
                     }
                 }
 
-                // When i equals ii a polygon equals itself, so each pass removes one entry and
-                // restarts. This continues until the list is exhausted or no equal pair is found.
+                // An entry is never compared with itself. Each pass removes one duplicate and
+                // restarts, until no equal pair is found.
                 for (int i = 0; i < wallFaceIntersections_1f2.Count; i++)
                 {
                     for (int ii = 0; ii < wallFaceIntersections_1f2.Count; ii++)
                     {
                         TsPolygon pol2 = pelnovel.Geo.ConvertPolygonFromListPoint(wallFaceIntersections_1f2[i]);
                         TsPolygon pol3 = pelnovel.Geo.ConvertPolygonFromListPoint(wallFaceIntersections_1f2[ii]);
-                        if (pol2.Equals(pol3))
+                        if (i != ii && pol2.Equals(pol3))
                         {
                             i--;
                             wallFaceIntersections_1f2.RemoveAt(ii);
@@ -1613,13 +1613,14 @@ namespace CS_Brick_wall_splitting_Net_m033
                         pelnovel.Model.CopyPartData(bondageBeam, onepart);
                         foreach (ContourPoint contPoint in polyBeam.Contour.ContourPoints)
                         {
-                            // These are the source polybeam's own contour points, moved in place
-                            // and reused. The source object is changed in memory but never
-                            // modified in the model.
-                            contPoint.X += vectorcut.X;
-                            contPoint.Y += vectorcut.Y;
-                            contPoint.Z += vectorcut.Z;
-                            bondageBeam.AddContourPoint(contPoint);
+                            // Polybeam points are copied into new contour points, chamfers
+                            // included, before they are moved, so the source outline is left
+                            // untouched.
+                            ContourPoint c = new ContourPoint(new Point(contPoint.X, contPoint.Y, contPoint.Z), contPoint.Chamfer);
+                            c.X += vectorcut.X;
+                            c.Y += vectorcut.Y;
+                            c.Z += vectorcut.Z;
+                            bondageBeam.AddContourPoint(c);
                         }
                         Part pt = bondageBeam;
                         SetPartPartData(ref pt);
@@ -1707,10 +1708,11 @@ namespace CS_Brick_wall_splitting_Net_m033
                         pelnovel.Model.CopyPartData(bondageBeam, onepart);
                         foreach (ContourPoint contPoint in polyBeam.Contour.ContourPoints)
                         {
-                            contPoint.X += vectorcut.X;
-                            contPoint.Y += vectorcut.Y;
-                            contPoint.Z += vectorcut.Z;
-                            bondageBeam.AddContourPoint(contPoint);
+                            ContourPoint c = new ContourPoint(new Point(contPoint.X, contPoint.Y, contPoint.Z), contPoint.Chamfer);
+                            c.X += vectorcut.X;
+                            c.Y += vectorcut.Y;
+                            c.Z += vectorcut.Z;
+                            bondageBeam.AddContourPoint(c);
                         }
                         Part pt = bondageBeam;
                         SetPartPartData(ref pt);
