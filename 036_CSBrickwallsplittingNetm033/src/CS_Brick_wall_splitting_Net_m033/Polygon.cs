@@ -16,13 +16,13 @@ namespace CS_Brick_wall_splitting_Net_m033
     {
         /// <summary>
         /// Only the first three points are tested, so the turn at the second point decides the
-        /// winding of the whole outline. Polygons with three or fewer points always report false.
+        /// winding of the whole outline. Polygons with fewer than three points always report false.
         /// </summary>
         private static bool IsPolygonCounterClockwise(Tekla.Structures.Model.Polygon polygon)
         {
             int pointsCount = polygon.Points.Count;
 
-            if (pointsCount > 3)
+            if (pointsCount >= 3)
             {
                 Tekla.Structures.Geometry3d.Point p1 = polygon.Points[0] as Tekla.Structures.Geometry3d.Point;
                 Tekla.Structures.Geometry3d.Point p2 = polygon.Points[1] as Tekla.Structures.Geometry3d.Point;
