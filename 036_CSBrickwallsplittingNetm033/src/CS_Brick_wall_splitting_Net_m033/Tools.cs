@@ -95,9 +95,8 @@ namespace CS_Brick_wall_splitting_Net_m033
 
         /// <summary>
         /// Every polygon that CsCmpTwoPolygons places inside polygon i becomes a hole and is
-        /// skipped as an outer candidate later. Polygon i itself always goes to shapes. The result
-        /// depends on the order of the geometries, because a polygon already visited as i has been
-        /// added to shapes.
+        /// skipped as an outer candidate later. Polygon i itself always goes to shapes. A polygon
+        /// already visited as i is taken out of shapes again when it later becomes a hole.
         /// </summary>
         public static void SeparatePolygons(ref List<Tekla.Structures.Model.Polygon> shapes, ref List<Tekla.Structures.Model.Polygon> holes, List<List<Tekla.Structures.Geometry3d.Point>> geometries)
         {
@@ -135,6 +134,7 @@ namespace CS_Brick_wall_splitting_Net_m033
                             if (IsWindow(polygons[j]) && !holes.Contains(polygons[j]))
                             {
                                 holes.Add(polygons[j]);
+                                shapes.Remove(polygons[j]);
                                 skipPositions.Add(j);
                             }
                         }
