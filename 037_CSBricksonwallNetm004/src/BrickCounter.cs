@@ -255,7 +255,7 @@ class BrickCounter
                 }
                 // The scan from the right stops before index 0, so a row whose only touching line
                 // is at index 0 keeps A at -1.
-                for (int j1 = bricksLines[row].Count - 1; j1 != 0; --j1)
+                for (int j1 = bricksLines[row].Count - 1; j1 > 0; --j1)
                 {
                     if (!IsLineTouchingWall(surfacesWithHoles[i][0], bricksLines[row][j1], false))
                         continue;
