@@ -333,11 +333,10 @@ namespace CS_Bricks_on_wall_Net_m004
             {
                 brick.Name = settings.BrickNameBottom;
             }
-            // Insert is called twice here. The result of the second call decides whether BRICK_Num
-            // is set and whether the brick is recorded in a back list. When that call fails,
-            // nothing is recorded.
-            brick.Insert();
-            if (brick.Insert())
+            // Insert is called once here. Its result decides whether BRICK_Num is set and whether
+            // the brick is recorded in a back list. When that call fails, nothing is recorded.
+            bool inserted = brick.Insert();
+            if (inserted)
             {
                 brick.SetUserProperty("BRICK_Num", "13");
             }
@@ -599,9 +598,9 @@ namespace CS_Bricks_on_wall_Net_m004
                 {
                     return null;
                 }
-                if (Compare.LE(startPoint.Z + height, this.layout.BottomLimit))
+                if (Compare.LE(startPoint.Z - height, this.layout.BottomLimit))
                 {
-                    height = this.layout.BottomLimit - startPoint.Z;
+                    height = startPoint.Z - this.layout.BottomLimit;
                 }
             }
             else
@@ -624,9 +623,9 @@ namespace CS_Bricks_on_wall_Net_m004
                 {
                     return null;
                 }
-                if (Compare.LE(startPoint.Z + height, baseLevel))
+                if (Compare.LE(startPoint.Z - height, baseLevel))
                 {
-                    height = baseLevel - startPoint.Z;
+                    height = startPoint.Z - baseLevel;
                 }
             }
             else
