@@ -38,7 +38,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 || Compare.EQ((int)startPoint.X, (int)beam.EndPoint.X) && Compare.EQ((int)((Math.Round(startPoint.Z + height, 0))), (int)(Math.Round(beam.StartPoint.Z, 0)))
                 || Compare.EQ((int)endPoint.X, (int)beam.StartPoint.X) && Compare.EQ((int)((Math.Round(endPoint.Z - height, 0))), (int)(Math.Round(beam.EndPoint.Z, 0)))
                 || Compare.EQ((int)startPoint.X, (int)beam.EndPoint.X) && Compare.EQ((int)(Math.Round((startPoint.Z - height), 0)), (int)(Math.Round(beam.StartPoint.Z, 0)))
-                || Compare.EQ((int)startPoint.X, (int)beam.StartPoint.X) && Compare.GE((int)(Math.Round(beam.StartPoint.Z, 0)), (int)(Math.Round(startPoint.Z, 0))) && Compare.LE((int)(Math.Round(beam.StartPoint.Z, 0)), (int)(Math.Round(startPoint.Z - height, 0)))
+                || Compare.EQ((int)startPoint.X, (int)beam.StartPoint.X) && Compare.GE((int)(Math.Round(beam.StartPoint.Z, 0)), (int)(Math.Round(startPoint.Z, 0))) && Compare.LE((int)(Math.Round(beam.StartPoint.Z, 0)), (int)(Math.Round(startPoint.Z + height, 0)))
                 || Compare.EQ((int)endPoint.X, (int)beam.EndPoint.X) && Compare.EQ((int)endPoint.Z, (int)beam.EndPoint.Z) && Compare.EQ((int)startPoint.X, (int)beam.StartPoint.X) && Compare.EQ((int)startPoint.Z, (int)beam.StartPoint.Z)
                 || Compare.EQ((int)startPoint.X, (int)beam.EndPoint.X) && Compare.EQ((int)startPoint.Z, (int)beam.EndPoint.Z) && Compare.EQ((int)endPoint.X, (int)beam.StartPoint.X) && Compare.EQ((int)endPoint.Z, (int)beam.StartPoint.Z))
             {
@@ -170,9 +170,8 @@ namespace CS_Bricks_on_wall_Net_m004
             npol.Points.Add(endTop);
 
             ArrayList out_points = new ArrayList();
-            // contourPoints and contourPlates are indexed together here. contourPoints gets an
-            // entry for every contour, while contourPlates only gets one for each plate that was
-            // inserted.
+            // contourPoints and contourPlates are indexed together here. Both get an entry only
+            // for each plate that was inserted.
             for (int j = 0; j < this.contourPoints.Count; j++)
             {
                 Polygon pol = new Polygon();
@@ -513,12 +512,13 @@ namespace CS_Bricks_on_wall_Net_m004
                     booleanPart.SetOperativePart(contourPlate);
                     booleanPart.Insert();
 
-                    // Points are recorded even when the insert fails, while plates are only
-                    // recorded on success.
-                    contourPoints.Add(contourPlate.Contour.ContourPoints);
-
+                    // Points and plates are only recorded on success, so the two lists stay
+                    // aligned.
                     if (insert)
+                    {
+                        contourPoints.Add(contourPlate.Contour.ContourPoints);
                         contourPlates.Add(contourPlate);
+                    }
                 }
             }
         }
