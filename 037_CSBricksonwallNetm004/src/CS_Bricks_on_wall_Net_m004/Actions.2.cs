@@ -171,7 +171,7 @@ namespace CS_Bricks_on_wall_Net_m004 {
 
                 //Add last to first point and continue with one beyond that, then remove all up to that point.
                 if (selected_points.Count > 1) {
-                    int removeCount = selected_points.Count - 1;
+                    int removeCount = selected_points.Count;
                     for (int i = selected_points.Count - 1; i >= 0; i--) {
                         selected_points.Add(selected_points[i]);
                     }
@@ -368,7 +368,7 @@ namespace CS_Bricks_on_wall_Net_m004 {
 
                             double RetV = (1.5707963267948966 - h);
 
-                            double lk = (settings.OutHorMTTop / System.Math.Tan(RetV));
+                            double lk = Compare.NZ(RetV) ? (settings.OutHorMTTop / System.Math.Tan(RetV)) : 0;
                             Pm_top_1.X += lk;
                         }
 
@@ -421,7 +421,7 @@ namespace CS_Bricks_on_wall_Net_m004 {
                             double h = L1.Direction.GetAngleBetween(L2.Direction);
                             double RetV = (1.5707963267948966 - h);
 
-                            double lk = (settings.OutHorMTBottom / System.Math.Tan(RetV));
+                            double lk = Compare.NZ(RetV) ? (settings.OutHorMTBottom / System.Math.Tan(RetV)) : 0;
                             Pm_bot_1.X -= lk;
                         }
 
