@@ -60,7 +60,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 // The left piece starts at the leftmost outline point and takes points until the
                 // first one at the top of the solid.
                 startIndex = FindMinPointIndex(points, solid);
-                for (int i = startIndex; i < points.Count; i++)
+                for (int i = Math.Max(startIndex, 0); i < points.Count; i++)
                 {
                     Point current = points[i] as Point;
                     leftSection.Add(current);
@@ -128,6 +128,7 @@ namespace CS_Bricks_on_wall_Net_m004
         private int FindMinPointIndex(ArrayList points, Solid solid)
         {
             Point minPoint = solid.MinimumPoint;
+            minPoint.Y = (points[0] as Point).Y;
             int index = -1;
 
             foreach (Point point in points)
