@@ -319,7 +319,7 @@ namespace CS_Bricks_on_wall_Net_m004
                             double checkResult;
                             if (this.HasHeadJoint(endPointx, WallPart, true, out checkResult))
                             {
-                                astaerdistance = height + checkResult;
+                                astaerdistance = height + mortar - checkResult;
                             }
                             endpoint.X = pnt.X - astaerdistance;
                             fPBrickptEdit.X = endpoint.X + height;
@@ -368,7 +368,7 @@ namespace CS_Bricks_on_wall_Net_m004
                             double checkResult;
                             if (this.HasHeadJoint(endPointx, WallPart, true, out checkResult))
                             {
-                                astaerdistance = height + checkResult;
+                                astaerdistance = height + mortar - checkResult;
                             }
                             endpoint.X = pnt.X - astaerdistance;
                             fPBrickptEdit.X = endpoint.X + height;
