@@ -675,12 +675,12 @@ namespace CS_Bricks_on_wall_Net_m004
           }
         }
         // OutVerMALeft,OutVerMARight
-        Int32 previousIndex = ( cornerIndex - 1 < 0 ? points.Count - 1 : cornerIndex - 1 );
+        Int32 previousIndex = ( cornerPosition - 1 < 0 ? points.Count - 1 : cornerPosition - 1 );
         Tekla.Structures.Geometry3d.Point prevPoint =
           points [ previousIndex ] as Tekla.Structures.Geometry3d.Point;
         Tekla.Structures.Geometry3d.Point curPoint =
-          points [ cornerIndex ] as Tekla.Structures.Geometry3d.Point;
-        Tekla.Structures.Geometry3d.Point nextPoint = points [ ( cornerIndex + 1 ) % points.Count ] as Tekla.Structures.Geometry3d.Point;
+          points [ cornerPosition ] as Tekla.Structures.Geometry3d.Point;
+        Tekla.Structures.Geometry3d.Point nextPoint = points [ ( cornerPosition + 1 ) % points.Count ] as Tekla.Structures.Geometry3d.Point;
         Tekla.Structures.Geometry3d.Line prevLine, nextLine, midLine;
         Tekla.Structures.Geometry3d.Point secondNext, thirdPoint;
         Double savedX;
@@ -695,14 +695,14 @@ namespace CS_Bricks_on_wall_Net_m004
           if ( pelnovel.Compare.GT ( nextPoint.Z, curPoint.Z ) || pelnovel.Compare.LT ( nextPoint.Z, curPoint.Z ) )
           {
             // to avoid perp. side
-            if ( ( cornerIndex + 1 ) % points.Count == 0 && pelnovel.Compare.EQ ( curPoint.Z, startPoint.Z ) )
+            if ( ( cornerPosition + 1 ) % points.Count == 0 && pelnovel.Compare.EQ ( curPoint.Z, startPoint.Z ) )
             {
               cornerIndex++;
               continue;
             }
             prevLine = new Tekla.Structures.Geometry3d.Line ( curPoint, prevPoint );
             // 2nd 
-            nextLine = new Tekla.Structures.Geometry3d.Line ( nextPoint, points [ ( cornerIndex + 2 ) % points.Count ]
+            nextLine = new Tekla.Structures.Geometry3d.Line ( nextPoint, points [ ( cornerPosition + 2 ) % points.Count ]
               as Tekla.Structures.Geometry3d.Point );
             // midle line
             midLine = new Tekla.Structures.Geometry3d.Line ( curPoint, nextPoint );
@@ -721,7 +721,7 @@ namespace CS_Bricks_on_wall_Net_m004
             {
               // 3 poins at the end
               nextPoint.X = nextPoint.X + this.settings.OutVerMALeft;
-              secondNext = points [ ( cornerIndex + 2 ) % points.Count ] as Tekla.Structures.Geometry3d.Point;
+              secondNext = points [ ( cornerPosition + 2 ) % points.Count ] as Tekla.Structures.Geometry3d.Point;
               afterCorner.X = afterCorner.X + this.settings.OutVerMALeft;
               nextLine = new Tekla.Structures.Geometry3d.Line ( nextPoint, secondNext );
               midLine = new Tekla.Structures.Geometry3d.Line ( curPoint, nextPoint );
@@ -753,7 +753,7 @@ namespace CS_Bricks_on_wall_Net_m004
               )
               {
                 // 3 poins at the end
-                thirdPoint = points [ ( cornerIndex + 2 ) % points.Count ] as Tekla.Structures.Geometry3d.Point;
+                thirdPoint = points [ ( cornerPosition + 2 ) % points.Count ] as Tekla.Structures.Geometry3d.Point;
                 nextLine = new Tekla.Structures.Geometry3d.Line ( nextPoint, thirdPoint );
                 // spec 
                 if
@@ -808,7 +808,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 )
                 {
                   nextPoint.X = nextPoint.X - this.settings.OutVerMARight;
-                  secondNext = points [ ( cornerIndex + 2 ) % points.Count ] as Tekla.Structures.Geometry3d.Point;
+                  secondNext = points [ ( cornerPosition + 2 ) % points.Count ] as Tekla.Structures.Geometry3d.Point;
                   afterCorner.X = afterCorner.X - this.settings.OutVerMARight;
                   nextLine = new Tekla.Structures.Geometry3d.Line ( nextPoint, secondNext );
                   midLine = new Tekla.Structures.Geometry3d.Line ( curPoint, nextPoint );
