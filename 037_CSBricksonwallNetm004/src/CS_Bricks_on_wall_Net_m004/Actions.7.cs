@@ -31,10 +31,13 @@ namespace CS_Bricks_on_wall_Net_m004
             {
                 ArrayList arrayList = null;
                 ArrayList arrayList2 = new ArrayList();
-                // The entry under key 6 is passed to AddRange with no check. If key 6 is missing,
-                // arrayList stays null and AddRange throws before the null test below is reached.
+                // The entry under key 6 is passed to AddRange only when present. If key 6 is
+                // missing, arrayList stays null and arrayList2 stays empty.
                 d[0].TryGetValue(6, out arrayList);
-                arrayList2.AddRange(arrayList);
+                if (arrayList != null)
+                {
+                    arrayList2.AddRange(arrayList);
+                }
                 bool result = false;
                 if (arrayList2 != null && arrayList2.Count > 0)
                 {
@@ -628,9 +631,9 @@ namespace CS_Bricks_on_wall_Net_m004
                     num5 += settings.MortarHeight1;
                 }
                 // The fractional part is turned into text to spot values such as x.99999…. The
-                // text depends on culture because of the ',' trim.
+                // decimal separator is trimmed whether it is ',' or '.'.
                 double num6 = num5 % 1.0;
-                string text = num6.ToString().TrimStart('0', ',', '+', '-');
+                string text = num6.ToString().TrimStart('0', ',', '.', '+', '-');
                 int num7 = text.IndexOfAny(new char[9]
                 {
                     '0',
