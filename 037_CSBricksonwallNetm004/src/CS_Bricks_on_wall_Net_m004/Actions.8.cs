@@ -603,7 +603,7 @@ namespace CS_Bricks_on_wall_Net_m004
             }
             double t = e_x - adj - d_m;
             double die = t % (d_m2 + mortarWidth_v);
-            double k = (int)e_x % (d_m2 + mortarWidth_v);
+            double k = (int)(t / (d_m2 + mortarWidth_v));
 
             double proba = (k * (d_m2 + mortarWidth_v));
             proba += d_m;
