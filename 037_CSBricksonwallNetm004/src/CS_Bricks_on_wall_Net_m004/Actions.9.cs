@@ -514,14 +514,14 @@ namespace CS_Bricks_on_wall_Net_m004
                 }
                 double headJoint;
                 // The end met the point exactly, but there is a head joint there. A tiny offset of
-                // 0.1 forces one more pass, and it goes through the negative-offset handling in
+                // -0.1 forces one more pass, and it goes through the negative-offset handling in
                 // ComputeMortarOffset.
                 if (!Compare.ZR(offset) || !Compare.EQ(original.X, brickEnd.X) || !fillRemainder || !HasHeadJoint(brickEnd, wall, isUpper, out headJoint))
                 {
                     continue;
                 }
                 ArrayList next = ToPointList(original);
-                LayBrickRowCut(next, wall, alignToJoints, fillRemainder, 0.1);
+                LayBrickRowCut(next, wall, alignToJoints, fillRemainder, -0.1);
             }
         }
 
