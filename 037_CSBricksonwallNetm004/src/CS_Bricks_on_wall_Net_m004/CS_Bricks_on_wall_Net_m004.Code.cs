@@ -63,10 +63,10 @@ namespace CS_Bricks_on_wall_Net_m004
             // height.
             if (pelnovel.Compare.ZR(rowHeight))
             {
-                var start = startPoint;
+                var start = new Point(startPoint);
                 start.Z -= mortarHeight;
 
-                var end = endPoint;
+                var end = new Point(endPoint);
                 end.Z -= mortarHeight;
 
                 rowHeight = brickHeight;
