@@ -84,6 +84,7 @@ class DoorOpeningLayout
 
         // calculate contour of the wall
         ArrayList ar = Calculate(_sections, part);
+        if (ar == null) return;
         _GetOutSolidParts(ar, part);
     }
 
@@ -636,11 +637,12 @@ class DoorOpeningLayout
         ar.AddRange(al);
 
         // If the edge arriving at p is horizontal, the tripled list is reversed so that the notch
-        // is always read in the same direction. After Reverse the index pos still falls inside the
-        // middle copy, because that copy stays in the middle.
+        // is always read in the same direction. After Reverse pos is mapped to the same point,
+        // which still falls inside the middle copy, because that copy stays in the middle.
         if (Compare.EQ(p.Z, (ar[pos - 1] as Point).Z) && Compare.NE(p.X, (ar[pos - 1] as Point).X))
         {
             ar.Reverse();
+            pos = ar.Count - 1 - pos;
         }
 
         int x = pos - 1;
