@@ -289,10 +289,10 @@ class HiBeamConverter{
         double h = 0.0;
         double thick2 = 0.0;
 
-        // Half of the X span of the original beam in its current plane; every polybeam contour
-        // point of the L, U, P and C cases takes this as its X, so the plate polygon sits at
-        // mid-length of the member.
-        double part_length = Math.Abs(myBeam.EndPoint.X - myBeam.StartPoint.X) / 2.0;
+        // The placement point X plus half of the X span of the original beam in its current plane;
+        // every polybeam contour point of the L, U, P and C cases takes this as its X, so the plate
+        // polygon sits at mid-length of the member.
+        double part_length = coordinate_point.X + Math.Abs(myBeam.EndPoint.X - myBeam.StartPoint.X) / 2.0;
 
         List<List<Point>> ppp = new List<List<Point>>();
         List<String> prof_params = new List<String>();
@@ -339,7 +339,7 @@ class HiBeamConverter{
                 Point partlength_pl_2 = new Point(part_length, coordinate_point.Y - thick1 / 2.0 + h / 2.0, coordinate_point.Z - thick2 / 2.0 + h / 2.0);
                 Point partlength_pl_1 = new Point(part_length, coordinate_point.Y - thick1 / 2.0 + h / 2.0, coordinate_point.Z + thick2 / 2.0);
 
-                prof_plate = SubLengthProfile(h, Math.Abs(end_point.X - start_point.X));
+                prof_plate = SubLengthProfile(Math.Abs(end_point.X - start_point.X), h);
 
                 ppp.Add(new List<Point> { partlength_pl_3, partlength_pl_2, partlength_pl_1 });
                 prof_params.Add(prof_plate);
