@@ -18,7 +18,7 @@ namespace CS_Investigating_cuts_and_niches_m034
             Model model = new Model();
             int count = 0;
             int progress = 0;
-            aw = GetPluginData();
+            aw = (PluginData)this.Invoke(new Func<PluginData>(GetPluginData));
             ModelObjectEnumerator objects = null;
             // Values 3 to 5 work on the current selection, and lower values scan the whole model.
             // The same index also drives the material filter further down.
