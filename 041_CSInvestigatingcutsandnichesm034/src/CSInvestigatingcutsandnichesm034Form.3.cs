@@ -41,8 +41,7 @@ namespace CS_Investigating_cuts_and_niches_m034
                 // later dialog reuses the same lists without another catalogue scan.
                 if (ProfileDialog.libraryProfiles == null || ProfileDialog.parametricProfiles == null)
                 {
-                    // GetFullProf fills only the library list; the parametric list stays empty, so
-                    // the selection form receives no parametric profiles.
+                    // GetFullProf fills both the library list and the parametric list.
                     this.GetFullProf();
 
                 }
@@ -67,9 +66,9 @@ namespace CS_Investigating_cuts_and_niches_m034
             }
 
             /// <summary>
-            /// Loads library profiles from the catalogue into the shared cache. An item that throws
-            /// while being read, or is not a library profile, is skipped, so a partly unreadable
-            /// catalogue still gives a usable list.
+            /// Loads library and parametric profiles from the catalogue into the shared cache. An item
+            /// that throws while being read, or is neither kind of profile, is skipped, so a partly
+            /// unreadable catalogue still gives a usable list.
             /// </summary>
             private void GetFullProf()
             {
@@ -93,6 +92,14 @@ namespace CS_Investigating_cuts_and_niches_m034
                             if (profItem != null)
                             {
                                 ProfileDialog.libraryProfiles.Add(profItem);
+                            }
+                            else
+                            {
+                                ParametricProfileItem paramItem = pIEnum.Current as ParametricProfileItem;
+                                if (paramItem != null)
+                                {
+                                    ProfileDialog.parametricProfiles.Add(paramItem);
+                                }
                             }
                         }
                     }
