@@ -487,20 +487,6 @@ namespace CS_Investigating_cuts_and_niches_m034
                 var beamPolygon = new Tekla.Structures.Model.Polygon();
                 beamPolygon.Points = outputPolygonPartPlanePoints;
                 var scanedPolygonValues = new ScanedPolygon(beamPolygon, cs, false, false);
-                var solidMat = MatrixFactory.ToCoordinateSystem(inputPart.GetCoordinateSystem());
-                var translatedPoint = solidMat.Transform(new Point(scanedPolygonValues.planePoint));
-                var translatedPoint2 = solidMat.Transform(new Point(beamPolygon.Points[0] as Point));
-                // A chamfer dimension of zero means the length is measured: twice the X distance
-                // in the beam system between the scanned plane point and the first face point. For
-                // example, 37.4 - 12.1 = 25.3, doubled is 50.6, and the cast truncates it to 50.
-                if (data.chamfer.chamferDimensions == 0)
-                {
-                    data.udaLength.value = ((int)(Math.Abs(translatedPoint.X - translatedPoint2.X) * 2)).ToString();
-                }
-                else
-                {
-                    data.udaLength.value = Constants.udaLength;
-                }
                 data.udaWidth.value = ((int)Math.Round(scanedPolygonValues.width)).ToString();
                 data.udaHeight.value = ((int)Math.Round(scanedPolygonValues.height)).ToString();
                 if (scanedPolygonValues.planePoint != null)
@@ -519,6 +505,20 @@ namespace CS_Investigating_cuts_and_niches_m034
                     var point4 = new Point(outputPolygonPartPlanePoints[3] as Point);
                     var lineFromBtoD = new Line(ptsBV, point4);
                     lineBeamPoint = new Point(Intersection.LineToLine(lineFromAtoC, lineFromBtoD).Point1);
+                }
+                var solidMat = MatrixFactory.ToCoordinateSystem(inputPart.GetCoordinateSystem());
+                var translatedPoint = solidMat.Transform(new Point(lineBeamPoint));
+                var translatedPoint2 = solidMat.Transform(new Point(beamPolygon.Points[0] as Point));
+                // A chamfer dimension of zero means the length is measured: twice the X distance
+                // in the beam system between the chamfer start point and the first face point. For
+                // example, 37.4 - 12.1 = 25.3, doubled is 50.6, and the cast truncates it to 50.
+                if (data.chamfer.chamferDimensions == 0)
+                {
+                    data.udaLength.value = ((int)(Math.Abs(translatedPoint.X - translatedPoint2.X) * 2)).ToString();
+                }
+                else
+                {
+                    data.udaLength.value = Constants.udaLength;
                 }
             }
             else
