@@ -827,8 +827,8 @@ internal class StrandBuilder {
                 for (int row = rowSpacing.Count - 1; row >= 0; row--) {
                     z = origin.Z;
                     List<double> spacing;
-                    if (rowColumnSpacings.Count != 0) {
-                        spacing = (List<double>)rowColumnSpacings[row];
+                    if (rowColumnSpacings.Count != 0 && row > 0) {
+                        spacing = (List<double>)rowColumnSpacings[row - 1];
                     } else {
                         spacing = columnSpacing;
                     }
@@ -856,8 +856,8 @@ internal class StrandBuilder {
                 for (int row = rowSpacing.Count - 1; row >= 0; row--) {
                     z = origin.Z;
                     List<double> spacing;
-                    if (rowColumnSpacings.Count != 0) {
-                        spacing = (List<double>)rowColumnSpacings[row];
+                    if (rowColumnSpacings.Count != 0 && row > 0) {
+                        spacing = (List<double>)rowColumnSpacings[row - 1];
                     } else {
                         spacing = columnSpacing;
                     }
@@ -1193,6 +1193,8 @@ internal class StrandBuilder {
         string oppositeGrade = string.Empty;
         double oppositePull = 0.0;
         string oppositeSize = string.Empty;
+        int oppositeTubeNumber = 0;
+        int oppositeGroupNumber = 0;
         bool found;
         bool oppositeFound;
         bool createStrand = false;
@@ -1280,9 +1282,9 @@ internal class StrandBuilder {
                     // look up the negative column, which ReadMatrixSets stores for the left half
                     // of the matrix.
                     if (data.columnLocation == 1 || data.columnLocation == 3) {
-                        oppositeFound = layoutEngine.bsg(row, column, ref oppositeSize, ref oppositeGrade, ref oppositePull, ref oppositeDebondStart, ref oppositeDebondEnd, ref tubeNumber, ref groupNumber);
+                        oppositeFound = layoutEngine.bsg(row, column, ref oppositeSize, ref oppositeGrade, ref oppositePull, ref oppositeDebondStart, ref oppositeDebondEnd, ref oppositeTubeNumber, ref oppositeGroupNumber);
                     } else if (data.columnLocation == 2 || data.columnLocation == 4) {
-                        oppositeFound = layoutEngine.bsg(row, -1 * column, ref oppositeSize, ref oppositeGrade, ref oppositePull, ref oppositeDebondStart, ref oppositeDebondEnd, ref tubeNumber, ref groupNumber);
+                        oppositeFound = layoutEngine.bsg(row, -1 * column, ref oppositeSize, ref oppositeGrade, ref oppositePull, ref oppositeDebondStart, ref oppositeDebondEnd, ref oppositeTubeNumber, ref oppositeGroupNumber);
                     }
 
                     if (found) {
@@ -1308,7 +1310,7 @@ internal class StrandBuilder {
                                 createStrand = true;
                             }
                             if (createStrand) {
-                                CreateStrand(segment, startNumber, oppositeSize, oppositeGrade, oppositePull, oppositeDebondStart, oppositeDebondEnd, row, column, tubeNumber, groupNumber);
+                                CreateStrand(segment, startNumber, oppositeSize, oppositeGrade, oppositePull, oppositeDebondStart, oppositeDebondEnd, row, column, oppositeTubeNumber, oppositeGroupNumber);
                             }
                         }
                     }
