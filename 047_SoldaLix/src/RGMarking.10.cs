@@ -372,11 +372,11 @@ namespace SoldaLix
             {
                 isNegative = true;
             }
-            DrawingObjectEnumerator dimensionObjects = dimensionSet.GetObjects();
+            DrawingObjectEnumerator dimensionObjects = dimensionSet?.GetObjects();
             var searching = true;
             // Only the first straight dimension in the set is used. Later objects are ignored once
             // one is found.
-            while (dimensionObjects.MoveNext() && searching != false)
+            while (dimensionObjects != null && dimensionObjects.MoveNext() && searching != false)
             {
                 if (dimensionObjects.Current is TSD.StraightDimension)
                 {
@@ -384,8 +384,8 @@ namespace SoldaLix
                     searching = false;
                 }
             }
-            var dimensionValue = dimension.Value;
-            text = dimensionValue.GetUnformattedString();
+            var dimensionValue = dimension?.Value;
+            text = dimensionValue != null ? dimensionValue.GetUnformattedString() : string.Empty;
             if (text.Length > 4)
             {
                 // The unformatted dimension string is trimmed by two characters at each end, so
@@ -425,7 +425,7 @@ namespace SoldaLix
 
             // Removes the temporary dimension objects, so the formatting call leaves the drawing
             // unchanged.
-            dimensionSet.Delete();
+            dimensionSet?.Delete();
             if (dimension != null)
             {
                 dimension.Delete();
@@ -654,8 +654,8 @@ namespace SoldaLix
                             }
                             if (Math.Abs(a1prop) > 0)
                             {
-                                // Angles of 91 degrees or more are replaced with 30 degrees.
-                                if (pelnovel.Compare.GE(Math.Abs(a1prop), 91))
+                                // Angles of 80 degrees or more are replaced with 30 degrees.
+                                if (pelnovel.Compare.GE(Math.Abs(a1prop), 80))
                                 {
                                     a1prop = 30;
                                 }
