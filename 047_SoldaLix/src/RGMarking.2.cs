@@ -49,7 +49,10 @@ namespace SoldaLix
             // coordinate system.
             WPHandler.SetCurrentTransformationPlane(TransformationPlane2);
             if (!CreateModelAttributesFile())
+            {
+                WPHandler.SetCurrentTransformationPlane(TransformationPlane);
                 return;
+            }
             Point p4 = null, p5 = null;
             // p4 and p5 are helper points for indexCB1 2 and 3 only. They stay null for the other
             // layouts, and findPoint3 receives them as null.
