@@ -430,10 +430,10 @@ namespace SoldaLix
                                     {
                                         // d2 is the other leg of a right triangle with hypotenuse
                                         // h and leg d1. When h < d1 the square root gives NaN,
-                                        // which fails both comparisons here and is then used as
-                                        // the offset.
+                                        // which takes the same fallback as a zero or oversized
+                                        // offset.
                                         d2prop = Math.Sqrt((hprop * hprop) - (d1prop * d1prop));
-                                        if (Compare.ZR(d2prop) || Compare.GT(d2prop, dist2))
+                                        if (double.IsNaN(d2prop) || Compare.ZR(d2prop) || Compare.GT(d2prop, dist2))
                                         {
                                             // 0.785 rad is about 45°, so the fallback sets both
                                             // legs to h·sin 45°, about 0.707 · h.
@@ -447,7 +447,7 @@ namespace SoldaLix
                                         if (useHprop)
                                         {
                                             d2prop = Math.Sqrt((vprop * vprop) - (d1prop * d1prop));
-                                            if (Compare.ZR(d2prop))
+                                            if (double.IsNaN(d2prop) || Compare.ZR(d2prop))
                                             {
                                                 d1prop = Math.Sin(0.785) * vprop;
                                                 useEprop = true;
