@@ -159,14 +159,14 @@ namespace SoldaLix
                                         {
                                             // A zero or negative angle falls back to 45 degrees,
                                             // so the tangent below is never zero and the division
-                                            // is never by zero. aprop is converted to radians in
-                                            // place, so it is stored as radians after this block.
+                                            // is never by zero. The radian value is kept in a
+                                            // local, so aprop stays in degrees after this block.
                                             if (aprop <= 0) aprop = 45;
-                                            aprop = aprop * System.Math.PI / 180;
+                                            double apropRad = aprop * System.Math.PI / 180;
                                             // b2prop is the run that matches the vertical offset
                                             // cprop at angle aprop, in degrees. For example, cprop
                                             // 10 at the default 45 degrees gives b2prop 10.
-                                            b2prop = System.Math.Round(System.Math.Abs(cprop) / System.Math.Tan(aprop), 3);
+                                            b2prop = System.Math.Round(System.Math.Abs(cprop) / System.Math.Tan(apropRad), 3);
                                         }
                                         if (Compare.LT(length, 0))
                                             length = 0;
