@@ -146,7 +146,7 @@ namespace SoldaLix
                                 b.GetReportProperty("JOINT_LENGTH", ref symbolValue);
                                 break;
                             case (int)RebarPropertyType.irregularTypeRType:
-                                b.GetReportProperty("IRREGULAR_TPYE", ref symbolValue);
+                                b.GetReportProperty("IRREGULAR_TYPE", ref symbolValue);
                                 break;
                             case (int)RebarPropertyType.lengthRDimDefineType:
                                 ComputeSegmentLengths(b, currentDim, 0, 0);
@@ -268,7 +268,7 @@ namespace SoldaLix
                                     b.GetReportProperty("JOINT_LENGTH", ref symbolValue);
                                     break;
                                 case (int)RebarPropertyType.irregularTypeRType:
-                                    b.GetReportProperty("IRREGULAR_TPYE", ref symbolValue);
+                                    b.GetReportProperty("IRREGULAR_TYPE", ref symbolValue);
                                     break;
                                 // The prefix text is written only for a group that holds more than
                                 // one bar, so single bars and one-bar groups get no count prefix.
@@ -456,6 +456,18 @@ namespace SoldaLix
                         if (double.TryParse(cutVal[(cutVal.Length - 1)], out inVal1))
                         {
                             rStr = rStr + FormatDimensionText(inVal1, b, c, d) + ns;
+                        }
+                        else
+                        {
+                            return a;
+                        }
+                    }
+                    else
+                    {
+                        double inVal = 0;
+                        if (double.TryParse(helpA[i], out inVal))
+                        {
+                            rStr = rStr + FormatDimensionText(inVal, b, c, d) + ns;
                         }
                         else
                         {
@@ -688,7 +700,7 @@ namespace SoldaLix
                                     }
                                     if (pelnovel.Compare.NE(c1[i], helpI + 2))
                                     {
-                                        double lengthToNextGroup = MeasureTextSpan(a, helpI + 2, c1[i] - (helpI + 1), helpATL, b, ref txt);
+                                        double lengthToNextGroup = MeasureTextSpan(a, helpI + 2, c1[i] - (helpI + 2), helpATL, b, ref txt);
                                         if (lengthToNextGroup > 0)
                                         {
                                             e.Add(CreateTextProperties(txt, helpIDecimeter + PulloutLength + lengthToNextGroup / 2));
@@ -740,7 +752,7 @@ namespace SoldaLix
                         {
                             e.Add(CreateTextProperties(txt, helpL / 2));
                         }
-                        if (pelnovel.Compare.LT(c1[i], n))
+                        if (pelnovel.Compare.LT((c1[i] + 2), n))
                         {
                             helpIDecimeter = MeasureTextSpan(a, c1[i] + 1, n - (c1[i] + 1), helpATL, b, ref txt);
                             if (helpIDecimeter > 0)
