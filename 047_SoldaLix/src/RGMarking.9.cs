@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 
 using Tekla.Structures;
 using Tekla.Structures.Model;
@@ -55,12 +56,12 @@ namespace SoldaLix
 			double triangleEdgeY = 0;
 			double triangleEdgeX = 0;
 
-			// Folds the angle into 0..90. For example, -30 becomes 30, and 120 becomes 90 - 30 =
+			// Folds the angle into 0..90. For example, -30 becomes 30, and 120 becomes 180 - 120 =
 			// 60. Values from 90 up to 180 reflect about 90 rather than keeping their offset.
-			Angle = Math.Abs(Angle);
+			Angle = Math.Abs(Angle) % 180;
 			if (Angle > 90)
 			{
-				Angle = 90 - (Angle % 90);
+				Angle = 180 - Angle;
 			}
 
 			// Exact comparisons are used here, so only an angle of exactly 0 or 90 takes the width
@@ -129,9 +130,9 @@ namespace SoldaLix
 			{
 				if (j == 1 || j == 2)
 				{
-					// string.Replace returns a new string, so the result of this call is not kept.
-					strArray[j].Replace(',', '.');
-					if (double.TryParse(strArray[j], out result) && !pulloutElement.AutomaticScaling)
+					// A comma decimal separator is turned into a point before parsing.
+					strArray[j] = strArray[j].Replace(',', '.');
+					if (double.TryParse(strArray[j], NumberStyles.Float, CultureInfo.InvariantCulture, out result) && !pulloutElement.AutomaticScaling)
 					{
 						if (j == 1)
 						{
@@ -344,7 +345,7 @@ namespace SoldaLix
 					segmentDirection = new Vector(forcedDirection);
 				}
 
-				Point p7 = new Point();
+				Point p7 = null;
 				LineSegment lineSegment = Intersection.LineToLine(new Line(points[index] as Point, segmentDirection), new Line(cutOffPoint, direction));
 
 				if (lineSegment != null)
