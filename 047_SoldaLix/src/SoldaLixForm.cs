@@ -268,8 +268,13 @@ namespace SoldaLix
             mark2Items = base.GetAttributeValue<string>(this.mark1SuffixBox);
             mark3Items = base.GetAttributeValue<string>(this.lineNameTextBox);
             this.LoadMarkList(this.mark1List, this.mark1Text, 1);
+            bool anyPullout = this.insertPullout;
             this.LoadMarkList(this.mark2List, this.mark1SuffixBox, 2);
+            anyPullout = anyPullout || this.insertPullout;
             this.LoadMarkList(this.lengthListBox, this.lineNameTextBox, 3);
+            anyPullout = anyPullout || this.insertPullout;
+            this.insertPullout = anyPullout;
+            this.pulloutButton.Enabled = !anyPullout;
             // No element is selected after a reload, so every option group starts hidden.
             this.SetSymbolGroupVisible(1, false);
             this.SetSymbolGroupVisible(2, false);
@@ -596,6 +601,10 @@ namespace SoldaLix
         /// </summary>
         private void EditListItem(System.Windows.Forms.ListBox listBox, System.Windows.Forms.TextBox textBox, int itemIndex, int markNumber)
         {
+            if (itemIndex < 0)
+            {
+                return;
+            }
             string[] dataType = textBox.Text.Split(this.separator, System.StringSplitOptions.RemoveEmptyEntries);
             int markType = 0;
             string[] dataParts = dataType[itemIndex].Split(new char[] { '.' });
