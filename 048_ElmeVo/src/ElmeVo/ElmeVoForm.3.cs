@@ -750,6 +750,13 @@ namespace ElmeVo
 
                     i++;
                 }
+                // Boxes beyond the new path's pieces are emptied so no earlier text remains.
+                while (i < 15)
+                {
+                    SetAttributeValue(ctrl[i], "");
+                    ctrl[i].Text = "";
+                    i++;
+                }
             }
         }
 
