@@ -1850,12 +1850,18 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
             //The temporary copy of the wall is deleted again.
             wallOriginal.Delete();
 
-            // If anything above failed, aD stays null. Later steps index cutPlanes and will fail
-            // too.
+            // If anything above failed, the plane is ended and the error is passed on to the
+            // caller.
             aD = new CutPlaneSet(element3, element4, element1, element2, this.input);
         }
         catch
-        { }
+        {
+            if (import != null)
+                import.End();
+
+            input.SelectedPart.Select();
+            throw;
+        }
 
         if (aD != null)
             aD.AddToPlane(import);
