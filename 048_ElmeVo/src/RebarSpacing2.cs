@@ -255,9 +255,9 @@ class RebarSpacing2
         Distance = segmentDistance;
         Groups = new List<RebarGroup>();
         Mode = spacingMode;
-        // Start, End and None sides use the horizontal grade; Top uses the vertical grade and a
-        // fixed pitch. Bottom falls through to the last branch with a zero pitch, although
-        // CalculateOffsets treats it like Top.
+        // Start, End and None sides use the horizontal grade; Top and Bottom use the vertical
+        // grade and a fixed pitch. Any other side falls through to the last branch with a zero
+        // pitch.
         if (Rule.StartSide == LineSegmentPair.SideKind.Start || Rule.StartSide == LineSegmentPair.SideKind.End ||
             Rule.StartSide == LineSegmentPair.SideKind.None)
         {
@@ -267,7 +267,8 @@ class RebarSpacing2
             NumberFormat = input.HorizontalGrade;
 
         }
-        else if (Rule.StartSide == LineSegmentPair.SideKind.Top)
+        else if (Rule.StartSide == LineSegmentPair.SideKind.Top ||
+            Rule.StartSide == LineSegmentPair.SideKind.Bottom)
         {
             HasFixedPitch = true;
 
