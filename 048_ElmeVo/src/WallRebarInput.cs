@@ -595,6 +595,8 @@ internal class WallRebarInput
                 // Anchorage length is X1·d / (X2 + X3·d) + X4. With the defaults X1 = 40, X2 = 1,
                 // X3 = 0 and X4 = 0, this reduces to 40·d. For example, d = 12 gives 480.
                 length = CoefficientX1 * diameter / (CoefficientX2 + CoefficientX3 * diameter) + CoefficientX4;
+                if (double.IsInfinity(length) || double.IsNaN(length))
+                    length = 40d * diameter;
             }
             catch
             {
