@@ -2546,6 +2546,7 @@ namespace JalbeRex
 			cbCC1Npl.Name = ResourceLoader.LookupString(5488);
 			cbCC1Npl.Size = new Size(121, 21);
 			cbCC1Npl.TabIndex = 34;
+			cbCC1Npl.SelectedIndexChanged += new EventHandler(cbCC1Npl_SelectedIndexChanged);
 			// 
 			// lblCc1Npl
 			// 
