@@ -29,6 +29,9 @@ class PlateBuilder
 
     private RoofPlateBuilder builder;
 
+    // Absolute clip level last used by CreatePlates for the lower plates.
+    private double clipHeight;
+
     public PlateBuilder(RoofPlateBuilder roofBuilder)
     {
         builder = roofBuilder;
@@ -741,9 +744,15 @@ class PlateBuilder
 
         // The angle has to be measured while the edge plane is still active, so that the corner
         // and both top-face points share one system.
-        double angle = GeometryHelper.vc(corner, edge.UpperPoints[edgeIndex], neighbor.UpperPoints[neighborIndex]);
-
-        edgePlane.End();
+        double angle;
+        try
+        {
+            angle = GeometryHelper.vc(corner, edge.UpperPoints[edgeIndex], neighbor.UpperPoints[neighborIndex]);
+        }
+        finally
+        {
+            edgePlane.End();
+        }
 
         SetPlane cornerPlane = new SetPlane(builder.Model);
 
@@ -1508,6 +1517,7 @@ class PlateBuilder
                 // The clip height is measured from the first edge's start point, so all four
                 // plates clip at the same absolute level.
                 double height = edges[0].StartPoint.Z + maxHeight;
+                clipHeight = height;
 
                 foreach (ContourEdge edge in edges)
                 {
@@ -1724,7 +1734,7 @@ class PlateBuilder
         Point start = null;
         Point end = null;
 
-        double height = builder.Level1MaxHeight + edge.StartPoint.Z;
+        double height = clipHeight;
 
         foreach (Point point in edge.Outline)
         {
