@@ -365,21 +365,21 @@ internal class RoofPlateBuilder {
 			AboveDistance = 0;
 		}
 
-		// When degree mode is on, each slope is passed straight to Math.Tan, which takes radians,
-		// and the result becomes a percent slope. With the default of 40 filled in above, this
-		// gives 100 * tan(40 rad), not the tangent of 40 degrees.
+		// When degree mode is on, each slope is converted from degrees to radians, passed to
+		// Math.Tan, and the result becomes a percent slope. With the default of 40 filled in
+		// above, this gives 100 * tan(40 degrees).
 		if (AnglesInDegrees) {
 
 			// slope in percent
-			AngleEdge11 = 100 * Math.Tan (AngleEdge11);
-			AngleEdge12 = 100 * Math.Tan (AngleEdge12);
-			AngleEdge13 = 100 * Math.Tan (AngleEdge13);
-			AngleEdge14 = 100 * Math.Tan (AngleEdge14);
+			AngleEdge11 = 100 * Math.Tan (AngleEdge11 * Math.PI / 180);
+			AngleEdge12 = 100 * Math.Tan (AngleEdge12 * Math.PI / 180);
+			AngleEdge13 = 100 * Math.Tan (AngleEdge13 * Math.PI / 180);
+			AngleEdge14 = 100 * Math.Tan (AngleEdge14 * Math.PI / 180);
 			
-			AngleEdge21 = 100 * Math.Tan (AngleEdge21);
-			AngleEdge22 = 100 * Math.Tan (AngleEdge22);
-			AngleEdge23 = 100 * Math.Tan (AngleEdge23);
-			AngleEdge24 = 100 * Math.Tan (AngleEdge24);
+			AngleEdge21 = 100 * Math.Tan (AngleEdge21 * Math.PI / 180);
+			AngleEdge22 = 100 * Math.Tan (AngleEdge22 * Math.PI / 180);
+			AngleEdge23 = 100 * Math.Tan (AngleEdge23 * Math.PI / 180);
+			AngleEdge24 = 100 * Math.Tan (AngleEdge24 * Math.PI / 180);
 		}
 
 		if (plugin.IsDefaultValue(HangOverType)) {
