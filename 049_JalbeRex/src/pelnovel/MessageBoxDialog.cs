@@ -21,8 +21,8 @@ namespace pelnovel
         /// Index 0 holds the shown text, index 1 the fallback the cleanup step restores when a
         /// translation is missing or too short.
         /// </summary>
-        string[] myTextLatin = { "OK", "Don't show this message again." };
-        string[] myTextPortuguese = { "OK", "Não mostrar esta mensagem novamente." };
+        string[] myTextLatin = { "OK", "OK" };
+        string[] myTextPortuguese = { "Don't show this message again.", "Don't show this message again." };
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Button okButton;
