@@ -923,12 +923,6 @@ namespace CS_Scaffolding_beams_and_columns_Net_m039
                     Beam1.Profile.ProfileString = my_StructuresData.beamProfil;
 
 
-                    Beam1.SetUserProperty(StringTable.Lookup(31058), my_StructuresData.articleFabricator);
-                    Beam1.SetUserProperty(StringTable.Lookup(31047), my_StructuresData.articleType);
-                    Beam1.SetUserProperty(StringTable.Lookup(31042), my_StructuresData.articleNomination);
-                    Beam1.SetUserProperty(StringTable.Lookup(31095), my_StructuresData.articleNumber);
-                    Beam1.SetUserProperty(StringTable.Lookup(31096), my_StructuresData.articleComment);
-
                     Beam1.AssemblyNumber.Prefix = my_StructuresData.assemblyPrefix;
                     Beam1.AssemblyNumber.StartNumber = my_StructuresData.assemblyStartNo;
 
@@ -942,6 +936,12 @@ namespace CS_Scaffolding_beams_and_columns_Net_m039
                         _Delete_Model();
                         throw new Exception(StringTable.Lookup(30985));
                     }
+
+                    Beam1.SetUserProperty(StringTable.Lookup(31058), my_StructuresData.articleFabricator);
+                    Beam1.SetUserProperty(StringTable.Lookup(31047), my_StructuresData.articleType);
+                    Beam1.SetUserProperty(StringTable.Lookup(31042), my_StructuresData.articleNomination);
+                    Beam1.SetUserProperty(StringTable.Lookup(31095), my_StructuresData.articleNumber);
+                    Beam1.SetUserProperty(StringTable.Lookup(31096), my_StructuresData.articleComment);
 
                     Profile1.Add(Beam1);
                     break;
@@ -1813,7 +1813,7 @@ namespace CS_Scaffolding_beams_and_columns_Net_m039
                             DL_Offsets.Add(i_step * 2 * -t_dist_local_z + t_dist_local_z);
                         }
 
-                        for (int i = 0; i < t_hole_number; i++)
+                        for (int i = 0; i < t_hole_number - 1; i++)
                         {
                             Pol_Polygon.Points.Add(new Point(P_Start.X, DL_Offsets[i], t_offset_z));
                             Pol_Polygon.Points.Add(new Point(P_End.X, DL_Offsets[i], t_offset_z));
@@ -2000,6 +2000,7 @@ namespace CS_Scaffolding_beams_and_columns_Net_m039
                     (MO_ConnObject as Part).AssemblyNumber.StartNumber = my_StructuresData.jointAssemblyStartNo;
                     (MO_ConnObject as Part).PartNumber.Prefix = my_StructuresData.jointPartPrefix;
                     (MO_ConnObject as Part).PartNumber.StartNumber = my_StructuresData.jointPartStartNo;
+                    (MO_ConnObject as Part).Modify();
                 }
             }
         }
@@ -2882,8 +2883,8 @@ namespace CS_Scaffolding_beams_and_columns_Net_m039
         #region Assembly methods
         /// <summary>
         /// Regroups the parts. Every part is first removed from every other part's assembly. The
-        /// connection parts are then joined as a subassembly under the first of them. Unless
-        /// createAssembly is 1, Beam2 is joined to Beam1.
+        /// connection parts are then joined as a subassembly under the first of them. With two
+        /// rails, unless createAssembly is 1, Beam2 is joined to Beam1.
         /// </summary>
         private void _Do_assembly()
         {
@@ -2903,12 +2904,14 @@ namespace CS_Scaffolding_beams_and_columns_Net_m039
 
             foreach (Part Par_First in MOL_Parts)
             {
+                i_inner = 0;
                 foreach (Part Par_Second in MOL_Parts)
                 {
                     if (i_outer != i_inner)
                     {
                         _remove_from_assembly(Par_First, Par_Second);
                     }
+                    i_inner++;
                 }
                 i_outer++;
             }
@@ -2929,7 +2932,7 @@ namespace CS_Scaffolding_beams_and_columns_Net_m039
                 }
             }
 
-            if (my_StructuresData.createAssembly != 1)
+            if (my_StructuresData.createAssembly != 1 && my_StructuresData.combo1 == 0)
             {
                 pelnovel.Connection.ConnectPartToPart(this.Beam1, this.Beam2, pelnovel.Constants.ConnectionType.SUBASSEMBLY, new Weld());
             }
