@@ -188,8 +188,8 @@ namespace CS_Slab_Bars_Net_m018
             double offsetCoef = 0.3;
             bool horizontalLine;
             Point pointMidRight;
-            // The probe point lies 2.5 past pointFrom along the segment's axis; when it falls on
-            // the segment the direction is flipped, so the sign now runs toward pointFrom instead.
+            // The probe point lies 2.5 past pointFrom along the segment's axis; when it falls off
+            // the segment the direction is flipped, so the sign runs toward pointTo instead.
             if (Compare.EQ(pointFrom.Y, pointTo.Y))
             {
                 pointMidRight = new Point(pointFrom.X + offsetVal, pointFrom.Y, pointFrom.Z);
@@ -200,7 +200,7 @@ namespace CS_Slab_Bars_Net_m018
                 pointMidRight = new Point(pointFrom.X, pointFrom.Y + offsetVal, pointFrom.Z);
                 horizontalLine = Geo.IsPointInLineSegment2D(pointFrom, pointTo, pointMidRight, offsetCoef);
             }
-            if (horizontalLine) offsetVal*=-1;
+            if (!horizontalLine) offsetVal*=-1;
             Point pointFromM = new Point(pointFrom);
             Point pointToM = new Point(pointTo);
 
@@ -405,7 +405,7 @@ namespace CS_Slab_Bars_Net_m018
                             if (condition)
                             {
                                 coord.Insert(i, coord[j]);
-                                coord.RemoveAt(j + 1);
+                                coord.RemoveAt(j > i ? j + 1 : j);
                                 i = 0;
                                 j = 0;
                             }
@@ -499,8 +499,8 @@ namespace CS_Slab_Bars_Net_m018
             else
             {
                 bottowIndex = number;
-                // This wrap uses the PointGroups count, not rectPoints.Count.
-                topIndex = ((number + 1) % SupportMethods.PointGroups.Count);
+                // This wrap uses rectPoints.Count, like the neighbour lookup above.
+                topIndex = ((number + 1) % rectPoints.Count);
             }
         }
         /// <summary>
@@ -769,11 +769,10 @@ namespace CS_Slab_Bars_Net_m018
             // arrayMain throws here.
             if (arrayMain[0] != null && arrayMain[0].Count > 1)
             {
+                // Row 0 is sorted once before its points are walked in pairs.
+                SortPointsAlongAxis(arrayMain[0]);
                 for (int i = 0; i < arrayMain[0].Count; i += 2)
                 {
-                    // This sorts row i, not row 0, while walking row 0's points; it relies on
-                    // arrayMain having at least as many rows as row 0 has points.
-                    SortPointsAlongAxis(arrayMain[i]);
                     if (i + 1 < arrayMain[0].Count)
                     {
                         List<Point> polyPts = new List<Point>();
@@ -792,9 +791,9 @@ namespace CS_Slab_Bars_Net_m018
                     int pairIndx = -1;
                     bool isFound = false;
                     // The match is looked up before the notch check, which may move n back by one.
-                    FindMatchingSegment(arrayMain, i, n, horizontal, ref foundPair, ref pairIndx);
                     int indxCond = arrayMain[i].Count;
                     if (n + 1 >= indxCond) break;
+                    FindMatchingSegment(arrayMain, i, n, horizontal, ref foundPair, ref pairIndx);
                     if (indxCond % 2 == 1) 
                     {
                         PMLRebarWithNotchesAmountIsOdd(lineSolid, arrayMain, i, ref n, ref isFound);
