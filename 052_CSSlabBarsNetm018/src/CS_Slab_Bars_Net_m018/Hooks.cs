@@ -53,8 +53,8 @@ namespace CS_Slab_Bars_Net_m018
             // Rotate only when both hook segments span the Z of the slab centre, i.e. the centre
             // lies between the first point and the point past the start hook, and between the last
             // point and the point before the end hook.
-            if (IntervalContains(points[indexStart].Z, points[0].Z, point.Z)
-                && IntervalContains(points[(points.Count - indexEnd)].Z, points[points.Count - 1].Z, point.Z))
+            if (IntervalContains(point.Z, points[indexStart].Z, points[0].Z)
+                && IntervalContains(point.Z, points[(points.Count - indexEnd)].Z, points[points.Count - 1].Z))
             {
                 doRotate = true;
             }
