@@ -336,9 +336,10 @@ namespace CS_Slab_Bars_Net_m018
             {
                 ValueHolder.CachedOffsetV = Governing(dXP2, dXP7);
                 ValueHolder.CachedDepth = Governing(dXP1, dXP8);
-                // dXP3 is reassigned on this line before the next line reads it.
+                // The incoming dXP3 is kept, because dXP3 is reassigned before dXP4 is computed.
+                double dXP3Original = dXP3;
                 dXP3 = Governing(dXP4, dXP5);
-                dXP4 = Governing(dXP3, dXP6);
+                dXP4 = Governing(dXP3Original, dXP6);
                 Geometry.SwapValues(ref dXP3, ref ValueHolder.CachedSpacing);
                 Geometry.SwapValues(ref dXP4, ref ValueHolder.CachedOffsetU);
                 Geometry.SwapValues(ref dXP2, ref ValueHolder.CachedDepth);
