@@ -28,9 +28,10 @@ class RebarMeshBuilder
 		Tekla.Structures.Geometry3d.Point fourthCorner = new Tekla.Structures.Geometry3d.Point(startX, endY, level);
 		string name = pluginData.topPriName;
 		string prefix = pluginData.topPriPrefix;
-		// int.Parse throws on a start number that is empty or not numeric. The class field uses
+		// A start number that is empty or not numeric falls back to 0. The class field uses
 		// TryParse and falls back to 0.
-		int startNumber = int.Parse(pluginData.topPriStart);
+		int startNumber;
+		int.TryParse(pluginData.topPriStart, out startNumber);
 		string grade = pluginData.topGradePri;
 		int rebarClass;
 		// Top values are read first and replaced below when isTop is false. Hole cover and the
@@ -449,8 +450,8 @@ class RebarMeshBuilder
 				double deltaX = System.Math.Abs((points[index] as Tekla.Structures.Geometry3d.Point).X - (points[index + 1] as Tekla.Structures.Geometry3d.Point).X);
 				if (pelnovel.Compare.GT(deltaY, deltaX))
 				{
-					// Unassigned and Equal move to Unassigned after adding bottom, so a run of
-					// steep edges adds only one bottom offset.
+					// Unassigned and Equal move to Unassigned after adding bottom, so each steep
+					// edge of a run adds its own bottom offset: one offset per side.
 					if (state == SideState.Unassigned || state == SideState.Equal)
 					{
 						mesh.OnPlaneOffsets.Add(bottomDistance);
