@@ -113,9 +113,13 @@ namespace CS_Spiral_concrete_stairs_Net_m006
             Picker picker = new Picker();
             ArrayList points = new ArrayList();
             ContourPlate plate = new ContourPlate();
-            // If the picked object is not a ContourPlate, plate ends up null, and reading
-            // plate.Identifier below throws.
+            // The slab is picked again until the picked object is a ContourPlate, so plate is
+            // never null when plate.Identifier is read below.
             ContourPlate picked = picker.PickObject(Picker.PickObjectEnum.PICK_ONE_OBJECT, ResourceStrings.LookupString(7472)) as ContourPlate;
+            while (picked == null)
+            {
+                picked = picker.PickObject(Picker.PickObjectEnum.PICK_ONE_OBJECT, ResourceStrings.LookupString(7472)) as ContourPlate;
+            }
             plate = picked;
             ArrayList pickedPoints = picker.PickPoints(Picker.PickPointEnum.PICK_TWO_POINTS);
             points.Add(pickedPoints[0] as Point);
@@ -981,7 +985,7 @@ namespace CS_Spiral_concrete_stairs_Net_m006
             chain.Add(current);
             freeSegments.RemoveAt(FindSegment(current, freeSegments));
             // If the next free segment cannot be found from the current segment's endpoints,
-            // current never changes and this loop never ends.
+            // the loop stops and the chain ends at the current segment.
             while (!pelnovel.Compare.LT(Distance.PointToLineSegment(new Point(((lines[lines.Count - 1] as ArrayList)[0] as Point).X, ((lines[lines.Count - 1] as ArrayList)[0] as Point).Y), chain[chain.Count - 1] as LineSegment), 2)
                 && !pelnovel.Compare.LT(Distance.PointToLineSegment(new Point(((lines[lines.Count - 1] as ArrayList)[1] as Point).X, ((lines[lines.Count - 1] as ArrayList)[1] as Point).Y), chain[chain.Count - 1] as LineSegment), 2))
             {
@@ -998,6 +1002,10 @@ namespace CS_Spiral_concrete_stairs_Net_m006
                     chain.Add(freeSegments[FindFreeSegment(end)] as LineSegment);
                     current = freeSegments[FindFreeSegment(end)] as LineSegment;
                     freeSegments.RemoveAt(FindFreeSegment(end));
+                }
+                else
+                {
+                    break;
                 }
             }
             for (int i = 0; i < chain.Count; i++)
