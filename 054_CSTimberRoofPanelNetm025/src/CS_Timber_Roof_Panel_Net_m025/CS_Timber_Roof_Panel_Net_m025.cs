@@ -518,6 +518,14 @@ namespace CS_Timber_Roof_Panel_Net_m025
                 }
             }
 
+            // A gap that passed the other side's front leaves no rest strip: both fronts are
+            // dropped, so the combined list stays ascending and in element pairs.
+            if (pelnovel.Compare.GT(OutterHolePointList[OutterHolePointList.Count - 1].X, SecoundInnerHoleList[SecoundInnerHoleList.Count - 1].X))
+            {
+                OutterHolePointList.RemoveAt(OutterHolePointList.Count - 1);
+                SecoundInnerHoleList.RemoveAt(SecoundInnerHoleList.Count - 1);
+            }
+
             // End-side points were collected from right to left. Reversing them keeps the combined
             // list ascending in X.
             SecoundInnerHoleList.Reverse();
