@@ -19,9 +19,6 @@ internal class ComponentBuilder {
             // list.
             _Polygon.Points.Add(new Point(_Pt));
         }
-        // An extra origin point is appended after the panel points and becomes the polygon's last
-        // vertex.
-        _Polygon.Points.Add(new Point());
         _Input.AddInputPolygon(_Polygon);
         // The four positions are added in this order, and the component receives them in this
         // order after the polygon.
