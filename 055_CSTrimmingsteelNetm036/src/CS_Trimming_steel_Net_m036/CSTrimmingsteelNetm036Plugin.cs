@@ -163,12 +163,13 @@ namespace CS_Trimming_steel_Net_m036
             catch (Exception ex)
             {
                 ex.ToString();
-                
+                Operation.DisplayPrompt(ex.Message);
+                return false;
             }
 
 
-            // Always returns true, even when permission was refused, the inputs were too few, or
-            // an exception was caught.
+            // Returns true even when permission was refused or the inputs were too few. A caught
+            // exception returns false above.
             return true;
         }
 
