@@ -315,6 +315,7 @@ namespace TelnoVan
         {
             Point nearPoint = new Point();
             Point farPoint = new Point();
+            bool found = false;
             for (int i = 0; i < remaining.Count; i++)
             {
                 Beam candidate = remaining[i] as Beam;
@@ -334,13 +335,14 @@ namespace TelnoVan
                 {
                     ordered.Add(candidate);
                     remaining.Remove(candidate);
+                    found = true;
                     break;
                 }
             }
-            if (remaining.Count != 0)
+            if (found && remaining.Count != 0)
             {
                 // Recursion goes on from the far end of the segment just taken and stops once no
-                // segments remain.
+                // segment joins or no segments remain.
                 CollectConnectedPipes(ref ordered, ref farPoint, ref remaining, reverse);
             }
         }
