@@ -16,7 +16,7 @@ namespace TelnoVan
 		/// </summary>
         private void ApplyListConnections(LevelChange masterLevelChange, LevelChange slaveLevelChange, ArrayList partsParameterList, ref Connections allConnections)
         {
-            Beam cuttedBeam = masterLevelChange.cuttedPipe as Beam;
+            Part cuttedBeam = masterLevelChange.cuttedPipe;
             string profileString = cuttedBeam.Profile.ProfileString;
             bool csCalculations = true;
 
@@ -36,6 +36,7 @@ namespace TelnoVan
                 int cppJointChoice = 0;
                 double d = 0;
 
+                csCalculations = true;
                 int convertj_sCB = 0;
                 try
                 {
@@ -313,6 +314,7 @@ namespace TelnoVan
                 int cppJointChoice = 0;
                 double offsetSt = 0, offsetEnd = 0, d = 0;
                 int p_sCB = 0, j_sCB = 0;
+                csCalculations = true;
 
                 try
                 {
