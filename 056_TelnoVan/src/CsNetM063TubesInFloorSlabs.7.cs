@@ -124,7 +124,6 @@ namespace TelnoVan
 					_setPlane.RemovePoints(new Tekla.Structures.Geometry3d.Point[] { eP });
 					_setPlane.End();
 					_setPlane.RemoveModelObjects(new Tekla.Structures.Model.ModelObject[] { Slab });
-					_setPlane.End();
 				}
 				_setPlane.RemovePoints(new Tekla.Structures.Geometry3d.Point[] { fp });
 				_setPlane.RemovePoints(new Tekla.Structures.Geometry3d.Point[] { ep });
