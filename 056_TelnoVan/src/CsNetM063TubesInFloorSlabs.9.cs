@@ -111,6 +111,7 @@ namespace TelnoVan
                         else
                         {
                             pipe.EndPoint.Z = baseLevel + thicknessOffset + startLevel - addedDrop;
+                            startLevel = startLevel - addedDrop;
                         }
                         // The last pipe of the last group is pinned to the final level, so
                         // rounding in the running drop cannot leave the route off its end level.
@@ -141,6 +142,7 @@ namespace TelnoVan
                         else
                         {
                             pipe.StartPoint.Z = baseLevel + thicknessOffset + startLevel - addedDrop;
+                            startLevel = startLevel - addedDrop;
                         }
                         if ((changeIndex == group.Count - 1) && (groupIndex == levelGroups.Count - 1))
                         {
