@@ -197,9 +197,9 @@ internal static class ModelHelpers
 			Point pt = new Point(x0_y0_z0.result[1], 0, x0_y0_z0.result[0]);
 			return new Line(pt, v);
 		}
-		// Reached only when all three components tie, for example a zero direction from parallel
-		// planes, so no line is returned.
-		if(z_smallest){
+		// Reached when z has a large enough component; a zero direction from parallel planes
+		// returns no line.
+		if(!Compare.NE(v.X, 0.0) && !Compare.NE(v.Y, 0.0) && !Compare.NE(v.Z, 0.0)){
 			return null;
 		}
 		x0_y0_z0.data[0, 0] = one.Normal.X;
