@@ -385,11 +385,11 @@ class PlateAssembly
                 continue;
             }
 
-            // secondLongest is never raised here, so any later deeper branch also passes this
-            // test.
+            // A branch deeper than the current runner-up becomes the new runner-up.
             if (secondLongest < depth)
             {
                 secondBranch = branchEnd;
+                secondLongest = depth;
             }
         }
 
@@ -1984,15 +1984,15 @@ class PlateAssembly
     }
 
     /// <summary>
-    /// True when every node has at most two children. The lambda overwrites result, so only the
-    /// last child's answer is kept.
+    /// True when every node has at most two children. Each child's answer is combined into
+    /// result.
     /// </summary>
     bool IsSimpleChain()
     {
         bool result = this.Children.Count <= 2;
         if (result)
         {
-            this.Children.ForEach(child => result = child.IsSimpleChain());
+            this.Children.ForEach(child => result &= child.IsSimpleChain());
         }
 
         return result;
@@ -2077,12 +2077,14 @@ class PlateAssembly
 
             var firstTrimmed = new System.Collections.Generic.List<ClipperLib.IntPoint>();
             firstTrimmed.AddRange(first.bed);
-            // Drops the vertices strictly between the two shared ones. This assumes the shared
-            // edge wraps through the kept indices.
-            firstTrimmed.RemoveRange(firstStart + 1, firstEnd - firstStart - 1);
+            // Drops the vertices strictly between the two shared ones. A shared closing edge
+            // between the first and last vertex keeps them all.
+            if (firstStart != 0 || firstEnd != first.bed.Count - 1)
+                firstTrimmed.RemoveRange(firstStart + 1, firstEnd - firstStart - 1);
             var secondTrimmed = new System.Collections.Generic.List<ClipperLib.IntPoint>();
             secondTrimmed.AddRange(second.bed);
-            secondTrimmed.RemoveRange(secondStart + 1, secondEnd - secondStart - 1);
+            if (secondStart != 0 || secondEnd != second.bed.Count - 1)
+                secondTrimmed.RemoveRange(secondStart + 1, secondEnd - secondStart - 1);
             firstEnd -= first.bed.Count - firstTrimmed.Count;
             secondEnd -= second.bed.Count - secondTrimmed.Count;
             for (int index = 0; index < firstTrimmed.Count; index++)
