@@ -441,7 +441,7 @@ internal class UnfoldSettings
             }
             else
             {
-                if (ch == '.' && ch == ',' || sec)
+                if (ch != '.' && ch != ',' || sec)
                 {
                     break;
                 }
