@@ -68,7 +68,12 @@ public sealed class ConfigStore  // Класс для работы с Файло
             }
             catch
             {
+                KeyValueConfigurationCollection pending = myConfiguration.AppSettings.Settings;
                 OpenConfiguration();  // Перечитать файл в текущую структуру
+                foreach (KeyValueConfigurationElement item in pending)
+                {
+                    ChangeUserValue(item.Key, item.Value);
+                }
                 myConfiguration.Save();   // Сохранить в нем изменения.
             }
         }
