@@ -74,6 +74,15 @@ public class BevelTests
     }
 
     [Fact]
+    public void ARangeWithoutStartInALaterGroupStartsAtSideOne()
+    {
+        // Group 2's "-2" after group 1 stored side 3: sides 1 and 2 get group 2's bevel, side 3 none.
+        var run = System.Threading.Tasks.Task.Run(() => Cut(d => { d.sidesTBox1String = "3"; d.bevelCBox1Value = 1; d.sidesTBox2String = "-2"; d.bevelCBox2Value = 0; d.openingSizeTBox2Value = 10; d.frontBackCBoxValue = 0; }));
+        Assert.True(run.Wait(20000));
+        Assert.Equal(2, run.Result.Count(c => c.Attribute("type").Value == "BooleanPart"));
+    }
+
+    [Fact]
     public void NoSideListedCutsNothing()
     {
         Assert.Empty(Cut(d => { d.bevelCBox1Value = 0; d.openingSizeTBox1Value = 10; }));
