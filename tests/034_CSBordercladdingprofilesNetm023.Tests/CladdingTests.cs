@@ -95,6 +95,14 @@ public class CladdingTests
     }
 
     [Fact]
+    public void ProfileTwoIsMadeInItsOwnThickness()
+    {
+        XElement model = Clad(d => { Edge(d); d.cbProfile_1 = 0; d.cbProfile_3 = 0; d.plate1Thickness = 2; d.plate2Thickness = 3; });
+
+        Assert.StartsWith("#254113#", (string)Parts(model).Single().Attribute("Profile"));
+    }
+
+    [Fact]
     public void AnEmptyBLengthMakesNoProfile()
     {
         XElement model = Clad(d => { Edge(d); d.CB1BLength = int.MinValue; });
