@@ -160,4 +160,22 @@ public class CladdingTests
         Assert.Contains("profile1LeftLength=1500", standard);
         Assert.Contains("cbProfile_1=1", standard);
     }
+
+    [Fact]
+    public void LoadAppliesTheLoadedValues()
+    {
+        string folder = NewModel();
+        using (var form = new CSBorderCladdingProfilesForm())
+        {
+            form.Show();
+            TextBox left = form.Controls.Find("profile1LeftLength", true).OfType<TextBox>().Single();
+            left.Text = "1500";
+            form.Controls.Find("saveLoad", true).Single().Controls.Find("saveAsBox", true).Single().Text = "mine";
+            form.Controls.Find("saveAsButton", true).OfType<Button>().Single().PerformClick();
+            left.Text = "7";
+            form.Controls.Find("loadButton", true).OfType<Button>().Single().PerformClick();
+        }
+
+        Assert.Contains("profile1LeftLength=1500", File.ReadAllLines(Path.Combine(folder, "attributes", "CS_Border_cladding_profiles_Net_m023.standard")));
+    }
 }
