@@ -97,6 +97,17 @@ public class ConvertTests
     }
 
     [Fact]
+    public void AnglePickedAlongTheBeamIsBentHalfItsLengthFromThePick()
+    {
+        string folder = NewModel("<profile prefix=\"L\" type=\"PROFILE_L\"/>" +
+            "<object type=\"Beam\" id=\"3\" Profile=\"L200*100*10\" StartPoint=\"0 0 3000\" EndPoint=\"6000 0 3000\"/>");
+
+        Convert(Data(d => { d.HIProfiles = 0; d.TLUMCProfiles = 1; d.platePrefix = "PL"; }), new Point(1000, 0, 3000));
+
+        Assert.All(Assert.Single(Objects(folder, "PolyBeam")).Elements("point"), p => Assert.StartsWith("4000 ", (string)p.Attribute("value")));
+    }
+
+    [Fact]
     public void NothingSelectedLeavesTheModelAsItWas()
     {
         string folder = NewModel(Beams.Replace(" selected=\"true\"", ""));
