@@ -157,4 +157,28 @@ public class CutsAndNichesTests
 
         Assert.Contains("cProfile=R400*200", File.ReadAllLines(Path.Combine(folder, "attributes", Settings)));
     }
+
+    [Fact]
+    public void ProfilePickerOffersTheCatalogsParametricProfiles()
+    {
+        NewModel(m => m.Replace("<material name=\"C30/37\"", "<profile prefix=\"PL\"/><material name=\"C30/37\""));
+        // The catalogue is read once per process: drop what an earlier test read.
+        typeof(CSInvestigatingcutsandnichesm034Form).GetNestedType("ProfileDialog", BindingFlags.NonPublic).GetField("libraryProfiles", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        using (var picker = new System.Windows.Forms.Timer { Interval = 50 })
+        using (var form = new CSInvestigatingcutsandnichesm034Form())
+        {
+            picker.Tick += (sender, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.OfType<Tekla.Structures.Dialog.UIControls.ProfileSelectionForm>().ToList())
+                {
+                    ((ListBox)dialog.Controls.Find("profileList", true).Single()).SelectedItem = "PL";
+                    dialog.DialogResult = DialogResult.OK;
+                }
+            };
+            picker.Start();
+            form.Show();
+            Control<Button>(form, "button2").PerformClick();
+            Assert.Equal("PL", Control<TextBox>(form, "cProfile").Text);
+        }
+    }
 }
