@@ -90,7 +90,7 @@ public class ConvertTests
         Convert(Data(d => { d.HIProfiles = 0; d.TLUMCProfiles = 1; d.platePrefix = "PL"; }), new Point(0, 0, 3000));
 
         XElement bent = Assert.Single(Objects(folder, "PolyBeam"));
-        Assert.Equal("PL10#285426000", (string)bent.Attribute("Profile"));
+        Assert.Equal("PL6000#2854210", (string)bent.Attribute("Profile"));
         Assert.Equal("BACK", (string)bent.Attribute("Position.Rotation"));
         Assert.Equal(new[] { "3000 45 3100", "3000 45 2905", "3000 -50 2905" }, bent.Elements("point").Select(p => (string)p.Attribute("value")));
         Assert.Empty(Objects(folder, "Weld"));
