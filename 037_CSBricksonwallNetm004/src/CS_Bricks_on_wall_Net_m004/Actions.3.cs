@@ -177,8 +177,8 @@ namespace CS_Bricks_on_wall_Net_m004
 
         /// <summary>
         /// Builds one contour plate from the given outline and keeps the aligned points in
-        /// contourPoints. Only plates that insert are added to contourPlates; the return value
-        /// tells whether the insert worked.
+        /// contourPoints. Only plates that insert are added to contourPoints and contourPlates; the
+        /// return value tells whether the insert worked.
         /// </summary>
         private bool CreateContourPlate(ArrayList points, Solid solid)
         {
@@ -248,12 +248,11 @@ namespace CS_Bricks_on_wall_Net_m004
                 plate.Modify();
             }
 
-            // The used points are recorded even when the insert fails, so contourPoints can hold
-            // more entries than contourPlates.
-            contourPoints.Add(usedPoints);
-
+            // The used points are recorded only when the insert works, so contourPoints and
+            // contourPlates stay aligned.
             if (inserted)
             {
+                contourPoints.Add(usedPoints);
                 contourPlates.Add(plate);
             }
             return inserted;
