@@ -10,21 +10,23 @@ using Xunit;
 public class BricksOnWallTests
 {
     /// <summary>A fresh copy of model.xml (the wall with a door, picked) as the model folder.</summary>
-    private static string NewModel(bool pick = true)
+    private static string NewModel(bool pick = true, string wall = null)
     {
         string folder = Path.Combine(Path.GetTempPath(), "037_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         XDocument model = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "model.xml"));
         if (!pick) model.Root.Elements("pick").Remove();
+        // Another outline for the wall, points split by '|'.
+        if (wall != null) model.Root.Element("object").ReplaceNodes(wall.Split('|').Select(v => new XElement("point", new XAttribute("value", v))));
         model.Save(Path.Combine(folder, "model.xml"));
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
         return folder;
     }
 
     /// <summary>Lays the bricks behind the licence check with 250*120*65 bricks and 10 joints; returns the committed model.</summary>
-    private static XElement Lay(Action<StructuresData> set = null, bool pick = true, bool laid = false)
+    private static XElement Lay(Action<StructuresData> set = null, bool pick = true, bool laid = false, string wall = null)
     {
-        string folder = NewModel(pick);
+        string folder = NewModel(pick, wall);
         // Fields the dialog left empty, as the runner hands them in.
         var data = new StructuresData();
         foreach (FieldInfo field in typeof(StructuresData).GetFields())
@@ -33,7 +35,9 @@ public class BricksOnWallTests
         data.UpperMaterial = "BRICK"; data.UpperClass = "3";
         if (set != null) set(data);
         var plugin = new Actions(data);
-        Assert.Equal(laid, plugin.LayMasonry(plugin.DefineInput()));
+        // A failed run shows its exception in a message box, which is closed.
+        using (new ModalCloser())
+            Assert.Equal(laid, plugin.LayMasonry(plugin.DefineInput()));
         new Tekla.Structures.Model.Model().CommitChanges();
         return XDocument.Load(Path.Combine(folder, "model.xml")).Root;
     }
@@ -121,6 +125,16 @@ public class BricksOnWallTests
     {
         Assert.Single(Lay(pick: false).Elements("object"));
         Assert.Single(Lay(d => { d.BrickType1 = 0; d.BrickType2 = 0; }, laid: true).Elements("object"));
+    }
+
+    [Fact]
+    public void WallWithSlopedSidesGetsItsBricksAndOnlyThoseAtTheSlopeAreCut()
+    {
+        XElement model = Lay(wall: "0 0 0|1000 0 0|800 0 500|200 0 500");
+
+        Func<string, bool> cut = brick => Objects(model, "BooleanPart").Any(c => (string)c.Attribute("Father") == Objects(model, "Beam").Single(b => Brick(b) == brick).Attribute("id").Value);
+        Assert.True(cut("1000 -125 0-780 -125 0 65*120"));
+        Assert.False(cut("260 -125 0-510 -125 0 65*120"));
     }
 
     [Fact]
