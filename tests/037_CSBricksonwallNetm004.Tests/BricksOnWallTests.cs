@@ -138,6 +138,14 @@ public class BricksOnWallTests
     }
 
     [Fact]
+    public void SideMarginsMoveEveryCornerOfTheSurface()
+    {
+        XElement surface = Objects(Lay(d => { d.OutVerMALeft = 30; d.OutVerMARight = 30; d.OutInclinedLine = 15; }, wall: "200 0 0|1000 0 0|1000 0 500|0 0 500|0 0 300"), "SurfaceTreatment").Single();
+
+        Assert.Equal(new[] { "30 -125 500", "970 -125 0", "970 -125 500" }, surface.Elements("point").Select(p => (string)p.Attribute("value")).Where(v => !v.Contains('.')));
+    }
+
+    [Fact]
     public void RunnerStartIsRefusedByTheLicenceCheck()
     {
         string folder = NewModel();
