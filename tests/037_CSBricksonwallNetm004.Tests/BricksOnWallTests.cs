@@ -146,6 +146,14 @@ public class BricksOnWallTests
     }
 
     [Fact]
+    public void CornerBricksAreLaidOnce()
+    {
+        string[] bricks = Objects(Lay(d => { d.LeftTopCoComBox = 1; d.CoTopLTotLen = 370; d.CoTopLWidth = 120; }), "Beam").Select(Brick).ToArray();
+
+        Assert.Equal(bricks.Distinct().Count(), bricks.Length);
+    }
+
+    [Fact]
     public void RunnerStartIsRefusedByTheLicenceCheck()
     {
         string folder = NewModel();
