@@ -171,4 +171,13 @@ public class MarkingTests
             Assert.Equal(2.5, Field<RGMarking>(form, "marking").lineLengthBig);
         }
     }
+
+    [Fact]
+    public void TheIrregularTypeIsShownInItsMark()
+    {
+        string folder = NewModel(m => m.Replace("Spacing=\"100\">", "Spacing=\"100\"><report name=\"IRREGULAR_TYPE\" value=\"S3\"/>"));
+
+        Assert.Equal("S3", Of(Mark(folder, new StructuresData { mark1Items = "13" }), "Text", "TextString")[0]);
+    }
+
 }
