@@ -180,4 +180,12 @@ public class MarkingTests
         Assert.Equal("S3", Of(Mark(folder, new StructuresData { mark1Items = "13" }), "Text", "TextString")[0]);
     }
 
+    [Fact]
+    public void EachPartOfASummedJointLengthIsKept()
+    {
+        string folder = NewModel(m => m.Replace("Spacing=\"100\">", "Spacing=\"100\"><report name=\"JOINT_LENGTH\" value=\"10 + 20\"/>"));
+
+        // The text starts with the (hidden) separator #14055; the parts are joined by "_".
+        Assert.Equal("#1405510_20", Of(Mark(folder, new StructuresData { mark1Items = "12" }), "Text", "TextString")[0]);
+    }
 }
