@@ -188,4 +188,19 @@ public class MarkingTests
         // The text starts with the (hidden) separator #14055; the parts are joined by "_".
         Assert.Equal("#1405510_20", Of(Mark(folder, new StructuresData { mark1Items = "12" }), "Text", "TextString")[0]);
     }
+
+    [Fact]
+    public void APulloutInMarkOneKeepsThePulloutButtonOffAfterLoading()
+    {
+        string folder = NewModel();
+        Directory.CreateDirectory(Path.Combine(folder, "attributes"));
+        File.WriteAllText(Path.Combine(folder, "attributes", "SoldaLix.standard"), "#14729=20.;0;0,0;0,0;1;0;1;1;0;0\n");
+        using (var form = new SoldaLixForm())
+        {
+            form.Show();
+            for (Timer load = Field<Timer>(form, "refreshTimer"); load.Enabled; ) Application.DoEvents();
+            Assert.False(Field<Button>(form, "pulloutButton").Enabled);
+        }
+    }
+
 }
