@@ -203,4 +203,15 @@ public class MarkingTests
         }
     }
 
+    [Fact]
+    public void EditingWithNoRowSelectedDoesNothing()
+    {
+        NewModel();
+        using (var form = new SoldaLixForm())
+        {
+            Field<TextBox>(form, "mark1Text").Text = "0";
+            Handler(form, "EditMark1Item");
+            Assert.Equal("0", Field<TextBox>(form, "mark1Text").Text);
+        }
+    }
 }
