@@ -839,9 +839,15 @@ class PlateBuilder
 
         neighborPlane.End();
 
-        double angle = GeometryHelper.vc(corner, edge.UpperPoints[edgeIndex], neighbor.UpperPoints[neighborIndex]);
-
-        edgePlane.End();
+        double angle;
+        try
+        {
+            angle = GeometryHelper.vc(corner, edge.UpperPoints[edgeIndex], neighbor.UpperPoints[neighborIndex]);
+        }
+        finally
+        {
+            edgePlane.End();
+        }
 
         SetPlane cornerPlane = new SetPlane(builder.Model);
 
