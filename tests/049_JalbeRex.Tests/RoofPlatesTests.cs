@@ -24,9 +24,15 @@ public class RoofPlatesTests
     }
 
     /// <summary>Runs the job behind the licence check on the picks; returns the committed model.</summary>
-    private static XElement Roof(Action<StructuresData> set, bool done = true, int picks = 4)
+    private static XElement Roof(Action<StructuresData> set, bool done = true, int picks = 4, string secondCorner = null)
     {
         string folder = NewModel(picks);
+        if (secondCorner != null)
+        {
+            XDocument file = XDocument.Load(Path.Combine(folder, "model.xml"));
+            file.Root.Elements("pick").ElementAt(1).SetAttributeValue("value", secondCorner);
+            file.Save(Path.Combine(folder, "model.xml"));
+        }
         // Fields the dialog left empty, as the runner hands them in.
         var data = new StructuresData();
         foreach (FieldInfo field in typeof(StructuresData).GetFields())
@@ -89,6 +95,17 @@ public class RoofPlatesTests
         // The lower plates stop at 4000; the upper ones rise at 20 degrees from there.
         Assert.Equal(new[] { "6000 0 3000", "4808.338519 1191.661481 4000", "1191.661481 1191.661481 4000", "0 0 3000" }, Points(plates[0]));
         Assert.Equal(new[] { "4808.338519 1191.661481 4000", "4000 2000 4294.191522", "2000 2000 4294.191522", "1191.661481 1191.661481 4000" }, Points(plates[4]));
+    }
+
+    [Fact]
+    public void ASecondLevelIsBuiltWhenTheCornersLieAtDifferentHeights()
+    {
+        XElement model = Roof(d => { d.level1MaxH = 1000; d.angleEdge21 = 20; d.angleEdge22 = 20; }, secondCorner: "6000 0 3200");
+
+        // All four sides clip at 4200, 1000 above the first edge's start, and each gets its upper plate.
+        XElement[] plates = Objects(model, "ContourPlate");
+        Assert.Equal(8, plates.Length);
+        Assert.Equal("1429.993777 2570.006223 4200", Points(plates[6])[0]);
     }
 
     [Fact]
