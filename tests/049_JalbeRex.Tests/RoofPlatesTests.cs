@@ -212,6 +212,18 @@ public class RoofPlatesTests
         Assert.Contains("#5068=S355", saved);
     }
 
+    [Fact]
+    public void ChoosingTheSecondCc1EntryDisablesItsCheckBoxAndValue()
+    {
+        NewModel();
+        using (var form = new JalbeRexForm())
+        {
+            form.Show();
+            Field<ComboBox>(form, "cbCC1Npl").SelectedIndex = 1;
+            Assert.False(Field<CheckBox>(form, "chkCc1Npl").Enabled || Field<TextBox>(form, "txtCc1Npl").Enabled);
+        }
+    }
+
     private static T Field<T>(Form form, string name)
     {
         return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
