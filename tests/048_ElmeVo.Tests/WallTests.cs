@@ -91,6 +91,15 @@ public class WallTests
     }
 
     [Fact]
+    public void AZeroDivisorInTheAnchorageFormulaGivesStirrupLegsOfFortyDiameters()
+    {
+        XElement[] groups = Reinforce(d => { d.CreateHorizontal = d.CreateMainHoriz = d.CreateGroups = 1; d.X2 = 0; });
+
+        // 40 * 8 up from the leg's end at 29, less half the bar.
+        Assert.Equal("1175 63 345", Bar(groups[1])[0]);
+    }
+
+    [Fact]
     public void NothingPickedMakesNoBars()
     {
         Assert.Empty(Reinforce(d => { d.CreateHorizontal = 1; d.CreateMainHoriz = 1; }, false));
