@@ -72,7 +72,7 @@ class RebarMeshBuilder
 			leftDistance = pluginData.leftDisBott;
 			name = pluginData.bottPriName;
 			prefix = pluginData.bottPriPrefix;
-			startNumber = int.Parse(pluginData.bottPriStart);
+			int.TryParse(pluginData.bottPriStart, out startNumber);
 			grade = pluginData.bottGradePri;
 			primaryDiameter = resolver.GetMaxDiameter(pluginData.bottDiaPri, pluginData.bottGradePri);
 			secondaryDiameter = resolver.GetMaxDiameter(pluginData.bottDiaSec, pluginData.bottGradeSec);
