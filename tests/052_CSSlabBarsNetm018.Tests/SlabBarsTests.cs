@@ -98,6 +98,13 @@ public class SlabBarsTests
     }
 
     [Fact]
+    public void StartNumbersThatAreNoNumbersStillGiveTheMesh()
+    {
+        Assert.Equal(0, Run("BarTypeBott=0", "TopRebars=2", "BottGradePri=B500B", "BottDiaPri=10", "TopPriStart=A", "BottPriStart=B"));
+        Assert.Single(Stored<RebarMesh>());
+    }
+
+    [Fact]
     public void NothingPickedMakesNoBars()
     {
         string folder = NewModel();
