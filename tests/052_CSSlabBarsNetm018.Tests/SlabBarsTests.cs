@@ -105,6 +105,14 @@ public class SlabBarsTests
     }
 
     [Fact]
+    public void TurnedBarsKeepTheTopDistance()
+    {
+        Assert.Equal(0, Run("PrimaryBarDir=2", "DirectionUp=2", "TopDisTop=60"));
+        // 60 plus half the bar on the start side of the secondary bars, not 25.
+        Assert.Equal("64 25 937 / 64 2975 937", Line(Stored<RebarGroup>()[1], 0));
+    }
+
+    [Fact]
     public void NothingPickedMakesNoBars()
     {
         string folder = NewModel();
