@@ -113,6 +113,23 @@ public class SlabBarsTests
     }
 
     [Fact]
+    public void ANarrowSlabNotchedFromBelowGetsBarsOnBothSidesOfTheNotch()
+    {
+        string folder = NewModel("TopRebars=2", "SpacBarsBottPri=1000");
+        XDocument model = XDocument.Load(Path.Combine(folder, "model.xml"));
+        XElement slab = model.Root.Element("object");
+        slab.Elements("point").Remove();
+        foreach (string xy in new[] { "0 0", "1500 0", "1500 200", "2500 200", "2500 0", "4000 0", "4000 400", "0 400" })
+            slab.Add(new XElement("point", new XAttribute("value", xy + " 1000")));
+        model.Save(Path.Combine(folder, "model.xml"));
+
+        Assert.Equal(0, HostRunner.PluginRunner.Run(typeof(CSBorderCladdingProfiles).Assembly, false));
+        RebarGroup[] groups = Stored<RebarGroup>();
+        Assert.Equal("25 29 1071 / 1475 29 1071", Line(groups[0], 0));
+        Assert.Equal("2525 29 1071 / 3975 29 1071", Line(groups[1], 0));
+    }
+
+    [Fact]
     public void NothingPickedMakesNoBars()
     {
         string folder = NewModel();
