@@ -12,19 +12,21 @@ using Plugin = CS_Spiral_concrete_stairs_Net_m006.CS_Spiral_concrete_stairs_Net_
 public class StairTests
 {
     /// <summary>A fresh copy of model.xml as the model folder.</summary>
-    private static string NewModel()
+    private static string NewModel(Action<XElement> edit = null)
     {
         string folder = Path.Combine(Path.GetTempPath(), "053_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "model.xml"), Path.Combine(folder, "model.xml"));
+        XDocument model = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "model.xml"));
+        edit?.Invoke(model.Root);
+        model.Save(Path.Combine(folder, "model.xml"));
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
         return folder;
     }
 
     /// <summary>Runs the job behind the licence check on the picks of the model; returns the committed model.</summary>
-    private static XElement Stair(Action<PluginData> set)
+    private static XElement Stair(Action<PluginData> set, Action<XElement> edit = null)
     {
-        string folder = NewModel();
+        string folder = NewModel(edit);
         // Fields the dialog left empty, as the runner hands them in.
         var data = new PluginData();
         foreach (FieldInfo field in typeof(PluginData).GetFields())
@@ -114,6 +116,15 @@ public class StairTests
         Assert.Equal(new[] { "#6863", "#6854", "#6712", "#7562" }, new[] { "Name", "Material", "Class", "AssemblyNumber.Prefix" }.Select(a => (string)steps[0].Attribute(a)));
         Assert.Empty(Objects(model, "Assembly"));
         Assert.Empty(Objects(model, "Beam"));
+    }
+
+    [Fact]
+    public void APickThatIsNoSlabIsAskedAgain()
+    {
+        XElement model = Stair(d => d.depthBoxValue = 150, m => m.Element("pick").AddBeforeSelf(
+            XElement.Parse("<object type='Beam' id='9' Profile='PL200' StartPoint='0 -500 0' EndPoint='2000 -500 0'/>"), XElement.Parse("<pick type='object' id='9'/>")));
+
+        Assert.Equal(8, Objects(model, "ContourPlate").Length - 1);
     }
 
     [Fact]
