@@ -131,6 +131,14 @@ public class PanelTests
     }
 
     [Fact]
+    public void DefaultLayoutComponentsGetThePanelOutlineOnly()
+    {
+        XElement model = Panels(d => { Layout(d); d.TypeOfRepre = 3; d.UseM059 = 1; });
+
+        Assert.Equal(new[] { "800 0 3050", "800 3000 3050", "200 3000 3050", "200 0 3050" }, Points(Objects(model, "Component")[0].Elements("input").Last()));
+    }
+
+    [Fact]
     public void NoPlatePickedOrNoRoomBetweenTheOffsetsBuildsNothing()
     {
         Assert.Single(Panels(d => { Layout(d); d.TypeOfRepre = 1; }, 0).Elements("object"));
