@@ -139,6 +139,15 @@ public class PanelTests
     }
 
     [Fact]
+    public void AGapPastTheEndSidesFrontLeavesNoRestPlate()
+    {
+        XElement model = Panels(d => { d.TypeOfRepre = 1; d.ElemStartSize = 1000; d.ElemStartCount = 2; d.ElemEndSize = 1000; d.ElemEndCount = 1; d.ElemOffset = 1200; });
+
+        // The second start gap (3200..4400) passes the end side's gap (3800..5000).
+        Assert.Equal(new[] { "0", "2200", "5000" }, Objects(model, "ContourPlate").Skip(1).Select(p => Points(p)[0].Split(' ')[0]));
+    }
+
+    [Fact]
     public void NoPlatePickedOrNoRoomBetweenTheOffsetsBuildsNothing()
     {
         Assert.Single(Panels(d => { Layout(d); d.TypeOfRepre = 1; }, 0).Elements("object"));
