@@ -606,11 +606,10 @@ namespace CS_Unfold_surface_Net_m021
             // Apply the attribute to the dialog
             InDisplay = Profdialog.GetProfile(ProfileName);
 
-            // Copies the chosen profile name up to the second non-digit that comes after a digit.
-            // While no digit has been seen, every character is kept. Digits are always kept. The
-            // first non-digit after a digit is kept, and the next one stops the copy. For example,
-            // "PL10.5" stays "PL10.5", "PL10x200x5" becomes "PL10x200", and an empty name gives
-            // "".
+            // Copies the chosen profile name up to the end of its thickness. While no digit has
+            // been seen, every character is kept. Digits are always kept. One '.' or ',' after a
+            // digit is kept, and any other non-digit stops the copy. For example, "PL10.5" stays
+            // "PL10.5", "PL10x200x5" becomes "PL10", and an empty name gives "".
             CopyInDisplay = InDisplay;
             Thickness = "";
             Boolean first = true;
@@ -630,7 +629,7 @@ namespace CS_Unfold_surface_Net_m021
                     first = false;
                     continue;
                 }
-                if (((letter == '.') && (letter == ',')) || (isPunt == true))
+                if (((letter != '.') && (letter != ',')) || (isPunt == true))
                 {
                     break;
                 }
