@@ -376,8 +376,8 @@ namespace TelnoVan
 
         // Runs the whole job for the picked tube. Processing stops with a message, and the method
         // still returns true, when no tube part matches the filters, no slab matches, a level
-        // limit is missing, or no pipe meets a slab. It returns false only when permission is
-        // refused. Any exception is caught, and true is returned.
+        // limit is missing, or no pipe meets a slab. It returns false when permission is refused
+        // or the job throws; the job's exception is shown.
         public override bool Run(List<InputDefinition> input)
         {
             try
@@ -604,9 +604,10 @@ namespace TelnoVan
                 ApplyResultMode(allSlabIntersections);
                 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                Tekla.Structures.Model.Operations.Operation.DisplayPrompt(ex.Message);
+                return false;
             }
             return true;
         }
