@@ -80,8 +80,10 @@ namespace CS_Unfold_surface_Net_m021 {
 
 			} catch (Exception e) {
 				e.ToString();
+				Tekla.Structures.Model.Operations.Operation.DisplayPrompt(e.Message);
+				return false;
 			}
-			// Always reports success, even after a failed licence check or an exception.
+			// Reports success even after a failed licence check; an exception returns false above.
 			return true;
 		}
 
