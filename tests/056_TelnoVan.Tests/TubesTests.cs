@@ -11,11 +11,13 @@ using Xunit;
 public class TubesTests
 {
     /// <summary>A fresh copy of model.xml (two slabs side by side, a floor above, the tube run picked) as the model folder.</summary>
-    private static string NewModel()
+    private static string NewModel(Action<XElement> change = null)
     {
         string folder = Path.Combine(Path.GetTempPath(), "056_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "model.xml"), Path.Combine(folder, "model.xml"));
+        XDocument model = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "model.xml"));
+        if (change != null) change(model.Root);
+        model.Save(Path.Combine(folder, "model.xml"));
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
         return folder;
     }
@@ -25,9 +27,9 @@ public class TubesTests
     /// them in, levels limited to -1000..1000, scan plane and tubes at mid-depth, no exits, nothing
     /// joined to the slabs; then the settings given. Returns the committed model.
     /// </summary>
-    private static XElement Route(Action<StructuresData> set)
+    private static XElement Route(Action<StructuresData> set, Action<XElement> change = null)
     {
-        string folder = NewModel();
+        string folder = NewModel(change);
         var data = new StructuresData();
         foreach (FieldInfo field in typeof(StructuresData).GetFields())
             field.SetValue(data, field.FieldType == typeof(string) ? (object)"" : field.FieldType == typeof(int) ? (object)int.MinValue : (double)int.MinValue);
@@ -90,6 +92,17 @@ public class TubesTests
 
         Assert.Equal(new[] { "500 1500 145|2000 1500 127", "2000 1500 127|3000 1500 115", "3000 1500 115|4500 1500 109", "4500 1500 109|4500 2500 105" },
             Made(model, "Beam").Take(4));
+    }
+
+    [Fact]
+    public void AfterAGapBetweenTheSlabsTheTubeKeepsItsSlopeFromTheGapsMiddle()
+    {
+        // The second slab starts 200 on: its group's level starts mid-gap, 100 before its first piece.
+        XElement model = Route(d => { d.j_slopesCB1 = 0; d.levelCB1 = 50; d.j_slopesCB2 = 0; d.off_st = 10; d.off_end = -30; },
+            m => { foreach (XElement p in m.Elements("object").Single(o => (string)o.Attribute("id") == "2").Elements("point").Where(p => ((string)p.Attribute("value")).StartsWith("3000")))
+                p.SetAttributeValue("value", "3200" + ((string)p.Attribute("value")).Substring(4)); });
+
+        Assert.Equal(new[] { "3200 1500 123.4|4500 1500 113", "4500 1500 113|4500 2500 105" }, Made(model, "Beam").Skip(2).Take(2));
     }
 
     [Fact]
