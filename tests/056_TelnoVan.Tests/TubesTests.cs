@@ -122,6 +122,16 @@ public class TubesTests
     }
 
     [Fact]
+    public void SpliceListRowAfterABadRowJoinsThePieceBentOutAtTheStart()
+    {
+        string conf = Path.GetTempFileName();
+        File.WriteAllLines(conf, new[] { "D30 x", "D30 3 TubeSplice standard" });
+        XElement model = Route(d => { d.startCBup = 1; d.e_start = 50; d.splicesPicCB = 1; d.splicesBrowse = conf; });
+
+        Assert.Equal("TubeSplice", (string)model.Elements("object").Single(o => (string)o.Attribute("type") == "Connection").Attribute("Name"));
+    }
+
+    [Fact]
     public void LevelLimitsChooseTheFloorAndAMissingLimitStopsWithItsMessage()
     {
         XElement upper = Route(d => { d.topLevelLimit = 3300; d.bottomLevelLimit = 2900; });
