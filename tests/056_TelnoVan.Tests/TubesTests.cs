@@ -132,6 +132,16 @@ public class TubesTests
     }
 
     [Fact]
+    public void BendsFileRowAfterABadRowStillApplies()
+    {
+        string conf = Path.GetTempFileName();
+        File.WriteAllLines(conf, new[] { "D30 x 190 2 3", "D30 80 100 2 4" });
+        XElement model = Route(d => { d.curvesPicCB = 1; d.curvesBrowse = conf; });
+
+        Assert.Equal(new[] { "4500 1500 100-23", "4500 1500 100-24" }, Pairs(model, "Fitting", "Plane.Origin", "Father"));
+    }
+
+    [Fact]
     public void LevelLimitsChooseTheFloorAndAMissingLimitStopsWithItsMessage()
     {
         XElement upper = Route(d => { d.topLevelLimit = 3300; d.bottomLevelLimit = 2900; });
