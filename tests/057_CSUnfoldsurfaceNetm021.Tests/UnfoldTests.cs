@@ -105,6 +105,18 @@ public class UnfoldTests
     }
 
     [Fact]
+    public void ASheetProfileWithTextAfterItsThicknessKeepsOnlyTheThickness()
+    {
+        NewModel(m => m.AddFirst(new XElement("profile", new XAttribute("name", "PL10*1500"), new XAttribute("type", "PROFILE_PL"))));
+        using (var form = new CSUnfoldsurfaceNetm021Form())
+        {
+            form.Show();
+            Choose(form, "materialBrowseButton", "PL10*1500");
+            Assert.Equal("PL10", Field<TextBox>(form, "materialTextBox").Text);
+        }
+    }
+
+    [Fact]
     public void TemplatesOfTheCatalogFoldersAreListedOnceTheChosenOneSavedAndTheHelpFound()
     {
         string catalog = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "057_" + Guid.NewGuid().ToString("N"))).FullName;
