@@ -170,7 +170,6 @@ internal static class ModelHelpers
 		
 		// The coordinate with the largest direction component is set to zero so the remaining 2x2
 		// system stays solvable.
-		bool z_smallest = Compare.GE(Math.Abs(v.X), Math.Abs(v.Z)) && Compare.GE(Math.Abs(v.Y), Math.Abs(v.Z));
 		bool y_smallest = Compare.GE(Math.Abs(v.X), Math.Abs(v.Y)) && Compare.GE(Math.Abs(v.Z), Math.Abs(v.Y));
 		bool x_smallest = Compare.GE(Math.Abs(v.Y), Math.Abs(v.X)) && Compare.GE(Math.Abs(v.Z), Math.Abs(v.X));
 		
@@ -197,9 +196,9 @@ internal static class ModelHelpers
 			Point pt = new Point(x0_y0_z0.result[1], 0, x0_y0_z0.result[0]);
 			return new Line(pt, v);
 		}
-		// Reached when z has a large enough component; a zero direction from parallel planes
-		// returns no line.
-		if(!Compare.NE(v.X, 0.0) && !Compare.NE(v.Y, 0.0) && !Compare.NE(v.Z, 0.0)){
+		// Reached when z has the largest component, so a zero z means a zero direction from
+		// parallel planes, and no line is returned.
+		if(Compare.ZR(v.Z)){
 			return null;
 		}
 		x0_y0_z0.data[0, 0] = one.Normal.X;

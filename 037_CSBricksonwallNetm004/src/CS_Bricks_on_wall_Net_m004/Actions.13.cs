@@ -335,8 +335,7 @@ namespace CS_Bricks_on_wall_Net_m004
             }
             // Insert is called once here. Its result decides whether BRICK_Num is set and whether
             // the brick is recorded in a back list. When that call fails, nothing is recorded.
-            bool inserted = brick.Insert();
-            if (inserted)
+            if (brick.Insert())
             {
                 brick.SetUserProperty("BRICK_Num", "13");
             }
