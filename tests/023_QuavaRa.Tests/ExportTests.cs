@@ -57,6 +57,15 @@ public class ExportTests
         return Field<ExportController>(form, "prod");
     }
 
+    /// <summary>The controller after the assembly step RunExport takes next, on what OK collected.</summary>
+    private static ExportController Processed(Form1 form)
+    {
+        ExportController prod = Controller(form);
+        form.SetProgressBar(prod.CollectedParts.Count);
+        prod.Exporter.ProcessAssemblies();
+        return prod;
+    }
+
     [Fact]
     public void OkCollectsTheSelectedSlabThenStopsAtTheHiddenDoubleWallCheck()
     {
@@ -104,9 +113,7 @@ public class ExportTests
             PressOk(form);
             closer.WaitFor(1);
             // The steps RunExport takes next, on what it collected.
-            ExportController prod = Controller(form);
-            form.SetProgressBar(prod.CollectedParts.Count);
-            prod.Exporter.ProcessAssemblies();
+            ExportController prod = Processed(form);
             typeof(ExportController).GetMethod("WriteInfoFromPartsInListToPxml", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prod, null);
             PartInfo slab = (PartInfo)((AssemblyInfo)prod.CollectedParts[0]).concreteParts[0];
             Assert.Equal(new[] { 3000.0, 2000.0, 60.0 }, new[] { slab.length, slab.width, slab.height });
@@ -132,9 +139,7 @@ public class ExportTests
         {
             PressOk(form);
             closer.WaitFor(1);
-            ExportController prod = Controller(form);
-            form.SetProgressBar(prod.CollectedParts.Count);
-            prod.Exporter.ProcessAssemblies();
+            ExportController prod = Processed(form);
             PartInfo slab = (PartInfo)((AssemblyInfo)prod.CollectedParts[0]).concreteParts[0];
             return (RebarInfo)((RebarAnalyzer)slab.reinforcement[0]).RebarInfos[0];
         }

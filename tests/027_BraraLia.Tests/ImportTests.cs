@@ -57,6 +57,21 @@ public class ImportTests
         return list;
     }
 
+    /// <summary>
+    /// The import's steps up to the reinforcement, as RFEM_Link runs them, on two lines over
+    /// three nodes at 0, 5 and 10 m and the given sheets.
+    /// </summary>
+    private static void Import(RFEM_Link form, ArrayList members, ArrayList sets, ArrayList profiles, ArrayList longitudal, ArrayList shear)
+    {
+        ArrayList nodes = Sheet(0, null, "1||||0|0", "2||||5|0", "3||||10,0|0");
+        ArrayList lines = Sheet(1, null, "1||1,2", "2||2,3");
+        typeof(RFEM_Link).GetField("setsOfMembers", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, sets);
+        var beams = (List<Beam>)Call(form, "CreateBeams", nodes, lines, (string)Call(form, "GetMaterial", new ArrayList()), members);
+        Call(form, "SetUpProfiles", beams, profiles);
+        Call(form, "SetBeamStructure", beams);
+        Call(form, "CreateReinforcement", Call(form, "TranslateAssembley", beams, sets), longitudal, shear);
+    }
+
     [Fact]
     public void ImportMakesBeamsAssemblyAndRebarGroupsAndListsErrors()
     {
@@ -65,20 +80,9 @@ public class ImportTests
         using (var form = new RFEM_Link())
         {
             ArrayList profiles = new ArrayList();
-            ArrayList nodes = Sheet(0, null, "1||||0|0", "2||||5|0", "3||||10,0|0");
-            ArrayList lines = Sheet(1, null, "1||1,2", "2||2,3");
-            ArrayList members = Sheet(3, null, "1|1", "2|2", "3|9");
-            ArrayList sets = Sheet(4, null, "1|Beam|Continuous|1,2");
             ArrayList longitudal = Sheet(5, profiles, "R1 .dp300x500", "1|-z (top)|3|16||0|10", "2|+z (bottom)|2|20||0|4");
             ArrayList shear = Sheet(6, new ArrayList(), "R1 .dp300x500", "1|26|8||0,5|4,5|0,2||2");
-            typeof(RFEM_Link).GetField("setsOfMembers", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, sets);
-
-            string material = (string)Call(form, "GetMaterial", new ArrayList());
-            var beams = (List<Beam>)Call(form, "CreateBeams", nodes, lines, material, members);
-            Call(form, "SetUpProfiles", beams, profiles);
-            Call(form, "SetBeamStructure", beams);
-            var assemblies = Call(form, "TranslateAssembley", beams, sets);
-            Call(form, "CreateReinforcement", assemblies, longitudal, shear);
+            Import(form, Sheet(3, null, "1|1", "2|2", "3|9"), Sheet(4, null, "1|Beam|Continuous|1,2"), profiles, longitudal, shear);
             Call(form, "PrintErrors");
             new Model().CommitChanges();
             Assert.Equal(1, closer.Closed);
@@ -113,17 +117,8 @@ public class ImportTests
         using (var form = new RFEM_Link())
         {
             ArrayList profiles = new ArrayList();
-            ArrayList nodes = Sheet(0, null, "1||||0|0", "2||||5|0", "3||||10,0|0");
-            ArrayList lines = Sheet(1, null, "1||1,2", "2||2,3");
-            ArrayList members = Sheet(3, null, "1|1", "2|2");
-            ArrayList sets = Sheet(4, null, "1|Beam|Continuous|7", "2|Beam|Continuous|1,2");
             ArrayList longitudal = Sheet(5, profiles, "R2 .dp300x500", "1|-z (top)|3|16||2|4", "2|-z (top)|2|16||0|1");
-            typeof(RFEM_Link).GetField("setsOfMembers", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, sets);
-
-            var beams = (List<Beam>)Call(form, "CreateBeams", nodes, lines, (string)Call(form, "GetMaterial", new ArrayList()), members);
-            Call(form, "SetUpProfiles", beams, profiles);
-            Call(form, "SetBeamStructure", beams);
-            Call(form, "CreateReinforcement", Call(form, "TranslateAssembley", beams, sets), longitudal, new ArrayList());
+            Import(form, Sheet(3, null, "1|1", "2|2"), Sheet(4, null, "1|Beam|Continuous|7", "2|Beam|Continuous|1,2"), profiles, longitudal, new ArrayList());
             new Model().CommitChanges();
         }
 
