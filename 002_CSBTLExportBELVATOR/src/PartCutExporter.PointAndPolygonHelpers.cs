@@ -564,30 +564,30 @@ internal partial class PartCutExporter
         // to 4 when the cut runs toward decreasing X.
         int profileSide = 3;
 
-        double val0 = 0.0;
-        double val1 = 0.0;
-        double val2 = 0.0;
-        // These defaults stay unchanged and go straight into the ReferencePlane. Only val9 to
-        // val14 are recalculated, and only when both intersection points exist.
-        double val3 = 100.0;
-        double val4 = 0.0;
-        double val5 = 0.0;
-        double val6 = 0.0;
-        double val7 = 100.0;
-        double val8 = 0.0;
-        double val9 = 0.0;
-        double val10 = 0.0;
-        double val11 = 0.0;
+        double originX = 0.0;
+        double originY = 0.0;
+        double originZ = 0.0;
+        // These defaults stay unchanged and go straight into the ReferencePlane. Only locationY to
+        // d1 are recalculated, and only when both intersection points exist.
+        double xAxisX = 100.0;
+        double xAxisY = 0.0;
+        double xAxisZ = 0.0;
+        double yAxisX = 0.0;
+        double yAxisY = 100.0;
+        double yAxisZ = 0.0;
+        double locationY = 0.0;
+        double locationZ = 0.0;
+        double length = 0.0;
         // When no intersection is found, both angles are exported as a right angle.
-        double val12 = 90.0;
-        double val13 = 90.0;
-        double val14 = 0.0;
-        double val15 = yPart;
+        double angle = 90.0;
+        double angle2 = 90.0;
+        double d1 = 0.0;
+        double d2 = yPart;
 
-        // flag is cleared only on the branch that never calls Begin, so End is skipped exactly
+        // planeBegun is cleared only on the branch that never calls Begin, so End is skipped exactly
         // when there is no transform to undo.
-        bool flag = true;
-        bool flag1 = false;
+        bool planeBegun = true;
+        bool crossesXLimits = false;
         SetPlane setPlaneToCalculateConnectionDimensions = new SetPlane(model);
 
         // These four objects are changed in place by Begin. Every coordinate read from them after
@@ -595,22 +595,22 @@ internal partial class PartCutExporter
         setPlaneToCalculateConnectionDimensions.AddPoints(new Point[] { point1, point2, point3, point4 });
 
         // Each vector is the cut direction projected onto one global plane: XY, XZ and YZ.
-        Tekla.Structures.Geometry3d.Vector vector1 = new Tekla.Structures.Geometry3d.Vector(point2.X - point1.X, point2.Y - point1.Y, 0.0);
-        Tekla.Structures.Geometry3d.Vector vector2 = new Tekla.Structures.Geometry3d.Vector(point2.X - point1.X, 0.0, point2.Z - point1.Z);
-        Tekla.Structures.Geometry3d.Vector vector3 = new Tekla.Structures.Geometry3d.Vector(0.0, point2.Y - point1.Y, point2.Z - point1.Z);
+        Tekla.Structures.Geometry3d.Vector directionXY = new Tekla.Structures.Geometry3d.Vector(point2.X - point1.X, point2.Y - point1.Y, 0.0);
+        Tekla.Structures.Geometry3d.Vector directionXZ = new Tekla.Structures.Geometry3d.Vector(point2.X - point1.X, 0.0, point2.Z - point1.Z);
+        Tekla.Structures.Geometry3d.Vector directionYZ = new Tekla.Structures.Geometry3d.Vector(0.0, point2.Y - point1.Y, point2.Z - point1.Z);
 
         // A result inside 1 to 179 degrees means the projected line is not within a degree of
         // parallel to that axis. A zero-length projection is ruled out by the NZ checks before the
         // angles are used.
-        double v1 = GeometryExtensions.ToDegrees(vector1.GetAngleBetween(new Tekla.Structures.Geometry3d.Vector(0.0, 100.0, 0.0)));
-        double v2 = GeometryExtensions.ToDegrees(vector1.GetAngleBetween(new Tekla.Structures.Geometry3d.Vector(100.0, 0.0, 0.0)));
-        double v3 = GeometryExtensions.ToDegrees(vector2.GetAngleBetween(new Tekla.Structures.Geometry3d.Vector(0.0, 0.0, 100.0)));
-        double v4 = GeometryExtensions.ToDegrees(vector3.GetAngleBetween(new Tekla.Structures.Geometry3d.Vector(0.0, 0.0, 100.0)));
+        double angleXYToY = GeometryExtensions.ToDegrees(directionXY.GetAngleBetween(new Tekla.Structures.Geometry3d.Vector(0.0, 100.0, 0.0)));
+        double angleXYToX = GeometryExtensions.ToDegrees(directionXY.GetAngleBetween(new Tekla.Structures.Geometry3d.Vector(100.0, 0.0, 0.0)));
+        double angleXZToZ = GeometryExtensions.ToDegrees(directionXZ.GetAngleBetween(new Tekla.Structures.Geometry3d.Vector(0.0, 0.0, 100.0)));
+        double angleYZToZ = GeometryExtensions.ToDegrees(directionYZ.GetAngleBetween(new Tekla.Structures.Geometry3d.Vector(0.0, 0.0, 100.0)));
 
         // The cut line crosses the X limits of the section: the plane is vertical, placed in the middle of the X limits
         if (Compare.NZ(point2.X - point1.X) && 
-            GeometryExtensions.IsWithinRange(1.0, 179.0, v1, true, true) && 
-            GeometryExtensions.IsWithinRange(1.0, 179.0, v3, true, true) &&
+            GeometryExtensions.IsWithinRange(1.0, 179.0, angleXYToY, true, true) && 
+            GeometryExtensions.IsWithinRange(1.0, 179.0, angleXZToZ, true, true) &&
             (Compare.GE(point1.X, maxX) || Compare.LE(point1.X, minX)))
         {
             // When point1 lies on the low-X side, the plane origin goes to minY with the axes
@@ -630,20 +630,20 @@ internal partial class PartCutExporter
             // so the limits taken earlier no longer apply.
             SortRange(point3.X, point4.X, out maxX, out minX);
 
-            flag1 = true;
+            crossesXLimits = true;
         }
         else if (Compare.NZ(point2.Y - point1.Y) && 
-                 GeometryExtensions.IsWithinRange(1.0, 179.0, v2, true, true) && 
-                 GeometryExtensions.IsWithinRange(1.0, 179.0, v4, true, true) &&
+                 GeometryExtensions.IsWithinRange(1.0, 179.0, angleXYToX, true, true) && 
+                 GeometryExtensions.IsWithinRange(1.0, 179.0, angleYZToZ, true, true) &&
                  (Compare.GE(point1.Y, maxY) || Compare.LE(point1.Y, minY)))
         {
             // Above maxY no plane is set. The values below are then taken in the caller's system,
-            // and flag stops End from running without a Begin.
+            // and planeBegun stops End from running without a Begin.
             if (Compare.GE(point1.Y, maxY))
             {
                 planeSide = 3;
 
-                flag = false;
+                planeBegun = false;
             }
             else
             {
@@ -690,11 +690,11 @@ internal partial class PartCutExporter
         {
             // LocationZ is measured down from the top Z limit. Example: maxZ 300 and an
             // intersection at Z 120 give 180.
-            val10 = maxZ - pointConnectPoint1.Z;
+            locationZ = maxZ - pointConnectPoint1.Z;
 
-            if (!flag1)
+            if (!crossesXLimits)
             {
-                val9 = pointConnectPoint1.X;
+                locationY = pointConnectPoint1.X;
                 if (Compare.LT(pointConnectPoint2.X, pointConnectPoint1.X))
                 {
                     profileSide = 4;
@@ -706,52 +706,52 @@ internal partial class PartCutExporter
                 // and minX for side 3.
                 if (profileSide == 4)
                 {
-                    val11 = maxX - pointConnectPoint1.X;
+                    length = maxX - pointConnectPoint1.X;
                 }
                 else
                 {
-                    val11 = pointConnectPoint1.X - minX;
-                    val9 = pointConnectPoint1.Y - minY;
+                    length = pointConnectPoint1.X - minX;
+                    locationY = pointConnectPoint1.Y - minY;
                 }
 
                 // An intersection less than 1 unit inside the X limit is treated as a cut across
                 // the full width. The plane side switches to 1, and LocationZ is measured from
                 // minZ instead. Example: minX 0, maxX 400 give Length 400.
-                if (Compare.LT(val11, 1.0))
+                if (Compare.LT(length, 1.0))
                 {
                     planeSide = 1;
 
-                    val11 = Math.Abs(maxX - minX);
-                    val10 = (-1.0) * (minZ - pointConnectPoint1.Z);
+                    length = Math.Abs(maxX - minX);
+                    locationZ = (-1.0) * (minZ - pointConnectPoint1.Z);
                 }
             }
 
-            Tekla.Structures.Geometry3d.Vector vector4;
+            Tekla.Structures.Geometry3d.Vector profileDirection;
 
             if (profileSide == 4)
             {
-                vector4 = new Tekla.Structures.Geometry3d.Vector(-100.0, 0.0, 0.0);
+                profileDirection = new Tekla.Structures.Geometry3d.Vector(-100.0, 0.0, 0.0);
             }
             else
             {
-                vector4 = new Tekla.Structures.Geometry3d.Vector(100.0, 0.0, 0.0);
+                profileDirection = new Tekla.Structures.Geometry3d.Vector(100.0, 0.0, 0.0);
             }
 
-            // Y is zeroed so vector5 is the cut projected onto the XZ plane. Angle is then its
+            // Y is zeroed so connectDirectionXZ is the cut projected onto the XZ plane. Angle is then its
             // angle to the profile's X direction.
-            Tekla.Structures.Geometry3d.Vector vector5 = new Tekla.Structures.Geometry3d.Vector(pointConnectPoint2 - pointConnectPoint1);
-            vector5.Y = 0.0;
+            Tekla.Structures.Geometry3d.Vector connectDirectionXZ = new Tekla.Structures.Geometry3d.Vector(pointConnectPoint2 - pointConnectPoint1);
+            connectDirectionXZ.Y = 0.0;
 
-            val12 = GeometryExtensions.ToDegrees(vector5.GetAngleBetween(vector4));
+            angle = GeometryExtensions.ToDegrees(connectDirectionXZ.GetAngleBetween(profileDirection));
             // Angle2 is the angle between the projected and the full cut vector, which is how far
             // the cut leans out of the XZ plane. A cut with no Y change gives 0.
-            val13 = GeometryExtensions.ToDegrees(vector5.GetAngleBetween(new Tekla.Structures.Geometry3d.Vector(pointConnectPoint2 - pointConnectPoint1)));
+            angle2 = GeometryExtensions.ToDegrees(connectDirectionXZ.GetAngleBetween(new Tekla.Structures.Geometry3d.Vector(pointConnectPoint2 - pointConnectPoint1)));
 
             // D1 is the length of the cut across the section in Y. Example: intersections at Y 250
             // and Y 50 give 200.
-            val14 = Math.Abs(pointConnectPoint1.Y - pointConnectPoint2.Y);
+            d1 = Math.Abs(pointConnectPoint1.Y - pointConnectPoint2.Y);
 
-            if (flag1)
+            if (crossesXLimits)
             {
                 if (planeSide == 1)
                 {
@@ -759,26 +759,26 @@ internal partial class PartCutExporter
                     {
                         // Angles are replaced by their supplements so they are measured from the
                         // side the cut runs toward. Example: 60 becomes 120.
-                        val13 = 180.0 - val13;
+                        angle2 = 180.0 - angle2;
                     }
                     else
                     {
-                        val12 = 180.0 - val12;
+                        angle = 180.0 - angle;
                     }
                 }
                 else if ((Compare.LT(pointConnectPoint2.Z, pointConnectPoint1.Z) && (profileSide == 4)) || (Compare.GT(pointConnectPoint2.Z, pointConnectPoint1.Z) && (profileSide == 3)))
                 {
-                    val12 = 180.0 - val12;
-                    val13 = 180.0 - val13;
+                    angle = 180.0 - angle;
+                    angle2 = 180.0 - angle2;
                 }
             }
             else if ((Compare.LT(pointConnectPoint2.Z, pointConnectPoint1.Z) && (profileSide == 3)) || (Compare.GT(pointConnectPoint2.Z, pointConnectPoint1.Z) && (profileSide == 4)))
             {
-                val12 = 180.0 - val12;
-                val13 = 180.0 - val13;
+                angle = 180.0 - angle;
+                angle2 = 180.0 - angle2;
             }
         }
-        if (flag)
+        if (planeBegun)
         {
             setPlaneToCalculateConnectionDimensions.End();
         }
@@ -789,9 +789,9 @@ internal partial class PartCutExporter
 
         // offset is added only to the first reference-plane value. The other eight are the fixed
         // defaults set above.
-        ReferencePlane refPlane = new ReferencePlane(val0 + offset, val1, val2, val3, val4, val5, val6, val7, val8);
+        ReferencePlane refPlane = new ReferencePlane(originX + offset, originY, originZ, xAxisX, xAxisY, xAxisZ, yAxisX, yAxisY, yAxisZ);
 
-        partItem.AddProcessing(new Processing(locationConnect + " - " + processingCount.ToString(), ExportConstants.BTLProcessingsTypes.CONN, planeSide, refPlane, processingCount, new ProcessingParameter[] { new ProcessingParameter("LocationY", val9), new ProcessingParameter("LocationZ", val10), new ProcessingParameter("Length", val11), new ProcessingParameter("Angle", val12), new ProcessingParameter("Angle2", val13), new ProcessingParameter("D1", val14), new ProcessingParameter("D2", val15) }));
+        partItem.AddProcessing(new Processing(locationConnect + " - " + processingCount.ToString(), ExportConstants.BTLProcessingsTypes.CONN, planeSide, refPlane, processingCount, new ProcessingParameter[] { new ProcessingParameter("LocationY", locationY), new ProcessingParameter("LocationZ", locationZ), new ProcessingParameter("Length", length), new ProcessingParameter("Angle", angle), new ProcessingParameter("Angle2", angle2), new ProcessingParameter("D1", d1), new ProcessingParameter("D2", d2) }));
         
         // The count is incremented after use, so every processing added to partItem gets a
         // distinct, increasing number.
