@@ -16,7 +16,7 @@ partial class PartCutExporter
 		/// takes its size from the string. Any other profile is measured by crossing the solid with
 		/// a line. The result goes to AddCutProcessing.
 		/// </summary>
-		private void ExportPartProfile(Part beam, pelnovel.SetPlane overSetPlane, Point minRef, Point minVec, Solid cutSolid, bool flag)
+		private void ExportPartProfile(Part beam, pelnovel.SetPlane overSetPlane, Point minRef, Point minVec, Solid cutSolid, bool isFrontOrBack)
 		{
 			double dimensionX = 0.0;
 			double dimensionY = 0.0;
@@ -72,54 +72,53 @@ partial class PartCutExporter
 				// middleX stays 0.
 				if (polygons.Count == 3)
 				{
-					double[] array = new double[] { polygons[0][0].X, polygons[1][0].X, polygons[2][0].X };
-					double[] values = array;
-					bool flag2;
-					int num4 = 3;
-					// This is a bubble sort of three values. Passes run with num4 = 2 and then 1.
+					double[] values = new double[] { polygons[0][0].X, polygons[1][0].X, polygons[2][0].X };
+					bool sorted;
+					int lastIndex = 3;
+					// This is a bubble sort of three values. Passes run with lastIndex = 2 and then 1.
 					// The loop also repeats while a pass still swapped.
 					do
 					{
-						flag2 = true;
-						num4--;
-						for (int index = 1; index <= num4; index++)
+						sorted = true;
+						lastIndex--;
+						for (int index = 1; index <= lastIndex; index++)
 						{
 							if (pelnovel.Compare.LT(values[index], values[index - 1]))
 							{
 								double temp = values[index];
 								values[index] = values[index - 1];
 								values[index - 1] = temp;
-								flag2 = false;
+								sorted = false;
 							}
 						}
 					}
-					while (!flag2 || num4 > 1);
+					while (!sorted || lastIndex > 1);
 					// This is the middle of the three sorted X values. For example, 10, 300 and
 					// 150 give 150.
 					middleX = values[1];
 				}
 				ParametricProfileItem parametricProfileItem = new ParametricProfileItem();
-				string str = "";
+				string dimensionsText = "";
 				// Letters are dropped, but digits, '.', '-' and '*' are kept. For example,
 				// "XX300*200*10*15" becomes "300*200*10*15".
 				foreach (char character in beam.Profile.ProfileString)
 				{
 					if (!char.IsLetter(character))
 					{
-						str = str + character;
+						dimensionsText = dimensionsText + character;
 					}
 				}
-				string[] strArray = str.Split(new char[1]
+				string[] dimensionFields = dimensionsText.Split(new char[1]
 				{
 					'*'
 				});
 				// Only a string with exactly four fields is read. The second field is X and the
 				// first is Y, so the example above gives dimensionX = 200 and dimensionY = 300. A
 				// field that fails to parse leaves its value at 0.
-				if (strArray.Length == 4)
+				if (dimensionFields.Length == 4)
 				{
-					double.TryParse(strArray[1], NumberStyles.Float, CultureInfo.InvariantCulture, out dimensionX);
-					double.TryParse(strArray[0], NumberStyles.Float, CultureInfo.InvariantCulture, out dimensionY);
+					double.TryParse(dimensionFields[1], NumberStyles.Float, CultureInfo.InvariantCulture, out dimensionX);
+					double.TryParse(dimensionFields[0], NumberStyles.Float, CultureInfo.InvariantCulture, out dimensionY);
 				}
 			}
 			else
@@ -146,15 +145,14 @@ partial class PartCutExporter
 
 		/// <summary>
 		/// Turns the face polygons of a cutting part into either plain cut processings or one
-		/// double-cut processing. The flag selects a local plane that contains Z (true) or Y
+		/// double-cut processing. isFrontOrBack selects a local plane that contains Z (true) or Y
 		/// (false).
 		/// </summary>
-		private void ExportCutPolygons(Position.RotationEnum endRotation, pelnovel.SetPlane planeSnd, Part partToMake, Part cutPart, bool flag, double cutOffset, Solid cutSolid, Solid partSolid, Point minimumCutpoint, Point maximumCutpoint)
+		private void ExportCutPolygons(Position.RotationEnum endRotation, pelnovel.SetPlane planeSnd, Part partToMake, Part cutPart, bool isFrontOrBack, double cutOffset, Solid cutSolid, Solid partSolid, Point minimumCutpoint, Point maximumCutpoint)
 		{
 			List<Polygon> polygons = new List<Polygon>();
-			bool flag2 = flag;
 			Point axis;
-			if (flag2)
+			if (isFrontOrBack)
 			{
 				axis = new Point(0.0, 0.0, 100.0);
 			}
@@ -180,22 +178,22 @@ partial class PartCutExporter
 					if (polygonPoints != null && polygonPoints.Count == 4)
 					{
 						int side = GetPartOrder(cutPart, partToMake);
-						AddReferencePlaneProcessings(new Point(polygonPoints[0] as Point), new Point(polygonPoints[1] as Point), new Point(polygonPoints[3] as Point), partToMake, side, cutOffset, flag, cutPart.Identifier, minimumCutpoint, maximumCutpoint);
+						AddReferencePlaneProcessings(new Point(polygonPoints[0] as Point), new Point(polygonPoints[1] as Point), new Point(polygonPoints[3] as Point), partToMake, side, cutOffset, isFrontOrBack, cutPart.Identifier, minimumCutpoint, maximumCutpoint);
 					}
 					planeSnd.End();
 				}
 			}
 			else if (dialogData.exportDoubleCut && polygons.Count == 2)
 			{
-				ArrayList arrayList = new ArrayList();
+				ArrayList ridgePoints = new ArrayList();
 				Point firstCorner = null;
 				Point secondCorner = null;
 				Point thirdCorner = null;
-				int num7 = GetPartOrder(cutPart, partToMake);
+				int partOrder = GetPartOrder(cutPart, partToMake);
 				// The part solid is crossed with each face's plane. Points 1, 0 and 2 of the face
 				// set the plane.
-				ArrayList arrayList2 = partSolid.Intersect(polygons[0].Points[1] as Point, polygons[0].Points[0] as Point, polygons[0].Points[2] as Point);
-				ArrayList arrayList3 = partSolid.Intersect(polygons[1].Points[1] as Point, polygons[1].Points[0] as Point, polygons[1].Points[2] as Point);
+				ArrayList firstSection = partSolid.Intersect(polygons[0].Points[1] as Point, polygons[0].Points[0] as Point, polygons[0].Points[2] as Point);
+				ArrayList secondSection = partSolid.Intersect(polygons[1].Points[1] as Point, polygons[1].Points[0] as Point, polygons[1].Points[2] as Point);
 				Solid solid = cutPart.GetSolid(Solid.SolidCreationTypeEnum.NORMAL);
 				Point cutMaximum = solid.MaximumPoint;
 				Point cutMinimum = solid.MinimumPoint;
@@ -205,13 +203,12 @@ partial class PartCutExporter
 				CutLinesFromPolygon secondLines = new CutLinesFromPolygon(polygons[1]);
 				LineSegment topIntersection = Intersection.LineToLine(new Line(firstLines.topLine.Point1, firstLines.topLine.Point2), new Line(secondLines.topLine.Point1, secondLines.topLine.Point2));
 				LineSegment bottomIntersection = Intersection.LineToLine(new Line(firstLines.bottomLine.Point1, firstLines.bottomLine.Point2), new Line(secondLines.bottomLine.Point1, secondLines.bottomLine.Point2));
-				pelnovel.SetPlane setPlane = planeSnd;
 				Polygon[] polygonArray1 = new Polygon[2]
 				{
 					polygons[0],
 					polygons[1]
 				};
-				setPlane.AddPolygons(polygonArray1);
+				planeSnd.AddPolygons(polygonArray1);
 				// If either pair of edge lines has no intersection in the current system, the
 				// edges are rebuilt in the XZ system and then intersected again below.
 				if (topIntersection == null || bottomIntersection == null)
@@ -223,14 +220,14 @@ partial class PartCutExporter
 				}
 				topIntersection = Intersection.LineToLine(new Line(firstLines.topLine.Point1, firstLines.topLine.Point2), new Line(secondLines.topLine.Point1, secondLines.topLine.Point2));
 				bottomIntersection = Intersection.LineToLine(new Line(firstLines.bottomLine.Point1, firstLines.bottomLine.Point2), new Line(secondLines.bottomLine.Point1, secondLines.bottomLine.Point2));
-				foreach (Point point in arrayList2[0] as ArrayList)
+				foreach (Point point in firstSection[0] as ArrayList)
 				{
 					// Only crossing points inside the cutting part's X extent are kept, comparing
 					// with pelnovel tolerance.
 					if (pelnovel.Compare.GE(point.X, cutMinimum.X) && pelnovel.Compare.LE(point.X, cutMaximum.X))
 						polygon1.Points.Add(point);
 				}
-				foreach (Point point in arrayList3[0] as ArrayList)
+				foreach (Point point in secondSection[0] as ArrayList)
 				{
 					if (pelnovel.Compare.GE(point.X, cutMinimum.X) && pelnovel.Compare.LE(point.X, cutMaximum.X))
 						polygon2.Points.Add(point);
@@ -240,39 +237,38 @@ partial class PartCutExporter
 				polygons.Add(polygon2);
 				if (topIntersection != null && bottomIntersection != null)
 				{
-					arrayList.Add(topIntersection.Point1);
-					arrayList.Add(bottomIntersection.Point2);
+					ridgePoints.Add(topIntersection.Point1);
+					ridgePoints.Add(bottomIntersection.Point2);
 				}
 				// The ridge needs both the top and the bottom intersection points.
-				if (arrayList.Count == 2)
+				if (ridgePoints.Count == 2)
 				{
 					// Side 2 needs all face points below the ridge X, and side 1 needs them all
 					// above. Otherwise each face is exported as its own plain cut.
-					if (num7 == 2 && AreAllPointsBelowX(polygons, (arrayList[0] as Point).X) || num7 == 1 && AreAllPointsAboveX(polygons, (arrayList[0] as Point).X))
+					if (partOrder == 2 && AreAllPointsBelowX(polygons, (ridgePoints[0] as Point).X) || partOrder == 1 && AreAllPointsAboveX(polygons, (ridgePoints[0] as Point).X))
 					{
 						// This orders the ridge points so that item 0 has the lower or equal Y.
-						if (pelnovel.Compare.GT((arrayList[0] as Point).Y, (arrayList[1] as Point).Y))
+						if (pelnovel.Compare.GT((ridgePoints[0] as Point).Y, (ridgePoints[1] as Point).Y))
 						{
-							object obj = arrayList[0];
-							arrayList[0] = arrayList[1];
-							arrayList[1] = obj;
+							object firstRidgePoint = ridgePoints[0];
+							ridgePoints[0] = ridgePoints[1];
+							ridgePoints[1] = firstRidgePoint;
 						}
-						ExportConstants.cutDirection sideAndFaceBeam = GetCutDirectionFromLine(arrayList);
+						ExportConstants.cutDirection sideAndFaceBeam = GetCutDirectionFromLine(ridgePoints);
 						Point cornerPoint = null;
-						pelnovel.SetPlane setPlane2 = planeSnd;
 						Polygon[] polygonArray2 = new Polygon[2]
 						{
 							polygons[0],
 							polygons[1]
 						};
-						setPlane2.AddPolygons(polygonArray2);
-						planeSnd.AddArrayList(arrayList);
+						planeSnd.AddPolygons(polygonArray2);
+						planeSnd.AddArrayList(ridgePoints);
 						if (sideAndFaceBeam == ExportConstants.cutDirection.HORIZONTAL)
 						{
 							planeSnd.Begin(new CoordinateSystem(new Point(), new Vector(100.0, 0.0, 0.0), new Vector(0.0, 0.0, 100.0)));
 							// The plane side follows both the cut direction and the cut side.
 							// Side1 gives 4 or 2, and the other direction gives 3 or 1.
-							if (num7 == 2)
+							if (partOrder == 2)
 							{
 								planeSide = 4;
 							}
@@ -284,7 +280,7 @@ partial class PartCutExporter
 						else
 						{
 							planeSnd.Begin(new CoordinateSystem());
-							if (num7 == 2)
+							if (partOrder == 2)
 							{
 								planeSide = 3;
 							}
@@ -293,7 +289,7 @@ partial class PartCutExporter
 								planeSide = 1;
 							}
 						}
-						SelectCornerPoints(ref firstCorner, ref cornerPoint, ref secondCorner, ref thirdCorner, polygons[0], polygons[1], arrayList);
+						SelectCornerPoints(ref firstCorner, ref cornerPoint, ref secondCorner, ref thirdCorner, polygons[0], polygons[1], ridgePoints);
 						if (secondCorner != null && thirdCorner != null && firstCorner != null && cornerPoint != null)
 						{
 							// The processing is written only when all four corners were found.
@@ -306,15 +302,15 @@ partial class PartCutExporter
 							double depth = 0.0;
 							Point highPoint;
 							Point lowPoint;
-							if (pelnovel.Compare.GT((arrayList[0] as Point).Y, (arrayList[1] as Point).Y))
+							if (pelnovel.Compare.GT((ridgePoints[0] as Point).Y, (ridgePoints[1] as Point).Y))
 							{
-								highPoint = arrayList[0] as Point;
-								lowPoint = arrayList[1] as Point;
+								highPoint = ridgePoints[0] as Point;
+								lowPoint = ridgePoints[1] as Point;
 							}
 							else
 							{
-								highPoint = arrayList[1] as Point;
-								lowPoint = arrayList[0] as Point;
+								highPoint = ridgePoints[1] as Point;
+								lowPoint = ridgePoints[0] as Point;
 							}
 							double x_ref_pos = cornerPoint.X;
 							double z1 = firstCorner.Z;
@@ -334,7 +330,7 @@ partial class PartCutExporter
 							// Side 1 mirrors the X reference vectors and swaps the roles of the
 							// second and third corners, so the angles are measured from the other
 							// end. P3 records this as 1.
-							if (num7 == 1)
+							if (partOrder == 1)
 							{
 								cutOtherSideVector.X = 100.0;
 								XDirectionVector.X = -100.0;
@@ -355,7 +351,7 @@ partial class PartCutExporter
 							double cS1S2angleXF = GeometryExtensions.ToDegrees(XDirectionVector.GetAngleBetween(XDirectionVector2));
 							double cS1S2F = GeometryExtensions.ToDegrees(new Vector(lowPoint - highPoint).GetAngleBetween(new Vector(pelnovel.Geo.GetNormalVectorInPlane(XDirectionVector2, cutSideVector))));
 							depth = Math.Abs(Z1 - z1);
-							string processingKey = num7.ToString() + LocalizedStrings.GetString(25119) + planeSide.ToString();
+							string processingKey = partOrder.ToString() + LocalizedStrings.GetString(25119) + planeSide.ToString();
 							ReferencePlane referencePlane = new ReferencePlane(0.0, 0.0, 0.0, 100.0, 0.0, 0.0, 0.0, 100.0, 0.0);
 							ProcessingParameter[] parameters = new ProcessingParameter[10];
 							parameters[0] = new ProcessingParameter(LocalizedStrings.GetString(24935), orientation);
@@ -378,8 +374,8 @@ partial class PartCutExporter
 					else
 					{
 						LogEvent(ExportConstants.eventTypes.INFO, cutPart.Identifier.ID.ToString(), mainForm.Localization.GetText(LocalizedStrings.GetString(25162)), string.Empty, partItem.exportedPart.Identifier.ID.ToString(), partItem.exportedPart.Name, partItem.exportedPart.Profile.ProfileString);
-						AddReferencePlaneProcessings(polygons[0].Points[0] as Point, polygons[0].Points[1] as Point, polygons[0].Points[3] as Point, partToMake, GetPartOrder(cutPart, partToMake), cutOffset, flag, cutPart.Identifier, minimumCutpoint, maximumCutpoint);
-						AddReferencePlaneProcessings(polygons[1].Points[0] as Point, polygons[1].Points[1] as Point, polygons[1].Points[3] as Point, partToMake, GetPartOrder(cutPart, partToMake), cutOffset, flag, cutPart.Identifier, minimumCutpoint, maximumCutpoint);
+						AddReferencePlaneProcessings(polygons[0].Points[0] as Point, polygons[0].Points[1] as Point, polygons[0].Points[3] as Point, partToMake, GetPartOrder(cutPart, partToMake), cutOffset, isFrontOrBack, cutPart.Identifier, minimumCutpoint, maximumCutpoint);
+						AddReferencePlaneProcessings(polygons[1].Points[0] as Point, polygons[1].Points[1] as Point, polygons[1].Points[3] as Point, partToMake, GetPartOrder(cutPart, partToMake), cutOffset, isFrontOrBack, cutPart.Identifier, minimumCutpoint, maximumCutpoint);
 						// Two plain cuts were added in place of one double cut. This decrement
 						// offsets the count against what those calls add.
 						exportedCount--;
@@ -399,70 +395,70 @@ partial class PartCutExporter
 			FindCoplanarPolygons(polygonPlusYnot, polygonMinusY, polygonZeroY, ref polygonList);
 			foreach (Polygon polygon in polygonList)
 			{
-				double num1 = double.MaxValue;
-				double num2 = double.MinValue;
-				int index1 = -1;
-				List<Point> pointList1 = new List<Point>();
-				List<Point> pointList2 = new List<Point>();
-				Point point1 = null;
+				double lowestX = double.MaxValue;
+				double referenceY = double.MinValue;
+				int lowestIndex = -1;
+				List<Point> remainingPoints = new List<Point>();
+				List<Point> lowestXPoints = new List<Point>();
+				Point farPoint = null;
 				Point point2 = null;
 				Point minimumCutpoint = null;
-				List<Point> pointList3 = GetFirstThreePoints(polygon);
-				ArrayList arrayList = cutPartSolid.Intersect(pointList3[0], pointList3[1], pointList3[2]);
-				double num3;
-				double num4;
-				if (pelnovel.Compare.GT(pointList3[2].X, pointList3[1].X))
+				List<Point> facePoints = GetFirstThreePoints(polygon);
+				ArrayList section = cutPartSolid.Intersect(facePoints[0], facePoints[1], facePoints[2]);
+				double maxCornerX;
+				double minCornerX;
+				if (pelnovel.Compare.GT(facePoints[2].X, facePoints[1].X))
 				{
-					num3 = pointList3[2].X;
-					num4 = pointList3[1].X;
+					maxCornerX = facePoints[2].X;
+					minCornerX = facePoints[1].X;
 				}
 				else
 				{
-					num3 = pointList3[1].X;
-					num4 = pointList3[2].X;
+					maxCornerX = facePoints[1].X;
+					minCornerX = facePoints[2].X;
 				}
-				if (arrayList != null && arrayList.Count > 0)
+				if (section != null && section.Count > 0)
 				{
-					foreach (Point point in arrayList[0] as ArrayList)
+					foreach (Point point in section[0] as ArrayList)
 					{
 						// Crossing points are clamped into the X range between face corners 1 and
 						// 2. This stops solid crossings past the face from stretching the cut.
-						if (pelnovel.Compare.GT(point.X, num3))
-							point.X = num3;
-						else if (pelnovel.Compare.LT(point.X, num4))
-							point.X = num4;
+						if (pelnovel.Compare.GT(point.X, maxCornerX))
+							point.X = maxCornerX;
+						else if (pelnovel.Compare.LT(point.X, minCornerX))
+							point.X = minCornerX;
 					}
-					if (arrayList != null && (arrayList[0] as ArrayList).Count > 0)
+					if (section != null && (section[0] as ArrayList).Count > 0)
 					{
-						foreach (Point point in arrayList[0] as ArrayList)
-							pointList1.Add(point);
-						// Two passes move the two lowest-X points into pointList2. The rest stay
-						// in pointList1.
+						foreach (Point point in section[0] as ArrayList)
+							remainingPoints.Add(point);
+						// Two passes move the two lowest-X points into lowestXPoints. The rest stay
+						// in remainingPoints.
 						for (int pass = 0; pass < 2; pass++)
 						{
-							index1 = -1;
-							num1 = double.MaxValue;
+							lowestIndex = -1;
+							lowestX = double.MaxValue;
 							int index2 = 0;
-							while (index2 < pointList1.Count)
+							while (index2 < remainingPoints.Count)
 							{
-								if (pelnovel.Compare.LT(pointList1[index2].X, num1))
+								if (pelnovel.Compare.LT(remainingPoints[index2].X, lowestX))
 								{
-									index1 = index2;
-									num1 = pointList1[index2].X;
+									lowestIndex = index2;
+									lowestX = remainingPoints[index2].X;
 								}
 								++index2;
 							}
-							if (index1 != -1)
+							if (lowestIndex != -1)
 							{
-								pointList2.Add(pointList1[index1]);
-								pointList1.RemoveAt(index1);
+								lowestXPoints.Add(remainingPoints[lowestIndex]);
+								remainingPoints.RemoveAt(lowestIndex);
 							}
 						}
-						int index3 = -1;
+						int referenceIndex = -1;
 						ExportConstants.cutSide cutSide = ExportConstants.cutSide.side1;
 						planeSide = 1;
 						Solid solid = cutPart.GetSolid();
-						foreach (Point point in pointList2)
+						foreach (Point point in lowestXPoints)
 						{
 							// The test uses only the solids' Y limits and does not depend on the
 							// loop point. It gives the same answer on any pass, and the loop body
@@ -479,54 +475,54 @@ partial class PartCutExporter
 						if (cutSide == ExportConstants.cutSide.side3)
 						{
 							int index4 = 0;
-							while (index4 < pointList2.Count)
+							while (index4 < lowestXPoints.Count)
 							{
-								if (pelnovel.Compare.GT(pointList2[index4].Y, num2))
+								if (pelnovel.Compare.GT(lowestXPoints[index4].Y, referenceY))
 								{
-									index3 = index4;
-									num2 = pointList2[index4].Y;
+									referenceIndex = index4;
+									referenceY = lowestXPoints[index4].Y;
 								}
 								++index4;
 							}
 						}
 						else
 						{
-							num2 = double.MaxValue;
+							referenceY = double.MaxValue;
 							int index4 = 0;
-							while (index4 < pointList2.Count)
+							while (index4 < lowestXPoints.Count)
 							{
-								if (pelnovel.Compare.LT(pointList2[index4].Y, num2))
+								if (pelnovel.Compare.LT(lowestXPoints[index4].Y, referenceY))
 								{
-									index3 = index4;
-									num2 = pointList2[index4].Y;
+									referenceIndex = index4;
+									referenceY = lowestXPoints[index4].Y;
 								}
 								++index4;
 							}
 						}
-						if (index3 != -1)
+						if (referenceIndex != -1)
 						{
-							minimumCutpoint = pointList2[index3];
-							pointList2.RemoveAt(index3);
-							if (pointList2.Count > 0)
-								point2 = pointList2[0];
+							minimumCutpoint = lowestXPoints[referenceIndex];
+							lowestXPoints.RemoveAt(referenceIndex);
+							if (lowestXPoints.Count > 0)
+								point2 = lowestXPoints[0];
 						}
-						int index5 = -1;
-						double num5 = double.MinValue;
+						int farIndex = -1;
+						double highestX = double.MinValue;
 						int index6 = 0;
-						// The far end of the cut is the highest-X point left in pointList1.
-						while (index6 < pointList1.Count)
+						// The far end of the cut is the highest-X point left in remainingPoints.
+						while (index6 < remainingPoints.Count)
 						{
-							if (pelnovel.Compare.GT(pointList1[index6].X, num5))
+							if (pelnovel.Compare.GT(remainingPoints[index6].X, highestX))
 							{
-								index5 = index6;
-								num5 = pointList1[index6].X;
+								farIndex = index6;
+								highestX = remainingPoints[index6].X;
 							}
 							++index6;
 						}
-						if (index5 != -1)
-							point1 = pointList1[index5];
+						if (farIndex != -1)
+							farPoint = remainingPoints[farIndex];
 						// Without all three points no processing is written.
-						if (minimumCutpoint != null && point2 != null && point1 != null)
+						if (minimumCutpoint != null && point2 != null && farPoint != null)
 						{
 							double P3 = 1.0;
 							Vector partSideVector;
@@ -542,30 +538,30 @@ partial class PartCutExporter
 							Vector XDirectionVector = new Vector(point2 - minimumCutpoint);
 							int Ids1 = 4;
 							double orientation = minimumCutpoint.X;
-							double num6 = 0.0;
+							double depth = 0.0;
 							// GetAngleBetween returns radians, and P3 gives the sign. The value
 							// becomes degrees below.
-							double num7 = P3 * partSideVector.GetAngleBetween(XDirectionVector);
+							double angleRadians = P3 * partSideVector.GetAngleBetween(XDirectionVector);
 							double xS1XF = 0.0;
 							// This is the cut length along X. For example, a start at 120 and a
 							// far point at 870 give 750.
-							double cutOtherPieceDim = point1.X - orientation;
+							double cutOtherPieceDim = farPoint.X - orientation;
 							if (cutSide == ExportConstants.cutSide.side3)
 							{
-								num6 = Math.Abs(minRef.Z - minimumCutpoint.Z);
+								depth = Math.Abs(minRef.Z - minimumCutpoint.Z);
 								xS1XF = Math.Abs(minimumCutpoint.Y - point2.Y);
 							}
 							else
 							{
-								num6 = Math.Abs(maxRef.Z - minimumCutpoint.Z);
+								depth = Math.Abs(maxRef.Z - minimumCutpoint.Z);
 								xS1XF = Math.Abs(minimumCutpoint.Y - point2.Y);
 							}
-							double num8 = num7 * (180.0 / Math.PI);
+							double angle = angleRadians * (180.0 / Math.PI);
 							// Angles over 90 degrees are folded back and the side id changes to 3.
 							// For example, 120 becomes -60.
-							if (pelnovel.Compare.GT(num8, 90.0))
+							if (pelnovel.Compare.GT(angle, 90.0))
 							{
-								num8 -= 180.0;
+								angle -= 180.0;
 								Ids1 = 3;
 							}
 							// On side 1 the id 3/4 is swapped and the angle sign is flipped, to
@@ -576,7 +572,7 @@ partial class PartCutExporter
 									Ids1 = 4;
 								else
 									Ids1 = 3;
-								num8 *= -1.0;
+								angle *= -1.0;
 							}
 							// The offset is added after the length was taken, so cutOtherPieceDim
 							// does not include it.
@@ -585,8 +581,8 @@ partial class PartCutExporter
 							ReferencePlane planeCoords = new ReferencePlane(0.0, 0.0, 0.0, 100.0, 0.0, 0.0, 0.0, 100.0, 0.0);
 							ProcessingParameter[] parameters = new ProcessingParameter[5];
 							parameters[0] = new ProcessingParameter(LocalizedStrings.GetString(24935), orientation);
-							parameters[1] = new ProcessingParameter(LocalizedStrings.GetString(24931), num6);
-							parameters[2] = new ProcessingParameter(LocalizedStrings.GetString(24947), num8);
+							parameters[1] = new ProcessingParameter(LocalizedStrings.GetString(24931), depth);
+							parameters[2] = new ProcessingParameter(LocalizedStrings.GetString(24947), angle);
 							parameters[3] = new ProcessingParameter(LocalizedStrings.GetString(24899), xS1XF);
 							parameters[4] = new ProcessingParameter(LocalizedStrings.GetString(24927), cutOtherPieceDim);
 							partItem.AddProcessing(new Processing(dbbEndXS3 + LocalizedStrings.GetString(25266) + processingCount.ToString(), ExportConstants.BTLProcessingsTypes.LongitudinalCut, planeSide, planeCoords, processingCount, parameters));
