@@ -47,15 +47,15 @@ internal class SectionMarker
 
     private string mViewAttributeFile;
 
-    private double mViewDistance;
+    private double mUserScale;
 
     private string mAvailableLabels;
 
     private int mCurrentLabelAddingIndex;
 
-    private string mMyCurLabel;
+    private string mLabelsSoFar;
 
-    private string mCurLabel;
+    private string mLastLabel;
 
     private DrawingObjectEnumerator mDrawingObjectsEnumerator;
 
@@ -72,7 +72,7 @@ internal class SectionMarker
     private MainForm m_form;
 
     public SectionMarker(int placeDirrection, string cutPlaneP, string cutPlaneN,
-	    int scalefromtakenIN, string viewDist, string attribFile,
+	    int scalefromtakenIN, string userScale, string attribFile,
 	    string startLabel, bool createMarks, bool removeMarks,
 	    bool updateViews)
     {
@@ -99,11 +99,11 @@ internal class SectionMarker
 	  else
 	    mCutPlaneDepthPositive = Convert.ToDouble(cutPlaneP, cultureInfo);
 	  if (cutPlaneN.Length == 0)
-	    VerticalOffset = 0.0;
+	    CutPlaneDepthNegative = 0.0;
 	  else
 	    mCutPlaneDepthNegative = Convert.ToDouble(cutPlaneN, cultureInfo);
-	  if (viewDist.Length > 0)
-	    mViewDistance = Convert.ToDouble(viewDist, cultureInfo);
+	  if (userScale.Length > 0)
+	    mUserScale = Convert.ToDouble(userScale, cultureInfo);
 	} catch {
 	}
       } finally {
@@ -134,19 +134,19 @@ internal class SectionMarker
       }
     }
 
-  public double VerticalOffset {
+  public double CutPlaneDepthNegative {
 	get { return mCutPlaneDepthNegative; }
 	set { mCutPlaneDepthNegative = value; }
     }
 
-  public double HorizontalOffset {
+  public double CutPlaneDepthPositive {
 	get { return mCutPlaneDepthPositive; }
 	set { mCutPlaneDepthPositive = value; }
     }
 
   public Beam MainBeam { get { return mMainBeam; } }
 
-  public double UserScale { get { return mViewDistance; } }
+  public double UserScale { get { return mUserScale; } }
 
   public ViewPlacingDirrection PlacingDirection {
 	get { return mViewPlacingDirrection; }
@@ -158,7 +158,7 @@ internal class SectionMarker
 
   public TakeScaleFrom ScaleSource { get { return mScaleOption; } }
 
-  public string MarkLabel {
+  public string AttributesFile {
 	get { return mViewAttributeFile; }
 	set { mViewAttributeFile = value; }
     }
@@ -172,8 +172,7 @@ internal class SectionMarker
 	get {
 	    // This reads the letter without advancing the index. It still adds that letter to the
 	    // running label string.
-	    var text = getLabel(false);
-	    return text;
+	    return getLabel(false);
 	}
     }
 
@@ -182,12 +181,11 @@ internal class SectionMarker
 	var text = string.Empty;
 	// The modulo wraps past Z back to A, so a 27th label repeats A. Every call appends to the
 	// running label string, even when the index is not advanced.
-	var num = mCurrentLabelAddingIndex % mAvailableLabels.Length;
-	var val = mAvailableLabels.Substring(num, 1);
-	text = val;
+	var labelIndex = mCurrentLabelAddingIndex % mAvailableLabels.Length;
+	text = mAvailableLabels.Substring(labelIndex, 1);
 	if (advance) mCurrentLabelAddingIndex++;
-	mCurLabel = text;
-	mMyCurLabel += text;
+	mLastLabel = text;
+	mLabelsSoFar += text;
 	return text;
     }
 
@@ -199,9 +197,9 @@ internal class SectionMarker
 	// The drawing connection is checked only when the model connection succeeds. If the model is
 	// not connected, execution still continues to read the active drawing.
 	if (connectionStatus) {
-	  var connectionStatus2 = m_drawingHandler.GetConnectionStatus();
-	  if (!connectionStatus2) {
-	    var dialogResult =	MessageBox.Show("Can't connect to Tekla Structures",
+	  var drawingConnected = m_drawingHandler.GetConnectionStatus();
+	  if (!drawingConnected) {
+	    MessageBox.Show("Can't connect to Tekla Structures",
 				string.Empty, MessageBoxButtons.OK,
 				MessageBoxIcon.Hand);
 	    mSettingsOk = false;
@@ -235,8 +233,8 @@ internal class SectionMarker
 
   private void getSideOutLineFromStartAndEndAxisPoints()
     {
-	Point side2 = null;
-	Point side = null;
+	Point highEnd = null;
+	Point lowEnd = null;
 	if (MainBeam == null) return;
 	var assembly = MainBeam.GetAssembly();
 	var assemblySolid = new pelnovel.Solid.AssemblySolid(m_model, assembly);
@@ -244,10 +242,10 @@ internal class SectionMarker
 	foreach (var item in mPartAxisPointsList) {
 	  // Each section line runs across the whole assembly in Y, 100 units beyond the solid's
 	  // extremes on both sides, at the axis point's X and Z.
-	  side = new Point(item.X, assemblySolid.MinimumPoint.Y - 100.0, item.Z);
-	  side2 = new Point(item.X, assemblySolid.MaximumPoint.Y + 100.0,
+	  lowEnd = new Point(item.X, assemblySolid.MinimumPoint.Y - 100.0, item.Z);
+	  highEnd = new Point(item.X, assemblySolid.MaximumPoint.Y + 100.0,
 		  item.Z);
-	  lineSegment = new LineSegment(side2, side);
+	  lineSegment = new LineSegment(highEnd, lowEnd);
 	  this.mSectionsLinesList.Add(lineSegment);
 	}
       }
@@ -298,27 +296,26 @@ internal class SectionMarker
   public void InsertSectionMarks(View view)
     {
 	if (view == null) return;
-	var num = 0;
-	var num2 = 3.0;
-	var flag = false;
+	var markIndex = 0;
+	var markOffset = 3.0;
+	var isNegativeScan = false;
 	if (ScanDirection == SectionViewScanDirrection.NEGATIVE)
-	  flag = true;
-	var num3 = 1.0;
-	num3 = view.Attributes.Scale;
+	  isNegativeScan = true;
+	var scale = view.Attributes.Scale;
 	foreach (var line in mSectionsLinesList) {
-	  var point = line.Point1;
-	  var point2 = line.Point2;
+	  var markStart = line.Point1;
+	  var markEnd = line.Point2;
 	  // In negative scan the two ends are swapped and offset by 3 paper units times the view
 	  // scale, so at scale 20 each end shifts by 60 model units, which turns the mark to face the
 	  // other way.
-	  if (flag) {
-	    point += new Point(-1.0 * num2 * num3, num2 * num3, 0.0);
-	    point2 += new Point(-1.0 * num2 * num3,
-		    -1.0 * num2 * num3, 0.0);
+	  if (isNegativeScan) {
+	    markStart += new Point(-1.0 * markOffset * scale, markOffset * scale, 0.0);
+	    markEnd += new Point(-1.0 * markOffset * scale,
+		    -1.0 * markOffset * scale, 0.0);
 	    // Marks are named from the letters collected by getLabel in helper creation order, one
 	    // letter per line. This relies on both lists having the same length and order as the axis
 	    // points.
-	    var sectionMark = new SectionMark(view, point2, point) { Attributes = { MarkName = mMyCurLabel.Substring(num, 1).ToUpper() } };
+	    var sectionMark = new SectionMark(view, markEnd, markStart) { Attributes = { MarkName = mLabelsSoFar.Substring(markIndex, 1).ToUpper() } };
 	    sectionMark.Insert();
 	    // This tag lets DeleteOldSectionMarks recognise the tool's own marks on a later run. The
 	    // key and value must match there exactly.
@@ -326,13 +323,13 @@ internal class SectionMarker
 		"cs_generated_section_by_drawing_tool");
 	    sectionMark.Modify();
 	  } else {
-	    var sectionMark2 = new SectionMark(view, point, point2) { Attributes = { MarkName = mMyCurLabel.Substring(num, 1).ToUpper() } };
+	    var sectionMark2 = new SectionMark(view, markStart, markEnd) { Attributes = { MarkName = mLabelsSoFar.Substring(markIndex, 1).ToUpper() } };
 	    sectionMark2.Insert();
 	    sectionMark2.SetUserProperty(userPropertyKey,
 		"cs_generated_section_by_drawing_tool");
 	    sectionMark2.Modify();
 	  }
-	  num++;
+	  markIndex++;
 	}
       }
 
@@ -340,47 +337,47 @@ internal class SectionMarker
     {
 	var axisAlignedBoundingBox = CurrentView.GetAxisAlignedBoundingBox();
 	var frameOrigin = CurrentView.FrameOrigin;
-	var num = axisAlignedBoundingBox.LowerLeft.X;
+	var edgeX = axisAlignedBoundingBox.LowerLeft.X;
 	if (PlacingDirection == ViewPlacingDirrection.RIGHT)
-	  num = axisAlignedBoundingBox.Width;
+	  edgeX = axisAlignedBoundingBox.Width;
 	var drawingHandler = new DrawingHandler();
 	var sheet = drawingHandler.GetActiveDrawing().GetSheet();
 	var orginStart = CurrentView.DisplayCoordinateSystem.Origin;
 	DrawingCoordinateConverter.Convert(CurrentView, sheet, orginStart);
-	var curHeight = false;
-	var num4 = 0.0;
+	var referenceTaken = false;
+	var referenceY = 0.0;
 	IEnumerator enumerator = mSideOutlinesList.GetEnumerator();
 	while (enumerator.MoveNext()) {
 	  var drawingView = enumerator.Current as SectionViewBuilder;
 	  var viewByLabel = drawingView.GetSectionView();
 	  if (viewByLabel == null) continue;
 	  viewByLabel.Select();
-	  var axisAlignedBoundingBox3 =
+	  var viewBox =
 	      viewByLabel.GetAxisAlignedBoundingBox();
 	  var point = viewByLabel.DisplayCoordinateSystem.Origin;
 	  DrawingCoordinateConverter.Convert(viewByLabel, sheet, point);
-	  var point2 = viewByLabel.Origin - frameOrigin - frameOrigin;
-	  var point3 = new Point(num, 0.0, 0.0);
-	  // Each view is placed one width plus a 6 unit gap beyond the previous one. num carries the
+	  var relativeOrigin = viewByLabel.Origin - frameOrigin - frameOrigin;
+	  var offset = new Point(edgeX, 0.0, 0.0);
+	  // Each view is placed one width plus a 6 unit gap beyond the previous one. edgeX carries the
 	  // running X edge from one view to the next.
 	  if (PlacingDirection == ViewPlacingDirrection.RIGHT)
-	    point3.X += axisAlignedBoundingBox3.Width + 6.0;
+	    offset.X += viewBox.Width + 6.0;
 	  else
-	    point3.X -= axisAlignedBoundingBox3.Width + 6.0;
-	  var num5 = viewByLabel.FrameOrigin.Y -
+	    offset.X -= viewBox.Width + 6.0;
+	  var frameOffsetY = viewByLabel.FrameOrigin.Y -
 	      CurrentView.FrameOrigin.Y;
-	  point3.Y = -num5;
-	  var point4 = point2 + point3;
+	  offset.Y = -frameOffsetY;
+	  var newOrigin = relativeOrigin + offset;
 	  // The first view's Y sets the reference, so later views are shifted by the same amount and
 	  // share its height.
-	  if (!curHeight) {
-	    num4 = point4.Y;
-	    curHeight = true;
+	  if (!referenceTaken) {
+	    referenceY = newOrigin.Y;
+	    referenceTaken = true;
 	  }
-	  var num6 = CurrentView.Origin.Y - num4;
-	  point4 += new Vector(0.0, num6, 0.0);
-	  drawingView.MoveOrigin(point4);
-	  num = point3.X;
+	  var shiftY = CurrentView.Origin.Y - referenceY;
+	  newOrigin += new Vector(0.0, shiftY, 0.0);
+	  drawingView.MoveOrigin(newOrigin);
+	  edgeX = offset.X;
 	}
 	// Views are modified only after all origins are moved, in a second pass over the same list.
 	enumerator.Reset();
@@ -395,16 +392,16 @@ internal class SectionMarker
 	var result = false;
 	enumerator.Reset();
 	while (enumerator.MoveNext()) {
-	  var flag2 = false;
-	  var flag = enumerator.Current as SectionMark;
-	  if (flag == null) continue;
+	  var isToolMark = false;
+	  var sectionMark = enumerator.Current as SectionMark;
+	  if (sectionMark == null) continue;
 	  var userproperty = string.Empty;
-	  flag.GetUserProperty(userPropertyKey, ref userproperty);
+	  sectionMark.GetUserProperty(userPropertyKey, ref userproperty);
 	  // Only marks carrying the tool's tag are removed. Marks placed by hand, or with another
 	  // value, stay.
-	  if (userproperty.Length > 0 && userproperty.Equals("cs_generated_section_by_drawing_tool")) flag2 = true;
-	  if (!flag2) continue;
-	  flag.Delete();
+	  if (userproperty.Length > 0 && userproperty.Equals("cs_generated_section_by_drawing_tool")) isToolMark = true;
+	  if (!isToolMark) continue;
+	  sectionMark.Delete();
 	  result = true;
 	}
 	return result;
@@ -419,19 +416,19 @@ internal class SectionMarker
   public void ProcessSections(bool startPlacing,
 	List<Point> mainViewPointList, View mainViewOriginal)
     {
-	var flag2 = false;
+	var anyPrepared = false;
 	CurrentView = mainViewOriginal;
 	ConnectToModel();
 	mPartAxisPointsList = mainViewPointList;
 	if (!mSettingsOk) return;
-	mMyCurLabel = string.Empty;
+	mLabelsSoFar = string.Empty;
 	makeSureSomeDefinitionValuesReceived();
-	var currentTransformationPlane =
+	var originalPlane =
 	    m_model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
 	if (CurrentView != null) {
 	  mDrawingObjectsEnumerator = CurrentView.GetAllObjects();
 	  m_model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
-	  var currentTransformationPlane2 =
+	  var globalPlane =
 	      m_model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
 	  // Model coordinates from here on are read in the main view's display coordinate system, so
 	  // the axis points and section lines share that view's frame.
@@ -443,10 +440,10 @@ internal class SectionMarker
 	    if (removeExistingMarks)
 	      DeleteOldSectionMarks(mDrawingObjectsEnumerator);
 	    foreach (var viewHelpObject in mSideOutlinesList) {
-	      // The flag is OR-ed, so once any helper prepares its section, every later helper is
+	      // anyPrepared is OR-ed, so once any helper prepares its section, every later helper is
 	      // scaled and inserted without checking its own result.
-	      flag2 |= viewHelpObject.PrepareSection();
-	      if (!flag2) continue;
+	      anyPrepared |= viewHelpObject.PrepareSection();
+	      if (!anyPrepared) continue;
 	      viewHelpObject.ApplyScale();
 	      viewHelpObject.InsertView();
 	      if (updateItemViews)
@@ -454,14 +451,14 @@ internal class SectionMarker
 	    }
 	    // Marks and alignment only run if at least one section was prepared; otherwise the drawing
 	    // keeps its old marks, apart from the deletion above.
-	    if (flag2) {
+	    if (anyPrepared) {
 	      if (createSectionMarks) InsertSectionMarks(CurrentView);
 	      AlignViewAccordingPositionInDrawingHeigthWise();
 	    }
 	  }
-	  m_model.GetWorkPlaneHandler().SetCurrentTransformationPlane(currentTransformationPlane2);
+	  m_model.GetWorkPlaneHandler().SetCurrentTransformationPlane(globalPlane);
 	}
-	m_model.GetWorkPlaneHandler().SetCurrentTransformationPlane(currentTransformationPlane);
+	m_model.GetWorkPlaneHandler().SetCurrentTransformationPlane(originalPlane);
       }
 
   public MainForm OwnerForm {
@@ -479,6 +476,6 @@ internal class SectionMarker
   public void SelectView(View view)
     {
 	SelectSingleObject(view);
-	MarkLabel = "selected";
+	AttributesFile = "selected";
     }
 }

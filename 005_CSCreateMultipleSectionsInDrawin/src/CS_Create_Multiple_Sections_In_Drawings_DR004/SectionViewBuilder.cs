@@ -82,16 +82,16 @@ namespace CS_Create_Multiple_Sections_In_Drawings_DR004
         }
 
         /// <summary>
-        /// Upper offset is the vertical offset and lower offset the horizontal offset; both bound
+        /// Upper offset is the negative cut-plane depth and lower offset the positive one; both bound
         /// the box along the local Z axis.
         /// </summary>
         public double UpperOffset
         {
-            get { return settings.VerticalOffset; }
+            get { return settings.CutPlaneDepthNegative; }
         }
         public double LowerOffset
         {
-            get { return settings.HorizontalOffset; }
+            get { return settings.CutPlaneDepthPositive; }
         }
         public double UserScale
         {
@@ -111,8 +111,8 @@ namespace CS_Create_Multiple_Sections_In_Drawings_DR004
         }
         public string AttributesFile
         {
-            get { return settings.MarkLabel; }
-            set { settings.MarkLabel = value; }
+            get { return settings.AttributesFile; }
+            set { settings.AttributesFile = value; }
         }
 
         #endregion
