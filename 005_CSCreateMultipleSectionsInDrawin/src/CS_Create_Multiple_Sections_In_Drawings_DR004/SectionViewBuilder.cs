@@ -441,9 +441,7 @@ namespace CS_Create_Multiple_Sections_In_Drawings_DR004
         {
             // The value "manual" first selects the base view, then the same attributes file lookup
             // runs.
-            bool flag = AttributesFile == "manual";
-
-            if (flag)
+            if (AttributesFile == "manual")
             {
                 CheckAttributesFile(BaseView);
             }
@@ -496,10 +494,10 @@ namespace CS_Create_Multiple_Sections_In_Drawings_DR004
         {
             if (AttributesFile.Length > 0)
             {
-                string tmpFA = string.Empty;
-                bool rf = FindAttributesFile(this._model, AttributesFile, "XS_DRAWING_ATTRIBUTES_PATH", true, ref tmpFA);
+                string foundPath = string.Empty;
+                bool found = FindAttributesFile(this._model, AttributesFile, "XS_DRAWING_ATTRIBUTES_PATH", true, ref foundPath);
 
-                if (rf)
+                if (found)
                 {
                     View.ViewAttributes nAttributes = new View.ViewAttributes();
                     // The loaded attributes replace the view's attributes only if they load, then
