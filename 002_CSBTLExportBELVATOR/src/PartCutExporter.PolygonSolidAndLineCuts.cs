@@ -16,44 +16,44 @@ internal partial class PartCutExporter
         Point p2 = new Point(point2);
         sp.AddPoints(new Point[] { p1, p2 });
 
-        List<Polygon> pl = new List<Polygon>();
-        FindCoplanarPolygons(pIn, pOut, pn, ref pl);
+        List<Polygon> faces = new List<Polygon>();
+        FindCoplanarPolygons(pIn, pOut, pn, ref faces);
 
         // When CollectPolygons yields no polygons, nothing is exported and the plane set up above
-        // is never begun. The loops below read pl[1], so at least two polygons are assumed once
+        // is never begun. The loops below read faces[1], so at least two polygons are assumed once
         // the list is non-empty.
-        if (pl.Count > 0)
+        if (faces.Count > 0)
         {
             // get two shared points
-            List<Point> lp_shared = new List<Point>();
-            Point lp_non_shared_0 = null;
-            Point lp_non_shared_1 = null;
+            List<Point> sharedPoints = new List<Point>();
+            Point firstLooseCorner = null;
+            Point secondLooseCorner = null;
 
-            // A knee is two faces joined along one edge. Points of pl[0] also found in pl[1] form
-            // that edge, and the first point of pl[0] off the edge becomes the first loose corner.
-            foreach (Point p in pl[0].Points)
+            // A knee is two faces joined along one edge. Points of faces[0] also found in faces[1] form
+            // that edge, and the first point of faces[0] off the edge becomes the first loose corner.
+            foreach (Point p in faces[0].Points)
             {
-                if (pl[1].Points.Contains(p))
+                if (faces[1].Points.Contains(p))
                 {
-                    lp_shared.Add(new Point(p));
+                    sharedPoints.Add(new Point(p));
                     continue;
                 }
                 else
                 {
-                    if (lp_non_shared_0 == null)
+                    if (firstLooseCorner == null)
                     {
-                        lp_non_shared_0 = new Point(p);
+                        firstLooseCorner = new Point(p);
                     }
                 }
 
             }
-            foreach (Point _p in pl[1].Points)
+            foreach (Point point in faces[1].Points)
             {
-                if (!lp_shared.Contains(_p))
+                if (!sharedPoints.Contains(point))
                 {
-                    if (lp_non_shared_1 == null)
+                    if (secondLooseCorner == null)
                     {
-                        lp_non_shared_1 = new Point(_p);
+                        secondLooseCorner = new Point(point);
                         break;
                     }
 
@@ -61,82 +61,82 @@ internal partial class PartCutExporter
             }
             // Anything other than exactly two shared points, or a face with no point off the edge,
             // is not a simple knee, so the cut is skipped without being counted.
-            if (lp_shared.Count != 2 || lp_non_shared_0 == null || lp_non_shared_1 == null)
+            if (sharedPoints.Count != 2 || firstLooseCorner == null || secondLooseCorner == null)
             {
                 return;
             }
 
             // Records whether sp.Begin ran in one of the three branches below, so that sp.End is
             // called only to match a Begin.
-            bool FirsCut = false;
+            bool planeBegun = false;
 
             // Side 3 is the fallback when the loose corners are not all below, or all above, the
             // shared edge in the tested directions. In that case no local plane is begun.
             this.planeSide = 3;
             // Both loose corners are below both edge points in Y, so the knee opens downward in Y.
             // That is side 1, with local Y taken along -Y.
-            if (pelnovel.Compare.LT(lp_non_shared_0.Y, lp_shared[0].Y) && pelnovel.Compare.LT(lp_non_shared_1.Y, lp_shared[0].Y) && pelnovel.Compare.LT(lp_non_shared_0.Y, lp_shared[1].Y) && pelnovel.Compare.LT(lp_non_shared_1.Y, lp_shared[1].Y))
+            if (pelnovel.Compare.LT(firstLooseCorner.Y, sharedPoints[0].Y) && pelnovel.Compare.LT(secondLooseCorner.Y, sharedPoints[0].Y) && pelnovel.Compare.LT(firstLooseCorner.Y, sharedPoints[1].Y) && pelnovel.Compare.LT(secondLooseCorner.Y, sharedPoints[1].Y))
             {
-                FirsCut = true;
-                sp.AddPoints(new Point[] { lp_shared[0], lp_shared[1], lp_non_shared_0, lp_non_shared_1 });
+                planeBegun = true;
+                sp.AddPoints(new Point[] { sharedPoints[0], sharedPoints[1], firstLooseCorner, secondLooseCorner });
 
-                sp.AddPolygons(new Polygon[] { pl[0], pl[1] });
+                sp.AddPolygons(new Polygon[] { faces[0], faces[1] });
                 sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(0, -100, 0)));
                 this.planeSide = 1;
 
             }
-            else if (pelnovel.Compare.LT(lp_non_shared_0.Z, lp_shared[0].Z) && pelnovel.Compare.LT(lp_non_shared_1.Z, lp_shared[0].Z) && pelnovel.Compare.LT(lp_non_shared_0.Z, lp_shared[1].Z) && pelnovel.Compare.LT(lp_non_shared_1.Z, lp_shared[1].Z))
+            else if (pelnovel.Compare.LT(firstLooseCorner.Z, sharedPoints[0].Z) && pelnovel.Compare.LT(secondLooseCorner.Z, sharedPoints[0].Z) && pelnovel.Compare.LT(firstLooseCorner.Z, sharedPoints[1].Z) && pelnovel.Compare.LT(secondLooseCorner.Z, sharedPoints[1].Z))
             {
-                FirsCut = true;
-                sp.AddPoints(new Point[] { lp_shared[0], lp_shared[1], lp_non_shared_0, lp_non_shared_1 });
+                planeBegun = true;
+                sp.AddPoints(new Point[] { sharedPoints[0], sharedPoints[1], firstLooseCorner, secondLooseCorner });
 
-                sp.AddPolygons(new Polygon[] { pl[0], pl[1] });
+                sp.AddPolygons(new Polygon[] { faces[0], faces[1] });
                 sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(0, 0, -100)));
                 this.planeSide = 2;
 
             }
-            else if (pelnovel.Compare.GT(lp_non_shared_0.Z, lp_shared[0].Z) && pelnovel.Compare.GT(lp_non_shared_1.Z, lp_shared[0].Z) && pelnovel.Compare.GT(lp_non_shared_0.Z, lp_shared[1].Z) && pelnovel.Compare.GT(lp_non_shared_1.Z, lp_shared[1].Z))
+            else if (pelnovel.Compare.GT(firstLooseCorner.Z, sharedPoints[0].Z) && pelnovel.Compare.GT(secondLooseCorner.Z, sharedPoints[0].Z) && pelnovel.Compare.GT(firstLooseCorner.Z, sharedPoints[1].Z) && pelnovel.Compare.GT(secondLooseCorner.Z, sharedPoints[1].Z))
             {
-                FirsCut = true;
-                sp.AddPoints(new Point[] { lp_shared[0], lp_shared[1], lp_non_shared_0, lp_non_shared_1 });
+                planeBegun = true;
+                sp.AddPoints(new Point[] { sharedPoints[0], sharedPoints[1], firstLooseCorner, secondLooseCorner });
 
-                sp.AddPolygons(new Polygon[] { pl[0], pl[1] });
+                sp.AddPolygons(new Polygon[] { faces[0], faces[1] });
                 sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(0, 0, 100)));
                 this.planeSide = 4;
             }
-            // Orders the two faces by the X of their loose corner, so pl[0] and lp_non_shared_0
+            // Orders the two faces by the X of their loose corner, so faces[0] and firstLooseCorner
             // always belong to the face with the smaller X. The polygons are swapped together with
             // the points to keep each pair matched.
-            if (pelnovel.Compare.GT(lp_non_shared_0.X, lp_non_shared_1.X))
+            if (pelnovel.Compare.GT(firstLooseCorner.X, secondLooseCorner.X))
             {
-                SwapPoints(ref lp_non_shared_0, ref lp_non_shared_1);
-                Polygon swap = pl[0];
-                pl[0] = pl[1];
-                pl[1] = swap;
+                SwapPoints(ref firstLooseCorner, ref secondLooseCorner);
+                Polygon swap = faces[0];
+                faces[0] = faces[1];
+                faces[1] = swap;
             }
-            // lp_shared[0] is made the higher edge end in Z, which fixes the direction of the edge
+            // sharedPoints[0] is made the higher edge end in Z, which fixes the direction of the edge
             // vector and the reference point used for seamY below.
-            if (pelnovel.Compare.GT(lp_shared[1].Z, lp_shared[0].Z))
+            if (pelnovel.Compare.GT(sharedPoints[1].Z, sharedPoints[0].Z))
             {
-                Point swap = lp_shared[0];
-                lp_shared[0] = lp_shared[1];
-                lp_shared[1] = swap;
+                Point swap = sharedPoints[0];
+                sharedPoints[0] = sharedPoints[1];
+                sharedPoints[1] = swap;
             }
 
             // Replaces each loose corner with the highest off-edge point of its own face. This has
             // to come after the face swap, so each corner is searched in its matching polygon.
-            foreach (Point p in pl[0].Points)
+            foreach (Point p in faces[0].Points)
             {
-                if (pelnovel.Compare.GT(p.Z, lp_non_shared_0.Z) && !lp_shared.Contains(p))
+                if (pelnovel.Compare.GT(p.Z, firstLooseCorner.Z) && !sharedPoints.Contains(p))
                 {
-                    lp_non_shared_0 = new Point(p);
+                    firstLooseCorner = new Point(p);
                 }
             }
-            foreach (Point p in pl[1].Points)
+            foreach (Point p in faces[1].Points)
             {
-                if (pelnovel.Compare.GT(p.Z, lp_non_shared_1.Z) && !lp_shared.Contains(p))
+                if (pelnovel.Compare.GT(p.Z, secondLooseCorner.Z) && !sharedPoints.Contains(p))
                 {
-                    lp_non_shared_1 = new Point(p);
+                    secondLooseCorner = new Point(p);
                 }
             }
             double d1;
@@ -149,32 +149,32 @@ internal partial class PartCutExporter
 
             // Normal to the seam inside the plane spanned by the edge and -X. Both face angles are
             // measured from it.
-            Vector nvec = pelnovel.Geo.GetNormalVectorInPlane(new Vector(lp_shared[1] - lp_shared[0]), new Vector(-100, 0, 0));
+            Vector seamNormal = pelnovel.Geo.GetNormalVectorInPlane(new Vector(sharedPoints[1] - sharedPoints[0]), new Vector(-100, 0, 0));
 
             // offset shifts the seam position along the part X axis into export coordinates.
-            double seamX = lp_shared[0].X + offset;
+            double seamX = sharedPoints[0].X + offset;
 
-            double seamY = Math.Abs(d1 - lp_shared[0].Z);
+            double seamY = Math.Abs(d1 - sharedPoints[0].Z);
             double inputPly = 0;
-            double edgeAngle = GeometryExtensions.ToDegrees(new Vector(100, 0, 0).GetAngleBetween(new Vector(lp_shared[1] - lp_shared[0])));
-            double firstAngle = GeometryExtensions.ToDegrees(nvec.GetAngleBetween(new Vector(lp_non_shared_0 - lp_shared[0])));
-            double secondAngle = GeometryExtensions.ToDegrees(nvec.GetAngleBetween(new Vector(lp_non_shared_1 - lp_shared[0])));
+            double edgeAngle = GeometryExtensions.ToDegrees(new Vector(100, 0, 0).GetAngleBetween(new Vector(sharedPoints[1] - sharedPoints[0])));
+            double firstAngle = GeometryExtensions.ToDegrees(seamNormal.GetAngleBetween(new Vector(firstLooseCorner - sharedPoints[0])));
+            double secondAngle = GeometryExtensions.ToDegrees(seamNormal.GetAngleBetween(new Vector(secondLooseCorner - sharedPoints[0])));
 
             double angleC1 = 0;
             double angleC2 = 0;
             // firstDepth pairs the first corner with edge end 0, and secondDepth pairs the second
             // corner with edge end 1. Both are Y distances only.
-            double firstDepth = Math.Abs(lp_non_shared_0.Y - lp_shared[0].Y);
-            double secondDepth = Math.Abs(lp_non_shared_1.Y - lp_shared[1].Y);
-            double seamLength = Math.Abs(lp_shared[0].Z - lp_shared[1].Z);
+            double firstDepth = Math.Abs(firstLooseCorner.Y - sharedPoints[0].Y);
+            double secondDepth = Math.Abs(secondLooseCorner.Y - sharedPoints[1].Y);
+            double seamLength = Math.Abs(sharedPoints[0].Z - sharedPoints[1].Z);
             string cutName = "Kneecut cut" + "_cutType_" + this.planeSide.ToString();
 
-            ReferencePlane rp = new ReferencePlane(0, 0, 0, 100, 0, 0, 0, 100, 0);
+            ReferencePlane referencePlane = new ReferencePlane(0, 0, 0, 100, 0, 0, 0, 100, 0);
             partItem.AddProcessing(new Processing(
                 cutName + " exp " + this.processingCount.ToString(),
                 ExportConstants.BTLProcessingsTypes.KneeCrop,
                 planeSide,
-                rp,
+                referencePlane,
                 processingCount,
                 new ProcessingParameter[] { 
              new ProcessingParameter("Seamx",seamX),
@@ -203,7 +203,7 @@ internal partial class PartCutExporter
 
             // Closes the plane opened by sp.Begin. When no branch began a plane, End is not
             // called.
-            if (FirsCut) sp.End();
+            if (planeBegun) sp.End();
         }
     }
 
@@ -235,16 +235,16 @@ internal partial class PartCutExporter
 
         sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(axisY)));
 
-        Point lp_non_shared_0 = null;
-        Point lp_non_shared_1 = null;
+        Point sectionTop = null;
+        Point sectionBottom = null;
 
         // The arguments pass p2 (minimum) before p1 (maximum), and p4 before p3. This ordering is
         // deliberate and must be kept.
-        FindSectionExtremePoints(p, p2, p1, p4, p3, out lp_non_shared_0, out lp_non_shared_1);
+        FindSectionExtremePoints(p, p2, p1, p4, p3, out sectionTop, out sectionBottom);
 
         // When no section corners are found, nothing is exported, and the plane begun above is
         // still closed after this block.
-        if (lp_non_shared_0 != null && lp_non_shared_1 != null)
+        if (sectionTop != null && sectionBottom != null)
         {
             // Orders both point pairs so that p3 and p1 hold the larger Y. The swap has to happen
             // before ComputeCutOffsets, which receives p2.
@@ -257,29 +257,29 @@ internal partial class PartCutExporter
                 SwapPoints(ref p1, ref p2);
             }
 
-            double d4;
-            double d5;
-            ComputeCutOffsets(p2, p4, p3, lp_non_shared_0, lp_non_shared_1, out d4, out d5, cuts);
+            double depthMin;
+            double flangeThickness;
+            ComputeCutOffsets(p2, p4, p3, sectionTop, sectionBottom, out depthMin, out flangeThickness, cuts);
 
-            double posX = lp_non_shared_0.X + offset;
-            double angle = GetSignedAngleBetween(new Vector(lp_non_shared_1 - lp_non_shared_0), new Vector(100, 0, 0));
+            double posX = sectionTop.X + offset;
+            double angle = GetSignedAngleBetween(new Vector(sectionBottom - sectionTop), new Vector(100, 0, 0));
             // The X extent of the part's bounding box is exported as RefPointShiftX.
             double length = Math.Abs(p1.X - p2.X);
 
 
             string cutName = "HorizontalPlaneCut" + "_cutType_" + this.planeSide.ToString();
-            ReferencePlane rp = new ReferencePlane(0, 0, 0, 100, 0, 0, 0, 100, 0);
+            ReferencePlane referencePlane = new ReferencePlane(0, 0, 0, 100, 0, 0, 0, 100, 0);
             partItem.AddProcessing(new Processing(
                 cutName + " exp " + this.processingCount.ToString(),
                 ExportConstants.BTLProcessingsTypes.Plane,
                 planeSide,
-                rp,
+                referencePlane,
                 processingCount,
                 new ProcessingParameter[] { 
              new ProcessingParameter("PosX",posX),
              new ProcessingParameter("AngleY",angle),
-             new ProcessingParameter("DepthMin",d4),
-             new ProcessingParameter("FlangeThickness",d5) ,
+             new ProcessingParameter("DepthMin",depthMin),
+             new ProcessingParameter("FlangeThickness",flangeThickness) ,
              new ProcessingParameter("RefPointShiftX",length),
              }
                     ));
@@ -313,42 +313,42 @@ internal partial class PartCutExporter
 
             if (listPoly.Count > 1)
             {
-                List<LineSegment> list = new List<LineSegment>();
+                List<LineSegment> foldLines = new List<LineSegment>();
 
                 // Adjacent faces (i27 and i27+1) that share exactly two points contribute their
                 // common edge as a fold line.
                 for (int i27 = 0; i27 < listPoly.Count - 1; ++i27)
                 {
-                    List<Point> sl = new List<Point>();
+                    List<Point> foldPoints = new List<Point>();
                     foreach (Point point in listPoly[i27].Points)
                         if (listPoly[i27 + 1].Points.Contains(point))
-                            sl.Add(new Point(point));
-                    if (sl.Count == 2)
-                        list.Add(new LineSegment(sl[0], sl[1]));
+                            foldPoints.Add(new Point(point));
+                    if (foldPoints.Count == 2)
+                        foldLines.Add(new LineSegment(foldPoints[0], foldPoints[1]));
                 }
 
 
                 // When only one fold was found between neighbours, a second one is searched for in
                 // every face. It is made of the points lying on a fold end's level, in Y when the
                 // first fold is level in Y and in Z otherwise.
-                if (list.Count == 1)
+                if (foldLines.Count == 1)
                 {
                     for (int i27 = 0; i27 < listPoly.Count; ++i27)
                     {
-                        List<Point> sl = new List<Point>();
+                        List<Point> foldPoints = new List<Point>();
                         foreach (Point p4 in listPoly[i27].Points)
                         {
-                            if (pelnovel.Compare.EQ(list[0].Point1.Y, list[0].Point2.Y))
+                            if (pelnovel.Compare.EQ(foldLines[0].Point1.Y, foldLines[0].Point2.Y))
                             {
-                                if (MatchesSegmentEndY(list, p4))
-                                    sl.Add(new Point(p4));
+                                if (MatchesSegmentEndY(foldLines, p4))
+                                    foldPoints.Add(new Point(p4));
                             }
-                            else if (MatchesSegmentEndZ(list, p4))
-                                sl.Add(new Point(p4));
+                            else if (MatchesSegmentEndZ(foldLines, p4))
+                                foldPoints.Add(new Point(p4));
                         }
-                        if (sl.Count == 2)
+                        if (foldPoints.Count == 2)
                         {
-                            list.Add(new LineSegment(sl[0], sl[1]));
+                            foldLines.Add(new LineSegment(foldPoints[0], foldPoints[1]));
                             break;
                         }
                     }
@@ -356,47 +356,47 @@ internal partial class PartCutExporter
 
 
                 // The knee needs exactly two fold lines. Any other count exports nothing.
-                if (list.Count == 2)
+                if (foldLines.Count == 2)
                 {
                     Point p4 = new Point(p.GetSolid().MaximumPoint);
 
                     LineSegment ls1;
                     LineSegment ls2;
                     Vector v1;
-                    int Direct;
-                    // Direct is 1 when the part's maximum X reaches up to or past point1, and the
-                    // cut is then measured toward -X. Direct is 2 otherwise. ls1 is the fold
+                    int direction;
+                    // direction is 1 when the part's maximum X reaches up to or past point1, and the
+                    // cut is then measured toward -X. direction is 2 otherwise. ls1 is the fold
                     // nearer the cut side in X, and ls2 is the other one.
                     if (pelnovel.Compare.GE(p4.X, up.X))
                     {
-                        Direct = 1;
+                        direction = 1;
                         v1 = new Vector(-100, 0, 0);
 
-                        if (pelnovel.Compare.GT(list[0].Point1.X, list[1].Point1.X))
+                        if (pelnovel.Compare.GT(foldLines[0].Point1.X, foldLines[1].Point1.X))
                         {
-                            ls1 = list[0];
-                            ls2 = list[1];
+                            ls1 = foldLines[0];
+                            ls2 = foldLines[1];
                         }
                         else
                         {
-                            ls1 = list[1];
-                            ls2 = list[0];
+                            ls1 = foldLines[1];
+                            ls2 = foldLines[0];
                         }
                     }
                     else
                     {
-                        Direct = 2;
+                        direction = 2;
                         v1 = new Vector(100, 0, 0);
 
-                        if (pelnovel.Compare.LT(list[0].Point1.X, list[1].Point1.X))
+                        if (pelnovel.Compare.LT(foldLines[0].Point1.X, foldLines[1].Point1.X))
                         {
-                            ls1 = list[0];
-                            ls2 = list[1];
+                            ls1 = foldLines[0];
+                            ls2 = foldLines[1];
                         }
                         else
                         {
-                            ls1 = list[1];
-                            ls2 = list[0];
+                            ls1 = foldLines[1];
+                            ls2 = foldLines[0];
                         }
                     }
 
@@ -420,7 +420,7 @@ internal partial class PartCutExporter
                     }
                     if (p6 != null)
                     {
-                        bool flag = false;
+                        bool planeBegun = false;
 
                         this.planeSide = 3;
                         // When the fold ls1 runs mostly along Y, the side is picked from p6's Z.
@@ -430,14 +430,14 @@ internal partial class PartCutExporter
                         {
                             if (pelnovel.Compare.EQ(p6.Z, p1.Z) || pelnovel.Compare.LT(p6.Z, ls2.Point1.Z) && pelnovel.Compare.LT(p6.Z, ls2.Point2.Z))
                             {
-                                flag = true;
+                                planeBegun = true;
                                 this.planeSide = 2;
                                 sp.AddPoints(new Point[] { ls1.Point1, ls1.Point2, ls2.Point1, ls2.Point2 });
                                 sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(0, 0, -100)));
                             }
                             else if (pelnovel.Compare.EQ(p6.Z, p2.Z) || pelnovel.Compare.GT(p6.Z, ls2.Point1.Z) && pelnovel.Compare.GT(p6.Z, ls2.Point2.Z))
                             {
-                                flag = true;
+                                planeBegun = true;
                                 this.planeSide = 4;
                                 sp.AddPoints(new Point[] { ls1.Point1, ls1.Point2, ls2.Point1, ls2.Point2 });
                                 sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(0, 0, 100)));
@@ -445,7 +445,7 @@ internal partial class PartCutExporter
                         }
                         else if (pelnovel.Compare.EQ(p6.Y, p1.Y) || pelnovel.Compare.LT(p6.Y, ls2.Point1.Y) && pelnovel.Compare.LT(p6.Y, ls2.Point2.Y))
                         {
-                            flag = true;
+                            planeBegun = true;
                             this.planeSide = 1;
                             sp.AddPoints(new Point[] { ls1.Point1, ls1.Point2, ls2.Point1, ls2.Point2 });
                             sp.Begin(new CoordinateSystem(new Point(), new Vector(100, 0, 0), new Vector(0, -100, 0)));
@@ -461,13 +461,13 @@ internal partial class PartCutExporter
                             ls2 = new LineSegment(ls2.Point2, ls2.Point1);
                         }
 
-                        // The fold ls2 is rebuilt with X measured from 0 when Direct is 2 (with
-                        // offset added), or ending at the part end p3.X when Direct is 1, keeping
+                        // The fold ls2 is rebuilt with X measured from 0 when direction is 2 (with
+                        // offset added), or ending at the part end p3.X when direction is 1, keeping
                         // its length in X. For example, a fold from X 40 to 10 with p3.X 1000
                         // becomes 970 to 1000.
                         double shiftX = 0;
                         LineSegment ls;
-                        if (Direct == 2)
+                        if (direction == 2)
                         {
                             shiftX = offset;
 
@@ -511,14 +511,14 @@ internal partial class PartCutExporter
                             double depth = Math.Abs(d2 - ls2.Point1.Y);
                             double distance = Distance.PointToPoint(ls2.Point1, p7);
                             double transformation = 0;
-                            string cutName = Direct.ToString() + "_Knee_Plane_cutType_" + this.planeSide.ToString();
-                            ReferencePlane rp = new ReferencePlane(0, 0, 0, 100, 0, 0, 0, 100, 0);
+                            string cutName = direction.ToString() + "_Knee_Plane_cutType_" + this.planeSide.ToString();
+                            ReferencePlane referencePlane = new ReferencePlane(0, 0, 0, 100, 0, 0, 0, 100, 0);
 
                             partItem.AddProcessing(new Processing(
                                 cutName + " exp " + this.processingCount.ToString(),
                                 ExportConstants.BTLProcessingsTypes.TopPlane,
                                 planeSide,
-                                rp,
+                                referencePlane,
                                 processingCount,
                                 new ProcessingParameter[] { 
              new ProcessingParameter("AngleX",posX),
@@ -538,7 +538,7 @@ internal partial class PartCutExporter
 
                             this.exportedCount++;
                         }
-                        if (flag)
+                        if (planeBegun)
                             sp.End();
                     }
                 }
