@@ -159,7 +159,7 @@ namespace CS_Calendar_day_Converter
             // The box starts with its minimum at double.MaxValue so the first solid's minimum
             // always replaces it. The maximum starts at the origin.
             AABB box = new AABB(new Point(double.MaxValue, double.MaxValue, double.MaxValue), new Point());
-            bool flag = false;
+            bool hasBox = false;
             // Tracks the latest calendar day among the selected parts. SetVisibleParts then shows
             // everything up to that day.
             DateTime visibleDay = DateTime.MinValue;
@@ -192,7 +192,7 @@ namespace CS_Calendar_day_Converter
                         if (!IsFartherFromOrigin(solid.MinimumPoint, box.MinPoint))
                             box.MinPoint = solid.MinimumPoint;
 
-                        flag = true;
+                        hasBox = true;
                     }
                     else
                     {
@@ -206,22 +206,22 @@ namespace CS_Calendar_day_Converter
                         referenceModel.GetReportProperty("MINIMUM_AXIS_X", ref x);
                         referenceModel.GetReportProperty("MINIMUM_AXIS_Y", ref y);
                         referenceModel.GetReportProperty("MINIMUM_AXIS_Z", ref z);
-                        Point point1 = new Point(x, y, z);
+                        Point minCorner = new Point(x, y, z);
                         referenceModel.GetReportProperty("MAXIMUM_AXIS_X", ref x);
                         referenceModel.GetReportProperty("MAXIMUM_AXIS_Y", ref y);
                         referenceModel.GetReportProperty("MAXIMUM_AXIS_Z", ref z);
-                        Point point2 = new Point(x, y, z);
-                        if (IsFartherFromOrigin(point2, box.MaxPoint))
-                            box.MaxPoint = point2;
-                        if (!IsFartherFromOrigin(point1, box.MinPoint))
-                            box.MinPoint = point1;
+                        Point maxCorner = new Point(x, y, z);
+                        if (IsFartherFromOrigin(maxCorner, box.MaxPoint))
+                            box.MaxPoint = maxCorner;
+                        if (!IsFartherFromOrigin(minCorner, box.MinPoint))
+                            box.MinPoint = minCorner;
 
-                        flag = true;
+                        hasBox = true;
                     }
                 }
             }
             calendarCore.SetVisibleParts(visibleDay);
-            if (flag)
+            if (hasBox)
             {
                 // The zoom time is the height spinner value times 10 times 7. For example, 1.5
                 // gives 15 * 7 = 105.
@@ -242,7 +242,7 @@ namespace CS_Calendar_day_Converter
             {
                 ModelObjectEnumerator selectedObjects = new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
                 DeselectAllRows();
-                bool flag = true;
+                bool isFirstMatch = true;
                 while (selectedObjects.MoveNext())
                 {
                     // An object that cannot be looked up is skipped without stopping the loop.
@@ -256,10 +256,10 @@ namespace CS_Calendar_day_Converter
                             dayGrid.Rows[row].Selected = true;
                             // Only the first matching row is passed to firstSelectedDelegate.
                             // Later matches are only highlighted.
-                            if (flag)
+                            if (isFirstMatch)
                             {
                                 Invoke(firstSelectedDelegate, row);
-                                flag = false;
+                                isFirstMatch = false;
                             }
                         }
                     }
@@ -334,14 +334,14 @@ namespace CS_Calendar_day_Converter
                     files.AddRange(Directory.GetFiles(folder));
                     foreach (string fileName in files)
                     {
-                        string[] strArray = fileName.Split('\\');
-                        if (strArray.Length > 0 && strArray[strArray.Length - 1] != "")
+                        string[] pathParts = fileName.Split('\\');
+                        if (pathParts.Length > 0 && pathParts[pathParts.Length - 1] != "")
                         {
                             // Only names with exactly one dot and the expected extension count.
                             // For example, "a.b.ext" is ignored, and the extension is compared in
                             // upper case.
-                            string[] str = strArray[strArray.Length - 1].Split('.');
-                            if (str.Length == 2 && str[1].ToUpper() == ResourceLoader.LookupString(23461)) names.Add(str[0]);
+                            string[] nameParts = pathParts[pathParts.Length - 1].Split('.');
+                            if (nameParts.Length == 2 && nameParts[1].ToUpper() == ResourceLoader.LookupString(23461)) names.Add(nameParts[0]);
                         }
                     }
                     files.Clear();
@@ -357,11 +357,11 @@ namespace CS_Calendar_day_Converter
                 files.AddRange(Directory.GetFiles(model.GetInfo().ModelPath + ResourceLoader.LookupString(23485)));
                 foreach (string fileName in files)
                 {
-                    string[] strArray = fileName.Split('\\');
-                    if (strArray.Length > 0 && strArray[strArray.Length - 1] != "")
+                    string[] pathParts = fileName.Split('\\');
+                    if (pathParts.Length > 0 && pathParts[pathParts.Length - 1] != "")
                     {
-                        string[] str = strArray[strArray.Length - 1].Split('.');
-                        if (str.Length == 2 && str[1].ToUpper() == ResourceLoader.LookupString(23461)) names.Add(str[0]);
+                        string[] nameParts = pathParts[pathParts.Length - 1].Split('.');
+                        if (nameParts.Length == 2 && nameParts[1].ToUpper() == ResourceLoader.LookupString(23461)) names.Add(nameParts[0]);
                     }
                 }
             }
@@ -460,9 +460,9 @@ namespace CS_Calendar_day_Converter
         private void OnRefreshIntervalChanged(object sender, EventArgs e)
         {
             ApplyFilter();
-            double num1 = (double)heightUpDown.Value;
+            double seconds = (double)heightUpDown.Value;
             // The spinner is in seconds and the timer in milliseconds, so 1.5 becomes 1500.
-            refreshTimer.Interval = (int)Math.Round(num1 * 1000.0, 0);
+            refreshTimer.Interval = (int)Math.Round(seconds * 1000.0, 0);
         }
 
         private void SetNumericRanges(int minimum, int maximum)
@@ -490,23 +490,23 @@ namespace CS_Calendar_day_Converter
         {
             minimum = int.MaxValue;
             maximum = 0;
-            bool flag = true;
+            bool rowParsed = true;
             for (int index = 0; index < dayGrid.RowCount; ++index)
             {
                 try
                 {
-                    int num = int.Parse(Convert.ToString(dayGrid.Rows[index].Cells[6].Value));
-                    if (num > maximum)
-                        maximum = num;
-                    if (num < minimum)
-                        minimum = num;
+                    int dayNumber = int.Parse(Convert.ToString(dayGrid.Rows[index].Cells[6].Value));
+                    if (dayNumber > maximum)
+                        maximum = dayNumber;
+                    if (dayNumber < minimum)
+                        minimum = dayNumber;
                 }
                 catch
                 {
-                    flag = false;
+                    rowParsed = false;
                 }
-                if (!flag)
-                    flag = true;
+                if (!rowParsed)
+                    rowParsed = true;
             }
             if (minimum > maximum)
                 minimum = 0;
