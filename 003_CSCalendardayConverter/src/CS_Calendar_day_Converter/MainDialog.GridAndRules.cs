@@ -447,17 +447,17 @@ namespace CS_Calendar_day_Converter
                     this.editAllowed = false;
                     if (cell != null)
                     {
-                        string str1 = cell.EditedFormattedValue.ToString();
-                        double activityTime1 = 0.0;
+                        string editedText = cell.EditedFormattedValue.ToString();
+                        double enteredTime = 0.0;
                         // A parse failure and a value of zero or less both end in the catch below.
                         // The row is then stored as 0.0 and flagged invalid instead of the entry
                         // being rejected.
                         try
                         {
-                            activityTime1 = double.Parse(str1);
+                            enteredTime = double.Parse(editedText);
                             // The thrown exception only routes control to the catch; its message
                             // is not shown.
-                            if (activityTime1 <= 0.0)
+                            if (enteredTime <= 0.0)
                                 throw new InvalidCastException(ResourceLoader.LookupString(23799));
                         }
                         catch
@@ -474,8 +474,8 @@ namespace CS_Calendar_day_Converter
                         // well.
                         try
                         {
-                            activityTime1 = Math.Round(activityTime1, 2);
-                            if (activityTime1 <= 0.0)
+                            enteredTime = Math.Round(enteredTime, 2);
+                            if (enteredTime <= 0.0)
                                 throw new InvalidCastException(ResourceLoader.LookupString(23562));
                         }
                         catch
@@ -487,7 +487,7 @@ namespace CS_Calendar_day_Converter
                             this.editAllowed = true;
                             return;
                         }
-                        this.calendarCore.dataCore[e.RowIndex].activityTime = activityTime1;
+                        this.calendarCore.dataCore[e.RowIndex].activityTime = enteredTime;
                         // Only a parsed, positive, rounded value marks the row valid again.
                         // RefreshRows then stops highlighting it.
                         this.calendarCore.dataCore[e.RowIndex].IsValid = true;
@@ -633,14 +633,14 @@ namespace CS_Calendar_day_Converter
         {
             // Stays true while the search must continue. Each check below may set it false to stop
             // on the current date.
-            bool flag = true;
+            bool keepSearching = true;
             DateTime startDate = dateHoliday;
             bool anyWeekday = this.mondayCheck.Checked || this.tuesdayCheck.Checked || this.wednesdayCheck.Checked || this.thursdayCheck.Checked || this.fridayCheck.Checked || this.saturdayCheck.Checked || this.sundayCheck.Checked;
-            while (flag)
+            while (keepSearching)
             {
                 // Set when the date is in datesGrid, so the weekday check is skipped for that
                 // date.
-                bool flag1 = false;
+                bool isExcludedDate = false;
                 dateHoliday = dateHoliday.AddDays(1);
                 // The last grid row is left out because it is the new-row placeholder. It holds no
                 // DateTime, and the cast would fail on it.
@@ -651,7 +651,7 @@ namespace CS_Calendar_day_Converter
                     // weekday.
                     if (DateTime.Compare(dateTime, dateHoliday) == 0)
                     {
-                        flag = false;
+                        keepSearching = false;
                         break;
                     }
                 }
@@ -662,70 +662,70 @@ namespace CS_Calendar_day_Converter
                     DateTime dateTime = (DateTime)this.datesGrid.Rows[index].Cells[0].Value;
                     if (DateTime.Compare(dateTime, dateHoliday) == 0)
                     {
-                        flag = true;
-                        flag1 = true;
+                        keepSearching = true;
+                        isExcludedDate = true;
                         break;
                     }
                 }
                 // Only dates not listed in datesGrid reach the weekday check. A checked weekday
                 // box makes that day a working day.
-                if (!flag1)
+                if (!isExcludedDate)
                 {
                     switch (dateHoliday.DayOfWeek)
                     {
                         case DayOfWeek.Monday:
                             if (this.mondayCheck.Checked)
                             {
-                                flag = false;
+                                keepSearching = false;
                                 break;
                             }
                             break;
                         case DayOfWeek.Tuesday:
                             if (this.tuesdayCheck.Checked)
                             {
-                                flag = false;
+                                keepSearching = false;
                                 break;
                             }
                             break;
                         case DayOfWeek.Wednesday:
                             if (this.wednesdayCheck.Checked)
                             {
-                                flag = false;
+                                keepSearching = false;
                                 break;
                             }
                             break;
                         case DayOfWeek.Thursday:
                             if (this.thursdayCheck.Checked)
                             {
-                                flag = false;
+                                keepSearching = false;
                                 break;
                             }
                             break;
                         case DayOfWeek.Friday:
                             if (this.fridayCheck.Checked)
                             {
-                                flag = false;
+                                keepSearching = false;
                                 break;
                             }
                             break;
                         case DayOfWeek.Saturday:
                             if (this.saturdayCheck.Checked)
                             {
-                                flag = false;
+                                keepSearching = false;
                                 break;
                             }
                             break;
                         case DayOfWeek.Sunday:
                             if (this.sundayCheck.Checked)
                             {
-                                flag = false;
+                                keepSearching = false;
                                 break;
                             }
                             break;
                     }
                 }
                 // With no weekday box checked, only a later listed date can still count as working.
-                if (flag && !anyWeekday && !this.HasLaterCalendarDay(dateHoliday))
+                if (keepSearching && !anyWeekday && !this.HasLaterCalendarDay(dateHoliday))
                     return startDate;
             }
             return dateHoliday;
@@ -750,25 +750,25 @@ namespace CS_Calendar_day_Converter
         {
             if (this.calendarDayCheck.Checked)
             {
-                bool flag = false;
-                int index1 = 0;
+                bool found = false;
+                int matchIndex = 0;
                 // RowCount - 1 leaves out the new-row placeholder, as in ResolveWorkingDay.
-                for (int index2 = 0; index2 < this.calendarDayGrid.RowCount - 1; ++index2)
+                for (int index = 0; index < this.calendarDayGrid.RowCount - 1; ++index)
                 {
-                    DateTime dateTime = (DateTime)this.calendarDayGrid.Rows[index2].Cells[0].Value;
+                    DateTime dateTime = (DateTime)this.calendarDayGrid.Rows[index].Cells[0].Value;
                     if (DateTime.Compare(dateTime, normalDate) == 0)
                     {
-                        flag = true;
-                        index1 = index2;
+                        found = true;
+                        matchIndex = index;
                         break;
                     }
                 }
-                if (flag)
+                if (found)
                 {
                     // The cell value is cast to string before parsing. A non-string value or
                     // non-numeric text throws instead of falling back to the default.
-                    if (this.calendarDayGrid.Rows[index1].Cells[1].Value != null)
-                        return double.Parse((string)this.calendarDayGrid.Rows[index1].Cells[1].Value);
+                    if (this.calendarDayGrid.Rows[matchIndex].Cells[1].Value != null)
+                        return double.Parse((string)this.calendarDayGrid.Rows[matchIndex].Cells[1].Value);
                     return (double)this.defaultValueInput.Value;
                 }
                 return (double)this.defaultValueInput.Value;
