@@ -145,7 +145,7 @@ namespace CS_Convert_Segments_Into_1_Polybeam
             // Step 1 finds the beam whose worse end is farthest from any other beam; that is
             // likely a free end of the chain.
             double longestDistance = Double.MinValue;
-            int shortestIndex1 = j;
+            int firstEndIndex = j;
             List<Beam> SortedBeams = new List<Beam>();
 
             for (i = 0, SortedBeams.Clear(); i < SelectedBeams.Count; ++i)
@@ -182,27 +182,27 @@ namespace CS_Convert_Segments_Into_1_Polybeam
                 if (distance > longestDistance)
                 {
                     longestDistance = distance;
-                    shortestIndex1 = i;
+                    firstEndIndex = i;
                 }
             }
-            Beam s1 = SortedBeams[shortestIndex1];
+            Beam firstEnd = SortedBeams[firstEndIndex];
 
             // Step 2 picks the next best candidate, skipping the first, as the other end of the
             // chain.
             longestDistance = Double.MinValue;
-            int shortestIndex2t = 0;
+            int secondEndIndex = 0;
             for (i = 0; i < SortedBeams.Count; ++i)
-                if (i != shortestIndex1)
+                if (i != firstEndIndex)
                 {
-                    Beam s2 = SortedBeams[i];
+                    Beam candidate = SortedBeams[i];
                     double currShortestStartPoint = Double.MaxValue, currShortestEndPoint = Double.MaxValue;
 
                     for (j = 0; j < SortedBeams.Count; ++j)
                         if (i != j)
                         {
                             Beam at = SortedBeams[j];
-                            double dist11 = Distance.PointToPoint(s2.StartPoint, at.StartPoint);
-                            double dist12 = Distance.PointToPoint(s2.StartPoint, at.EndPoint);
+                            double dist11 = Distance.PointToPoint(candidate.StartPoint, at.StartPoint);
+                            double dist12 = Distance.PointToPoint(candidate.StartPoint, at.EndPoint);
                             double dist1 = Math.Min(dist11, dist12);
                             if (dist1 < currShortestStartPoint)
                                 currShortestStartPoint = dist1;
@@ -212,8 +212,8 @@ namespace CS_Convert_Segments_Into_1_Polybeam
                         if (i != j)
                         {
                             Beam _in = SortedBeams[j];
-                            double dist21 = Distance.PointToPoint(s2.EndPoint, _in.StartPoint);
-                            double dist22 = Distance.PointToPoint(s2.EndPoint, _in.EndPoint);
+                            double dist21 = Distance.PointToPoint(candidate.EndPoint, _in.StartPoint);
+                            double dist22 = Distance.PointToPoint(candidate.EndPoint, _in.EndPoint);
                             double dist2 = Math.Min(dist21, dist22);
                             if (dist2 < currShortestEndPoint)
                                 currShortestEndPoint = dist2;
@@ -223,54 +223,54 @@ namespace CS_Convert_Segments_Into_1_Polybeam
                     if (distance > longestDistance)
                     {
                         longestDistance = distance;
-                        shortestIndex2t = i;
+                        secondEndIndex = i;
                     }
                 }
-            Beam s2tret = SortedBeams[shortestIndex2t];
+            Beam secondEnd = SortedBeams[secondEndIndex];
 
             // Step 3 compares how far each candidate's start point lies from its nearest
             // neighbour.
             double min = Double.MaxValue;
             int index = 0;
             for (j = 0; j < SortedBeams.Count; ++j)
-                if (s1 != SortedBeams[j])
+                if (firstEnd != SortedBeams[j])
                 {
                     Beam at = SortedBeams[j];
-                    double dist = Math.Min(Distance.PointToPoint(s1.StartPoint, at.StartPoint), Distance.PointToPoint(s1.StartPoint, at.EndPoint));
+                    double dist = Math.Min(Distance.PointToPoint(firstEnd.StartPoint, at.StartPoint), Distance.PointToPoint(firstEnd.StartPoint, at.EndPoint));
                     if (dist < min)
                     {
                         min = dist;
                         index = j;
                     }
                 }
-            double layout1 = Math.Min(Distance.PointToPoint(s1.StartPoint, SortedBeams[index].StartPoint), Distance.PointToPoint(s1.StartPoint, SortedBeams[index].EndPoint));
+            double firstEndGap = Math.Min(Distance.PointToPoint(firstEnd.StartPoint, SortedBeams[index].StartPoint), Distance.PointToPoint(firstEnd.StartPoint, SortedBeams[index].EndPoint));
 
             min = Double.MaxValue;
             index = 0;
             for (j = 0; j < SortedBeams.Count; ++j)
-                if (s2tret != SortedBeams[j])
+                if (secondEnd != SortedBeams[j])
                 {
                     Beam at = SortedBeams[j];
-                    double dist = Math.Min(Distance.PointToPoint(s2tret.StartPoint, at.StartPoint), Distance.PointToPoint(s2tret.StartPoint, at.EndPoint));
+                    double dist = Math.Min(Distance.PointToPoint(secondEnd.StartPoint, at.StartPoint), Distance.PointToPoint(secondEnd.StartPoint, at.EndPoint));
                     if (dist < min)
                     {
                         min = dist;
                         index = j;
                     }
                 }
-            double layout2 = Math.Min(Distance.PointToPoint(s2tret.StartPoint, SortedBeams[index].StartPoint), Distance.PointToPoint(s2tret.StartPoint, SortedBeams[index].EndPoint));
+            double secondEndGap = Math.Min(Distance.PointToPoint(secondEnd.StartPoint, SortedBeams[index].StartPoint), Distance.PointToPoint(secondEnd.StartPoint, SortedBeams[index].EndPoint));
 
             Beam start = null;
 
             // The candidate whose start point is more isolated becomes the chain start; on a tie
             // the second is used.
-            if (layout1 > layout2)
+            if (firstEndGap > secondEndGap)
             {
-                start = s1;
+                start = firstEnd;
             }
             else
             {
-                start = s2tret;
+                start = secondEnd;
             }
 
             SortedBeams.Remove(start);
@@ -283,19 +283,19 @@ namespace CS_Convert_Segments_Into_1_Polybeam
                 while (SortedBeams.Count > 0)
                 {
                     double dist = Double.MaxValue;
-                    int index2 = 0;
+                    int nearestIndex = 0;
                     for (j = 0; j < SortedBeams.Count; ++j)
                     {
-                        double d1 = Math.Min(Distance.PointToPoint(current.StartPoint, SortedBeams[j].StartPoint), Distance.PointToPoint(current.StartPoint, SortedBeams[j].EndPoint));
-                        double d2 = Math.Min(Distance.PointToPoint(current.EndPoint, SortedBeams[j].StartPoint), Distance.PointToPoint(current.EndPoint, SortedBeams[j].EndPoint));
-                        if (d1 < dist) { dist = d1; index2 = j; }
-                        if (d2 < dist) { dist = d2; index2 = j; }
+                        double startGap = Math.Min(Distance.PointToPoint(current.StartPoint, SortedBeams[j].StartPoint), Distance.PointToPoint(current.StartPoint, SortedBeams[j].EndPoint));
+                        double endGap = Math.Min(Distance.PointToPoint(current.EndPoint, SortedBeams[j].StartPoint), Distance.PointToPoint(current.EndPoint, SortedBeams[j].EndPoint));
+                        if (startGap < dist) { dist = startGap; nearestIndex = j; }
+                        if (endGap < dist) { dist = endGap; nearestIndex = j; }
                     }
 
                     if (CreationMethod == 0)
                     {
-                        LineSegment intersection = Intersection.LineToLine(new Line(current.StartPoint, current.EndPoint), new Line(SortedBeams[index2].StartPoint, SortedBeams[index2].EndPoint));
-                        Point p1 = null;
+                        LineSegment intersection = Intersection.LineToLine(new Line(current.StartPoint, current.EndPoint), new Line(SortedBeams[nearestIndex].StartPoint, SortedBeams[nearestIndex].EndPoint));
+                        Point joint = null;
                         bool goToDefConn = false;
 
                         // Only a true crossing point, where the closest points of the two lines
@@ -311,15 +311,15 @@ namespace CS_Convert_Segments_Into_1_Polybeam
                                 // the joint far away.
                                 if (pointDist < distanceMultiplyBy2)
                                 {
-                                    p1 = intersection.Point1;
+                                    joint = intersection.Point1;
                                     goToDefConn = true;
                                 }
                             }
 
                         if (!goToDefConn)
-                            p1 = ConnectBeams(current, SortedBeams[index2]);
+                            joint = ConnectBeams(current, SortedBeams[nearestIndex]);
 
-                        points.Add(p1);
+                        points.Add(joint);
                     }
                     else
                     {
@@ -328,7 +328,7 @@ namespace CS_Convert_Segments_Into_1_Polybeam
                         // never visited as current.
                         if (SortedBeams.Count == 1)
                         {
-                            points.Add(ConnectPoint(SortedBeams[index2].StartPoint, SortedBeams[index2].EndPoint));
+                            points.Add(ConnectPoint(SortedBeams[nearestIndex].StartPoint, SortedBeams[nearestIndex].EndPoint));
                         }
                     }
 
@@ -336,13 +336,13 @@ namespace CS_Convert_Segments_Into_1_Polybeam
                     // then added at both ends of the point list.
                     if (SortedBeams.Count == 1)
                     {
-                        int index3 = 0;
+                        int neighbourIndex = 0;
                         // In midpoint mode points[0] is the start beam's own midpoint, so the next
                         // point decides which end is free.
                         if (CreationMethod == 1)
-                            index3 = 1;
+                            neighbourIndex = 1;
 
-                        if (Distance.PointToPoint(start.StartPoint, points[index3]) < Distance.PointToPoint(start.EndPoint, points[index3]))
+                        if (Distance.PointToPoint(start.StartPoint, points[neighbourIndex]) < Distance.PointToPoint(start.EndPoint, points[neighbourIndex]))
                             PolybeamPoints.Add(start.EndPoint);
                         else
                             PolybeamPoints.Add(start.StartPoint);
@@ -352,20 +352,20 @@ namespace CS_Convert_Segments_Into_1_Polybeam
                             PolybeamPoints.Add(points[i]);
                         }
 
-                        index3 = PolybeamPoints.Count - 1;
+                        neighbourIndex = PolybeamPoints.Count - 1;
                         // In midpoint mode the final point is the last beam's midpoint, so the one
                         // before it decides the last beam's free end.
                         if (CreationMethod == 1)
-                            index3 = PolybeamPoints.Count - 2;
+                            neighbourIndex = PolybeamPoints.Count - 2;
 
-                        if (Distance.PointToPoint(SortedBeams[0].StartPoint, PolybeamPoints[index3]) < Distance.PointToPoint(SortedBeams[0].EndPoint, PolybeamPoints[index3]))
+                        if (Distance.PointToPoint(SortedBeams[0].StartPoint, PolybeamPoints[neighbourIndex]) < Distance.PointToPoint(SortedBeams[0].EndPoint, PolybeamPoints[neighbourIndex]))
                             PolybeamPoints.Add(SortedBeams[0].EndPoint);
                         else
                             PolybeamPoints.Add(SortedBeams[0].StartPoint);
                         break;
                     }
-                    current = SortedBeams[index2];
-                    SortedBeams.RemoveAt(index2);
+                    current = SortedBeams[nearestIndex];
+                    SortedBeams.RemoveAt(nearestIndex);
                 }
 
                 if (SwapPoints == 1)
