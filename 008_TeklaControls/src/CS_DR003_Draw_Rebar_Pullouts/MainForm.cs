@@ -113,7 +113,7 @@ namespace CS_DR003_Draw_Rebar_Pullouts
         private void ProcessDrawings()
         {
             // If there is a drawing loaded, remember it, so it can be loaded again at the end.
-            Drawing tmpDrg = m_Manager.DrawingHandler.GetActiveDrawing();
+            Drawing initialDrawing = m_Manager.DrawingHandler.GetActiveDrawing();
 
             // Get all the selected drawings.
             m_Manager.GetSelectedDrawings();
@@ -162,16 +162,16 @@ namespace CS_DR003_Draw_Rebar_Pullouts
 
             // If there wasn't a drawing at first and there is another drawing after processing is finished,
             // then close that last drawing opened (cause there weren't any before). Else, do nothing.
-            if (tmpDrg == null && finalDrg != null) m_Manager.DrawingHandler.CloseActiveDrawing(true);
+            if (initialDrawing == null && finalDrg != null) m_Manager.DrawingHandler.CloseActiveDrawing(true);
             // Else if, if there is a drawing not closed yet, then do things with it.
-            else if (tmpDrg != null && finalDrg != null)
+            else if (initialDrawing != null && finalDrg != null)
             {
                 // Confirm that the drawing is the same as the one at the program start
-                if (!tmpDrg.IsSameDatabaseObject(finalDrg))
+                if (!initialDrawing.IsSameDatabaseObject(finalDrg))
                 {
                     // Else, close the current drawing and load the original one.
                     m_Manager.DrawingHandler.CloseActiveDrawing(true);
-                    m_Manager.DrawingHandler.SetActiveDrawing(tmpDrg, true);
+                    m_Manager.DrawingHandler.SetActiveDrawing(initialDrawing, true);
                 }
                 // And else, do nothing.
             }
@@ -383,7 +383,7 @@ namespace CS_DR003_Draw_Rebar_Pullouts
             InitializeComponent();
             InitializeComboBoxes();
             InitializeNotePositions();
-            TranslateTooltips();
+            TranslateTabPages();
 
             // The returned object is not kept. Its constructor alone is relied on to handle the
             // form's position.
@@ -411,18 +411,18 @@ namespace CS_DR003_Draw_Rebar_Pullouts
             rebarClassesCombobox.Items.Clear();
 
             // Populate the comboBoxes with all the choices.
-            string val = GetTranslatedText(ResourceStrings.pg(32549));
-            rebarClassesCombobox.Items.Add(val);
-            val = GetTranslatedText(ResourceStrings.pg(32726));
-            rebarClassesCombobox.Items.Add(val);
+            string itemText = GetTranslatedText(ResourceStrings.pg(32549));
+            rebarClassesCombobox.Items.Add(itemText);
+            itemText = GetTranslatedText(ResourceStrings.pg(32726));
+            rebarClassesCombobox.Items.Add(itemText);
             #endregion
 
             #region Rebar types comboBox.
             rebarTypesComboBox.Items.Clear();
-            val = GetTranslatedText(ResourceStrings.pg(32549));
-            rebarTypesComboBox.Items.Add(val);
-            val = GetTranslatedText(ResourceStrings.pg(32726));
-            rebarTypesComboBox.Items.Add(val);
+            itemText = GetTranslatedText(ResourceStrings.pg(32549));
+            rebarTypesComboBox.Items.Add(itemText);
+            itemText = GetTranslatedText(ResourceStrings.pg(32726));
+            rebarTypesComboBox.Items.Add(itemText);
             #endregion
         }
 
@@ -438,23 +438,23 @@ namespace CS_DR003_Draw_Rebar_Pullouts
             notePositionCombobox.Items.Clear();
 
             // Populate ComboBox Items: Add All the choices.
-            string val = GetTranslatedText(ResourceStrings.pg(32757));
-            notePositionCombobox.Items.Add(val);
-            notePositionCombobox.Items.Add(val + ResourceStrings.pg(32745) + strPosition);
-            val = GetTranslatedText(ResourceStrings.pg(32741));
-            notePositionCombobox.Items.Add(val);
-            notePositionCombobox.Items.Add(val + ResourceStrings.pg(32745) + strPosition);
-            val = GetTranslatedText(ResourceStrings.pg(32664));
-            notePositionCombobox.Items.Add(val);
-            val = GetTranslatedText(ResourceStrings.pg(32642));
-            notePositionCombobox.Items.Add(val);
-            notePositionCombobox.Items.Add(val + ResourceStrings.pg(32745) + strPosition);
-            val = GetTranslatedText(ResourceStrings.pg(32697));
-            notePositionCombobox.Items.Add(val);
-            notePositionCombobox.Items.Add(val + ResourceStrings.pg(32745) + strPosition);
+            string itemText = GetTranslatedText(ResourceStrings.pg(32757));
+            notePositionCombobox.Items.Add(itemText);
+            notePositionCombobox.Items.Add(itemText + ResourceStrings.pg(32745) + strPosition);
+            itemText = GetTranslatedText(ResourceStrings.pg(32741));
+            notePositionCombobox.Items.Add(itemText);
+            notePositionCombobox.Items.Add(itemText + ResourceStrings.pg(32745) + strPosition);
+            itemText = GetTranslatedText(ResourceStrings.pg(32664));
+            notePositionCombobox.Items.Add(itemText);
+            itemText = GetTranslatedText(ResourceStrings.pg(32642));
+            notePositionCombobox.Items.Add(itemText);
+            notePositionCombobox.Items.Add(itemText + ResourceStrings.pg(32745) + strPosition);
+            itemText = GetTranslatedText(ResourceStrings.pg(32697));
+            notePositionCombobox.Items.Add(itemText);
+            notePositionCombobox.Items.Add(itemText + ResourceStrings.pg(32745) + strPosition);
         }
 
-        private void TranslateTooltips()
+        private void TranslateTabPages()
         {
             m_aboutTabPage.Text = GetTranslatedText(m_aboutTabPage.Text);
             m_pulloutSettingsTabPage.Text = GetTranslatedText(m_pulloutSettingsTabPage.Text);
@@ -535,14 +535,14 @@ namespace CS_DR003_Draw_Rebar_Pullouts
                                           new char[] { ' ' },
                                           StringSplitOptions.RemoveEmptyEntries);
 
-            foreach (string cla in classes)
+            foreach (string classText in classes)
             {
-                int val;
+                int rebarClass;
 
                 // If there is any class that can't be converted to a valid int value.
-                if (int.TryParse(cla, System.Globalization.NumberStyles.Integer, null, out val))
+                if (int.TryParse(classText, System.Globalization.NumberStyles.Integer, null, out rebarClass))
                 {
-                    m_Note.RebarClasses.Add(val);
+                    m_Note.RebarClasses.Add(rebarClass);
                 }
                 else
                 {
