@@ -88,13 +88,13 @@ namespace CS_DR003_Draw_Rebar_Pullouts
 
 		private void SortOutRebarsToExclude()
 		{
-			List<ReinforcementInfo>  temp = new List<ReinforcementInfo>();
+			List<ReinforcementInfo>  keptRebars = new List<ReinforcementInfo>();
 			bool containsRef;
 			for (int i = 0; i < allRebarsList.Count; ++i)
 			{
 				// A rebar whose position string and view both match an earlier one is dropped, so
 				// only the first bar of each position per view gets a note.
-				containsRef = temp.Exists
+				containsRef = keptRebars.Exists
                 		(
 		                  delegate(ReinforcementInfo rebar)
 			              {
@@ -105,10 +105,10 @@ namespace CS_DR003_Draw_Rebar_Pullouts
 				if(containsRef == false)
 				{
 					ReinforcementInfo reinforcementInfo = allRebarsList[i];
-					temp.Add(reinforcementInfo);
+					keptRebars.Add(reinforcementInfo);
 				}
 			}
-			allRebarsList = temp;
+			allRebarsList = keptRebars;
 		}
 
 		/// <summary>
@@ -128,10 +128,10 @@ namespace CS_DR003_Draw_Rebar_Pullouts
 			                                                           );
 			    if(findResult.Count > 0)
 			   {
-					List<ReinforcementInfo> temp = new List<ReinforcementInfo>();
-					temp.AddRange(findResult);
+					List<ReinforcementInfo> viewRebars = new List<ReinforcementInfo>();
+					viewRebars.AddRange(findResult);
 
-					allSortedRebarsList.Add(temp);
+					allSortedRebarsList.Add(viewRebars);
 			    }
 			    
 			    // View For Grouping
