@@ -63,17 +63,17 @@ namespace TeklaControls
                     {
                         StreamReader sr = File.OpenText(ResourceStrings.pg(29041));
 
-                        string str = sr.ReadLine();
-                        while (str != null)
+                        string line = sr.ReadLine();
+                        while (line != null)
                         {
                             // A line matches when the key is followed by the separator. The value
                             // starts after the first separator.
-                            if (str.StartsWith(key) && str.Substring(key.Length).TrimStart().StartsWith(ResourceStrings.pg(29029)))
+                            if (line.StartsWith(key) && line.Substring(key.Length).TrimStart().StartsWith(ResourceStrings.pg(29029)))
                             {
-                                value = str.Substring(str.IndexOf(ResourceStrings.pg(29029)) + 1);
+                                value = line.Substring(line.IndexOf(ResourceStrings.pg(29029)) + 1);
                                 break;
                             }
-                            str = sr.ReadLine();
+                            line = sr.ReadLine();
                         }
                         sr.Close();
                     }
@@ -86,15 +86,15 @@ namespace TeklaControls
                         {
                             StreamReader sr = File.OpenText(iniFile);
 
-                            string str = sr.ReadLine();
-                            while (str != null)
+                            string line = sr.ReadLine();
+                            while (line != null)
                             {
-                                if (str.StartsWith(key) && str.Substring(key.Length).TrimStart().StartsWith(ResourceStrings.pg(29029)))
+                                if (line.StartsWith(key) && line.Substring(key.Length).TrimStart().StartsWith(ResourceStrings.pg(29029)))
                                 {
-                                    value = str.Substring(str.IndexOf(ResourceStrings.pg(29029)) + 1);
+                                    value = line.Substring(line.IndexOf(ResourceStrings.pg(29029)) + 1);
                                     break;
                                 }
-                                str = sr.ReadLine();
+                                line = sr.ReadLine();
                             }
                             sr.Close();
                         }
