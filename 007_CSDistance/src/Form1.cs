@@ -802,13 +802,13 @@ namespace CS_Distance
             length = System.Math.Sqrt(diffX * diffX + diffY * diffY + diffZ * diffZ);
 
             // The angle between the 2 points
-            double dp = 1 * diffX + 0 * diffY;
-            double cosalpha = System.Math.Sqrt(1 * 1 + 0 * 0) * (System.Math.Sqrt(diffX * diffX + diffY * diffY));
+            double dotProduct = 1 * diffX + 0 * diffY;
+            double lengthProduct = System.Math.Sqrt(1 * 1 + 0 * 0) * (System.Math.Sqrt(diffX * diffX + diffY * diffY));
             // Acos gives 0 to 180 degrees from the +X axis in plan, so the sign of diffY below
             // decides the half-turn. For example, diffX = -1 and diffY = -1 give acos(-0.707) =
             // 135, which becomes 360 - 135 = 225. When both plan differences are zero, the
             // division is 0/0 and the box shows NaN.
-            angleBetween = 180 * System.Math.Acos(dp / cosalpha) / System.Math.PI;
+            angleBetween = 180 * System.Math.Acos(dotProduct / lengthProduct) / System.Math.PI;
 
             if (diffY < 0)
                 angleBetween = 360 - angleBetween;
@@ -839,7 +839,7 @@ namespace CS_Distance
         /// <param name="e"></param>
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
-            List<Tekla.Structures.Geometry3d.Point> p2 = null;
+            List<Tekla.Structures.Geometry3d.Point> points = null;
 
             // Picking repeats until the interrupt macro or ESC makes the picker throw "User
             // interrupt". Any other ApplicationException is swallowed and picking starts again.
@@ -848,12 +848,12 @@ namespace CS_Distance
             {
                 try
                 {
-                    p2 = GetPoints();
+                    points = GetPoints();
 
                     // The list is empty when no beam was picked or a point came back null, so the
                     // previous result stays on screen.
-                    if (p2.Count == 2)
-                        ShowResult(p2[0], p2[1]);
+                    if (points.Count == 2)
+                        ShowResult(points[0], points[1]);
                 }
                 catch (ApplicationException ex)
                 {
@@ -870,14 +870,14 @@ namespace CS_Distance
         /// <returns></returns>
         private List<Tekla.Structures.Geometry3d.Point> GetPoints()
         {
-            List<Tekla.Structures.Geometry3d.Point> list = new List<Tekla.Structures.Geometry3d.Point>();
+            List<Tekla.Structures.Geometry3d.Point> points = new List<Tekla.Structures.Geometry3d.Point>();
 
             Picker picker = new Picker();
 
-            Tekla.Structures.Geometry3d.Point p1 = null, p2 = null;
+            Tekla.Structures.Geometry3d.Point firstPoint = null, secondPoint = null;
 
-            Tekla.Structures.IMainWindow w = Tekla.Structures.TeklaStructures.MainWindow;
-            w.Activate();
+            Tekla.Structures.IMainWindow mainWindow = Tekla.Structures.TeklaStructures.MainWindow;
+            mainWindow.Activate();
 
             // The radio button is read on every pass, so switching mode takes effect from the next
             // pick.
@@ -885,8 +885,8 @@ namespace CS_Distance
             {
                 this.UpdateProfileLabels();
                 // Pick two points
-                p1 = picker.PickPoint(this.Localization.GetText("7081"));
-                p2 = picker.PickPoint(this.Localization.GetText("7082"));
+                firstPoint = picker.PickPoint(this.Localization.GetText("7081"));
+                secondPoint = picker.PickPoint(this.Localization.GetText("7082"));
             }
             else
             {
@@ -900,14 +900,14 @@ namespace CS_Distance
                     this.profileValueLabel.Text = selectedBeam.Profile.ProfileString;
                     this.UpdateProfileLabels();
 
-                    p1 = selectedBeam.StartPoint;
-                    p2 = selectedBeam.EndPoint;
+                    firstPoint = selectedBeam.StartPoint;
+                    secondPoint = selectedBeam.EndPoint;
                 }
             }
             // Fyll lista med punkter
-            FillList(list, p1, p2);
+            FillList(points, firstPoint, secondPoint);
 
-            return list;
+            return points;
         }
 
         private void FillList(List<Tekla.Structures.Geometry3d.Point> list, Tekla.Structures.Geometry3d.Point p1, Tekla.Structures.Geometry3d.Point p2)
