@@ -344,7 +344,7 @@ namespace CS_Draw_Rebar_Symbols_DR002
 
         private List<int> ParseIntegerList(string text)
         {
-		    List<int> intlist = new List<int>();
+		    List<int> values = new List<int>();
 
             text = text.Trim();
 
@@ -354,61 +354,56 @@ namespace CS_Draw_Rebar_Symbols_DR002
 		    // Splitting on single spaces leaves empty entries between repeated spaces, and these
 		    // are skipped below. For example, "1  12" gives "1", "", "12", which becomes [1, 12].
 		    string[] split = text.Split(delimiter);
-		    string str;
 
-		    foreach (string s in split)
+		    foreach (string entry in split)
 		    {
-			    str = s;
-
-			    if (str != "")
+			    if (entry != "")
 			    {
 				    int i = 0;
 
 				    // A run of digits too large for Int32 fails TryParse and is dropped without
 				    // notice, even though IsNumericList accepted it.
-				    if (Int32.TryParse(str, NumberStyles.Integer, (IFormatProvider)null, out i))
+				    if (Int32.TryParse(entry, NumberStyles.Integer, (IFormatProvider)null, out i))
 				    {
-					    intlist.Add(i);
+					    values.Add(i);
 				    }
 			    }
 		    }
 
-		    return intlist;
+		    return values;
         }
 
-        private bool AddRebarClassesFromText(string text, int lry_iter, List<MyBaseObject.RebarClassInfo> rclasses)
+        private bool AddRebarClassesFromText(string text, int settingsIndex, List<MyBaseObject.RebarClassInfo> rclasses)
         {
 		    if (! IsNumericList(text))
 		    {
 			    return false;
 		    }
 
-            List<int> intlist = ParseIntegerList(text);
+            List<int> values = ParseIntegerList(text);
 
-		    foreach (int i in intlist)
+		    foreach (int i in values)
 		    {
-			    MyBaseObject.RebarClassInfo clinfo = new MyBaseObject.RebarClassInfo();
+			    MyBaseObject.RebarClassInfo classInfo = new MyBaseObject.RebarClassInfo();
 
-			    clinfo.SettingsIndex = lry_iter;
-			    clinfo.RebarClass = i;
+			    classInfo.SettingsIndex = settingsIndex;
+			    classInfo.RebarClass = i;
 
-			    rclasses.Add(clinfo);
+			    rclasses.Add(classInfo);
 		    }
 
             return true;
         }
 
-        private bool ValidateSymbolHeight(double val)
+        private bool ValidateSymbolHeight(double height)
         {
 		    // CompareTo(1.0) accepts exactly 1.0 and above: 1.0 passes and 0.99 is rejected with a
 		    // warning. NaN is ordered below every number, so it is rejected too.
-		    int iRes = val.CompareTo(1.0);
+		    int comparison = height.CompareTo(1.0);
 
-		    if (iRes < 0)
+		    if (comparison < 0)
 		    {
-		        string tmpStr = Localization.GetText(ResourceStrings.wj(19342));
-
-			    ShowMessageBox(tmpStr, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			    ShowMessageBox(Localization.GetText(ResourceStrings.wj(19342)), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
 			    return false;
 		    }
