@@ -1220,8 +1220,8 @@ namespace CS_Draw_Rebar_Symbols_DR002
             // arrays.
             if (NoteStartPositions[myModelRebarInfo.SettingsIndex] != NotePosition.NOTHING)
             {                     
-               string tmpConfFile = NoteStartConfigurations[myModelRebarInfo.SettingsIndex];
-               Mark myMark = PlaceNote(myView, myDrawingObject, myModelRebarInfo, tmpConfFile);
+               string configurationFile = NoteStartConfigurations[myModelRebarInfo.SettingsIndex];
+               Mark myMark = PlaceNote(myView, myDrawingObject, myModelRebarInfo, configurationFile);
                if (myMark != null)
                {
                   // The mark is selected before Modify. The new insertion point is written back to
@@ -1254,8 +1254,8 @@ namespace CS_Draw_Rebar_Symbols_DR002
             }
             if (checkForEndPoints == true)
             {
-               string tmpConfFile = NoteEndConfigurations[myModelRebarInfo.SettingsIndex];
-               Mark myMark = PlaceNote(myView, myDrawingObject, myModelRebarInfo, tmpConfFile);
+               string configurationFile = NoteEndConfigurations[myModelRebarInfo.SettingsIndex];
+               Mark myMark = PlaceNote(myView, myDrawingObject, myModelRebarInfo, configurationFile);
                if (myMark != null)
                {
                   myMark.Select();
@@ -1794,9 +1794,9 @@ namespace CS_Draw_Rebar_Symbols_DR002
 
          for (int i = 0; i < this.RebarClasses.Count; i++)
          {
-            int tmpSettingsIndex = RebarClasses[i].SettingsIndex;
-            if (NoteStartPositions[tmpSettingsIndex] != NotePosition.NOTHING ||
-                NoteEndPositions[tmpSettingsIndex] != NotePosition.NOTHING)
+            int settingsIndex = RebarClasses[i].SettingsIndex;
+            if (NoteStartPositions[settingsIndex] != NotePosition.NOTHING ||
+                NoteEndPositions[settingsIndex] != NotePosition.NOTHING)
             {
                return true;
             }
