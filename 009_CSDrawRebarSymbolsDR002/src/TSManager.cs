@@ -540,7 +540,7 @@ namespace CS_Draw_Rebar_Symbols_DR002
 			{
 				// Rotates the direction a quarter turn in the XY plane, (x, y) to (-y, x), and
 				// keeps Z. The shift is then across the given line instead of along it.
-				normalVector = new Vector( - ((Point)line.Direction).Y, ((Point)line.Direction).X, ((Point)line.Direction).Z );
+				normalVector = new Vector( - line.Direction.Y, line.Direction.X, line.Direction.Z );
 			}
 			else
 			{
@@ -549,7 +549,7 @@ namespace CS_Draw_Rebar_Symbols_DR002
 
 			// Scales the vector to length dist. A negative dist shifts the points the opposite
 			// way.
-			normalVector.Normalize((double)dist);	
+			normalVector.Normalize(dist);	
 
 			List<Point> pointsList = new List<Point>();
 
