@@ -16,7 +16,7 @@ static class GeometryExtensions
     public static double ToDegrees( this double input )
     {
         // 180/pi, e.g. pi/2 gives 90.
-        return input * 57.29577951308232;
+        return input * Constants.RAD_TO_DEG;
     }
 
     /// <summary>
@@ -27,7 +27,7 @@ static class GeometryExtensions
     public static double ToRadians( this double input )
     {
         // pi/180, e.g. 180 gives pi.
-        return input * 0.017453292519943295;
+        return input * Constants.DEG_TO_RAD;
     }
 
     /// <summary>
