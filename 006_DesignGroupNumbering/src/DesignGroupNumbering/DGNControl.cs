@@ -506,7 +506,7 @@ namespace DesignGroupNumbering
             }
 
             int rem = 0;
-            StringBuilder temp = new StringBuilder(10);
+            StringBuilder letters = new StringBuilder(10);
 
             while (i > 0)
             {
@@ -533,11 +533,11 @@ namespace DesignGroupNumbering
                     // Digits come out least significant first, so each one is inserted at the
                     // front. For 28: 'B' is produced first, then 'A' goes in front of it, giving
                     // "AB".
-                    temp.Insert(0, m_ValidChars[ends - 1]);
+                    letters.Insert(0, m_ValidChars[ends - 1]);
                 }
             }
 
-            return temp.ToString();
+            return letters.ToString();
         }
 
 
