@@ -473,40 +473,40 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
 
 			System.Type type = a.GetType();
 
-			Point point1 = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
-			Point point2 = new Point(double.MinValue, double.MinValue, double.MinValue);
+			Point minPoint = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
+			Point maxPoint = new Point(double.MinValue, double.MinValue, double.MinValue);
 
 			if (type == typeof(Tekla.Structures.Model.ReferenceModel))
 			{
 				Tekla.Structures.Model.ReferenceModel rM = (Tekla.Structures.Model.ReferenceModel)a;
-				rM.GetReportProperty(StringDecoder.LookupString(36251), ref point1.X);
-				rM.GetReportProperty(StringDecoder.LookupString(36228), ref point1.Y);
-				rM.GetReportProperty(StringDecoder.LookupString(36337), ref point1.Z);
-				rM.GetReportProperty(StringDecoder.LookupString(36322), ref point2.X);
-				rM.GetReportProperty(StringDecoder.LookupString(36303), ref point2.Y);
-				rM.GetReportProperty(StringDecoder.LookupString(36152), ref point2.Z);
+				rM.GetReportProperty(StringDecoder.LookupString(36251), ref minPoint.X);
+				rM.GetReportProperty(StringDecoder.LookupString(36228), ref minPoint.Y);
+				rM.GetReportProperty(StringDecoder.LookupString(36337), ref minPoint.Z);
+				rM.GetReportProperty(StringDecoder.LookupString(36322), ref maxPoint.X);
+				rM.GetReportProperty(StringDecoder.LookupString(36303), ref maxPoint.Y);
+				rM.GetReportProperty(StringDecoder.LookupString(36152), ref maxPoint.Z);
 			}
 			else if (type == typeof(Tekla.Structures.Model.ReferenceModelObject))
 			{
 				Tekla.Structures.Model.ReferenceModelObject rMo = (Tekla.Structures.Model.ReferenceModelObject)a;
-				rMo.GetReportProperty(StringDecoder.LookupString(36251), ref point1.X);
-				rMo.GetReportProperty(StringDecoder.LookupString(36228), ref point1.Y);
-				rMo.GetReportProperty(StringDecoder.LookupString(36337), ref point1.Z);
-				rMo.GetReportProperty(StringDecoder.LookupString(36322), ref point2.X);
-				rMo.GetReportProperty(StringDecoder.LookupString(36303), ref point2.Y);
-				rMo.GetReportProperty(StringDecoder.LookupString(36152), ref point2.Z);
+				rMo.GetReportProperty(StringDecoder.LookupString(36251), ref minPoint.X);
+				rMo.GetReportProperty(StringDecoder.LookupString(36228), ref minPoint.Y);
+				rMo.GetReportProperty(StringDecoder.LookupString(36337), ref minPoint.Z);
+				rMo.GetReportProperty(StringDecoder.LookupString(36322), ref maxPoint.X);
+				rMo.GetReportProperty(StringDecoder.LookupString(36303), ref maxPoint.Y);
+				rMo.GetReportProperty(StringDecoder.LookupString(36152), ref maxPoint.Z);
 			}
 			else if (type == typeof(Tekla.Structures.Model.PourObject))
 			{
 				Solid sol = (a as Tekla.Structures.Model.PourObject).GetSolid();
-				point1 = sol.MinimumPoint;
-				point2 = sol.MaximumPoint;
+				minPoint = sol.MinimumPoint;
+				maxPoint = sol.MaximumPoint;
 			}
 			else if (type != typeof(Tekla.Structures.Model.Assembly))
 			{
 				Solid sol = (a as Tekla.Structures.Model.Part).GetSolid();
-				point1 = sol.MinimumPoint;
-				point2 = sol.MaximumPoint;
+				minPoint = sol.MinimumPoint;
+				maxPoint = sol.MaximumPoint;
 			}
 			else
 			{
@@ -528,14 +528,14 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
 				}
 			}
 
-			// For an assembly point1 and point2 keep their inverted start values, so this merge
+			// For an assembly minPoint and maxPoint keep their inverted start values, so this merge
 			// changes nothing; for the other types it fills the box from the two points.
-			if (Compare.GT(point2.X, aabb.MaxPoint.X)) aabb.MaxPoint.X = point2.X;
-			if (Compare.GT(point2.Y, aabb.MaxPoint.Y)) aabb.MaxPoint.Y = point2.Y;
-			if (Compare.GT(point2.Z, aabb.MaxPoint.Z)) aabb.MaxPoint.Z = point2.Z;
-			if (Compare.LT(point1.X, aabb.MinPoint.X)) aabb.MinPoint.X = point1.X;
-			if (Compare.LT(point1.Y, aabb.MinPoint.Y)) aabb.MinPoint.Y = point1.Y;
-			if (Compare.LT(point1.Z, aabb.MinPoint.Z)) aabb.MinPoint.Z = point1.Z;
+			if (Compare.GT(maxPoint.X, aabb.MaxPoint.X)) aabb.MaxPoint.X = maxPoint.X;
+			if (Compare.GT(maxPoint.Y, aabb.MaxPoint.Y)) aabb.MaxPoint.Y = maxPoint.Y;
+			if (Compare.GT(maxPoint.Z, aabb.MaxPoint.Z)) aabb.MaxPoint.Z = maxPoint.Z;
+			if (Compare.LT(minPoint.X, aabb.MinPoint.X)) aabb.MinPoint.X = minPoint.X;
+			if (Compare.LT(minPoint.Y, aabb.MinPoint.Y)) aabb.MinPoint.Y = minPoint.Y;
+			if (Compare.LT(minPoint.Z, aabb.MinPoint.Z)) aabb.MinPoint.Z = minPoint.Z;
 
 			return aabb;
 		}

@@ -130,17 +130,17 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
 
                 for (int j = 0; j < boundingBoxFrame.Count; j++)
                 {
-                    Point point1 = boundingBoxFrame[j];
+                    Point sideStart = boundingBoxFrame[j];
                     // The modulo wraps the last corner back to the first, giving four sides for
                     // four corners.
-                    Point point2 = boundingBoxFrame[(j + 1) % boundingBoxFrame.Count];
+                    Point sideEnd = boundingBoxFrame[(j + 1) % boundingBoxFrame.Count];
 
                     // A side counts as an edge of the mark only when both its ends lie on one mark
                     // edge within the Compare.ZR tolerance.
                     foreach (LineSegment lineSegment in markEdges)
-                        if (pelnovel.Compare.ZR(Tekla.Structures.Geometry3d.Distance.PointToLineSegment(point1, lineSegment)) && pelnovel.Compare.ZR(Tekla.Structures.Geometry3d.Distance.PointToLineSegment(point2, lineSegment)))
+                        if (pelnovel.Compare.ZR(Tekla.Structures.Geometry3d.Distance.PointToLineSegment(sideStart, lineSegment)) && pelnovel.Compare.ZR(Tekla.Structures.Geometry3d.Distance.PointToLineSegment(sideEnd, lineSegment)))
                         {
-                            frameEdges.Add(new LineSegment(point1, point2));
+                            frameEdges.Add(new LineSegment(sideStart, sideEnd));
                             break;
                         }
                 }
@@ -283,16 +283,16 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
 
             // The local origin and a point 100 along local Z, both moved to global coordinates,
             // give the work plane position and its Z direction.
-            Point point1 = transformationPlane.TransformationMatrixToGlobal.Transform(new Point());
-            Point point2 = transformationPlane.TransformationMatrixToGlobal.Transform(new Point(0, 0, 100));
+            Point origin = transformationPlane.TransformationMatrixToGlobal.Transform(new Point());
+            Point zAxisPoint = transformationPlane.TransformationMatrixToGlobal.Transform(new Point(0, 0, 100));
 
             // Normalized to unit length, so the length of 100 used above does not matter.
-            rotationVector = new Vector(point2 - point1);
+            rotationVector = new Vector(zAxisPoint - origin);
             rotationVector.Normalize();
 
-            projectZ = point1.Z;
-            projectY = point1.Y;
-            projectX = point1.X;
+            projectZ = origin.Z;
+            projectY = origin.Y;
+            projectX = origin.X;
         }
     }
 
@@ -336,13 +336,13 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
 
             // Three points through the centre on a plane parallel to global XY; the solid is cut
             // there to get the panel outline.
-            Point point1 = new Point(centerPoint);
-            Point point2 = new Point(point1);
+            Point xAxisPoint = new Point(centerPoint);
+            Point yAxisPoint = new Point(xAxisPoint);
 
-            point1.X += 100;
-            point2.Y += 100;
+            xAxisPoint.X += 100;
+            yAxisPoint.Y += 100;
 
-            ArrayList facesList = partSolid.Intersect(centerPoint, point1, point2);
+            ArrayList facesList = partSolid.Intersect(centerPoint, xAxisPoint, yAxisPoint);
             pelnovel.SetPlane setPlane = new pelnovel.SetPlane(new Model());
 
             if (facesList != null)
@@ -386,10 +386,7 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
     {
         public int Compare(MarkFramePart part1, MarkFramePart part2)
         {
-            Point point1 = part1.centerPoint;
-            Point point2 = part2.centerPoint;
-
-            return GeometryExtensions.ComparePolar(point1, point2);
+            return GeometryExtensions.ComparePolar(part1.centerPoint, part2.centerPoint);
         }
     }
 }
