@@ -24,8 +24,7 @@ internal static class GeometryExtensions
 	}
 	public static double ToDegrees(this double a)
 	{
-		// 180/π; π radians gives 180 degrees.
-		return a * 57.29577951308232;
+		return a * pelnovel.Constants.RAD_TO_DEG;
 	}
 	public static string ToRoundedString(this double a)
 	{
