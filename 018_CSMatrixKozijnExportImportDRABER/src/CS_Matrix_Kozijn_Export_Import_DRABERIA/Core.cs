@@ -107,26 +107,26 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
 			setPlane.Begin(this.GetCoordinateSystem(a));
 
 			//check if a mark object exist with the current assembly
-			string a_name = string.Empty;
+			string markName = string.Empty;
 			// The mark name is the dictionary key, so assemblies sharing a name are merged into
 			// one entry whatever their geometry.
-			a.GetReportProperty(StringDecoder.LookupString(35907), ref a_name);
-			if (!this.allMarksData.ContainsKey(a_name))
+			a.GetReportProperty(StringDecoder.LookupString(35907), ref markName);
+			if (!this.allMarksData.ContainsKey(markName))
 			{
 				// The rectangle is built from pmin and pmax after the second Begin, so it lies
 				// flat at the minimum z of the box in the mark's own system.
 				List<LineSegment> lss = this.GetProjectedRectangle(pmin, pmax);
 				MarkObject mo = new MarkObject(a, this.frameTypesOuter, this.frameTypesInner, this.panelTypesWindow, this.panelTypesDoor, this.panelTypesPanel);
-				MarkData md = new MarkData(mo, lss, this.model, a_name);
+				MarkData md = new MarkData(mo, lss, this.model, markName);
 
-				this.allMarksData.Add(a_name, md);
+				this.allMarksData.Add(markName, md);
 			}
 			else
 			{
 				// A repeated mark only adds a location; its frames and panels come from the first
 				// assembly met with that name, so later assemblies with the same name but other
 				// geometry are not exported.
-				this.allMarksData[a_name].locations.Add(new MarkLocation(this.model));
+				this.allMarksData[markName].locations.Add(new MarkLocation(this.model));
 			}
 
 			//end both construction planes
@@ -343,22 +343,20 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
 		{
 			List<string> types = new List<string>();
 
-			string[] temp = otherParts.Split(' ');
-			foreach (string str in temp)
+			string[] names = otherParts.Split(' ');
+			foreach (string name in names)
 			{
-				string text = str;
-
 				// do nothing if string is empty (additional blank space)
-				if (text != pelnovel.Constants.DEF_STR)
+				if (name != pelnovel.Constants.DEF_STR)
 				{
 					// check name against predefined values, store if it isn't one.
-					if (!excludeNames.Contains(text.ToUpper()) && !allNames.Contains(text.ToUpper()))
+					if (!excludeNames.Contains(name.ToUpper()) && !allNames.Contains(name.ToUpper()))
 					{
-						types.Add(text.ToUpper());
+						types.Add(name.ToUpper());
 					}
 					else
 					{
-						string warning = this.loc.GetText(StringDecoder.LookupString(36278)) + text;
+						string warning = this.loc.GetText(StringDecoder.LookupString(36278)) + name;
 						this.usedNames.Add(warning);
 					}
 				}
@@ -391,7 +389,7 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
 			}
 
 			//reduce list to assemblies existing from parts
-			List<Identifier> obj_id = new List<Identifier>();
+			List<Identifier> assemblyIds = new List<Identifier>();
 
 			// Only parts count; each part is mapped to its assembly and each assembly is taken
 			// once, by identifier, however many of its parts are found.
@@ -400,11 +398,11 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
 				if (mo is Part)
 				{
 					Part part = (Part)mo;
-					Tekla.Structures.Model.Assembly ass = part.GetAssembly();
-					if (!obj_id.Contains(ass.Identifier))
+					Tekla.Structures.Model.Assembly assembly = part.GetAssembly();
+					if (!assemblyIds.Contains(assembly.Identifier))
 					{
-						returnAssemblys.Add(ass);
-						obj_id.Add(ass.Identifier);
+						returnAssemblys.Add(assembly);
+						assemblyIds.Add(assembly.Identifier);
 					}
 				}
 			}

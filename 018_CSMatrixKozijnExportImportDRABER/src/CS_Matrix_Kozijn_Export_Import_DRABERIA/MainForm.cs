@@ -128,15 +128,15 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
         /// </summary>
         private void LoadLanguage()
         {
-            string fn = "";
+            string languageFile = "";
             Tekla.Structures.Dialog.Dialogs.SetSettings(string.Empty);
             // get language from TS
             this.Localization.Language = (string)Tekla.Structures.Datatype.Settings.GetValue(StringDecoder.LookupString(35334));
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption(StringDecoder.LookupString(35449), ref fn);
-            fn = System.IO.Path.Combine(fn, StringDecoder.LookupString(32800));
-            Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.LoadFile(fn);
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption(StringDecoder.LookupString(35449), ref languageFile);
+            languageFile = System.IO.Path.Combine(languageFile, StringDecoder.LookupString(32800));
+            Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.LoadFile(languageFile);
             Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.Localize((Control)this);
-            this.Localization.LoadFile(fn);
+            this.Localization.LoadFile(languageFile);
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -181,16 +181,16 @@ namespace CS_Matrix_Kozijn_Export_Import_DRABERIA
         private void OpenFileDialog_Click(object sender, EventArgs e)
         {
 
-            Model mTest = new Model();
-            Tekla.Structures.Model.ModelInfo mInfo = mTest.GetInfo();
+            Model model = new Model();
+            Tekla.Structures.Model.ModelInfo modelInfo = model.GetInfo();
             // The subfolder is appended to the model path as plain text, so the looked-up string
             // must carry its own separator.
-            string dirInfo = mInfo.ModelPath + StringDecoder.LookupString(33659);
+            string exportFolder = modelInfo.ModelPath + StringDecoder.LookupString(33659);
             // Falls back to the model folder itself when the subfolder does not exist.
-            saveFileDialog.InitialDirectory = (System.IO.Directory.Exists(dirInfo))
+            saveFileDialog.InitialDirectory = (System.IO.Directory.Exists(exportFolder))
                ?
-                dirInfo :
-               mInfo.ModelPath;
+                exportFolder :
+               modelInfo.ModelPath;
             saveFileDialog.Filter = StringDecoder.LookupString(32874);
             saveFileDialog.FileName = txtBoxExportPath.Text;
             saveFileDialog.FilterIndex = 1;
