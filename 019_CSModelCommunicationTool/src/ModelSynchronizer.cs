@@ -147,10 +147,7 @@ internal class ModelSynchronizer
 		// matches rows by that object's identifier.
 		for (int i = 0; i < ModelObjects.Count; i++)
 		{
-			DataPart dataPart = SourceParts[i];
-			ModelObject modelObject = ModelObjects[i];
-
-			dataPart.part = modelObject;
+			SourceParts[i].part = ModelObjects[i];
 			DisplayParts[i].part = ModelObjects[i];
 		} 
 	}
@@ -178,9 +175,8 @@ internal class ModelSynchronizer
 
 	public void SortDisplayParts(SortColumn sortColumn, SortOrder sortOrder)
 	{
-		int count = DisplayParts.Count;
 		// An empty list returns before the shared sort column is changed.
-		if (count <= 0)
+		if (DisplayParts.Count <= 0)
 			return;
 
 		SyncPartReferences();
@@ -195,50 +191,44 @@ internal class ModelSynchronizer
 	}
 	public void RebuildDisplayList()
 	{
-		List<DataPart> list = new List<DataPart>(DisplayParts.Count);
-		List<ModelObject> list2 = new List<ModelObject>(ModelObjects.Count);
-		foreach (DataPart item in SourceParts)
+		List<DataPart> displayParts = new List<DataPart>(DisplayParts.Count);
+		List<ModelObject> modelObjects = new List<ModelObject>(ModelObjects.Count);
+		foreach (DataPart sourcePart in SourceParts)
 		{
 			// This is a quadratic match by identifier. If two objects share an ID, each match is
 			// added, and the lists grow out of step.
 			for (int i = 0; i < ModelObjects.Count; i++)
 			{
-				int iD = item.part.Identifier.ID;
-				int iD2 = ModelObjects[i].Identifier.ID;
-
-				if (iD == iD2)
+				if (sourcePart.part.Identifier.ID == ModelObjects[i].Identifier.ID)
 				{
-					list2.Add(ModelObjects[i]);
-					list.Add(DisplayParts[i]);
+					modelObjects.Add(ModelObjects[i]);
+					displayParts.Add(DisplayParts[i]);
 				}
 			}
 		}
 
-		ModelObjects = list2;
-		DisplayParts = list;
+		ModelObjects = modelObjects;
+		DisplayParts = displayParts;
 	}
 	public void RebuildSourceList()
 	{
-		List<DataPart> list = new List<DataPart>(SourceParts.Count);
-		List<ModelObject> list2 = new List<ModelObject>(ModelObjects.Count);
-		foreach (DataPart item in DisplayParts)
+		List<DataPart> sourceParts = new List<DataPart>(SourceParts.Count);
+		List<ModelObject> modelObjects = new List<ModelObject>(ModelObjects.Count);
+		foreach (DataPart displayPart in DisplayParts)
 		{
 			for (int i = 0; i < ModelObjects.Count; i++)
 			{
-				int iD = item.part.Identifier.ID;
-				int iD2 = ModelObjects[i].Identifier.ID;
-
-				if (iD == iD2)
+				if (displayPart.part.Identifier.ID == ModelObjects[i].Identifier.ID)
 				{
-					list2.Add(ModelObjects[i]);
+					modelObjects.Add(ModelObjects[i]);
 					// SourceParts is indexed with the old ModelObjects order. That is why
 					// ModelObjects is only replaced after the loop.
-					list.Add(SourceParts[i]);
+					sourceParts.Add(SourceParts[i]);
 				}
 			}
 		}
 
-		ModelObjects = list2;
-		SourceParts = list;
+		ModelObjects = modelObjects;
+		SourceParts = sourceParts;
 	}
 }
