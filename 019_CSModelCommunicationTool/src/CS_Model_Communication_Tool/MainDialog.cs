@@ -705,7 +705,7 @@ namespace CS_Model_Communication_Tool
 
             // Progress counter shared by the collection phase and the matching phase. It starts at
             // 1 because the progress bar minimum is 1.
-            int num2 = 1;
+            int progress = 1;
             work.ResetMappings();
             work.DisplayParts.Clear();
             ((MainDialog)e.Argument).Invoke(getModelDelegate);
@@ -729,25 +729,25 @@ namespace CS_Model_Communication_Tool
                             Type type = container.Current.GetType();
                             if (type == typeof(TeklaTSM.Part) || type == typeof(TeklaTSM.Beam) || type == typeof(TeklaTSM.ContourPlate) || type == typeof(TeklaTSM.PolyBeam) || type == typeof(TeklaTSM.Assembly))
                             {
-                                TeklaTSM.ModelObject modelObjecte = container.Current;
+                                TeklaTSM.ModelObject modelObject = container.Current;
                                 double COGXValue = 0;
-                                modelObjecte.GetReportProperty("COG_X", ref COGXValue);
+                                modelObject.GetReportProperty("COG_X", ref COGXValue);
                                 double COGYValue = 0;
-                                modelObjecte.GetReportProperty("COG_Y", ref COGYValue);
+                                modelObject.GetReportProperty("COG_Y", ref COGYValue);
                                 double COGZValue = 0;
-                                modelObjecte.GetReportProperty("COG_Z", ref COGZValue);
+                                modelObject.GetReportProperty("COG_Z", ref COGZValue);
                                 double bottomValue = 0;
-                                modelObjecte.GetReportProperty("BOTTOM_LEVEL", ref bottomValue);
+                                modelObject.GetReportProperty("BOTTOM_LEVEL", ref bottomValue);
                                 double topValue = 0;
-                                modelObjecte.GetReportProperty("TOP_LEVEL", ref topValue);
+                                modelObject.GetReportProperty("TOP_LEVEL", ref topValue);
                                 string materialString = "";
-                                modelObjecte.GetReportProperty("MATERIAL", ref materialString);
+                                modelObject.GetReportProperty("MATERIAL", ref materialString);
                                 int orderNumber = 0;
 
 
                                 if (tbOrderUDA.Text != string.Empty)
                                 {
-                                    modelObjecte.GetUserProperty(tbOrderUDA.Text, ref orderNumber);
+                                    modelObject.GetUserProperty(tbOrderUDA.Text, ref orderNumber);
                                 }
 
                                 // An assembly can report zero levels or an empty material. In that
@@ -755,22 +755,22 @@ namespace CS_Model_Communication_Tool
                                 // 0 is also treated as missing and is overwritten.
                                 if (type == typeof(TeklaTSM.Assembly))
                                 {
-                                    TeklaTSM.Assembly assembly = (TeklaTSM.Assembly)modelObjecte;
-                                    TeklaTSM.ModelObject modelObjectee = assembly.GetMainPart();
-                                    type = modelObjectee.GetType();
-                                    if (modelObjectee != null && (type == typeof(TeklaTSM.Part) || type == typeof(TeklaTSM.Beam) || type == typeof(TeklaTSM.ContourPlate) || type == typeof(TeklaTSM.PolyBeam)))
+                                    TeklaTSM.Assembly assembly = (TeklaTSM.Assembly)modelObject;
+                                    TeklaTSM.ModelObject mainPart = assembly.GetMainPart();
+                                    type = mainPart.GetType();
+                                    if (mainPart != null && (type == typeof(TeklaTSM.Part) || type == typeof(TeklaTSM.Beam) || type == typeof(TeklaTSM.ContourPlate) || type == typeof(TeklaTSM.PolyBeam)))
                                     {
                                         if (bottomValue == 0)
                                         {
-                                            modelObjectee.GetReportProperty("BOTTOM_LEVEL", ref bottomValue);
+                                            mainPart.GetReportProperty("BOTTOM_LEVEL", ref bottomValue);
                                         }
                                         if (topValue == 0)
                                         {
-                                            modelObjectee.GetReportProperty("TOP_LEVEL", ref topValue);
+                                            mainPart.GetReportProperty("TOP_LEVEL", ref topValue);
                                         }
                                         if (materialString == "")
                                         {
-                                            modelObjectee.GetReportProperty("MATERIAL", ref materialString);
+                                            mainPart.GetReportProperty("MATERIAL", ref materialString);
                                         }
                                     }
                                 }
@@ -784,7 +784,7 @@ namespace CS_Model_Communication_Tool
                                 COGYValue = Math.Round(COGYValue, 0);
                                 COGZValue = Math.Round(COGZValue, 0);
                                 string[] info = new string[]{
-                            modelObjecte.Identifier.ID.ToString(),
+                            modelObject.Identifier.ID.ToString(),
                             COGXValue.ToString(),
                             COGYValue.ToString(),
                             COGZValue.ToString(),
@@ -794,13 +794,13 @@ namespace CS_Model_Communication_Tool
                             orderNumber.ToString()
                         };
                                 partInfo.Add(info);
-                                selectedAndTested.Add(modelObjecte);
+                                selectedAndTested.Add(modelObject);
                             }
                         }
                     }
                     catch { }
 
-                    bw.ReportProgress(num2++);
+                    bw.ReportProgress(progress++);
                 }
 
             }
@@ -823,42 +823,42 @@ namespace CS_Model_Communication_Tool
 
                             if (type == typeof(TeklaTSM.Part) || type == typeof(TeklaTSM.Beam) || type == typeof(TeklaTSM.ContourPlate) || type == typeof(TeklaTSM.PolyBeam) || type == typeof(TeklaTSM.Assembly))
                             {
-                                TeklaTSM.ModelObject modelObjecte = container.Current;
+                                TeklaTSM.ModelObject modelObject = container.Current;
                                 double COGXValue = 0;
-                                modelObjecte.GetReportProperty("COG_X", ref COGXValue);
+                                modelObject.GetReportProperty("COG_X", ref COGXValue);
                                 double COGYValue = 0;
-                                modelObjecte.GetReportProperty("COG_Y", ref COGYValue);
+                                modelObject.GetReportProperty("COG_Y", ref COGYValue);
                                 double COGZValue = 0;
-                                modelObjecte.GetReportProperty("COG_Z", ref COGZValue);
+                                modelObject.GetReportProperty("COG_Z", ref COGZValue);
                                 double bottomValue = 0;
-                                modelObjecte.GetReportProperty("BOTTOM_LEVEL", ref bottomValue);
+                                modelObject.GetReportProperty("BOTTOM_LEVEL", ref bottomValue);
                                 double topValue = 0;
-                                modelObjecte.GetReportProperty("TOP_LEVEL", ref topValue);
+                                modelObject.GetReportProperty("TOP_LEVEL", ref topValue);
                                 string materialString = "";
-                                modelObjecte.GetReportProperty("MATERIAL", ref materialString);
+                                modelObject.GetReportProperty("MATERIAL", ref materialString);
                                 int orderNumber = 0;
                                 if (tbOrderUDA.Text != string.Empty)
                                 {
-                                    modelObjecte.GetUserProperty(tbOrderUDA.Text, ref orderNumber);
+                                    modelObject.GetUserProperty(tbOrderUDA.Text, ref orderNumber);
                                 }
                                 if (type == typeof(TeklaTSM.Assembly))
                                 {
-                                    TeklaTSM.Assembly assembly = (TeklaTSM.Assembly)modelObjecte;
-                                    TeklaTSM.ModelObject modelObjectee = assembly.GetMainPart();
-                                    type = modelObjectee.GetType();
-                                    if (modelObjectee != null && (type == typeof(TeklaTSM.Part) || type == typeof(TeklaTSM.Beam) || type == typeof(TeklaTSM.ContourPlate) || type == typeof(TeklaTSM.PolyBeam)))
+                                    TeklaTSM.Assembly assembly = (TeklaTSM.Assembly)modelObject;
+                                    TeklaTSM.ModelObject mainPart = assembly.GetMainPart();
+                                    type = mainPart.GetType();
+                                    if (mainPart != null && (type == typeof(TeklaTSM.Part) || type == typeof(TeklaTSM.Beam) || type == typeof(TeklaTSM.ContourPlate) || type == typeof(TeklaTSM.PolyBeam)))
                                     {
                                         if (bottomValue == 0)
                                         {
-                                            modelObjectee.GetReportProperty("BOTTOM_LEVEL", ref bottomValue);
+                                            mainPart.GetReportProperty("BOTTOM_LEVEL", ref bottomValue);
                                         }
                                         if (topValue == 0)
                                         {
-                                            modelObjectee.GetReportProperty("TOP_LEVEL", ref topValue);
+                                            mainPart.GetReportProperty("TOP_LEVEL", ref topValue);
                                         }
                                         if (materialString == "")
                                         {
-                                            modelObjectee.GetReportProperty("MATERIAL", ref materialString);
+                                            mainPart.GetReportProperty("MATERIAL", ref materialString);
                                         }
                                     }
                                 }
@@ -869,7 +869,7 @@ namespace CS_Model_Communication_Tool
                                 COGYValue = Math.Round(COGYValue, 0);
                                 COGZValue = Math.Round(COGZValue, 0);
                                 string[] info = new string[]{
-                            modelObjecte.Identifier.ID.ToString(),
+                            modelObject.Identifier.ID.ToString(),
                             COGXValue.ToString(),
                             COGYValue.ToString(),
                             COGZValue.ToString(),
@@ -879,23 +879,23 @@ namespace CS_Model_Communication_Tool
                             orderNumber.ToString()
                         };
                                 partInfo.Add(info);
-                                selectedAndTested.Add(modelObjecte);
+                                selectedAndTested.Add(modelObject);
                             }
                         }
                     }
                     catch { }
 
-                    bw.ReportProgress(num2++);
+                    bw.ReportProgress(progress++);
                 }
             }
             //select
             int j = 0;
             int k = 0;
-            bool flaggg = false;
+            bool matched = false;
 
             foreach (DataPart dpart in work.SourceParts)
             {
-                flaggg = false;
+                matched = false;
                 foreach (string[] part in partInfo)
                 {
                     if (bw.CancellationPending)
@@ -928,7 +928,7 @@ namespace CS_Model_Communication_Tool
                                     // entries after ResetMappings.
                                     work.IndexMappings[k].TargetIndex = work.DisplayParts.Count - 1;
                                     work.ModelObjects.Add(selectedAndTested[j]);
-                                    flaggg = true;
+                                    matched = true;
                                     break;
                                 }
                                 j++;
@@ -937,7 +937,7 @@ namespace CS_Model_Communication_Tool
                             work.DisplayParts.Add(GetDataPart(selectedAndTested[j]));
                             work.IndexMappings[k].TargetIndex = work.DisplayParts.Count - 1;
                             work.ModelObjects.Add(selectedAndTested[j]);
-                            flaggg = true;
+                            matched = true;
                             break;
                         }
                     }
@@ -948,7 +948,7 @@ namespace CS_Model_Communication_Tool
                 // length, which CheckOrderNumbers and the save routine rely on. The save routine
                 // skips Grid entries when writing. Each placeholder gets its own negative id, so
                 // the rebuild after a sort, which pairs rows by id, keeps them apart.
-                if (!flaggg)
+                if (!matched)
                 {
                     DataPart dPart = new DataPart();
                     dPart.ID = -1;
@@ -962,7 +962,7 @@ namespace CS_Model_Communication_Tool
                 k++;
                 // Progress continues from the collection phase, so the bar maximum set earlier is
                 // SourceParts.Count plus the number of model objects.
-                bw.ReportProgress(num2++);
+                bw.ReportProgress(progress++);
             }
             e.Result = "OK";
         }
@@ -1006,8 +1006,7 @@ namespace CS_Model_Communication_Tool
         /// </summary>
         private void btnCompareData_Click(object sender, EventArgs e)
         {
-            int num = work.SourceParts.Count;
-            if (num <= 0)
+            if (work.SourceParts.Count <= 0)
             {
                 return;
             }
@@ -1108,14 +1107,14 @@ namespace CS_Model_Communication_Tool
             {
                 return;
             }
-            foreach (int num in selectedRows)
+            foreach (int sourceRow in selectedRows)
             {
                 // Skips source rows that fall outside the mappings or have no target.
-                if (num >= work.IndexMappings.Count || work.IndexMappings[num].TargetIndex == -1)
+                if (sourceRow >= work.IndexMappings.Count || work.IndexMappings[sourceRow].TargetIndex == -1)
                 {
                     continue;
                 }
-                this.dataGRWModel.Rows[work.IndexMappings[num].TargetIndex].Selected = true;
+                this.dataGRWModel.Rows[work.IndexMappings[sourceRow].TargetIndex].Selected = true;
             }
         }
         private void SelectDataFileRowsFromModel()
@@ -1128,9 +1127,9 @@ namespace CS_Model_Communication_Tool
             {
                 return;
             }
-            foreach (int num in selectedNewRows)
+            foreach (int displayRow in selectedNewRows)
             {
-                if (num >= work.IndexMappings.Count)
+                if (displayRow >= work.IndexMappings.Count)
                 {
                     continue;
                 }
@@ -1138,7 +1137,7 @@ namespace CS_Model_Communication_Tool
                 // source rows can share one target.
                 foreach (ModelSynchronizer.IndexMap indexMap in work.IndexMappings)
                 {
-                    if (num == indexMap.TargetIndex)
+                    if (displayRow == indexMap.TargetIndex)
                     {
                         dataGRWDataFile.Rows[indexMap.SourceIndex].Selected = true;
                     }
@@ -1739,13 +1738,13 @@ namespace CS_Model_Communication_Tool
                         Type type = modelObjectEnumerator.Current.GetType();
                         if (type == typeof(TeklaTSM.Part) || type == typeof(TeklaTSM.Beam) || type == typeof(TeklaTSM.ContourPlate) || type == typeof(TeklaTSM.PolyBeam) || type == typeof(TeklaTSM.Assembly))
                         {
-                            int num = work.FindIndexByIdentifier(modelObjectEnumerator.Current.Identifier.ID.ToString());
-                            if (num >= 0)
+                            int rowIndex = work.FindIndexByIdentifier(modelObjectEnumerator.Current.Identifier.ID.ToString());
+                            if (rowIndex >= 0)
                             {
-                                dataGRWModel.Rows[num].Selected = true;
+                                dataGRWModel.Rows[rowIndex].Selected = true;
                                 if (firstScrollModel)
                                 {
-                                    Invoke(firstSelectedDelegate, num);
+                                    Invoke(firstSelectedDelegate, rowIndex);
                                     firstScrollModel = false;
                                 }
                             }
