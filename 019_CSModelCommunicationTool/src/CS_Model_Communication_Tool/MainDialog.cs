@@ -1167,13 +1167,13 @@ namespace CS_Model_Communication_Tool
         private void SelectCorrespondingInModel()
         {
             TUIL.ModelObjectSelector modelObjectSelector = new TUIL.ModelObjectSelector();
-            ArrayList list = new ArrayList();
-            Tekla.Structures.Geometry3d.AABB aABB = new Tekla.Structures.Geometry3d.AABB();
-            bool reset = false;
+            ArrayList selectedObjects = new ArrayList();
+            Tekla.Structures.Geometry3d.AABB zoomBox = new Tekla.Structures.Geometry3d.AABB();
+            bool hasSolid = false;
             // The starting corners are chosen so that the first solid always replaces both of
             // them: max starts at the origin and min starts at the largest possible distance.
-            aABB.MaxPoint = new Tekla.Structures.Geometry3d.Point(0.0, 0.0, 0.0);
-            aABB.MinPoint = new Tekla.Structures.Geometry3d.Point(double.MaxValue, double.MaxValue, double.MaxValue);
+            zoomBox.MaxPoint = new Tekla.Structures.Geometry3d.Point(0.0, 0.0, 0.0);
+            zoomBox.MinPoint = new Tekla.Structures.Geometry3d.Point(double.MaxValue, double.MaxValue, double.MaxValue);
 
             for (int i = 0; i < selectedNewRows.Count; i++)
             {
@@ -1183,21 +1183,21 @@ namespace CS_Model_Communication_Tool
                     // past the object list.
                     return;
                 }
-                list.Add(work.ModelObjects[selectedNewRows[i]]);
+                selectedObjects.Add(work.ModelObjects[selectedNewRows[i]]);
 
                 Type type = work.ModelObjects[selectedNewRows[i]].GetType();
                 if (type == typeof(TeklaTSM.Part) || type == typeof(TeklaTSM.Beam) || type == typeof(TeklaTSM.ContourPlate) || type == typeof(TeklaTSM.PolyBeam))
                 {
                     TeklaTSM.Solid solid = ((TeklaTSM.Part)work.ModelObjects[selectedNewRows[i]]).GetSolid();
-                    if (CompareLength(solid.MaximumPoint, aABB.MaxPoint))
+                    if (CompareLength(solid.MaximumPoint, zoomBox.MaxPoint))
                     {
-                        aABB.MaxPoint = solid.MaximumPoint;
+                        zoomBox.MaxPoint = solid.MaximumPoint;
                     }
-                    if (!CompareLength(solid.MinimumPoint, aABB.MinPoint))
+                    if (!CompareLength(solid.MinimumPoint, zoomBox.MinPoint))
                     {
-                        aABB.MinPoint = solid.MinimumPoint;
+                        zoomBox.MinPoint = solid.MinimumPoint;
                     }
-                    reset = true;
+                    hasSolid = true;
                 }
                 else if (type == typeof(TeklaTSM.Assembly))
                 {
@@ -1208,24 +1208,24 @@ namespace CS_Model_Communication_Tool
                     foreach (TeklaTSM.Part part in parts)
                     {
                         TeklaTSM.Solid solid = part.GetSolid();
-                        if (CompareLength(solid.MaximumPoint, aABB.MaxPoint))
+                        if (CompareLength(solid.MaximumPoint, zoomBox.MaxPoint))
                         {
-                            aABB.MaxPoint = solid.MaximumPoint;
+                            zoomBox.MaxPoint = solid.MaximumPoint;
                         }
-                        if (!CompareLength(solid.MinimumPoint, aABB.MinPoint))
+                        if (!CompareLength(solid.MinimumPoint, zoomBox.MinPoint))
                         {
-                            aABB.MinPoint = solid.MinimumPoint;
+                            zoomBox.MinPoint = solid.MinimumPoint;
                         }
-                        reset = true;
+                        hasSolid = true;
                     }
                 }
             }
 
-            if (reset && ckbSelectAndZoom.Checked)
+            if (hasSolid && ckbSelectAndZoom.Checked)
             {
-                TUIL.ViewHandler.ZoomToBoundingBox(aABB);
+                TUIL.ViewHandler.ZoomToBoundingBox(zoomBox);
             }
-            modelObjectSelector.Select(list);
+            modelObjectSelector.Select(selectedObjects);
             MyTeklaModel.CommitChanges();
         }
         /// <summary>
@@ -1292,10 +1292,10 @@ namespace CS_Model_Communication_Tool
         }
         private void btnSaveOrder_Click(object sender, EventArgs e)
         {
-            string text = tbOrderUDA.Text;
-            if (text != string.Empty)
+            string propertyName = tbOrderUDA.Text;
+            if (propertyName != string.Empty)
             {
-                work.SaveOrderNumbers(text);
+                work.SaveOrderNumbers(propertyName);
                 CheckOrderNumbers();
                 return;
             }
@@ -1304,20 +1304,20 @@ namespace CS_Model_Communication_Tool
         }
         private void btnSaveAssembly_Click(object sender, EventArgs e)
         {
-            string text = tbAssemblyUDA.Text;
-            if (text != string.Empty)
+            string propertyName = tbAssemblyUDA.Text;
+            if (propertyName != string.Empty)
             {
-                work.SaveAssemblyProperty(text);
+                work.SaveAssemblyProperty(propertyName);
                 return;
             }
             MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("TEST_ERROR"), Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("TEST_ERROR_HEADLINE"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
         private void btnSaveWeight_Click(object sender, EventArgs e)
         {
-            string text = tbWeight.Text;
-            if (text != string.Empty)
+            string propertyName = tbWeight.Text;
+            if (propertyName != string.Empty)
             {
-                work.SaveWeightProperty(text);
+                work.SaveWeightProperty(propertyName);
                 CheckOrderNumbers();
                 return;
             }
@@ -1333,10 +1333,10 @@ namespace CS_Model_Communication_Tool
         /// </summary>
         public DataPart GetDataPart(TeklaTSM.ModelObject modelObject)
         {
-            int result = 0;
+            int orderNumber = 0;
             if (tbOrderUDA.Text != string.Empty)
             {
-                modelObject.GetUserProperty(tbOrderUDA.Text, ref result);
+                modelObject.GetUserProperty(tbOrderUDA.Text, ref orderNumber);
             }
             double bottomValue = 0.0;
             modelObject.GetReportProperty("BOTTOM_LEVEL", ref bottomValue);
@@ -1368,7 +1368,7 @@ namespace CS_Model_Communication_Tool
             {
                 TeklaTSM.Part part = (TeklaTSM.Part)modelObject;
                 DataPart dataPart = new DataPart();
-                dataPart.orderNumber = result;
+                dataPart.orderNumber = orderNumber;
                 dataPart.ID = part.Identifier.ID;
                 dataPart.assembly = assembly_position;
                 dataPart.partAssembly = "Part";
@@ -1387,38 +1387,38 @@ namespace CS_Model_Communication_Tool
             if (type == typeof(TeklaTSM.Assembly))
             {
                 TeklaTSM.Assembly assembly = (TeklaTSM.Assembly)modelObject;
-                TeklaTSM.ModelObject modelObjectee = assembly.GetMainPart();
+                TeklaTSM.ModelObject mainPart = assembly.GetMainPart();
                 DataPart dataPart = new DataPart();
-                dataPart.orderNumber = result;
+                dataPart.orderNumber = orderNumber;
                 dataPart.ID = assembly.Identifier.ID;
                 dataPart.partAssembly = "Assembly";
                 dataPart.name = assembly.Name;
                 dataPart.selection = "";
                 dataPart.classPart = 0;
                 dataPart.weight = weight;
-                type = modelObjectee.GetType();
-                if (modelObjectee != null && (type == typeof(TeklaTSM.Part) || type == typeof(TeklaTSM.Beam) || type == typeof(TeklaTSM.ContourPlate) || type == typeof(TeklaTSM.PolyBeam)))
+                type = mainPart.GetType();
+                if (mainPart != null && (type == typeof(TeklaTSM.Part) || type == typeof(TeklaTSM.Beam) || type == typeof(TeklaTSM.ContourPlate) || type == typeof(TeklaTSM.PolyBeam)))
                 {
-                    TeklaTSM.Part part = (TeklaTSM.Part)modelObjectee;
+                    TeklaTSM.Part part = (TeklaTSM.Part)mainPart;
                     dataPart.selection = part.Profile.ProfileString;
                     dataPart.classPart = Convert.ToInt32(part.Class);
                     if (assembly_position == "")
                     {
-                        modelObjectee.GetReportProperty("ASSEMBLY_POS", ref assembly_position);
+                        mainPart.GetReportProperty("ASSEMBLY_POS", ref assembly_position);
                     }
                     if (bottomValue == 0.0)
                     {
-                        modelObjectee.GetReportProperty("BOTTOM_LEVEL", ref bottomValue);
+                        mainPart.GetReportProperty("BOTTOM_LEVEL", ref bottomValue);
                         bottomValue = Math.Round(bottomValue, 0);
                     }
                     if (topValue == 0.0)
                     {
-                        modelObjectee.GetReportProperty("TOP_LEVEL", ref topValue);
+                        mainPart.GetReportProperty("TOP_LEVEL", ref topValue);
                         topValue = Math.Round(topValue, 0);
                     }
                     if (materialString == "")
                     {
-                        modelObjectee.GetReportProperty("MATERIAL", ref materialString);
+                        mainPart.GetReportProperty("MATERIAL", ref materialString);
                     }
                 }
                 dataPart.assembly = assembly_position;
