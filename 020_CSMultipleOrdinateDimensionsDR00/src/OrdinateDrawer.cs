@@ -34,9 +34,9 @@ internal class OrdinateDrawer
 		return instance;
 	}
 
-	public void SetView(View a)
+	public void SetView(View drawingView)
 	{
-		view = a;
+		view = drawingView;
 	}
 
 	// 座標系プレビュー描画
@@ -100,16 +100,16 @@ internal class OrdinateDrawer
 		{
 			// Objects are deleted without clearing the lists, so a second call repeats the deletes
 			// on the same objects.
-			foreach (Line a in lines)
+			foreach (Line line in lines)
 			{
-				a.Select();
-				a.Delete();
+				line.Select();
+				line.Delete();
 			}
 
-			foreach (Text b in texts)
+			foreach (Text text in texts)
 			{
-				b.Select();
-				b.Delete();
+				text.Select();
+				text.Delete();
 			}
 		}
 	}
@@ -121,37 +121,37 @@ internal class OrdinateDrawer
 		Vector result = null;
 		// Normalises to 0 up to 360 for angles above -360; -30 becomes 330.
 		angle = (angle + 360.0) % 360.0;
-		int num = 1;
-		int num2 = 1;
-		double num3 = 1000.0;
+		int xSign = 1;
+		int ySign = 1;
+		double run = 1000.0;
 		// Fixed run of 1000 with rise |tan|*1000; 30 degrees gives about 577, then the quadrant
 		// signs set the direction.
-		double num4 = Math.Abs(Math.Tan(angle * pelnovel.Constants.DEG_TO_RAD) * num3);
+		double rise = Math.Abs(Math.Tan(angle * pelnovel.Constants.DEG_TO_RAD) * run);
 		var origin = new Point(x, y);
 		if (angle >= 0.0 && angle < 90.0)
 		{
-			num = 1;
-			num2 = 1;
+			xSign = 1;
+			ySign = 1;
 		}
 		else if (angle >= 90.0 && angle < 180.0)
 		{
-			num = -1;
-			num2 = 1;
+			xSign = -1;
+			ySign = 1;
 		}
 		else if (angle >= 180.0 && angle < 270.0)
 		{
-			num = -1;
-			num2 = -1;
+			xSign = -1;
+			ySign = -1;
 		}
 		else if (angle >= 270.0 && angle < 360.0)
 		{
-			num = 1;
-			num2 = -1;
+			xSign = 1;
+			ySign = -1;
 		}
 
 		// Near 90 or 270 degrees tan grows very large, so the result is close to vertical.
-		var result2 = new Point(origin + new Point(num3 * (double)num, num4 * (double)num2, 0.0));
-		result = new Vector(result2 - origin);
+		var endPoint = new Point(origin + new Point(run * xSign, rise * ySign, 0.0));
+		result = new Vector(endPoint - origin);
 		return result.GetNormal();
 	}
 }
