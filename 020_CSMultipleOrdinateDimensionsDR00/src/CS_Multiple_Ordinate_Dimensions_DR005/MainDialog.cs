@@ -241,13 +241,12 @@ namespace CS_Multiple_Ordinate_Dimensions_DR005
         /// </summary>
         public void SetPickedCoordSystemPoints(List<Tekla.Structures.Geometry3d.Point> pointList)
         {
-            Tekla.Structures.Geometry3d.Point p, pConverted;
+            Tekla.Structures.Geometry3d.Point pConverted;
             foreach (Tekla.Structures.Geometry3d.Point pnt in pointList)
             {
-                p = pnt;
                 // A copy is made so that setting Z below does not change the point in the caller's
                 // list.
-                pConverted = new Tekla.Structures.Geometry3d.Point(p);
+                pConverted = new Tekla.Structures.Geometry3d.Point(pnt);
                 pConverted.Z = 0;
                 this.coordSystemPoints.Add(pConverted);
             }
@@ -298,15 +297,15 @@ namespace CS_Multiple_Ordinate_Dimensions_DR005
                 // A second point below the origin means a negative angle
                 bool Not_Flipped = true;
                 Tekla.Structures.Geometry3d.Vector y_axis = new Tekla.Structures.Geometry3d.Vector(0.0, 1.0, 0);
-                double yOrigin_back, y_to_y_distance;
+                double originY, secondPointY;
                 // These dot products with the unit Y axis are just the Y coordinates of the picks.
                 // For example, origin (0,0) and second point (100,-100) give 0 and -100, so the
                 // second point is lower and the field reads "-45".
-                yOrigin_back = y_axis.GetNormal().Dot(new Tekla.Structures.Geometry3d.Vector(pointList[0]));
-                y_to_y_distance = y_axis.GetNormal().Dot(new Tekla.Structures.Geometry3d.Vector(pointList[1]));
+                originY = y_axis.GetNormal().Dot(new Tekla.Structures.Geometry3d.Vector(pointList[0]));
+                secondPointY = y_axis.GetNormal().Dot(new Tekla.Structures.Geometry3d.Vector(pointList[1]));
 
                 // Equal Y values, as with a horizontal direction, keep a positive sign.
-                if ( pelnovel.Compare.LT( y_to_y_distance, yOrigin_back ) )
+                if ( pelnovel.Compare.LT( secondPointY, originY ) )
                 {
                     Not_Flipped = false;
                 }
@@ -323,8 +322,7 @@ namespace CS_Multiple_Ordinate_Dimensions_DR005
                 }
                 if (Not_Flipped == false)
                 {
-                    string str = "-" + s_Val_for_textbox;
-                    s_Val_for_textbox = str;
+                    s_Val_for_textbox = "-" + s_Val_for_textbox;
                 }
                 this.inputRotation_txt.Text = s_Val_for_textbox;
                 this.SetAttributeValue(this.inputRotation_txt, s_Val_for_textbox);
@@ -385,12 +383,10 @@ namespace CS_Multiple_Ordinate_Dimensions_DR005
         /// </summary>
         private double cnvtFromTSUnit(double val)
         {
-            double ret_val = val;
             Tekla.Structures.Dialog.Dialogs.SetSettings("");
             Tekla.Structures.Datatype.Distance.UnitType currentUnit = Tekla.Structures.Datatype.Distance.CurrentUnitType;
             Tekla.Structures.Datatype.Distance user_d = new Tekla.Structures.Datatype.Distance(val, Tekla.Structures.Datatype.Distance.UnitType.Millimeter);
-            ret_val = user_d.ConvertTo(currentUnit);
-            return ret_val;
+            return user_d.ConvertTo(currentUnit);
         }
 
         /// <summary>
