@@ -1527,12 +1527,12 @@ namespace Tekla.Structures.Drawing
                 DrawingObjectEnumerator enumerator = strSet.GetObjects();
 
                 // only the first dimension of the set gives the sort key
-                bool flag = true;
+                bool isFirstDimension = true;
                 // Only the first dimension gives the sort key. The flag makes later iterations
                 // skip, but the loop still runs to the end of the enumerator.
                 while (enumerator.MoveNext())
                 {
-                    if (flag == false)
+                    if (isFirstDimension == false)
                         continue;
 
                     StraightDimension strDim = enumerator.Current as StraightDimension;
@@ -1553,8 +1553,8 @@ namespace Tekla.Structures.Drawing
                             // For a vertical distribution the key is the negated Y of the
                             // dimension line, so the ascending sort puts the top set first.
                             key = new Tekla.Structures.Geometry3d.Vector(0, -1, 0).Dot(targetVector);
-                            ClassId junkie = new ClassId(strSet, 0, key);
-                            objectKeys_SDS.Add(junkie);
+                            ClassId sortKey = new ClassId(strSet, 0, key);
+                            objectKeys_SDS.Add(sortKey);
 
                             // The static sort order is set here for the Sort call below. Only
                             // Vertical and Horizontal set it, so other methods sort with whatever
@@ -1567,14 +1567,14 @@ namespace Tekla.Structures.Drawing
                             // For a horizontal distribution the key is the X of the dimension
                             // line, so the ascending sort puts the leftmost set first.
                             key = new Tekla.Structures.Geometry3d.Vector(1, 0, 0).Dot(targetVector);
-                            ClassId junkie = new ClassId(strSet, key, 0);
-                            objectKeys_SDS.Add(junkie);
+                            ClassId sortKey = new ClassId(strSet, key, 0);
+                            objectKeys_SDS.Add(sortKey);
 
                             ClassId.SortOrder = ClassId.SortMethod.XCoord;
                         }
                     }
 
-                    flag = false;
+                    isFirstDimension = false;
                 }
             }
 
@@ -1590,11 +1590,11 @@ namespace Tekla.Structures.Drawing
             }
 
             double totalSpace = 0;
-            foreach (object oo in objectKeys_SDS)
+            foreach (object keyObject in objectKeys_SDS)
             {
-                if ((oo as ClassId).ID is StraightDimensionSet)
+                if ((keyObject as ClassId).ID is StraightDimensionSet)
                 {
-                    StraightDimensionSet strSet = (oo as ClassId).ID as StraightDimensionSet;
+                    StraightDimensionSet strSet = (keyObject as ClassId).ID as StraightDimensionSet;
 
                     if (strSet != null)
                     {
@@ -1622,28 +1622,28 @@ namespace Tekla.Structures.Drawing
                                     // point. Its component along the placing axis becomes the
                                     // distance of the recreated set, which puts the first set on
                                     // the picked point.
-                                    Tekla.Structures.Geometry3d.Vector adjustedHigherJumper = new Tekla.Structures.Geometry3d.Vector(PickedPoint - strDim.StartPoint);
+                                    Tekla.Structures.Geometry3d.Vector toPickedPoint = new Tekla.Structures.Geometry3d.Vector(PickedPoint - strDim.StartPoint);
                                     distanceToDimSetRefPt = 0;
 
                                     if (AlignMethod == Alignment.Vertical)
                                     {
-                                        distanceToDimSetRefPt = new Tekla.Structures.Geometry3d.Vector(0, 1, 0).Dot(adjustedHigherJumper);
-                                        double vert = Math.Sign(Space);
+                                        distanceToDimSetRefPt = new Tekla.Structures.Geometry3d.Vector(0, 1, 0).Dot(toPickedPoint);
+                                        double spacingSign = Math.Sign(Space);
                                         // Each later set is moved one more spacing away. Example,
                                         // vertical with Space = 10 and a picked point 50 above the
                                         // start point: the distances are 50, 40, 30 for the first,
                                         // second and third set.
-                                        distanceToDimSetRefPt = distanceToDimSetRefPt - totalSpace * vert;
+                                        distanceToDimSetRefPt = distanceToDimSetRefPt - totalSpace * spacingSign;
                                         up = new Tekla.Structures.Geometry3d.Vector(0, 1, 0);
                                     }
                                     else if (AlignMethod == Alignment.Horizontal)
                                     {
-                                        distanceToDimSetRefPt = new Tekla.Structures.Geometry3d.Vector(1, 0, 0).Dot(adjustedHigherJumper);
-                                        double hori = Math.Sign(Space);
+                                        distanceToDimSetRefPt = new Tekla.Structures.Geometry3d.Vector(1, 0, 0).Dot(toPickedPoint);
+                                        double spacingSign = Math.Sign(Space);
                                         // The horizontal case adds the accumulated spacing instead
                                         // of subtracting it, so sets step to the right for a
                                         // positive Space.
-                                        distanceToDimSetRefPt = distanceToDimSetRefPt + totalSpace * hori;
+                                        distanceToDimSetRefPt = distanceToDimSetRefPt + totalSpace * spacingSign;
                                         up = new Tekla.Structures.Geometry3d.Vector(1, 0, 0);
                                     }
                                 }
@@ -1668,7 +1668,7 @@ namespace Tekla.Structures.Drawing
                         attr.Placing.Placing = DimensionSetBaseAttributes.Placings.Free;
                         // The set is recreated in the active view, not edited in place. The
                         // originals are deleted only after all new sets exist.
-                        myHandler.CreateDimensionSet(this._ActiveView, (Tekla.Structures.Drawing.PointList)pList, (Tekla.Structures.Geometry3d.Vector)up, distanceToDimSetRefPt, attr);
+                        myHandler.CreateDimensionSet(this._ActiveView, pList, up, distanceToDimSetRefPt, attr);
                     }
                 }
 
@@ -2069,20 +2069,20 @@ namespace Tekla.Structures.Drawing
         /// <returns></returns>
         private bool AliasChanges()
         {
-            bool Flag = true;
+            bool success = true;
 
             StreamWriter xWriter = null;
-            string tempFileName = this.GetPathToModelAttributesDirectory();
+            string attributesDirectory = this.GetPathToModelAttributesDirectory();
                         
             try
             {
-                FileInfo existingFile = new FileInfo(tempFileName + SettingsFileName);
+                FileInfo existingFile = new FileInfo(attributesDirectory + SettingsFileName);
                 if (existingFile.Exists)
                 {
                     // The existing settings file is copied aside first, overwriting any earlier
                     // backup, because CreateText below truncates it. RestoreChanges copies this
                     // backup back afterwards.
-                    existingFile.CopyTo(tempFileName + SettingsBackupFileName, true);
+                    existingFile.CopyTo(attributesDirectory + SettingsBackupFileName, true);
 
                     xWriter = existingFile.CreateText();
                     xWriter.WriteLine(PayloadLoader.GetCachedString(9560));
@@ -2109,7 +2109,7 @@ namespace Tekla.Structures.Drawing
             {
                 // Any failure makes InitPickerPoint return before it moves the view, so the first
                 // view is not moved to the picked point.
-                Flag = false;
+                success = false;
             }
             finally
             {
@@ -2121,7 +2121,7 @@ namespace Tekla.Structures.Drawing
                     xWriter.Close();
                 }
             }
-            return Flag;
+            return success;
         }
 
         /// <summary>
@@ -2129,22 +2129,22 @@ namespace Tekla.Structures.Drawing
         /// </summary>
         private void RestoreChanges()
         {
-            string tempFileName = this.GetPathToModelAttributesDirectory();
+            string attributesDirectory = this.GetPathToModelAttributesDirectory();
             try
             {
                 // Just delete the file created for the operation.
                 if (this._SettingsFileCreated == true)
-                { System.IO.File.Delete(tempFileName + SettingsFileName); }
+                { System.IO.File.Delete(attributesDirectory + SettingsFileName); }
                     
                 // Pull back original before temporary changes.
                 else if (this._SettingsFileCreated == false)
                 {
-                    FileInfo existingFile = new FileInfo(tempFileName + SettingsBackupFileName);
+                    FileInfo existingFile = new FileInfo(attributesDirectory + SettingsBackupFileName);
                     if (existingFile.Exists)
                     {
                         // The backup is copied back over the temporary file and then removed. A
                         // missing backup leaves the temporary file in place.
-                        existingFile.CopyTo(tempFileName + SettingsFileName, true);
+                        existingFile.CopyTo(attributesDirectory + SettingsFileName, true);
                         existingFile.Delete();
                     }
                 }
