@@ -742,7 +742,7 @@ namespace Tekla.Structures.Drawing
         public bool IsDrawingObjectsSelected()
         {
             DrawingObjectEnumerator SelectedObjects;
-            int iVal = 0;
+            int selectedCount = 0;
 
             if (_DrawingSelectedParts == true)
             {
@@ -751,7 +751,7 @@ namespace Tekla.Structures.Drawing
                 // Instance counting is turned off before the size is read, so the count reflects
                 // the selected objects.
                 SelectedObjects.SelectInstances = false;
-                iVal = SelectedObjects.GetSize();
+                selectedCount = SelectedObjects.GetSize();
             }
             else
             {
@@ -759,9 +759,9 @@ namespace Tekla.Structures.Drawing
             }
 
             // The size is read again here for both branches.
-            if (SelectedObjects != null) { iVal = SelectedObjects.GetSize(); }
+            if (SelectedObjects != null) { selectedCount = SelectedObjects.GetSize(); }
 
-            if (iVal <= 0)
+            if (selectedCount <= 0)
             {
                 string showMessage = "Select objects to align and then start the command again.";
                 if (this.TSLocalization != null) { showMessage = TSLocalization.GetText(PayloadLoader.GetCachedString(8980)); }
@@ -843,7 +843,7 @@ namespace Tekla.Structures.Drawing
         /// <returns>true if the localization was loaded</returns>
         private bool ReadTeklaLocalizationSettings()
         {
-            bool Flag = true;
+            bool loaded = true;
             string language = "";
             string messageFile = "";
             string xsDir = "";
@@ -863,17 +863,17 @@ namespace Tekla.Structures.Drawing
                 }
                 catch (Exception ExcptMsg)
                 {
-                    Flag = false;
+                    loaded = false;
                     MessageBox.Show(PayloadLoader.GetCachedString(9092) + ExcptMsg.Message, this.ServiceApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
             else
             {
-                Flag = false;
+                loaded = false;
                 MessageBox.Show(PayloadLoader.GetCachedString(8806) + messageFile, this.ServiceApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 
-            return Flag;
+            return loaded;
         }
 
         /// <summary>
@@ -1699,9 +1699,9 @@ namespace Tekla.Structures.Drawing
         /// <returns></returns>
         protected bool ViewOrMarkSelection(System.Collections.ArrayList AlignObjects, ref bool SelectionType)
         {
-            bool FlagMark = false;
-            bool FlagView = false;
-            bool Flag = false;
+            bool hasMarks = false;
+            bool hasViews = false;
+            bool alignTexts = false;
             bool Result = true;
 
             int i = 0;
@@ -1710,17 +1710,17 @@ namespace Tekla.Structures.Drawing
                 // Anything that is not a view counts as a mark or text. The loop stops once both
                 // kinds are seen.
                 if (AlignObjects[i] is View)
-                    FlagView = true;
+                    hasViews = true;
                 else
-                    FlagMark = true;
+                    hasMarks = true;
 
-                if (FlagView == true && FlagMark == true)
+                if (hasViews == true && hasMarks == true)
                     break;
             }
 
-            if (FlagView == true)
+            if (hasViews == true)
             {                
-                if (FlagMark == true)
+                if (hasMarks == true)
                 {
                     CS_Node_Alignment_DR043.AlignTextView DialogBox = new CS_Node_Alignment_DR043.AlignTextView();
                     DialogBox.TopMost = this.TopMost;
@@ -1736,11 +1736,11 @@ namespace Tekla.Structures.Drawing
                     {
                         if (DialogBox.Texts.Checked == true)
                         {
-                            Flag = true;
+                            alignTexts = true;
                         }
                         else if (DialogBox.Views.Checked == true)
                         {
-                            Flag = false;
+                            alignTexts = false;
                         }
                     }
                     else
@@ -1749,21 +1749,21 @@ namespace Tekla.Structures.Drawing
                     }
                 }
             }
-            else if (FlagView == false)
+            else if (hasViews == false)
             {
-                if (FlagMark == true)
+                if (hasMarks == true)
                 {                
-                    Flag = true;
+                    alignTexts = true;
                 }
                 else
                 {                
                     // An empty list returns false, so nothing is aligned.
-                    Flag = false;
+                    alignTexts = false;
                     Result = false;
                 }
             }
             
-            SelectionType = Flag;  /// Check for Marks and Views
+            SelectionType = alignTexts;  /// Check for Marks and Views
             return Result;
         }
 
