@@ -29,20 +29,20 @@ static class Program {
 	}
 
 	static void RunByDialog() {
-		Align al = new Align(ExecutionMethod);
+		Align alignForm = new Align(ExecutionMethod);
 
-		if (al.AlignmentService.TeklaDrawingConnection) {
+		if (alignForm.AlignmentService.TeklaDrawingConnection) {
 			if (TeklaStructures.IsRunning) {
 				if (TeklaStructures.Connect()) {
 					// Owned by the main window via Show, so staying on top is unnecessary.
-					al.TopMost = false;
-					al.AlignmentService.TeklaStructuresMainWindow = TeklaStructures.MainWindow;
+					alignForm.TopMost = false;
+					alignForm.AlignmentService.TeklaStructuresMainWindow = TeklaStructures.MainWindow;
 
-					al.Show(TeklaStructures.MainWindow);
+					alignForm.Show(TeklaStructures.MainWindow);
 
 					// Blocks until the dialog closes, so Disconnect runs only after the user is
 					// done.
-					Application.Run(al);
+					Application.Run(alignForm);
 
 					TeklaStructures.Disconnect();
 				}
@@ -62,7 +62,6 @@ static class Program {
 			if (found) break;
 			string argument = args[index];
 			argument = argument.ToUpper();
-			parts = null;
 			parts = argument.Split(separator);
 			// Only arguments of the form ALPROP=value match, in any case; a value with a second
 			// "=" splits into three parts and is skipped.
@@ -111,14 +110,14 @@ static class Program {
 		}
 
 		if (found) {
-			TextModule al = new TextModule(ExecutionMethod);
-			if (al.TeklaDrawingConnection) {
+			TextModule textModule = new TextModule(ExecutionMethod);
+			if (textModule.TeklaDrawingConnection) {
 				if (TeklaStructures.IsRunning) {
 					if (TeklaStructures.Connect()) {
-						al.TopMost = false;
-						al.TeklaStructuresMainWindow = TeklaStructures.MainWindow;
+						textModule.TopMost = false;
+						textModule.TeklaStructuresMainWindow = TeklaStructures.MainWindow;
 						// No point is given here: the user picks it (manual run).
-						al.Run(alignment, null, null, RunExecutionMethodType.MANUAL);
+						textModule.Run(alignment, null, null, RunExecutionMethodType.MANUAL);
 						TeklaStructures.Disconnect();
 					}
 				}
