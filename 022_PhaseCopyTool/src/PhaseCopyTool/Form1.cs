@@ -54,7 +54,7 @@ namespace PhaseCopyTool
         private void btnGetPhases_Click(object sender, EventArgs e)
         {
             // Poll the available phases in the model
-            PhaseCollection ph = TeklaModel.GetPhases();
+            PhaseCollection phases = TeklaModel.GetPhases();
             // The list is cleared before BeginUpdate, so the clear repaints at once. Only the rows
             // added below are batched into a single repaint.
             lvPhases.Items.Clear();
@@ -66,7 +66,7 @@ namespace PhaseCopyTool
             // Each row keeps six columns in a fixed order: number, name, comment, UI_Prop,
             // UI_Prop1, UI_Prop2. Apply, export and import all address the cells by these indexes,
             // so the order must match the column headers.
-            foreach (Phase p in ph)
+            foreach (Phase p in phases)
             {
                 lvi = new ListViewItem();
                 lvi.Text = p.PhaseNumber.ToString();
@@ -109,45 +109,45 @@ namespace PhaseCopyTool
         {
             // The phase numbers are collected up front, so the existence test in the first loop
             // compares against the model as it was before this click.
-            PhaseCollection ph = TeklaModel.GetPhases();
+            PhaseCollection phases = TeklaModel.GetPhases();
             List<int> phaseList = new List<int>();
-            foreach(Phase p in ph)
+            foreach(Phase p in phases)
             {
                 phaseList.Add(p.PhaseNumber);
             }
-            int phase_num = 0;
-            for (phase_num = 0; phase_num < lvPhases.Items.Count; phase_num++)
+            int row = 0;
+            for (row = 0; row < lvPhases.Items.Count; row++)
             {
                 // Int32.Parse throws on an empty or non-numeric number cell. Rows imported from a
                 // text file are not checked before they reach this point.
-                if (phaseList.Contains(Int32.Parse(lvPhases.Items[phase_num].Text.ToString())) == false)
+                if (phaseList.Contains(Int32.Parse(lvPhases.Items[row].Text.ToString())) == false)
                 {
                     // The SubItems indexes 1 to 5 assume every row has all six cells. A row
                     // imported from a line with fewer fields would throw here.
-                    Phase newphase = new Phase(Int32.Parse(lvPhases.Items[phase_num].Text.ToString()), lvPhases.Items[phase_num].SubItems[1].Text.ToString(), lvPhases.Items[phase_num].SubItems[2].Text.ToString(), 1);
-                    newphase.SetUserProperty("UI_Prop", lvPhases.Items[phase_num].SubItems[3].Text.ToString());
-                    newphase.SetUserProperty("UI_Prop1", lvPhases.Items[phase_num].SubItems[4].Text.ToString());
-                    newphase.SetUserProperty("UI_Prop2", lvPhases.Items[phase_num].SubItems[5].Text.ToString());
-                    newphase.Insert();
+                    Phase newPhase = new Phase(Int32.Parse(lvPhases.Items[row].Text.ToString()), lvPhases.Items[row].SubItems[1].Text.ToString(), lvPhases.Items[row].SubItems[2].Text.ToString(), 1);
+                    newPhase.SetUserProperty("UI_Prop", lvPhases.Items[row].SubItems[3].Text.ToString());
+                    newPhase.SetUserProperty("UI_Prop1", lvPhases.Items[row].SubItems[4].Text.ToString());
+                    newPhase.SetUserProperty("UI_Prop2", lvPhases.Items[row].SubItems[5].Text.ToString());
+                    newPhase.Insert();
                 }
             }
-            for (phase_num = 0; phase_num < lvPhases.Items.Count; phase_num++)
+            for (row = 0; row < lvPhases.Items.Count; row++)
             {
-                foreach (Phase p in ph)
+                foreach (Phase p in phases)
                 {                   
                     // Phases are matched by number only. Reassigning PhaseNumber to the same value
                     // keeps the number unchanged, so the row can never renumber an existing phase.
-                    if (p.PhaseNumber == Int32.Parse(lvPhases.Items[phase_num].Text.ToString()))
+                    if (p.PhaseNumber == Int32.Parse(lvPhases.Items[row].Text.ToString()))
                     {
-                        p.PhaseNumber = Int32.Parse(lvPhases.Items[phase_num].Text.ToString());
-                        p.PhaseName = lvPhases.Items[phase_num].SubItems[1].Text.ToString();
-                        p.PhaseComment = lvPhases.Items[phase_num].SubItems[2].Text.ToString();
+                        p.PhaseNumber = Int32.Parse(lvPhases.Items[row].Text.ToString());
+                        p.PhaseName = lvPhases.Items[row].SubItems[1].Text.ToString();
+                        p.PhaseComment = lvPhases.Items[row].SubItems[2].Text.ToString();
                         // Modify is called before the user properties are set. The three
                         // SetUserProperty calls write on the phase that now exists in the model.
                         p.Modify();
-                        p.SetUserProperty("UI_Prop", lvPhases.Items[phase_num].SubItems[3].Text.ToString());
-                        p.SetUserProperty("UI_Prop1", lvPhases.Items[phase_num].SubItems[4].Text.ToString());
-                        p.SetUserProperty("UI_Prop2", lvPhases.Items[phase_num].SubItems[5].Text.ToString());
+                        p.SetUserProperty("UI_Prop", lvPhases.Items[row].SubItems[3].Text.ToString());
+                        p.SetUserProperty("UI_Prop1", lvPhases.Items[row].SubItems[4].Text.ToString());
+                        p.SetUserProperty("UI_Prop2", lvPhases.Items[row].SubItems[5].Text.ToString());
                         break;
                     }
                 }
@@ -158,29 +158,29 @@ namespace PhaseCopyTool
         /// This overwrites an existing named list with the current rows. Only a file whose name is
         /// selected in the combo box and which already exists is written. The search order is the
         /// model folder, then XS_FIRM, then envprofdir_usa, then envdir. The first hit wins, and
-        /// toggle stops the later searches.
+        /// found stops the later searches.
         /// </summary>
         private void btnImportSettings_Click(object sender, EventArgs e)
         {
-            bool toggle = false;
-            CheckForSelectedPath(ref toggle);
-            String dss_path = "";
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_FIRM", ref dss_path);                
-            if (!toggle)
+            bool found = false;
+            CheckForSelectedPath(ref found);
+            String firmFolders = "";
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_FIRM", ref firmFolders);                
+            if (!found)
             {
-                CheckPathForSettingsOnClick(dss_path, ref toggle);
+                CheckPathForSettingsOnClick(firmFolders, ref found);
             }
-            String dss_path2 = "";                
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envprofdir_usa", ref dss_path2);
-            if (!toggle)
+            String profileFolders = "";                
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envprofdir_usa", ref profileFolders);
+            if (!found)
             {
-                CheckPathForSettingsOnClick(dss_path2, ref toggle);
+                CheckPathForSettingsOnClick(profileFolders, ref found);
             }
-            String dss_path3 = "";
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envdir", ref dss_path3);
-            if (!toggle)
+            String environmentFolders = "";
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envdir", ref environmentFolders);
+            if (!found)
             {
-                CheckPathForSettingsOnClick(dss_path3, ref toggle);
+                CheckPathForSettingsOnClick(environmentFolders, ref found);
             }
         }
 
@@ -191,19 +191,19 @@ namespace PhaseCopyTool
         /// </summary>
         private void WriteSettingsOnClick(String path)
         {
-            System.IO.StreamWriter z = new System.IO.StreamWriter(path);
-            for (int k = 0; k < lvPhases.Items.Count; k++)
+            System.IO.StreamWriter writer = new System.IO.StreamWriter(path);
+            for (int row = 0; row < lvPhases.Items.Count; row++)
             {
-                String line = lvPhases.Items[k].Text.ToString();                
-                // The j < Count guard keeps rows with fewer cells from throwing. Such rows are
+                String line = lvPhases.Items[row].Text.ToString();                
+                // The column < Count guard keeps rows with fewer cells from throwing. Such rows are
                 // written with fewer fields.
-                for (int j = 1; (j <= 5) && j < lvPhases.Items[k].SubItems.Count; j++)
+                for (int column = 1; (column <= 5) && column < lvPhases.Items[row].SubItems.Count; column++)
                 {
-                    line = line + ";" + lvPhases.Items[k].SubItems[j].Text;
+                    line = line + ";" + lvPhases.Items[row].SubItems[column].Text;
                 }
-                z.WriteLine(line);
+                writer.WriteLine(line);
             }
-            z.Close();
+            writer.Close();
         }
 
         /// <summary>
@@ -212,31 +212,30 @@ namespace PhaseCopyTool
         /// folder must end with a slash or backslash to be matched. Forward slashes are turned into
         /// the system's separator before the path is compared with the Directory.GetFiles results.
         /// </summary>
-        private void CheckPathForSettingsOnClick(String path, ref bool toggle)
+        private void CheckPathForSettingsOnClick(String path, ref bool found)
         {
             var files = new List<String>();
             if (path != "")
             {
-                string dss_paths1 = path;
-                char[] separater = new char[] { ';' };
-                string[] dss_paths2 = dss_paths1.Split(separater);
-                foreach (string single in dss_paths2)
+                char[] separator = new char[] { ';' };
+                string[] folders = path.Split(separator);
+                foreach (string folder in folders)
                 {
-                    string files_exists = single;
-                    files_exists = files_exists.Replace('/', Path.DirectorySeparatorChar);
-                    if (Directory.Exists(files_exists))
+                    string settingsPath = folder;
+                    settingsPath = settingsPath.Replace('/', Path.DirectorySeparatorChar);
+                    if (Directory.Exists(settingsPath))
                     {
-                        string[] files_in_dir = Directory.GetFiles(files_exists);
+                        string[] files_in_dir = Directory.GetFiles(settingsPath);
                         files = files_in_dir.ToList();
-                        files_exists = files_exists + cmbExportSettings.Text + ".txt";
+                        settingsPath = settingsPath + cmbExportSettings.Text + ".txt";
                         // List.Contains is an exact, case-sensitive string compare against the
                         // paths returned by GetFiles. A name that differs only in letter case is
                         // treated as not found.
-                        bool exists = files.Contains(files_exists);
+                        bool exists = files.Contains(settingsPath);
                         if (exists == true)
                         {
-                            WriteSettingsOnClick(files_exists);
-                            toggle = true;
+                            WriteSettingsOnClick(settingsPath);
+                            found = true;
                             return;
                         }
                     }
@@ -248,28 +247,27 @@ namespace PhaseCopyTool
         /// This matches CheckPathForSettingsOnClick, except that the file name comes from the text
         /// box instead of the combo box.
         /// </summary>
-        private void CheckPathForNewSettings(String path, ref bool toggle)
+        private void CheckPathForNewSettings(String path, ref bool found)
         {
             var files = new List<String>();
             if (path != "")
             {
-                string dss_paths1 = path;
-                char[] separater = new char[] { ';' };
-                string[] dss_paths2 = dss_paths1.Split(separater);
-                foreach (string single in dss_paths2)
+                char[] separator = new char[] { ';' };
+                string[] folders = path.Split(separator);
+                foreach (string folder in folders)
                 {
-                    string files_exists = single;
-                    files_exists = files_exists.Replace('/', Path.DirectorySeparatorChar);
-                    if (Directory.Exists(files_exists))
+                    string settingsPath = folder;
+                    settingsPath = settingsPath.Replace('/', Path.DirectorySeparatorChar);
+                    if (Directory.Exists(settingsPath))
                     {
-                        string[] files_in_dir = Directory.GetFiles(files_exists);
+                        string[] files_in_dir = Directory.GetFiles(settingsPath);
                         files = files_in_dir.ToList();
-                        files_exists = files_exists + txtExportSettings.Text + ".txt";
-                        bool exists = files.Contains(files_exists);
+                        settingsPath = settingsPath + txtExportSettings.Text + ".txt";
+                        bool exists = files.Contains(settingsPath);
                         if (exists == true)
                         {
-                            WriteSettingsOnClick(files_exists);
-                            toggle = true;
+                            WriteSettingsOnClick(settingsPath);
+                            found = true;
                             return;
                         }
                     }
@@ -284,27 +282,27 @@ namespace PhaseCopyTool
         /// </summary>
         private void btnExport_Click(object sender, EventArgs e)
         {
-            bool toggle = false;
-            CheckForNewPath(ref toggle);
-            String dss_path = "";
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_FIRM", ref dss_path);
-            if (!toggle)
+            bool found = false;
+            CheckForNewPath(ref found);
+            String firmFolders = "";
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_FIRM", ref firmFolders);
+            if (!found)
             {
-                CheckPathForNewSettings(dss_path, ref toggle);
+                CheckPathForNewSettings(firmFolders, ref found);
             }
-            String dss_path2 = "";                
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envprofdir_usa", ref dss_path2);
-            if (!toggle)
+            String profileFolders = "";                
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envprofdir_usa", ref profileFolders);
+            if (!found)
             {
-                CheckPathForNewSettings(dss_path2, ref toggle);
+                CheckPathForNewSettings(profileFolders, ref found);
             }
-            String dss_path3 = "";
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envdir", ref dss_path3);
-            if (!toggle)
+            String environmentFolders = "";
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envdir", ref environmentFolders);
+            if (!found)
             {
-                CheckPathForNewSettings(dss_path3, ref toggle);
+                CheckPathForNewSettings(environmentFolders, ref found);
             }
-            if (toggle)
+            if (found)
             {
                 return;
             }
@@ -321,7 +319,7 @@ namespace PhaseCopyTool
         /// This creates the "ops.txt" folder in the model if it is missing, so GetFiles below does
         /// not throw on a fresh model.
         /// </summary>
-        private void CheckForSelectedPath(ref bool toggle)
+        private void CheckForSelectedPath(ref bool found)
         {
             bool check = false;
             var files = new List<String>();
@@ -340,11 +338,11 @@ namespace PhaseCopyTool
             if (check == true)
             {
                 WriteSettingsOnClick(model_path);
-                toggle = true;
+                found = true;
             }
         }
 
-        private void CheckForNewPath(ref bool toggle)
+        private void CheckForNewPath(ref bool found)
         {
             bool check = false;
             var files = new List<String>();
@@ -363,42 +361,42 @@ namespace PhaseCopyTool
             if (check == true)
             {
                 WriteSettingsOnClick(model_path);
-                toggle = true;
+                found = true;
             }
 
         }
 
         private void btnImport_Click(object sender, EventArgs e)
         {   
-            bool toggle = false;
-            ImportSettings(toggle);
+            bool found = false;
+            ImportSettings(found);
 
         }
 
         /// <summary>
-        /// The toggle is passed by value. Inside, it only carries the "already found" state between
+        /// found is passed by value. Inside, it only carries the "already found" state between
         /// the four searches and never reaches the caller.
         /// </summary>
-        private void ImportSettings(bool toggle)
+        private void ImportSettings(bool found)
         {
-            ImportSettingsCheckModelPath(ref toggle);
-            String dss_path = "";
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_FIRM", ref dss_path);
-            if (!toggle)
+            ImportSettingsCheckModelPath(ref found);
+            String firmFolders = "";
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_FIRM", ref firmFolders);
+            if (!found)
             {
-                ImportSettingsCheckPathForSettings(dss_path, ref toggle);
+                ImportSettingsCheckPathForSettings(firmFolders, ref found);
             }
-            String dss_path2 = "";                
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envprofdir_usa", ref dss_path2);
-            if (!toggle)
+            String profileFolders = "";                
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envprofdir_usa", ref profileFolders);
+            if (!found)
             {
-                ImportSettingsCheckPathForSettings(dss_path2, ref toggle);
+                ImportSettingsCheckPathForSettings(profileFolders, ref found);
             }
-            String dss_path3 = "";
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envdir", ref dss_path3);
-            if (!toggle)
+            String environmentFolders = "";
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envdir", ref environmentFolders);
+            if (!found)
             {
-                ImportSettingsCheckPathForSettings(dss_path3, ref toggle);
+                ImportSettingsCheckPathForSettings(environmentFolders, ref found);
             }
         }
 
@@ -406,7 +404,7 @@ namespace PhaseCopyTool
         /// Like the export helpers, this creates the "ops.txt" folder if it is missing, so GetFiles
         /// does not throw on a fresh model.
         /// </summary>
-        private void ImportSettingsCheckModelPath(ref bool toggle)
+        private void ImportSettingsCheckModelPath(ref bool found)
         {
             bool check = false;
             var files = new List<String>();
@@ -421,7 +419,7 @@ namespace PhaseCopyTool
             if (check == true)
             {
                 ImportFile(model_path);
-                toggle = true;
+                found = true;
             }
         }
 
@@ -432,34 +430,33 @@ namespace PhaseCopyTool
         private void ImportFile(String path)
         {
             String line = "";
-            StreamReader sr = new StreamReader(path);
-            ListView.ListViewItemCollection a = lvPhases.Items;
+            StreamReader reader = new StreamReader(path);
             lvPhases.Items.Clear();
             lvPhases.BeginUpdate();
-            while ((line = sr.ReadLine()) != null)
+            while ((line = reader.ReadLine()) != null)
             {
                 if (line != "")
                 {
-                    String[] b = line.Split(';');
+                    String[] fields = line.Split(';');
                     ListViewItem lvi = new ListViewItem();
-                    lvi.Text = b[0];
-                    int l;
+                    lvi.Text = fields[0];
+                    int column;
                     // A line with fewer than six fields produces a row with fewer cells. Apply and
                     // Get expect all six cells.
-                    for (l = 1; l <= 5; l++)
+                    for (column = 1; column <= 5; column++)
                     {
-                        if (l >= b.Length)
+                        if (column >= fields.Length)
                         {
                             break;
                         }
                         ListViewItem.ListViewSubItem lvsi = new ListViewItem.ListViewSubItem();
-                        lvsi.Text = b[l];
+                        lvsi.Text = fields[column];
                         lvi.SubItems.Add(lvsi);
                     }
                     lvPhases.Items.Add(lvi);
                 }
             }
-            sr.Close();
+            reader.Close();
             lvPhases.EndUpdate();
         }
 
@@ -468,29 +465,28 @@ namespace PhaseCopyTool
         /// only afterwards. The composed path otherwise follows the same trailing-separator rule as
         /// the export search.
         /// </summary>
-        private void ImportSettingsCheckPathForSettings(String path, ref bool toggle)
+        private void ImportSettingsCheckPathForSettings(String path, ref bool found)
         {
             bool check = false;
             var files = new List<String>();
             if (path != "")
             {
-                string toggle_str = path;
                 char[] separator = new char[] { ';' };
-                string[] toggle_strArray = toggle_str.Split(separator);
-                foreach (string child_label in toggle_strArray)
+                string[] folders = path.Split(separator);
+                foreach (string folder in folders)
                 {
-                    string directory_list = child_label;
-                    if (Directory.Exists(directory_list))
+                    string settingsPath = folder;
+                    if (Directory.Exists(settingsPath))
                     {
-                        directory_list = directory_list.Replace('/', Path.DirectorySeparatorChar);
-                        string[] toggle_strs2 = Directory.GetFiles(directory_list);
-                        files = toggle_strs2.ToList();
-                        directory_list = directory_list + cmbExportSettings.Text + ".txt";
-                        check = files.Contains(directory_list);
+                        settingsPath = settingsPath.Replace('/', Path.DirectorySeparatorChar);
+                        string[] files_in_dir = Directory.GetFiles(settingsPath);
+                        files = files_in_dir.ToList();
+                        settingsPath = settingsPath + cmbExportSettings.Text + ".txt";
+                        check = files.Contains(settingsPath);
                         if (check == true)
                         {
-                            ImportFile(directory_list);
-                            toggle = true;
+                            ImportFile(settingsPath);
+                            found = true;
                             return;
                         }
                     }
@@ -510,15 +506,15 @@ namespace PhaseCopyTool
             cmbExportSettings.SelectedText = "";
             cmbExportSettings.Text = "";
             RefreshSettingsComboboxModelPath();
-            String dss_path = "";
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_FIRM", ref dss_path);
-            RefreshSettingsComboboxCheckForPath(dss_path);
-            String dss_path2 = "";            
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envprofdir_usa", ref dss_path2);
-            RefreshSettingsComboboxCheckForPath(dss_path2);
-            String dss_path3 = "";
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envdir", ref dss_path3);
-            RefreshSettingsComboboxCheckForPath(dss_path3);
+            String firmFolders = "";
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_FIRM", ref firmFolders);
+            RefreshSettingsComboboxCheckForPath(firmFolders);
+            String profileFolders = "";            
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envprofdir_usa", ref profileFolders);
+            RefreshSettingsComboboxCheckForPath(profileFolders);
+            String environmentFolders = "";
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("envdir", ref environmentFolders);
+            RefreshSettingsComboboxCheckForPath(environmentFolders);
         }
 
         private void RefreshSettingsComboboxModelPath()
@@ -531,28 +527,27 @@ namespace PhaseCopyTool
                 Directory.CreateDirectory(model_path);
             }
             String[] files_in_dir = Directory.GetFiles(model_path);
-            foreach (String single in files_in_dir)
+            foreach (String file in files_in_dir)
             {
                 // Contains(".txt") matches the text anywhere in the path, not only as the
                 // extension.
-                if (single.Contains(".txt"))
+                if (file.Contains(".txt"))
                 {
-                    string file_path = single;
-                    char[] separater = new char[] { '\\', '/' };
-                    string[] dss_paths2 = file_path.Split(separater);
+                    char[] pathSeparators = new char[] { '\\', '/' };
+                    string[] pathParts = file.Split(pathSeparators);
                     // The name shown is the part of the file name before its first ".". So
                     // "ph.v2.txt" is listed as "ph", and that name then fails to match the file
                     // when importing.
-                    string dss_paths1 = dss_paths2[dss_paths2.Length - 1];
-                    char[] separater2 = new char[] { '.' };
-                    string[] old_settings = dss_paths1.Split(separater2);
-                    if (!cmbExportSettings.Items.Contains(old_settings[0]))
+                    string fileName = pathParts[pathParts.Length - 1];
+                    char[] dotSeparator = new char[] { '.' };
+                    string[] nameParts = fileName.Split(dotSeparator);
+                    if (!cmbExportSettings.Items.Contains(nameParts[0]))
                     {
-                        cmbExportSettings.Items.Add(old_settings[0]);
+                        cmbExportSettings.Items.Add(nameParts[0]);
                         // A list named "settings", in any letter case, is loaded into the grid
                         // automatically. It is selected unless the text box already holds a name,
                         // in which case that name is selected instead.
-                        if (old_settings[0].ToLower() == "settings")
+                        if (nameParts[0].ToLower() == "settings")
                         {
                             if (txtExportSettings.Text == "")
                             {
@@ -576,31 +571,29 @@ namespace PhaseCopyTool
             path = path.Replace("/", "\\");
             if (path != "")
             {
-                string exported_part = path;
                 char[] separator = new char[] { ';' };
-                string[] exported_partArray = exported_part.Split(separator);
-                foreach (string file in exported_partArray)
+                string[] folders = path.Split(separator);
+                foreach (string folder in folders)
                 {
-                    if (Directory.Exists(file))
+                    if (Directory.Exists(folder))
                     {
-                        string[] other_dir = Directory.GetFiles(file);
-                        foreach (string single in other_dir)
+                        string[] files_in_dir = Directory.GetFiles(folder);
+                        foreach (string file in files_in_dir)
                         {
-                            if (single.Contains(".txt"))
+                            if (file.Contains(".txt"))
                             {
-                                string file_path = single;
-                                char[] separater = new char[] { '\\', '/' };
-                                string[] dss_paths2 = file_path.Split(separater);
-                                string dss_paths1 = dss_paths2[dss_paths2.Length - 1];
-                                char[] separater2 = new char[] { '.' };
-                                string[] old_settings = dss_paths1.Split(separater2);
-                                if (!cmbExportSettings.Items.Contains(old_settings[0]))
+                                char[] pathSeparators = new char[] { '\\', '/' };
+                                string[] pathParts = file.Split(pathSeparators);
+                                string fileName = pathParts[pathParts.Length - 1];
+                                char[] dotSeparator = new char[] { '.' };
+                                string[] nameParts = fileName.Split(dotSeparator);
+                                if (!cmbExportSettings.Items.Contains(nameParts[0]))
                                 {
-                                    cmbExportSettings.Items.Add(old_settings[0]);
+                                    cmbExportSettings.Items.Add(nameParts[0]);
                                     // This has the same auto-load rule for "settings" as the model
                                     // folder. It can run again for a shared folder if no earlier
                                     // location listed that name.
-                                    if (old_settings[0].ToLower() == "settings")
+                                    if (nameParts[0].ToLower() == "settings")
                                     {
                                         if (txtExportSettings.Text == "")
                                         {
@@ -645,13 +638,13 @@ namespace PhaseCopyTool
         private void Form1_Load(object sender, EventArgs e)
         {
             // Select GUI language
-            string models_path = null;
-            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_DIR", ref models_path);
+            string languageFile = null;
+            Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_DIR", ref languageFile);
             // XS_DIR is joined to "UI_binaries" by plain concatenation, so the option value has to
             // end with a separator for this path to be right.
-            models_path = models_path + "UI_binaries";
-            models_path = System.IO.Path.Combine(models_path, "Language.ini");
-            Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.LoadFile(models_path);
+            languageFile = languageFile + "UI_binaries";
+            languageFile = System.IO.Path.Combine(languageFile, "Language.ini");
+            Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.LoadFile(languageFile);
             lblProtectedVersion.Text = pelnovel.Constants.GetProtectedVersion();
             Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.Localize(this);
 
@@ -676,18 +669,18 @@ namespace PhaseCopyTool
         public void InitializeHelp()
         {
             string file_name = "PhaseCopy.chm";
-            string models_path = string.Empty;
-            pelnovel.Misc.GetTeklaAdvancedOption("XS_SYSTEM", ref models_path);
-            string path = Path.Combine(models_path, file_name);
+            string optionFolder = string.Empty;
+            pelnovel.Misc.GetTeklaAdvancedOption("XS_SYSTEM", ref optionFolder);
+            string path = Path.Combine(optionFolder, file_name);
             if (!File.Exists(path))
             {
-                pelnovel.Misc.GetTeklaAdvancedOption("XS_FIRM", ref models_path);
-                path = Path.Combine(models_path, file_name);
+                pelnovel.Misc.GetTeklaAdvancedOption("XS_FIRM", ref optionFolder);
+                path = Path.Combine(optionFolder, file_name);
             }
             if (!File.Exists(path))
             {
-                pelnovel.Misc.GetTeklaAdvancedOption("XS_COMPANY", ref models_path);
-                path = Path.Combine(models_path, "ProgramData\\Tekla\\Structures");
+                pelnovel.Misc.GetTeklaAdvancedOption("XS_COMPANY", ref optionFolder);
+                path = Path.Combine(optionFolder, "ProgramData\\Tekla\\Structures");
                 path = Path.Combine(path, file_name);
             }
             if (File.Exists(path))
