@@ -16,13 +16,13 @@ using QuavaRa;
 /// </summary>
 internal class ExportWorker
 {
-    private ExportController w;
+    private ExportController controller;
 
     public Form1 MainForm;
 
-    public ExportWorker(ExportController w, Form1 f)
+    public ExportWorker(ExportController controller, Form1 f)
     {
-        this.w = w;
+        this.controller = controller;
         this.MainForm = f;
     }
 
@@ -34,15 +34,15 @@ internal class ExportWorker
     {
         ArrayList stoppers = new ArrayList();
         bool showStopWarning = false;
-        foreach (AssemblyInfo a in w.CollectedParts)
+        foreach (AssemblyInfo a in controller.CollectedParts)
         {
             // All geometry below is read in the main part's coordinate system, so the plane must
             // stay active until End after children are handled.
-            pelnovel.SetPlane p = new pelnovel.SetPlane(Form1.model);
-            p.Begin(a.mainPart.GetCoordinateSystem());
+            pelnovel.SetPlane plane = new pelnovel.SetPlane(Form1.model);
+            plane.Begin(a.mainPart.GetCoordinateSystem());
 
             ArrayList fetchedParts = new ArrayList();
-            w.Scanner.CollectAssemblyParts(a.assembly, fetchedParts);
+            controller.Scanner.CollectAssemblyParts(a.assembly, fetchedParts);
             // Counts every fetched part, including those later removed as ignored or stoppers.
             a.counter = a.concreteParts.Count + fetchedParts.Count;
             for (int j = 0; j < fetchedParts.Count; j++)
@@ -66,8 +66,8 @@ internal class ExportWorker
                     // Stoppers and their reinforcements are handed to BuildReinforcement after
                     // the loop instead of becoming mount groups.
                     stoppers.Add(partR);
-                    ModelObjectEnumerator rebarE = partR.GetReinforcements();
-                    while (rebarE.MoveNext()) stoppers.Add(rebarE.Current);
+                    ModelObjectEnumerator reinforcements = partR.GetReinforcements();
+                    while (reinforcements.MoveNext()) stoppers.Add(reinforcements.Current);
 
                     fetchedParts.RemoveAt(j);
                     j--;
@@ -86,55 +86,55 @@ internal class ExportWorker
                     int count = -1;
 
                     ArrayList mainAndSecPartsR = new ArrayList();
-                    ArrayList newasses = new ArrayList();
+                    ArrayList doubleWallFirstParts = new ArrayList();
 
                     Assembly nextAssemblyR = assemblyR.GetAssembly();
-                    Part mmained = assemblyR.GetMainPart() as Part;
-                    mainAndSecPartsR.Add(mmained);
+                    Part mainPartR = assemblyR.GetMainPart() as Part;
+                    mainAndSecPartsR.Add(mainPartR);
 
                     mainAndSecPartsR.AddRange(assemblyR.GetSecondaries());
 
-                    foreach(Part gg in mainAndSecPartsR)
+                    foreach(Part candidate in mainAndSecPartsR)
                     {
-                        if (w.IsDoubleWallFirstPart(gg))
+                        if (controller.IsDoubleWallFirstPart(candidate))
                         {
-                            newasses.Add(gg);
+                            doubleWallFirstParts.Add(candidate);
                         }
                     }
 
 
-                    foreach (Part p2 in newasses)
+                    foreach (Part doubleWallPart in doubleWallFirstParts)
                     {
                         count++;
 
                         // At the topmost assembly the last double wall first part is taken even
                         // without geometric contact, so nothing there stays unassigned.
-                        if (BeamVolumeIntersects(partR, p2) || IntersectsSolid(partR, p2) || (nextAssemblyR == null && count == newasses.Count - 1))
+                        if (BeamVolumeIntersects(partR, doubleWallPart) || IntersectsSolid(partR, doubleWallPart) || (nextAssemblyR == null && count == doubleWallFirstParts.Count - 1))
                         {
                             // Only candidates that are concrete parts of this assembly can own the
                             // mount group.
-                            int assComp = a.concreteParts.IndexOf(p2);
-                            if (assComp >= 0)
+                            int concreteIndex = a.concreteParts.IndexOf(doubleWallPart);
+                            if (concreteIndex >= 0)
                             {
                                 found = true;
 
-                                Assembly assr = partR.GetAssembly();
-                                ArrayList subs = assr.GetSecondaries();
+                                Assembly assembly = partR.GetAssembly();
+                                ArrayList secondaries = assembly.GetSecondaries();
                                 ArrayList mainAndSecondaries = new ArrayList();
-                                if (subs.Count > 0)
+                                if (secondaries.Count > 0)
                                 {
-                                    TS.ModelObject obj = assr.GetMainPart();
+                                    TS.ModelObject assemblyMainPart = assembly.GetMainPart();
                                     // Keeps the assembly's main part unless it is this part, which
                                     // is added either way.
-                                    if (obj.Identifier.ID != partR.Identifier.ID) 
+                                    if (assemblyMainPart.Identifier.ID != partR.Identifier.ID) 
                                     {
-                                        mainAndSecondaries.Add(obj);
+                                        mainAndSecondaries.Add(assemblyMainPart);
                                     }
                                     else
                                     {
                                         mainAndSecondaries.Add(partR);
                                     }
-                                    mainAndSecondaries.AddRange(assr.GetSecondaries());
+                                    mainAndSecondaries.AddRange(assembly.GetSecondaries());
                                 }
                                 else
                                 {
@@ -143,12 +143,12 @@ internal class ExportWorker
 
                                 for (int h = 0; h < mainAndSecondaries.Count; h++)
                                 {
-                                    Part f = mainAndSecondaries[h] as Part;
+                                    Part part = mainAndSecondaries[h] as Part;
 
                                     int firstH = h;
-                                    foreach (PartInfo f3 in a.concreteParts)
+                                    foreach (PartInfo concretePart in a.concreteParts)
                                     {
-                                        if (f.Identifier.ID == f3.part.Identifier.ID)
+                                        if (part.Identifier.ID == concretePart.part.Identifier.ID)
                                         {
                                             // Concrete parts are never placed in a mount group.
                                             mainAndSecondaries.RemoveAt(h);
@@ -156,17 +156,17 @@ internal class ExportWorker
                                         }
                                     }
 
-                                    // When the part was removed above, f is no longer at index h
+                                    // When the part was removed above, it is no longer at index h
                                     // and the second check is skipped.
                                     if (firstH != h) continue;
 
                                     // Remove if the part is a secondary of the connectable assembly
 
-                                    foreach (Part f4 in a.assembly.GetSecondaries())
+                                    foreach (Part secondary in a.assembly.GetSecondaries())
                                     {
                                         // Secondaries of the assembly being exported are dropped,
                                         // except the part that triggered this search.
-                                        if (f.Identifier.ID == f4.Identifier.ID && partR.Identifier.ID != f4.Identifier.ID)
+                                        if (part.Identifier.ID == secondary.Identifier.ID && partR.Identifier.ID != secondary.Identifier.ID)
                                         {
                                             mainAndSecondaries.RemoveAt(h);
                                             h--;
@@ -176,7 +176,7 @@ internal class ExportWorker
                                     
                                 }
 
-                                MountGroup mg = null;
+                                MountGroup mountGroup = null;
 
                                 // The first surviving part founds the mount group; later ones and
                                 // all recursive children are added to it with its bounds widened.
@@ -185,69 +185,69 @@ internal class ExportWorker
                                     Part mainOrSecondaryR = mainAndSecondaries[j2] as Part;
 
                                     PartInfo mainOrSecondaryPartInfo = new PartInfo(mainOrSecondaryR.GetType(), true, mainOrSecondaryR);
-                                    Solid s = mainOrSecondaryR.GetSolid();
+                                    Solid solid = mainOrSecondaryR.GetSolid();
 
-                                    mainOrSecondaryPartInfo.minimumPoint = s.MinimumPoint;
-                                    mainOrSecondaryPartInfo.maximumPoint = s.MaximumPoint;
-                                    if (!ExportController.SkipUnselected) w.ExpandAssemblyBounds(a, s.MinimumPoint, s.MaximumPoint);
+                                    mainOrSecondaryPartInfo.minimumPoint = solid.MinimumPoint;
+                                    mainOrSecondaryPartInfo.maximumPoint = solid.MaximumPoint;
+                                    if (!ExportController.SkipUnselected) controller.ExpandAssemblyBounds(a, solid.MinimumPoint, solid.MaximumPoint);
 
                                     // Make new mount group and part info, update min and max
                                     if (j2 == 0)
                                     {
-                                        mg = new MountGroup(mainOrSecondaryPartInfo, mainOrSecondaryPartInfo.minimumPoint, mainOrSecondaryPartInfo.maximumPoint);
+                                        mountGroup = new MountGroup(mainOrSecondaryPartInfo, mainOrSecondaryPartInfo.minimumPoint, mainOrSecondaryPartInfo.maximumPoint);
 
-                                        (a.concreteParts[assComp] as PartInfo).mountGroups.Add(mg);
+                                        (a.concreteParts[concreteIndex] as PartInfo).mountGroups.Add(mountGroup);
                                     }
                                     else
                                     {
-                                        mg.parts.Add(mainOrSecondaryPartInfo);
-                                        mg.SetMinMax(s.MinimumPoint, s.MaximumPoint);
+                                        mountGroup.parts.Add(mainOrSecondaryPartInfo);
+                                        mountGroup.SetMinMax(solid.MinimumPoint, solid.MaximumPoint);
                                     }
 
-                                    ArrayList con2 = new ArrayList();
-                                    w.Scanner.CollectWeldedParts(mainOrSecondaryR, con2);
+                                    ArrayList weldedParts = new ArrayList();
+                                    controller.Scanner.CollectWeldedParts(mainOrSecondaryR, weldedParts);
 
-                                    bool ccc = false;
-                                    foreach (Part c2 in con2)
+                                    bool alreadyListed = false;
+                                    foreach (Part weldedPart in weldedParts)
                                     {
-                                        foreach (Part h2 in mainAndSecondaries)
+                                        foreach (Part listedPart in mainAndSecondaries)
                                         {
                                             // Children already listed as main or secondary parts
                                             // are skipped so they are not added twice.
-                                            if (h2.Identifier.ID == c2.Identifier.ID)
+                                            if (listedPart.Identifier.ID == weldedPart.Identifier.ID)
                                             {
-                                                ccc = true;
+                                                alreadyListed = true;
                                                 break;
                                             }
                                         }
 
-                                        if (ccc)
+                                        if (alreadyListed)
                                         {
-                                            ccc = false;
+                                            alreadyListed = false;
                                             continue;
                                         }
 
-                                        mainOrSecondaryPartInfo = new PartInfo(c2.GetType(), true, c2);
-                                        Solid s2 = c2.GetSolid();
+                                        mainOrSecondaryPartInfo = new PartInfo(weldedPart.GetType(), true, weldedPart);
+                                        Solid weldedSolid = weldedPart.GetSolid();
 
-                                        if (!ExportController.SkipUnselected) w.ExpandAssemblyBounds(a, s2.MinimumPoint, s2.MaximumPoint);
+                                        if (!ExportController.SkipUnselected) controller.ExpandAssemblyBounds(a, weldedSolid.MinimumPoint, weldedSolid.MaximumPoint);
 
-                                        mainOrSecondaryPartInfo.minimumPoint = s2.MinimumPoint;
-                                        mainOrSecondaryPartInfo.maximumPoint = s2.MaximumPoint;
+                                        mainOrSecondaryPartInfo.minimumPoint = weldedSolid.MinimumPoint;
+                                        mainOrSecondaryPartInfo.maximumPoint = weldedSolid.MaximumPoint;
 
-                                        mg.SetMinMax(s2.MinimumPoint, s2.MaximumPoint);
+                                        mountGroup.SetMinMax(weldedSolid.MinimumPoint, weldedSolid.MaximumPoint);
 
-                                        mg.parts.Add(mainOrSecondaryPartInfo);
+                                        mountGroup.parts.Add(mainOrSecondaryPartInfo);
                                     }
                                 }
 
                                 // Everything now in the group is removed from the pending list so
                                 // it is not assigned again.
-                                for (int j3 = 0; j3 < mg.parts.Count; j3++)
+                                for (int j3 = 0; j3 < mountGroup.parts.Count; j3++)
                                 {
                                     for (int j4 = 0; j4 < fetchedParts.Count; j4++)
                                     {
-                                        if ((mg.parts[j3].part).Identifier.ID == (fetchedParts[j4] as Part).Identifier.ID)
+                                        if ((mountGroup.parts[j3].part).Identifier.ID == (fetchedParts[j4] as Part).Identifier.ID)
                                         {
                                             fetchedParts.RemoveAt(j4);
                                             j4--;
@@ -271,8 +271,8 @@ internal class ExportWorker
                 }
 
             // Runs after all mount groups are built and before the plane is restored.
-            w.Scanner.BuildReinforcement(a, stoppers);
-            p.End();
+            controller.Scanner.BuildReinforcement(a, stoppers);
+            plane.End();
 
             if (fetchedParts.Count > 0 && !showStopWarning)
             {
@@ -296,27 +296,27 @@ internal class ExportWorker
             AssemblyInfo topAInfo = null;
 
             Part part = (Part)a.GetMainPart();
-            SetPlane p = null;
+            SetPlane plane = null;
 
             if (hierarchyParent == null)
             {
                 topAInfo = new AssemblyInfo(a);
                 topAInfo.mainPart = part;
-                int tff = -1;
+                int topInFormFaceValue = -1;
                 // -1 stays when the property is missing, which flags the top-in-form-face as a
                 // default FRONT.
-                part.GetUserProperty(StringResources.LookupString(24141), ref tff);
-                if (tff == -1)
+                part.GetUserProperty(StringResources.LookupString(24141), ref topInFormFaceValue);
+                if (topInFormFaceValue == -1)
                 {
                     hasTheTopInTopOfFormFace = true;
                     topAInfo.topInFormFace = TopInFormFace.FRONT;
                 }
-                else topAInfo.topInFormFace = (TopInFormFace)tff;
+                else topAInfo.topInFormFace = (TopInFormFace)topInFormFaceValue;
 
 
                 // Bounds and all child geometry are taken in the top main part's local system.
-                p = new SetPlane(Form1.model);
-                p.Begin(part.GetCoordinateSystem());
+                plane = new SetPlane(Form1.model);
+                plane.Begin(part.GetCoordinateSystem());
 
                 topAInfo.minimumPoint = part.GetSolid().MinimumPoint;
                 topAInfo.maximumPoint = part.GetSolid().MaximumPoint;
@@ -334,41 +334,41 @@ internal class ExportWorker
             if (subAssemblies.Count > 0) CollectAssemblies(subAssemblies, topAInfo, ref hasTheTopInTopOfFormFace, ref hasFetchedTopUp);
             parts.AddRange(a.GetSecondaries());
 
-            foreach (Part p2 in parts)
+            foreach (Part candidate in parts)
             {
-                if (ExportController.IgnoredClasses.Contains(p2.Class) || ExportController.ClassNames.Contains(p2.Class)) continue;
+                if (ExportController.IgnoredClasses.Contains(candidate.Class) || ExportController.ClassNames.Contains(candidate.Class)) continue;
 
                 // Only beams, contour plates and poly beams can be concrete parts.
-                if (p2.GetType() == typeof(Beam) || p2.GetType() == typeof(ContourPlate) || p2.GetType() == typeof(PolyBeam))
+                if (candidate.GetType() == typeof(Beam) || candidate.GetType() == typeof(ContourPlate) || candidate.GetType() == typeof(PolyBeam))
                 {
-                    PartInfo pi = new PartInfo(p2.GetType(), false, p2);
+                    PartInfo partInfo = new PartInfo(candidate.GetType(), false, candidate);
 
                     // A part that ShouldIncludePart rejects is, oddly by name, the one recorded as
                     // concrete.
-                    if (!w.ShouldIncludePart(p2))
+                    if (!controller.ShouldIncludePart(candidate))
                     {
-                        if (w.IsDoubleWallFirstPart(p2)) hasFetchedTopUp = true;
-                        pi.minimumPoint = pi.part.GetSolid().MinimumPoint;
-                        pi.maximumPoint = pi.part.GetSolid().MaximumPoint;
-                        w.ExpandAssemblyBounds(topAInfo, pi.minimumPoint, pi.maximumPoint);
+                        if (controller.IsDoubleWallFirstPart(candidate)) hasFetchedTopUp = true;
+                        partInfo.minimumPoint = partInfo.part.GetSolid().MinimumPoint;
+                        partInfo.maximumPoint = partInfo.part.GetSolid().MaximumPoint;
+                        controller.ExpandAssemblyBounds(topAInfo, partInfo.minimumPoint, partInfo.maximumPoint);
 
                         int productTypeInt = -1;
-                        p2.GetUserProperty(StringResources.LookupString(24155), ref productTypeInt);
+                        candidate.GetUserProperty(StringResources.LookupString(24155), ref productTypeInt);
 
                         // A missing property leaves -1, which is not a double wall type and so
                         // selects the roof slab string.
-                        pi.productType = (ProductTypeEnum)productTypeInt;
-                        if (pi.productType == ProductTypeEnum.DOUBLE_WALL_1ST || pi.productType == ProductTypeEnum.DOUBLE_WALL_2ND)
+                        partInfo.productType = (ProductTypeEnum)productTypeInt;
+                        if (partInfo.productType == ProductTypeEnum.DOUBLE_WALL_1ST || partInfo.productType == ProductTypeEnum.DOUBLE_WALL_2ND)
                         {
-                            topAInfo.typeString = Dictionaries.productTypeStrings[pi.productType];
+                            topAInfo.typeString = Dictionaries.productTypeStrings[partInfo.productType];
                         }
                         else
                         {
                             topAInfo.typeString = Dictionaries.productTypeStrings[ProductTypeEnum.ELEMENT_ROOF_SLAB];
                         }
 
-                        topAInfo.concreteParts.Add(pi);
-                        topAInfo.slabs.Add(new SlabInfo(pi));
+                        topAInfo.concreteParts.Add(partInfo);
+                        topAInfo.slabs.Add(new SlabInfo(partInfo));
                     }
                 }
             }
@@ -376,15 +376,15 @@ internal class ExportWorker
             if (hierarchyParent == null && topAInfo.concreteParts.Count > 0)
             {
                 // The plane is ended here when the info is kept, and in the branch below otherwise.
-                p.End();
+                plane.End();
 
                 partCount += topAInfo.concreteParts.Count;
 
-                w.CollectedParts.Add(topAInfo);
+                controller.CollectedParts.Add(topAInfo);
             }
             else if (hierarchyParent == null)
             {
-                p.End();
+                plane.End();
             }
         }
 
@@ -397,24 +397,24 @@ internal class ExportWorker
     /// </summary>
     public void CollectRebarInfo(ArrayList parts, ArrayList girderRebars, ArrayList girderProfiles)
     {
-        foreach (ModelObject p in parts)
+        foreach (ModelObject modelObject in parts)
         {
-            if (p.GetType() == typeof(SingleRebar))
+            if (modelObject.GetType() == typeof(SingleRebar))
             {
-                ArrayList rebarGeometries = (p as SingleRebar).GetRebarGeometries(false);
+                ArrayList rebarGeometries = (modelObject as SingleRebar).GetRebarGeometries(false);
                 // Only the first geometry is used; an empty list throws here.
-                RebarGeometry r = rebarGeometries[0] as RebarGeometry;
+                RebarGeometry geometry = rebarGeometries[0] as RebarGeometry;
                 // Any bending radius marks the rebar as a profile.
-                if (r.BendingRadiuses.Count > 0) girderProfiles.Add(new GirderRebarInfo(p, r.Shape.Points, false));
-                else girderRebars.Add(new GirderRebarInfo(p, r.Shape.Points, true));
+                if (geometry.BendingRadiuses.Count > 0) girderProfiles.Add(new GirderRebarInfo(modelObject, geometry.Shape.Points, false));
+                else girderRebars.Add(new GirderRebarInfo(modelObject, geometry.Shape.Points, true));
             }
-            else if (p.GetType() == typeof(PolyBeam)) girderProfiles.Add(new GirderRebarInfo(p, (p as PolyBeam).Contour.ContourPoints, false));
+            else if (modelObject.GetType() == typeof(PolyBeam)) girderProfiles.Add(new GirderRebarInfo(modelObject, (modelObject as PolyBeam).Contour.ContourPoints, false));
             else
             {
                 ArrayList points = new ArrayList();
-                points.Add((p as Beam).StartPoint);
-                points.Add((p as Beam).EndPoint);
-                girderRebars.Add(new GirderRebarInfo(p, points, true));
+                points.Add((modelObject as Beam).StartPoint);
+                points.Add((modelObject as Beam).EndPoint);
+                girderRebars.Add(new GirderRebarInfo(modelObject, points, true));
             }
         }
     }
@@ -431,34 +431,34 @@ internal class ExportWorker
         Type type = part1.GetType();
         if (type == typeof(Beam))
         {
-            Beam b = part1 as Beam;
-            p1LineSegments = Intersect.GetPartFacesPointsWithCuts(b);
+            Beam beam = part1 as Beam;
+            p1LineSegments = Intersect.GetPartFacesPointsWithCuts(beam);
         }
         else if (type == typeof(ContourPlate))
         {
-            ContourPlate cp = part1 as ContourPlate;
+            ContourPlate plate = part1 as ContourPlate;
             List<Point> points = new List<Point>();
-            foreach (Point p in cp.Contour.ContourPoints) points.Add(p);
+            foreach (Point p in plate.Contour.ContourPoints) points.Add(p);
             p1LineSegments.Add(points);
         }
         else if (type == typeof(PolyBeam))
         {
-            PolyBeam pb = part1 as PolyBeam;
+            PolyBeam polyBeam = part1 as PolyBeam;
             List<Point> points = new List<Point>();
-            foreach (Point p in pb.Contour.ContourPoints) points.Add(p);
+            foreach (Point p in polyBeam.Contour.ContourPoints) points.Add(p);
             p1LineSegments.Add(points);
         }
 
-        Solid p2 = part2.GetSolid();
+        Solid otherSolid = part2.GetSolid();
 
-        foreach (List<Point> segs in p1LineSegments)
+        foreach (List<Point> outline in p1LineSegments)
         {
-            int count = segs.Count;
+            int count = outline.Count;
             for (int j = 0; j < count; j++)
             {
                 // The modulo closes each polygon by joining the last point back to the first.
-                LineSegment segment = new LineSegment(segs[j], segs[(j + 1) % count]);
-                var intersections = p2.Intersect(segment);
+                LineSegment segment = new LineSegment(outline[j], outline[(j + 1) % count]);
+                var intersections = otherSolid.Intersect(segment);
                 if (intersections.Count > 0) intersects = true;
             }
         }
@@ -480,11 +480,11 @@ internal class ExportWorker
 
         // Reads the current plane so the point matches the local solid bounds.
         TransformationPlane tp = Form1.model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
-        Matrix m = tp.TransformationMatrixToLocal;
+        Matrix toLocal = tp.TransformationMatrixToLocal;
 
-        Point p = new Point(refx, refy, refz);
-        Point p2 = m.Transform(p);
+        Point referencePoint = new Point(refx, refy, refz);
+        Point localPoint = toLocal.Transform(referencePoint);
 
-        return Geo.IsPointInsideBoundingBox(p2, solid.MinimumPoint, solid.MaximumPoint);
+        return Geo.IsPointInsideBoundingBox(localPoint, solid.MinimumPoint, solid.MaximumPoint);
     }
 }
