@@ -164,55 +164,55 @@ private double _x;
     /// Returns the angle in degrees between the segment from startP to endP and the chosen model
     /// axis, signed by the side the segment points to. It is in the range -180 to 180.
     /// </summary>
-    public static double GetRebarAngle(Point startP, Point endP, QuavaRa.Axis a)
+    public static double GetRebarAngle(Point startP, Point endP, QuavaRa.Axis axis)
     {
-        SetPlane p = new SetPlane(QuavaRa.Form1.model);
+        SetPlane plane = new SetPlane(QuavaRa.Form1.model);
 
-        Vector v1; //model's axis
-        Vector v2; //segment's axis
+        Vector axisVector; //model's axis
+        Vector segmentVector; //segment's axis
 
-        double _angle = 0;
+        double angle = 0;
 
         // endP is registered with the plane before Begin so it is moved into the local system
         // whose origin is startP; after that, endP read as a vector is the segment direction.
-        p.AddPoints(new Point[] { endP });
+        plane.AddPoints(new Point[] { endP });
 
-        p.Begin(new CoordinateSystem(startP, new Vector(1, 0, 0), new Vector(0, 1, 0)));
+        plane.Begin(new CoordinateSystem(startP, new Vector(1, 0, 0), new Vector(0, 1, 0)));
 
-        switch (a)
+        switch (axis)
         {
             case QuavaRa.Axis.X:
-                v1 = new Vector(1, 0, 0);
+                axisVector = new Vector(1, 0, 0);
                 break;
             case QuavaRa.Axis.Y:
-                v1 = new Vector(0, 1, 0);
+                axisVector = new Vector(0, 1, 0);
                 break;
             default:
-                v1 = new Vector(0, 0, 1);
+                axisVector = new Vector(0, 0, 1);
                 break;
         }
 
-        v2 = new Vector(endP);
+        segmentVector = new Vector(endP);
 
-        _angle = v1.GetAngleBetween(v2) * Constants.RAD_TO_DEG;
+        angle = axisVector.GetAngleBetween(segmentVector) * Constants.RAD_TO_DEG;
 
         // End restores endP to model coordinates, but v2 was already built from the local values.
-        p.End();
+        plane.End();
 
         //angle will be between 0 and 180 so need to calculate sign
-        if (a == QuavaRa.Axis.X)
+        if (axis == QuavaRa.Axis.X)
         {
-            if (Compare.LT(v2.Y, 0))
+            if (Compare.LT(segmentVector.Y, 0))
             {
-                _angle = -_angle;
+                angle = -angle;
             }
         }
-        else if (Compare.LT(v2.X, 0))
+        else if (Compare.LT(segmentVector.X, 0))
         {
-            _angle = -_angle;
+            angle = -angle;
         }
 
-        return _angle;
+        return angle;
     }
 
 
@@ -262,10 +262,10 @@ private double _x;
     {
         //create two points: (0,0,0) and (1000,0,0)
         Point p0 = new Point(0, 0, 0);
-        Point pxline = new Point(1000, 0, 0);
+        Point xAxisPoint = new Point(1000, 0, 0);
 
         //make a line from p0 point (0,0,0) and pxline point (1000,0,0)
-        Line ln = new Line(p0, pxline);
+        Line axisLine = new Line(p0, xAxisPoint);
 
         //calculate distance from p1 to p0
         double distance_p1 = Distance.PointToPoint(p0, p1);
@@ -284,16 +284,15 @@ private double _x;
         for (int i = 0; i < 3; i++)
         {
             //project both points onto a line p0 to pxline (project x axis)
-            Point p1_onto = Projection.PointToLine(p1, ln);
-            Point p2_onto = Projection.PointToLine(p2, ln);
+            Point p1_onto = Projection.PointToLine(p1, axisLine);
+            Point p2_onto = Projection.PointToLine(p2, axisLine);
 
             //calculate distance from both projected points to p0    
             double distance_p1_onto = Distance.PointToPoint(p1_onto, p0);
             double distance_p2_onto = Distance.PointToPoint(p2_onto, p0);
 
             //check of the distance p1 is closer
-            bool isp1_d_smaller = Compare.LT(distance_p1_onto, distance_p2_onto);
-            if (isp1_d_smaller)
+            if (Compare.LT(distance_p1_onto, distance_p2_onto))
             {
                 return 1;
             }
@@ -306,10 +305,10 @@ private double _x;
             switch (i)
             {
                 case 0:
-                    ln = new Line(p0, new Point(0, 1000, 0));
+                    axisLine = new Line(p0, new Point(0, 1000, 0));
                     break;
                 default:
-                    ln = new Line(p0, new Point(0, 0, 1000));
+                    axisLine = new Line(p0, new Point(0, 0, 1000));
                     break;
             }
         }
@@ -330,8 +329,8 @@ private double _x;
             this.getExtreme(item);
 
             //angle
-            Point startING = (this.Geometries[i] as RebarGeometry).Shape.Points[0] as Point;
-            Point endP = (this.Geometries[i] as RebarGeometry).Shape.Points[1] as Point;
+            Point startPoint = (this.Geometries[i] as RebarGeometry).Shape.Points[0] as Point;
+            Point endPoint = (this.Geometries[i] as RebarGeometry).Shape.Points[1] as Point;
 
             List<double> segments = new List<double>();
             List<double> segments_angle = new List<double>();
@@ -365,11 +364,11 @@ private double _x;
     /// </summary>
     private double calculateSize(string size, string grade)
     {
-        foreach (Tekla.Structures.Catalogs.RebarItem sum in this.rebarItems)
+        foreach (Tekla.Structures.Catalogs.RebarItem rebarItem in this.rebarItems)
         {
-            if (size == sum.Size && grade == sum.Grade && sum.Usage == StringResources.LookupString(17572))
+            if (size == rebarItem.Size && grade == rebarItem.Grade && rebarItem.Usage == StringResources.LookupString(17572))
             {
-                return sum.NominalDiameter;
+                return rebarItem.NominalDiameter;
             }
         }
 
@@ -390,7 +389,7 @@ private double _x;
         ArrayList points = new ArrayList(geometry.Shape.Points);
 
         //draw plane for the first rebar segment
-        SetPlane p = new SetPlane(QuavaRa.Form1.model);
+        SetPlane plane = new SetPlane(QuavaRa.Form1.model);
         CoordinateSystem cs = new CoordinateSystem(new Point(),
                     new Vector(1, 0, 0), new Vector(0, 1, 0));
 
@@ -400,36 +399,36 @@ private double _x;
             // All points are registered so each following Begin re-expresses them in the new local
             // frame. Later segments are therefore measured relative to the previous segment's
             // orientation.
-            p.AddPoints(new Point[] { point });
+            plane.AddPoints(new Point[] { point });
         }
 
-        Vector v1 = new Vector((Point)points[1] - (Point)points[0]);
-        Vector v2 = new Vector(1, 0, 0);
+        Vector firstSegment = new Vector((Point)points[1] - (Point)points[0]);
+        Vector xAxis = new Vector(1, 0, 0);
         // Only the plan projection counts for the shape angle. A first segment that is vertical
         // gives a zero vector and an undefined angle.
-        v1.Z = 0;
+        firstSegment.Z = 0;
 
-        double a, a_90;
+        double angle, angle90;
 
-        x = v1.GetAngleBetween(v2) * Constants.RAD_TO_DEG;
-        double planAngle = Compare.LT(v1.Y, 0) ? -x : x;
+        x = firstSegment.GetAngleBetween(xAxis) * Constants.RAD_TO_DEG;
+        double planAngle = Compare.LT(firstSegment.Y, 0) ? -x : x;
 
             //rotate xy plane to parallal with the 1st segment
-            Matrix m = MatrixFactory.Rotate(planAngle * Constants.DEG_TO_RAD, new Vector(0, 0, 1000));
-            Point p_out_1 = m.Transform(new Point(0, 0, 0) + (Point)new Vector(0, 1000, 0));
-            Point p_out_2 = m.Transform(new Point(0, 0, 0) + (Point)new Vector(1000, 0, 0));
+            Matrix rotation = MatrixFactory.Rotate(planAngle * Constants.DEG_TO_RAD, new Vector(0, 0, 1000));
+            Point p_out_1 = rotation.Transform(new Point(0, 0, 0) + (Point)new Vector(0, 1000, 0));
+            Point p_out_2 = rotation.Transform(new Point(0, 0, 0) + (Point)new Vector(1000, 0, 0));
 
             Vector v_y = new Vector(p_out_1 - new Point(0, 0, 0));
             Vector v_x = new Vector(p_out_2 - new Point(0, 0, 0));
 
             cs = new CoordinateSystem(points[0] as Point, v_x, v_y);
-            p.Begin(cs);
+            plane.Begin(cs);
 
-        a_90 = 0;
-        a = 0;
-        getAngle(new LineSegment(points[0] as Point, points[1] as Point), ref a_90, ref a);
-        segments_angle_90.Add(a_90);
-        segments_angle.Add(a);
+        angle90 = 0;
+        angle = 0;
+        getAngle(new LineSegment(points[0] as Point, points[1] as Point), ref angle90, ref angle);
+        segments_angle_90.Add(angle90);
+        segments_angle.Add(angle);
 
             for (int j = 1; j < points.Count; j++)
             {
@@ -441,37 +440,37 @@ private double _x;
                 if (j < points.Count - 1)
                 {
 
-                    Point startP = points[j] as Point;
-                    Point endINg = points[j + 1] as Point;
+                    Point segmentStart = points[j] as Point;
+                    Point segmentEnd = points[j + 1] as Point;
 
                     // The bend frame is built in two steps: first a rotation about X by the
                     // previous out-of-plane angle, then a rotation about Y by the previous
                     // in-plane angle. The order matters, because a nested Begin composes with the
                     // frame before it.
-                    m = MatrixFactory.Rotate(-(segments_angle_90[j - 1] * Constants.DEG_TO_RAD), new Vector(1000, 0, 0)); ;
-                    p_out_1 = m.Transform(new Point(0, 0, 0) + (Point)new Vector(0, 1000, 0));
+                    rotation = MatrixFactory.Rotate(-(segments_angle_90[j - 1] * Constants.DEG_TO_RAD), new Vector(1000, 0, 0)); ;
+                    p_out_1 = rotation.Transform(new Point(0, 0, 0) + (Point)new Vector(0, 1000, 0));
                     v_y = new Vector(p_out_1 - new Point(0, 0, 0));
 
-                    cs = new CoordinateSystem(startP, new Vector(1000, 0, 0), v_y);
-                    p.Begin(cs);
+                    cs = new CoordinateSystem(segmentStart, new Vector(1000, 0, 0), v_y);
+                    plane.Begin(cs);
 
-                    m = MatrixFactory.Rotate((segments_angle[j - 1]) * Constants.DEG_TO_RAD, new Vector(0, 1000, 0));
-                    p_out_2 = m.Transform(new Point(0, 0, 0) + (Point)new Vector(1000, 0, 0));
+                    rotation = MatrixFactory.Rotate((segments_angle[j - 1]) * Constants.DEG_TO_RAD, new Vector(0, 1000, 0));
+                    p_out_2 = rotation.Transform(new Point(0, 0, 0) + (Point)new Vector(1000, 0, 0));
                     v_x = new Vector(p_out_2 - new Point(0, 0, 0));
 
-                    cs = new CoordinateSystem(startP, v_x, new Vector(0, 1000, 0));
-                    p.Begin(cs);
+                    cs = new CoordinateSystem(segmentStart, v_x, new Vector(0, 1000, 0));
+                    plane.Begin(cs);
 
-                    getAngle(new LineSegment(startP, endINg), ref a_90, ref a);
-                    segments_angle_90.Add(a_90);
-                    segments_angle.Add(a);
+                    getAngle(new LineSegment(segmentStart, segmentEnd), ref angle90, ref angle);
+                    segments_angle_90.Add(angle90);
+                    segments_angle.Add(angle);
                 }
             }
 
         //end plane drawing (back to ground coordinates)
         for (int j = 0; j < points.Count * 2 - 2; j++)
         {
-            p.End();
+            plane.End();
         }
     }
 
@@ -484,10 +483,10 @@ private double _x;
         ref double x,
         ref double y)
     {
-        Point p0 = seg.Point1;
-        Point pm = seg.Point2;
+        Point start = seg.Point1;
+        Point end = seg.Point2;
 
-        Vector v1 = new Vector(pm - p0);
+        Vector v1 = new Vector(end - start);
         Vector v2 = new Vector(0, 0, 1);
         Vector v_axis = v1;
         v_axis.X = 0;
@@ -508,16 +507,16 @@ private double _x;
                 x = 180 - x;
             }
 
-            Vector v3 = v2.Cross(v1);
-            if (Compare.LT(v3.Z, 0) ||
-                Compare.LT(v3.Y, 0) ||
-                Compare.LT(v3.X, 0))
+            Vector normal = v2.Cross(v1);
+            if (Compare.LT(normal.Z, 0) ||
+                Compare.LT(normal.Y, 0) ||
+                Compare.LT(normal.X, 0))
             {
                 x = -x;
             }
         }
 
-        v1 = new Vector(pm - p0);
+        v1 = new Vector(end - start);
         v2 = new Vector(1, 0, 0);
 
         y = v1.GetAngleBetween(v2) * Constants.RAD_TO_DEG;
@@ -625,45 +624,45 @@ private double _x;
     {
         public int Compare(object x, object y)
         {
-            Point startP
+            Point firstStart
                 = (x as QuavaRa.RebarInfo).geometry.Shape.Points[0] as Point;
-            Point startING
+            Point firstEnd
                 = (x as QuavaRa.RebarInfo).geometry.Shape.Points[(x as QuavaRa.RebarInfo).geometry.Shape.Points.Count - 1] as Point;
 
-            Point p3 =
+            Point secondStart =
                 (y as QuavaRa.RebarInfo).geometry.Shape.Points[0] as Point;
-            Point p4 =
+            Point secondEnd =
                     (y as QuavaRa.RebarInfo).geometry.Shape.Points[(y as QuavaRa.RebarInfo).geometry.Shape.Points.Count - 1] as Point;
 
-            double z1 = 0, z2 = 0;
+            double firstLowZ = 0, secondLowZ = 0;
 
             //get smaller Z value of segment 1
-            if (pelnovel.Compare.LT(startP.Z, startING.Z))
+            if (pelnovel.Compare.LT(firstStart.Z, firstEnd.Z))
             {
-                z1 = startP.Z;
+                firstLowZ = firstStart.Z;
             }
             else
             {
-                z1 = startING.Z;
+                firstLowZ = firstEnd.Z;
             }
 
             //get smaller Z value of segment 2
-            if (pelnovel.Compare.LT(p3.Z, p4.Z))
+            if (pelnovel.Compare.LT(secondStart.Z, secondEnd.Z))
             {
-                z2 = p3.Z;
+                secondLowZ = secondStart.Z;
             }
             else
             {
-                z2 = p4.Z;
+                secondLowZ = secondEnd.Z;
             }
 
             //compare two values
-            if (pelnovel.Compare.GT(z1, z2))
+            if (pelnovel.Compare.GT(firstLowZ, secondLowZ))
             {
                 return 1;
             }
 
-            if (pelnovel.Compare.GT(z2, z1))
+            if (pelnovel.Compare.GT(secondLowZ, firstLowZ))
             {
                 return -1;
             }
