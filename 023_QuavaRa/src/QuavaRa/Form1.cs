@@ -295,9 +295,8 @@ namespace QuavaRa
             // writes no file.
             if (prod.ExportCompleted)
             {
-                string FileName = textBoxFilePath.Text;
                 // outputPath is static and must be set before the XmlExporter is constructed.
-                XmlExporter.outputPath = FileName;
+                XmlExporter.outputPath = textBoxFilePath.Text;
                 new XmlExporter(prod.CollectedParts, this);
             }
             btnOk.Text = this.Localization.GetText("Form1_OK_button");
@@ -315,10 +314,10 @@ namespace QuavaRa
         {
             // Every progress accessor below can be called from the worker thread. They marshal to
             // the UI thread when InvokeRequired and touch the bar directly otherwise.
-            SetProgressMaxCallback del = delegate(int avalue) { progressBar.Maximum = avalue; };
+            SetProgressMaxCallback callback = delegate(int newValue) { progressBar.Maximum = newValue; };
 
             if (progressBar.InvokeRequired)
-                progressBar.Invoke(del, value);
+                progressBar.Invoke(callback, value);
             else
                 progressBar.Maximum = value;
         }
@@ -329,10 +328,10 @@ namespace QuavaRa
         /// <param name="value"></param>
         public void SetProgressMin(int value)
         {
-            SetProgressMinCallback del = delegate(int avalue) { progressBar.Minimum = avalue; };
+            SetProgressMinCallback callback = delegate(int newValue) { progressBar.Minimum = newValue; };
 
             if (progressBar.InvokeRequired)
-                progressBar.Invoke(del, value);
+                progressBar.Invoke(callback, value);
             else
                 progressBar.Minimum = value;
         }
@@ -343,12 +342,12 @@ namespace QuavaRa
         /// <param name="value"></param>
         public void SetProgress(int value)
         {
-            SetProgressCallback del = delegate(int avalue) { progressBar.Value = avalue; };
+            SetProgressCallback callback = delegate(int newValue) { progressBar.Value = newValue; };
 
             // Setting a value outside Minimum..Maximum throws ArgumentOutOfRangeException, so
             // callers must stay within the scale set by SetProgressBar.
             if (progressBar.InvokeRequired)
-                progressBar.Invoke(del, value);
+                progressBar.Invoke(callback, value);
             else
                 progressBar.Value = value;
         }
@@ -359,10 +358,10 @@ namespace QuavaRa
         /// <returns></returns>        
         public int GetProgressValue()
         {
-            GetProgressValueCallback del = delegate() { return progressBar.Value; };
+            GetProgressValueCallback callback = delegate() { return progressBar.Value; };
 
             if (progressBar.InvokeRequired)
-                return (int)progressBar.Invoke(del);
+                return (int)progressBar.Invoke(callback);
             else
                 return progressBar.Value;
         }
@@ -373,10 +372,10 @@ namespace QuavaRa
         /// <returns></returns>
         public int GetProgressMax()
         {
-            GetProgressMaxCallback del = delegate() { return progressBar.Maximum; };
+            GetProgressMaxCallback callback = delegate() { return progressBar.Maximum; };
 
             if (progressBar.InvokeRequired)
-                return (int)progressBar.Invoke(del);
+                return (int)progressBar.Invoke(callback);
             else
                 return progressBar.Maximum;
         }
@@ -386,10 +385,10 @@ namespace QuavaRa
         /// <param name="value"></param>
         public void SetProgressStep(int value)
         {
-            SetProgressStepCallback del = delegate(int avalue) { progressBar.Step = avalue; };
+            SetProgressStepCallback callback = delegate(int newValue) { progressBar.Step = newValue; };
 
             if (progressBar.InvokeRequired)
-                progressBar.Invoke(del, value);
+                progressBar.Invoke(callback, value);
             else
                 progressBar.Step = value;
         }
