@@ -39,22 +39,22 @@ namespace QuavaRa
 
         private void ScanProperties()
         {
-            string value1 = "";
+            string finish = "";
 
             // A missing report property leaves the default value, so the result is an empty
             // material and a weight and volume of 0.
-            this.surface.GetReportProperty("MATERIAL.FINISH", ref value1);
-            material = value1;
+            this.surface.GetReportProperty("MATERIAL.FINISH", ref finish);
+            material = finish;
 
-            double value2 = 0;
-            this.surface.GetReportProperty("WEIGHT", ref value2);
-            weight = Math.Round(value2, ExportController.DefaultStepCount);
+            double reportWeight = 0;
+            this.surface.GetReportProperty("WEIGHT", ref reportWeight);
+            weight = Math.Round(reportWeight, ExportController.DefaultStepCount);
 
-            double value4 = 0;
-            this.surface.GetReportProperty("VOLUME", ref value4);
+            double reportVolume = 0;
+            this.surface.GetReportProperty("VOLUME", ref reportVolume);
             // The report volume is in cubic millimetres; dividing by 10^9 gives cubic metres, so
             // 2,500,000,000 becomes 2.5.
-            volume = Math.Round(value4 / 1000000000, ExportController.DefaultStepCount);
+            volume = Math.Round(reportVolume / 1000000000, ExportController.DefaultStepCount);
         }
 
         /// <summary>
