@@ -670,11 +670,11 @@ internal class AssemblyExporter
 		{
 			foreach (Coordinate facePoint in face)
 			{
-				// Distinct face Z values, rounded to DefaultStepCount decimals, form the layer
+				// Distinct face Z values, rounded to RoundingDigits decimals, form the layer
 				// boundaries. Values that differ only past that rounding collapse into one level.
-				if (!levels.Contains(Math.Round(facePoint.Z, ExportController.DefaultStepCount)))
+				if (!levels.Contains(Math.Round(facePoint.Z, ExportController.RoundingDigits)))
 				{
-					levels.Add(Math.Round(facePoint.Z, ExportController.DefaultStepCount));
+					levels.Add(Math.Round(facePoint.Z, ExportController.RoundingDigits));
 				}
 			}
 		}
@@ -1057,9 +1057,9 @@ internal class AssemblyExporter
 				{
 					foreach (Coordinate facePoint in face)
 					{
-						if (!levels.Contains(Math.Round(facePoint.Z, ExportController.DefaultStepCount)))
+						if (!levels.Contains(Math.Round(facePoint.Z, ExportController.RoundingDigits)))
 						{
-							levels.Add(Math.Round(facePoint.Z, ExportController.DefaultStepCount));
+							levels.Add(Math.Round(facePoint.Z, ExportController.RoundingDigits));
 						}
 						flatPoints.Add(new Coordinate(facePoint.X, facePoint.Y, 0.0));
 					}

@@ -16,7 +16,7 @@ using QuavaRa;
 
 partial class ExportController
 {
-    public static int DefaultStepCount = 3;
+    public static int RoundingDigits = 3;
 
     /// <summary>
     /// Draws the part's work plane and, when detail drawing is on, its layer contours, surfaces,

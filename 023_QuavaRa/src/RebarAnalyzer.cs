@@ -434,7 +434,7 @@ private double _x;
             {
                 segments.Add(
                     Math.Round(
-                        Distance.PointToPoint(points[j] as Point, points[j - 1] as Point), ExportController.DefaultStepCount)
+                        Distance.PointToPoint(points[j] as Point, points[j - 1] as Point), ExportController.RoundingDigits)
                     );
 
                 if (j < points.Count - 1)
@@ -552,7 +552,7 @@ private double _x;
         Vector v2 = new Vector(pt1 - pt2);
         Vector v3 = new Vector(pt3 - pt1);
 
-        double angle2 = Math.Round(v2.GetAngleBetween(v3) * Constants.RAD_TO_DEG, ExportController.DefaultStepCount);
+        double angle2 = Math.Round(v2.GetAngleBetween(v3) * Constants.RAD_TO_DEG, ExportController.RoundingDigits);
 
         SetPlane p = new SetPlane(QuavaRa.Form1.model);
 
@@ -581,17 +581,17 @@ private double _x;
     {
         if (Compare.LT((geometry.Shape.Points[0] as Point).X, this.MinX))
         {
-            this.MinX = Math.Round((geometry.Shape.Points[0] as Point).X, ExportController.DefaultStepCount);
+            this.MinX = Math.Round((geometry.Shape.Points[0] as Point).X, ExportController.RoundingDigits);
         }
 
         if (Compare.LT((geometry.Shape.Points[0] as Point).Y, this.MinY))
         {
-            this.MinY = Math.Round((geometry.Shape.Points[0] as Point).Y, ExportController.DefaultStepCount);
+            this.MinY = Math.Round((geometry.Shape.Points[0] as Point).Y, ExportController.RoundingDigits);
         }
 
         if (Compare.LT((geometry.Shape.Points[0] as Point).Z, this.MinZ))
         {
-            this.MinZ = Math.Round((geometry.Shape.Points[0] as Point).Z, ExportController.DefaultStepCount);
+            this.MinZ = Math.Round((geometry.Shape.Points[0] as Point).Z, ExportController.RoundingDigits);
         }
     }
 

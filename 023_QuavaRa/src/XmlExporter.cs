@@ -95,10 +95,10 @@ internal class XmlExporter
                 SlabInfo slabInfo = assembly.slabs[panelCounter];
                 slabInfo.GetSlabData();
                 panelCounter++;
-                // When ExportController.PendingCount is 0 the number is the 1-based position of
+                // When ExportController.SlabNumberingMode is 0 the number is the 1-based position of
                 // the part within its assembly, for example 1, 2, 3; otherwise the slab's own
                 // SlabNumber string is written.
-                xWriter.WriteElementString(StringResources.LookupString(23787), ((ExportController.PendingCount == 0) ? panelCounter.ToString() : slabInfo.SlabNumber));
+                xWriter.WriteElementString(StringResources.LookupString(23787), ((ExportController.SlabNumberingMode == 0) ? panelCounter.ToString() : slabInfo.SlabNumber));
                 SaveString(StringResources.LookupString(23776), slabInfo.PartType);
                 SaveString(StringResources.LookupString(23803), slabInfo.NumberOfTransport);
                 SaveString(StringResources.LookupString(18979), slabInfo.TransportSequence);
@@ -113,14 +113,14 @@ internal class XmlExporter
                 SaveString(StringResources.LookupString(23567), slabInfo.ProductGroup);
                 // The optional fields below are written only when their matching ExportController
                 // count is non-zero, and SaveString also skips them when the value is empty.
-                SaveNumericString(StringResources.LookupString(20457), slabInfo.ItemDesignation, ExportController.SecondStepCount != 0);
+                SaveNumericString(StringResources.LookupString(20457), slabInfo.ItemDesignation, ExportController.ItemDesignationMode != 0);
                 // For the first wall of a double wall the transport frame is taken from the
                 // first-wall origin and axes; every other part uses the assembly's own frame.
                 xWriter.WriteElementString(StringResources.LookupString(23578), TransferTransportAssembly(assembly, part.productType == ProductTypeEnum.DOUBLE_WALL_1ST));
-                SaveNumericString(StringResources.LookupString(23663), slabInfo.GenericInfo1, ExportController.ThirdStepCount != 0);
-                SaveNumericString(StringResources.LookupString(23677), slabInfo.GenericInfo2, ExportController.FourthStepCount != 0);
-                SaveNumericString(StringResources.LookupString(23627), slabInfo.GenericInfo3, ExportController.FifthStepCount != 0);
-                SaveNumericString(StringResources.LookupString(23641), slabInfo.GenericInfo4, ExportController.SixthStepCount != 0);
+                SaveNumericString(StringResources.LookupString(23663), slabInfo.GenericInfo1, ExportController.GenericInfo1Mode != 0);
+                SaveNumericString(StringResources.LookupString(23677), slabInfo.GenericInfo2, ExportController.GenericInfo2Mode != 0);
+                SaveNumericString(StringResources.LookupString(23627), slabInfo.GenericInfo3, ExportController.GenericInfo3Mode != 0);
+                SaveNumericString(StringResources.LookupString(23641), slabInfo.GenericInfo4, ExportController.GenericInfo4Mode != 0);
 
                 //LAYERS
                 int layerNumbering = 1;

@@ -10,7 +10,7 @@ namespace QuavaRa
     public abstract class BaseProperties
     {
         /// <summary>
-        /// Dimensions are absolute values rounded to ExportController.DefaultStepCount decimals, so
+        /// Dimensions are absolute values rounded to ExportController.RoundingDigits decimals, so
         /// they never come out negative whatever the corner order.
         /// </summary>
         public double width;
@@ -33,35 +33,35 @@ namespace QuavaRa
                 // LEFT and RIGHT give the same mapping, since only the axis matters and the
                 // absolute value drops the sign.
                 case TopInFormFace.LEFT:
-                    length = Math.Abs(Math.Round(this.maximumPoint.Z - this.minimumPoint.Z, ExportController.DefaultStepCount));
-                    width = Math.Abs(Math.Round(this.maximumPoint.Y - this.minimumPoint.Y, ExportController.DefaultStepCount));
-                    height = Math.Abs(Math.Round(this.maximumPoint.X - this.minimumPoint.X, ExportController.DefaultStepCount));
+                    length = Math.Abs(Math.Round(this.maximumPoint.Z - this.minimumPoint.Z, ExportController.RoundingDigits));
+                    width = Math.Abs(Math.Round(this.maximumPoint.Y - this.minimumPoint.Y, ExportController.RoundingDigits));
+                    height = Math.Abs(Math.Round(this.maximumPoint.X - this.minimumPoint.X, ExportController.RoundingDigits));
                     break;
                 case TopInFormFace.RIGHT:
-                    length = Math.Abs(Math.Round(this.maximumPoint.Z - this.minimumPoint.Z, ExportController.DefaultStepCount));
-                    width = Math.Abs(Math.Round(this.maximumPoint.Y - this.minimumPoint.Y, ExportController.DefaultStepCount));
-                    height = Math.Abs(Math.Round(this.maximumPoint.X - this.minimumPoint.X, ExportController.DefaultStepCount));
+                    length = Math.Abs(Math.Round(this.maximumPoint.Z - this.minimumPoint.Z, ExportController.RoundingDigits));
+                    width = Math.Abs(Math.Round(this.maximumPoint.Y - this.minimumPoint.Y, ExportController.RoundingDigits));
+                    height = Math.Abs(Math.Round(this.maximumPoint.X - this.minimumPoint.X, ExportController.RoundingDigits));
                     break;
                 // TOP and BOTTOM share one mapping, and so do FRONT and BACK below.
                 case TopInFormFace.TOP:
-                    length = Math.Abs(Math.Round(this.maximumPoint.X - this.minimumPoint.X, ExportController.DefaultStepCount));
-                    width = Math.Abs(Math.Round(this.maximumPoint.Z - this.minimumPoint.Z, ExportController.DefaultStepCount));
-                    height = Math.Abs(Math.Round(this.maximumPoint.Y - this.minimumPoint.Y, ExportController.DefaultStepCount));
+                    length = Math.Abs(Math.Round(this.maximumPoint.X - this.minimumPoint.X, ExportController.RoundingDigits));
+                    width = Math.Abs(Math.Round(this.maximumPoint.Z - this.minimumPoint.Z, ExportController.RoundingDigits));
+                    height = Math.Abs(Math.Round(this.maximumPoint.Y - this.minimumPoint.Y, ExportController.RoundingDigits));
                     break;
                 case TopInFormFace.BOTTOM:
-                    length = Math.Abs(Math.Round(this.maximumPoint.X - this.minimumPoint.X, ExportController.DefaultStepCount));
-                    width = Math.Abs(Math.Round(this.maximumPoint.Z - this.minimumPoint.Z, ExportController.DefaultStepCount));
-                    height = Math.Abs(Math.Round(this.maximumPoint.Y - this.minimumPoint.Y, ExportController.DefaultStepCount));
+                    length = Math.Abs(Math.Round(this.maximumPoint.X - this.minimumPoint.X, ExportController.RoundingDigits));
+                    width = Math.Abs(Math.Round(this.maximumPoint.Z - this.minimumPoint.Z, ExportController.RoundingDigits));
+                    height = Math.Abs(Math.Round(this.maximumPoint.Y - this.minimumPoint.Y, ExportController.RoundingDigits));
                     break;
                 case TopInFormFace.FRONT:
-                    length = Math.Abs(Math.Round(this.maximumPoint.X - this.minimumPoint.X, ExportController.DefaultStepCount));
-                    width = Math.Abs(Math.Round(this.maximumPoint.Y - this.minimumPoint.Y, ExportController.DefaultStepCount));
-                    height = Math.Abs(Math.Round(this.maximumPoint.Z - this.minimumPoint.Z, ExportController.DefaultStepCount));
+                    length = Math.Abs(Math.Round(this.maximumPoint.X - this.minimumPoint.X, ExportController.RoundingDigits));
+                    width = Math.Abs(Math.Round(this.maximumPoint.Y - this.minimumPoint.Y, ExportController.RoundingDigits));
+                    height = Math.Abs(Math.Round(this.maximumPoint.Z - this.minimumPoint.Z, ExportController.RoundingDigits));
                     break;
                 case TopInFormFace.BACK:
-                    length = Math.Abs(Math.Round(this.maximumPoint.X - this.minimumPoint.X, ExportController.DefaultStepCount));
-                    width = Math.Abs(Math.Round(this.maximumPoint.Y - this.minimumPoint.Y, ExportController.DefaultStepCount));
-                    height = Math.Abs(Math.Round(this.maximumPoint.Z - this.minimumPoint.Z, ExportController.DefaultStepCount));
+                    length = Math.Abs(Math.Round(this.maximumPoint.X - this.minimumPoint.X, ExportController.RoundingDigits));
+                    width = Math.Abs(Math.Round(this.maximumPoint.Y - this.minimumPoint.Y, ExportController.RoundingDigits));
+                    height = Math.Abs(Math.Round(this.maximumPoint.Z - this.minimumPoint.Z, ExportController.RoundingDigits));
                     break;
                 default:
                     break;

@@ -234,21 +234,21 @@ namespace QuavaRa
         
             // The level settings pass raw combo indices, so they depend on the item order in the
             // designer lists.
-            ExportController.PendingCount = this.cmbSecondaryAssemblyLevel.SelectedIndex;
-            ExportController.ProcessedCount = this.cmbMainPartLevel.SelectedIndex;
-            ExportController.ReportHeader = this.textBoxLevel16Attribute.Text;
-            ExportController.FirstStepCount = this.cmbSubassemblyLevel.SelectedIndex;
-            ExportController.FirstStepLabel = this.textBoxLevel15Attribute.Text;
-            ExportController.SecondStepCount = this.cmbPartLevel.SelectedIndex;
-            ExportController.SecondStepLabel = this.textBoxLevel14Attribute.Text;
-            ExportController.ThirdStepCount = this.cmbCastUnitPosLevel.SelectedIndex;
-            ExportController.ThirdStepLabel = this.textBoxLevel13Attribute.Text;
-            ExportController.FourthStepCount = this.cmbCastUnitBottomLevel.SelectedIndex;
-            ExportController.FourthStepLabel = this.textBoxLevel12Attribute.Text;
-            ExportController.FifthStepCount = this.cmbCastUnitTopLevel.SelectedIndex;
-            ExportController.FifthStepLabel = this.textBoxLevel11Attribute.Text;
-            ExportController.SixthStepCount = this.cmbErectionUpperLevel.SelectedIndex;
-            ExportController.SixthStepLabel = this.textBoxLevel10Attribute.Text;
+            ExportController.SlabNumberingMode = this.cmbSecondaryAssemblyLevel.SelectedIndex;
+            ExportController.TransportNumberMode = this.cmbMainPartLevel.SelectedIndex;
+            ExportController.TransportNumberAttribute = this.textBoxLevel16Attribute.Text;
+            ExportController.TransportSequenceMode = this.cmbSubassemblyLevel.SelectedIndex;
+            ExportController.TransportSequenceAttribute = this.textBoxLevel15Attribute.Text;
+            ExportController.ItemDesignationMode = this.cmbPartLevel.SelectedIndex;
+            ExportController.ItemDesignationAttribute = this.textBoxLevel14Attribute.Text;
+            ExportController.GenericInfo1Mode = this.cmbCastUnitPosLevel.SelectedIndex;
+            ExportController.GenericInfo1Attribute = this.textBoxLevel13Attribute.Text;
+            ExportController.GenericInfo2Mode = this.cmbCastUnitBottomLevel.SelectedIndex;
+            ExportController.GenericInfo2Attribute = this.textBoxLevel12Attribute.Text;
+            ExportController.GenericInfo3Mode = this.cmbCastUnitTopLevel.SelectedIndex;
+            ExportController.GenericInfo3Attribute = this.textBoxLevel11Attribute.Text;
+            ExportController.GenericInfo4Mode = this.cmbErectionUpperLevel.SelectedIndex;
+            ExportController.GenericInfo4Attribute = this.textBoxLevel10Attribute.Text;
 
             // Must run before the worker starts, because the export reads
             // LineProperties.userRedefinedAtributes.

@@ -128,13 +128,13 @@ namespace QuavaRa
 
             Double weight = 0;
             this.part.GetReportProperty("WEIGHT", ref weight);
-            // Weight and volume are rounded to ExportController.DefaultStepCount decimals;
+            // Weight and volume are rounded to ExportController.RoundingDigits decimals;
             // SetVolumeAndWeight later overwrites them unrounded.
-            this.weight = Math.Round(weight, ExportController.DefaultStepCount);
+            this.weight = Math.Round(weight, ExportController.RoundingDigits);
 
             Double volume = 0;
             part.GetReportProperty("VOLUME", ref volume);
-            this.volume = Math.Round(volume / 1e+9, ExportController.DefaultStepCount);
+            this.volume = Math.Round(volume / 1e+9, ExportController.RoundingDigits);
 
             String ass_pos = "";
             part.GetReportProperty("ASSEMBLY_POS", ref ass_pos);

@@ -45,7 +45,7 @@ namespace QuavaRa
 
             // Get Slab Info
             int tmpNumber = 0;
-            switch ((ExportValues)ExportController.PendingCount)
+            switch ((ExportValues)ExportController.SlabNumberingMode)
             {
                 case ExportValues.SlabNumbering_Reference_Code_Int:
                     ConcretePart.part.GetReportProperty("PARTPOS", ref SlabNumber);
@@ -72,8 +72,8 @@ namespace QuavaRa
             }
 
             NumberOfTransport = "";
-            if (ExportController.ProcessedCount == 0)
-                NumberOfTransport = GetProperty(ExportController.ReportHeader, ConcretePart.part);
+            if (ExportController.TransportNumberMode == 0)
+                NumberOfTransport = GetProperty(ExportController.TransportNumberAttribute, ConcretePart.part);
             else
             {
                 ConcretePart.part.GetUserProperty(StringResources.LookupString(18392), ref tmpNumber);
@@ -81,8 +81,8 @@ namespace QuavaRa
             }
 
             TransportSequence = "";
-            if (ExportController.FirstStepCount == 0)
-                TransportSequence = GetProperty(ExportController.FirstStepLabel, ConcretePart.part);
+            if (ExportController.TransportSequenceMode == 0)
+                TransportSequence = GetProperty(ExportController.TransportSequenceAttribute, ConcretePart.part);
             else
             {
                 ConcretePart.part.GetUserProperty(StringResources.LookupString(18392), ref tmpNumber);
@@ -91,7 +91,7 @@ namespace QuavaRa
 
             ItemDesignation = "";
             tmpNumber = 0;
-            switch ((ExportValues)ExportController.SecondStepCount)
+            switch ((ExportValues)ExportController.ItemDesignationMode)
             {
                 case ExportValues.ItemDesignation_Empty:
                     ItemDesignation = "";
@@ -117,14 +117,14 @@ namespace QuavaRa
                     ItemDesignation = tmpNumber + "";
                     break;
                 case ExportValues.ItemDesignation_Custom:
-                    ItemDesignation = ExportController.SecondStepLabel;
+                    ItemDesignation = ExportController.ItemDesignationAttribute;
                     break;
             }
 
-            GenericInfo1 = GetGenInfo(ExportController.ThirdStepCount, ExportController.ThirdStepLabel);
-            GenericInfo2 = GetGenInfo(ExportController.FourthStepCount, ExportController.FourthStepLabel);
-            GenericInfo3 = GetGenInfo(ExportController.FifthStepCount, ExportController.FifthStepLabel);
-            GenericInfo4 = GetGenInfo(ExportController.SixthStepCount, ExportController.SixthStepLabel);
+            GenericInfo1 = GetGenInfo(ExportController.GenericInfo1Mode, ExportController.GenericInfo1Attribute);
+            GenericInfo2 = GetGenInfo(ExportController.GenericInfo2Mode, ExportController.GenericInfo2Attribute);
+            GenericInfo3 = GetGenInfo(ExportController.GenericInfo3Mode, ExportController.GenericInfo3Attribute);
+            GenericInfo4 = GetGenInfo(ExportController.GenericInfo4Mode, ExportController.GenericInfo4Attribute);
         }
 
         private string GetGenInfo(int valueExport, string custom)

@@ -48,13 +48,13 @@ namespace QuavaRa
 
             double reportWeight = 0;
             this.surface.GetReportProperty("WEIGHT", ref reportWeight);
-            weight = Math.Round(reportWeight, ExportController.DefaultStepCount);
+            weight = Math.Round(reportWeight, ExportController.RoundingDigits);
 
             double reportVolume = 0;
             this.surface.GetReportProperty("VOLUME", ref reportVolume);
             // The report volume is in cubic millimetres; dividing by 10^9 gives cubic metres, so
             // 2,500,000,000 becomes 2.5.
-            volume = Math.Round(reportVolume / 1000000000, ExportController.DefaultStepCount);
+            volume = Math.Round(reportVolume / 1000000000, ExportController.RoundingDigits);
         }
 
         /// <summary>
