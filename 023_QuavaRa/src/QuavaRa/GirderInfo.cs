@@ -26,25 +26,25 @@ namespace QuavaRa
         {
             weight = 0;
 
-            // tmp is reset before each read, so a missing WEIGHT property adds 0 instead of the
+            // barWeight is reset before each read, so a missing WEIGHT property adds 0 instead of the
             // previous bar's weight.
-            double tmp = 0;
-            straightRebar1.part.GetReportProperty("WEIGHT", ref tmp);
-            weight += tmp;
-            tmp = 0;
-            straightRebar2.part.GetReportProperty("WEIGHT", ref tmp);
-            weight += tmp;
-            tmp = 0;
-            bendedRebar1.part.GetReportProperty("WEIGHT", ref tmp);
-            weight += tmp;
+            double barWeight = 0;
+            straightRebar1.part.GetReportProperty("WEIGHT", ref barWeight);
+            weight += barWeight;
+            barWeight = 0;
+            straightRebar2.part.GetReportProperty("WEIGHT", ref barWeight);
+            weight += barWeight;
+            barWeight = 0;
+            bendedRebar1.part.GetReportProperty("WEIGHT", ref barWeight);
+            weight += barWeight;
             if (type == GirderType.TYPE_A)
             {
-                tmp = 0;
-                frontRebar.part.GetReportProperty("WEIGHT", ref tmp);
-                weight += tmp;
-                tmp = 0;
-                bendedRebar2.part.GetReportProperty("WEIGHT", ref tmp);
-                weight += tmp;
+                barWeight = 0;
+                frontRebar.part.GetReportProperty("WEIGHT", ref barWeight);
+                weight += barWeight;
+                barWeight = 0;
+                bendedRebar2.part.GetReportProperty("WEIGHT", ref barWeight);
+                weight += barWeight;
 
                 // Height is the perpendicular distance from the front bar to the line between the
                 // bottom bars, found by projecting onto each bar and then onto the line joining
