@@ -40,9 +40,9 @@ internal class XmlExporter
     /// The whole file is built and written inside the constructor, so creating the object performs
     /// the export.
     /// </summary>
-    public XmlExporter(ArrayList array, Form1 form)
+    public XmlExporter(ArrayList collectedAssemblies, Form1 form)
     {
-        assemblies = array;
+        assemblies = collectedAssemblies;
         this.form = form;
 
         CreateXMLDocument();
@@ -56,13 +56,13 @@ internal class XmlExporter
     {
         // The document is built in memory first, so a failure while writing the file leaves no
         // partly written XML on disk.
-        MemoryStream m = new MemoryStream();
+        MemoryStream buffer = new MemoryStream();
         XmlWriterSettings settings = new XmlWriterSettings();
         settings.Encoding = new UTF8Encoding(false);
         settings.ConformanceLevel = ConformanceLevel.Document;
         settings.Indent = true;
 
-        xWriter = XmlWriter.Create(m, settings);
+        xWriter = XmlWriter.Create(buffer, settings);
         xWriter.WriteStartDocument();
         xWriter.WriteStartElement(StringResources.LookupString(24564), StringResources.LookupString(24514));
         xWriter.WriteStartElement(StringResources.LookupString(24383));
@@ -320,7 +320,7 @@ internal class XmlExporter
 
         // The bytes are decoded back to a string so File.WriteAllText can write them. The writer
         // was set to UTF-8 without a byte order mark, and the decoded text holds none either.
-        string fileContent = Encoding.UTF8.GetString(m.ToArray());
+        string fileContent = Encoding.UTF8.GetString(buffer.ToArray());
 
         try
         {
@@ -350,13 +350,13 @@ internal class XmlExporter
         }
         catch
         {
-            String noFile_text = form.Localization.GetText(StringResources.LookupString(23908));
-            String file_text = form.Localization.GetText(StringResources.LookupString(17355));
-            MessageBox.Show(form, noFile_text, file_text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            String message = form.Localization.GetText(StringResources.LookupString(23908));
+            String caption = form.Localization.GetText(StringResources.LookupString(17355));
+            MessageBox.Show(form, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return false;
         }
 
-        m.Dispose();
+        buffer.Dispose();
 
         form.SetComplete();
 
@@ -403,9 +403,9 @@ internal class XmlExporter
     /// entry follows for each segment length. rotXAngles and bentYAngles need one entry per
     /// segment, and BendingRadiuses one fewer, since no radius is written before the first segment.
     /// </summary>
-    private void SaveReinformentsToXML(ArrayList array, int i, XmlWriter writer, string rebarGrade, string meshName)
+    private void SaveReinformentsToXML(ArrayList rebars, int i, XmlWriter writer, string rebarGrade, string meshName)
     {
-        foreach (RebarInfo rebar in array)
+        foreach (RebarInfo rebar in rebars)
         {
             writer.WriteStartElement(StringResources.LookupString(23227));
             // Both branches write the same value, so i does not change the output.
