@@ -80,22 +80,7 @@ internal class ExportFilter
         return Post("release", "id", id) != string.Empty;
     }
 
-    public bool zs(string id)
-    {
-        return ReleaseId(id);
-    }
-
     /// <summary>The key of the relation of this kind between the two objects.</summary>
-    public string zl(string relation, string sourceId, string targetId)
-    {
-        return FindRelationKey(relation, sourceId, targetId);
-    }
-
-    public bool zt(string relationKey)
-    {
-        return DeleteObject(relationKey);
-    }
-
     public string FindRelationKey(string relation, string sourceId, string targetId)
     {
         return Post("relation", "relation", relation, "source", sourceId, "target", targetId);

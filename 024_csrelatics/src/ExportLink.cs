@@ -67,7 +67,7 @@ internal class ExportLink
     // With either Id empty, nothing is resolved and the call still counts as success.
     if ((SourceItem.Id != string.Empty) && (TargetItem.Id != string.Empty))
     {
-      ResultValue = oFiltro.zl(Relation, SourceItem.Id, TargetItem.Id);
+      ResultValue = oFiltro.FindRelationKey(Relation, SourceItem.Id, TargetItem.Id);
 
       // An empty reference from the filter marks the resolution as failed.
       bOk = (ResultValue != string.Empty);
@@ -83,7 +83,7 @@ internal class ExportLink
     // Only a held reference is released; it is cleared only when the filter confirms the release.
     if (ResultValue != string.Empty)
     {
-      bOk = oFiltro.zt(ResultValue);
+      bOk = oFiltro.DeleteObject(ResultValue);
 
       if (bOk)
       {

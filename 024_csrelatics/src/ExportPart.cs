@@ -69,7 +69,7 @@ internal class ExportPart : ModelNodeBase
     {
       // The Id is cleared even when the filter reports failure, so a retry will not release it
       // again.
-      bOk = oFiltro.zs(Id);
+      bOk = oFiltro.ReleaseId(Id);
 
       Id = string.Empty;
     }
