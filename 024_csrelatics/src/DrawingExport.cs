@@ -358,7 +358,7 @@ class DrawingExport : ModelNodeBase
         PrintAttributes prAt = new PrintAttributes();
 
         prAt.NumberOfCopies = 1;
-        prAt.PrinterInstance = ExportConstants.auv; // Set printer..
+        prAt.PrinterInstance = ExportConstants.ImagePrinterName; // Set printer..
 
         // Only leading and trailing brackets are trimmed, so "[A1]" becomes "A1". The image and
         // the PDF share this base name.
@@ -374,7 +374,7 @@ class DrawingExport : ModelNodeBase
         // Converting .png image to .pdf.
         Process process = new Process();
         ProcessStartInfo processStartInfo = process.StartInfo;
-        processStartInfo.FileName = ExportConstants.auu;
+        processStartInfo.FileName = ExportConstants.PdfConverterProgram;
         processStartInfo.Arguments = PayloadLoader.GetCachedString(23232) + Path_PdfOutputFile + PayloadLoader.GetCachedString(21836);
         processStartInfo.Arguments = processStartInfo.Arguments + PayloadLoader.GetCachedString(21830) + Path_PngOutputFile + "\"";
 

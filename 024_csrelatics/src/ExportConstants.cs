@@ -43,7 +43,7 @@ internal static partial class ExportConstants
     public const string SubAssemblyKey = "SubAssembly";
     public const string UserAttributeKey = "UserAttribute";
     public const string DefaultEventID = "UserAttribute";
-    public const string ave = "ReferenceModelObjectAttribute";
+    public const string ModelObjectAttributeLink = "ReferenceModelObjectAttribute";
     public const string PartLink = "ModelPart";
     public const string ModelObjectLink = "ReferenceModelObject";
     public const string ReferenceModelLink = "ModelReferenceModel";
@@ -53,10 +53,10 @@ internal static partial class ExportConstants
     public const string DrawingRemovedLink = "DrawingItemRemoved";
 
     /// <summary>The printer the drawings are printed to as images.</summary>
-    public const string auv = "PNG";
+    public const string ImagePrinterName = "PNG";
 
     /// <summary>The program that turns a printed image into a PDF.</summary>
-    public const string auu = "convert";
+    public const string PdfConverterProgram = "convert";
 
     private static Dictionary<TemplateKind, FileTarget> templates;
 

@@ -9,7 +9,7 @@ using cs_relatics;
 
 /// <summary>
 /// Node for one reference model object: carries its stored MS_GUID as Id, the model GUID as
-/// ObjectLink, and its linked parts as user attributes under the ave link list.
+/// ObjectLink, and its linked parts as user attributes under the ModelObjectAttributeLink list.
 /// </summary>
 internal class ModelObjectNode : ModelNodeBase
 {
@@ -20,9 +20,9 @@ internal class ModelObjectNode : ModelNodeBase
   {
     ObjectLink = new ObjectProperty(PayloadLoader.GetCachedString(22703));
     Parameters.Add(ObjectLink.Name, ObjectLink);
-    // The ave list must exist before FromXml or QueueChildren add to it, and CollectLinks relies
+    // The ModelObjectAttributeLink list must exist before FromXml or QueueChildren add to it, and CollectLinks relies
     // on this key to skip it.
-    Links.Add(ExportConstants.ave, new List<ExportLink>());
+    Links.Add(ExportConstants.ModelObjectAttributeLink, new List<ExportLink>());
   }
 
   public ReferenceModelObject ReferencedObject
@@ -112,8 +112,8 @@ internal class ModelObjectNode : ModelNodeBase
               // make Add throw.
               Emisor.UserAttributes.Add(Asociado.Name, Asociado);
 
-              Receptor = new ExportLink(Asociado, Emisor, ExportConstants.ave, node.Attributes["GUID_XML"].Value);
-              Emisor.Links[ExportConstants.ave].Add(Receptor);
+              Receptor = new ExportLink(Asociado, Emisor, ExportConstants.ModelObjectAttributeLink, node.Attributes["GUID_XML"].Value);
+              Emisor.Links[ExportConstants.ModelObjectAttributeLink].Add(Receptor);
             }
           }
           else if ((node.Name == PayloadLoader.GetCachedString(23381)))
@@ -136,7 +136,7 @@ internal class ModelObjectNode : ModelNodeBase
   {
     foreach (ExportPart oAsociado in UserAttributes.Values)
     {
-      Links[ExportConstants.ave].Add(new ExportLink(oAsociado, this, ExportConstants.ave));
+      Links[ExportConstants.ModelObjectAttributeLink].Add(new ExportLink(oAsociado, this, ExportConstants.ModelObjectAttributeLink));
     }
   }
 
@@ -179,7 +179,7 @@ internal class ModelObjectNode : ModelNodeBase
       foreach (string key in Links.Keys)
       {
           // Parent-to-part links are excluded; only the other relations are returned.
-          if (key != ExportConstants.ave)
+          if (key != ExportConstants.ModelObjectAttributeLink)
           {
               links.AddRange(Links[key]);
           }
