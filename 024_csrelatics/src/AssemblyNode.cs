@@ -491,27 +491,27 @@ class AssemblyNode : ModelNodeBase {
     /// stops at the first false. An empty node returns true.
     /// </summary>
     public bool AllDone() {
-        // ‚Ñ¢ flag allows us to conclude that visible sub-objects are  (throw on first non found)
-        bool flag = true;
+        // ‚Ñ¢ done allows us to conclude that visible sub-objects are  (throw on first non found)
+        bool done = true;
         foreach (PartItem part in Secondaries)
         {
-            flag = part.IsIncluded();
+            done = part.IsIncluded();
 
-            if (!flag)
+            if (!done)
             {
-                return flag;
+                return done;
             }
         }
         foreach (AssemblyNode subAssembly in SubAssemblies)
         {
-            flag = subAssembly.AllDone();
+            done = subAssembly.AllDone();
 
-            if (!flag)
+            if (!done)
             {
-                return flag;
+                return done;
             }
         }
-        return flag;
+        return done;
     }
     /// <summary>
     /// Also rebinds AssemblyPrefix and StartNumber to the parameter objects that carry those names,

@@ -248,9 +248,7 @@ internal class ExportItem : ModelNodeBase
     {
         ExportItem myItem = new ExportItem(settings);
 
-        ExportItem rValue = myItem;
-
-        rValue.Id = ItemNode.Attributes[PayloadLoader.GetCachedString(22711)].Value;
+        myItem.Id = ItemNode.Attributes[PayloadLoader.GetCachedString(22711)].Value;
         myItem.Name = ItemNode.Attributes[PayloadLoader.GetCachedString(22704)].Value;
 
         #region Prop parsing

@@ -109,14 +109,14 @@ class ModelExport : ModelNodeBase
             {
                 // A beam with identifier 7 is used only as a handle for the model's key user
                 // property; it is not selected from the model here.
-                Beam temp = new Beam();
-                temp.Identifier.ID = 7;
+                Beam handle = new Beam();
+                handle.Identifier.ID = 7;
 
-                string x = string.Empty;
+                string key = string.Empty;
                 // The key stays empty when the property is not set, which SaveToModel treats as
                 // needing a new key.
-                temp.GetUserProperty(GlobalParameters.PropertyNameUniqueId, ref x);
-                this.Id = x;
+                handle.GetUserProperty(GlobalParameters.PropertyNameUniqueId, ref key);
+                this.Id = key;
 
                 this.Name = model.GetInfo().ModelName;
                 ProjectInfo info = model.GetProjectInfo();
@@ -167,63 +167,63 @@ class ModelExport : ModelNodeBase
     public static ModelExport ReadFromXml(XmlNode node, Model model, String modelKey, ExportImportSettings settings, ConfigSection config)
     {
         //Create main object      
-        ModelExport resultsMi = new ModelExport(model, settings);
+        ModelExport modelExport = new ModelExport(model, settings);
 
         // Attribute lookups throw if any of these attributes is missing from the node.
-        resultsMi.Id = node.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value;
+        modelExport.Id = node.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value;
 
-        resultsMi.Name = node.Attributes[GlobalParameters.XMLAttributeNameName].Value;
-        resultsMi.ProjectNumber = node.Attributes[GlobalParameters.XMLAttributeNameProjectNumberC].Value;
-        resultsMi.Description = node.Attributes[GlobalParameters.XMLAttributeNameDescription].Value;
+        modelExport.Name = node.Attributes[GlobalParameters.XMLAttributeNameName].Value;
+        modelExport.ProjectNumber = node.Attributes[GlobalParameters.XMLAttributeNameProjectNumberC].Value;
+        modelExport.Description = node.Attributes[GlobalParameters.XMLAttributeNameDescription].Value;
 
         // An empty key reads every model; otherwise children are read only when the node's key
         // matches, so a mismatched model comes back with no parts, reference models, properties or
         // drawings.
-        if (modelKey == string.Empty || modelKey == resultsMi.Id)
+        if (modelKey == string.Empty || modelKey == modelExport.Id)
         {
 
-            foreach (XmlNode temp in node.ChildNodes)
+            foreach (XmlNode child in node.ChildNodes)
             {
-                if (temp.Name == GlobalParameters.XMLElementNameElementObjects)
+                if (child.Name == GlobalParameters.XMLElementNameElementObjects)
                 {
                     // Only the first child of each wrapper element is read; the wrapper's own key
                     // becomes the link value.
-                    AssemblyNode elementPart = AssemblyNode.FromXml(temp.FirstChild, settings, config);
+                    AssemblyNode elementPart = AssemblyNode.FromXml(child.FirstChild, settings, config);
                     // Entries without an identifier are dropped, so Parts and the part links stay
                     // the same length and in the same order.
                     if (elementPart.HasIdentifier())
                     {
-                        resultsMi.Parts.Add(elementPart);
-                        ExportLink mR = new ExportLink(elementPart, resultsMi, ExportConstants.PartLink, temp.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value);
-                        resultsMi.Links[ExportConstants.PartLink].Add(mR);
+                        modelExport.Parts.Add(elementPart);
+                        ExportLink link = new ExportLink(elementPart, modelExport, ExportConstants.PartLink, child.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value);
+                        modelExport.Links[ExportConstants.PartLink].Add(link);
                     }
                 }
-                else if (temp.Name == GlobalParameters.XMLElementNameReferenceModel)
+                else if (child.Name == GlobalParameters.XMLElementNameReferenceModel)
                 {
-                    ReferenceModelItem refMod = ReferenceModelItem.ReadReferenceModel(temp.FirstChild, settings);
+                    ReferenceModelItem refMod = ReferenceModelItem.ReadReferenceModel(child.FirstChild, settings);
                     if (refMod.HasIdentifier())
                     {
-                        resultsMi.ReferenceModels.Add(refMod);
-                        ExportLink mR = new ExportLink(refMod, resultsMi, ExportConstants.ReferenceModelLink, temp.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value);
-                        resultsMi.Links[ExportConstants.ReferenceModelLink].Add(mR);
+                        modelExport.ReferenceModels.Add(refMod);
+                        ExportLink link = new ExportLink(refMod, modelExport, ExportConstants.ReferenceModelLink, child.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value);
+                        modelExport.Links[ExportConstants.ReferenceModelLink].Add(link);
                     }
                 }
-                else if (temp.Name == GlobalParameters.XMLAttributeNamePropertyC)
+                else if (child.Name == GlobalParameters.XMLAttributeNamePropertyC)
                 {
-                    ObjectProperty.ReadProperty(temp, resultsMi);
+                    ObjectProperty.ReadProperty(child, modelExport);
                 }
-                else if (temp.Name == GlobalParameters.XMLElementNameDrawings)
+                else if (child.Name == GlobalParameters.XMLElementNameDrawings)
                 {
-                    DrawingExport drawing = DrawingExport.FromXml(temp, settings);
+                    DrawingExport drawing = DrawingExport.FromXml(child, settings);
                     if (drawing.HasIdentifier())
                     {
-                        resultsMi.Drawings.Add(drawing);
+                        modelExport.Drawings.Add(drawing);
                     }
                 }
             }
         }
 
-        return resultsMi;
+        return modelExport;
     }
 
     /// <summary>

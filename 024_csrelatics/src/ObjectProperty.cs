@@ -83,24 +83,24 @@ class ObjectProperty : IComparable<ObjectProperty>
     /// </summary>
     public static void ReadProperty(XmlNode node, ModelNodeBase owner)
     {
-        ObjectProperty temp = new ObjectProperty();
-        temp.source = node.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value;
-        temp.name = node.Attributes[GlobalParameters.XMLAttributeNameName].Value;
-        temp.value = node.Attributes[GlobalParameters.HarmonyKeyNameValue].Value;
+        ObjectProperty property = new ObjectProperty();
+        property.source = node.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value;
+        property.name = node.Attributes[GlobalParameters.XMLAttributeNameName].Value;
+        property.value = node.Attributes[GlobalParameters.HarmonyKeyNameValue].Value;
 
         // Properties with an empty source or name are ignored.
-        if (temp.IsValid())
+        if (property.IsValid())
         {
-            if (owner.Parameters.ContainsKey(temp.name))
+            if (owner.Parameters.ContainsKey(property.name))
             {
-                ObjectProperty p = owner.Parameters[temp.name];
+                ObjectProperty existing = owner.Parameters[property.name];
 
-                p.source = temp.source;
-                p.value = temp.value;
+                existing.source = property.source;
+                existing.value = property.value;
             }
             else
             {
-                owner.Parameters.Add(temp.name, temp);
+                owner.Parameters.Add(property.name, property);
             }
         }
     }

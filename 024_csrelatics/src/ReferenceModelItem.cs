@@ -106,40 +106,40 @@ class ReferenceModelItem : ModelNodeBase
     public static ReferenceModelItem ReadReferenceModel(XmlNode node, ExportImportSettings settings)
     {
         //Create main object  
-        ReferenceModelItem resultsMi = new ReferenceModelItem(settings);
-        resultsMi.Id = node.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value;
-        resultsMi.Name = node.Attributes[GlobalParameters.XMLAttributeNameName].Value;
+        ReferenceModelItem item = new ReferenceModelItem(settings);
+        item.Id = node.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value;
+        item.Name = node.Attributes[GlobalParameters.XMLAttributeNameName].Value;
 
-        foreach (XmlNode temp in node.ChildNodes)
+        foreach (XmlNode child in node.ChildNodes)
         {
-            if (temp.Name == GlobalParameters.XMLElementNameReferenceModelObject)
+            if (child.Name == GlobalParameters.XMLElementNameReferenceModelObject)
             {
-                ModelObjectNode refModObj = ModelObjectNode.FromXml(temp.FirstChild, settings);
+                ModelObjectNode refModObj = ModelObjectNode.FromXml(child.FirstChild, settings);
                 if (refModObj.HasIdentifier())
                 {
-                    resultsMi.Children.Add(refModObj);
-                    ExportLink mR = new ExportLink(refModObj, resultsMi, ExportConstants.ModelObjectLink, temp.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value);
-                    resultsMi.Links[ExportConstants.ModelObjectLink].Add(mR);
+                    item.Children.Add(refModObj);
+                    ExportLink link = new ExportLink(refModObj, item, ExportConstants.ModelObjectLink, child.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value);
+                    item.Links[ExportConstants.ModelObjectLink].Add(link);
                 }
             }
-            else if (temp.Name == GlobalParameters.XMLElementNameElementProperty)
+            else if (child.Name == GlobalParameters.XMLElementNameElementProperty)
             {
-                ExportPart attribute = ExportPart.FromXml(temp.FirstChild, settings);
+                ExportPart attribute = ExportPart.FromXml(child.FirstChild, settings);
                 if (attribute.HasIdentifier())
                 {
                     // Dictionary.Add throws if two attributes share a name.
-                    resultsMi.UserAttributes.Add(attribute.Name, attribute);
-                    ExportLink mR = new ExportLink(attribute, resultsMi, ExportConstants.UserAttributeLink, temp.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value);
-                    resultsMi.Links[ExportConstants.UserAttributeLink].Add(mR);
+                    item.UserAttributes.Add(attribute.Name, attribute);
+                    ExportLink link = new ExportLink(attribute, item, ExportConstants.UserAttributeLink, child.Attributes[GlobalParameters.XMLAttributeNameUniqueId].Value);
+                    item.Links[ExportConstants.UserAttributeLink].Add(link);
                 }
             }
-            else if (temp.Name == GlobalParameters.XMLAttributeNamePropertyC)
+            else if (child.Name == GlobalParameters.XMLAttributeNamePropertyC)
             {
-                ObjectProperty.ReadProperty(temp, resultsMi);
+                ObjectProperty.ReadProperty(child, item);
             }
         }
 
-        return resultsMi;
+        return item;
     }
 
     public override void SetModelObject(ModelObject modelObject)

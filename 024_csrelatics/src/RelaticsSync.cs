@@ -98,8 +98,8 @@ class RelaticsSync
             listsReady = false;
             if (scanMode == ScanMode.Explicit)
             {
-                FileTarget configuration2 = ExportConstants.Templates[ExportConstants.TemplateKind.ModelDetailQuery];
-                relaticsThread = new Thread(new ThreadStart(() => this.ScanRelaticsModel(teklaModel, configuration2, programSettings, relaticsLog)));
+                FileTarget detailQuery = ExportConstants.Templates[ExportConstants.TemplateKind.ModelDetailQuery];
+                relaticsThread = new Thread(new ThreadStart(() => this.ScanRelaticsModel(teklaModel, detailQuery, programSettings, relaticsLog)));
                 relaticsThread.Name = PayloadLoader.GetCachedString(32164);
             }
             else if (scanMode == ScanMode.Default)
@@ -315,7 +315,7 @@ class RelaticsSync
 
                 foreach (ModelNodeBase teklaObject in teklaObjects)
                 {
-                    bool flag = false;
+                    bool matched = false;
                     int index = 0;
                     foreach (ModelNodeBase relaticsObject in relaticsObjects)
                     {
@@ -398,14 +398,14 @@ class RelaticsSync
 
                             foreach (string linkKey in teklaObject.Links.Keys)
                             {
-                                List<ExportLink> data1 = teklaObject.Links[linkKey];
+                                List<ExportLink> teklaLinks = teklaObject.Links[linkKey];
                                 // As with the model links, the service object must hold every link
                                 // key the scanned object has, or the indexer throws.
-                                List<ExportLink> data2 = relaticsObject.Links[linkKey];
-                                foreach (ExportLink teklaLink in data1)
+                                List<ExportLink> relaticsLinks = relaticsObject.Links[linkKey];
+                                foreach (ExportLink teklaLink in teklaLinks)
                                 {
                                     ExportLink match = null;
-                                    foreach (ExportLink relaticsLink in data2)
+                                    foreach (ExportLink relaticsLink in relaticsLinks)
                                     {
                                         if (teklaLink.SourceItem == relaticsLink.SourceItem && teklaLink.TargetItem == relaticsLink.TargetItem)
                                         {
@@ -416,21 +416,21 @@ class RelaticsSync
                                     }
                                     if (match != null)
                                     {
-                                        data2.Remove(match);
+                                        relaticsLinks.Remove(match);
                                     }
                                 }
-                                foreach (ExportLink relaticsLink in data2)
+                                foreach (ExportLink relaticsLink in relaticsLinks)
                                     relaticsLink.ReleaseValue(client);
                             }
 
-                            flag = true;
+                            matched = true;
                             break;
                         }
                         index++;
                     }
                     // A matched source-side object leaves the list. Whatever is left after the
                     // outer loop is treated as present only on the service side.
-                    if (flag)
+                    if (matched)
                         relaticsObjects.RemoveAt(index);
 
                     bgdWorker.ReportProgress(1);

@@ -56,9 +56,7 @@ internal class SendPackage : ModelNodeBase
     {
         SendPackage myPackage = new SendPackage(Settings);
 
-        SendPackage rvalue = myPackage;
-
-        rvalue.Id = PackageNode.Attributes[PayloadLoader.GetCachedString(22711)].Value;
+        myPackage.Id = PackageNode.Attributes[PayloadLoader.GetCachedString(22711)].Value;
 
         #region Prop parsing
         myPackage.Name = PackageNode.Attributes[PayloadLoader.GetCachedString(22704)].Value;
