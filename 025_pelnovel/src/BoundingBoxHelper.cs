@@ -2,12 +2,12 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 
 /// <summary>
-/// The box the view zooms to for an object found from the page. Not in the first commit; written
-/// from its caller: a part's solid box, an assembly's box round its parts.
+/// The box the view zooms to for an object found from the page: a part's solid box, an assembly's
+/// box round its parts.
 /// </summary>
 internal static class BoundingBoxHelper
 {
-    internal static AABB ry(ModelObject modelObject)
+    internal static AABB GetBoundingBox(ModelObject modelObject)
     {
         AABB box = null;
         Part part = modelObject as Part;
@@ -25,7 +25,7 @@ internal static class BoundingBoxHelper
             {
                 if (member is Part)
                 {
-                    AABB partBox = ry((Part)member);
+                    AABB partBox = GetBoundingBox((Part)member);
                     box = box == null ? partBox : new AABB(
                         new Point(System.Math.Min(box.MinPoint.X, partBox.MinPoint.X), System.Math.Min(box.MinPoint.Y, partBox.MinPoint.Y), System.Math.Min(box.MinPoint.Z, partBox.MinPoint.Z)),
                         new Point(System.Math.Max(box.MaxPoint.X, partBox.MaxPoint.X), System.Math.Max(box.MaxPoint.Y, partBox.MaxPoint.Y), System.Math.Max(box.MaxPoint.Z, partBox.MaxPoint.Z)));

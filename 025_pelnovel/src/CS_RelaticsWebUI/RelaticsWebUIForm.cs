@@ -328,32 +328,32 @@ namespace CS_RelaticsWebUI
 
             if (chmMarkLastSelection.Checked == true)
             {
-                m_exportSettings.we.wj = ResourceStrings.LookupString(24918);
+                m_exportSettings.MarkLastSelection.Value = ResourceStrings.LookupString(24918);
             }
             else
             {
-                m_exportSettings.we.wj = ResourceStrings.LookupString(32118);
+                m_exportSettings.MarkLastSelection.Value = ResourceStrings.LookupString(32118);
             }
 
             if (chmFollowObject.Checked == true)
             {
-                m_exportSettings.wf.wj = ResourceStrings.LookupString(24918);
+                m_exportSettings.FollowObject.Value = ResourceStrings.LookupString(24918);
             }
             else
             {
-                m_exportSettings.wf.wj = ResourceStrings.LookupString(32118);
+                m_exportSettings.FollowObject.Value = ResourceStrings.LookupString(32118);
             }
 
             if (chmSelectLastDrwaing.Checked == true)
             {
-                m_exportSettings.wd.wj = ResourceStrings.LookupString(24918);
+                m_exportSettings.SelectLastDrawing.Value = ResourceStrings.LookupString(24918);
             }
             else
             {
-                m_exportSettings.wd.wj = ResourceStrings.LookupString(32118);
+                m_exportSettings.SelectLastDrawing.Value = ResourceStrings.LookupString(32118);
             }
 
-            m_exportSettings.hu();
+            m_exportSettings.Save();
         }
 
         private void RelaticsWebUIForm_Load(object sender, EventArgs e)
@@ -424,10 +424,10 @@ namespace CS_RelaticsWebUI
             catch
             {
             }
-            m_exportSettings.ht();
-            chmMarkLastSelection.Checked = m_exportSettings.we.wj != ResourceStrings.LookupString(32118);
-            chmFollowObject.Checked = m_exportSettings.wf.wj != ResourceStrings.LookupString(32118);
-            chmSelectLastDrwaing.Checked = m_exportSettings.wd.wj != ResourceStrings.LookupString(32118);
+            m_exportSettings.Load();
+            chmMarkLastSelection.Checked = m_exportSettings.MarkLastSelection.Value != ResourceStrings.LookupString(32118);
+            chmFollowObject.Checked = m_exportSettings.FollowObject.Value != ResourceStrings.LookupString(32118);
+            chmSelectLastDrwaing.Checked = m_exportSettings.SelectLastDrawing.Value != ResourceStrings.LookupString(32118);
         } //Form Loads
 
         private void chmSelectLastDrwaing_CheckedChanged(object sender, EventArgs e)
@@ -642,7 +642,7 @@ namespace CS_RelaticsWebUI
                                         }
                                         if (chmFollowObject.Checked == true)
                                         {
-                                            AABB tmpBox = BoundingBoxHelper.ry(tmpModelObj);
+                                            AABB tmpBox = BoundingBoxHelper.GetBoundingBox(tmpModelObj);
                                             ViewHandler.ZoomToBoundingBox(tmpBox);
                                         }
                                     }
