@@ -42,7 +42,7 @@ class WebServiceClient
     /// </summary>
     public string QueryStatus(string id)
     {
-        string x_ret = string.Empty;
+        string reply = string.Empty;
 
         // The loop body runs once. The breaks let later steps be skipped without nested ifs.
         while (true)
@@ -57,7 +57,7 @@ class WebServiceClient
                 break;
             }
 
-            // Any failure while building, sending or reading leaves x_ret empty. The caller cannot
+            // Any failure while building, sending or reading leaves reply empty. The caller cannot
             // tell a network error apart from an empty answer.
             try
             {
@@ -100,30 +100,30 @@ class WebServiceClient
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader responseReader = new StreamReader(response.GetResponseStream());
-                x_ret = responseReader.ReadToEnd();
+                reply = responseReader.ReadToEnd();
             }
             catch
             {
             }
 
-            if (x_ret.Contains(ResourceStrings.LookupString(28155)))
+            if (reply.Contains(ResourceStrings.LookupString(28155)))
             {
                 // Drops the marker plus a fixed 4 characters from the start. For a marker at index
                 // 100, the text from 104 on is kept. The next line then cuts it at the 28158 end
                 // marker.
-                x_ret = x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(28155)) + 4);
-                int endIndex = x_ret.IndexOf(ResourceStrings.LookupString(28158));
-                x_ret = (endIndex >= 0) ? x_ret.Substring(0, endIndex) : string.Empty;
+                reply = reply.Substring(reply.IndexOf(ResourceStrings.LookupString(28155)) + 4);
+                int endIndex = reply.IndexOf(ResourceStrings.LookupString(28158));
+                reply = (endIndex >= 0) ? reply.Substring(0, endIndex) : string.Empty;
             }
             else
             {
-                x_ret = string.Empty;
+                reply = string.Empty;
             }
 
             break;
         }
 
-        return x_ret;
+        return reply;
     }
 
     /// <summary>
@@ -132,7 +132,7 @@ class WebServiceClient
     /// </summary>
     public string SendRecordRequest(string entity, string field, string value)
     {
-        string x_ret = string.Empty;
+        string reply = string.Empty;
 
         while (true)
         {
@@ -179,27 +179,27 @@ class WebServiceClient
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader responseReader = new StreamReader(response.GetResponseStream());
-                x_ret = responseReader.ReadToEnd();
+                reply = responseReader.ReadToEnd();
             }
             catch
             {
             }
 
-            if (x_ret.Contains(ResourceStrings.LookupString(28155)))
+            if (reply.Contains(ResourceStrings.LookupString(28155)))
             {
-                x_ret = x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(28155)) + 4);
-                int endIndex = x_ret.IndexOf(ResourceStrings.LookupString(28158));
-                x_ret = (endIndex >= 0) ? x_ret.Substring(0, endIndex) : string.Empty;
+                reply = reply.Substring(reply.IndexOf(ResourceStrings.LookupString(28155)) + 4);
+                int endIndex = reply.IndexOf(ResourceStrings.LookupString(28158));
+                reply = (endIndex >= 0) ? reply.Substring(0, endIndex) : string.Empty;
             }
             else
             {
-                x_ret = string.Empty;
+                reply = string.Empty;
             }
 
             break;
         }
 
-        return x_ret;
+        return reply;
     }
 
     /// <summary>
@@ -384,11 +384,11 @@ class WebServiceClient
 
     /// <summary>
     /// Starts from LookupString(27452) rather than empty. This default is returned when not logged
-    /// in, and also when the request throws, because x_ret is only overwritten on success.
+    /// in, and also when the request throws, because reply is only overwritten on success.
     /// </summary>
     public string ExtractTokenValue(string reference)
     {
-        string x_ret = ResourceStrings.LookupString(27452);
+        string reply = ResourceStrings.LookupString(27452);
 
         while (true)
         {
@@ -433,7 +433,7 @@ class WebServiceClient
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader responseReader = new StreamReader(response.GetResponseStream());
-                x_ret = responseReader.ReadToEnd();
+                reply = responseReader.ReadToEnd();
             }
             catch
             {
@@ -442,16 +442,16 @@ class WebServiceClient
             // Unlike QueryStatus, the marker itself is kept. The text runs from the marker up to
             // the 27345 end marker plus 10 more characters. A reply without the marker is returned
             // whole.
-            if (x_ret.Contains(ResourceStrings.LookupString(27355)))
+            if (reply.Contains(ResourceStrings.LookupString(27355)))
             {
-                x_ret = x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(27355)));
-                x_ret = x_ret.Substring(0, x_ret.IndexOf(ResourceStrings.LookupString(27345)) + 10);
+                reply = reply.Substring(reply.IndexOf(ResourceStrings.LookupString(27355)));
+                reply = reply.Substring(0, reply.IndexOf(ResourceStrings.LookupString(27345)) + 10);
             }
 
             break;
         }
 
-        return x_ret;
+        return reply;
     }
 
     /// <summary>
@@ -461,7 +461,7 @@ class WebServiceClient
     /// </summary>
     public string SubmitFormResult(string reference, string data)
     {
-        string x_ret = string.Empty;
+        string reply = string.Empty;
 
         while (true)
         {
@@ -507,48 +507,48 @@ class WebServiceClient
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader responseReader = new StreamReader(response.GetResponseStream());
-                x_ret = responseReader.ReadToEnd();
+                reply = responseReader.ReadToEnd();
             }
             catch
             {
             }
 
-            if (x_ret.Contains(ResourceStrings.LookupString(28155)))
+            if (reply.Contains(ResourceStrings.LookupString(28155)))
             {
-                string x_hlp = x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(28155)));
+                string extract = reply.Substring(reply.IndexOf(ResourceStrings.LookupString(28155)));
 
-                // The cut uses IndexOf on x_hlp, which at this point holds only the first segment.
-                x_hlp = x_hlp.Substring(0, x_hlp.IndexOf(ResourceStrings.LookupString(27021)) + 5);
+                // The cut uses IndexOf on extract, which at this point holds only the first segment.
+                extract = extract.Substring(0, extract.IndexOf(ResourceStrings.LookupString(27021)) + 5);
 
-                if (x_ret.Contains(ResourceStrings.LookupString(27015)))
+                if (reply.Contains(ResourceStrings.LookupString(27015)))
                 {
-                    // This appends from the original reply (x_ret), not from x_hlp. The second
+                    // This appends from the original reply, not from extract. The second
                     // segment therefore starts at the 27015 marker wherever it appears in the full
                     // reply.
-                    x_hlp += x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(27015)));
+                    extract += reply.Substring(reply.IndexOf(ResourceStrings.LookupString(27015)));
                     // The search for 27039 runs over the combined string. A 27039 inside the first
                     // segment would cut there instead. The extra 8 characters keep the end marker
                     // in the result.
-                    x_hlp = x_hlp.Substring(0, x_hlp.IndexOf(ResourceStrings.LookupString(27039)) + 8);
+                    extract = extract.Substring(0, extract.IndexOf(ResourceStrings.LookupString(27039)) + 8);
                 }
                 else
                 {
                     // When the second marker is missing, the 27030 text fills in for the whole
                     // second segment. Callers always get both parts.
-                    x_hlp += ResourceStrings.LookupString(27030);
+                    extract += ResourceStrings.LookupString(27030);
                 }
 
-                x_ret = x_hlp;
+                reply = extract;
             }
             else
             {
-                x_ret = string.Empty;
+                reply = string.Empty;
             }
 
             break;
         }
 
-        return x_ret;
+        return reply;
     }
 
     /// <summary>
@@ -557,7 +557,7 @@ class WebServiceClient
     /// </summary>
     public string SubmitMessageBody(string entity, string field, string value)
     {
-        string x_ret = string.Empty;
+        string reply = string.Empty;
 
         while (true)
         {
@@ -604,27 +604,27 @@ class WebServiceClient
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader responseReader = new StreamReader(response.GetResponseStream());
-                x_ret = responseReader.ReadToEnd();
+                reply = responseReader.ReadToEnd();
             }
             catch
             {
             }
 
-            if (x_ret.Contains(ResourceStrings.LookupString(28155)))
+            if (reply.Contains(ResourceStrings.LookupString(28155)))
             {
-                x_ret = x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(28155)) + 4);
-                int endIndex = x_ret.IndexOf(ResourceStrings.LookupString(27021));
-                x_ret = (endIndex >= 0) ? x_ret.Substring(0, endIndex) : string.Empty;
+                reply = reply.Substring(reply.IndexOf(ResourceStrings.LookupString(28155)) + 4);
+                int endIndex = reply.IndexOf(ResourceStrings.LookupString(27021));
+                reply = (endIndex >= 0) ? reply.Substring(0, endIndex) : string.Empty;
             }
             else
             {
-                x_ret = string.Empty;
+                reply = string.Empty;
             }
 
             break;
         }
 
-        return x_ret;
+        return reply;
     }
 
     /// <summary>
@@ -633,7 +633,7 @@ class WebServiceClient
     /// </summary>
     public string ExtractSessionToken(string token)
     {
-        string x_ret = ResourceStrings.LookupString(27452);
+        string reply = ResourceStrings.LookupString(27452);
 
         while (true)
         {
@@ -678,22 +678,22 @@ class WebServiceClient
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader responseReader = new StreamReader(response.GetResponseStream());
-                x_ret = responseReader.ReadToEnd();
+                reply = responseReader.ReadToEnd();
             }
             catch
             {
             }
 
-            if (x_ret.Contains(ResourceStrings.LookupString(27355)))
+            if (reply.Contains(ResourceStrings.LookupString(27355)))
             {
-                x_ret = x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(27355)));
-                x_ret = x_ret.Substring(0, x_ret.IndexOf(ResourceStrings.LookupString(27345)) + 10);
+                reply = reply.Substring(reply.IndexOf(ResourceStrings.LookupString(27355)));
+                reply = reply.Substring(0, reply.IndexOf(ResourceStrings.LookupString(27345)) + 10);
             }
 
             break;
         }
 
-        return x_ret;
+        return reply;
     }
 
     /// <summary>
@@ -702,7 +702,7 @@ class WebServiceClient
     /// </summary>
     public string SendQuery(string token, string data)
     {
-        string x_ret = string.Empty;
+        string reply = string.Empty;
 
         if (_serverUri != null)
         {
@@ -741,7 +741,7 @@ class WebServiceClient
                     HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                     StreamReader responseReader = new StreamReader(response.GetResponseStream());
                     string responseData = responseReader.ReadToEnd();
-                    x_ret = responseData;
+                    reply = responseData;
                 }
                 catch
                 {
@@ -749,7 +749,7 @@ class WebServiceClient
             }
         }
 
-        return x_ret;
+        return reply;
     }
 
     /// <summary>
@@ -758,7 +758,7 @@ class WebServiceClient
     /// </summary>
     public string SendDocument(string entity, string field, string value)
     {
-        string x_ret = string.Empty;
+        string reply = string.Empty;
 
         if (_serverUri != null)
         {
@@ -798,7 +798,7 @@ class WebServiceClient
                     HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                     StreamReader responseReader = new StreamReader(response.GetResponseStream());
                     string responseData = responseReader.ReadToEnd();
-                    x_ret = responseData;
+                    reply = responseData;
                 }
                 catch
                 {
@@ -806,7 +806,7 @@ class WebServiceClient
             }
         }
 
-        return x_ret;
+        return reply;
     }
 
     /// <summary>
@@ -889,7 +889,7 @@ class WebServiceClient
     /// </summary>
     public string LookupRecordId(string id)
     {
-        string x_ret = ResourceStrings.LookupString(27452);
+        string reply = ResourceStrings.LookupString(27452);
 
         while (true)
         {
@@ -934,22 +934,22 @@ class WebServiceClient
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader responseReader = new StreamReader(response.GetResponseStream());
-                x_ret = responseReader.ReadToEnd();
+                reply = responseReader.ReadToEnd();
             }
             catch
             {
             }
 
-            if (x_ret.Contains(ResourceStrings.LookupString(27355)))
+            if (reply.Contains(ResourceStrings.LookupString(27355)))
             {
-                x_ret = x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(27355)));
-                x_ret = x_ret.Substring(0, x_ret.IndexOf(ResourceStrings.LookupString(27345)) + 10);
+                reply = reply.Substring(reply.IndexOf(ResourceStrings.LookupString(27355)));
+                reply = reply.Substring(0, reply.IndexOf(ResourceStrings.LookupString(27345)) + 10);
             }
 
             break;
         }
 
-        return x_ret;
+        return reply;
     }
 
     /// <summary>
@@ -957,7 +957,7 @@ class WebServiceClient
     /// </summary>
     public string SendCommand(string id, string data)
     {
-        string x_ret = string.Empty;
+        string reply = string.Empty;
 
         if (_serverUri != null)
         {
@@ -996,7 +996,7 @@ class WebServiceClient
                     HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                     StreamReader responseReader = new StreamReader(response.GetResponseStream());
                     string responseData = responseReader.ReadToEnd();
-                    x_ret = responseData;
+                    reply = responseData;
                 }
                 catch
                 {
@@ -1004,7 +1004,7 @@ class WebServiceClient
             }
         }
 
-        return x_ret;
+        return reply;
     }
 
     /// <summary>
@@ -1012,7 +1012,7 @@ class WebServiceClient
     /// </summary>
     public string SendUpdateRequest(string entity, string field, string value)
     {
-        string x_ret = string.Empty;
+        string reply = string.Empty;
 
         if (_serverUri != null)
         {
@@ -1052,7 +1052,7 @@ class WebServiceClient
                     HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                     StreamReader responseReader = new StreamReader(response.GetResponseStream());
                     string responseData = responseReader.ReadToEnd();
-                    x_ret = responseData;
+                    reply = responseData;
                 }
                 catch
                 {
@@ -1060,7 +1060,7 @@ class WebServiceClient
             }
         }
 
-        return x_ret;
+        return reply;
     }
 
     /// <summary>
@@ -1132,8 +1132,8 @@ class WebServiceClient
     /// </summary>
     public bool ConfigureConnection(string userId, string password, string serverUrl, string projectId, string workspaceId)
     {
-        string x_ret = string.Empty;
-        bool f_ret = false;
+        string reply = string.Empty;
+        bool succeeded = false;
         bool invalidId = false;
 
         try
@@ -1197,7 +1197,7 @@ class WebServiceClient
                 postStreamWriter.Close();
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                x_ret = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                reply = new StreamReader(response.GetResponseStream()).ReadToEnd();
             }
             catch
             {
@@ -1205,16 +1205,16 @@ class WebServiceClient
 
             // If the reply lacks the session marker, no state changes. A session from an earlier
             // successful login stays in force.
-            if (x_ret.Contains(ResourceStrings.LookupString(29303)))
+            if (reply.Contains(ResourceStrings.LookupString(29303)))
             {
                 // Skips a fixed 13 characters from where the marker starts. If the marker is found
                 // at index 40, the id starts at index 53. The end marker (28158) then cuts the id
                 // off.
-                _sSessionId = x_ret.Substring(x_ret.IndexOf(ResourceStrings.LookupString(29303)) + 13);
+                _sSessionId = reply.Substring(reply.IndexOf(ResourceStrings.LookupString(29303)) + 13);
                 int endIndex = _sSessionId.IndexOf(ResourceStrings.LookupString(28158));
                 _sSessionId = (endIndex >= 0) ? _sSessionId.Substring(0, endIndex) : string.Empty;
 
-                x_ret = _sSessionId;
+                reply = _sSessionId;
 
                 try
                 {
@@ -1222,19 +1222,19 @@ class WebServiceClient
                     // session id is later written into request bodies without
                     // SecurityElement.Escape, and a value that parses as a Guid has no XML-special
                     // characters.
-                    Guid.Parse(x_ret);
+                    Guid.Parse(reply);
 
                     _sUserID = userId;
                     _sPassword = password;
                     _serverUri = new Uri(serverUrl);
 
-                    f_ret = true;
+                    succeeded = true;
                 }
                 catch
                 {
                     // A reply that parses but carries no Guid wipes the whole login state,
                     // including any earlier session. The client then acts as logged out.
-                    f_ret = false;
+                    succeeded = false;
 
                     _sSessionId = string.Empty;
                     _sUserID = string.Empty;
@@ -1244,7 +1244,7 @@ class WebServiceClient
             }
         }
 
-        return f_ret;
+        return succeeded;
     }
 
     /// <summary>
@@ -1254,8 +1254,8 @@ class WebServiceClient
     /// </summary>
     public bool ClearSession()
     {
-        string x_ret = string.Empty;
-        bool f_ret = false;
+        string reply = string.Empty;
+        bool succeeded = false;
 
         while (true)
         {
@@ -1296,15 +1296,15 @@ class WebServiceClient
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
-                x_ret = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                reply = new StreamReader(response.GetResponseStream()).ReadToEnd();
             }
             catch
             {
             }
 
-            if (x_ret.Contains(ResourceStrings.LookupString(29161)))
+            if (reply.Contains(ResourceStrings.LookupString(29161)))
             {
-                f_ret = true;
+                succeeded = true;
             }
 
             // The clearing happens after the reply check and outside the try block, so a network
@@ -1317,7 +1317,7 @@ class WebServiceClient
             break;
         }
 
-        return f_ret;
+        return succeeded;
     }
 
     /// <summary>
