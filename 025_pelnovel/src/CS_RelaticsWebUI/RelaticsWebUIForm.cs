@@ -453,8 +453,8 @@ namespace CS_RelaticsWebUI
                 {
                     Tekla.Structures.Drawing.DrawingEnumerator drawingEnumerator = drawingHandler.GetDrawingSelector().GetSelected();
                     drawingEnumerator.SelectInstances = false;
-                    List<string> newSelectedDrawingList = new List<string>();
-                    List<string> newSelectedDrawingList2 = new List<string>();
+                    List<string> selectedDrawingGuids = new List<string>();
+                    List<string> newDrawingGuids = new List<string>();
 
                     while (drawingEnumerator.MoveNext())
                     {
@@ -462,34 +462,34 @@ namespace CS_RelaticsWebUI
                         {
                             if (drawingEnumerator.Current != null)
                             {
-                                System.Reflection.PropertyInfo tmpIdPropertyInfo = null;
-                                tmpIdPropertyInfo = drawingEnumerator.Current.GetType().GetProperty(ResourceStrings.LookupString(31972), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                                Identifier tmpId = (Identifier)tmpIdPropertyInfo.GetValue(drawingEnumerator.Current, null);
-                                string bstr = tmpId.GUID.ToString();
-                                if (!_lastSelectedDrawingList.Contains(bstr))
+                                System.Reflection.PropertyInfo idProperty = null;
+                                idProperty = drawingEnumerator.Current.GetType().GetProperty(ResourceStrings.LookupString(31972), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                                Identifier drawingId = (Identifier)idProperty.GetValue(drawingEnumerator.Current, null);
+                                string drawingGuid = drawingId.GUID.ToString();
+                                if (!_lastSelectedDrawingList.Contains(drawingGuid))
                                 {
-                                    newSelectedDrawingList2.Add(bstr);
+                                    newDrawingGuids.Add(drawingGuid);
                                 }
-                                newSelectedDrawingList.Add(bstr);
+                                selectedDrawingGuids.Add(drawingGuid);
                             }
                         }
                         catch
                         {
                         }
                     }
-                    _lastSelectedDrawingList = newSelectedDrawingList;
-                    if ((newSelectedDrawingList2.Count > 0) && first)
+                    _lastSelectedDrawingList = selectedDrawingGuids;
+                    if ((newDrawingGuids.Count > 0) && first)
                     {
                         first = false;
                         Uri resourceAddress = new Uri(new Uri(urlTextBox.Text), ResourceStrings.LookupString(31985));
                      
-                        string mpath = resourceAddress.ToString() + newSelectedDrawingList2[0].ToString() + ResourceStrings.LookupString(31765) + lastDrawing + ResourceStrings.LookupString(31791) + lastMember;
+                        string pageAddress = resourceAddress.ToString() + newDrawingGuids[0].ToString() + ResourceStrings.LookupString(31765) + lastDrawing + ResourceStrings.LookupString(31791) + lastMember;
                         try
                         {
                             HtmlWindow frame = getDocumentForFrame(browser.Document.Window.Frames);
                             if (frame != null)
                             {
-                                frame.Navigate(mpath);
+                                frame.Navigate(pageAddress);
                             }
                         }
                         catch { }
@@ -608,42 +608,41 @@ namespace CS_RelaticsWebUI
                     if ((element.InnerHtml != null) && element.InnerHtml.Contains(ResourceStrings.LookupString(31869)))
                     {
                         String[] lines = Regex.Split(element.InnerHtml, ResourceStrings.LookupString(31626), RegexOptions.Compiled);
-                        int tmpLine = 0;
-                        for (; tmpLine < lines.Length; ++tmpLine)
+                        int markerLine = 0;
+                        for (; markerLine < lines.Length; ++markerLine)
                         {
-                            if (lines[tmpLine].Contains(ResourceStrings.LookupString(31869)))
+                            if (lines[markerLine].Contains(ResourceStrings.LookupString(31869)))
                             {
                                 break;
                             }
                         }
 
-                        if (tmpLine + 1 < lines.Length)
+                        if (markerLine + 1 < lines.Length)
                         {
-                            int stringSr = lines[tmpLine + 1].IndexOf('>') + 1;
-                            string stringRr = lines[tmpLine + 1].Substring(stringSr);
-                            stringSr = stringRr.IndexOf('<');
-                            stringRr = stringRr.Substring(0, stringSr);
-                            string gud = stringRr;
-                            string[] guids = gud.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                            int position = lines[markerLine + 1].IndexOf('>') + 1;
+                            string guidText = lines[markerLine + 1].Substring(position);
+                            position = guidText.IndexOf('<');
+                            guidText = guidText.Substring(0, position);
+                            string[] guids = guidText.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                             foreach (string guid in guids)
                             {
-                                Identifier tmpId = model.GetIdentifierByGUID(guid);
-                                if ((tmpId != null) && tmpId.IsValid())
+                                Identifier objectId = model.GetIdentifierByGUID(guid);
+                                if ((objectId != null) && objectId.IsValid())
                                 {
-                                    ModelObject tmpModelObj = model.SelectModelObject(tmpId);                                    
-                                    if (tmpModelObj != null)
+                                    ModelObject modelObject = model.SelectModelObject(objectId);                                    
+                                    if (modelObject != null)
                                     {
                                         if (chmMarkLastSelection.Checked == true)
                                         {
                                             ArrayList selectedObjects = new ArrayList();
-                                            selectedObjects.Add(tmpModelObj);
-                                            Tekla.Structures.Model.UI.ModelObjectSelector tmpSelector = new Tekla.Structures.Model.UI.ModelObjectSelector();
-                                            tmpSelector.Select(selectedObjects);
+                                            selectedObjects.Add(modelObject);
+                                            Tekla.Structures.Model.UI.ModelObjectSelector selector = new Tekla.Structures.Model.UI.ModelObjectSelector();
+                                            selector.Select(selectedObjects);
                                         }
                                         if (chmFollowObject.Checked == true)
                                         {
-                                            AABB tmpBox = BoundingBoxHelper.GetBoundingBox(tmpModelObj);
-                                            ViewHandler.ZoomToBoundingBox(tmpBox);
+                                            AABB box = BoundingBoxHelper.GetBoundingBox(modelObject);
+                                            ViewHandler.ZoomToBoundingBox(box);
                                         }
                                     }
                                     else
@@ -654,18 +653,18 @@ namespace CS_RelaticsWebUI
 
                                             StringBuilder sb = new StringBuilder(Encoding.UTF8.GetString(data, 0, data.Length));
                                             sb = sb.Replace(ResourceStrings.LookupString(18931), guid);
-                                            string tmpPath = string.Empty;
-                                            Misc.GetTeklaAdvancedOption(ResourceStrings.LookupString(18692), ref tmpPath);
-                                            String[] tmpPath1 = tmpPath.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-                                            tmpPath = tmpPath1[0];
-                                            string tmpMacro = Path.Combine(tmpPath, ResourceStrings.LookupString(18729), ResourceStrings.LookupString(18720));
-                                            FileInfo macroFile = new FileInfo(tmpMacro);
+                                            string macroDirectory = string.Empty;
+                                            Misc.GetTeklaAdvancedOption(ResourceStrings.LookupString(18692), ref macroDirectory);
+                                            String[] directories = macroDirectory.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                                            macroDirectory = directories[0];
+                                            string macroPath = Path.Combine(macroDirectory, ResourceStrings.LookupString(18729), ResourceStrings.LookupString(18720));
+                                            FileInfo macroFile = new FileInfo(macroPath);
                                             if (macroFile.Exists)
                                             {
                                                 macroFile.IsReadOnly = false;
                                                 macroFile.Delete();
                                             }
-                                            File.WriteAllText(tmpMacro, sb.ToString());
+                                            File.WriteAllText(macroPath, sb.ToString());
                                             Operation.RunMacro(ResourceStrings.LookupString(18720));
                                             while (Operation.IsMacroRunning())
                                             {
@@ -677,13 +676,13 @@ namespace CS_RelaticsWebUI
                                                 macroFile.IsReadOnly = false;
                                                 macroFile.Delete();
                                             }
-                                            macroFile = new FileInfo(Path.Combine(tmpPath, ResourceStrings.LookupString(18729), ResourceStrings.LookupString(18753)));
+                                            macroFile = new FileInfo(Path.Combine(macroDirectory, ResourceStrings.LookupString(18729), ResourceStrings.LookupString(18753)));
                                             if (macroFile.Exists)
                                             {
                                                 macroFile.IsReadOnly = false;
                                                 macroFile.Delete();
                                             }
-                                            macroFile = new FileInfo(Path.Combine(tmpPath, ResourceStrings.LookupString(18729), ResourceStrings.LookupString(18785)));
+                                            macroFile = new FileInfo(Path.Combine(macroDirectory, ResourceStrings.LookupString(18729), ResourceStrings.LookupString(18785)));
                                             if (macroFile.Exists)
                                             {
                                                 macroFile.IsReadOnly = false;
