@@ -323,8 +323,8 @@ namespace BraraLia
                     longitudinal.coverThicknes = coverThickness;
                     foreach (Beam beam in myListOfMembers)
                     {
-                        double x1 = Math.Min(beam.StartPoint.X, beam.EndPoint.X);
-                        double x2 = Math.Max(beam.StartPoint.X, beam.EndPoint.X);
+                        double beamMinX = Math.Min(beam.StartPoint.X, beam.EndPoint.X);
+                        double beamMaxX = Math.Max(beam.StartPoint.X, beam.EndPoint.X);
                         // The first beam of the set is the fallback father. It is replaced by
                         // every later beam whose x range overlaps the bar, so the last overlapping
                         // beam in set order wins.
@@ -332,7 +332,7 @@ namespace BraraLia
                         {
                             longitudinal.father = beam;
                         }
-                        if (checkInterval(x1, x2,
+                        if (checkInterval(beamMinX, beamMaxX,
                             longitudinal.xMin, longitudinal.xMax))
                         {
                             longitudinal.father = beam;
@@ -376,13 +376,13 @@ namespace BraraLia
                 {
                     foreach (Beam beam in myListOfMembers)
                     {
-                        double x1 = Math.Min(beam.StartPoint.X, beam.EndPoint.X);
-                        double x2 = Math.Max(beam.StartPoint.X, beam.EndPoint.X);
+                        double beamMinX = Math.Min(beam.StartPoint.X, beam.EndPoint.X);
+                        double beamMaxX = Math.Max(beam.StartPoint.X, beam.EndPoint.X);
                         if (shearRebar.father == null)
                         {
                             shearRebar.father = beam;
                         }
-                        if (checkInterval(x1, x2,
+                        if (checkInterval(beamMinX, beamMaxX,
                             shearRebar.xMin, shearRebar.xMax))
                         {
                             
@@ -583,8 +583,7 @@ namespace BraraLia
         {
             // Errors are shown in one dialog, only when at least one exists. Each entry already
             // ends with a newline.
-            int n = errorList.Count;
-            if (n > 0)
+            if (errorList.Count > 0)
             {
                 string ListOfErrors = "";
                 foreach (String error in errorList)
@@ -609,20 +608,18 @@ namespace BraraLia
             if (rebar.father != null)
             {
                 Component component = new Component();
-                Component myComp = component;
-                string myVariableReinforcement = "ASO_Rebar_Group_2";
-                myComp.Name = myVariableReinforcement;
+                component.Name = "ASO_Rebar_Group_2";
 
                 // state that you are building a rebar object
                 component.Number = 90000090;
                 
                 ComponentInput inputReinforcement = new ComponentInput();
-                bool flag = inputReinforcement.AddInputObject(rebar.father);
+                inputReinforcement.AddInputObject(rebar.father);
                 
                 // set user UCS, so the rebar built is drawn on 
                 // to the acutal UCS of the model
                 SetPlane planeSet = new SetPlane(this.model);
-                bool f = SetPlaneRebar(planeSet, rebar.father);
+                SetPlaneRebar(planeSet, rebar.father);
                 
                 // add the position of the main program to the 
                 // rebar, X Value
@@ -643,11 +640,11 @@ namespace BraraLia
                 component.LoadAttributesFromFile(ResourceLoader.GetCachedString(21785));
 
                 // load in attributes of the form
-                double d = 0.0;
+                double barOffset = 0.0;
                 // Item 1 has no bar offset. Every other item is offset by its spacing.
                 if (rebar.itemNo != 1)
                 {
-                    d = rebar.spacing;
+                    barOffset = rebar.spacing;
                 }
 
                 double noOfSectionsNum = 0.0;
@@ -671,7 +668,7 @@ namespace BraraLia
                 // spaces.
                 component.SetAttribute("iNumberSpaces", rebar.noOfBars - 1);
                 component.SetAttribute("dLength", rebar.xMax - rebar.xMin);
-                component.SetAttribute("dBarOffset", d);
+                component.SetAttribute("dBarOffset", barOffset);
                 component.SetAttribute("iNoOfSections", noOfSectionsNum);
                 component.SetAttribute("iSpacingConfiguration", 2);
                 component.SetAttribute("dSpacingX1", 0);
@@ -705,22 +702,22 @@ namespace BraraLia
         /// <summary>
         /// Stretches a horizontal x distance onto the slope of the line v1-v2: |d| * sqrt(1 +
         /// (dz/dx)^2), keeping the sign of d. For example, v1 = (0,0,0), v2 = (3000,0,4000) and d =
-        /// 3000 give angle = 4000 and a result of 5000. A zero d is returned unchanged and skips
+        /// 3000 give rise = 4000 and a result of 5000. A zero d is returned unchanged and skips
         /// the ratio.
         /// </summary>
         private double ChangeNegHl(double d, Point v1, Point v2)
         {
             double modX = d;
-            double tg = Math.Abs(v1.Z - v2.Z);
-            double tg2 = Math.Abs(v1.X - v2.X);
-            double angle = 0.0;
-            double multi = 1.0;
+            double heightDifference = Math.Abs(v1.Z - v2.Z);
+            double lengthDifference = Math.Abs(v1.X - v2.X);
+            double rise = 0.0;
+            double sign = 1.0;
             if (Compare.NE(d, 0.0))
             {
-                // multi is +1 or -1, so the square root below does not lose the sign of d.
-                multi = d / Math.Abs(d);
-                angle = d * (tg / tg2);
-                modX = (Math.Sqrt(d * d + angle * angle)) * multi;
+                // sign is +1 or -1, so the square root below does not lose the sign of d.
+                sign = d / Math.Abs(d);
+                rise = d * (heightDifference / lengthDifference);
+                modX = (Math.Sqrt(d * d + rise * rise)) * sign;
             }
             return modX;
         }
@@ -730,21 +727,19 @@ namespace BraraLia
             if (longitudinal.father != null)
             {
                 Component component = new Component();
-                Component myComp = component;
-                string myVariableReinforcement = "ASO_Rebar_Group_2";
-                myComp.Name = myVariableReinforcement;
+                component.Name = "ASO_Rebar_Group_2";
 
                 // state that you are building a rebar object
                 component.Number = 90000090;
 
                 ComponentInput inputReinforcement = new ComponentInput();
-                bool flag = inputReinforcement.AddInputObject(longitudinal.father);
+                inputReinforcement.AddInputObject(longitudinal.father);
                 
 
                 // set user UCS, so the rebar built is drawn on 
                 // to the acutal UCS of the model
                 SetPlane planeSet = new SetPlane(this.model);
-                bool f = SetPlaneRebar(planeSet, longitudinal.father);
+                SetPlaneRebar(planeSet, longitudinal.father);
 
                 // add the position of the main program to the 
                 // rebar
