@@ -33,13 +33,13 @@ namespace BraraLia
 					connectionstring = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source="+path+";Extended Properties='Excel 12.0 Xml;HDR=NO;IMEX=1;'";
 				}
 				
-				OleDbConnection con = new OleDbConnection(connectionstring);
-				con.Open();
+				OleDbConnection connection = new OleDbConnection(connectionstring);
+				connection.Open();
 				object[] restrictions = new object[4];
 				// The fourth restriction filters on TABLE_TYPE, so only entries of that type are
 				// returned.
 				restrictions[3] = ResourceLoader.GetCachedString(22759);
-				DataTable table = con.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, restrictions);
+				DataTable table = connection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, restrictions);
 				for (int i = 0; i < table.Rows.Count; i++)
 				{
 					names.Add(table.Rows[i]["TABLE_NAME"].ToString());
@@ -191,27 +191,27 @@ namespace BraraLia
 		/// Reads one sheet into a list of row objects. The type of row depends on sheetType (0
 		/// nodes through 6 shear rebar). Reading stops at the first row whose first cell is empty.
 		/// </summary>
-		public static System.Collections.ArrayList ReadExcelSheet(System.Data.OleDb.OleDbConnection con, int sheetType, string sheetName, System.Collections.ArrayList setsOfMembersProfiles)
+		public static System.Collections.ArrayList ReadExcelSheet(System.Data.OleDb.OleDbConnection connection, int sheetType, string sheetName, System.Collections.ArrayList setsOfMembersProfiles)
 		{
 			System.Collections.ArrayList rowList = new System.Collections.ArrayList();
 			
-			DataSet ds = new DataSet();
+			DataSet dataSet = new DataSet();
 			// A "]" in the sheet name is doubled so it cannot close the bracketed identifier. The
 			// "$" suffix addresses the sheet itself.
-			OleDbDataAdapter oda = new OleDbDataAdapter("select * from [" + sheetName.Replace("]", "]]") + "$]", con);
-			oda.Fill(ds);
+			OleDbDataAdapter adapter = new OleDbDataAdapter("select * from [" + sheetName.Replace("]", "]]") + "$]", connection);
+			adapter.Fill(dataSet);
 			
 			int firstRow = constants.FIRST_EXCEL_ROW_NO;
 			// rowNo starts at 2 and counts up to Rows.Count + 1, so every row the adapter returns
 			// falls inside the range.
-			int lastRow = ds.Tables[0].Rows.Count + 1;
+			int lastRow = dataSet.Tables[0].Rows.Count + 1;
 			int rowNo = 2;
 			// This value is carried across rows, so rebar rows inherit the member-set number from
 			// the last headline row above them.
 			int longRebarSetsOfMembersNo = -1;
 			
 			bool read;
-			foreach (System.Data.DataRow dtrow in ds.Tables[0].Rows)
+			foreach (System.Data.DataRow dtrow in dataSet.Tables[0].Rows)
 			{
 				read = false;
 				object[] cells = dtrow.ItemArray;
@@ -882,8 +882,8 @@ namespace BraraLia
 					connectionstring = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source="+path+";Extended Properties='Excel 12.0 Xml;HDR=NO;IMEX=1;'";
 				}
 				
-				OleDbConnection con = new OleDbConnection(connectionstring);
-				con.Open();
+				OleDbConnection connection = new OleDbConnection(connectionstring);
+				connection.Open();
 				
 				// The list is replaced only on this local reference, so the caller's null stays
 				// null.
@@ -896,31 +896,31 @@ namespace BraraLia
 				try
 				{
 					sheetName = GetSheetNameFromList(dialog.nodesText.Text, sheet_names);
-					points = ReadExcelSheet(con, 0, sheetName, null);
+					points = ReadExcelSheet(connection, 0, sheetName, null);
 					
 					sheetName = GetSheetNameFromList(dialog.linesText.Text, sheet_names);
-					lines = ReadExcelSheet(con, 1, sheetName, null);
+					lines = ReadExcelSheet(connection, 1, sheetName, null);
 					
 					sheetName = GetSheetNameFromList(dialog.materialsText.Text, sheet_names);
-					beamMaterials = ReadExcelSheet(con, 2, sheetName, null);
+					beamMaterials = ReadExcelSheet(connection, 2, sheetName, null);
 					
 					if (membersComboSelectedIndex == 0 && setsOfMembersComboSelectedIndex == 0)
 					{
 						sheetName = GetSheetNameFromList(dialog.membersText.Text, sheet_names);
-						beamLines = ReadExcelSheet(con, 3, sheetName, null);
+						beamLines = ReadExcelSheet(connection, 3, sheetName, null);
 					}
 					
 					sheetName = GetSheetNameFromList(dialog.setsOfMembersText.Text, sheet_names);
-					setsOfMembers = ReadExcelSheet(con, 4, sheetName, null);
+					setsOfMembers = ReadExcelSheet(connection, 4, sheetName, null);
 					
 					sheetName = GetSheetNameFromList(dialog.longitudinalText.Text, sheet_names);
-					longitudeBars = ReadExcelSheet(con, 5, sheetName, setsOfMembersProfiles);
+					longitudeBars = ReadExcelSheet(connection, 5, sheetName, setsOfMembersProfiles);
 
 					// Shear headlines go into their own list, so longitudinal profiles are not
 					// duplicated.
 					System.Collections.ArrayList internalSoMProfilesList = new System.Collections.ArrayList();
 					sheetName = GetSheetNameFromList(dialog.shearText.Text, sheet_names);
-					shearBars = ReadExcelSheet(con, 6, sheetName, internalSoMProfilesList);
+					shearBars = ReadExcelSheet(connection, 6, sheetName, internalSoMProfilesList);
 					
 					// The profile list is passed by value, so this assignment is not seen by the
 					// caller.
@@ -929,7 +929,7 @@ namespace BraraLia
 						setsOfMembersProfiles = internalSoMProfilesList;
 					}
 					
-					con.Close();
+					connection.Close();
 				}
 				catch (Exception ex1)
 				{
@@ -938,7 +938,7 @@ namespace BraraLia
 				}
 				finally 
 				{
-					con.Close();
+					connection.Close();
 				}
 			}
 			catch (Exception ex)
@@ -960,23 +960,23 @@ namespace BraraLia
 					connectionstring = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source="+path+";Extended Properties='Excel 12.0 Xml;HDR=NO;IMEX=1;'";
 				}
 
-				OleDbCommand oconn = new OleDbCommand();
+				OleDbCommand command = new OleDbCommand();
 
-				OleDbConnection con = new OleDbConnection(connectionstring);
-				con.Open();
-				oconn.Connection = con;
+				OleDbConnection connection = new OleDbConnection(connectionstring);
+				connection.Open();
+				command.Connection = connection;
 				
 				String sheetName = "TestSheet";
 				String query = "CREATE TABLE [" + sheetName + "] " + "(A varchar(255), B Decimal);";
-				oconn.CommandText = query;
-				oconn.ExecuteNonQuery();
+				command.CommandText = query;
+				command.ExecuteNonQuery();
 
 				double dblResult = 123;
 				string strSQL = "INSERT INTO " + sheetName + " VALUES (" + "Hodnota" + ", " + dblResult + ");";
 				
-				oconn.CommandText = strSQL;
-				oconn.ExecuteNonQuery();
-				con.Close();
+				command.CommandText = strSQL;
+				command.ExecuteNonQuery();
+				connection.Close();
 			} catch (Exception ex) {
 				MessageBox.Show(ex.Message.ToString(), Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
@@ -991,9 +991,7 @@ namespace BraraLia
 			text = text.Trim();
 			for (int i = 0; i < text.Length - 1; i++)
 			{
-				bool sammedigit = (text.Substring(i, 2) == "  ");
-
-				if (sammedigit)
+				if (text.Substring(i, 2) == "  ")
 				{
 					text = text.Remove(i, 1);
 					i--;
@@ -1006,9 +1004,7 @@ namespace BraraLia
 		{
 			for (int i = 0; i < text.Length - 1; i++)
 			{
-				bool sammedigit = (text.Substring(i, 2) == ". ");
-
-				if (sammedigit)
+				if (text.Substring(i, 2) == ". ")
 				{
 					text = text.Remove(i, 1);
 					i--;
@@ -1023,15 +1019,13 @@ namespace BraraLia
 		/// </summary>
 		public static int SetEnglishCultureInfo()
 		{
-			CultureInfo ci = new CultureInfo("en-GB", false);
-			System.Threading.Thread.CurrentThread.CurrentCulture = ci;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB", false);
 			return 1;
 		}
 		
 		public static int SetCzechCultureInfo()
 		{
-			CultureInfo ci = new CultureInfo("cs-CZ", false);
-			System.Threading.Thread.CurrentThread.CurrentCulture = ci;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("cs-CZ", false);
 			return 1;
 		}
 		
