@@ -55,10 +55,10 @@ class DrawingExport : ModelNodeBase
             drawing = value;
 
             // The drawing's identifier is read through a non-public instance property by
-            // reflection, and its GUID string becomes Id. If the property is not found, Pi is null
+            // reflection, and its GUID string becomes Id. If the property is not found, idProperty is null
             // and the next line throws.
-            PropertyInfo Pi = drawing.GetType().GetProperty(PayloadLoader.GetCachedString(23086), BindingFlags.Instance | BindingFlags.NonPublic);
-            Tekla.Structures.Identifier identifier = (Tekla.Structures.Identifier)Pi.GetValue(drawing, null);
+            PropertyInfo idProperty = drawing.GetType().GetProperty(PayloadLoader.GetCachedString(23086), BindingFlags.Instance | BindingFlags.NonPublic);
+            Tekla.Structures.Identifier identifier = (Tekla.Structures.Identifier)idProperty.GetValue(drawing, null);
             Id = identifier.GUID.ToString();
 
             if (ExportSettings.DrawingName == ExportImportSettings.DrawingDataTypes.Name)
@@ -91,20 +91,20 @@ class DrawingExport : ModelNodeBase
             {
                 // Only exact type matches count. A subclass of these drawing types falls to the
                 // last branch.
-                Type Ty = drawing.GetType();
-                if (Ty == typeof(SinglePartDrawing))
+                Type drawingType = drawing.GetType();
+                if (drawingType == typeof(SinglePartDrawing))
                 {
                     Name = PayloadLoader.GetCachedString(23103);
                 }
-                else if (Ty == typeof(AssemblyDrawing))
+                else if (drawingType == typeof(AssemblyDrawing))
                 {
                     Name = PayloadLoader.GetCachedString(23097);
                 }
-                else if (Ty == typeof(CastUnitDrawing))
+                else if (drawingType == typeof(CastUnitDrawing))
                 {
                     Name = PayloadLoader.GetCachedString(23099);
                 }
-                else if (Ty == typeof(MultiDrawing))
+                else if (drawingType == typeof(MultiDrawing))
                 {
                     Name = PayloadLoader.GetCachedString(23093);
                 }
@@ -173,20 +173,20 @@ class DrawingExport : ModelNodeBase
                     }
                     else if (PNC.TypeCommand == ExportImportSettings.Command.CommandType.Type)
                     {
-                        Type Ty = drawing.GetType();
-                        if (Ty == typeof(SinglePartDrawing))
+                        Type drawingType = drawing.GetType();
+                        if (drawingType == typeof(SinglePartDrawing))
                         {
                             Name += PayloadLoader.GetCachedString(23103);
                         }
-                        else if (Ty == typeof(AssemblyDrawing))
+                        else if (drawingType == typeof(AssemblyDrawing))
                         {
                             Name += PayloadLoader.GetCachedString(23097);
                         }
-                        else if (Ty == typeof(CastUnitDrawing))
+                        else if (drawingType == typeof(CastUnitDrawing))
                         {
                             Name += PayloadLoader.GetCachedString(23099);
                         }
-                        else if (Ty == typeof(MultiDrawing))
+                        else if (drawingType == typeof(MultiDrawing))
                         {
                             Name += PayloadLoader.GetCachedString(23093);
                         }
@@ -230,20 +230,20 @@ class DrawingExport : ModelNodeBase
             }
             else if (ExportSettings.DrawingDescription == ExportImportSettings.DrawingDataTypes.Type)
             {
-                Type Ty = drawing.GetType();
-                if (Ty == typeof(SinglePartDrawing))
+                Type drawingType = drawing.GetType();
+                if (drawingType == typeof(SinglePartDrawing))
                 {
                     Description = PayloadLoader.GetCachedString(23103);
                 }
-                else if (Ty == typeof(AssemblyDrawing))
+                else if (drawingType == typeof(AssemblyDrawing))
                 {
                     Description = PayloadLoader.GetCachedString(23097);
                 }
-                else if (Ty == typeof(CastUnitDrawing))
+                else if (drawingType == typeof(CastUnitDrawing))
                 {
                     Description = PayloadLoader.GetCachedString(23099);
                 }
-                else if (Ty == typeof(MultiDrawing))
+                else if (drawingType == typeof(MultiDrawing))
                 {
                     Description = PayloadLoader.GetCachedString(23093);
                 }
@@ -310,20 +310,20 @@ class DrawingExport : ModelNodeBase
                     }
                     else if (PNC.TypeCommand == ExportImportSettings.Command.CommandType.Type)
                     {
-                        Type Ty = drawing.GetType();
-                        if (Ty == typeof(SinglePartDrawing))
+                        Type drawingType = drawing.GetType();
+                        if (drawingType == typeof(SinglePartDrawing))
                         {
                             Description += PayloadLoader.GetCachedString(23103);
                         }
-                        else if (Ty == typeof(AssemblyDrawing))
+                        else if (drawingType == typeof(AssemblyDrawing))
                         {
                             Description += PayloadLoader.GetCachedString(23097);
                         }
-                        else if (Ty == typeof(CastUnitDrawing))
+                        else if (drawingType == typeof(CastUnitDrawing))
                         {
                             Description += PayloadLoader.GetCachedString(23099);
                         }
-                        else if (Ty == typeof(MultiDrawing))
+                        else if (drawingType == typeof(MultiDrawing))
                         {
                             Description += PayloadLoader.GetCachedString(23093);
                         }
@@ -355,10 +355,10 @@ class DrawingExport : ModelNodeBase
 
     public static string PrintToFile(Drawing aw, DrawingHandler DraHandle, string tempOutputFolderPath)
     {
-        PrintAttributes prAt = new PrintAttributes();
+        PrintAttributes printAttributes = new PrintAttributes();
 
-        prAt.NumberOfCopies = 1;
-        prAt.PrinterInstance = ExportConstants.ImagePrinterName; // Set printer..
+        printAttributes.NumberOfCopies = 1;
+        printAttributes.PrinterInstance = ExportConstants.ImagePrinterName; // Set printer..
 
         // Only leading and trailing brackets are trimmed, so "[A1]" becomes "A1". The image and
         // the PDF share this base name.
@@ -369,7 +369,7 @@ class DrawingExport : ModelNodeBase
 
         // The drawing is printed to an image file first. An external program then converts that
         // image into the PDF.
-        DraHandle.PrintDrawing(aw, prAt, Path_PngOutputFile);
+        DraHandle.PrintDrawing(aw, printAttributes, Path_PngOutputFile);
 
         // Converting .png image to .pdf.
         Process process = new Process();
@@ -397,13 +397,13 @@ class DrawingExport : ModelNodeBase
 
     public static DrawingExport FromXml(XmlNode XmlNodeObj, ExportImportSettings exp)
     {
-        DrawingExport XmlObj = new DrawingExport(exp);
+        DrawingExport export = new DrawingExport(exp);
 
         // The three attributes must be present on the node. A missing one makes the indexer return
         // null, and .Value throws.
-        XmlObj.Id = XmlNodeObj.Attributes[PayloadLoader.GetCachedString(22711)].Value;
-        XmlObj.Name = XmlNodeObj.Attributes[PayloadLoader.GetCachedString(22704)].Value;
-        XmlObj.Description = XmlNodeObj.Attributes[PayloadLoader.GetCachedString(21852)].Value;
+        export.Id = XmlNodeObj.Attributes[PayloadLoader.GetCachedString(22711)].Value;
+        export.Name = XmlNodeObj.Attributes[PayloadLoader.GetCachedString(22704)].Value;
+        export.Description = XmlNodeObj.Attributes[PayloadLoader.GetCachedString(21852)].Value;
 
         foreach (XmlNode ChildNode in XmlNodeObj.ChildNodes)
         {
@@ -424,19 +424,19 @@ class DrawingExport : ModelNodeBase
 
             if (Type_Data != ExportItem.ItemState.None)
             {
-                ExportItem XmlObjSub = ExportItem.ReadFromXml(ChildNode, exp, Type_Data);
-                if (XmlObjSub != null)
+                ExportItem item = ExportItem.ReadFromXml(ChildNode, exp, Type_Data);
+                if (item != null)
                 {
                     // Items that come back without an identifier are dropped, so every stored item
                     // can be linked.
-                    if (XmlObjSub.HasIdentifier() == true)
+                    if (item.HasIdentifier() == true)
                     {
-                        XmlObj.Items.Add(XmlObjSub);
+                        export.Items.Add(item);
                     }
                 }
             }
         }
-        return XmlObj;
+        return export;
     }
 
     /// <summary>
@@ -446,8 +446,8 @@ class DrawingExport : ModelNodeBase
     public void CollectObjects(Dictionary<string, ExcelExporter> Ho, Tekla.Structures.Model.Model Mo, Dictionary<string, List<Tekla.Structures.Model.ModelObject>> tempDraPartsNavDir)
     {
         // Setting information about Mark for the Type.
-        Type Ty = drawing.GetType();
-        if (Ty == typeof(SinglePartDrawing))
+        Type drawingType = drawing.GetType();
+        if (drawingType == typeof(SinglePartDrawing))
         {
             SinglePartDrawing SingleDrawing = (SinglePartDrawing)drawing;
             // Fetches the drawn part from the model so that its mark can be read from report
@@ -464,7 +464,7 @@ class DrawingExport : ModelNodeBase
 
             AddObjectRows(Ho, tempDraPartsNavDir, MarkNo);
         }
-        else if (Ty == typeof(AssemblyDrawing))
+        else if (drawingType == typeof(AssemblyDrawing))
         {
             AssemblyDrawing AssemblyDraw = (AssemblyDrawing)drawing;
             // The assembly is loaded by setting its identifier and calling Select. Its report
@@ -482,7 +482,7 @@ class DrawingExport : ModelNodeBase
 
             AddObjectRows(Ho, tempDraPartsNavDir, MarkNo);
         }
-        else if (Ty == typeof(CastUnitDrawing))
+        else if (drawingType == typeof(CastUnitDrawing))
         {
             // Cast unit drawings are resolved through their assembly identifier, in the same way
             // as assembly drawings.
