@@ -437,35 +437,35 @@ partial class ExportController
     /// plane, minus the thickness of whichever leaf lies above. It returns 0 unless both leaves are
     /// found.
     /// </summary>
-    private double GetDoubleWallGap(AssemblyInfo pInfo)
+    private double GetDoubleWallGap(AssemblyInfo assemblyInfo)
     {
-        PartInfo pInfo1 = null;
-        PartInfo pInfo2 = null;
-        bool firstFound = false;
+        PartInfo firstLeaf = null;
+        PartInfo secondLeaf = null;
+        bool bothFound = false;
 
-        foreach (PartInfo p in pInfo.concreteParts)
+        foreach (PartInfo concretePart in assemblyInfo.concreteParts)
         {
-            if (p.productType == ProductTypeEnum.DOUBLE_WALL_1ST)
-                pInfo1 = p;
+            if (concretePart.productType == ProductTypeEnum.DOUBLE_WALL_1ST)
+                firstLeaf = concretePart;
 
-            else if (p.productType == ProductTypeEnum.DOUBLE_WALL_2ND)
-                pInfo2 = p;
+            else if (concretePart.productType == ProductTypeEnum.DOUBLE_WALL_2ND)
+                secondLeaf = concretePart;
 
-            if (pInfo1 != null && pInfo2 != null)
+            if (firstLeaf != null && secondLeaf != null)
             {
-                firstFound = true;
+                bothFound = true;
                 break;
             }
         }
 
-        if (firstFound)
+        if (bothFound)
         {
             SetPlane objPlane = new SetPlane(Form1.model);
-            objPlane.Begin(pInfo1.part.GetCoordinateSystem());
+            objPlane.Begin(firstLeaf.part.GetCoordinateSystem());
 
-            T3D.Point part1TopRightCorner = pInfo1.part.GetSolid().MaximumPoint;
-            T3D.Point part1BottomLeftCorner = pInfo1.part.GetSolid().MinimumPoint;
-            T3D.Point part2TopLeftCorner = pInfo2.part.GetSolid().MaximumPoint;
+            T3D.Point part1TopRightCorner = firstLeaf.part.GetSolid().MaximumPoint;
+            T3D.Point part1BottomLeftCorner = firstLeaf.part.GetSolid().MinimumPoint;
+            T3D.Point part2TopLeftCorner = secondLeaf.part.GetSolid().MaximumPoint;
 
             // The plane goes through the first leaf's max corner and is spanned by its X and Y
             // edges, so it is the Z = max face in the first leaf's system.
@@ -474,13 +474,13 @@ partial class ExportController
                     new Vector(new T3D.Point(part1TopRightCorner.X, part1BottomLeftCorner.Y, part1TopRightCorner.Z) - part1TopRightCorner)
                );
 
-            T3D.Point p = Projection.PointToPlane(part2TopLeftCorner, plane);
-            double newGap = Distance.PointToPoint(part2TopLeftCorner, p);
+            T3D.Point projected = Projection.PointToPlane(part2TopLeftCorner, plane);
+            double newGap = Distance.PointToPoint(part2TopLeftCorner, projected);
 
             if (part1TopRightCorner.Z > part2TopLeftCorner.Z)
-                newGap -= pInfo2.height;
+                newGap -= secondLeaf.height;
             else
-                newGap -= pInfo1.height;
+                newGap -= firstLeaf.height;
 
             objPlane.End();
             return newGap;

@@ -192,24 +192,24 @@ partial class ExportController
     {
         foreach (AssemblyInfo assemblyInfo in assemblies)
         {
-            ArrayList subArray = new ArrayList();
-            Scanner.CollectPlainParts(assemblyInfo.assembly, subArray);
+            ArrayList plainParts = new ArrayList();
+            Scanner.CollectPlainParts(assemblyInfo.assembly, plainParts);
 
-            foreach (Part part in subArray)
+            foreach (Part part in plainParts)
             {
                 if (IgnoredClasses.Contains(part.Class))
                 {
-                    PartInfo pInfo = Scanner.FindPartInfo(part, assemblyInfo.concreteParts);
-                    if (pInfo != null)
+                    PartInfo partInfo = Scanner.FindPartInfo(part, assemblyInfo.concreteParts);
+                    if (partInfo != null)
                     {
-                        pInfo.ignoredParts.Add(part);
+                        partInfo.ignoredParts.Add(part);
                     }
                 }
             }
-            ArrayList arrayList = new ArrayList();
-            Scanner.CollectAssemblyParts(assemblyInfo.assembly, arrayList);
+            ArrayList assemblyParts = new ArrayList();
+            Scanner.CollectAssemblyParts(assemblyInfo.assembly, assemblyParts);
 
-            foreach (Part part in arrayList)
+            foreach (Part part in assemblyParts)
             {
                 if (IgnoredClasses.Contains(part.Class))
                 {
@@ -250,37 +250,31 @@ partial class ExportController
         }
     }
 
-    private void GetRebarsInformation(GirderInfo pInfo)
+    private void GetRebarsInformation(GirderInfo girder)
     {
-        GirderRebarInfo rInfo = pInfo.straightRebar1;
+        GetRebarObjectPoints(girder.straightRebar1);
 
-        GetRebarObjectPoints(rInfo);
+        GetRebarObjectPoints(girder.straightRebar2);
 
-        rInfo = pInfo.straightRebar2;
-
-        GetRebarObjectPoints(rInfo);
-
-        rInfo = pInfo.bendedRebar1;
-
-        GetRebarObjectPoints(rInfo);
+        GetRebarObjectPoints(girder.bendedRebar1);
 
         // Frame girders take their angle and origin from the front rebar; other girders use the
         // first straight rebar. Each rebar used needs at least two points.
-        if (pInfo.type == GirderType.FRAME)
+        if (girder.type == GirderType.FRAME)
         {
-            GetRebarObjectPoints(pInfo.frontRebar);
-            GetRebarObjectPoints(pInfo.bendedRebar2);
+            GetRebarObjectPoints(girder.frontRebar);
+            GetRebarObjectPoints(girder.bendedRebar2);
 
-            pInfo.angle = RebarAnalyzer.GetRebarAngle(pInfo.frontRebar.points[0] as T3D.Point, pInfo.frontRebar.points[1] as T3D.Point, Axis.X_AXIS);
-            pInfo.origin = pInfo.frontRebar.points[0] as T3D.Point;
+            girder.angle = RebarAnalyzer.GetRebarAngle(girder.frontRebar.points[0] as T3D.Point, girder.frontRebar.points[1] as T3D.Point, Axis.X_AXIS);
+            girder.origin = girder.frontRebar.points[0] as T3D.Point;
         }
         else
         {
-            pInfo.angle = RebarAnalyzer.GetRebarAngle(pInfo.straightRebar1.points[0] as T3D.Point, pInfo.straightRebar1.points[1] as T3D.Point, Axis.X_AXIS);
-            pInfo.origin = pInfo.straightRebar1.points[0] as T3D.Point;
+            girder.angle = RebarAnalyzer.GetRebarAngle(girder.straightRebar1.points[0] as T3D.Point, girder.straightRebar1.points[1] as T3D.Point, Axis.X_AXIS);
+            girder.origin = girder.straightRebar1.points[0] as T3D.Point;
         }
 
-       pInfo.SetProperties();
+       girder.SetProperties();
     }
 
     /// <summary>
