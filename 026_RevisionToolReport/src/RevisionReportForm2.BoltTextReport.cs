@@ -59,10 +59,10 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
         reportLoader.LoadBoltReport(ref boltHeader, ref revisionTypeList);
         // Collects one comma-separated summary string per changed-bolt column pass. It is stored
         // in PendingRows when the method ends.
-        System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+        System.Collections.Generic.List<string> changedSummaries = new System.Collections.Generic.List<string>();
         // Collects one comma-separated summary per added bolt. It is stored in PendingRows after
         // the changed-bolt list.
-        System.Collections.Generic.List<string> list2 = new System.Collections.Generic.List<string>();
+        System.Collections.Generic.List<string> addedSummaries = new System.Collections.Generic.List<string>();
         // PendingRows is replaced on every export. It ends up holding exactly the changed list,
         // the added list and the "End" marker, in that order.
         this.PendingRows = new System.Collections.ArrayList();
@@ -101,11 +101,11 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
         streamWriter.WriteLine(base.Localization.GetText("List of detected differences:") + ":	");
         // The selected revision text is split on single spaces, and only the first two tokens are
         // printed. The item must contain at least one space, or reading array[1] throws.
-        string[] array = this.GetSelectedItem(this.FirstFilterList).ToString().Split(new char[]
+        string[] baseRevisionParts = this.GetSelectedItem(this.FirstFilterList).ToString().Split(new char[]
         {
             ' '
         });
-        string[] array2 = this.GetSelectedItem(this.SecondFilterList).ToString().Split(new char[]
+        string[] targetRevisionParts = this.GetSelectedItem(this.SecondFilterList).ToString().Split(new char[]
         {
             ' '
         });
@@ -115,18 +115,18 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
         {
             base.Localization.GetText("(A)Base Revision"),
             ":	",
-            array[0],
+            baseRevisionParts[0],
             "	",
-            array[1],
+            baseRevisionParts[1],
             "	"
         }));
         streamWriter.WriteLine(string.Concat(new string[]
         {
             base.Localization.GetText("(B)Target Revision"),
             ":	",
-            array2[0],
+            targetRevisionParts[0],
             "	",
-            array2[1],
+            targetRevisionParts[1],
             "	"
         }));
         streamWriter.WriteLine();
@@ -136,16 +136,16 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
         if (this.OriginRows.Count > 0)
         {
             streamWriter.WriteLine(base.Localization.GetText("Changed Bolts"));
-            string text3 = "";
+            string changedHeader = "";
             // Builds the header cells in the order of revisionTypeList. Columns not found in the
             // lookup table, and columns whose flag is off, add no cell, so the data rows stay
             // aligned only if they skip the same columns.
             for (int i = 0; i < revisionTypeList.Count; i++)
             {
-                string key = revisionTypeList[i];
-                int num;
+                string columnName = revisionTypeList[i];
+                int columnCode;
                 // Null entries in the column list are skipped and produce no cell.
-                if (key == null)
+                if (columnName == null)
                 {
                     continue;
                 }
@@ -155,14 +155,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                 {
                     LookupTables.CodeTable076 = BuildColumnTable(31);
                 }
-                if (LookupTables.CodeTable076.TryGetValue(key, out num))
+                if (LookupTables.CodeTable076.TryGetValue(columnName, out columnCode))
                 {
-                    switch (num)
+                    switch (columnCode)
                     {
                     case 0:
                         if (boltHeader.id)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Bolt ID") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Bolt ID") + "	";
                         }
                         break;
                     case 1:
@@ -170,187 +170,187 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                         // the (A) and (B) revision labels.
                         if (boltHeader.newOrigin)
                         {
-                            text3 += "	"; 
+                            changedHeader += "	"; 
                         }
                         break;
                     case 2:
                         if (boltHeader.size)
                         {
-                            text3 = text3 + base.Localization.GetText("Bolt Size") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("Bolt Size") + "	";
                         }
                         break;
                     case 3:
                         if (boltHeader.standard)
                         {
-                            text3 = text3 + base.Localization.GetText("Bolt Standard") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("Bolt Standard") + "	";
                         }
                         break;
                     case 4:
                         if (boltHeader.type)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Bolt Type") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Bolt Type") + "	";
                         }
                         break;
                     case 5:
                         if (boltHeader.length)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Bolt Length") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Bolt Length") + "	";
                         }
                         break;
                     case 6:
                         if (boltHeader.number)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Bolt Number") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Bolt Number") + "	";
                         }
                         break;
                     case 7:
                         if (boltHeader.shape)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Bolt Shape") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Bolt Shape") + "	";
                         }
                         break;
                     case 8:
                         if (boltHeader.tolerance)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Bolt Tolerance") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Bolt Tolerance") + "	";
                         }
                         break;
                     case 9:
                         if (boltHeader.holeType)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Hole Type") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Hole Type") + "	";
                         }
                         break;
                     case 10:
                         if (boltHeader.slottedHoleX)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Slotted Hole Tolerance X") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Slotted Hole Tolerance X") + "	";
                         }
                         break;
                     case 11:
                         if (boltHeader.slottedHoleY)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Slotted Hole Tolerance Y") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Slotted Hole Tolerance Y") + "	";
                         }
                         break;
                     case 12:
                         if (boltHeader.rotateSlots)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Rotate Slotted Hole(s)") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Rotate Slotted Hole(s)") + "	";
                         }
                         break;
                     case 13:
                         if (boltHeader.bolt)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Bolt Exists") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Bolt Exists") + "	";
                         }
                         break;
                     case 14:
                         if (boltHeader.washer1)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Washer Existence") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Washer Existence") + "	";
                         }
                         break;
                     case 15:
                         if (boltHeader.hole1)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Hole 1 Existence") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Hole 1 Existence") + "	";
                         }
                         break;
                     case 16:
                         if (boltHeader.hole2)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Hole 2 Existence") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Hole 2 Existence") + "	";
                         }
                         break;
                     case 17:
                         if (boltHeader.hole3)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Hole 3 Existence") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Hole 3 Existence") + "	";
                         }
                         break;
                     case 18:
                         if (boltHeader.hole4)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Hole 4 Existence") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Hole 4 Existence") + "	";
                         }
                         break;
                     case 19:
                         if (boltHeader.hole5)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Hole 5 Existence") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Hole 5 Existence") + "	";
                         }
                         break;
                     case 20:
                         if (boltHeader.washer2)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Washer 2 Existence") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Washer 2 Existence") + "	";
                         }
                         break;
                     case 21:
                         if (boltHeader.washer3)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Washer 3 Existence") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Washer 3 Existence") + "	";
                         }
                         break;
                     case 22:
                         if (boltHeader.nut1)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Nut 1 Existence") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Nut 1 Existence") + "	";
                         }
                         break;
                     case 23:
                         if (boltHeader.nut2)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Nut 2 Existence") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Nut 2 Existence") + "	";
                         }
                         break;
                     case 24:
                         if (boltHeader.partToBoldTo)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Main Part") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Main Part") + "	";
                         }
                         break;
                     case 25:
                         if (boltHeader.part1)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Secondary Part_1") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Secondary Part_1") + "	";
                         }
                         break;
                     case 26:
                         if (boltHeader.part2)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Secondary Part_2") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Secondary Part_2") + "	";
                         }
                         break;
                     case 27:
                         if (boltHeader.part3)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Secondary Part_3") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Secondary Part_3") + "	";
                         }
                         break;
                     case 28:
                         if (boltHeader.part4)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Secondary Part_4") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Secondary Part_4") + "	";
                         }
                         break;
                     case 29:
                         if (boltHeader.distanceBetweenBolt)
                         {
-                            text3 = text3 + base.Localization.GetText("(A/B)Distance Between BOLT") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("(A/B)Distance Between BOLT") + "	";
                         }
                         break;
                     case 30:
                         if (boltHeader.movedBolts)
                         {
-                            text3 = text3 + base.Localization.GetText("Moved Bolts") + "	";
+                            changedHeader = changedHeader + base.Localization.GetText("Moved Bolts") + "	";
                         }
                         break;
                     }
                 }
             }
-            streamWriter.WriteLine(text3);
+            streamWriter.WriteLine(changedHeader);
         }
         // OriginRows holds bolts as consecutive pairs: the base-revision row at j and the
         // target-revision row at j+1. The count must be even, or reading j+1 on the last step
@@ -360,51 +360,51 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
             // Each row is an ArrayList of raw values at fixed indexes: 0 ID, 1 size, 2 standard, 3
             // type, 4 length, 5 number, 6 shape, 7 and 8 spacing, 9 tolerance, 10 to 13 hole
             // settings, 14 to 24 existence flags, 25 to 27 position, 28 to 32 part IDs.
-            ArrayList arrayList = this.OriginRows[j] as ArrayList;
-            ArrayList arrayList2 = this.OriginRows[j + 1] as ArrayList;
+            ArrayList baseRow = this.OriginRows[j] as ArrayList;
+            ArrayList targetRow = this.OriginRows[j + 1] as ArrayList;
             // Only pairs whose IDs parse to the same integer are written. A pair with different
             // IDs is left out of the report without notice, and a non-numeric ID makes int.Parse
             // throw.
-            if (int.Parse(arrayList[0].ToString()) == int.Parse(arrayList2[0].ToString()))
+            if (int.Parse(baseRow[0].ToString()) == int.Parse(targetRow[0].ToString()))
             {
-                // text4 is the base-revision line and text5 the target-revision line. Both get one
+                // baseLine is the base-revision line and targetLine the target-revision line. Both get one
                 // tab-terminated cell per written column, so they stay aligned with the header
                 // row.
-                string text4 = "";
-                string text5 = "";
-                // text6 and text7 start as the localized "N" and switch to "Y" only when a spacing
+                string baseLine = "";
+                string targetLine = "";
+                // spacingChangedMark and movedMark start as the localized "N" and switch to "Y" only when a spacing
                 // or position difference is found for this pair.
-                string text6 = base.Localization.GetText("N");
-                string text7 = base.Localization.GetText("N");
-                // text8 is the comma-separated summary of the target-revision values for this
+                string spacingChangedMark = base.Localization.GetText("N");
+                string movedMark = base.Localization.GetText("N");
+                // changedSummary is the comma-separated summary of the target-revision values for this
                 // bolt.
-                string text8 = "";
+                string changedSummary = "";
                 for (int k = 0; k < revisionTypeList.Count; k++)
                 {
-                    string key2 = revisionTypeList[k];
-                    int num2;
-                    if (key2 != null)
+                    string columnName = revisionTypeList[k];
+                    int columnCode;
+                    if (columnName != null)
                     {
                         if (LookupTables.CodeTable077 == null)
                         {
                             LookupTables.CodeTable077 = BuildColumnTable(31);
                         }
-                        if (LookupTables.CodeTable077.TryGetValue(key2, out num2))
+                        if (LookupTables.CodeTable077.TryGetValue(columnName, out columnCode))
                         {
                             // Each value column writes the plain values when the two revisions
                             // match. When they differ, both cells are prefixed with "(A)" to mark
                             // the difference.
-                            switch (num2)
+                            switch (columnCode)
                             {
                             case 0:
                                 if (boltHeader.id)
                                 {
-                                    text4 += arrayList[0].ToString() + "	";
-                                    text5 += "	";
-                                    // This assigns text8 rather than appending to it, so the
+                                    baseLine += baseRow[0].ToString() + "	";
+                                    targetLine += "	";
+                                    // This assigns changedSummary rather than appending to it, so the
                                     // summary always starts with the ID label and the target-side
                                     // ID.
-                                    text8 = base.Localization.GetText("Bolt ID") + ":" + arrayList2[0].ToString() + ",";
+                                    changedSummary = base.Localization.GetText("Bolt ID") + ":" + targetRow[0].ToString() + ",";
                                 }
                                 break;
                             case 1:
@@ -412,8 +412,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                 {
                                     // For changed bolts, the origin column labels which line is
                                     // the base revision and which is the target.
-                                    text4 += base.Localization.GetText("(A)Base Revision") + "	";
-                                    text5 += base.Localization.GetText("(B)Target Revision") + "	";
+                                    baseLine += base.Localization.GetText("(A)Base Revision") + "	";
+                                    targetLine += base.Localization.GetText("(B)Target Revision") + "	";
                                 }
                                 break;
                             case 2:
@@ -421,51 +421,51 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                 {
                                     // Values are compared as raw strings, so "10" and "10.0" count
                                     // as different.
-                                    if (arrayList[1].ToString() == arrayList2[1].ToString())
+                                    if (baseRow[1].ToString() == targetRow[1].ToString())
                                     {
-                                        text4 += arrayList[1].ToString() + "	";
-                                        text5 += arrayList2[1].ToString() + "	";
+                                        baseLine += baseRow[1].ToString() + "	";
+                                        targetLine += targetRow[1].ToString() + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + arrayList[1].ToString() + "	";
-                                        text5 = text5 + "(A)" + arrayList2[1].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[1].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[1].ToString() + "	";
                                     }
                                     // The summary gets only the target-revision value, whether or
                                     // not it changed.
-                                    text8 = text8 + arrayList2[1].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[1].ToString() + ",";
                                 }
                                 break;
                             case 3:
                                 if (boltHeader.standard)
                                 {
-                                    if (arrayList[2].ToString() == arrayList2[2].ToString())
+                                    if (baseRow[2].ToString() == targetRow[2].ToString())
                                     {
-                                        text4 += arrayList[2].ToString() + "	";
-                                        text5 += arrayList2[2].ToString() + "	";
+                                        baseLine += baseRow[2].ToString() + "	";
+                                        targetLine += targetRow[2].ToString() + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + arrayList[2].ToString() + "	";
-                                        text5 = text5 + "(A)" + arrayList2[2].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[2].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[2].ToString() + "	";
                                     }
-                                    text8 = text8 + arrayList2[2].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[2].ToString() + ",";
                                 }
                                 break;
                             case 4:
                                 if (boltHeader.type)
                                 {
-                                    if (arrayList[3].ToString() == arrayList2[3].ToString())
+                                    if (baseRow[3].ToString() == targetRow[3].ToString())
                                     {
-                                        text4 += arrayList[3].ToString() + "	";
-                                        text5 += arrayList2[3].ToString() + "	";
+                                        baseLine += baseRow[3].ToString() + "	";
+                                        targetLine += targetRow[3].ToString() + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + arrayList[3].ToString() + "	";
-                                        text5 = text5 + "(A)" + arrayList2[3].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[3].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[3].ToString() + "	";
                                     }
-                                    text8 = text8 + arrayList2[3].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[3].ToString() + ",";
                                 }
                                 break;
                             case 5:
@@ -474,58 +474,58 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                     // Equality is checked on the raw strings before scaling. Two
                                     // raw values that differ but round to the same display value
                                     // are still marked with "(A)".
-                                    if (arrayList[4].ToString() == arrayList2[4].ToString())
+                                    if (baseRow[4].ToString() == targetRow[4].ToString())
                                     {
                                         // ParseScaledValue applies the chosen length unit and
                                         // number of decimals. Commas are replaced with dots, so a
                                         // comma decimal separator becomes a dot in the report.
-                                        text4 = text4 + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
-                                        text5 = text5 + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList2[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
+                                        baseLine = baseLine + reportLoader.ParseScaledValue(boltHeader.lengthUnit, baseRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
+                                        targetLine = targetLine + reportLoader.ParseScaledValue(boltHeader.lengthUnit, targetRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
-                                        text5 = text5 + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList2[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
+                                        baseLine = baseLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, baseRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
+                                        targetLine = targetLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, targetRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
                                     }
                                     // The summary rounds the raw target length, without unit
                                     // scaling, using banker's rounding. For example, with 0
                                     // decimals 2.5 becomes 2 and 3.5 becomes 4. double.Parse uses
                                     // the current culture, so a raw value written in another
                                     // culture's format can fail or be misread.
-                                    double num3 = System.Math.Round(double.Parse(arrayList2[4].ToString()), boltHeader.lengthDec, MidpointRounding.ToEven);
-                                    text8 = text8 + num3.ToString() + ",";
+                                    double roundedLength = System.Math.Round(double.Parse(targetRow[4].ToString()), boltHeader.lengthDec, MidpointRounding.ToEven);
+                                    changedSummary = changedSummary + roundedLength.ToString() + ",";
                                 }
                                 break;
                             case 6:
                                 if (boltHeader.number)
                                 {
-                                    if (arrayList[5].ToString() == arrayList2[5].ToString())
+                                    if (baseRow[5].ToString() == targetRow[5].ToString())
                                     {
-                                        text4 += arrayList[5].ToString() + "	";
-                                        text5 += arrayList2[5].ToString() + "	";
+                                        baseLine += baseRow[5].ToString() + "	";
+                                        targetLine += targetRow[5].ToString() + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + arrayList[5].ToString() + "	";
-                                        text5 = text5 + "(A)" + arrayList2[5].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[5].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[5].ToString() + "	";
                                     }
-                                    text8 = text8 + arrayList2[5].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[5].ToString() + ",";
                                 }
                                 break;
                             case 7:
                                 if (boltHeader.shape)
                                 {
-                                    if (arrayList[6].ToString() == arrayList2[6].ToString())
+                                    if (baseRow[6].ToString() == targetRow[6].ToString())
                                     {
-                                        text4 += arrayList[6].ToString() + "	";
-                                        text5 += arrayList2[6].ToString() + "	";
+                                        baseLine += baseRow[6].ToString() + "	";
+                                        targetLine += targetRow[6].ToString() + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + arrayList[6].ToString() + "	";
-                                        text5 = text5 + "(A)" + arrayList2[6].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[6].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[6].ToString() + "	";
                                     }
-                                    text8 = text8 + arrayList2[6].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[6].ToString() + ",";
                                 }
                                 break;
                             case 8:
@@ -533,84 +533,84 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                 {
                                     // Tolerance comes from index 9 and is handled like length,
                                     // using its own unit and number of decimals.
-                                    if (arrayList[9].ToString() == arrayList2[9].ToString())
+                                    if (baseRow[9].ToString() == targetRow[9].ToString())
                                     {
-                                        text4 = text4 + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
-                                        text5 = text5 + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList2[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
+                                        baseLine = baseLine + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, baseRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
+                                        targetLine = targetLine + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, targetRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
-                                        text5 = text5 + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList2[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
+                                        baseLine = baseLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, baseRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
+                                        targetLine = targetLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, targetRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
                                     }
                                     // Like length, the summary keeps the raw target tolerance
                                     // rounded half-to-even, not the scaled display value.
-                                    double num4 = System.Math.Round(double.Parse(arrayList2[9].ToString()), boltHeader.toleranceDec, MidpointRounding.ToEven);
-                                    text8 = text8 + num4.ToString() + ",";
+                                    double roundedTolerance = System.Math.Round(double.Parse(targetRow[9].ToString()), boltHeader.toleranceDec, MidpointRounding.ToEven);
+                                    changedSummary = changedSummary + roundedTolerance.ToString() + ",";
                                 }
                                 break;
                             case 9:
                                 if (boltHeader.holeType)
                                 {
-                                    if (arrayList[10].ToString() == arrayList2[10].ToString())
+                                    if (baseRow[10].ToString() == targetRow[10].ToString())
                                     {
-                                        text4 += arrayList[10].ToString() + "	";
-                                        text5 += arrayList2[10].ToString() + "	";
+                                        baseLine += baseRow[10].ToString() + "	";
+                                        targetLine += targetRow[10].ToString() + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + arrayList[10].ToString() + "	";
-                                        text5 = text5 + "(A)" + arrayList2[10].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[10].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[10].ToString() + "	";
                                     }
-                                    text8 = text8 + arrayList2[10].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[10].ToString() + ",";
                                 }
                                 break;
                             case 10:
                                 if (boltHeader.slottedHoleX)
                                 {
-                                    if (arrayList[11].ToString() == arrayList2[11].ToString())
+                                    if (baseRow[11].ToString() == targetRow[11].ToString())
                                     {
-                                        text4 += arrayList[11].ToString() + "	";
-                                        text5 += arrayList2[11].ToString() + "	";
+                                        baseLine += baseRow[11].ToString() + "	";
+                                        targetLine += targetRow[11].ToString() + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + arrayList[11].ToString() + "	";
-                                        text5 = text5 + "(A)" + arrayList2[11].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[11].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[11].ToString() + "	";
                                     }
-                                    text8 = text8 + arrayList2[11].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[11].ToString() + ",";
                                 }
                                 break;
                             case 11:
                                 if (boltHeader.slottedHoleY)
                                 {
-                                    if (arrayList[12].ToString() == arrayList2[12].ToString())
+                                    if (baseRow[12].ToString() == targetRow[12].ToString())
                                     {
-                                        text4 += arrayList[12].ToString() + "	";
-                                        text5 += arrayList2[12].ToString() + "	";
+                                        baseLine += baseRow[12].ToString() + "	";
+                                        targetLine += targetRow[12].ToString() + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + arrayList[12].ToString() + "	";
-                                        text5 = text5 + "(A)" + arrayList2[12].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[12].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[12].ToString() + "	";
                                     }
-                                    text8 = text8 + arrayList2[12].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[12].ToString() + ",";
                                 }
                                 break;
                             case 12:
                                 if (boltHeader.rotateSlots)
                                 {
-                                    if (arrayList[13].ToString() == arrayList2[13].ToString())
+                                    if (baseRow[13].ToString() == targetRow[13].ToString())
                                     {
-                                        text4 += arrayList[13].ToString() + "	";
-                                        text5 += arrayList2[13].ToString() + "	";
+                                        baseLine += baseRow[13].ToString() + "	";
+                                        targetLine += targetRow[13].ToString() + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + arrayList[13].ToString() + "	";
-                                        text5 = text5 + "(A)" + arrayList2[13].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[13].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[13].ToString() + "	";
                                     }
-                                    text8 = text8 + arrayList2[13].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[13].ToString() + ",";
                                 }
                                 break;
                             case 13:
@@ -619,202 +619,202 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                     // Existence flags count as "Y" only when the raw text equals
                                     // "TRUE" in any letter case. Any other text, including an
                                     // empty string, prints as "N".
-                                    if (arrayList[14].ToString() == arrayList2[14].ToString())
+                                    if (baseRow[14].ToString() == targetRow[14].ToString())
                                     {
                                         // The raw strings are compared before the Y/N mapping, so
                                         // "True" and "TRUE" are marked as different even though
                                         // both print as Y.
-                                        text4 += ((arrayList[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text4 += "	";
-                                        text5 += ((arrayList2[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text5 += "	";
+                                        baseLine += ((baseRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += "	";
+                                        targetLine += ((targetRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    text8 = text8 + ((arrayList2[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 14:
                                 if (boltHeader.washer1)
                                 {
-                                    if (arrayList[15].ToString() == arrayList2[15].ToString())
+                                    if (baseRow[15].ToString() == targetRow[15].ToString())
                                     {
-                                        text4 += ((arrayList[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text4 += "	";
-                                        text5 += ((arrayList2[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text5 += "	";
+                                        baseLine += ((baseRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += "	";
+                                        targetLine += ((targetRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    text8 = text8 + ((arrayList2[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 15:
                                 if (boltHeader.hole1)
                                 {
-                                    if (arrayList[16].ToString() == arrayList2[16].ToString())
+                                    if (baseRow[16].ToString() == targetRow[16].ToString())
                                     {
-                                        text4 += ((arrayList[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text4 += "	";
-                                        text5 += ((arrayList2[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text5 += "	";
+                                        baseLine += ((baseRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += "	";
+                                        targetLine += ((targetRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    text8 = text8 + ((arrayList2[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 16:
                                 if (boltHeader.hole2)
                                 {
-                                    if (arrayList[17].ToString() == arrayList2[17].ToString())
+                                    if (baseRow[17].ToString() == targetRow[17].ToString())
                                     {
-                                        text4 += ((arrayList[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text4 += "	";
-                                        text5 += ((arrayList2[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text5 += "	";
+                                        baseLine += ((baseRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += "	";
+                                        targetLine += ((targetRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    text8 = text8 + ((arrayList2[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 17:
                                 if (boltHeader.hole3)
                                 {
-                                    if (arrayList[18].ToString() == arrayList2[18].ToString())
+                                    if (baseRow[18].ToString() == targetRow[18].ToString())
                                     {
-                                        text4 += ((arrayList[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text4 += "	";
-                                        text5 += ((arrayList2[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text5 += "	";
+                                        baseLine += ((baseRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += "	";
+                                        targetLine += ((targetRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    text8 = text8 + ((arrayList2[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 18:
                                 if (boltHeader.hole4)
                                 {
-                                    if (arrayList[19].ToString() == arrayList2[19].ToString())
+                                    if (baseRow[19].ToString() == targetRow[19].ToString())
                                     {
-                                        text4 += ((arrayList[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text4 += "	";
-                                        text5 += ((arrayList2[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text5 += "	";
+                                        baseLine += ((baseRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += "	";
+                                        targetLine += ((targetRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    text8 = text8 + ((arrayList2[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 19:
                                 if (boltHeader.hole5)
                                 {
-                                    if (arrayList[20].ToString() == arrayList2[20].ToString())
+                                    if (baseRow[20].ToString() == targetRow[20].ToString())
                                     {
-                                        text4 += ((arrayList[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text4 += "	";
-                                        text5 += ((arrayList2[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text5 += "	";
+                                        baseLine += ((baseRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += "	";
+                                        targetLine += ((targetRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    text8 = text8 + ((arrayList2[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 20:
                                 if (boltHeader.washer2)
                                 {
-                                    if (arrayList[21].ToString() == arrayList2[21].ToString())
+                                    if (baseRow[21].ToString() == targetRow[21].ToString())
                                     {
-                                        text4 += ((arrayList[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text4 += "	";
-                                        text5 += ((arrayList2[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text5 += "	";
+                                        baseLine += ((baseRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += "	";
+                                        targetLine += ((targetRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    text8 = text8 + ((arrayList2[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 21:
                                 if (boltHeader.washer3)
                                 {
-                                    if (arrayList[22].ToString() == arrayList2[22].ToString())
+                                    if (baseRow[22].ToString() == targetRow[22].ToString())
                                     {
-                                        text4 += ((arrayList[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text4 += "	";
-                                        text5 += ((arrayList2[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text5 += "	";
+                                        baseLine += ((baseRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += "	";
+                                        targetLine += ((targetRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    text8 = text8 + ((arrayList2[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 22:
                                 if (boltHeader.nut1)
                                 {
-                                    if (arrayList[23].ToString() == arrayList2[23].ToString())
+                                    if (baseRow[23].ToString() == targetRow[23].ToString())
                                     {
-                                        text4 += ((arrayList[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text4 += "	";
-                                        text5 += ((arrayList2[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text5 += "	";
+                                        baseLine += ((baseRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += "	";
+                                        targetLine += ((targetRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    text8 = text8 + ((arrayList2[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 23:
                                 if (boltHeader.nut2)
                                 {
-                                    if (arrayList[24].ToString() == arrayList2[24].ToString())
+                                    if (baseRow[24].ToString() == targetRow[24].ToString())
                                     {
-                                        text4 += ((arrayList[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text4 += "	";
-                                        text5 += ((arrayList2[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
-                                        text5 += "	";
+                                        baseLine += ((baseRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += "	";
+                                        targetLine += ((targetRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    text8 = text8 + ((arrayList2[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 24:
@@ -822,83 +822,83 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                 {
                                     // Part columns hold IDs as text. The exact string "0.000000"
                                     // means there is no part and is printed as an empty cell.
-                                    if (arrayList[28].ToString() == arrayList2[28].ToString())
+                                    if (baseRow[28].ToString() == targetRow[28].ToString())
                                     {
-                                        text4 = text4 + ((arrayList[28].ToString() == "0.000000") ? "" : arrayList[28].ToString()) + "	";
-                                        text5 = text5 + ((arrayList2[28].ToString() == "0.000000") ? "" : arrayList2[28].ToString()) + "	";
+                                        baseLine = baseLine + ((baseRow[28].ToString() == "0.000000") ? "" : baseRow[28].ToString()) + "	";
+                                        targetLine = targetLine + ((targetRow[28].ToString() == "0.000000") ? "" : targetRow[28].ToString()) + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[28].ToString() == "0.000000") ? "" : arrayList[28].ToString()) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[28].ToString() == "0.000000") ? "" : arrayList2[28].ToString()) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[28].ToString() == "0.000000") ? "" : baseRow[28].ToString()) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[28].ToString() == "0.000000") ? "" : targetRow[28].ToString()) + "	";
                                     }
                                     // Unlike the report cells, the summary keeps "0.000000" as it
                                     // is for a missing part.
-                                    text8 = text8 + arrayList2[28].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[28].ToString() + ",";
                                 }
                                 break;
                             case 25:
                                 if (boltHeader.part1)
                                 {
-                                    if (arrayList[29].ToString() == arrayList2[29].ToString())
+                                    if (baseRow[29].ToString() == targetRow[29].ToString())
                                     {
-                                        text4 = text4 + ((arrayList[29].ToString() == "0.000000") ? "" : arrayList[29].ToString()) + "	";
-                                        text5 = text5 + ((arrayList2[29].ToString() == "0.000000") ? "" : arrayList2[29].ToString()) + "	";
+                                        baseLine = baseLine + ((baseRow[29].ToString() == "0.000000") ? "" : baseRow[29].ToString()) + "	";
+                                        targetLine = targetLine + ((targetRow[29].ToString() == "0.000000") ? "" : targetRow[29].ToString()) + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[29].ToString() == "0.000000") ? "" : arrayList[29].ToString()) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[29].ToString() == "0.000000") ? "" : arrayList2[29].ToString()) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[29].ToString() == "0.000000") ? "" : baseRow[29].ToString()) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[29].ToString() == "0.000000") ? "" : targetRow[29].ToString()) + "	";
                                     }
-                                    text8 = text8 + arrayList2[29].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[29].ToString() + ",";
                                 }
                                 break;
                             case 26:
                                 if (boltHeader.part2)
                                 {
-                                    if (arrayList[30].ToString() == arrayList2[30].ToString())
+                                    if (baseRow[30].ToString() == targetRow[30].ToString())
                                     {
-                                        text4 = text4 + ((arrayList[30].ToString() == "0.000000") ? "" : arrayList[30].ToString()) + "	";
-                                        text5 = text5 + ((arrayList2[30].ToString() == "0.000000") ? "" : arrayList2[30].ToString()) + "	";
+                                        baseLine = baseLine + ((baseRow[30].ToString() == "0.000000") ? "" : baseRow[30].ToString()) + "	";
+                                        targetLine = targetLine + ((targetRow[30].ToString() == "0.000000") ? "" : targetRow[30].ToString()) + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[30].ToString() == "0.000000") ? "" : arrayList[30].ToString()) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[30].ToString() == "0.000000") ? "" : arrayList2[30].ToString()) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[30].ToString() == "0.000000") ? "" : baseRow[30].ToString()) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[30].ToString() == "0.000000") ? "" : targetRow[30].ToString()) + "	";
                                     }
-                                    text8 = text8 + arrayList2[30].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[30].ToString() + ",";
                                 }
                                 break;
                             case 27:
                                 if (boltHeader.part3)
                                 {
-                                    if (arrayList[31].ToString() == arrayList2[31].ToString())
+                                    if (baseRow[31].ToString() == targetRow[31].ToString())
                                     {
-                                        text4 = text4 + ((arrayList[31].ToString() == "0.000000") ? "" : arrayList[31].ToString()) + "	";
-                                        text5 = text5 + ((arrayList2[31].ToString() == "0.000000") ? "" : arrayList2[31].ToString()) + "	";
+                                        baseLine = baseLine + ((baseRow[31].ToString() == "0.000000") ? "" : baseRow[31].ToString()) + "	";
+                                        targetLine = targetLine + ((targetRow[31].ToString() == "0.000000") ? "" : targetRow[31].ToString()) + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[31].ToString() == "0.000000") ? "" : arrayList[31].ToString()) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[31].ToString() == "0.000000") ? "" : arrayList2[31].ToString()) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[31].ToString() == "0.000000") ? "" : baseRow[31].ToString()) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[31].ToString() == "0.000000") ? "" : targetRow[31].ToString()) + "	";
                                     }
-                                    text8 = text8 + arrayList2[31].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[31].ToString() + ",";
                                 }
                                 break;
                             case 28:
                                 if (boltHeader.part4)
                                 {
-                                    if (arrayList[32].ToString() == arrayList2[32].ToString())
+                                    if (baseRow[32].ToString() == targetRow[32].ToString())
                                     {
-                                        text4 = text4 + ((arrayList[32].ToString() == "0.000000") ? "" : arrayList[32].ToString()) + "	";
-                                        text5 = text5 + ((arrayList2[32].ToString() == "0.000000") ? "" : arrayList2[32].ToString()) + "	";
+                                        baseLine = baseLine + ((baseRow[32].ToString() == "0.000000") ? "" : baseRow[32].ToString()) + "	";
+                                        targetLine = targetLine + ((targetRow[32].ToString() == "0.000000") ? "" : targetRow[32].ToString()) + "	";
                                     }
                                     else
                                     {
-                                        text4 = text4 + "(A)" + ((arrayList[32].ToString() == "0.000000") ? "" : arrayList[32].ToString()) + "	";
-                                        text5 = text5 + "(A)" + ((arrayList2[32].ToString() == "0.000000") ? "" : arrayList2[32].ToString()) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[32].ToString() == "0.000000") ? "" : baseRow[32].ToString()) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[32].ToString() == "0.000000") ? "" : targetRow[32].ToString()) + "	";
                                     }
-                                    text8 = text8 + arrayList2[32].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[32].ToString() + ",";
                                 }
                                 break;
                             case 29:
@@ -907,13 +907,13 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                     // The spacing column compares the raw values at indexes 7 and
                                     // 8. If either differs, the target line shows Y. The base line
                                     // always gets an empty cell here.
-                                    if (!(arrayList[7].ToString() == arrayList2[7].ToString()) || !(arrayList[8].ToString() == arrayList2[8].ToString()))
+                                    if (!(baseRow[7].ToString() == targetRow[7].ToString()) || !(baseRow[8].ToString() == targetRow[8].ToString()))
                                     {
-                                        text6 = base.Localization.GetText("Y");
+                                        spacingChangedMark = base.Localization.GetText("Y");
                                     }
-                                    text8 = text8 + text6 + ",";
-                                    text4 += "	";
-                                    text5 += text6 + "	";
+                                    changedSummary = changedSummary + spacingChangedMark + ",";
+                                    baseLine += "	";
+                                    targetLine += spacingChangedMark + "	";
                                 }
                                 break;
                             case 30:
@@ -924,26 +924,26 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                     // differences within its tolerance do not count as a move.
                                     // Each value is parsed with double.Parse in the current
                                     // culture.
-                                    if (!Compare.EQ(double.Parse(arrayList[25].ToString()), double.Parse(arrayList2[25].ToString())) || !Compare.EQ(double.Parse(arrayList[26].ToString()), double.Parse(arrayList2[26].ToString())) || !Compare.EQ(double.Parse(arrayList[27].ToString()), double.Parse(arrayList2[27].ToString())))
+                                    if (!Compare.EQ(double.Parse(baseRow[25].ToString()), double.Parse(targetRow[25].ToString())) || !Compare.EQ(double.Parse(baseRow[26].ToString()), double.Parse(targetRow[26].ToString())) || !Compare.EQ(double.Parse(baseRow[27].ToString()), double.Parse(targetRow[27].ToString())))
                                     {
-                                        text7 = base.Localization.GetText("Y");
+                                        movedMark = base.Localization.GetText("Y");
                                     }
-                                    text8 = text8 + text7 + ",";
-                                    text4 += "	";
-                                    text5 += text7 + "	";
+                                    changedSummary = changedSummary + movedMark + ",";
+                                    baseLine += "	";
+                                    targetLine += movedMark + "	";
                                 }
                                 break;
                             }
                         }
                     }
                     // This add runs once per column pass, including skipped and unmatched columns,
-                    // so the list gets several partial snapshots of text8 for each bolt.
-                    list.Add(text8);
+                    // so the list gets several partial snapshots of changedSummary for each bolt.
+                    changedSummaries.Add(changedSummary);
                 }
                 // Each kept pair writes two lines: first the base revision, then the target
                 // revision.
-                streamWriter.WriteLine(text4);
-                streamWriter.WriteLine(text5);
+                streamWriter.WriteLine(baseLine);
+                streamWriter.WriteLine(targetLine);
             }
         }
         // The added-bolt table is built from the first 29 names, so the spacing and moved-bolt
@@ -952,12 +952,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
         {
             streamWriter.WriteLine();
             streamWriter.WriteLine(base.Localization.GetText("Added Bolts"));
-            string text9 = "";
+            string addedHeader = "";
             for (int l = 0; l < revisionTypeList.Count; l++)
             {
-                string key3 = revisionTypeList[l];
-                int num5;
-                if (key3 == null)
+                string columnName = revisionTypeList[l];
+                int columnCode;
+                if (columnName == null)
                 {
                     continue;
                 }
@@ -965,14 +965,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                 {
                     LookupTables.CodeTable078 = BuildColumnTable(29);
                 }
-                if (LookupTables.CodeTable078.TryGetValue(key3, out num5))
+                if (LookupTables.CodeTable078.TryGetValue(columnName, out columnCode))
                 {
-                    switch (num5)
+                    switch (columnCode)
                     {
                     case 0:
                         if (boltHeader.id)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Bolt ID") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Bolt ID") + "	";
                         }
                         break;
                     case 1:
@@ -980,187 +980,187 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                         {
                             // As in the changed section, the origin column has an empty header
                             // cell.
-                            text9 += "	";
+                            addedHeader += "	";
                         }
                         break;
                     case 2:
                         if (boltHeader.size)
                         {
-                            text9 = text9 + base.Localization.GetText("Bolt Size") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("Bolt Size") + "	";
                         }
                         break;
                     case 3:
                         if (boltHeader.standard)
                         {
-                            text9 = text9 + base.Localization.GetText("Bolt Standard") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("Bolt Standard") + "	";
                         }
                         break;
                     case 4:
                         if (boltHeader.type)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Bolt Type") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Bolt Type") + "	";
                         }
                         break;
                     case 5:
                         if (boltHeader.length)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Bolt Length") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Bolt Length") + "	";
                         }
                         break;
                     case 6:
                         if (boltHeader.number)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Bolt Number") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Bolt Number") + "	";
                         }
                         break;
                     case 7:
                         if (boltHeader.shape)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Bolt Shape") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Bolt Shape") + "	";
                         }
                         break;
                     case 8:
                         if (boltHeader.tolerance)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Bolt Tolerance") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Bolt Tolerance") + "	";
                         }
                         break;
                     case 9:
                         if (boltHeader.holeType)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Hole Type") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Hole Type") + "	";
                         }
                         break;
                     case 10:
                         if (boltHeader.slottedHoleX)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Slotted Hole Tolerance X") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Slotted Hole Tolerance X") + "	";
                         }
                         break;
                     case 11:
                         if (boltHeader.slottedHoleY)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Slotted Hole Tolerance Y") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Slotted Hole Tolerance Y") + "	";
                         }
                         break;
                     case 12:
                         if (boltHeader.rotateSlots)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Rotate Slotted Hole(s)") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Rotate Slotted Hole(s)") + "	";
                         }
                         break;
                     case 13:
                         if (boltHeader.bolt)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Bolt Exists") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Bolt Exists") + "	";
                         }
                         break;
                     case 14:
                         if (boltHeader.washer1)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Washer Existence") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Washer Existence") + "	";
                         }
                         break;
                     case 15:
                         if (boltHeader.hole1)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Hole 1 Existence") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Hole 1 Existence") + "	";
                         }
                         break;
                     case 16:
                         if (boltHeader.hole2)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Hole 2 Existence") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Hole 2 Existence") + "	";
                         }
                         break;
                     case 17:
                         if (boltHeader.hole3)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Hole 3 Existence") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Hole 3 Existence") + "	";
                         }
                         break;
                     case 18:
                         if (boltHeader.hole4)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Hole 4 Existence") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Hole 4 Existence") + "	";
                         }
                         break;
                     case 19:
                         if (boltHeader.hole5)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Hole 5 Existence") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Hole 5 Existence") + "	";
                         }
                         break;
                     case 20:
                         if (boltHeader.washer2)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Washer 2 Existence") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Washer 2 Existence") + "	";
                         }
                         break;
                     case 21:
                         if (boltHeader.washer3)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Washer 3 Existence") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Washer 3 Existence") + "	";
                         }
                         break;
                     case 22:
                         if (boltHeader.nut1)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Nut 1 Existence") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Nut 1 Existence") + "	";
                         }
                         break;
                     case 23:
                         if (boltHeader.nut2)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Nut 2 Existence") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Nut 2 Existence") + "	";
                         }
                         break;
                     case 24:
                         if (boltHeader.partToBoldTo)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Main Part") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Main Part") + "	";
                         }
                         break;
                     case 25:
                         if (boltHeader.part1)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Secondary Part_1") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Secondary Part_1") + "	";
                         }
                         break;
                     case 26:
                         if (boltHeader.part2)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Secondary Part_2") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Secondary Part_2") + "	";
                         }
                         break;
                     case 27:
                         if (boltHeader.part3)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Secondary Part_3") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Secondary Part_3") + "	";
                         }
                         break;
                     case 28:
                         if (boltHeader.part4)
                         {
-                            text9 = text9 + base.Localization.GetText("(A/B)Secondary Part_4") + "	";
+                            addedHeader = addedHeader + base.Localization.GetText("(A/B)Secondary Part_4") + "	";
                         }
                         break;
                     }
                 }
             }
-            streamWriter.WriteLine(text9);
+            streamWriter.WriteLine(addedHeader);
             // Each added bolt is a single row read from ReportSections, using the same value
             // indexes as OriginRows.
             for (int m = 0; m < this.ReportSections.Count; m++)
             {
-                ArrayList arrayList3 = this.ReportSections[m] as ArrayList;
-                string text10 = "";
-                string text11 = "";
+                ArrayList addedRow = this.ReportSections[m] as ArrayList;
+                string addedLine = "";
+                string addedSummary = "";
                 for (int n = 0; n < revisionTypeList.Count; n++)
                 {
-                    string key4 = revisionTypeList[n];
-                    int num6;
-                    if (key4 == null)
+                    string columnName = revisionTypeList[n];
+                    int columnCode;
+                    if (columnName == null)
                     {
                         continue;
                     }
@@ -1168,23 +1168,23 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                     {
                         LookupTables.CodeTable079 = BuildColumnTable(29);
                     }
-                    if (LookupTables.CodeTable079.TryGetValue(key4, out num6))
+                    if (LookupTables.CodeTable079.TryGetValue(columnName, out columnCode))
                     {
-                        switch (num6)
+                        switch (columnCode)
                         {
                         case 0:
                             if (boltHeader.id)
                             {
                                 // The summary is restarted with the bolt's ID label, so it always
                                 // begins with the ID.
-                                text11 = string.Concat(new string[]
+                                addedSummary = string.Concat(new string[]
                                 {
                                     base.Localization.GetText("Bolt ID"),
                                     ":",
-                                    arrayList3[0].ToString(),
+                                    addedRow[0].ToString(),
                                     ","
                                 });
-                                text10 = text10 + arrayList3[0].ToString() + "	";
+                                addedLine = addedLine + addedRow[0].ToString() + "	";
                             }
                             break;
                         case 1:
@@ -1192,7 +1192,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                             {
                                 // Added and deleted rows show the localized "Origin" text in the
                                 // origin column instead of a revision label.
-                                text10 = text10 + base.Localization.GetText("Origin") + "	";
+                                addedLine = addedLine + base.Localization.GetText("Origin") + "	";
                             }
                             break;
                         case 2:
@@ -1200,22 +1200,22 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                             {
                                 // Every value of an added bolt carries the "(A)" marker, since
                                 // there is no other revision to compare it with.
-                                text10 = text10 + "(A)" + arrayList3[1].ToString() + "	";
-                                text11 = text11 + arrayList3[1].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[1].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[1].ToString() + ",";
                             }
                             break;
                         case 3:
                             if (boltHeader.standard)
                             {
-                                text10 = text10 + "(A)" + arrayList3[2].ToString() + "	";
-                                text11 = text11 + arrayList3[2].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[2].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[2].ToString() + ",";
                             }
                             break;
                         case 4:
                             if (boltHeader.type)
                             {
-                                text10 = text10 + "(A)" + arrayList3[3].ToString() + "	";
-                                text11 = text11 + arrayList3[3].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[3].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[3].ToString() + ",";
                             }
                             break;
                         case 5:
@@ -1223,134 +1223,134 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                             {
                                 // Unlike the changed section, the summary here gets the scaled
                                 // display value, not the raw rounded one.
-                                text10 = text10 + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList3[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
-                                text11 = text11 + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList3[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + ",";
+                                addedLine = addedLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, addedRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
+                                addedSummary = addedSummary + reportLoader.ParseScaledValue(boltHeader.lengthUnit, addedRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + ",";
                             }
                             break;
                         case 6:
                             if (boltHeader.number)
                             {
-                                text10 = text10 + "(A)" + arrayList3[5].ToString() + "	";
-                                text11 = text11 + arrayList3[5].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[5].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[5].ToString() + ",";
                             }
                             break;
                         case 7:
                             if (boltHeader.shape)
                             {
-                                text10 = text10 + "(A)" + arrayList3[6].ToString() + "	";
-                                text11 = text11 + arrayList3[6].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[6].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[6].ToString() + ",";
                             }
                             break;
                         case 8:
                             if (boltHeader.tolerance)
                             {
-                                text10 = text10 + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList3[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
-                                text11 = text11 + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList3[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + ",";
+                                addedLine = addedLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, addedRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
+                                addedSummary = addedSummary + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, addedRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + ",";
                             }
                             break;
                         case 9:
                             if (boltHeader.holeType)
                             {
-                                text10 = text10 + "(A)" + arrayList3[10].ToString() + "	";
-                                text11 = text11 + arrayList3[10].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[10].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[10].ToString() + ",";
                             }
                             break;
                         case 10:
                             if (boltHeader.slottedHoleX)
                             {
-                                text10 = text10 + "(A)" + arrayList3[11].ToString() + "	";
-                                text11 = text11 + arrayList3[11].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[11].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[11].ToString() + ",";
                             }
                             break;
                         case 11:
                             if (boltHeader.slottedHoleY)
                             {
-                                text10 = text10 + "(A)" + arrayList3[12].ToString() + "	";
-                                text11 = text11 + arrayList3[12].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[12].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[12].ToString() + ",";
                             }
                             break;
                         case 12:
                             if (boltHeader.rotateSlots)
                             {
-                                text10 = text10 + "(A)" + arrayList3[13].ToString() + "	";
-                                text11 = text11 + arrayList3[13].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[13].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[13].ToString() + ",";
                             }
                             break;
                         case 13:
                             if (boltHeader.bolt)
                             {
-                                text10 = text10 + "(A)" + ((arrayList3[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text11 = text11 + ((arrayList3[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 14:
                             if (boltHeader.washer1)
                             {
-                                text10 = text10 + "(A)" + ((arrayList3[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text11 = text11 + ((arrayList3[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 15:
                             if (boltHeader.hole1)
                             {
-                                text10 = text10 + "(A)" + ((arrayList3[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text11 = text11 + ((arrayList3[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 16:
                             if (boltHeader.hole2)
                             {
-                                text10 = text10 + "(A)" + ((arrayList3[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text11 = text11 + ((arrayList3[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 17:
                             if (boltHeader.hole3)
                             {
-                                text10 = text10 + "(A)" + ((arrayList3[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text11 = text11 + ((arrayList3[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 18:
                             if (boltHeader.hole4)
                             {
-                                text10 = text10 + "(A)" + ((arrayList3[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text11 = text11 + ((arrayList3[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 19:
                             if (boltHeader.hole5)
                             {
-                                text10 = text10 + "(A)" + ((arrayList3[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text11 = text11 + ((arrayList3[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 20:
                             if (boltHeader.washer2)
                             {
-                                text10 = text10 + "(A)" + ((arrayList3[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text11 = text11 + ((arrayList3[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 21:
                             if (boltHeader.washer3)
                             {
-                                text10 = text10 + "(A)" + ((arrayList3[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text11 = text11 + ((arrayList3[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 22:
                             if (boltHeader.nut1)
                             {
-                                text10 = text10 + "(A)" + ((arrayList3[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text11 = text11 + ((arrayList3[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 23:
                             if (boltHeader.nut2)
                             {
-                                text10 = text10 + "(A)" + ((arrayList3[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text11 = text11 + ((arrayList3[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 24:
@@ -1359,44 +1359,44 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                 // Part IDs of added bolts are wrapped in "(A)" on both sides. A
                                 // "0.000000" part prints as an empty cell, and in the summary it
                                 // becomes an empty field.
-                                text10 = text10 + ((arrayList3[28].ToString() == "0.000000") ? "" : ("(A)" + arrayList3[28].ToString() + "(A)")) + "	";
-                                text11 = text11 + ((arrayList3[28].ToString() == "0.000000") ? "" : arrayList3[28].ToString()) + ",";
+                                addedLine = addedLine + ((addedRow[28].ToString() == "0.000000") ? "" : ("(A)" + addedRow[28].ToString() + "(A)")) + "	";
+                                addedSummary = addedSummary + ((addedRow[28].ToString() == "0.000000") ? "" : addedRow[28].ToString()) + ",";
                             }
                             break;
                         case 25:
                             if (boltHeader.part1)
                             {
-                                text10 = text10 + ((arrayList3[29].ToString() == "0.000000") ? "" : ("(A)" + arrayList3[29].ToString() + "(A)")) + "	";
-                                text11 = text11 + ((arrayList3[29].ToString() == "0.000000") ? "" : arrayList3[29].ToString()) + ",";
+                                addedLine = addedLine + ((addedRow[29].ToString() == "0.000000") ? "" : ("(A)" + addedRow[29].ToString() + "(A)")) + "	";
+                                addedSummary = addedSummary + ((addedRow[29].ToString() == "0.000000") ? "" : addedRow[29].ToString()) + ",";
                             }
                             break;
                         case 26:
                             if (boltHeader.part2)
                             {
-                                text10 = text10 + ((arrayList3[30].ToString() == "0.000000") ? "" : ("(A)" + arrayList3[30].ToString() + "(A)")) + "	";
-                                text11 = text11 + ((arrayList3[30].ToString() == "0.000000") ? "" : arrayList3[30].ToString()) + ",";
+                                addedLine = addedLine + ((addedRow[30].ToString() == "0.000000") ? "" : ("(A)" + addedRow[30].ToString() + "(A)")) + "	";
+                                addedSummary = addedSummary + ((addedRow[30].ToString() == "0.000000") ? "" : addedRow[30].ToString()) + ",";
                             }
                             break;
                         case 27:
                             if (boltHeader.part3)
                             {
-                                text10 = text10 + ((arrayList3[31].ToString() == "0.000000") ? "" : ("(A)" + arrayList3[31].ToString() + "(A)")) + "	";
-                                text11 = text11 + ((arrayList3[31].ToString() == "0.000000") ? "" : arrayList3[31].ToString()) + ",";
+                                addedLine = addedLine + ((addedRow[31].ToString() == "0.000000") ? "" : ("(A)" + addedRow[31].ToString() + "(A)")) + "	";
+                                addedSummary = addedSummary + ((addedRow[31].ToString() == "0.000000") ? "" : addedRow[31].ToString()) + ",";
                             }
                             break;
                         case 28:
                             if (boltHeader.part4)
                             {
-                                text10 = text10 + ((arrayList3[32].ToString() == "0.000000") ? "" : ("(A)" + arrayList3[32].ToString() + "(A)")) + "	";
-                                text11 = text11 + ((arrayList3[32].ToString() == "0.000000") ? "" : arrayList3[32].ToString()) + ",";
+                                addedLine = addedLine + ((addedRow[32].ToString() == "0.000000") ? "" : ("(A)" + addedRow[32].ToString() + "(A)")) + "	";
+                                addedSummary = addedSummary + ((addedRow[32].ToString() == "0.000000") ? "" : addedRow[32].ToString()) + ",";
                             }
                             break;
                         }
                     }
                 }
                 // One summary per added bolt, added in the same order as the rows are written.
-                list2.Add(text11);
-                streamWriter.WriteLine(text10);
+                addedSummaries.Add(addedSummary);
+                streamWriter.WriteLine(addedLine);
             }
         }
         // Deleted bolts use the same 29-column layout and markers as added bolts.
@@ -1404,12 +1404,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
         {
             streamWriter.WriteLine();
             streamWriter.WriteLine(base.Localization.GetText("Deleted Bolts"));
-            string text12 = "";
-            for (int num7 = 0; num7 < revisionTypeList.Count; num7++)
+            string deletedHeader = "";
+            for (int columnIndex = 0; columnIndex < revisionTypeList.Count; columnIndex++)
             {
-                string key5 = revisionTypeList[num7];
-                int num8;
-                if (key5 == null)
+                string columnName = revisionTypeList[columnIndex];
+                int columnCode;
+                if (columnName == null)
                 {
                     continue;
                 }
@@ -1417,200 +1417,200 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                 {
                     LookupTables.CodeTable080 = BuildColumnTable(29);
                 }
-                if (LookupTables.CodeTable080.TryGetValue(key5, out num8))
+                if (LookupTables.CodeTable080.TryGetValue(columnName, out columnCode))
                 {
-                    switch (num8)
+                    switch (columnCode)
                     {
                     case 0:
                         if (boltHeader.id)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Bolt ID") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Bolt ID") + "	";
                         }
                         break;
                     case 1:
                         if (boltHeader.newOrigin)
                         {
-                            text12 += "	";
+                            deletedHeader += "	";
                         }
                         break;
                     case 2:
                         if (boltHeader.size)
                         {
-                            text12 = text12 + base.Localization.GetText("Bolt Size") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("Bolt Size") + "	";
                         }
                         break;
                     case 3:
                         if (boltHeader.standard)
                         {
-                            text12 = text12 + base.Localization.GetText("Bolt Standard") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("Bolt Standard") + "	";
                         }
                         break;
                     case 4:
                         if (boltHeader.type)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Bolt Type") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Bolt Type") + "	";
                         }
                         break;
                     case 5:
                         if (boltHeader.length)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Bolt Length") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Bolt Length") + "	";
                         }
                         break;
                     case 6:
                         if (boltHeader.number)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Bolt Number") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Bolt Number") + "	";
                         }
                         break;
                     case 7:
                         if (boltHeader.shape)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Bolt Shape") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Bolt Shape") + "	";
                         }
                         break;
                     case 8:
                         if (boltHeader.tolerance)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Bolt Tolerance") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Bolt Tolerance") + "	";
                         }
                         break;
                     case 9:
                         if (boltHeader.holeType)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Hole Type") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Hole Type") + "	";
                         }
                         break;
                     case 10:
                         if (boltHeader.slottedHoleX)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Slotted Hole Tolerance X") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Slotted Hole Tolerance X") + "	";
                         }
                         break;
                     case 11:
                         if (boltHeader.slottedHoleY)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Slotted Hole Tolerance Y") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Slotted Hole Tolerance Y") + "	";
                         }
                         break;
                     case 12:
                         if (boltHeader.rotateSlots)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Rotate Slotted Hole(s)") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Rotate Slotted Hole(s)") + "	";
                         }
                         break;
                     case 13:
                         if (boltHeader.bolt)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Bolt Exists") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Bolt Exists") + "	";
                         }
                         break;
                     case 14:
                         if (boltHeader.washer1)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Washer Existence") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Washer Existence") + "	";
                         }
                         break;
                     case 15:
                         if (boltHeader.hole1)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Hole 1 Existence") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Hole 1 Existence") + "	";
                         }
                         break;
                     case 16:
                         if (boltHeader.hole2)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Hole 2 Existence") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Hole 2 Existence") + "	";
                         }
                         break;
                     case 17:
                         if (boltHeader.hole3)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Hole 3 Existence") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Hole 3 Existence") + "	";
                         }
                         break;
                     case 18:
                         if (boltHeader.hole4)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Hole 4 Existence") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Hole 4 Existence") + "	";
                         }
                         break;
                     case 19:
                         if (boltHeader.hole5)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Hole 5 Existence") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Hole 5 Existence") + "	";
                         }
                         break;
                     case 20:
                         if (boltHeader.washer2)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Washer 2 Existence") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Washer 2 Existence") + "	";
                         }
                         break;
                     case 21:
                         if (boltHeader.washer3)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Washer 3 Existence") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Washer 3 Existence") + "	";
                         }
                         break;
                     case 22:
                         if (boltHeader.nut1)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Nut 1 Existence") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Nut 1 Existence") + "	";
                         }
                         break;
                     case 23:
                         if (boltHeader.nut2)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Nut 2 Existence") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Nut 2 Existence") + "	";
                         }
                         break;
                     case 24:
                         if (boltHeader.partToBoldTo)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Main Part") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Main Part") + "	";
                         }
                         break;
                     case 25:
                         if (boltHeader.part1)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Secondary Part_1") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Secondary Part_1") + "	";
                         }
                         break;
                     case 26:
                         if (boltHeader.part2)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Secondary Part_2") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Secondary Part_2") + "	";
                         }
                         break;
                     case 27:
                         if (boltHeader.part3)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Secondary Part_3") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Secondary Part_3") + "	";
                         }
                         break;
                     case 28:
                         if (boltHeader.part4)
                         {
-                            text12 = text12 + base.Localization.GetText("(A/B)Secondary Part_4") + "	";
+                            deletedHeader = deletedHeader + base.Localization.GetText("(A/B)Secondary Part_4") + "	";
                         }
                         break;
                     }
                 }
             }
-            streamWriter.WriteLine(text12);
+            streamWriter.WriteLine(deletedHeader);
             // Deleted bolts come from BoltRows, one row per bolt, with the same value indexes as
             // the other sections.
-            for (int num9 = 0; num9 < this.BoltRows.Count; num9++)
+            for (int rowIndex = 0; rowIndex < this.BoltRows.Count; rowIndex++)
             {
-                ArrayList arrayList4 = this.BoltRows[num9] as ArrayList;
-                string text13 = "";
-                string text14 = "";
-                for (int num10 = 0; num10 < revisionTypeList.Count; num10++)
+                ArrayList deletedRow = this.BoltRows[rowIndex] as ArrayList;
+                string deletedLine = "";
+                string deletedSummary = "";
+                for (int columnIndex = 0; columnIndex < revisionTypeList.Count; columnIndex++)
                 {
-                    string key6 = revisionTypeList[num10];
-                    int num11;
-                    if (key6 == null)
+                    string columnName = revisionTypeList[columnIndex];
+                    int columnCode;
+                    if (columnName == null)
                     {
                         continue;
                     }
@@ -1618,225 +1618,225 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                     {
                         LookupTables.CodeTable081 = BuildColumnTable(29);
                     }
-                    if (LookupTables.CodeTable081.TryGetValue(key6, out num11))
+                    if (LookupTables.CodeTable081.TryGetValue(columnName, out columnCode))
                     {
-                        switch (num11)
+                        switch (columnCode)
                         {
                         case 0:
                             if (boltHeader.id)
                             {
-                                // text14 is built in the same way as the added-bolt summary, but
+                                // deletedSummary is built in the same way as the added-bolt summary, but
                                 // it is not stored in PendingRows.
-                                text14 = string.Concat(new string[]
+                                deletedSummary = string.Concat(new string[]
                                 {
                                     base.Localization.GetText("Bolt ID"),
                                     ":",
-                                    arrayList4[0].ToString(),
+                                    deletedRow[0].ToString(),
                                     ","
                                 });
-                                text13 = text13 + arrayList4[0].ToString() + "	";
+                                deletedLine = deletedLine + deletedRow[0].ToString() + "	";
                             }
                             break;
                         case 1:
                             if (boltHeader.newOrigin)
                             {
-                                text13 = text13 + base.Localization.GetText("Origin") + "	";
+                                deletedLine = deletedLine + base.Localization.GetText("Origin") + "	";
                             }
                             break;
                         case 2:
                             if (boltHeader.size)
                             {
-                                text13 = text13 + "(A)" + arrayList4[1].ToString() + "	";
-                                text14 = text14 + arrayList4[1].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[1].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[1].ToString() + ",";
                             }
                             break;
                         case 3:
                             if (boltHeader.standard)
                             {
-                                text13 = text13 + "(A)" + arrayList4[2].ToString() + "	";
-                                text14 = text14 + arrayList4[2].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[2].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[2].ToString() + ",";
                             }
                             break;
                         case 4:
                             if (boltHeader.type)
                             {
-                                text13 = text13 + "(A)" + arrayList4[3].ToString() + "	";
-                                text14 = text14 + arrayList4[3].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[3].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[3].ToString() + ",";
                             }
                             break;
                         case 5:
                             if (boltHeader.length)
                             {
-                                text13 = text13 + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList4[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
-                                text14 = text14 + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList4[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + ",";
+                                deletedLine = deletedLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, deletedRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
+                                deletedSummary = deletedSummary + reportLoader.ParseScaledValue(boltHeader.lengthUnit, deletedRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + ",";
                             }
                             break;
                         case 6:
                             if (boltHeader.number)
                             {
-                                text13 = text13 + "(A)" + arrayList4[5].ToString() + "	";
-                                text14 = text14 + arrayList4[5].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[5].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[5].ToString() + ",";
                             }
                             break;
                         case 7:
                             if (boltHeader.shape)
                             {
-                                text13 = text13 + "(A)" + arrayList4[6].ToString() + "	";
-                                text14 = text14 + arrayList4[6].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[6].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[6].ToString() + ",";
                             }
                             break;
                         case 8:
                             if (boltHeader.tolerance)
                             {
-                                text13 = text13 + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList4[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
-                                text14 = text14 + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList4[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, deletedRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
+                                deletedSummary = deletedSummary + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, deletedRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + ",";
                             }
                             break;
                         case 9:
                             if (boltHeader.holeType)
                             {
-                                text13 = text13 + "(A)" + arrayList4[10].ToString() + "	";
-                                text14 = text14 + arrayList4[10].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[10].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[10].ToString() + ",";
                             }
                             break;
                         case 10:
                             if (boltHeader.slottedHoleX)
                             {
-                                text13 = text13 + "(A)" + arrayList4[11].ToString() + "	";
-                                text14 = text14 + arrayList4[11].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[11].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[11].ToString() + ",";
                             }
                             break;
                         case 11:
                             if (boltHeader.slottedHoleY)
                             {
-                                text13 = text13 + "(A)" + arrayList4[12].ToString() + "	";
-                                text14 = text14 + arrayList4[12].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[12].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[12].ToString() + ",";
                             }
                             break;
                         case 12:
                             if (boltHeader.rotateSlots)
                             {
-                                text13 = text13 + "(A)" + arrayList4[13].ToString() + "	";
-                                text14 = text14 + arrayList4[13].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[13].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[13].ToString() + ",";
                             }
                             break;
                         case 13:
                             if (boltHeader.bolt)
                             {
-                                text13 = text13 + "(A)" + ((arrayList4[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text14 = text14 + ((arrayList4[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 14:
                             if (boltHeader.washer1)
                             {
-                                text13 = text13 + "(A)" + ((arrayList4[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text14 = text14 + ((arrayList4[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 15:
                             if (boltHeader.hole1)
                             {
-                                text13 = text13 + "(A)" + ((arrayList4[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text14 = text14 + ((arrayList4[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 16:
                             if (boltHeader.hole2)
                             {
-                                text13 = text13 + "(A)" + ((arrayList4[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text14 = text14 + ((arrayList4[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 17:
                             if (boltHeader.hole3)
                             {
-                                text13 = text13 + "(A)" + ((arrayList4[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text14 = text14 + ((arrayList4[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 18:
                             if (boltHeader.hole4)
                             {
-                                text13 = text13 + "(A)" + ((arrayList4[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text14 = text14 + ((arrayList4[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 19:
                             if (boltHeader.hole5)
                             {
-                                text13 = text13 + "(A)" + ((arrayList4[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text14 = text14 + ((arrayList4[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 20:
                             if (boltHeader.washer2)
                             {
-                                text13 = text13 + "(A)" + ((arrayList4[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text14 = text14 + ((arrayList4[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 21:
                             if (boltHeader.washer3)
                             {
-                                text13 = text13 + "(A)" + ((arrayList4[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text14 = text14 + ((arrayList4[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 22:
                             if (boltHeader.nut1)
                             {
-                                text13 = text13 + "(A)" + ((arrayList4[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text14 = text14 + ((arrayList4[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 23:
                             if (boltHeader.nut2)
                             {
-                                text13 = text13 + "(A)" + ((arrayList4[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                text14 = text14 + ((arrayList4[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 24:
                             if (boltHeader.partToBoldTo)
                             {
-                                text13 = text13 + ((arrayList4[28].ToString() == "0.000000") ? "" : ("(A)" + arrayList4[28].ToString() + "(A)")) + "	";
-                                text14 = text14 + ((arrayList4[28].ToString() == "0.000000") ? "" : arrayList4[28].ToString()) + ",";
+                                deletedLine = deletedLine + ((deletedRow[28].ToString() == "0.000000") ? "" : ("(A)" + deletedRow[28].ToString() + "(A)")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[28].ToString() == "0.000000") ? "" : deletedRow[28].ToString()) + ",";
                             }
                             break;
                         case 25:
                             if (boltHeader.part1)
                             {
-                                text13 = text13 + ((arrayList4[29].ToString() == "0.000000") ? "" : ("(A)" + arrayList4[29].ToString() + "(A)")) + "	";
-                                text14 = text14 + ((arrayList4[29].ToString() == "0.000000") ? "" : arrayList4[29].ToString()) + ",";
+                                deletedLine = deletedLine + ((deletedRow[29].ToString() == "0.000000") ? "" : ("(A)" + deletedRow[29].ToString() + "(A)")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[29].ToString() == "0.000000") ? "" : deletedRow[29].ToString()) + ",";
                             }
                             break;
                         case 26:
                             if (boltHeader.part2)
                             {
-                                text13 = text13 + ((arrayList4[30].ToString() == "0.000000") ? "" : ("(A)" + arrayList4[30].ToString() + "(A)")) + "	";
-                                text14 = text14 + ((arrayList4[30].ToString() == "0.000000") ? "" : arrayList4[30].ToString()) + ",";
+                                deletedLine = deletedLine + ((deletedRow[30].ToString() == "0.000000") ? "" : ("(A)" + deletedRow[30].ToString() + "(A)")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[30].ToString() == "0.000000") ? "" : deletedRow[30].ToString()) + ",";
                             }
                             break;
                         case 27:
                             if (boltHeader.part3)
                             {
-                                text13 = text13 + ((arrayList4[31].ToString() == "0.000000") ? "" : ("(A)" + arrayList4[31].ToString() + "(A)")) + "	";
-                                text14 = text14 + ((arrayList4[31].ToString() == "0.000000") ? "" : arrayList4[31].ToString()) + ",";
+                                deletedLine = deletedLine + ((deletedRow[31].ToString() == "0.000000") ? "" : ("(A)" + deletedRow[31].ToString() + "(A)")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[31].ToString() == "0.000000") ? "" : deletedRow[31].ToString()) + ",";
                             }
                             break;
                         case 28:
                             if (boltHeader.part4)
                             {
-                                text13 = text13 + ((arrayList4[32].ToString() == "0.000000") ? "" : ("(A)" + arrayList4[32].ToString() + "(A)")) + "	";
-                                text14 = text14 + ((arrayList4[32].ToString() == "0.000000") ? "" : arrayList4[32].ToString()) + ",";
+                                deletedLine = deletedLine + ((deletedRow[32].ToString() == "0.000000") ? "" : ("(A)" + deletedRow[32].ToString() + "(A)")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[32].ToString() == "0.000000") ? "" : deletedRow[32].ToString()) + ",";
                             }
                             break;
                         }
                     }
                 }
                 // Only the report line is written for a deleted bolt.
-                streamWriter.WriteLine(text13);
+                streamWriter.WriteLine(deletedLine);
             }
         }
         // The writer is closed before the optional launch below, so all text is flushed to the
@@ -1849,8 +1849,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
         }
         // Consumers of PendingRows rely on this order: changed summaries first, then added
         // summaries, then the "End" marker.
-        this.PendingRows.Add(list);
-        this.PendingRows.Add(list2);
+        this.PendingRows.Add(changedSummaries);
+        this.PendingRows.Add(addedSummaries);
         this.PendingRows.Add("End");
     }
 }
