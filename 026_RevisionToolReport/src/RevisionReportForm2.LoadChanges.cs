@@ -49,8 +49,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             sqlite_datareader = sqlite_cmd.ExecuteReader();
             while (sqlite_datareader.Read())
             {
-                Predicate<string> predicate23 = null;
-                Predicate<string> predicate24 = null;
+                Predicate<string> matchesFirst = null;
+                Predicate<string> matchesSecond = null;
                 ExactMatchFilter12 record = new ExactMatchFilter12();
                 int objectId = int.Parse(sqlite_datareader[0].ToString());
                 record.FirstExpected = sqlite_datareader[1].ToString();
@@ -72,15 +72,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                 // differ only in case or trailing spaces therefore make separate groups.
                 if (titles.Contains(record.FirstExpected))
                 {
-                    List<string> strings = titles;
-                    if (predicate23 == null)
+                    if (matchesFirst == null)
                     {
-                        predicate23 = new Predicate<string>(record.MatchesFirst);
+                        matchesFirst = new Predicate<string>(record.MatchesFirst);
                     }
                     // `FindIndex` cannot return -1 here, because `Contains` has just confirmed the
                     // title is present.
-                    int num = strings.FindIndex(predicate23);
-                    ReportData entry = reports[num];
+                    int titleIndex = titles.FindIndex(matchesFirst);
+                    ReportData entry = reports[titleIndex];
                     if (!entry.LeftIds.Contains(objectId))
                     {
                         entry.LeftIds.Add(objectId);
@@ -97,16 +96,15 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     // its own list.
                     if (entry.ItemNames.Contains(record.SecondExpected))
                     {
-                        List<string> strings1 = entry.ItemNames;
-                        if (predicate24 == null)
+                        if (matchesSecond == null)
                         {
-                            predicate24 = new Predicate<string>(record.MatchesSecond);
+                            matchesSecond = new Predicate<string>(record.MatchesSecond);
                         }
-                        int str = strings1.FindIndex(predicate24);
-                        List<int> l = entry.NestedIds[str];
-                        if (!l.Contains(nestedId))
+                        int itemIndex = entry.ItemNames.FindIndex(matchesSecond);
+                        List<int> nestedIds = entry.NestedIds[itemIndex];
+                        if (!nestedIds.Contains(nestedId))
                         {
-                            l.Add(nestedId);
+                            nestedIds.Add(nestedId);
                         }
                         if (extraId != -1)
                         {
@@ -114,14 +112,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                         }
                         // The list is changed in place and then stored back. This keeps the entry
                         // consistent whether the element type is a class or a struct.
-                        entry.NestedIds[str] = l;
+                        entry.NestedIds[itemIndex] = nestedIds;
                     }
                     else
                     {
                         entry.ItemNames.Add(record.SecondExpected);
-                        List<int> nums = new List<int>();
-                        nums.Add(nestedId);
-                        entry.NestedIds.Add(nums);
+                        List<int> nestedIds = new List<int>();
+                        nestedIds.Add(nestedId);
+                        entry.NestedIds.Add(nestedIds);
                         if (extraId != -1)
                         {
                             entry.RightIds.Add(extraId);
@@ -129,29 +127,29 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     }
                     // Writing the entry back to its slot means the update holds even if
                     // `ReportData` is a value type.
-                    reports[num] = entry;
+                    reports[titleIndex] = entry;
                 }
                 else
                 {
                     // First row for this title: a new group is started, and its title is appended
                     // to `titles` at the same position as the group in `reports`.
-                    ReportData w1 = new ReportData();
-                    w1.Title = record.FirstExpected;
+                    ReportData newEntry = new ReportData();
+                    newEntry.Title = record.FirstExpected;
                     titles.Add(record.FirstExpected);
-                    w1.LeftIds.Add(objectId);
+                    newEntry.LeftIds.Add(objectId);
                     if (linkedId != -1)
                     {
-                        w1.RightIds.Add(linkedId);
+                        newEntry.RightIds.Add(linkedId);
                     }
-                    w1.ItemNames.Add(record.SecondExpected);
-                    List<int> wt = new List<int>();
-                    wt.Add(nestedId);
-                    w1.NestedIds.Add(wt);
+                    newEntry.ItemNames.Add(record.SecondExpected);
+                    List<int> nestedIds = new List<int>();
+                    nestedIds.Add(nestedId);
+                    newEntry.NestedIds.Add(nestedIds);
                     if (extraId != -1)
                     {
-                        w1.RightIds.Add(extraId);
+                        newEntry.RightIds.Add(extraId);
                     }
-                    reports.Add(w1);
+                    reports.Add(newEntry);
                 }
             }
             sqlite_datareader.Close();
@@ -160,8 +158,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             sqlite_datareader = sqlite_cmd1.ExecuteReader();
             while (sqlite_datareader.Read())
             {
-                Predicate<string> predicate25 = null;
-                Predicate<string> predicate26 = null;
+                Predicate<string> matchesFirst = null;
+                Predicate<string> matchesSecond = null;
                 ExactMatchFilter13 record = new ExactMatchFilter13();
                 int objectId = int.Parse(sqlite_datareader[0].ToString());
                 record.FirstExpected = sqlite_datareader[1].ToString();
@@ -181,79 +179,77 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                 }
                 if (titles.Contains(record.FirstExpected))
                 {
-                    List<string> strings2 = titles;
-                    if (predicate25 == null)
+                    if (matchesFirst == null)
                     {
-                        predicate25 = new Predicate<string>(record.MatchesFirst);
+                        matchesFirst = new Predicate<string>(record.MatchesFirst);
                     }
-                    int num1 = strings2.FindIndex(predicate25);
-                    ReportData s1 = reports[num1];
-                    if (!s1.LeftIds.Contains(objectId))
+                    int titleIndex = titles.FindIndex(matchesFirst);
+                    ReportData entry = reports[titleIndex];
+                    if (!entry.LeftIds.Contains(objectId))
                     {
-                        s1.LeftIds.Add(objectId);
+                        entry.LeftIds.Add(objectId);
                     }
                     if (linkedId != -1)
                     {
-                        s1.RightIds.Add(linkedId);
+                        entry.RightIds.Add(linkedId);
                     }
-                    if (s1.ItemNames.Contains(record.SecondExpected))
+                    if (entry.ItemNames.Contains(record.SecondExpected))
                     {
-                        List<string> strings3 = s1.ItemNames;
-                        if (predicate26 == null)
+                        if (matchesSecond == null)
                         {
-                            predicate26 = new Predicate<string>(record.MatchesSecond);
+                            matchesSecond = new Predicate<string>(record.MatchesSecond);
                         }
-                        int str1 = strings3.FindIndex(predicate26);
-                        List<int> wts = s1.NestedIds[str1];
-                        if (!wts.Contains(nestedId))
+                        int itemIndex = entry.ItemNames.FindIndex(matchesSecond);
+                        List<int> nestedIds = entry.NestedIds[itemIndex];
+                        if (!nestedIds.Contains(nestedId))
                         {
-                            wts.Add(nestedId);
+                            nestedIds.Add(nestedId);
                         }
                         if (extraId != -1)
                         {
-                            s1.RightIds.Add(extraId);
+                            entry.RightIds.Add(extraId);
                         }
-                        s1.NestedIds[str1] = wts;
+                        entry.NestedIds[itemIndex] = nestedIds;
                     }
                     else
                     {
-                        s1.ItemNames.Add(record.SecondExpected);
-                        List<int> n2 = new List<int>();
-                        n2.Add(nestedId);
-                        s1.NestedIds.Add(n2);
+                        entry.ItemNames.Add(record.SecondExpected);
+                        List<int> nestedIds = new List<int>();
+                        nestedIds.Add(nestedId);
+                        entry.NestedIds.Add(nestedIds);
                         if (extraId != -1)
                         {
-                            s1.RightIds.Add(extraId);
+                            entry.RightIds.Add(extraId);
                         }
                     }
-                    reports[num1] = s1;
+                    reports[titleIndex] = entry;
                 }
                 else
                 {
-                    ReportData o1 = new ReportData();
-                    o1.Title = record.FirstExpected;
+                    ReportData newEntry = new ReportData();
+                    newEntry.Title = record.FirstExpected;
                     titles.Add(record.FirstExpected);
-                    o1.LeftIds.Add(objectId);
+                    newEntry.LeftIds.Add(objectId);
                     if (linkedId != -1)
                     {
-                        o1.RightIds.Add(linkedId);
+                        newEntry.RightIds.Add(linkedId);
                     }
-                    o1.ItemNames.Add(record.SecondExpected);
-                    List<int> nums1 = new List<int>();
-                    nums1.Add(nestedId);
-                    o1.NestedIds.Add(nums1);
+                    newEntry.ItemNames.Add(record.SecondExpected);
+                    List<int> nestedIds = new List<int>();
+                    nestedIds.Add(nestedId);
+                    newEntry.NestedIds.Add(nestedIds);
                     if (extraId != -1)
                     {
-                        o1.RightIds.Add(extraId);
+                        newEntry.RightIds.Add(extraId);
                     }
-                    reports.Add(o1);
+                    reports.Add(newEntry);
                 }
             }
             sqlite_datareader.Close();
             sqlite_datareader = sqlite_cmd2.ExecuteReader();
             while (sqlite_datareader.Read())
             {
-                Predicate<string> predicate27 = null;
+                Predicate<string> matches = null;
                 ExactMatchFilter14 record = new ExactMatchFilter14();
                 int objectId = int.Parse(sqlite_datareader[0].ToString());
                 record.Expected = sqlite_datareader[1].ToString();
@@ -270,60 +266,59 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                 }
                 if (titles.Contains(record.Expected))
                 {
-                    List<string> u3 = titles;
-                    if (predicate27 == null)
+                    if (matches == null)
                     {
-                        predicate27 = new Predicate<string>(record.Matches);
+                        matches = new Predicate<string>(record.Matches);
                     }
-                    int num2 = u3.FindIndex(predicate27);
-                    ReportData s3 = reports[num2];
+                    int titleIndex = titles.FindIndex(matches);
+                    ReportData entry = reports[titleIndex];
                     // An id already listed in `TopIds` gets its linked id in `BottomIds`;
                     // otherwise the `LeftIds`/`RightIds` pair is used. Unlike the first two loops,
                     // `RightIds` is checked for duplicates here.
-                    if (s3.TopIds.Contains(objectId))
+                    if (entry.TopIds.Contains(objectId))
                     {
-                        if (!s3.BottomIds.Contains(linkedId) && linkedId != -1)
+                        if (!entry.BottomIds.Contains(linkedId) && linkedId != -1)
                         {
-                            s3.BottomIds.Add(linkedId);
+                            entry.BottomIds.Add(linkedId);
                         }
                     }
-                    else if (s3.LeftIds.Contains(objectId))
+                    else if (entry.LeftIds.Contains(objectId))
                     {
-                        if (!s3.RightIds.Contains(linkedId) && linkedId != -1)
+                        if (!entry.RightIds.Contains(linkedId) && linkedId != -1)
                         {
-                            s3.RightIds.Add(linkedId);
+                            entry.RightIds.Add(linkedId);
                         }
                     }
                     else
                     {
                         // The object is new to this existing group, so it joins `LeftIds` without
                         // any nested item name. Only the first two queries supply item names.
-                        s3.LeftIds.Add(objectId);
-                        if (!s3.RightIds.Contains(linkedId) && linkedId != -1)
+                        entry.LeftIds.Add(objectId);
+                        if (!entry.RightIds.Contains(linkedId) && linkedId != -1)
                         {
-                            s3.RightIds.Add(linkedId);
+                            entry.RightIds.Add(linkedId);
                         }
                     }
-                    reports[num2] = s3;
+                    reports[titleIndex] = entry;
                 }
                 else
                 {
-                    ReportData o2 = new ReportData();
-                    o2.Title = record.Expected;
+                    ReportData newEntry = new ReportData();
+                    newEntry.Title = record.Expected;
                     titles.Add(record.Expected);
-                    o2.LeftIds.Add(objectId);
+                    newEntry.LeftIds.Add(objectId);
                     if (linkedId != -1)
                     {
-                        o2.RightIds.Add(linkedId);
+                        newEntry.RightIds.Add(linkedId);
                     }
-                    reports.Add(o2);
+                    reports.Add(newEntry);
                 }
             }
             sqlite_datareader.Close();
             sqlite_datareader = sqlite_cmd3.ExecuteReader();
             while (sqlite_datareader.Read())
             {
-                Predicate<string> predicate28 = null;
+                Predicate<string> matches = null;
                 ExactMatchFilter15 record = new ExactMatchFilter15();
                 int objectId = int.Parse(sqlite_datareader[0].ToString());
                 record.Expected = sqlite_datareader[1].ToString();
@@ -338,51 +333,50 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                 }
                 if (titles.Contains(record.Expected))
                 {
-                    List<string> strings4 = titles;
-                    if (predicate28 == null)
+                    if (matches == null)
                     {
-                        predicate28 = new Predicate<string>(record.Matches);
+                        matches = new Predicate<string>(record.Matches);
                     }
-                    int num3 = strings4.FindIndex(predicate28);
-                    ReportData s4 = reports[num3];
+                    int titleIndex = titles.FindIndex(matches);
+                    ReportData entry = reports[titleIndex];
                     // Mirrors the loop above, but uses `RowIds` where that loop used
                     // `TopIds`/`BottomIds`. Both the object id and its linked id are kept in the
                     // same `RowIds` list.
-                    if (s4.RowIds.Contains(objectId))
+                    if (entry.RowIds.Contains(objectId))
                     {
-                        if (!s4.RowIds.Contains(linkedId) && linkedId != -1)
+                        if (!entry.RowIds.Contains(linkedId) && linkedId != -1)
                         {
-                            s4.RowIds.Add(linkedId);
+                            entry.RowIds.Add(linkedId);
                         }
                     }
-                    else if (s4.LeftIds.Contains(objectId))
+                    else if (entry.LeftIds.Contains(objectId))
                     {
-                        if (!s4.RightIds.Contains(linkedId) && linkedId != -1)
+                        if (!entry.RightIds.Contains(linkedId) && linkedId != -1)
                         {
-                            s4.RightIds.Add(linkedId);
+                            entry.RightIds.Add(linkedId);
                         }
                     }
                     else
                     {
-                        s4.LeftIds.Add(objectId);
-                        if (!s4.RightIds.Contains(linkedId) && linkedId != -1)
+                        entry.LeftIds.Add(objectId);
+                        if (!entry.RightIds.Contains(linkedId) && linkedId != -1)
                         {
-                            s4.RightIds.Add(linkedId);
+                            entry.RightIds.Add(linkedId);
                         }
                     }
-                    reports[num3] = s4;
+                    reports[titleIndex] = entry;
                 }
                 else
                 {
-                    ReportData o3 = new ReportData();
-                    o3.Title = record.Expected;
+                    ReportData newEntry = new ReportData();
+                    newEntry.Title = record.Expected;
                     titles.Add(record.Expected);
-                    o3.LeftIds.Add(objectId);
+                    newEntry.LeftIds.Add(objectId);
                     if (linkedId != -1)
                     {
-                        o3.RightIds.Add(linkedId);
+                        newEntry.RightIds.Add(linkedId);
                     }
-                    reports.Add(o3);
+                    reports.Add(newEntry);
                 }
             }
             sqlite_datareader.Close();
@@ -425,17 +419,17 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             // Single quotes in the title are doubled so that it stays one SQL string literal. For
             // example, `O'Brien` becomes `O''Brien`.
             sqlite_cmd5.CommandText = ResourceLoader.GetSharedValue(19118) + id[GetSelectedIndex(CompareListBox)].ToString() + ResourceLoader.GetSharedValue(19054) + titles[i].Replace("'", "''") + ResourceLoader.GetSharedValue(15524);
-            List<int> nums = new List<int>();
+            List<int> mainIds = new List<int>();
             // Any exception here is not caught in this method and propagates to the caller.
             SQLiteDataReader sqlite_datareader = sqlite_cmd5.ExecuteReader();
             while (sqlite_datareader.Read())
             {
-                int num = int.Parse(sqlite_datareader[0].ToString());
-                nums.Add(num);
+                int mainId = int.Parse(sqlite_datareader[0].ToString());
+                mainIds.Add(mainId);
             }
             ReportData item = reports[i];
             // `MainIds` is an empty list when the query returns no rows, never null.
-            item.MainIds = nums;
+            item.MainIds = mainIds;
             reports[i] = item;
         }
     }
@@ -468,12 +462,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             SQLiteDataReader sqlite_datareader = sqlite_cmd5.ExecuteReader();
             while (sqlite_datareader.Read())
             {
-                Predicate<string> predicate39 = null;
-                Predicate<string> predicate40 = null;
-                Predicate<string> predicate41 = null;
-                Predicate<string> predicate42 = null;
-                Predicate<string> predicate43 = null;
-                Predicate<string> predicate44 = null;
+                Predicate<string> matchesThird = null;
+                Predicate<string> matchesFirst = null;
+                Predicate<string> matchesFirstAgain = null;
+                Predicate<string> matchesFourth = null;
+                Predicate<string> matchesSecond = null;
+                Predicate<string> matchesSecondAgain = null;
                 ComponentRow row = new ComponentRow();
                 int firstId = int.Parse(sqlite_datareader[0].ToString());
                 row.FirstExpected = sqlite_datareader[1].ToString();
@@ -492,157 +486,151 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                 // on a later row.
                 if (titles.Contains(row.ThirdExpected))
                 {
-                    List<string> strings9 = titles;
-                    if (predicate39 == null)
+                    if (matchesThird == null)
                     {
-                        predicate39 = new Predicate<string>(row.MatchesThird);
+                        matchesThird = new Predicate<string>(row.MatchesThird);
                     }
-                    int num9 = strings9.FindIndex(predicate39);
-                    ReportData s7 = reports[num9];
-                    if (!s7.LeftIds.Contains(firstId))
+                    int titleIndex = titles.FindIndex(matchesThird);
+                    ReportData entry = reports[titleIndex];
+                    if (!entry.LeftIds.Contains(firstId))
                     {
-                        s7.LeftIds.Add(firstId);
+                        entry.LeftIds.Add(firstId);
                     }
                     if (firstLinkedId != -1)
                     {
-                        s7.RightIds.Add(firstLinkedId);
+                        entry.RightIds.Add(firstLinkedId);
                     }
-                    if (s7.ItemNames.Contains(row.FirstExpected))
+                    if (entry.ItemNames.Contains(row.FirstExpected))
                     {
-                        List<string> strings10 = s7.ItemNames;
-                        if (predicate40 == null)
+                        if (matchesFirst == null)
                         {
-                            predicate40 = new Predicate<string>(row.MatchesFirst);
+                            matchesFirst = new Predicate<string>(row.MatchesFirst);
                         }
-                        int num10 = strings10.FindIndex(predicate40);
+                        int itemIndex = entry.ItemNames.FindIndex(matchesFirst);
                         // Nested items here hold the object's own id, not a separate nested id as
                         // in the part query.
-                        List<int> l3 = s7.NestedIds[num10];
-                        if (!l3.Contains(firstId))
+                        List<int> nestedIds = entry.NestedIds[itemIndex];
+                        if (!nestedIds.Contains(firstId))
                         {
-                            l3.Add(firstId);
+                            nestedIds.Add(firstId);
                         }
-                        s7.NestedIds[num10] = l3;
+                        entry.NestedIds[itemIndex] = nestedIds;
                     }
                     else
                     {
-                        s7.ItemNames.Add(row.FirstExpected);
-                        List<int> n5 = new List<int>();
-                        n5.Add(firstId);
-                        s7.NestedIds.Add(n5);
+                        entry.ItemNames.Add(row.FirstExpected);
+                        List<int> nestedIds = new List<int>();
+                        nestedIds.Add(firstId);
+                        entry.NestedIds.Add(nestedIds);
                     }
-                    reports[num9] = s7;
+                    reports[titleIndex] = entry;
                 }
                 else
                 {
-                    ReportData o6 = new ReportData();
-                    o6.Title = row.FirstExpected;
+                    ReportData newEntry = new ReportData();
+                    newEntry.Title = row.FirstExpected;
                     titles.Add(row.FirstExpected);
-                    o6.LeftIds.Add(firstId);
+                    newEntry.LeftIds.Add(firstId);
                     if (firstLinkedId != -1)
                     {
-                        o6.RightIds.Add(firstLinkedId);
+                        newEntry.RightIds.Add(firstLinkedId);
                     }
-                    if (o6.ItemNames.Contains(row.FirstExpected))
+                    if (newEntry.ItemNames.Contains(row.FirstExpected))
                     {
-                        List<string> strings13 = o6.ItemNames;
-                        if (predicate41 == null)
+                        if (matchesFirstAgain == null)
                         {
-                            predicate41 = new Predicate<string>(row.MatchesFirstAgain);
+                            matchesFirstAgain = new Predicate<string>(row.MatchesFirstAgain);
                         }
-                        int num13 = strings13.FindIndex(predicate41);
-                        List<int> l5 = o6.NestedIds[num13];
-                        if (!l5.Contains(firstId))
+                        int itemIndex = newEntry.ItemNames.FindIndex(matchesFirstAgain);
+                        List<int> nestedIds = newEntry.NestedIds[itemIndex];
+                        if (!nestedIds.Contains(firstId))
                         {
-                            l5.Add(firstId);
+                            nestedIds.Add(firstId);
                         }
-                        o6.NestedIds[num13] = l5;
+                        newEntry.NestedIds[itemIndex] = nestedIds;
                     }
                     else
                     {
-                        o6.ItemNames.Add(row.FirstExpected);
-                        List<int> n6 = new List<int>();
-                        n6.Add(firstId);
-                        o6.NestedIds.Add(n6);
+                        newEntry.ItemNames.Add(row.FirstExpected);
+                        List<int> nestedIds = new List<int>();
+                        nestedIds.Add(firstId);
+                        newEntry.NestedIds.Add(nestedIds);
                     }
-                    reports.Add(o6);
+                    reports.Add(newEntry);
                 }
                 // The second object of each row is grouped independently of the first, by the
                 // fourth column, or under the second name when no group exists yet.
                 if (titles.Contains(row.FourthExpected))
                 {
-                    List<string> strings11 = titles;
-                    if (predicate42 == null)
+                    if (matchesFourth == null)
                     {
-                        predicate42 = new Predicate<string>(row.MatchesFourth);
+                        matchesFourth = new Predicate<string>(row.MatchesFourth);
                     }
-                    int num11 = strings11.FindIndex(predicate42);
-                    ReportData s8 = reports[num11];
-                    if (!s8.LeftIds.Contains(secondId))
+                    int titleIndex = titles.FindIndex(matchesFourth);
+                    ReportData entry = reports[titleIndex];
+                    if (!entry.LeftIds.Contains(secondId))
                     {
-                        s8.LeftIds.Add(secondId);
+                        entry.LeftIds.Add(secondId);
                     }
                     if (secondLinkedId != -1)
                     {
-                        s8.RightIds.Add(secondLinkedId);
+                        entry.RightIds.Add(secondLinkedId);
                     }
-                    if (s8.ItemNames.Contains(row.SecondExpected))
+                    if (entry.ItemNames.Contains(row.SecondExpected))
                     {
-                        List<string> strings12 = s8.ItemNames;
-                        if (predicate43 == null)
+                        if (matchesSecond == null)
                         {
-                            predicate43 = new Predicate<string>(row.MatchesSecond);
+                            matchesSecond = new Predicate<string>(row.MatchesSecond);
                         }
-                        int num12 = strings12.FindIndex(predicate43);
-                        List<int> l4 = s8.NestedIds[num12];
-                        if (!l4.Contains(secondId))
+                        int itemIndex = entry.ItemNames.FindIndex(matchesSecond);
+                        List<int> nestedIds = entry.NestedIds[itemIndex];
+                        if (!nestedIds.Contains(secondId))
                         {
-                            l4.Add(secondId);
+                            nestedIds.Add(secondId);
                         }
-                        s8.NestedIds[num12] = l4;
+                        entry.NestedIds[itemIndex] = nestedIds;
                     }
                     else
                     {
-                        s8.ItemNames.Add(row.SecondExpected);
-                        List<int> n7 = new List<int>();
-                        n7.Add(secondId);
-                        s8.NestedIds.Add(n7);
+                        entry.ItemNames.Add(row.SecondExpected);
+                        List<int> nestedIds = new List<int>();
+                        nestedIds.Add(secondId);
+                        entry.NestedIds.Add(nestedIds);
                     }
-                    reports[num11] = s8;
+                    reports[titleIndex] = entry;
                 }
                 else
                 {
-                    ReportData o7 = new ReportData();
-                    o7.Title = row.SecondExpected;
+                    ReportData newEntry = new ReportData();
+                    newEntry.Title = row.SecondExpected;
                     titles.Add(row.SecondExpected);
-                    o7.LeftIds.Add(secondId);
+                    newEntry.LeftIds.Add(secondId);
                     if (secondLinkedId != -1)
                     {
-                        o7.RightIds.Add(secondLinkedId);
+                        newEntry.RightIds.Add(secondLinkedId);
                     }
-                    if (o7.ItemNames.Contains(row.SecondExpected))
+                    if (newEntry.ItemNames.Contains(row.SecondExpected))
                     {
-                        List<string> strings14 = o7.ItemNames;
-                        if (predicate44 == null)
+                        if (matchesSecondAgain == null)
                         {
-                            predicate44 = new Predicate<string>(row.MatchesSecondAgain);
+                            matchesSecondAgain = new Predicate<string>(row.MatchesSecondAgain);
                         }
-                        int num14 = strings14.FindIndex(predicate44);
-                        List<int> l6 = o7.NestedIds[num14];
-                        if (!l6.Contains(secondId))
+                        int itemIndex = newEntry.ItemNames.FindIndex(matchesSecondAgain);
+                        List<int> nestedIds = newEntry.NestedIds[itemIndex];
+                        if (!nestedIds.Contains(secondId))
                         {
-                            l6.Add(secondId);
+                            nestedIds.Add(secondId);
                         }
-                        o7.NestedIds[num14] = l6;
+                        newEntry.NestedIds[itemIndex] = nestedIds;
                     }
                     else
                     {
-                        o7.ItemNames.Add(row.SecondExpected);
-                        List<int> n8 = new List<int>();
-                        n8.Add(secondId);
-                        o7.NestedIds.Add(n8);
+                        newEntry.ItemNames.Add(row.SecondExpected);
+                        List<int> nestedIds = new List<int>();
+                        nestedIds.Add(secondId);
+                        newEntry.NestedIds.Add(nestedIds);
                     }
-                    reports.Add(o7);
+                    reports.Add(newEntry);
                 }
                 // `foundIds` collects both ids of every row from all three queries, once each.
                 if (!foundIds.Contains(firstId))
@@ -658,8 +646,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             sqlite_datareader = sqlite_cmd6.ExecuteReader();
             while (sqlite_datareader.Read())
             {
-                Predicate<string> predicate45 = null;
-                Predicate<string> predicate46 = null;
+                Predicate<string> matchesFirst = null;
+                Predicate<string> matchesSecond = null;
                 AssemblyRow row = new AssemblyRow();
                 int firstId = int.Parse(sqlite_datareader[0].ToString());
                 row.FirstExpected = sqlite_datareader[1].ToString();
@@ -675,77 +663,75 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                 }
                 if (titles.Contains(row.FirstExpected))
                 {
-                    List<string> strings15 = titles;
-                    if (predicate45 == null)
+                    if (matchesFirst == null)
                     {
-                        predicate45 = new Predicate<string>(row.MatchesFirst);
+                        matchesFirst = new Predicate<string>(row.MatchesFirst);
                     }
-                    int num15 = strings15.FindIndex(predicate45);
-                    ReportData s9 = reports[num15];
+                    int titleIndex = titles.FindIndex(matchesFirst);
+                    ReportData entry = reports[titleIndex];
                     // Objects already recorded in `RowIds` or `TopIds` by the part pass are
                     // skipped, so they are not listed a second time as left-side ids. In that case
                     // the entry is not written back, because nothing changed.
-                    if (!s9.RowIds.Contains(firstId) && !s9.TopIds.Contains(firstId))
+                    if (!entry.RowIds.Contains(firstId) && !entry.TopIds.Contains(firstId))
                     {
-                        if (!s9.LeftIds.Contains(firstId))
+                        if (!entry.LeftIds.Contains(firstId))
                         {
-                            s9.LeftIds.Add(firstId);
+                            entry.LeftIds.Add(firstId);
                         }
                         if (firstLinkedId != -1)
                         {
-                            s9.RightIds.Add(firstLinkedId);
+                            entry.RightIds.Add(firstLinkedId);
                         }
-                        reports[num15] = s9;
+                        reports[titleIndex] = entry;
                     }
                 }
                 else
                 {
-                    ReportData o8 = new ReportData();
-                    o8.Title = row.FirstExpected;
+                    ReportData newEntry = new ReportData();
+                    newEntry.Title = row.FirstExpected;
                     titles.Add(row.FirstExpected);
-                    o8.LeftIds.Add(firstId);
+                    newEntry.LeftIds.Add(firstId);
                     if (firstLinkedId != -1)
                     {
-                        o8.RightIds.Add(firstLinkedId);
+                        newEntry.RightIds.Add(firstLinkedId);
                     }
-                    reports.Add(o8);
+                    reports.Add(newEntry);
                 }
                 if (titles.Contains(row.SecondExpected))
                 {
-                    List<string> strings16 = titles;
-                    if (predicate46 == null)
+                    if (matchesSecond == null)
                     {
-                        predicate46 = new Predicate<string>(row.MatchesSecond);
+                        matchesSecond = new Predicate<string>(row.MatchesSecond);
                     }
-                    int num16 = strings16.FindIndex(predicate46);
-                    ReportData s10 = reports[num16];
+                    int titleIndex = titles.FindIndex(matchesSecond);
+                    ReportData entry = reports[titleIndex];
                     // The skip test uses `firstId` even for the second object's group. Whether
                     // `secondId` is added therefore depends on where the first object was already
                     // placed.
-                    if (!s10.RowIds.Contains(firstId) && !s10.TopIds.Contains(firstId))
+                    if (!entry.RowIds.Contains(firstId) && !entry.TopIds.Contains(firstId))
                     {
-                        if (!s10.LeftIds.Contains(secondId))
+                        if (!entry.LeftIds.Contains(secondId))
                         {
-                            s10.LeftIds.Add(secondId);
+                            entry.LeftIds.Add(secondId);
                         }
                         if (secondLinkedId != -1)
                         {
-                            s10.RightIds.Add(secondLinkedId);
+                            entry.RightIds.Add(secondLinkedId);
                         }
-                        reports[num16] = s10;
+                        reports[titleIndex] = entry;
                     }
                 }
                 else
                 {
-                    ReportData o9 = new ReportData();
-                    o9.Title = row.SecondExpected;
+                    ReportData newEntry = new ReportData();
+                    newEntry.Title = row.SecondExpected;
                     titles.Add(row.SecondExpected);
-                    o9.LeftIds.Add(secondId);
+                    newEntry.LeftIds.Add(secondId);
                     if (secondLinkedId != -1)
                     {
-                        o9.RightIds.Add(secondLinkedId);
+                        newEntry.RightIds.Add(secondLinkedId);
                     }
-                    reports.Add(o9);
+                    reports.Add(newEntry);
                 }
                 if (!foundIds.Contains(firstId))
                 {
@@ -760,8 +746,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             sqlite_datareader = sqlite_cmd7.ExecuteReader();
             while (sqlite_datareader.Read())
             {
-                Predicate<string> predicate47 = null;
-                Predicate<string> predicate48 = null;
+                Predicate<string> matchesFirst = null;
+                Predicate<string> matchesSecond = null;
                 ExactMatchFilter18 row = new ExactMatchFilter18();
                 int firstId = int.Parse(sqlite_datareader[0].ToString());
                 row.FirstExpected = sqlite_datareader[1].ToString();
@@ -777,71 +763,69 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                 }
                 if (titles.Contains(row.FirstExpected))
                 {
-                    List<string> strings17 = titles;
-                    if (predicate47 == null)
+                    if (matchesFirst == null)
                     {
-                        predicate47 = new Predicate<string>(row.MatchesFirst);
+                        matchesFirst = new Predicate<string>(row.MatchesFirst);
                     }
-                    int num17 = strings17.FindIndex(predicate47);
-                    ReportData s11 = reports[num17];
-                    if (!s11.RowIds.Contains(firstId) && !s11.TopIds.Contains(firstId))
+                    int titleIndex = titles.FindIndex(matchesFirst);
+                    ReportData entry = reports[titleIndex];
+                    if (!entry.RowIds.Contains(firstId) && !entry.TopIds.Contains(firstId))
                     {
-                        if (!s11.LeftIds.Contains(firstId))
+                        if (!entry.LeftIds.Contains(firstId))
                         {
-                            s11.LeftIds.Add(firstId);
+                            entry.LeftIds.Add(firstId);
                         }
                         if (firstLinkedId != -1)
                         {
-                            s11.RightIds.Add(firstLinkedId);
+                            entry.RightIds.Add(firstLinkedId);
                         }
-                        reports[num17] = s11;
+                        reports[titleIndex] = entry;
                     }
                 }
                 else
                 {
-                    ReportData o10 = new ReportData();
-                    o10.Title = row.FirstExpected;
+                    ReportData newEntry = new ReportData();
+                    newEntry.Title = row.FirstExpected;
                     titles.Add(row.FirstExpected);
-                    o10.LeftIds.Add(firstId);
+                    newEntry.LeftIds.Add(firstId);
                     if (firstLinkedId != -1)
                     {
-                        o10.RightIds.Add(firstLinkedId);
+                        newEntry.RightIds.Add(firstLinkedId);
                     }
-                    reports.Add(o10);
+                    reports.Add(newEntry);
                 }
                 if (titles.Contains(row.SecondExpected))
                 {
-                    List<string> strings18 = titles;
-                    if (predicate48 == null)
+                    if (matchesSecond == null)
                     {
-                        predicate48 = new Predicate<string>(row.MatchesSecond);
+                        matchesSecond = new Predicate<string>(row.MatchesSecond);
                     }
-                    int num18 = strings18.FindIndex(predicate48);
-                    ReportData s12 = reports[num18];
-                    if (!s12.RowIds.Contains(firstId) && !s12.TopIds.Contains(firstId))
+                    int titleIndex = titles.FindIndex(matchesSecond);
+                    ReportData entry = reports[titleIndex];
+                    if (!entry.RowIds.Contains(firstId) && !entry.TopIds.Contains(firstId))
                     {
-                        if (!s12.LeftIds.Contains(secondId))
+                        if (!entry.LeftIds.Contains(secondId))
                         {
-                            s12.LeftIds.Add(secondId);
+                            entry.LeftIds.Add(secondId);
                         }
                         if (secondLinkedId != -1)
                         {
-                            s12.RightIds.Add(secondLinkedId);
+                            entry.RightIds.Add(secondLinkedId);
                         }
-                        reports[num18] = s12;
+                        reports[titleIndex] = entry;
                     }
                 }
                 else
                 {
-                    ReportData o11 = new ReportData();
-                    o11.Title = row.SecondExpected;
+                    ReportData newEntry = new ReportData();
+                    newEntry.Title = row.SecondExpected;
                     titles.Add(row.SecondExpected);
-                    o11.LeftIds.Add(secondId);
+                    newEntry.LeftIds.Add(secondId);
                     if (secondLinkedId != -1)
                     {
-                        o11.RightIds.Add(secondLinkedId);
+                        newEntry.RightIds.Add(secondLinkedId);
                     }
-                    reports.Add(o11);
+                    reports.Add(newEntry);
                 }
                 if (!foundIds.Contains(firstId))
                 {
