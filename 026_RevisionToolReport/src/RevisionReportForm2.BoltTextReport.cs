@@ -100,7 +100,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
         streamWriter.WriteLine();
         streamWriter.WriteLine(base.Localization.GetText("List of detected differences:") + ":	");
         // The selected revision text is split on single spaces, and only the first two tokens are
-        // printed. The item must contain at least one space, or reading array[1] throws.
+        // printed. The item must contain at least one space, or reading baseRevisionParts[1] throws.
         string[] baseRevisionParts = this.GetSelectedItem(this.FirstFilterList).ToString().Split(new char[]
         {
             ' '

@@ -109,7 +109,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             List<int> allBolts = new List<int>();
             this.ReadIdList(ref allBolts);
             this.GetSelectedIndex(this.sourceListBox);
-            int num = this.GetSelectedIndex(this.partList);
+            int partListIndex = this.GetSelectedIndex(this.partList);
             this.SetLabelText(this.statusLabel, this.Localization.GetText(ResourceLoader.GetSharedValue(9856)));
 
             Workbook currentWorkbook = new Workbook();
@@ -169,77 +169,77 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             head.Cells.Add(this.Localization.GetText(ResourceLoader.GetSharedValue(8205)));
             head = worksheet2.Table.Rows.Add();
             this.AddHeaderCells(ref head, sortByList, sortBy, ref worksheet2);
-            // str1 is a list of extra sort fields, each prefixed with a comma, so it can be
+            // sortColumns is a list of extra sort fields, each prefixed with a comma, so it can be
             // appended after an existing field in the query. Columns without a database field
             // (origin, bolts, count) add nothing.
-            string str1 = "";
+            string sortColumns = "";
             for (int index = 0; index < sortByList.Count; ++index)
             {
                 switch (sortByList[index])
                 {
                     case "PARTS_ID":
                         if (sortBy.partsId)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.ENTITY_ID";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.ENTITY_ID";
                         break;
                     case "PART_NUMBER":
                         if (sortBy.partNumber)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.PART_NUMBER";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.PART_NUMBER";
                         break;
                     case "ASSEMBLY_NUMBER":
                         if (sortBy.assemblyNumber)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.ASSEMBLY_NUMBER";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.ASSEMBLY_NUMBER";
                         break;
                     case "PHASE":
                         if (sortBy.phase)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.PHASE";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.PHASE";
                         break;
                     case "PROFILE":
                         if (sortBy.profile)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.PROFILE";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.PROFILE";
                         break;
                     case "MATERIAL":
                         if (sortBy.material)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.MATERIAL";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.MATERIAL";
                         break;
                     case "LENGTH":
                         if (sortBy.length)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.LENGTH";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.LENGTH";
                         break;
                     case "WEIGHT":
                         if (sortBy.weight)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.WEIGHT";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.WEIGHT";
                         break;
                     case "VOLUME":
                         if (sortBy.volume)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.VOLUME";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.VOLUME";
                         break;
                     case "AREA":
                         if (sortBy.area)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.AREA";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.AREA";
                         break;
                     case "PART_NAME":
                         if (sortBy.name)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.NAME";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.NAME";
                         break;
                     case "PART_FINISH":
                         if (sortBy.finish)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.FINISH";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.FINISH";
                         break;
                     case "CLASS_NUMBER":
                         if (sortBy.classNumber)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.CLASS";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.CLASS";
                         break;
                     case "REFERENCE_LINE":
                         if (sortBy.referenceLine)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.REFERENCE_LINE";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.REFERENCE_LINE";
                         break;
                     case "GEOMETRY_LOCAL":
                         if (sortBy.geometryLocal)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.GEOMETRY_LOCAL";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.GEOMETRY_LOCAL";
                         break;
                     case "GEOMETRY_GLOBAL":
                         if (sortBy.geometryGlobal)
-                            str1 += ", R0.ASSEMPARTS_CURRENT.GEOMETRY_GLOBAL";
+                            sortColumns += ", R0.ASSEMPARTS_CURRENT.GEOMETRY_GLOBAL";
                         break;
                 }
             }
@@ -247,31 +247,31 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
             for (int index1 = 0; index1 < this.Groups.PartNames.Count; ++index1)
             {
-                int num2 = 0;
-                string key1 = this.Groups.PartNames[index1];
-                List<int> key2 = this.Groups.SectionIds[index1];
+                int groupPartCount = 0;
+                string groupName = this.Groups.PartNames[index1];
+                List<int> sectionIds = this.Groups.SectionIds[index1];
                 // The first section id of the group stands for the whole group when querying its
                 // row; an empty id list throws here.
-                int key3 = key2[0];
+                int firstSectionId = sectionIds[0];
                 List<string> row2 = new List<string>();
-                this.QueryRows(ref row2, str1, key3, allBolts, key1, num);
-                this.AddPartRow(ref head, ref worksheet2, row2, sortByList, sortBy, key2);
+                this.QueryRows(ref row2, sortColumns, firstSectionId, allBolts, groupName, partListIndex);
+                this.AddPartRow(ref head, ref worksheet2, row2, sortByList, sortBy, sectionIds);
                 List<int> collection = new List<int>();
 
                 // collection starts as a copy of the group's ids; the row writers remove the ids
                 // they place.
-                collection.AddRange((IEnumerable<int>)key2);
-                // num2 carries the part count through the writers that follow, and the summary row
+                collection.AddRange((IEnumerable<int>)sectionIds);
+                // groupPartCount carries the part count through the writers that follow, and the summary row
                 // reads the total.
-                this.WriteReportRows(ref head, ref worksheet2, ref currentWorkbook, sortByList, sortBy, key2, this.Groups, str1, index1, allBolts, ref collection, key1, ref num2);
-                this.AddAssemblyRow(ref head, ref worksheet2, ref currentWorkbook, row2, sortByList, sortBy, key2, this.Groups, index1, ref num2);
+                this.WriteReportRows(ref head, ref worksheet2, ref currentWorkbook, sortByList, sortBy, sectionIds, this.Groups, sortColumns, index1, allBolts, ref collection, groupName, ref groupPartCount);
+                this.AddAssemblyRow(ref head, ref worksheet2, ref currentWorkbook, row2, sortByList, sortBy, sectionIds, this.Groups, index1, ref groupPartCount);
 
-                if (this.Groups.LabelNames.Contains(key1))
-                    this.WriteAndRemovePart(ref head, ref worksheet2, ref currentWorkbook, sortByList, sortBy, loader, ref this.Groups, key1, ref num2);
+                if (this.Groups.LabelNames.Contains(groupName))
+                    this.WriteAndRemovePart(ref head, ref worksheet2, ref currentWorkbook, sortByList, sortBy, loader, ref this.Groups, groupName, ref groupPartCount);
 
-                if (this.Groups.ObjectNames.Contains(key1))
-                    this.AppendGroupRows(ref head, ref worksheet2, ref currentWorkbook, sortByList, sortBy, loader, ref this.Groups, key1, ref num2);
-                this.AddSummaryRow(ref head, ref worksheet2, ref currentWorkbook, num2, sortByList, sortBy);
+                if (this.Groups.ObjectNames.Contains(groupName))
+                    this.AppendGroupRows(ref head, ref worksheet2, ref currentWorkbook, sortByList, sortBy, loader, ref this.Groups, groupName, ref groupPartCount);
+                this.AddSummaryRow(ref head, ref worksheet2, ref currentWorkbook, groupPartCount, sortByList, sortBy);
 
                 head = worksheet2.Table.Rows.Add();
             }
@@ -335,8 +335,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
         /// </summary>
         void SetStatusText(Label targetLabel, string value)
         {
-            bool flag = this.GetLabelText(targetLabel).Contains(": ");
-            while (flag)
+            bool hasSuffix = this.GetLabelText(targetLabel).Contains(": ");
+            while (hasSuffix)
             {
                 string[] strArray;
                 strArray = this.GetLabelText(targetLabel).Split(' ');
@@ -365,10 +365,10 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
            int rowIndex,
            ref int count)
         {
-            // num indexes the query row, not the column list: columns that add a cell without
-            // consuming a query value decrement it first so the loop's ++num leaves it unchanged,
+            // valueIndex indexes the query row, not the column list: columns that add a cell without
+            // consuming a query value decrement it first so the loop's ++valueIndex leaves it unchanged,
             // and multi-value columns advance it by their extra width.
-            int num = 0;
+            int valueIndex = 0;
             // Sorting first makes the joined id key stable, e.g. ids 12, 3, 7 become "3_7_12"
             // whatever order they arrived in.
             partsIdList.Sort();
@@ -384,14 +384,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             // count accumulates parts across calls for the group summary row; it grows even when
             // the row itself is skipped below.
             count = count + partsIdList.Count;
-            bool flag1 = true;
-            bool flag2 = true;
+            bool hasRow = true;
+            bool hasPastRow = true;
             // If either the new or the old row came back empty, no cells are written and the row
             // is not advanced, but the ids have already been removed from remainingIds and added
             // to count above.
-            if (row.Count <= 0) flag1 = false;
-            if (pastRow.Count <= 0) flag2 = false;
-            if (!flag1 || !flag2) return;
+            if (row.Count <= 0) hasRow = false;
+            if (pastRow.Count <= 0) hasPastRow = false;
+            if (!hasRow || !hasPastRow) return;
             string changedStyle = ResourceLoader.GetSharedValue(9923);
 
             for (int index = 0; index < sortByList.Count; ++index)
@@ -406,157 +406,157 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                         if (sortBy.originNew)
                         {
                             row2.Cells.Add(new WorksheetCell(this.Localization.GetText(ResourceLoader.GetSharedValue(8805)), DataType.String));
-                            --num;
+                            --valueIndex;
                         }
                         break;
                     case "PART_NUMBER":
-                        if (sortBy.partNumber && flag1 && flag2)
+                        if (sortBy.partNumber && hasRow && hasPastRow)
                         {
-                            if (string.Compare(pastRow[num], row[num]) == 0)
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.String));
+                            if (string.Compare(pastRow[valueIndex], row[valueIndex]) == 0)
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.String));
                             else
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.String, changedStyle));
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.String, changedStyle));
                         }
                         break;
                     case "ASSEMBLY_NUMBER":
-                        if (sortBy.assemblyNumber && flag1 && flag2)
+                        if (sortBy.assemblyNumber && hasRow && hasPastRow)
                         {
-                            if (string.Compare(pastRow[num], row[num]) == 0)
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.String));
+                            if (string.Compare(pastRow[valueIndex], row[valueIndex]) == 0)
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.String));
                             else
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.String, changedStyle));
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.String, changedStyle));
                         }
                         break;
                     case "PHASE":
-                        if (sortBy.phase && flag1 && flag2)
+                        if (sortBy.phase && hasRow && hasPastRow)
                         {
                             // Phase is compared after mapping "_" to "-" in the old value only, so
                             // an old "1_2" matches a new "1-2" and is shown unhighlighted.
-                            if (string.Compare(pastRow[num].ToString().Replace("_", "-"), row[num]) == 0)
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.Number));
+                            if (string.Compare(pastRow[valueIndex].ToString().Replace("_", "-"), row[valueIndex]) == 0)
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.Number));
                             else
-                                row2.Cells.Add(new WorksheetCell(row[num].ToString().Replace("_", "-"), DataType.Number, changedStyle));
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex].ToString().Replace("_", "-"), DataType.Number, changedStyle));
                         }
                         break;
                     case "PROFILE":
-                        if (sortBy.profile && flag1 && flag2)
+                        if (sortBy.profile && hasRow && hasPastRow)
                         {
-                            if (string.Compare(pastRow[num], row[num]) == 0)
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.String));
+                            if (string.Compare(pastRow[valueIndex], row[valueIndex]) == 0)
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.String));
                             else
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.String, changedStyle));
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.String, changedStyle));
                         }
                         break;
                     case "MATERIAL":
-                        if (sortBy.material && flag1 && flag2)
+                        if (sortBy.material && hasRow && hasPastRow)
                         {
-                            if (string.Compare(pastRow[num], row[num]) == 0)
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.String));
+                            if (string.Compare(pastRow[valueIndex], row[valueIndex]) == 0)
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.String));
                             else
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.String, changedStyle));
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.String, changedStyle));
                         }
                         break;
                     case "LENGTH":
-                        if (sortBy.length && flag1 && flag2)
+                        if (sortBy.length && hasRow && hasPastRow)
                         {
-                            if (string.Compare(pastRow[num], row[num]) == 0)
-                                row2.Cells.Add(new WorksheetCell(row[num].ToString().Replace("_", "-"), DataType.Number));
+                            if (string.Compare(pastRow[valueIndex], row[valueIndex]) == 0)
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex].ToString().Replace("_", "-"), DataType.Number));
                             else
-                                row2.Cells.Add(new WorksheetCell(row[num].ToString().Replace("_", "-"), DataType.Number, changedStyle));
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex].ToString().Replace("_", "-"), DataType.Number, changedStyle));
                         }
                         break;
                     case "WEIGHT":
-                        if (sortBy.weight && flag1 && flag2)
+                        if (sortBy.weight && hasRow && hasPastRow)
                         {
-                            if (string.Compare(pastRow[num], row[num]) == 0)
-                                row2.Cells.Add(new WorksheetCell(row[num].ToString().Replace("_", "-"), DataType.Number));
+                            if (string.Compare(pastRow[valueIndex], row[valueIndex]) == 0)
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex].ToString().Replace("_", "-"), DataType.Number));
                             else
-                                row2.Cells.Add(new WorksheetCell(row[num].ToString().Replace("_", "-"), DataType.Number, changedStyle));
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex].ToString().Replace("_", "-"), DataType.Number, changedStyle));
                         }
                         break;
                     case "VOLUME":
-                        if (sortBy.volume && flag1 && flag2)
+                        if (sortBy.volume && hasRow && hasPastRow)
                         {
-                            if (string.Compare(pastRow[num], row[num]) == 0)
-                                row2.Cells.Add(new WorksheetCell(row[num].ToString().Replace("_", "-"), DataType.Number));
+                            if (string.Compare(pastRow[valueIndex], row[valueIndex]) == 0)
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex].ToString().Replace("_", "-"), DataType.Number));
                             else
-                                row2.Cells.Add(new WorksheetCell(row[num].ToString().Replace("_", "-"), DataType.Number, changedStyle));
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex].ToString().Replace("_", "-"), DataType.Number, changedStyle));
                         }
                         break;
                     case "AREA":
-                        if (sortBy.area && flag1 && flag2)
+                        if (sortBy.area && hasRow && hasPastRow)
                         {
-                            if (string.Compare(pastRow[num], row[num]) == 0)
-                                row2.Cells.Add(new WorksheetCell(row[num].ToString().Replace("_", "-"), DataType.Number));
+                            if (string.Compare(pastRow[valueIndex], row[valueIndex]) == 0)
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex].ToString().Replace("_", "-"), DataType.Number));
                             else
-                                row2.Cells.Add(new WorksheetCell(row[num].ToString().Replace("_", "-"), DataType.Number, changedStyle));
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex].ToString().Replace("_", "-"), DataType.Number, changedStyle));
                         }
                         break;
                     case "PART_NAME":
-                        if (sortBy.name && flag1 && flag2)
+                        if (sortBy.name && hasRow && hasPastRow)
                         {
-                            if (string.Compare(pastRow[num], row[num]) == 0)
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.String));
+                            if (string.Compare(pastRow[valueIndex], row[valueIndex]) == 0)
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.String));
                             else
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.String, changedStyle));
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.String, changedStyle));
                         }
                         break;
                     case "PART_FINISH":
-                        if (sortBy.finish && flag1 && flag2)
+                        if (sortBy.finish && hasRow && hasPastRow)
                         {
-                            if (string.Compare(pastRow[num], row[num]) == 0)
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.String));
+                            if (string.Compare(pastRow[valueIndex], row[valueIndex]) == 0)
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.String));
                             else
-                                row2.Cells.Add(new WorksheetCell(row[num], DataType.String, changedStyle));
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex], DataType.String, changedStyle));
                         }
                         break;
                     case "CLASS_NUMBER":
-                        if (sortBy.classNumber && flag1 && flag2)
+                        if (sortBy.classNumber && hasRow && hasPastRow)
                         {
-                            if (string.Compare(pastRow[num], row[num]) == 0)
-                                row2.Cells.Add(new WorksheetCell(row[num].ToString().Replace("_", "-"), DataType.Number));
+                            if (string.Compare(pastRow[valueIndex], row[valueIndex]) == 0)
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex].ToString().Replace("_", "-"), DataType.Number));
                             else
-                                row2.Cells.Add(new WorksheetCell(row[num].ToString().Replace("_", "-"), DataType.Number, changedStyle));
+                                row2.Cells.Add(new WorksheetCell(row[valueIndex].ToString().Replace("_", "-"), DataType.Number, changedStyle));
                         }
                         break;
                     case "REFERENCE_LINE":
-                        if (sortBy.referenceLine && flag1 && flag2)
+                        if (sortBy.referenceLine && hasRow && hasPastRow)
                         {
                             // Reference line occupies four consecutive query values, compared
                             // pairwise with the library's tolerance-based equality; after this
-                            // block num moves by 3 and the loop adds 1, so four values are
-                            // consumed. Example: values at 5..8 leave num at 9 for the next
+                            // block valueIndex moves by 3 and the loop adds 1, so four values are
+                            // consumed. Example: values at 5..8 leave valueIndex at 9 for the next
                             // column.
-                            if (pelnovel.Compare.EQ(double.Parse(pastRow[num]), double.Parse(row[num])) && pelnovel.Compare.EQ(double.Parse(pastRow[num + 1]), double.Parse(row[num + 1])) && pelnovel.Compare.EQ(double.Parse(pastRow[num + 2]), double.Parse(row[num + 2])) && pelnovel.Compare.EQ(double.Parse(pastRow[num + 3]), double.Parse(row[num + 3])))
+                            if (pelnovel.Compare.EQ(double.Parse(pastRow[valueIndex]), double.Parse(row[valueIndex])) && pelnovel.Compare.EQ(double.Parse(pastRow[valueIndex + 1]), double.Parse(row[valueIndex + 1])) && pelnovel.Compare.EQ(double.Parse(pastRow[valueIndex + 2]), double.Parse(row[valueIndex + 2])) && pelnovel.Compare.EQ(double.Parse(pastRow[valueIndex + 3]), double.Parse(row[valueIndex + 3])))
                                 row2.Cells.Add(new WorksheetCell(this.Localization.GetText(ResourceLoader.GetSharedValue(8810)), DataType.String));
                             else
                                 row2.Cells.Add(new WorksheetCell(this.Localization.GetText(ResourceLoader.GetSharedValue(8828)), DataType.String, changedStyle));
-                            num = num + 3;
+                            valueIndex = valueIndex + 3;
                         }
                         break;
                     case "GEOMETRY_LOCAL":
-                        if (sortBy.geometryLocal && flag1 && flag2)
+                        if (sortBy.geometryLocal && hasRow && hasPastRow)
                         {
-                            // Local geometry spans three values, so num moves by 2 plus the loop's
+                            // Local geometry spans three values, so valueIndex moves by 2 plus the loop's
                             // 1. Any value that fails double.Parse throws here and aborts the
                             // whole export.
-                            if (pelnovel.Compare.EQ(double.Parse(pastRow[num]), double.Parse(row[num])) && pelnovel.Compare.EQ(double.Parse(pastRow[num + 1]), double.Parse(row[num + 1])) && pelnovel.Compare.EQ(double.Parse(pastRow[num + 2]), double.Parse(row[num + 2])))
+                            if (pelnovel.Compare.EQ(double.Parse(pastRow[valueIndex]), double.Parse(row[valueIndex])) && pelnovel.Compare.EQ(double.Parse(pastRow[valueIndex + 1]), double.Parse(row[valueIndex + 1])) && pelnovel.Compare.EQ(double.Parse(pastRow[valueIndex + 2]), double.Parse(row[valueIndex + 2])))
                                 row2.Cells.Add(new WorksheetCell(this.Localization.GetText(ResourceLoader.GetSharedValue(8810)), DataType.String));
                             else
                                 row2.Cells.Add(new WorksheetCell(this.Localization.GetText(ResourceLoader.GetSharedValue(8828)), DataType.String, changedStyle));
-                            num = num + 2;
+                            valueIndex = valueIndex + 2;
                         }
                         break;
                     case "GEOMETRY_GLOBAL":
-                        if (sortBy.geometryGlobal && flag1 && flag2)
+                        if (sortBy.geometryGlobal && hasRow && hasPastRow)
                         {
                             // Global geometry spans four values, consumed the same way as the
                             // reference line.
-                            if (pelnovel.Compare.EQ(double.Parse(pastRow[num]), double.Parse(row[num])) && pelnovel.Compare.EQ(double.Parse(pastRow[num + 1]), double.Parse(row[num + 1])) && pelnovel.Compare.EQ(double.Parse(pastRow[num + 2]), double.Parse(row[num + 2])) && pelnovel.Compare.EQ(double.Parse(pastRow[num + 3]), double.Parse(row[num + 3])))
+                            if (pelnovel.Compare.EQ(double.Parse(pastRow[valueIndex]), double.Parse(row[valueIndex])) && pelnovel.Compare.EQ(double.Parse(pastRow[valueIndex + 1]), double.Parse(row[valueIndex + 1])) && pelnovel.Compare.EQ(double.Parse(pastRow[valueIndex + 2]), double.Parse(row[valueIndex + 2])) && pelnovel.Compare.EQ(double.Parse(pastRow[valueIndex + 3]), double.Parse(row[valueIndex + 3])))
                                 row2.Cells.Add(new WorksheetCell(this.Localization.GetText(ResourceLoader.GetSharedValue(8810)), DataType.String));
                             else
                                 row2.Cells.Add(new WorksheetCell(this.Localization.GetText(ResourceLoader.GetSharedValue(8828)), DataType.String, changedStyle));
-                            num = num + 3;
+                            valueIndex = valueIndex + 3;
                         }
                         break;
                     case "BOLTS_CHANGED":
@@ -568,18 +568,18 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                                 row2.Cells.Add(new WorksheetCell(this.Localization.GetText(ResourceLoader.GetSharedValue(8828)), DataType.String, changedStyle));
                             else
                                 row2.Cells.Add(new WorksheetCell(this.Localization.GetText(ResourceLoader.GetSharedValue(8810)), DataType.String));
-                            --num;
+                            --valueIndex;
                         }
                         break;
                     case "COUNT":
                         if (sortBy.partCount)
                         {
                             row2.Cells.Add(new WorksheetCell(partsIdList.Count.ToString(), DataType.Number));
-                            --num;
+                            --valueIndex;
                         }
                         break;
                 }
-                ++num;
+                ++valueIndex;
             }
             // The next row is created after filling this one, so row2 always points at an empty
             // row for the following writer.
