@@ -47,21 +47,21 @@ partial class RevisionReportForm2 : ApplicationFormBase
 
         CoordinatePlane.AddArrayList(vertexes);
         CoordinatePlane.Begin(part.GetCoordinateSystem());
-        double x1 = 0;
-        double y1 = 0;
-        double z1 = 0;
+        double localSumX = 0;
+        double localSumY = 0;
+        double localSumZ = 0;
         for (int i = 0; i < vertexes.Count; i++)
         {
             Point p = vertexes[i] as Point;
-            x1 = x1 + p.X;
-            y1 = y1 + p.Y;
-            z1 = z1 + p.Z;
+            localSumX = localSumX + p.X;
+            localSumY = localSumY + p.Y;
+            localSumZ = localSumZ + p.Z;
         }
         CoordinatePlane.End();
         CoordinatePlane.RemoveAllPoints();
-        pointCenter.X = x1;
-        pointCenter.Y = y1;
-        pointCenter.Z = z1;
+        pointCenter.X = localSumX;
+        pointCenter.Y = localSumY;
+        pointCenter.Z = localSumZ;
     }
 
     private void WriteIntro()
@@ -92,8 +92,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
     {
         try
         {
-            string str0 = ResourceLoader.GetSharedValue(10847);
-            ExecuteSql(str0);
+            ExecuteSql(ResourceLoader.GetSharedValue(10847));
             ExecuteSql(ResourceLoader.GetSharedValue(12160));
             ExecuteSql(ResourceLoader.GetSharedValue(12213));
         }
@@ -118,11 +117,11 @@ partial class RevisionReportForm2 : ApplicationFormBase
         double xB = bgroup.FirstPosition.X + bgroup.SecondPosition.X;
         double yB = bgroup.FirstPosition.Y + bgroup.SecondPosition.Y;
         double zB = bgroup.FirstPosition.Z + bgroup.SecondPosition.Z;
-        int ii1 = -100;
-        int ii2 = -100;
-        int ii3 = -100;
-        string d1 = "";
-        string d2 = "";
+        int firstOtherPartId = -100;
+        int secondOtherPartId = -100;
+        int thirdOtherPartId = -100;
+        string distancesX = "";
+        string distancesY = "";
         int bolcountx = bgroup.GetBoltDistXCount();
         int bolcounty = bgroup.GetBoltDistYCount();
         int ibol;
@@ -130,40 +129,40 @@ partial class RevisionReportForm2 : ApplicationFormBase
         for (ibol = 0; ibol < bolcountx; ibol++)
         {
             bolvall = bgroup.GetBoltDistX(ibol);
-            d1 = d1 + bolvall.ToString();
+            distancesX = distancesX + bolvall.ToString();
         }
         int jbol;
         double bolvall2;
         for (jbol = 0; jbol < bolcounty; jbol++)
         {
             bolvall2 = bgroup.GetBoltDistY(jbol);
-            d2 = d2 + bolvall2.ToString();
+            distancesY = distancesY + bolvall2.ToString();
         }
 
         ArrayList parts = bgroup.GetOtherPartsToBolt();
-        Part ii1p;
+        Part firstOtherPart;
         try
         {
-            ii1p = parts[0] as Part;
-            ii1 = ii1p.Identifier.ID;
+            firstOtherPart = parts[0] as Part;
+            firstOtherPartId = firstOtherPart.Identifier.ID;
         }
         catch
         {
         }
-        Part ii2p;
+        Part secondOtherPart;
         try
         {
-            ii2p = parts[1] as Part;
-            ii2 = ii2p.Identifier.ID;
+            secondOtherPart = parts[1] as Part;
+            secondOtherPartId = secondOtherPart.Identifier.ID;
         }
         catch
         {
         }
-        Part ii3p;
+        Part thirdOtherPart;
         try
         {
-            ii3p = parts[2] as Part;
-            ii3 = ii3p.Identifier.ID;
+            thirdOtherPart = parts[2] as Part;
+            thirdOtherPartId = thirdOtherPart.Identifier.ID;
         }
         catch
         {
@@ -175,7 +174,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
         try
         {
             string sqlstring2 = ResourceLoader.GetSharedValue(21131);
-            string a = sqlstring2;
+            string sqlPrefix = sqlstring2;
             string format = ResourceLoader.GetSharedValue(21877);
             object[] args = new object[]
             {
@@ -186,8 +185,8 @@ partial class RevisionReportForm2 : ApplicationFormBase
                 boltdensity.ToString(),
                 bgroup.BoltPositions.Count,
                 ResourceLoader.GetSharedValue(21534),
-                d1,
-                d2,
+                distancesX,
+                distancesY,
                 bgroup.Tolerance,
                 bgroup.HoleType.ToString(),
                 bgroup.SlottedHoleX,
@@ -209,13 +208,13 @@ partial class RevisionReportForm2 : ApplicationFormBase
                 Math.Round(zB, 6).ToString().Replace(',', '.'),
                 bgroup.PartToBoltTo.Identifier.ID,
                 bgroup.PartToBeBolted.Identifier.ID,
-                ii1, ii2, ii3,
+                firstOtherPartId, secondOtherPartId, thirdOtherPartId,
                 revi,
                 Math.Round(bgroup.FirstPosition.X, 6).ToString().Replace(',', '.'),
                 Math.Round(bgroup.FirstPosition.Y, 6).ToString().Replace(',', '.'),
                 Math.Round(bgroup.FirstPosition.Z, 6).ToString().Replace(',', '.')
             };
-            sqlstring2 = a + string.Format(format, args);
+            sqlstring2 = sqlPrefix + string.Format(format, args);
             ExecuteSql(sqlstring2);
         }
         catch (Exception ex)
@@ -232,33 +231,33 @@ partial class RevisionReportForm2 : ApplicationFormBase
         xB = bcircle.FirstPosition.X + bcircle.SecondPosition.X;
         yB = bcircle.FirstPosition.Y + bcircle.SecondPosition.Y;
         zB = bcircle.FirstPosition.Z + bcircle.SecondPosition.Z;
-        int ii1 = -100;
-        int ii2 = -100;
-        int ii3 = -100;
+        int firstOtherPartId = -100;
+        int secondOtherPartId = -100;
+        int thirdOtherPartId = -100;
         ArrayList parts = bcircle.GetOtherPartsToBolt();
-        Part ii1p;
+        Part firstOtherPart;
         try
         {
-            ii1p = parts[0] as Part;
-            ii1 = ii1p.Identifier.ID;
+            firstOtherPart = parts[0] as Part;
+            firstOtherPartId = firstOtherPart.Identifier.ID;
         }
         catch
         {
         }
-        Part ii2p;
+        Part secondOtherPart;
         try
         {
-            ii2p = parts[1] as Part;
-            ii2 = ii2p.Identifier.ID;
+            secondOtherPart = parts[1] as Part;
+            secondOtherPartId = secondOtherPart.Identifier.ID;
         }
         catch
         {
         }
-        Part ii3p;
+        Part thirdOtherPart;
         try
         {
-            ii3p = parts[2] as Part;
-            ii3 = ii3p.Identifier.ID;
+            thirdOtherPart = parts[2] as Part;
+            thirdOtherPartId = thirdOtherPart.Identifier.ID;
         }
         catch
         {
@@ -270,7 +269,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
         try
         {
             string sqlstring2 = ResourceLoader.GetSharedValue(21540);
-            string a = sqlstring2;
+            string sqlPrefix = sqlstring2;
             string format = ResourceLoader.GetSharedValue(22271);
             object[] args = new object[]
             {
@@ -303,13 +302,13 @@ partial class RevisionReportForm2 : ApplicationFormBase
                 Math.Round(zB, 6).ToString().Replace(',', '.'),
                 bcircle.PartToBoltTo.Identifier.ID,
                 bcircle.PartToBeBolted.Identifier.ID,
-                ii1, ii2, ii3,
+                firstOtherPartId, secondOtherPartId, thirdOtherPartId,
                 revi,
                 Math.Round(bcircle.FirstPosition.X, 6).ToString().Replace(',', '.'),
                 Math.Round(bcircle.FirstPosition.Y, 6).ToString().Replace(',', '.'),
                 Math.Round(bcircle.FirstPosition.Z, 6).ToString().Replace(',', '.')
             };
-            sqlstring2 = a + string.Format(format, args);
+            sqlstring2 = sqlPrefix + string.Format(format, args);
             ExecuteSql(sqlstring2);
         }
         catch (Exception ex)
@@ -323,11 +322,11 @@ partial class RevisionReportForm2 : ApplicationFormBase
         double xB = bxy.FirstPosition.X + bxy.SecondPosition.X;
         double yB = bxy.FirstPosition.Y + bxy.SecondPosition.Y;
         double zB = bxy.FirstPosition.Z + bxy.SecondPosition.Z;
-        int ii1 = -100;
-        int ii2 = -100;
-        int ii3 = -100;
-        string d1 = "";
-        string d2 = "";
+        int firstOtherPartId = -100;
+        int secondOtherPartId = -100;
+        int thirdOtherPartId = -100;
+        string distancesX = "";
+        string distancesY = "";
         int bolcountx = bxy.GetBoltDistXCount();
         int bolcounty = bxy.GetBoltDistYCount();
         int ibol;
@@ -335,40 +334,40 @@ partial class RevisionReportForm2 : ApplicationFormBase
         for (ibol = 0; ibol < bolcountx; ibol++)
         {
             bolvall = bxy.GetBoltDistX(ibol);
-            d1 = d1 + bolvall.ToString();
+            distancesX = distancesX + bolvall.ToString();
         }
         int jbol;
         double bolvall2;
         for (jbol = 0; jbol < bolcounty; jbol++)
         {
             bolvall2 = bxy.GetBoltDistY(jbol);
-            d2 = d2 + bolvall2.ToString();
+            distancesY = distancesY + bolvall2.ToString();
         }
 
         ArrayList parts = bxy.GetOtherPartsToBolt();
-        Part ii1p;
+        Part firstOtherPart;
         try
         {
-            ii1p = parts[0] as Part;
-            ii1 = ii1p.Identifier.ID;
+            firstOtherPart = parts[0] as Part;
+            firstOtherPartId = firstOtherPart.Identifier.ID;
         }
         catch
         {
         }
-        Part ii2p;
+        Part secondOtherPart;
         try
         {
-            ii2p = parts[1] as Part;
-            ii2 = ii2p.Identifier.ID;
+            secondOtherPart = parts[1] as Part;
+            secondOtherPartId = secondOtherPart.Identifier.ID;
         }
         catch
         {
         }
-        Part ii3p;
+        Part thirdOtherPart;
         try
         {
-            ii3p = parts[2] as Part;
-            ii3 = ii3p.Identifier.ID;
+            thirdOtherPart = parts[2] as Part;
+            thirdOtherPartId = thirdOtherPart.Identifier.ID;
         }
         catch
         {
@@ -380,7 +379,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
         try
         {
             string sqlstring2 = ResourceLoader.GetSharedValue(21131);
-            string a = sqlstring2;
+            string sqlPrefix = sqlstring2;
             string format = ResourceLoader.GetSharedValue(21877);
             object[] args = new object[]
             {
@@ -391,8 +390,8 @@ partial class RevisionReportForm2 : ApplicationFormBase
                 boltdensity.ToString(),
                 bxy.BoltPositions.Count,
                 ResourceLoader.GetSharedValue(22951),
-                d1,
-                d2,
+                distancesX,
+                distancesY,
                 bxy.Tolerance,
                 bxy.HoleType.ToString(),
                 bxy.SlottedHoleX,
@@ -414,13 +413,13 @@ partial class RevisionReportForm2 : ApplicationFormBase
                 Math.Round(zB, 6).ToString().Replace(',', '.'),
                 bxy.PartToBoltTo.Identifier.ID,
                 bxy.PartToBeBolted.Identifier.ID,
-                ii1, ii2, ii3,
+                firstOtherPartId, secondOtherPartId, thirdOtherPartId,
                 revi,
                 Math.Round(bxy.FirstPosition.X, 6).ToString().Replace(',', '.'),
                 Math.Round(bxy.FirstPosition.Y, 6).ToString().Replace(',', '.'),
                 Math.Round(bxy.FirstPosition.Z, 6).ToString().Replace(',', '.')
             };
-            sqlstring2 = a + string.Format(format, args);
+            sqlstring2 = sqlPrefix + string.Format(format, args);
             ExecuteSql(sqlstring2);
         }
         catch (Exception ex)
@@ -431,7 +430,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 
     private void GetBeamBounds(Beam myprofile, ref double barxx, ref double baryy, ref double barzz, ref int countCenterLines, ref double startX, ref double startY, ref double startZ, ref double endX, ref double endY, ref double endZ, ref double bboxminX, ref double bboxminY, ref double bboxminZ, ref double bboxmaxX, ref double bboxmaxY, ref double bboxmaxZ)
     {
-        bool b112 = myprofile.Select();
+        myprofile.Select();
         barxx = myprofile.StartPoint.X + myprofile.EndPoint.X;
         baryy = myprofile.StartPoint.Y + myprofile.EndPoint.Y;
         barzz = myprofile.StartPoint.Z + myprofile.EndPoint.Z;
@@ -453,7 +452,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 
     private void GetContourPlateBounds(ContourPlate mycpat, ref double barxx, ref double baryy, ref double barzz, ref int countCenterLines, ref double startX, ref double startY, ref double startZ, ref double endX, ref double endY, ref double endZ, ref double bboxminX, ref double bboxminY, ref double bboxminZ, ref double bboxmaxX, ref double bboxmaxY, ref double bboxmaxZ)
     {
-        bool b112 = mycpat.Select();
+        mycpat.Select();
         ArrayList cp = mycpat.Contour.ContourPoints;
         int i = 0;
         for (; i < cp.Count;)
@@ -492,7 +491,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 
     private void GetPolyBeamBounds(PolyBeam mypoly, ref double barxx, ref double baryy, ref double barzz, ref int countCenterLines, ref double startX, ref double startY, ref double startZ, ref double endX, ref double endY, ref double endZ, ref double bboxminX, ref double bboxminY, ref double bboxminZ, ref double bboxmaxX, ref double bboxmaxY, ref double bboxmaxZ)
     {
-        bool b112 = mypoly.Select();
+        mypoly.Select();
         ArrayList clist = mypoly.Contour.ContourPoints;
         int j = 0;
         for (; j < clist.Count;)
