@@ -15,11 +15,11 @@ partial class RevisionReportForm2 : ApplicationFormBase
 	/// SetControlText rather than touching the controls directly. The cancel check is repeated
 	/// between steps so a cancel request stops the export at the next step boundary.
 	/// </summary>
-	private void ExportInBackground(object a, DoWorkEventArgs b)
+	private void ExportInBackground(object sender, DoWorkEventArgs e)
 	{
 		// This check comes before any control is disabled, so a cancelled run leaves the form
 		// exactly as it was.
-		if (CheckCancelRequested(b))
+		if (CheckCancelRequested(e))
 		{
 			return;
 		}
@@ -44,7 +44,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 		BoltRows = new ArrayList();
 		try
 		{
-			if (CheckCancelRequested(b) || !ExportData(b))
+			if (CheckCancelRequested(e) || !ExportData(e))
 			{
 				return;
 			}
@@ -54,108 +54,108 @@ partial class RevisionReportForm2 : ApplicationFormBase
 			x.ToString();
 			throw;
 		}
-		if (CheckCancelRequested(b))
+		if (CheckCancelRequested(e))
 		{
 			return;
 		}
 		// The output name is built from the chosen entries of the two format lists. Each entry
 		// must contain a space, and the part after the first space must hold at least two colons.
-		// Otherwise the indexing below throws. For example, "X Y:Z:W" gives array = ["X", "Y:Z:W"]
-		// and array3 = ["Y", "Z", "W"].
+		// Otherwise the indexing below throws. For example, "X Y:Z:W" gives fileFormatParts = ["X", "Y:Z:W"]
+		// and fileTimeParts = ["Y", "Z", "W"].
 		string modelPath = this.Model.GetInfo().ModelPath;
 		string fileName = this.FileNameBox.Text;
 		string fileFormat = this.ListItemTexts[this.GetSelectedIndex(this.FirstFilterList)];
 		string excelFormat = this.ListItemTexts[this.GetSelectedIndex(this.SecondFilterList)];
-		string[] array = fileFormat.Split(' ');
-		string[] array2 = excelFormat.Split(' ');
-		string[] array3 = array[1].Split(':');
-		string[] array4 = array2[1].Split(':');
-		array[0] = array[0].Replace('/', '-');
-		array2[0] = array2[0].Replace('/', '-');
-		// Only the last path segment, after the final backslash, is used as the base name. array6
+		string[] fileFormatParts = fileFormat.Split(' ');
+		string[] excelFormatParts = excelFormat.Split(' ');
+		string[] fileTimeParts = fileFormatParts[1].Split(':');
+		string[] excelTimeParts = excelFormatParts[1].Split(':');
+		fileFormatParts[0] = fileFormatParts[0].Replace('/', '-');
+		excelFormatParts[0] = excelFormatParts[0].Replace('/', '-');
+		// Only the last path segment, after the final backslash, is used as the base name. nameParts
 		// separates that segment's name from its extension.
-		string[] array5 = fileName.Split('\\');
-		string[] array6 = array5[array5.Length - 1].Split('.');
+		string[] pathSegments = fileName.Split('\\');
+		string[] nameParts = pathSegments[pathSegments.Length - 1].Split('.');
 		// A name with exactly one dot keeps its extension at the end of the rebuilt name. Any
 		// other dot count gets the fixed ending in the else branch. A name with two or more dots
 		// uses only the text before the first dot.
-		if (array6.Length == 2)
+		if (nameParts.Length == 2)
 		{
 			fileName = string.Concat(new string[]
 			{
-				array6[0],
+				nameParts[0],
 				ResourceLoader.GetSharedValue(26776),
-				array[0],
+				fileFormatParts[0],
 				ResourceLoader.GetSharedValue(5444),
-				array3[0],
+				fileTimeParts[0],
 				ResourceLoader.GetSharedValue(5379),
-				array3[1],
+				fileTimeParts[1],
 				ResourceLoader.GetSharedValue(26779),
-				array3[2],
+				fileTimeParts[2],
 				ResourceLoader.GetSharedValue(26789),
-				array2[0],
+				excelFormatParts[0],
 				ResourceLoader.GetSharedValue(5444),
-				array4[0],
+				excelTimeParts[0],
 				ResourceLoader.GetSharedValue(5379),
-				array4[1],
+				excelTimeParts[1],
 				ResourceLoader.GetSharedValue(26779),
-				array4[2],
+				excelTimeParts[2],
 				ResourceLoader.GetSharedValue(26785),
-				array6[1]
+				nameParts[1]
 			});
 		}
 		else
 		{
 			fileName = string.Concat(new string[]
 			{
-				array6[0],
+				nameParts[0],
 				ResourceLoader.GetSharedValue(26776),
-				array[0],
+				fileFormatParts[0],
 				ResourceLoader.GetSharedValue(5444),
-				array3[0],
+				fileTimeParts[0],
 				ResourceLoader.GetSharedValue(5379),
-				array3[1],
+				fileTimeParts[1],
 				ResourceLoader.GetSharedValue(26779),
-				array3[2],
+				fileTimeParts[2],
 				ResourceLoader.GetSharedValue(26789),
-				array2[0],
+				excelFormatParts[0],
 				ResourceLoader.GetSharedValue(5444),
-				array4[0],
+				excelTimeParts[0],
 				ResourceLoader.GetSharedValue(5379),
-				array4[1],
+				excelTimeParts[1],
 				ResourceLoader.GetSharedValue(26779),
-				array4[2],
+				excelTimeParts[2],
 				ResourceLoader.GetSharedValue(26796)
 			});
 		}
 		// With no backslash in the entered name, the file is placed under the model folder.
 		// Otherwise it is placed under the folder given in the entered name.
-		if (array5.Length == 1)
+		if (pathSegments.Length == 1)
 		{
 			modelPath += ResourceLoader.GetSharedValue(5600) + fileName;
 		}
 		else
 		{
-			modelPath = string.Join("\\", array5, 0, array5.Length - 1) + ResourceLoader.GetSharedValue(5600) + fileName;
+			modelPath = string.Join("\\", pathSegments, 0, pathSegments.Length - 1) + ResourceLoader.GetSharedValue(5600) + fileName;
 		}
-		if (CheckCancelRequested(b))
+		if (CheckCancelRequested(e))
 		{
 			return;
 		}
 		// Nothing is written unless TryOpenFile succeeds. The same flag also gates
 		// WriteExportFiles below.
-		bool flag = this.TryOpenFile(modelPath, fileName);
+		bool fileOpened = this.TryOpenFile(modelPath, fileName);
 		// The original extension chooses the writer. One extension goes to ExportRevisionReport2.
 		// Any extension other than the two recognised ones gets a suffix added to the path before
 		// ExportBoltReport is called.
-		if (array6.Length == 2 && flag)
+		if (nameParts.Length == 2 && fileOpened)
 		{
-			string a2 = array6[1];
-			if (a2 == ResourceLoader.GetSharedValue(26794))
+			string extension = nameParts[1];
+			if (extension == ResourceLoader.GetSharedValue(26794))
 			{
 				this.ExportBoltReport(modelPath, fileName);
 			}
-			else if (a2 == ResourceLoader.GetSharedValue(26806))
+			else if (extension == ResourceLoader.GetSharedValue(26806))
 			{
 				this.ExportRevisionReport2(modelPath, fileName);
 			}
@@ -165,18 +165,18 @@ partial class RevisionReportForm2 : ApplicationFormBase
 				this.ExportBoltReport(modelPath, fileName);
 			}
 		}
-		else if (flag)
+		else if (fileOpened)
 		{
 			this.ExportBoltReport(modelPath, fileName);
 		}
-		if (CheckCancelRequested(b))
+		if (CheckCancelRequested(e))
 		{
 			return;
 		}
 		this.SetControlText(this.statusLabel, this.Localization.GetText(ResourceLoader.GetSharedValue(26815)));
 		// The extra files are written only when the confirm option is ticked and the target file
 		// could be opened.
-		if (ConfirmCheck.Checked && flag)
+		if (ConfirmCheck.Checked && fileOpened)
 		{
 			this.WriteExportFiles();
 		}
@@ -186,11 +186,11 @@ partial class RevisionReportForm2 : ApplicationFormBase
 	/// Starts in the model folder. The chosen name is copied into FileNameBox2 even when the dialog
 	/// is closed without a choice. In that case SaveFileDialog.FileName is empty.
 	/// </summary>
-	private void BrowseOutputFile(object a, EventArgs b)
+	private void BrowseOutputFile(object sender, EventArgs e)
 	{
 		SaveFileDialog saveFileDialog = new SaveFileDialog();
-		string text = this.Model.GetInfo().ModelPath;
-		saveFileDialog.InitialDirectory = text;
+		string modelPath = this.Model.GetInfo().ModelPath;
+		saveFileDialog.InitialDirectory = modelPath;
 		saveFileDialog.Filter = ResourceLoader.GetSharedValue(5658);
 		saveFileDialog.FilterIndex = 1;
 		saveFileDialog.ShowDialog();
@@ -202,7 +202,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 	/// Runs when the worker finishes, whether it completed, was cancelled or failed. For that
 	/// reason the controls are re-enabled before the result is inspected.
 	/// </summary>
-	private void OnExportCompleted2(object a, RunWorkerCompletedEventArgs b)
+	private void OnExportCompleted2(object sender, RunWorkerCompletedEventArgs e)
 	{
 		this.SetTabEnabled(4, true);
 		this.SetControlEnabled(this.ExportGroup, true);
@@ -230,17 +230,17 @@ partial class RevisionReportForm2 : ApplicationFormBase
 		}
 		// A cancelled or failed run is only logged, and the report window is not opened or
 		// refreshed.
-		if (b.Cancelled)
+		if (e.Cancelled)
 		{
 			Console.WriteLine(ResourceLoader.GetSharedValue(32007));
 			return;
 		}
-		if (b.Error != null)
+		if (e.Error != null)
 		{
-			Console.WriteLine(ResourceLoader.GetSharedValue(32021) + b.Error.ToString());
+			Console.WriteLine(ResourceLoader.GetSharedValue(32021) + e.Error.ToString());
 			return;
 		}
-		Console.WriteLine(ResourceLoader.GetSharedValue(32032) + b.Result);
+		Console.WriteLine(ResourceLoader.GetSharedValue(32032) + e.Result);
 		// A new report window is created only when the option is ticked and no report window is
 		// showing. A window that is already visible is refilled in place instead. reportForm must
 		// be non-null before this first test is reached.
@@ -262,7 +262,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 	/// are appended to ExtraRows, Footers and ChangedParts. Those lists are not cleared here.
 	/// Returns false on most cancel paths.
 	/// </summary>
-	private bool RunExportQuery(DoWorkEventArgs a)
+	private bool RunExportQuery(DoWorkEventArgs e)
 	{
 		this.HeaderNames = new List<string>();
 		// HeaderNames is passed by ref so that WeldHeader and LoadWeldReport fill the same list.
@@ -271,8 +271,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 		ReportLoader loader = new ReportLoader(this);
 		loader.LoadWeldReport(ref this.CurrentHeader, ref this.HeaderNames);
 		this.SelectedColumnNames = new List<string>();
-		bool flag = this.CheckCancelRequested(a);
-		if (flag)
+		if (this.CheckCancelRequested(e))
 		{
 			return false;
 		}
@@ -281,7 +280,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 		SQLiteCommand sQLiteCommand = new SQLiteCommand();
 		sQLiteCommand.Connection = this.Connection;
 		sQLiteCommand.CommandText = ResourceLoader.GetSharedValue(6729);
-		if (this.CheckCancelRequested(a))
+		if (this.CheckCancelRequested(e))
 		{
 			this.Connection.Close();
 			return true;
@@ -290,20 +289,20 @@ partial class RevisionReportForm2 : ApplicationFormBase
 		// LeftListBox are later used as positions in this list, so its order must match the order
 		// of those list items. A failed read leaves the list short, and the lookups below would
 		// then throw.
-		List<int> list = new List<int>();
+		List<int> revisionIds = new List<int>();
 		try
 		{
 			SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader();
 			while (sQLiteDataReader.Read())
 			{
-				list.Add(sQLiteDataReader.GetInt32(0));
+				revisionIds.Add(sQLiteDataReader.GetInt32(0));
 			}
 			sQLiteDataReader.Close();
 		}
 		catch
 		{
 		}
-		if (this.CheckCancelRequested(a))
+		if (this.CheckCancelRequested(e))
 		{
 			this.Connection.Close();
 			return false;
@@ -365,13 +364,13 @@ partial class RevisionReportForm2 : ApplicationFormBase
 					dictionary.Add(ResourceLoader.GetSharedValue(28111), 43);
 					LookupTables.CodeTable089 = dictionary;
 				}
-				int num3;
-				if (LookupTables.CodeTable089.TryGetValue(key, out num3))
+				int columnCode;
+				if (LookupTables.CodeTable089.TryGetValue(key, out columnCode))
 				{
 					// Each enabled column appends its query fragment and its display name in the
 					// same header order. SelectedColumnNames therefore follows the order of the
 					// selected fields. Names not in the table are skipped.
-					switch (num3)
+					switch (columnCode)
 					{
 					case 0:
 						if (this.CurrentHeader.weld_GUID)
@@ -686,7 +685,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 				}
 			}
 		}
-		if (this.CheckCancelRequested(a))
+		if (this.CheckCancelRequested(e))
 		{
 			this.Connection.Close();
 			return false;
@@ -701,13 +700,13 @@ partial class RevisionReportForm2 : ApplicationFormBase
 			ResourceLoader.GetSharedValue(16522),
 			cmdText,
 			ResourceLoader.GetSharedValue(28324),
-			list[this.GetSelectedIndex(this.FirstTargetList)],
+			revisionIds[this.GetSelectedIndex(this.FirstTargetList)],
 			ResourceLoader.GetSharedValue(1032),
-			list[this.GetSelectedIndex(this.LeftListBox)],
+			revisionIds[this.GetSelectedIndex(this.LeftListBox)],
 			ResourceLoader.GetSharedValue(1061),
-			list[this.GetSelectedIndex(this.LeftListBox)],
+			revisionIds[this.GetSelectedIndex(this.LeftListBox)],
 			ResourceLoader.GetSharedValue(1032),
-			list[this.GetSelectedIndex(this.FirstTargetList)],
+			revisionIds[this.GetSelectedIndex(this.FirstTargetList)],
 			ResourceLoader.GetSharedValue(1075)
 		});
 		SQLiteCommand sQLiteCommand3 = new SQLiteCommand();
@@ -717,9 +716,9 @@ partial class RevisionReportForm2 : ApplicationFormBase
 			ResourceLoader.GetSharedValue(16522),
 			cmdText,
 			ResourceLoader.GetSharedValue(37332),
-			list[this.GetSelectedIndex(this.LeftListBox)],
+			revisionIds[this.GetSelectedIndex(this.LeftListBox)],
 			ResourceLoader.GetSharedValue(3322),
-			list[this.GetSelectedIndex(this.FirstTargetList)],
+			revisionIds[this.GetSelectedIndex(this.FirstTargetList)],
 			ResourceLoader.GetSharedValue(3259)
 		});
 		SQLiteCommand sQLiteCommand4 = new SQLiteCommand();
@@ -729,12 +728,12 @@ partial class RevisionReportForm2 : ApplicationFormBase
 			ResourceLoader.GetSharedValue(16522),
 			cmdText,
 			ResourceLoader.GetSharedValue(37332),
-			list[this.GetSelectedIndex(this.FirstTargetList)],
+			revisionIds[this.GetSelectedIndex(this.FirstTargetList)],
 			ResourceLoader.GetSharedValue(3322),
-			list[this.GetSelectedIndex(this.LeftListBox)],
+			revisionIds[this.GetSelectedIndex(this.LeftListBox)],
 			ResourceLoader.GetSharedValue(3259)
 		});
-		if (this.CheckCancelRequested(a))
+		if (this.CheckCancelRequested(e))
 		{
 			this.Connection.Close();
 			return false;
@@ -771,7 +770,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 				}
 				sQLiteDataReader.Close();
 			}
-			if (this.CheckCancelRequested(a))
+			if (this.CheckCancelRequested(e))
 			{
 				this.Connection.Close();
 				return false;
@@ -802,7 +801,7 @@ partial class RevisionReportForm2 : ApplicationFormBase
 				}
 				sQLiteDataReader.Close();
 			}
-			if (this.CheckCancelRequested(a))
+			if (this.CheckCancelRequested(e))
 			{
 				this.Connection.Close();
 				return false;
