@@ -228,19 +228,19 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		List<string> enum_types2 = new List<string>();
 		List<List<int>> types2 = new List<List<int>>();
 		List<string> items6 = new List<string>();
-		List<int> a7 = new List<int>();
-		// a7 starts as every collected id. Ids are struck off as they turn up in the filtered,
+		List<int> unmatchedIds = new List<int>();
+		// unmatchedIds starts as every collected id. Ids are struck off as they turn up in the filtered,
 		// modified and new rows, and whatever is left is added to ObjectIds09 after the new
 		// report.
-		a7.AddRange(this.SelectedIds);
+		unmatchedIds.AddRange(this.SelectedIds);
 		int new_id = GetSelectedIndex(this.sourceListBox);
 		int old_id = GetSelectedIndex(this.partList);
-		string str1 = "";
+		string extraClause = "";
 		// The extra clause goes on the modified and filtered queries only when the old revision
 		// comes later in the list than the new one.
 		if (old_id>new_id)
 		{
-			str1 = ResourceLoader.GetSharedValue(6732);
+			extraClause = ResourceLoader.GetSharedValue(6732);
 		}
 		this.Connection.Open();
 		SQLiteCommand commandRevisionIDs = new SQLiteCommand();
@@ -261,7 +261,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		}
 		SQLiteCommand command_old = new SQLiteCommand();
 		command_old.Connection = this.Connection;
-		command_old.CommandText = ResourceLoader.GetSharedValue(15289) + por_rev[old_id] + ResourceLoader.GetSharedValue(7314) + por_rev[new_id] + ResourceLoader.GetSharedValue(7343) + por_rev[new_id] + ResourceLoader.GetSharedValue(7314) + por_rev[old_id] + ResourceLoader.GetSharedValue(7237) + str1;
+		command_old.CommandText = ResourceLoader.GetSharedValue(15289) + por_rev[old_id] + ResourceLoader.GetSharedValue(7314) + por_rev[new_id] + ResourceLoader.GetSharedValue(7343) + por_rev[new_id] + ResourceLoader.GetSharedValue(7314) + por_rev[old_id] + ResourceLoader.GetSharedValue(7237) + extraClause;
 		SQLiteCommand command_new = new SQLiteCommand();
 		command_new.Connection = this.Connection;
 		command_new.CommandText = ResourceLoader.GetSharedValue(15025) + por_rev[new_id] + ResourceLoader.GetSharedValue(320) + por_rev[old_id] + ResourceLoader.GetSharedValue(261);
@@ -273,9 +273,9 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		command_all.CommandText = ResourceLoader.GetSharedValue(3198) + por_rev[new_id];
 		this.NoteRows = new ArrayList();
 		this.ContourRows = new ArrayList();
-		// LoadFilteredRows uses the open connection and removes ids from a7, so it must run after
-		// Open and before the reports that read a7.
-		this.LoadFilteredRows(a7, por_rev, str1);
+		// LoadFilteredRows uses the open connection and removes ids from unmatchedIds, so it must run after
+		// Open and before the reports that read unmatchedIds.
+		this.LoadFilteredRows(unmatchedIds, por_rev, extraClause);
 		try
 		{
 			Predicate<string> match = null;
@@ -338,9 +338,9 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 							}
 						}
 					}
-					if ((i == 1) && a7.Contains(int.Parse(reader[1].ToString())))
+					if ((i == 1) && unmatchedIds.Contains(int.Parse(reader[1].ToString())))
 					{
-						a7.Remove(int.Parse(reader[1].ToString()));
+						unmatchedIds.Remove(int.Parse(reader[1].ToString()));
 					}
 				}
 				j++;
@@ -372,9 +372,9 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 				this.fieldCount = reader.FieldCount;
 				for (int i = 0; i < reader.FieldCount; i++)
 				{
-					if ((i == 0) && a7.Contains(int.Parse(reader[i].ToString())))
+					if ((i == 0) && unmatchedIds.Contains(int.Parse(reader[i].ToString())))
 					{
-						a7.Remove(int.Parse(reader[i].ToString()));
+						unmatchedIds.Remove(int.Parse(reader[i].ToString()));
 					}
 					if ((i == 0) && !ExportData2.ObjectIds03.Contains(int.Parse(reader[0].ToString())))
 					{
@@ -406,17 +406,17 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 				}
 				else
 				{
-					List<int> list3 = types[index];
-					list3.Add(int.Parse(reader[0].ToString()));
-					types[index] = list3;
+					List<int> type = types[index];
+					type.Add(int.Parse(reader[0].ToString()));
+					types[index] = type;
 				}
 				this.NoteRows.Add(bar);
 			}
 			reader.Close();
 			
-			// This runs before the deleted report, so ids struck off a7 there are already in
+			// This runs before the deleted report, so ids struck off unmatchedIds there are already in
 			// ObjectIds09.
-			ExportData2.ObjectIds09.AddRange(a7);
+			ExportData2.ObjectIds09.AddRange(unmatchedIds);
 			
 			reader = command_deleted.ExecuteReader();
 			this.SetStatusText(this.statusLabel, ">> deleted item report");
@@ -426,9 +426,9 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 				this.fieldCount = reader.FieldCount;
 				for (int i = 0; i < reader.FieldCount; i++)
 				{
-					if ((i == 0) && a7.Contains(int.Parse(reader[i].ToString())))
+					if ((i == 0) && unmatchedIds.Contains(int.Parse(reader[i].ToString())))
 					{
-						a7.Remove(int.Parse(reader[i].ToString()));
+						unmatchedIds.Remove(int.Parse(reader[i].ToString()));
 					}
 					if (i == 0)
 					{
@@ -462,9 +462,9 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 				}
 				else
 				{
-					List<int> list4 = types2[index2];
-					list4.Add(int.Parse(reader[0].ToString()));
-					types2[index2] = list4;
+					List<int> type = types2[index2];
+					type.Add(int.Parse(reader[0].ToString()));
+					types2[index2] = type;
 				}
 				this.ContourRows.Add(bar);
 			}
@@ -506,7 +506,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		this.Connection.Close();
 	}
 
-	private void LoadFilteredRows(List<int> a7, List<int> por_rev, string filter)
+	private void LoadFilteredRows(List<int> unmatchedIds, List<int> por_rev, string filter)
 	{
 		int new_id = GetSelectedIndex(this.sourceListBox);
 		int old_id = GetSelectedIndex(this.partList);
@@ -518,7 +518,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 		{
 			SQLiteDataReader filteredReader = commandFiltered.ExecuteReader();
 			// Rows are collected only when includeChildren is checked. Otherwise ExtraItems stays
-			// empty and a7 is left untouched.
+			// empty and unmatchedIds is left untouched.
 			if (this.includeChildren.Checked)
 			{
 				while (filteredReader.Read())
@@ -527,9 +527,9 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 					this.fieldCount = filteredReader.FieldCount;
 					for (int i = 0; i < filteredReader.FieldCount; i++)
 					{
-						if ((i == 0) && a7.Contains(int.Parse(filteredReader[i].ToString())))
+						if ((i == 0) && unmatchedIds.Contains(int.Parse(filteredReader[i].ToString())))
 						{
-							a7.Remove(int.Parse(filteredReader[i].ToString()));
+							unmatchedIds.Remove(int.Parse(filteredReader[i].ToString()));
 						}
 						a.Add(filteredReader[i]);
 					}
