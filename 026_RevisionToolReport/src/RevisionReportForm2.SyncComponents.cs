@@ -22,7 +22,7 @@ using Excel = CarlosAg.ExcelXmlWriter;
 
 internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.ApplicationFormBase
 {
-    bool SyncComponents(DoWorkEventArgs a)
+    bool SyncComponents(DoWorkEventArgs e)
     {
         string from_rev = "";
         SQLiteConnection sqlite_db = Connection;
@@ -41,9 +41,9 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
             from_rev = ResourceLoader.GetSharedValue(6732);
             }
 
-        SQLiteCommand sqln8k = new SQLiteCommand();
-        sqln8k.Connection = Connection;
-        sqln8k.CommandText = ResourceLoader.GetSharedValue(6729);
+        SQLiteCommand revisionCommand = new SQLiteCommand();
+        revisionCommand.Connection = Connection;
+        revisionCommand.CommandText = ResourceLoader.GetSharedValue(6729);
 
         // Revision numbers in the order the query returns them. The list box indexes must line up
         // with this order, or every list[...] lookup below picks the wrong revision or goes out of
@@ -51,12 +51,12 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
         List<int> list = new  List<int>();
         try
         {
-            SQLiteDataReader reader14 = sqln8k.ExecuteReader(); // Take all revisons to list
-            while (reader14.Read())
+            SQLiteDataReader revisionReader = revisionCommand.ExecuteReader(); // Take all revisons to list
+            while (revisionReader.Read())
             {
-                list.Add(reader14.GetInt32(0));
+                list.Add(revisionReader.GetInt32(0));
               }
-            reader14.Close();
+            revisionReader.Close();
             }
         catch
         {
@@ -64,7 +64,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 
         // Each cancel check closes the shared connection before returning false. Later steps open
         // readers on the same connection, so every early exit has to keep this pairing.
-        if (CheckCancelRequested(a))
+        if (CheckCancelRequested(e))
         {
             sqlite_db.Close();
             return false;
@@ -128,7 +128,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
         fromarchboltsql.Connection = Connection;
         fromarchboltsql.CommandText = ResourceLoader.GetSharedValue(527) + list[GetSelectedIndex(CompareListBox)].ToString() + ResourceLoader.GetSharedValue(724) + list[GetSelectedIndex(AssemblyListBox)].ToString() + ResourceLoader.GetSharedValue(617);
 
-        if (CheckCancelRequested(a))
+        if (CheckCancelRequested(e))
         {
             sqlite_db.Close();
             return false;
@@ -166,7 +166,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     }
                 }
             reader2.Close();
-            if (CheckCancelRequested(a))
+            if (CheckCancelRequested(e))
             {
                 sqlite_db.Close();
                 return false;
@@ -191,7 +191,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     }
                 }
             reader2.Close();
-            if (CheckCancelRequested(a))
+            if (CheckCancelRequested(e))
             {
                 sqlite_db.Close();
                 return false;
@@ -209,7 +209,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     }
                 }
             reader2.Close();
-            if (CheckCancelRequested(a))
+            if (CheckCancelRequested(e))
             {
                 sqlite_db.Close();
                 return false;
@@ -227,7 +227,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     }
                 }
             reader2.Close();
-            if (CheckCancelRequested(a))
+            if (CheckCancelRequested(e))
             {
                 sqlite_db.Close();
                 return false;
@@ -246,7 +246,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     // query returns the object's row from each revision, normally as two rows in a
                     // row.
                     objsql.CommandText =ResourceLoader.GetSharedValue(3117)+ _i.ToString()+ResourceLoader.GetSharedValue(3669)+_i.ToString()+ResourceLoader.GetSharedValue(3680) + list[GetSelectedIndex(CompareListBox)].ToString() + ResourceLoader.GetSharedValue(7314) + list[GetSelectedIndex(AssemblyListBox)].ToString() + ResourceLoader.GetSharedValue(7343) + list[GetSelectedIndex(AssemblyListBox)].ToString() + ResourceLoader.GetSharedValue(7314) + list[GetSelectedIndex(CompareListBox)].ToString() + ResourceLoader.GetSharedValue(3711);
-                    if (CheckCancelRequested(a))
+                    if (CheckCancelRequested(e))
                     {
                         sqlite_db.Close();
                         return false;
@@ -287,7 +287,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     SQLiteCommand objsqll = new SQLiteCommand();
                     objsqll.Connection = Connection;
                     objsqll.CommandText = ResourceLoader.GetSharedValue(3117) + _it.ToString() + ResourceLoader.GetSharedValue(3669)+_it.ToString()+ResourceLoader.GetSharedValue(3680) + list[GetSelectedIndex(CompareListBox)].ToString() + ResourceLoader.GetSharedValue(7314) + list[GetSelectedIndex(AssemblyListBox)].ToString() + ResourceLoader.GetSharedValue(7343) + list[GetSelectedIndex(AssemblyListBox)].ToString() + ResourceLoader.GetSharedValue(7314) + list[GetSelectedIndex(CompareListBox)].ToString() + ResourceLoader.GetSharedValue(3711);
-                    if (CheckCancelRequested(a))
+                    if (CheckCancelRequested(e))
                     {
                         sqlite_db.Close();
                         return false;
@@ -316,7 +316,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                         }
                     reader2.Close();
                     }
-                if (CheckCancelRequested(a))
+                if (CheckCancelRequested(e))
                 {
                     sqlite_db.Close();
                     return false;
@@ -338,7 +338,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                         }
                     }
                 reader2.Close();
-                if (CheckCancelRequested(a))
+                if (CheckCancelRequested(e))
                 {
                     sqlite_db.Close();
                     return false;
@@ -361,7 +361,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 
             if (filterThreeCheck.Checked)
             {
-                if (CheckCancelRequested(a))
+                if (CheckCancelRequested(e))
                 {
                     sqlite_db.Close();
                     return false;
@@ -398,7 +398,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 }
             if (filterTwoCheck.Checked)
             {
-            if (CheckCancelRequested(a))
+            if (CheckCancelRequested(e))
             {
                 sqlite_db.Close();
                 return false;
@@ -439,7 +439,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 
             if (filterOneCheck.Checked)
             {
-            if (CheckCancelRequested(a))
+            if (CheckCancelRequested(e))
             {
                 sqlite_db.Close();
                 return false;
@@ -483,7 +483,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 // the next pair. The flags are set only when both ids match.
                 for (int k = 0; k < ExtraItems.Count; k=k+2)
                 {
-                    if (CheckCancelRequested(a))
+                    if (CheckCancelRequested(e))
                     {
                         sqlite_db.Close();
                         return false;
@@ -497,29 +497,29 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     string _addtxt = ResourceLoader.GetSharedValue(3620);
 
 
-                    ArrayList obj1 = ExtraItems[k] as ArrayList;
+                    ArrayList olderRow = ExtraItems[k] as ArrayList;
 
-                    ArrayList obj2 = (k + 1 < ExtraItems.Count ? ExtraItems[k + 1] : ExtraItems[k]) as ArrayList;
+                    ArrayList newerRow = (k + 1 < ExtraItems.Count ? ExtraItems[k + 1] : ExtraItems[k]) as ArrayList;
 
-                    string dbname = obj1[0].ToString();
+                    string dbname = olderRow[0].ToString();
 
-                    if (int.Parse(obj1[0].ToString()) == int.Parse(obj2[0].ToString()))
+                    if (int.Parse(olderRow[0].ToString()) == int.Parse(newerRow[0].ToString()))
                     {
                         // Columns 1–11 are compared as numbers. Doubles use pelnovel.Compare.EQ,
                         // which allows for floating-point error. Columns 4 and 8 are compared as
                         // exact integers. Any difference sets the geometry flag.
-                        if (!pelnovel.Compare.EQ(double.Parse(obj1[1].ToString()), double.Parse(obj2[1].ToString())) || !pelnovel.Compare.EQ(double.Parse(obj1[2].ToString()), double.Parse(obj2[2].ToString())) || !pelnovel.Compare.EQ(double.Parse(obj1[3].ToString()), double.Parse(obj2[3].ToString())) || !(int.Parse(obj1[4].ToString()) == int.Parse(obj2[4].ToString())) || !pelnovel.Compare.EQ(double.Parse(obj1[5].ToString()), double.Parse(obj2[5].ToString())) || !pelnovel.Compare.EQ(double.Parse(obj1[6].ToString()), double.Parse(obj2[6].ToString())) || !pelnovel.Compare.EQ(double.Parse(obj1[7].ToString()), double.Parse(obj2[7].ToString())) || !(int.Parse(obj1[8].ToString()) == int.Parse(obj2[8].ToString())) || !pelnovel.Compare.EQ(double.Parse(obj1[9].ToString()), double.Parse(obj2[9].ToString())) || !pelnovel.Compare.EQ(double.Parse(obj1[10].ToString()), double.Parse(obj2[10].ToString())) || !pelnovel.Compare.EQ(double.Parse(obj1[11].ToString()), double.Parse(obj2[11].ToString())))
+                        if (!pelnovel.Compare.EQ(double.Parse(olderRow[1].ToString()), double.Parse(newerRow[1].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[2].ToString()), double.Parse(newerRow[2].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[3].ToString()), double.Parse(newerRow[3].ToString())) || !(int.Parse(olderRow[4].ToString()) == int.Parse(newerRow[4].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[5].ToString()), double.Parse(newerRow[5].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[6].ToString()), double.Parse(newerRow[6].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[7].ToString()), double.Parse(newerRow[7].ToString())) || !(int.Parse(olderRow[8].ToString()) == int.Parse(newerRow[8].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[9].ToString()), double.Parse(newerRow[9].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[10].ToString()), double.Parse(newerRow[10].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[11].ToString()), double.Parse(newerRow[11].ToString())))
                         {
                             _ntxt = ResourceLoader.GetSharedValue(3623);
 
                             }
                         // Columns 12–16 are compared as exact strings. Any difference sets the
                         // attribute flag.
-                        if (!obj1[12].ToString().Equals(obj2[12].ToString()) || !obj1[13].ToString().Equals(obj2[13].ToString()) || !obj1[14].ToString().Equals(obj2[14].ToString()) || !obj1[15].ToString().Equals(obj2[15].ToString()) || !obj1[16].ToString().Equals(obj2[16].ToString()))
+                        if (!olderRow[12].ToString().Equals(newerRow[12].ToString()) || !olderRow[13].ToString().Equals(newerRow[13].ToString()) || !olderRow[14].ToString().Equals(newerRow[14].ToString()) || !olderRow[15].ToString().Equals(newerRow[15].ToString()) || !olderRow[16].ToString().Equals(newerRow[16].ToString()))
                         {
                             _txttxt = ResourceLoader.GetSharedValue(3623);
                             }
-                        if (NewIds.Contains(int.Parse(obj1[0].ToString())))
+                        if (NewIds.Contains(int.Parse(olderRow[0].ToString())))
                             {
                             _addtxt = ResourceLoader.GetSharedValue(3623);
                             }
@@ -537,7 +537,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     do 
                         {
                         prevname = dbname;
-                         if (CheckCancelRequested(a))
+                         if (CheckCancelRequested(e))
                             {
                             sqlite_db.Close();
                             return false;
@@ -611,7 +611,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 vn.AddRange(ReportOrder);
                 cl.AddRange(ReportOrder);
                 List<int> se_cl = new List<int>();
-                if (CheckCancelRequested(a))
+                if (CheckCancelRequested(e))
                 {
                     sqlite_db.Close();
                     return false;
@@ -630,7 +630,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                         SQLiteCommand seobjsql = new SQLiteCommand();
                         seobjsql.Connection = Connection;
                         seobjsql.CommandText =ResourceLoader.GetSharedValue(3619) + list[GetSelectedIndex(AssemblyListBox)].ToString()  + ResourceLoader.GetSharedValue(12710) + _se_r.ToString() ;
-                        if (CheckCancelRequested(a))
+                        if (CheckCancelRequested(e))
                         {
                             sqlite_db.Close();
                             return false;
@@ -695,7 +695,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     }
                 }
 
-            if (CheckCancelRequested(a))
+            if (CheckCancelRequested(e))
             {
                 sqlite_db.Close();
                 return false;
@@ -720,7 +720,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
             System.Windows.Forms.MessageBox.Show(ex.ToString());
             }
 
-        if (CheckCancelRequested(a))
+        if (CheckCancelRequested(e))
         {
             sqlite_db.Close();
             return false;
