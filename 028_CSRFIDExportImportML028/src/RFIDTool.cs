@@ -47,15 +47,15 @@ namespace CS_RFID_Export_Import_ML028
         }
         public bool IsTeklaRunningAndModelOpened()
         {
-            Tekla.Structures.Model.Model m = new Tekla.Structures.Model.Model();
+            Tekla.Structures.Model.Model model = new Tekla.Structures.Model.Model();
 
-            bool isTeklaRunning = m.GetConnectionStatus();
+            bool isTeklaRunning = model.GetConnectionStatus();
 
             if(isTeklaRunning == true)
             {
-                Tekla.Structures.Model.ModelInfo mi = m.GetInfo();
+                Tekla.Structures.Model.ModelInfo modelInfo = model.GetInfo();
 
-                if(mi.ModelPath.Length > 1 && mi.ModelName.Length > 1)
+                if(modelInfo.ModelPath.Length > 1 && modelInfo.ModelName.Length > 1)
                 {
                     return true;
                 }
@@ -530,10 +530,10 @@ namespace CS_RFID_Export_Import_ML028
                                 bool success = objectData.referenceModelObject.SetUserProperty(objectData.ObjectUdaList[i].Name, (int)spentEpochTicks.TotalSeconds);
                                 if (!success)
                                 {
-                                    Beam b = new Beam();
-                                    b.Identifier.ID = objectData.referenceModelObject.Identifier.ID;
-                                    b.Select();
-                                    b.SetUserProperty(objectData.ObjectUdaList[i].Name, (int)spentEpochTicks.TotalSeconds);
+                                    Beam beam = new Beam();
+                                    beam.Identifier.ID = objectData.referenceModelObject.Identifier.ID;
+                                    beam.Select();
+                                    beam.SetUserProperty(objectData.ObjectUdaList[i].Name, (int)spentEpochTicks.TotalSeconds);
                                 }
                             }
                         }
@@ -554,26 +554,26 @@ namespace CS_RFID_Export_Import_ML028
                                     bool success = objectData.referenceModelObject.SetUserProperty(objectData.ObjectUdaList[i].Name, objectData.ObjectUdaList[i].Value);
                                     if (!success)
                                     {
-                                        Beam b = new Beam();
-                                        b.Identifier.ID = objectData.referenceModelObject.Identifier.ID;
-                                        b.Select();
-                                        b.SetUserProperty(objectData.ObjectUdaList[i].Name, objectData.ObjectUdaList[i].Value);
+                                        Beam beam = new Beam();
+                                        beam.Identifier.ID = objectData.referenceModelObject.Identifier.ID;
+                                        beam.Select();
+                                        beam.SetUserProperty(objectData.ObjectUdaList[i].Name, objectData.ObjectUdaList[i].Value);
                                     }
                                 }
                                 else
                                 {
-                                    int val = 0;
-                                    bool isParsed = int.TryParse(objectData.ObjectUdaList[i].Value, out val);
+                                    int parsedValue = 0;
+                                    bool isParsed = int.TryParse(objectData.ObjectUdaList[i].Value, out parsedValue);
                                     if (isParsed)
                                     {
-                                        bool success = objectData.referenceModelObject.SetUserProperty(objectData.ObjectUdaList[i].Name, val);
+                                        bool success = objectData.referenceModelObject.SetUserProperty(objectData.ObjectUdaList[i].Name, parsedValue);
 
                                         if (!success)
                                         {
-                                            Beam b = new Beam();
-                                            b.Identifier.ID = objectData.referenceModelObject.Identifier.ID;
-                                            b.Select();
-                                            b.SetUserProperty(objectData.ObjectUdaList[i].Name, val);
+                                            Beam beam = new Beam();
+                                            beam.Identifier.ID = objectData.referenceModelObject.Identifier.ID;
+                                            beam.Select();
+                                            beam.SetUserProperty(objectData.ObjectUdaList[i].Name, parsedValue);
                                         }
                                     }
                                 }
@@ -601,8 +601,8 @@ namespace CS_RFID_Export_Import_ML028
         /// <returns></returns>
         private List<ReferenceModel> GetDirectReferenceModels()
         {
-            Model m = new Model();
-            Tekla.Structures.Model.ModelObjectSelector selector = m.GetModelObjectSelector();
+            Model model = new Model();
+            Tekla.Structures.Model.ModelObjectSelector selector = model.GetModelObjectSelector();
 
             // Only reference models at the top level are returned; their contents are not
             // enumerated here.
@@ -612,10 +612,10 @@ namespace CS_RFID_Export_Import_ML028
 
             foreach (ModelObject item in enumerator)
             {
-                ReferenceModel temp = item as ReferenceModel;
-                if (temp != null)
+                ReferenceModel referenceModel = item as ReferenceModel;
+                if (referenceModel != null)
                 {
-                    listOfDirectReferenceModels.Add(temp);
+                    listOfDirectReferenceModels.Add(referenceModel);
                 }
             }
             return listOfDirectReferenceModels;
@@ -626,8 +626,8 @@ namespace CS_RFID_Export_Import_ML028
         /// </summary>
         private void GetDataFromAllReferenceObjects(BackgroundWorker bckgWorker, ObjectFilter behaviour)
         {
-            Model m = new Model();
-            Tekla.Structures.Model.ModelObjectSelector selector = m.GetModelObjectSelector();
+            Model model = new Model();
+            Tekla.Structures.Model.ModelObjectSelector selector = model.GetModelObjectSelector();
 
             ModelObjectEnumerator enumerator = selector.GetAllObjectsWithType(Tekla.Structures.Model.ModelObject.ModelObjectEnum.REFERENCE_MODEL);
 
@@ -640,12 +640,12 @@ namespace CS_RFID_Export_Import_ML028
                     break;
                 }
                 /// This is reference model
-                ReferenceModel temp = item as ReferenceModel;
-                if (temp != null)
+                ReferenceModel referenceModel = item as ReferenceModel;
+                if (referenceModel != null)
                 {
                     // Children of each reference model are read; progress restarts at zero for
                     // each model.
-                    ModelObjectEnumerator refModelEnumerator = temp.GetChildren();
+                    ModelObjectEnumerator refModelEnumerator = referenceModel.GetChildren();
                     refModelEnumerator.SelectInstances = false;
                     double progressFactor = refModelEnumerator.GetSize() - 1;
                     double i = 0;
@@ -752,43 +752,43 @@ namespace CS_RFID_Export_Import_ML028
         /// <returns></returns>
         private AABB FindBoundingBoxForSelectedObjects(List<ReferenceModelObject> refObjects)
         {           
-            AABB temp = new AABB();
+            AABB bounds = new AABB();
 
             // Min starts at MaxValue and max at MinValue, so the first object's bounds always
             // replace them.
-            temp.MinPoint = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
-            temp.MaxPoint = new Point(double.MinValue, double.MinValue, double.MinValue);
+            bounds.MinPoint = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
+            bounds.MaxPoint = new Point(double.MinValue, double.MinValue, double.MinValue);
 
             foreach(ReferenceModelObject rmo in refObjects)
             {
                 AABB selectedObject = GetBounds(rmo);
-                if (Compare.GT(selectedObject.MaxPoint.X, temp.MaxPoint.X))
+                if (Compare.GT(selectedObject.MaxPoint.X, bounds.MaxPoint.X))
                 {
-                    temp.MaxPoint.X = selectedObject.MaxPoint.X;
+                    bounds.MaxPoint.X = selectedObject.MaxPoint.X;
                 }
-                if (Compare.GT(selectedObject.MaxPoint.Y, temp.MaxPoint.Y))
+                if (Compare.GT(selectedObject.MaxPoint.Y, bounds.MaxPoint.Y))
                 {
-                    temp.MaxPoint.Y = selectedObject.MaxPoint.Y;
+                    bounds.MaxPoint.Y = selectedObject.MaxPoint.Y;
                 }
-                if (Compare.GT(selectedObject.MaxPoint.Z, temp.MaxPoint.Z))
+                if (Compare.GT(selectedObject.MaxPoint.Z, bounds.MaxPoint.Z))
                 {
-                    temp.MaxPoint.Z = selectedObject.MaxPoint.Z;
+                    bounds.MaxPoint.Z = selectedObject.MaxPoint.Z;
                 }
 
-                if (Compare.LT(selectedObject.MinPoint.X, temp.MinPoint.X))
+                if (Compare.LT(selectedObject.MinPoint.X, bounds.MinPoint.X))
                 {
-                    temp.MinPoint.X = selectedObject.MinPoint.X;
+                    bounds.MinPoint.X = selectedObject.MinPoint.X;
                 }
-                if (Compare.LT(selectedObject.MinPoint.Y, temp.MinPoint.Y))
+                if (Compare.LT(selectedObject.MinPoint.Y, bounds.MinPoint.Y))
                 {
-                    temp.MinPoint.Y = selectedObject.MinPoint.Y;
+                    bounds.MinPoint.Y = selectedObject.MinPoint.Y;
                 }
-                if (Compare.LT(selectedObject.MinPoint.Z, temp.MinPoint.Z))
+                if (Compare.LT(selectedObject.MinPoint.Z, bounds.MinPoint.Z))
                 {
-                    temp.MinPoint.Z = selectedObject.MinPoint.Z;
+                    bounds.MinPoint.Z = selectedObject.MinPoint.Z;
                 }
             }
-            return temp;
+            return bounds;
         }
 
         /// <summary>
@@ -799,10 +799,10 @@ namespace CS_RFID_Export_Import_ML028
         /// <returns></returns>
         private AABB GetBounds(ModelObject referenceModelObject)
         {
-            AABB temp = new AABB();
+            AABB bounds = new AABB();
 
-            temp.MinPoint = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
-            temp.MaxPoint = new Point(double.MinValue, double.MinValue, double.MinValue);
+            bounds.MinPoint = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
+            bounds.MaxPoint = new Point(double.MinValue, double.MinValue, double.MinValue);
 
             Type objectType = referenceModelObject.GetType();
 
@@ -812,16 +812,16 @@ namespace CS_RFID_Export_Import_ML028
             // Exact type checks are used, so subclasses fall through to the final branch.
             if (objectType == typeof(ReferenceModel))
             {
-                ReferenceModel temp2 = (ReferenceModel)referenceModelObject;
+                ReferenceModel referenceModel = (ReferenceModel)referenceModelObject;
                 // For reference models and their objects the box comes from the XMIN..ZMAX report
                 // properties; if a property is not read, the start value stays and that axis is
                 // ignored.
-                temp2.GetReportProperty("XMIN", ref minPoint.X);
-                temp2.GetReportProperty("YMIN", ref minPoint.Y);
-                temp2.GetReportProperty("ZMIN", ref minPoint.Z);
-                temp2.GetReportProperty("XMAX", ref maxPoint.X);
-                temp2.GetReportProperty("YMAX", ref maxPoint.Y);
-                temp2.GetReportProperty("ZMAX", ref maxPoint.Z);
+                referenceModel.GetReportProperty("XMIN", ref minPoint.X);
+                referenceModel.GetReportProperty("YMIN", ref minPoint.Y);
+                referenceModel.GetReportProperty("ZMIN", ref minPoint.Z);
+                referenceModel.GetReportProperty("XMAX", ref maxPoint.X);
+                referenceModel.GetReportProperty("YMAX", ref maxPoint.Y);
+                referenceModel.GetReportProperty("ZMAX", ref maxPoint.Z);
             }
             else if (objectType == typeof(ReferenceModelObject))
             {
@@ -848,30 +848,30 @@ namespace CS_RFID_Export_Import_ML028
                 foreach(Part p in listOfPartsInAssembly)
                 {
                     Tekla.Structures.Model.Solid tempSolid = p.GetSolid();
-                    if (pelnovel.Compare.GT(tempSolid.MaximumPoint.X, temp.MaxPoint.X))
+                    if (pelnovel.Compare.GT(tempSolid.MaximumPoint.X, bounds.MaxPoint.X))
                     {
-                        temp.MaxPoint.X = tempSolid.MaximumPoint.X;
+                        bounds.MaxPoint.X = tempSolid.MaximumPoint.X;
                     }
-                    if (pelnovel.Compare.GT(tempSolid.MaximumPoint.Y, temp.MaxPoint.Y))
+                    if (pelnovel.Compare.GT(tempSolid.MaximumPoint.Y, bounds.MaxPoint.Y))
                     {
-                        temp.MaxPoint.Y = tempSolid.MaximumPoint.Y;
+                        bounds.MaxPoint.Y = tempSolid.MaximumPoint.Y;
                     }
-                    if (pelnovel.Compare.GT(tempSolid.MaximumPoint.Z, temp.MaxPoint.Z))
+                    if (pelnovel.Compare.GT(tempSolid.MaximumPoint.Z, bounds.MaxPoint.Z))
                     {
-                        temp.MaxPoint.Z = tempSolid.MaximumPoint.Z;
+                        bounds.MaxPoint.Z = tempSolid.MaximumPoint.Z;
                     }
 
-                    if (pelnovel.Compare.LT(tempSolid.MinimumPoint.X, temp.MinPoint.X))
+                    if (pelnovel.Compare.LT(tempSolid.MinimumPoint.X, bounds.MinPoint.X))
                     {
-                        temp.MinPoint.X = tempSolid.MinimumPoint.X;
+                        bounds.MinPoint.X = tempSolid.MinimumPoint.X;
                     }
-                    if (pelnovel.Compare.LT(tempSolid.MinimumPoint.Y, temp.MinPoint.Y))
+                    if (pelnovel.Compare.LT(tempSolid.MinimumPoint.Y, bounds.MinPoint.Y))
                     {
-                        temp.MinPoint.Y = tempSolid.MinimumPoint.Y;
+                        bounds.MinPoint.Y = tempSolid.MinimumPoint.Y;
                     }
-                    if (pelnovel.Compare.LT(tempSolid.MinimumPoint.Z, temp.MinPoint.Z))
+                    if (pelnovel.Compare.LT(tempSolid.MinimumPoint.Z, bounds.MinPoint.Z))
                     {
-                        temp.MinPoint.Z = tempSolid.MinimumPoint.Z;
+                        bounds.MinPoint.Z = tempSolid.MinimumPoint.Z;
                     }
                 }
             }
@@ -883,32 +883,32 @@ namespace CS_RFID_Export_Import_ML028
                 maxPoint = tempSolid.MaximumPoint;
             }
 
-            if (pelnovel.Compare.GT(maxPoint.X, temp.MaxPoint.X))
+            if (pelnovel.Compare.GT(maxPoint.X, bounds.MaxPoint.X))
             {
-                temp.MaxPoint.X = maxPoint.X;
+                bounds.MaxPoint.X = maxPoint.X;
             }
-            if (pelnovel.Compare.GT(maxPoint.Y, temp.MaxPoint.Y))
+            if (pelnovel.Compare.GT(maxPoint.Y, bounds.MaxPoint.Y))
             {
-                temp.MaxPoint.Y = maxPoint.Y;
+                bounds.MaxPoint.Y = maxPoint.Y;
             }
-            if (pelnovel.Compare.GT(maxPoint.Z, temp.MaxPoint.Z))
+            if (pelnovel.Compare.GT(maxPoint.Z, bounds.MaxPoint.Z))
             {
-                temp.MaxPoint.Z = maxPoint.Z;
+                bounds.MaxPoint.Z = maxPoint.Z;
             }
 
-            if (pelnovel.Compare.LT(minPoint.X, temp.MinPoint.X))
+            if (pelnovel.Compare.LT(minPoint.X, bounds.MinPoint.X))
             {
-                temp.MinPoint.X = minPoint.X;
+                bounds.MinPoint.X = minPoint.X;
             }
-            if (pelnovel.Compare.LT(minPoint.Y, temp.MinPoint.Y))
+            if (pelnovel.Compare.LT(minPoint.Y, bounds.MinPoint.Y))
             {
-                temp.MinPoint.Y = minPoint.Y;
+                bounds.MinPoint.Y = minPoint.Y;
             }
-            if (pelnovel.Compare.LT(minPoint.Z, temp.MinPoint.Z))
+            if (pelnovel.Compare.LT(minPoint.Z, bounds.MinPoint.Z))
             {
-                temp.MinPoint.Z = minPoint.Z;
+                bounds.MinPoint.Z = minPoint.Z;
             }
-            return temp;
+            return bounds;
         }
 
         /// <summary>
