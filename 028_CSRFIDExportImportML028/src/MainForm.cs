@@ -886,9 +886,9 @@ namespace CS_RFID_Export_Import_ML028
                     Cancelled = true;
                     // Both times are turned into seconds since midnight. For example, a start at
                     // 14:30:00 at 14:00:00 gives 52200 - 50400 = 1800 seconds.
-                    int temp1 = current.Hour*3600 + current.Minute * 60 +  current.Second;
-                    int temp2 = start.Hour*3600 + start.Minute * 60 + start.Second;
-                    nextStart = temp2 - temp1;
+                    int currentSeconds = current.Hour*3600 + current.Minute * 60 +  current.Second;
+                    int startSeconds = start.Hour*3600 + start.Minute * 60 + start.Second;
+                    nextStart = startSeconds - currentSeconds;
                 }
             } catch (Exception)
             {

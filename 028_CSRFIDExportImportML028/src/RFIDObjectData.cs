@@ -181,8 +181,8 @@ namespace CS_RFID_Export_Import_ML028
                                     // A value of 86400 becomes 1970-01-02 and is written as a
                                     // short date in the current culture, so the time of day is
                                     // lost.
-                                    int xluFromTimeStamp = (int)modelObjectIntegerUda[udaToImport.Name];
-                                    localModelObjectUda.Value = startTime.AddSeconds((double)xluFromTimeStamp).ToShortDateString();
+                                    int secondsFromStart = (int)modelObjectIntegerUda[udaToImport.Name];
+                                    localModelObjectUda.Value = startTime.AddSeconds(secondsFromStart).ToShortDateString();
                                 }
                             }
                         }
