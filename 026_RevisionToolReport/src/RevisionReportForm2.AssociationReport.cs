@@ -378,8 +378,8 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
     string line = ResourceLoader.GetSharedValue(24425);
     for (int s = 0; s < columns.Count; s++)
     {
-      string text;
-      if ((text = columns[s]) != null)
+      string columnName;
+      if ((columnName = columns[s]) != null)
       {
         // The key-to-case table is built once and cached in a shared static. Later calls reuse it,
         // so the keys here must stay in step with the case numbers below.
@@ -445,11 +445,11 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
           };
           LookupTables.CodeTable061 = dictionary;
         }
-        int num;
+        int columnCode;
         // Column keys not in the table are ignored without output.
-        if (dictionary.TryGetValue(text, out num))
+        if (dictionary.TryGetValue(columnName, out columnCode))
         {
-          switch (num)
+          switch (columnCode)
           {
             case 0:
               if (header.id)
@@ -585,26 +585,26 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
     string modelPath = Model.GetInfo().ModelPath;
     string modelName = Model.GetInfo().ModelName;
     // Only the part before the first dot is kept, so a model named "A.B.db1" gives "A".
-    string text = modelName.Split(new char[]
+    string modelBaseName = modelName.Split(new char[]
     {
       '.'
     })[0];
     // The connection is kept in a field because LoadAssociations and the write helpers query
     // through it. It must stay open until every helper has run.
-    Connection = new SQLiteConnection(ResourceLoader.GetSharedValue(12616) + modelPath + ResourceLoader.GetSharedValue(5600) + text + ResourceLoader.GetSharedValue(12637));
+    Connection = new SQLiteConnection(ResourceLoader.GetSharedValue(12616) + modelPath + ResourceLoader.GetSharedValue(5600) + modelBaseName + ResourceLoader.GetSharedValue(12637));
     SQLiteConnection connection = Connection;
     connection.Open();
     // These collections are replaced on each export, so nothing from an earlier run carries over.
     ResultRows = new List<ItemCollections>();
     PreviousAltRows = new List<ItemCollections>();
     FirstSummaries = new List<ItemCollections>();
-    List<string> list = new List<string>();
-    RevisionToolReport.AssemblyHeader header = new RevisionToolReport.AssemblyHeader(ref list);
+    List<string> columns = new List<string>();
+    RevisionToolReport.AssemblyHeader header = new RevisionToolReport.AssemblyHeader(ref columns);
     ReportLoader loader = new ReportLoader(this);
-    loader.LoadAssemblyReport(ref header, ref list, ResourceLoader.GetSharedValue(31240));
+    loader.LoadAssemblyReport(ref header, ref columns, ResourceLoader.GetSharedValue(31240));
     PendingRows = new ArrayList();
-    List<int> list2 = new List<int>();
-    ReadIdList(ref list2);
+    List<int> revisionIds = new List<int>();
+    ReadIdList(ref revisionIds);
     StreamWriter streamWriter = null;
     if (writeToFile)
     {
@@ -641,11 +641,11 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 
     // Each list entry is split on spaces, and its first two words are written as the revision
     // pair. An entry with fewer than two words throws IndexOutOfRange, which is not caught here.
-    string[] array = GetSelectedItem(CompareListBox).ToString().Split(new char[]
+    string[] compareRevisionParts = GetSelectedItem(CompareListBox).ToString().Split(new char[]
     {
       ' '
     });
-    string[] array2 = GetSelectedItem(AssemblyListBox).ToString().Split(new char[]
+    string[] assemblyRevisionParts = GetSelectedItem(AssemblyListBox).ToString().Split(new char[]
     {
       ' '
     });
@@ -655,18 +655,18 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
       {
         base.Localization.GetText(ResourceLoader.GetSharedValue(8310)),
         ResourceLoader.GetSharedValue(9635),
-        array[0].ToString(),
+        compareRevisionParts[0].ToString(),
         ResourceLoader.GetSharedValue(8435),
-        array[1].ToString(),
+        compareRevisionParts[1].ToString(),
         ResourceLoader.GetSharedValue(8435)
       }));
       streamWriter.WriteLine(string.Concat(new string[]
       {
         base.Localization.GetText(ResourceLoader.GetSharedValue(8196)),
         ResourceLoader.GetSharedValue(9635),
-        array2[0].ToString(),
+        assemblyRevisionParts[0].ToString(),
         ResourceLoader.GetSharedValue(8435),
-        array2[1].ToString(),
+        assemblyRevisionParts[1].ToString(),
         ResourceLoader.GetSharedValue(8435)
       }));
       streamWriter.WriteLine();
@@ -676,10 +676,10 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
     // empChange starts as the shared empty marker and gains a suffix from the selected header
     // columns. It is passed unchanged to every line writer, so it must be set before the assembly
     // loop.
-    AppendHeaderSuffix(header, list, ref empChange);
+    AppendHeaderSuffix(header, columns, ref empChange);
     if (streamWriter != null)
     {
-      WriteHeaderLines(ref streamWriter, header, list);
+      WriteHeaderLines(ref streamWriter, header, columns);
     }
     
     try
@@ -687,29 +687,29 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
       for (int i = 0; i < Assemblies.Count; i++)
       {
         ReportData o = Assemblies[i];
-        List<string> list3 = new List<string>();
-        int num = 0;
-        WriteAssemblyLine(ref streamWriter, header, list, o, empChange, list2, ref list3, ref num);
-        // list4 and num2 are per-assembly state threaded by reference through all the writers in
-        // this order. num2 ends as the value passed to WriteHeaderLine, so reordering these calls
+        List<string> assemblyData = new List<string>();
+        int assemblyCount = 0;
+        WriteAssemblyLine(ref streamWriter, header, columns, o, empChange, revisionIds, ref assemblyData, ref assemblyCount);
+        // remainingIds and assemblyTotal are per-assembly state threaded by reference through all the writers in
+        // this order. assemblyTotal ends as the value passed to WriteHeaderLine, so reordering these calls
         // changes the totals written.
-        List<int> list4 = new List<int>(o.MainIds);
-        int num2 = 0;
+        List<int> remainingIds = new List<int>(o.MainIds);
+        int assemblyTotal = 0;
         // NestedIds is indexed in parallel with ItemNames, so it needs at least as many entries as
         // there are item names.
         for (int j = 0; j < o.ItemNames.Count; j++)
         {
-          List<int> list5 = o.NestedIds[j];
+          List<int> nestedIds = o.NestedIds[j];
           ComponentData n = new ComponentData();
-          ClassifyAllRevisions(list5, ref n);
-          WriteGroupedChanges(ref streamWriter, header, list, o, empChange, list2, ref list4, ref num2, n);
+          ClassifyAllRevisions(nestedIds, ref n);
+          WriteGroupedChanges(ref streamWriter, header, columns, o, empChange, revisionIds, ref remainingIds, ref assemblyTotal, n);
         }
-        WriteSummaryLineAlt(ref streamWriter, header, list, o, empChange, list2, ref list4, ref num2);
-        WriteSummaryLine(ref streamWriter, header, list, o, empChange, list2, ref list4, ref num2);
-        WriteAssemblyTotals(ref streamWriter, header, list, o, empChange, list2, ref list4, ref num2);
+        WriteSummaryLineAlt(ref streamWriter, header, columns, o, empChange, revisionIds, ref remainingIds, ref assemblyTotal);
+        WriteSummaryLine(ref streamWriter, header, columns, o, empChange, revisionIds, ref remainingIds, ref assemblyTotal);
+        WriteAssemblyTotals(ref streamWriter, header, columns, o, empChange, revisionIds, ref remainingIds, ref assemblyTotal);
         if (streamWriter != null)
         {
-          WriteHeaderLine(ref streamWriter, header, list, num2);
+          WriteHeaderLine(ref streamWriter, header, columns, assemblyTotal);
           streamWriter.WriteLine();
         }
         
