@@ -22,10 +22,10 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     private void WritePartRows(ref WorksheetRow wsrow1, ref Worksheet ws1, ref Workbook wb1, List<string> propertiesList, PartHeader header, ReportLoader convert, List<int> BIW)
     {
         int selectedIndex = GetSelectedIndex(partList);
-        for (int j1 = 0; j1 < Groups.LabelNames.Count; j1++)
+        for (int labelIndex = 0; labelIndex < Groups.LabelNames.Count; labelIndex++)
         {
             int assemblyIndex;
-            string PropertyValue = Groups.LabelNames[j1];
+            string PropertyValue = Groups.LabelNames[labelIndex];
             // The label is looked up by exact ordinal comparison. If it is missing from
             // ReportNames, index is -1 and the NoteRows lookup below throws.
             int index = Groups.ReportNames.FindIndex(mark => mark.CompareTo(PropertyValue) == 0);
@@ -35,9 +35,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             ArrayList PP = NoteRows[index] as ArrayList;
             {
                 string PropertyValue1 = "";
-                // Both lists are indexed by j1, the same index as LabelNames, so the three lists
+                // Both lists are indexed by labelIndex, the same index as LabelNames, so the three lists
                 // must stay aligned.
-                List<int> serial1 = Groups.ObjectSubgroups[j1];
+                List<int> serial1 = Groups.ObjectSubgroups[labelIndex];
                 // Sorts the shared list in place, so the sorted order is also visible to every
                 // other user of Groups.ObjectSubgroups.
                 serial1.Sort();
@@ -61,7 +61,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                 if (Groups.ReportLabels.Contains(PropertyValue))
                 {
                     // assemblyIndex selects the entry in ContourRows, but the serials below come
-                    // from ObjectGroups[j1], which is indexed by label position, not by
+                    // from ObjectGroups[labelIndex], which is indexed by label position, not by
                     // assemblyIndex.
                     assemblyIndex = Groups.ReportLabels.FindIndex(mark => mark.CompareTo(PropertyValue) == 0);
 
@@ -73,7 +73,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     VECchg = ContourRows[assemblyIndex] as ArrayList;
                     assemblystring = "";
 
-                    assemblyserial = Groups.ObjectGroups[j1];
+                    assemblyserial = Groups.ObjectGroups[labelIndex];
                     // Like serial1, this sorts the shared list in place.
                     assemblyserial.Sort();
                     for (int ii = 0; ii < assemblyserial.Count; ii++)
@@ -329,9 +329,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                 // entry found by assemblyIndex.
                 if (MarkExistsInAssemblyGroup)
                 {
-                    for (int k3 = 0; k3 < propertiesList.Count; k3++)
+                    for (int columnIndex = 0; columnIndex < propertiesList.Count; columnIndex++)
                     {
-                        switch (propertiesList[k3])
+                        switch (propertiesList[columnIndex])
                         {
                             case "PartID":
                                 if (header.partsId == true)
