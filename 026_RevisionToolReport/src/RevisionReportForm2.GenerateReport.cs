@@ -112,7 +112,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		// writes no separator and adds nothing to either item list.
 		for( int i = 0; i < DataColumn.Count; i++ )
 		{
-			int num;
+			int columnCode;
 			// The lookup table is built on the first call and cached in LookupTables. Later calls
 			// reuse it, so the resource keys are read only once.
 			if( DataColumn[i] != null && ( LookupTables.CodeTable066 ?? ( LookupTables.CodeTable066 = new Dictionary<string, int>( 11 )
@@ -128,15 +128,15 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 				{ ResourceLoader.GetSharedValue( 9487 ), 8 },
 				{ ResourceLoader.GetSharedValue( 31309 ), 9 },
 				{ ResourceLoader.GetSharedValue( 31314 ), 10 }
-			} ) ).TryGetValue( DataColumn[i], out num ) )
+			} ) ).TryGetValue( DataColumn[i], out columnCode ) )
 			{
-				switch( num )
+				switch( columnCode )
 				{
 				case 0:
 				{
 					if( !( XMLHeaders.id ) )
 						continue;
-					string text = "";
+					string idList = "";
 					// This sorts the caller's list in place, so the id text is ascending, for
 					// example 12,7,30 becomes 7,12,30. The separator goes only between ids, not
 					// after the last one.
@@ -145,12 +145,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 					int j = 0;
 					while (j < assemblyInformation.MainIds.Count)
 					{
-						text = text + assemblyInformation.MainIds[j];
+						idList = idList + assemblyInformation.MainIds[j];
 						if( j != assemblyInformation.MainIds.Count - 1 )
-							text = text + ResourceLoader.GetSharedValue( 9872 );
+							idList = idList + ResourceLoader.GetSharedValue( 9872 );
 						j++;
 					}
-					output = output + text + ResourceLoader.GetSharedValue( 8435 );
+					output = output + idList + ResourceLoader.GetSharedValue( 8435 );
 					break;
 				}
 				case 1:
@@ -307,7 +307,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		int i = 0;
 		while (i < DataColumn.Count)
 		{
-			int num1;
+			int columnCode;
 			if( DataColumn[i] != null && ( LookupTables.CodeTable067 ?? ( LookupTables.CodeTable067 = new Dictionary<string, int>( 11 )
 			{
 				{ ResourceLoader.GetSharedValue( 8216 ), 0 },
@@ -321,9 +321,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 				{ ResourceLoader.GetSharedValue( 9487 ), 8 },
 				{ ResourceLoader.GetSharedValue( 31309 ), 9 },
 				{ ResourceLoader.GetSharedValue( 31314 ), 10 }
-			} ) ).TryGetValue( DataColumn[i], out num1 ) )
+			} ) ).TryGetValue( DataColumn[i], out columnCode ) )
 			{
-				switch( num1 )
+				switch( columnCode )
 				{
 				case 0:
 				{
@@ -424,7 +424,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 		for( int i = 0; i < DataColumn.Count; i++ )
 		{
-			int num;
+			int columnCode;
 			if( DataColumn[i] != null && ( LookupTables.CodeTable068 ?? ( LookupTables.CodeTable068 = new Dictionary<string, int>( 11 )
 			{
 				{ ResourceLoader.GetSharedValue( 8216 ), 0 },
@@ -438,9 +438,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 				{ ResourceLoader.GetSharedValue( 9487 ), 8 },
 				{ ResourceLoader.GetSharedValue( 31309 ), 9 },
 				{ ResourceLoader.GetSharedValue( 31314 ), 10 }
-			} ) ).TryGetValue( DataColumn[i], out num ) )
+			} ) ).TryGetValue( DataColumn[i], out columnCode ) )
 			{
-				switch( num )
+				switch( columnCode )
 				{
 				case 0:
 				{
@@ -526,7 +526,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 		for( int k = 0; k < DataColumn.Count; k++ )
 		{
-			int num;
+			int columnCode;
 			if( DataColumn[k] != null && ( LookupTables.CodeTable069 ?? ( LookupTables.CodeTable069 = new Dictionary<string, int>( 11 )
 			{
 				{ ResourceLoader.GetSharedValue( 8216 ), 0 },
@@ -540,9 +540,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 				{ ResourceLoader.GetSharedValue( 9487 ), 8 },
 				{ ResourceLoader.GetSharedValue( 31309 ), 9 },
 				{ ResourceLoader.GetSharedValue( 31314 ), 10 }
-			} ) ).TryGetValue( DataColumn[k], out num ) )
+			} ) ).TryGetValue( DataColumn[k], out columnCode ) )
 			{
-				switch( num )
+				switch( columnCode )
 				{
 				case 0:
 				{
@@ -803,7 +803,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 		for( int x = 0; x < DataColumn.Count; x++ )
 		{
-			int num2;
+			int columnCode;
 			if( DataColumn[x] != null && ( LookupTables.CodeTable070 ?? ( LookupTables.CodeTable070 = new Dictionary<string, int>( 11 )
 			{
 				{ ResourceLoader.GetSharedValue( 8216 ), 0 },
@@ -817,26 +817,26 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 				{ ResourceLoader.GetSharedValue( 9487 ), 8 },
 				{ ResourceLoader.GetSharedValue( 31309 ), 9 },
 				{ ResourceLoader.GetSharedValue( 31314 ), 10 }
-			} ) ).TryGetValue( DataColumn[x], out num2 ) )
+			} ) ).TryGetValue( DataColumn[x], out columnCode ) )
 			{
-				switch( num2 )
+				switch( columnCode )
 				{
 				case 0:
 				{
 					if( !( XHeader.id ) )
 						continue;
 
-					string text = "";
+					string idList = "";
 					// This sorts the caller's RowIds in place.
 					DataListGroup.RowIds.Sort();
 
 					for( int i = 0; i < DataListGroup.RowIds.Count; i++ )
 					{
-						text = text + DataListGroup.RowIds[i];
+						idList = idList + DataListGroup.RowIds[i];
 						if( i != DataListGroup.RowIds.Count - 1 )
-							text = text + ResourceLoader.GetSharedValue( 9872 );
+							idList = idList + ResourceLoader.GetSharedValue( 9872 );
 					}
-					WorksheetCell worksheetCell1 = new WorksheetCell( text, DataType.String );
+					WorksheetCell worksheetCell1 = new WorksheetCell( idList, DataType.String );
 					Row.Cells.Add( worksheetCell1 );
 					break;
 				}
