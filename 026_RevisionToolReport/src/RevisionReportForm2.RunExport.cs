@@ -12,16 +12,16 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 	{
 		// Working copy of the selected ids. Each id returned by the part, bolt or beam queries is
 		// removed, so afterwards it holds only selected ids that had no direct change.
-		List<int> list = new List<int>();
-		list.AddRange(this.SelectedIds);
+		List<int> unmatchedIds = new List<int>();
+		unmatchedIds.AddRange(this.SelectedIds);
 		// Both indexes are positions in revisionIds, so they rely on the list boxes showing
 		// revisions in the same order the revision query returns them.
 		int firstIndex = this.GetSelectedIndex(this.sourceListBox);
 		int secondIndex = this.GetSelectedIndex(this.partList);
-		string text = "";
+		string extraClause = "";
 		if (secondIndex > firstIndex)
 		{
-			text = ResourceLoader.GetSharedValue(6732);
+			extraClause = ResourceLoader.GetSharedValue(6732);
 		}
 		this.Connection.Open();
 		SQLiteCommand sqliteCommand = new SQLiteCommand();
@@ -52,7 +52,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 			+ ResourceLoader.GetSharedValue(7314) + revisionIds[firstIndex].ToString()
 			+ ResourceLoader.GetSharedValue(7343) + revisionIds[firstIndex].ToString()
 			+ ResourceLoader.GetSharedValue(7314) + revisionIds[secondIndex].ToString()
-			+ ResourceLoader.GetSharedValue(7237) + text;
+			+ ResourceLoader.GetSharedValue(7237) + extraClause;
 		SQLiteCommand sqliteCommand4 = new SQLiteCommand();
 		sqliteCommand4.Connection = this.Connection;
 		sqliteCommand4.CommandText = ResourceLoader.GetSharedValue(15025) + revisionIds[firstIndex].ToString()
@@ -96,16 +96,16 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 				this.SetStatusText(this.statusLabel, step + ResourceLoader.GetSharedValue(15963) + maximum);
 				while (sqliteDataReader.Read())
 				{
-					ArrayList arrayList = new ArrayList();
+					ArrayList row = new ArrayList();
 					this.fieldCount = sqliteDataReader.FieldCount;
 					for (int column = 0; column < sqliteDataReader.FieldCount; column++)
 					{
 						// Column 0 is parsed as an int object id; a non-numeric or null value
 						// there throws FormatException or ArgumentNullException and ends the whole
 						// read in the catch below.
-						if (column == 0 && list.Contains(int.Parse(sqliteDataReader[column].ToString())))
+						if (column == 0 && unmatchedIds.Contains(int.Parse(sqliteDataReader[column].ToString())))
 						{
-							list.Remove(int.Parse(sqliteDataReader[column].ToString()));
+							unmatchedIds.Remove(int.Parse(sqliteDataReader[column].ToString()));
 						}
 						// The ObjectIds lists are static and never cleared here, so ids from
 						// earlier runs stay in them and block re-adding duplicates.
@@ -113,9 +113,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 						{
 							ExportData2.ObjectIds09.Add(int.Parse(sqliteDataReader[column].ToString()));
 						}
-						arrayList.Add(sqliteDataReader[column]);
+						row.Add(sqliteDataReader[column]);
 					}
-					this.ExtraItems.Add(arrayList);
+					this.ExtraItems.Add(row);
 				}
 				sqliteDataReader.Close();
 			}
@@ -126,21 +126,21 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 				sqliteDataReader = sqliteCommand4.ExecuteReader();
 				while (sqliteDataReader.Read())
 				{
-					ArrayList arrayList2 = new ArrayList();
+					ArrayList row = new ArrayList();
 					this.fieldCount = sqliteDataReader.FieldCount;
 					for (int column = 0; column < sqliteDataReader.FieldCount; column++)
 					{
-						if (column == 0 && list.Contains(int.Parse(sqliteDataReader[column].ToString())))
+						if (column == 0 && unmatchedIds.Contains(int.Parse(sqliteDataReader[column].ToString())))
 						{
-							list.Remove(int.Parse(sqliteDataReader[column].ToString()));
+							unmatchedIds.Remove(int.Parse(sqliteDataReader[column].ToString()));
 						}
 						if (column == 0 && !ExportData2.ObjectIds03.Contains(int.Parse(sqliteDataReader[column].ToString())))
 						{
 							ExportData2.ObjectIds03.Add(int.Parse(sqliteDataReader[column].ToString()));
 						}
-						arrayList2.Add(sqliteDataReader[column]);
+						row.Add(sqliteDataReader[column]);
 					}
-					this.NoteRows.Add(arrayList2);
+					this.NoteRows.Add(row);
 				}
 				sqliteDataReader.Close();
 				step++;
@@ -152,21 +152,21 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 				sqliteDataReader = sqliteCommand6.ExecuteReader();
 				while (sqliteDataReader.Read())
 				{
-					ArrayList arrayList3 = new ArrayList();
+					ArrayList row = new ArrayList();
 					this.fieldCount = sqliteDataReader.FieldCount;
 					for (int column = 0; column < sqliteDataReader.FieldCount; column++)
 					{
-						if (column == 0 && list.Contains(int.Parse(sqliteDataReader[column].ToString())))
+						if (column == 0 && unmatchedIds.Contains(int.Parse(sqliteDataReader[column].ToString())))
 						{
-							list.Remove(int.Parse(sqliteDataReader[column].ToString()));
+							unmatchedIds.Remove(int.Parse(sqliteDataReader[column].ToString()));
 						}
 						if (column == 0 && !ExportData2.ObjectIds06.Contains(int.Parse(sqliteDataReader[column].ToString())))
 						{
 							ExportData2.ObjectIds06.Add(int.Parse(sqliteDataReader[column].ToString()));
 						}
-						arrayList3.Add(sqliteDataReader[column]);
+						row.Add(sqliteDataReader[column]);
 					}
-					this.ContourRows.Add(arrayList3);
+					this.ContourRows.Add(row);
 				}
 				sqliteDataReader.Close();
 			}
@@ -174,9 +174,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 			// in parts, bolts or beams; one query is run per remaining id.
 			if (this.includeChildren.Checked)
 			{
-				for (int index = 0; index < list.Count; index++)
+				for (int index = 0; index < unmatchedIds.Count; index++)
 				{
-					int id = list[index];
+					int id = unmatchedIds[index];
 					SQLiteCommand sqliteCommand9 = new SQLiteCommand();
 					sqliteCommand9.Connection = this.Connection;
 					sqliteCommand9.CommandText = ResourceLoader.GetSharedValue(15973) + id.ToString()
@@ -189,17 +189,17 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 					sqliteDataReader = sqliteCommand9.ExecuteReader();
 					while (sqliteDataReader.Read())
 					{
-						ArrayList arrayList4 = new ArrayList();
+						ArrayList row = new ArrayList();
 						this.fieldCount = sqliteDataReader.FieldCount;
 						for (int column = 0; column < this.fieldCount; column++)
 						{
-							arrayList4.Add(sqliteDataReader[column]);
+							row.Add(sqliteDataReader[column]);
 							if (column == 0 && !ExportData2.ObjectIds09.Contains(int.Parse(sqliteDataReader[column].ToString())))
 							{
 								ExportData2.ObjectIds09.Add(int.Parse(sqliteDataReader[column].ToString()));
 							}
 						}
-						this.ExtraItems.Add(arrayList4);
+						this.ExtraItems.Add(row);
 					}
 					sqliteDataReader.Close();
 					step++;
