@@ -67,22 +67,22 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     /// </summary>
     private void InitializeHelp()
     {
-        string text = ResourceLoader.GetSharedValue(7126);
+        string helpFileName = ResourceLoader.GetSharedValue(7126);
         string path = string.Empty;
         pelnovel.Misc.GetTeklaAdvancedOption(ResourceLoader.GetSharedValue(7131), ref path);
-        string helpFile = Path.Combine(path, text);
+        string helpFile = Path.Combine(path, helpFileName);
         if (!File.Exists(helpFile))
         {
             // path is passed by reference, so each lookup overwrites the folder found by the
             // previous one.
             pelnovel.Misc.GetTeklaAdvancedOption(ResourceLoader.GetSharedValue(7144), ref path);
-            helpFile = Path.Combine(path, text);
+            helpFile = Path.Combine(path, helpFileName);
         }
         if (!File.Exists(helpFile))
         {
             pelnovel.Misc.GetTeklaAdvancedOption(ResourceLoader.GetSharedValue(7047), ref path);
             helpFile = Path.Combine(path, ResourceLoader.GetSharedValue(7054));
-            helpFile = Path.Combine(helpFile, text);
+            helpFile = Path.Combine(helpFile, helpFileName);
         }
         if (!File.Exists(helpFile))
         {
@@ -98,7 +98,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     /// The form is closed before model events are unregistered; any error while unregistering is
     /// ignored so closing always completes.
     /// </summary>
-    private void CloseButton_Click(object obj, EventArgs e)
+    private void CloseButton_Click(object sender, EventArgs e)
     {
         Close();
         try
@@ -110,11 +110,11 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
         {
         }
     }
-    private void RefreshButton_Click(object obj, EventArgs e)
+    private void RefreshButton_Click(object sender, EventArgs e)
     {
         LoadModelLists();
     }
-    private void RunButton_Click(object obj, EventArgs e)
+    private void RunButton_Click(object sender, EventArgs e)
     {
         ThreadStart threadStart = null;
         // A second click while a job runs acts as pause: the worker blocks on pauseEvent until the
@@ -123,7 +123,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
         {
             // The time spent in the question box is measured in ticks so it can be taken out of
             // the elapsed-time figure when the job resumes.
-            long num = DateTime.Now.Ticks;
+            long pauseStartTicks = DateTime.Now.Ticks;
             pauseEvent.Reset();
             DialogResult result = MessageBox.Show(this, Localization.GetText(ResourceLoader.GetSharedValue(6869)), ResourceLoader.GetSharedValue(5770), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
             if (result == DialogResult.Yes)
@@ -144,7 +144,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             {
                 // Only the No branch adds the pause time, since on Yes the run ends and StopRun
                 // sets pausedTicks back to 0.
-                pausedTicks += DateTime.Now.Ticks - num;
+                pausedTicks += DateTime.Now.Ticks - pauseStartTicks;
                 pauseEvent.Set();
             }
             return;
@@ -430,27 +430,27 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
         // The pause total is cleared last so a later run starts timing from zero.
         pausedTicks = 0L;
     }
-    private void StepButton_Click(object obj, EventArgs e)
+    private void StepButton_Click(object sender, EventArgs e)
     {
         try
         {
-            int num;
+            int step;
             // The cancel button maps to step 1 and every other sender to step 2; DeferredStep
             // reads this on its own thread.
-            if (obj == cancelButton)
+            if (sender == cancelButton)
             {
-                num = 1;
+                step = 1;
             }
             else
             {
-                num = 2;
+                step = 2;
             }
             // Controls are disabled before the thread starts so the step cannot be triggered twice
             // while it runs.
             SetControlsEnabled(false, false);
             DeferredStep deferredStep = new DeferredStep();
             deferredStep.Dialog = this;
-            deferredStep.Step = num;
+            deferredStep.Step = step;
             Thread thread = new Thread(new ThreadStart(deferredStep.Execute));
             thread.Name = ResourceLoader.GetSharedValue(6833);
             thread.Start();
@@ -460,7 +460,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             MessageBox.Show(exception.ToString());
         }
     }
-    private void ExportButton_Click(object obj, EventArgs e)
+    private void ExportButton_Click(object sender, EventArgs e)
     {
         try
         {
