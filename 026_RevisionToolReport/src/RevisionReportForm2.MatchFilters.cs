@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Tekla.Structures;
 using Tekla.Structures.Dialog;
 using Tekla.Structures.Model;
-using _s = System.String;
 
 internal partial class RevisionReportForm2 : ApplicationFormBase
 {
@@ -21,9 +20,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 	/// </summary>
 	private sealed class ExactMatchFilter01
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter01(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
@@ -34,13 +33,13 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 	/// </summary>
 	private sealed class AssemblyMatcher
 	{
-		public _s Expected;
+		public string Expected;
 		public AssemblyMatcher(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
-		public bool MatchesAgain(_s value)
+		public bool MatchesAgain(string value)
 		{
 			return value == Expected;
 		}
@@ -48,13 +47,13 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter03
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter03(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
-		public bool MatchesAgain(_s value)
+		public bool MatchesAgain(string value)
 		{
 			return value == Expected;
 		}
@@ -62,13 +61,13 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter04
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter04(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
-		public bool MatchesAgain(_s value)
+		public bool MatchesAgain(string value)
 		{
 			return value == Expected;
 		}
@@ -76,9 +75,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter05
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter05(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
@@ -86,13 +85,13 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter06
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter06(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
-		public bool MatchesAgain(_s value)
+		public bool MatchesAgain(string value)
 		{
 			return value == Expected;
 		}
@@ -100,13 +99,13 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter07
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter07(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
-		public bool MatchesAgain(_s value)
+		public bool MatchesAgain(string value)
 		{
 			return value == Expected;
 		}
@@ -114,13 +113,13 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter08
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter08(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
-		public bool MatchesAgain(_s value)
+		public bool MatchesAgain(string value)
 		{
 			return value == Expected;
 		}
@@ -132,14 +131,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 	/// </summary>
 	private sealed class ExactMatchFilter09
 	{
-		public _s FirstExpected;
-		public _s SecondExpected;
+		public string FirstExpected;
+		public string SecondExpected;
 		public ExactMatchFilter09(){}
-		public bool MatchesFirst(_s value)
+		public bool MatchesFirst(string value)
 		{
 			return value == FirstExpected;
 		}
-		public bool MatchesSecond(_s value)
+		public bool MatchesSecond(string value)
 		{
 			return value == SecondExpected;
 		}
@@ -150,9 +149,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 	/// </summary>
 	private sealed class AssemblyRecord
 	{
-		public _s Expected;
+		public string Expected;
 		public AssemblyRecord(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
@@ -160,9 +159,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter11
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter11(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
@@ -170,14 +169,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter12
 	{
-		public _s FirstExpected;
-		public _s SecondExpected;
+		public string FirstExpected;
+		public string SecondExpected;
 		public ExactMatchFilter12(){}
-		public bool MatchesFirst(_s value)
+		public bool MatchesFirst(string value)
 		{
 			return value == FirstExpected;
 		}
-		public bool MatchesSecond(_s value)
+		public bool MatchesSecond(string value)
 		{
 			return value == SecondExpected;
 		}
@@ -185,14 +184,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter13
 	{
-		public _s FirstExpected;
-		public _s SecondExpected;
+		public string FirstExpected;
+		public string SecondExpected;
 		public ExactMatchFilter13(){}
-		public bool MatchesFirst(_s value)
+		public bool MatchesFirst(string value)
 		{
 			return value == FirstExpected;
 		}
-		public bool MatchesSecond(_s value)
+		public bool MatchesSecond(string value)
 		{
 			return value == SecondExpected;
 		}
@@ -200,9 +199,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter14
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter14(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
@@ -210,9 +209,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter15
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter15(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
@@ -223,32 +222,32 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 	/// </summary>
 	private sealed class ComponentRow
 	{
-		public _s FirstExpected;
-		public _s SecondExpected;
-		public _s ThirdExpected;
-		public _s FourthExpected;
+		public string FirstExpected;
+		public string SecondExpected;
+		public string ThirdExpected;
+		public string FourthExpected;
 		public ComponentRow(){}
-		public bool MatchesThird(_s value)
+		public bool MatchesThird(string value)
 		{
 			return value == ThirdExpected;
 		}
-		public bool MatchesFirst(_s value)
+		public bool MatchesFirst(string value)
 		{
 			return value == FirstExpected;
 		}
-		public bool MatchesFirstAgain(_s value)
+		public bool MatchesFirstAgain(string value)
 		{
 			return value == FirstExpected;
 		}
-		public bool MatchesFourth(_s value)
+		public bool MatchesFourth(string value)
 		{
 			return value == FourthExpected;
 		}
-		public bool MatchesSecond(_s value)
+		public bool MatchesSecond(string value)
 		{
 			return value == SecondExpected;
 		}
-		public bool MatchesSecondAgain(_s value)
+		public bool MatchesSecondAgain(string value)
 		{
 			return value == SecondExpected;
 		}
@@ -259,14 +258,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 	/// </summary>
 	private sealed class AssemblyRow
 	{
-		public _s FirstExpected;
-		public _s SecondExpected;
+		public string FirstExpected;
+		public string SecondExpected;
 		public AssemblyRow(){}
-		public bool MatchesFirst(_s value)
+		public bool MatchesFirst(string value)
 		{
 			return value == FirstExpected;
 		}
-		public bool MatchesSecond(_s value)
+		public bool MatchesSecond(string value)
 		{
 			return value == SecondExpected;
 		}
@@ -274,14 +273,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter18
 	{
-		public _s FirstExpected;
-		public _s SecondExpected;
+		public string FirstExpected;
+		public string SecondExpected;
 		public ExactMatchFilter18(){}
-		public bool MatchesFirst(_s value)
+		public bool MatchesFirst(string value)
 		{
 			return value == FirstExpected;
 		}
-		public bool MatchesSecond(_s value)
+		public bool MatchesSecond(string value)
 		{
 			return value == SecondExpected;
 		}
@@ -289,9 +288,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter19
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter19(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
@@ -299,9 +298,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter20
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter20(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
@@ -309,9 +308,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter21
 	{
-		public _s Expected;
+		public string Expected;
 		public ExactMatchFilter21(){}
-		public bool Matches(_s value)
+		public bool Matches(string value)
 		{
 			return value == Expected;
 		}
@@ -319,14 +318,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter22
 	{
-		public _s FirstExpected;
-		public _s SecondExpected;
+		public string FirstExpected;
+		public string SecondExpected;
 		public ExactMatchFilter22(){}
-		public bool MatchesSecond(_s value)
+		public bool MatchesSecond(string value)
 		{
 			return value == SecondExpected;
 		}
-		public bool MatchesFirst(_s value)
+		public bool MatchesFirst(string value)
 		{
 			return value == FirstExpected;
 		}
@@ -334,14 +333,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
 	private sealed class ExactMatchFilter23
 	{
-		public _s FirstExpected;
-		public _s SecondExpected;
+		public string FirstExpected;
+		public string SecondExpected;
 		public ExactMatchFilter23(){}
-		public bool MatchesSecond(_s value)
+		public bool MatchesSecond(string value)
 		{
 			return value == SecondExpected;
 		}
-		public bool MatchesFirst(_s value)
+		public bool MatchesFirst(string value)
 		{
 			return value == FirstExpected;
 		}
