@@ -1,7 +1,3 @@
-using system = System;
-using data = System.Data;
-using draw = System.Drawing;
-using io = System.IO;
 internal class ReportLoader
 {
 	public ReportLoader(RevisionReportForm2 form)
@@ -118,8 +114,8 @@ internal class ReportLoader
 		System.Collections.ArrayList rows = new System.Collections.ArrayList();
 		// The name is resolved against the folder holding this assembly, not the working
 		// directory. Path.Combine inserts the directory separator.
-		fileName = io.Path.Combine(io.Path.GetDirectoryName(system.Reflection.Assembly.GetExecutingAssembly().Location), fileName);
-		if (!io.File.Exists(fileName))
+		fileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), fileName);
+		if (!System.IO.File.Exists(fileName))
 		{
 			ActionContext context = new ActionContext
 			{
@@ -138,19 +134,19 @@ internal class ReportLoader
 			// pending messages are pumped before the box is shown.
 			if (Form.InvokeRequired)
 			{
-				Form.Invoke((system.Windows.Forms.MethodInvoker)context.CopyFormFromOwner);
+				Form.Invoke((System.Windows.Forms.MethodInvoker)context.CopyFormFromOwner);
 			}
 			else
 			{
 				context.Form = Form;
-				system.Windows.Forms.Application.DoEvents();
+				System.Windows.Forms.Application.DoEvents();
 			}
-			system.Windows.Forms.MessageBox.Show(missingText + ResourceLoader.GetSharedValue(6305) + fileName + ResourceLoader.GetSharedValue(6305) + hintText, caption, system.Windows.Forms.MessageBoxButtons.OK, system.Windows.Forms.MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show(missingText + ResourceLoader.GetSharedValue(6305) + fileName + ResourceLoader.GetSharedValue(6305) + hintText, caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 			return;
 		}
 		try
 		{
-			using (io.StreamReader reader = new io.StreamReader(fileName))
+			using (System.IO.StreamReader reader = new System.IO.StreamReader(fileName))
 			{
 				int lineNumber = 0;
 				while (!reader.EndOfStream)
@@ -205,11 +201,11 @@ internal class ReportLoader
 			// warns on its own, so this call does not throw.
 			ApplyAssemblyHeader(ref header, rows, ref columns);
 		}
-		catch (system.Exception)
+		catch (System.Exception)
 		{
 			columns.Clear();
 			header = new RevisionToolReport.AssemblyHeader(ref columns);
-			system.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + fileName + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), system.Windows.Forms.MessageBoxButtons.OK, system.Windows.Forms.MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + fileName + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 		}
 	}
 
@@ -222,17 +218,17 @@ internal class ReportLoader
 		System.Collections.ArrayList rows = new System.Collections.ArrayList();
 		// The file name suffix is appended directly to the assembly folder. No separator is added
 		// here, so the suffix itself determines the final path.
-		string path = System.IO.Path.GetDirectoryName(system.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(34527);
-		if (!io.File.Exists(path))
+		string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(34527);
+		if (!System.IO.File.Exists(path))
 		{
 			columns.Clear();
 			header = new RevisionToolReport.BoltHeader(ref columns);
-			system.Windows.Forms.MessageBox.Show(Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), system.Windows.Forms.MessageBoxButtons.OK, system.Windows.Forms.MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show(Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 			return;
 		}
 		try
 		{
-			using (io.StreamReader reader = new io.StreamReader(path))
+			using (System.IO.StreamReader reader = new System.IO.StreamReader(path))
 			{
 				int lineNumber = 0;
 				while (!reader.EndOfStream)
@@ -287,11 +283,11 @@ internal class ReportLoader
 			}
 			ApplyBoltHeader(ref header, rows, ref columns);
 		}
-		catch (system.Exception)
+		catch (System.Exception)
 		{
 			columns.Clear();
 			header = new RevisionToolReport.BoltHeader(ref columns);
-			system.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), system.Windows.Forms.MessageBoxButtons.OK, system.Windows.Forms.MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 		}
 	}
 
@@ -304,20 +300,20 @@ internal class ReportLoader
 		System.Collections.ArrayList rows = new System.Collections.ArrayList();
 		// The folder, a fixed piece and the given file name are concatenated as they are. Nothing
 		// normalises the result.
-		string path = io.Path.GetDirectoryName(system.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(5600) + fileName;
-		if (!io.File.Exists(path))
+		string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(5600) + fileName;
+		if (!System.IO.File.Exists(path))
 		{
 			columns.Clear();
 			header = new RevisionToolReport.PartHeader(ref columns);
 			string message = Form.Localization.GetText(ResourceLoader.GetSharedValue(34537)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500));
 			// This warning goes through ShowMessage, so it is shown on the UI thread even when the
 			// load runs on a worker thread.
-			ShowMessage(message, ResourceLoader.GetSharedValue(5770), system.Windows.Forms.MessageBoxButtons.OK, system.Windows.Forms.MessageBoxIcon.Exclamation);
+			ShowMessage(message, ResourceLoader.GetSharedValue(5770), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 			return;
 		}
 		try
 		{
-			using (io.StreamReader reader = new io.StreamReader(path))
+			using (System.IO.StreamReader reader = new System.IO.StreamReader(path))
 			{
 				int lineNumber = 0;
 				while (!reader.EndOfStream)
@@ -368,11 +364,11 @@ internal class ReportLoader
 			}
 			ApplyPartHeader(ref header, rows, ref columns);
 		}
-		catch (system.Exception)
+		catch (System.Exception)
 		{
 			columns.Clear();
 			header = new RevisionToolReport.PartHeader(ref columns);
-			system.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), system.Windows.Forms.MessageBoxButtons.OK, system.Windows.Forms.MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 		}
 	}
 
@@ -383,17 +379,17 @@ internal class ReportLoader
 	public void LoadWeldReport(ref RevisionToolReport.WeldHeader header, ref System.Collections.Generic.List<string> columns)
 	{
 		System.Collections.ArrayList rows = new System.Collections.ArrayList();
-		string path = System.IO.Path.GetDirectoryName(system.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(34441);
-		if (!io.File.Exists(path))
+		string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(34441);
+		if (!System.IO.File.Exists(path))
 		{
 			columns.Clear();
 			header = new RevisionToolReport.WeldHeader(ref columns);
-			system.Windows.Forms.MessageBox.Show(Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), system.Windows.Forms.MessageBoxButtons.OK, system.Windows.Forms.MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show(Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 			return;
 		}
 		try
 		{
-			using (io.StreamReader reader = new io.StreamReader(path))
+			using (System.IO.StreamReader reader = new System.IO.StreamReader(path))
 			{
 				int lineNumber = 0;
 				while (!reader.EndOfStream)
@@ -444,11 +440,11 @@ internal class ReportLoader
 			}
 			ApplyWeldHeader(ref header, rows, ref columns);
 		}
-		catch (system.Exception)
+		catch (System.Exception)
 		{
 			columns.Clear();
 			header = new RevisionToolReport.WeldHeader(ref columns);
-			system.Windows.Forms.MessageBox.Show(Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), system.Windows.Forms.MessageBoxButtons.OK, system.Windows.Forms.MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show(Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 		}
 	}
 
@@ -643,10 +639,10 @@ internal class ReportLoader
 		}
 		catch
 		{
-			string path = System.IO.Path.GetDirectoryName(system.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(34459);
+			string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(34459);
 			columns.Clear();
 			header = new RevisionToolReport.AssemblyHeader(ref columns);
-			system.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), system.Windows.Forms.MessageBoxButtons.OK, system.Windows.Forms.MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 		}
 	}
 
@@ -1102,10 +1098,10 @@ internal class ReportLoader
 		}
 		catch
 		{
-			string path = System.IO.Path.GetDirectoryName(system.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(34527);
+			string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(34527);
 			columns.Clear();
 			header = new RevisionToolReport.BoltHeader(ref columns);
-			system.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), system.Windows.Forms.MessageBoxButtons.OK, system.Windows.Forms.MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 		}
 	}
 
@@ -1406,10 +1402,10 @@ internal class ReportLoader
 		}
 		catch
 		{
-			string path = System.IO.Path.GetDirectoryName(system.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(34482);
+			string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(34482);
 			columns.Clear();
 			header = new RevisionToolReport.PartHeader(ref columns);
-			system.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34537)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), system.Windows.Forms.MessageBoxButtons.OK, system.Windows.Forms.MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34537)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 		}
 	}
 
@@ -2028,10 +2024,10 @@ internal class ReportLoader
 		}
 		catch
 		{
-			string path = System.IO.Path.GetDirectoryName(system.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(34441);
+			string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + ResourceLoader.GetSharedValue(34441);
 			columns.Clear();
 			header = new RevisionToolReport.WeldHeader(ref columns);
-			system.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), system.Windows.Forms.MessageBoxButtons.OK, system.Windows.Forms.MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show(Form, Form.Localization.GetText(ResourceLoader.GetSharedValue(34605)) + ResourceLoader.GetSharedValue(6305) + path + ResourceLoader.GetSharedValue(6305) + Form.Localization.GetText(ResourceLoader.GetSharedValue(34500)), ResourceLoader.GetSharedValue(5770), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 		}
 	}
 
@@ -2087,21 +2083,21 @@ internal class ReportLoader
 	/// there and returns, so the box is always created on the form's thread. Invoke blocks the
 	/// caller until the box is closed.
 	/// </summary>
-	private void ShowMessage(string text, string caption, system.Windows.Forms.MessageBoxButtons buttons, system.Windows.Forms.MessageBoxIcon icon = system.Windows.Forms.MessageBoxIcon.Asterisk)
+	private void ShowMessage(string text, string caption, System.Windows.Forms.MessageBoxButtons buttons, System.Windows.Forms.MessageBoxIcon icon = System.Windows.Forms.MessageBoxIcon.Asterisk)
 	{
 		if (Form.InvokeRequired)
 		{
 			Form.Invoke(new MessageBoxDelegate(ShowMessage), text, caption, buttons, icon);
 			return;
 		}
-		system.Windows.Forms.MessageBox.Show(Form, text, caption, buttons, icon);
+		System.Windows.Forms.MessageBox.Show(Form, text, caption, buttons, icon);
 	}
 
 	/// <summary>
 	/// The signature must match ShowMessage exactly so that Invoke can pass the four arguments in
 	/// order.
 	/// </summary>
-	private delegate void MessageBoxDelegate(string text, string caption, system.Windows.Forms.MessageBoxButtons buttons, system.Windows.Forms.MessageBoxIcon ico = system.Windows.Forms.MessageBoxIcon.Asterisk);
+	private delegate void MessageBoxDelegate(string text, string caption, System.Windows.Forms.MessageBoxButtons buttons, System.Windows.Forms.MessageBoxIcon ico = System.Windows.Forms.MessageBoxIcon.Asterisk);
 
 	/// <summary>
 	/// Carries the form reference between threads. Invoke runs CopyFormFromOwner on the UI thread
