@@ -286,77 +286,77 @@ partial class PartListBuilder
     /// object type takes what it uses. Returns false only for an assembly whose main part is
     /// missing or is itself an assembly.
     /// </summary>
-    public bool FillRow(Tekla.Structures.Model.ModelObject a, int b, ModelPropertyForm c)
+    public bool FillRow(Tekla.Structures.Model.ModelObject a, int b, ModelPropertyForm properties)
     {
-        int num = c.ReadFirstValue(a);
-        int num2 = c.ReadSecondValue(a);
-        int num3 = c.ReadThirdValue(a);
-        int num4 = c.ReadFourthValue(a);
-        double num5 = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(6547), ref num5);
-        double num6 = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(6586), ref num6);
-        double num7 = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(6572), ref num7);
-        double num8 = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(6566), ref num8);
-        double num9 = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(7768), ref num9);
-        string text = "";
-        a.GetReportProperty(StringResourceCache.GetCachedString(7762), ref text);
+        int sequenceNumber = properties.ReadFirstValue(a);
+        int groupNumber = properties.ReadSecondValue(a);
+        int code = properties.ReadThirdValue(a);
+        int quantity = properties.ReadFourthValue(a);
+        double bottomLevel = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(6547), ref bottomLevel);
+        double topLevel = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(6586), ref topLevel);
+        double cogX = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(6572), ref cogX);
+        double cogY = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(6566), ref cogY);
+        double cogZ = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(7768), ref cogZ);
+        string material = "";
+        a.GetReportProperty(StringResourceCache.GetCachedString(7762), ref material);
         // Levels and centre of gravity are rounded to whole units; the dimensions below keep two
         // decimals.
-        num5 = Math.Round(num5);
-        num6 = Math.Round(num6);
-        num7 = Math.Round(num7);
-        num8 = Math.Round(num8);
-        num9 = Math.Round(num9);
-        string text2 = "";
-        a.GetReportProperty(StringResourceCache.GetCachedString(7753), ref text2);
-        double num10 = c.ReadReportValue(a);
-        double num11 = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(7803), ref num11);
+        bottomLevel = Math.Round(bottomLevel);
+        topLevel = Math.Round(topLevel);
+        cogX = Math.Round(cogX);
+        cogY = Math.Round(cogY);
+        cogZ = Math.Round(cogZ);
+        string assemblyPosition = "";
+        a.GetReportProperty(StringResourceCache.GetCachedString(7753), ref assemblyPosition);
+        double weight = properties.ReadReportValue(a);
+        double volume = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(7803), ref volume);
         // Volume is reported in cubic millimetres; dividing by 1e9 gives cubic metres. Example:
         // 2.5e9 becomes 2.5.
-        num11 /= VolumeDivisor;
-        num11 = Math.Round(num11, 2);
-        double num12 = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(7804), ref num12);
-        num12 = Math.Round(num12, 2);
-        double num13 = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(7797), ref num13);
-        num13 = Math.Round(num13, 2);
-        double num14 = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(7790), ref num14);
-        num14 = Math.Round(num14, 2);
+        volume /= VolumeDivisor;
+        volume = Math.Round(volume, 2);
+        double length = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(7804), ref length);
+        length = Math.Round(length, 2);
+        double height = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(7797), ref height);
+        height = Math.Round(height, 2);
+        double width = 0.0;
+        a.GetReportProperty(StringResourceCache.GetCachedString(7790), ref width);
+        width = Math.Round(width, 2);
         if (a.GetType() == typeof(Tekla.Structures.Model.ReferenceModelObject))
         {
             Tekla.Structures.Model.ReferenceModelObject referenceModelObject = (Tekla.Structures.Model.ReferenceModelObject)a;
-            string text3 = "";
-            this.Rows[b].SequenceNumber = new int?(num);
+            string attributeText = "";
+            this.Rows[b].SequenceNumber = new int?(sequenceNumber);
             this.Rows[b].Id = new int?(referenceModelObject.Identifier.ID);
             this.Rows[b].AssemblyPosition = this.attributeTable[AttributeTypes.AssemblyPosition].ayk(a);
             this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7776);
             this.Rows[b].Name = this.attributeTable[AttributeTypes.Name].ayk(a);
             this.Rows[b].Profile = this.attributeTable[AttributeTypes.Profile].ayk(a);
-            text3 = this.attributeTable[AttributeTypes.Class].ayk(a);
-            bool flag = false;
+            attributeText = this.attributeTable[AttributeTypes.Class].ayk(a);
+            bool parsed = false;
             // Each attribute of a reference object is tried first as invariant-culture text, then
             // as a number. A value of zero is retried as a double; for the double attributes below
             // the retry happens when the value is non-zero.
-            if (text3.Length > 0)
+            if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].PartClass = new int?(int.Parse(text3));
-                    flag = true;
+                    this.Rows[b].PartClass = new int?(int.Parse(attributeText));
+                    parsed = true;
                 }
                 catch
                 {
-                    flag = false;
+                    parsed = false;
                 }
             }
-            if (!flag)
+            if (!parsed)
             {
                 this.Rows[b].PartClass = new int?(this.attributeTable[AttributeTypes.Class].aym(a));
                 if (this.Rows[b].PartClass.GetValueOrDefault() == 0 && this.Rows[b].PartClass.HasValue)
@@ -370,46 +370,46 @@ partial class PartListBuilder
                     }
                 }
             }
-            text3 = this.attributeTable[AttributeTypes.TopLevel].ayk(a);
-            if (text3.Length > 0)
+            attributeText = this.attributeTable[AttributeTypes.TopLevel].ayk(a);
+            if (attributeText.Length > 0)
             {
                 try
                 {
                     // Level attributes are multiplied by 1000, so metres become millimetres.
-                    double num15 = double.Parse(text3, CultureInfo.InvariantCulture) * 1000.0;
-                    this.Rows[b].TopLevel = new double?(num15);
+                    double parsedTopLevel = double.Parse(attributeText, CultureInfo.InvariantCulture) * 1000.0;
+                    this.Rows[b].TopLevel = new double?(parsedTopLevel);
                 }
                 catch
                 {
                 }
             }
-            text3 = this.attributeTable[AttributeTypes.BottomLevel].ayk(a);
-            if (text3.Length > 0)
+            attributeText = this.attributeTable[AttributeTypes.BottomLevel].ayk(a);
+            if (attributeText.Length > 0)
             {
                 try
                 {
-                    double num16 = double.Parse(text3, CultureInfo.InvariantCulture) * 1000.0;
-                    this.Rows[b].BottomLevel = new double?(num16);
+                    double parsedBottomLevel = double.Parse(attributeText, CultureInfo.InvariantCulture) * 1000.0;
+                    this.Rows[b].BottomLevel = new double?(parsedBottomLevel);
                 }
                 catch
                 {
                 }
             }
-            text3 = this.attributeTable[AttributeTypes.COGX].ayk(a);
-            flag = false;
-            if (text3.Length > 0)
+            attributeText = this.attributeTable[AttributeTypes.COGX].ayk(a);
+            parsed = false;
+            if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].CogX = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
-                    flag = true;
+                    this.Rows[b].CogX = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    parsed = true;
                 }
                 catch
                 {
-                    flag = false;
+                    parsed = false;
                 }
             }
-            if (!flag)
+            if (!parsed)
             {
                 this.Rows[b].CogX = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGX].aym(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].CogX.GetValueOrDefault(), 0.0))
@@ -423,21 +423,21 @@ partial class PartListBuilder
                     }
                 }
             }
-            text3 = this.attributeTable[AttributeTypes.COGY].ayk(a);
-            flag = false;
-            if (text3.Length > 0)
+            attributeText = this.attributeTable[AttributeTypes.COGY].ayk(a);
+            parsed = false;
+            if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].CogY = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
-                    flag = true;
+                    this.Rows[b].CogY = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    parsed = true;
                 }
                 catch
                 {
-                    flag = false;
+                    parsed = false;
                 }
             }
-            if (!flag)
+            if (!parsed)
             {
                 this.Rows[b].CogY = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGY].aym(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].CogY.GetValueOrDefault(), 0.0))
@@ -451,21 +451,21 @@ partial class PartListBuilder
                     }
                 }
             }
-            text3 = this.attributeTable[AttributeTypes.COGZ].ayk(a);
-            flag = false;
-            if (text3.Length > 0)
+            attributeText = this.attributeTable[AttributeTypes.COGZ].ayk(a);
+            parsed = false;
+            if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].CogZ = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
-                    flag = true;
+                    this.Rows[b].CogZ = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    parsed = true;
                 }
                 catch
                 {
-                    flag = false;
+                    parsed = false;
                 }
             }
-            if (!flag)
+            if (!parsed)
             {
                 this.Rows[b].CogZ = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGZ].aym(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].CogZ.GetValueOrDefault(), 0.0))
@@ -480,21 +480,21 @@ partial class PartListBuilder
                 }
             }
             this.Rows[b].Material = this.attributeTable[AttributeTypes.Matrial].ayk(a);
-            text3 = this.attributeTable[AttributeTypes.COGY].ayk(a);
-            flag = false;
-            if (text3.Length > 0)
+            attributeText = this.attributeTable[AttributeTypes.COGY].ayk(a);
+            parsed = false;
+            if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].CogY = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
-                    flag = true;
+                    this.Rows[b].CogY = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    parsed = true;
                 }
                 catch
                 {
-                    flag = false;
+                    parsed = false;
                 }
             }
-            if (!flag)
+            if (!parsed)
             {
                 this.Rows[b].CogY = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGY].aym(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].CogY.GetValueOrDefault(), 0.0))
@@ -508,21 +508,21 @@ partial class PartListBuilder
                     }
                 }
             }
-            text3 = this.attributeTable[AttributeTypes.Weight].ayk(a);
-            flag = false;
-            if (text3.Length > 0)
+            attributeText = this.attributeTable[AttributeTypes.Weight].ayk(a);
+            parsed = false;
+            if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].Weight = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
-                    flag = true;
+                    this.Rows[b].Weight = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    parsed = true;
                 }
                 catch
                 {
-                    flag = false;
+                    parsed = false;
                 }
             }
-            if (!flag)
+            if (!parsed)
             {
                 this.Rows[b].Weight = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Weight].aym(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].Weight.GetValueOrDefault(), 0.0))
@@ -536,21 +536,21 @@ partial class PartListBuilder
                     }
                 }
             }
-            text3 = this.attributeTable[AttributeTypes.Volume].ayk(a);
-            flag = false;
-            if (text3.Length > 0)
+            attributeText = this.attributeTable[AttributeTypes.Volume].ayk(a);
+            parsed = false;
+            if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].Volume = new double?(double.Parse(text3, CultureInfo.InvariantCulture) / VolumeDivisor);
-                    flag = true;
+                    this.Rows[b].Volume = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture) / VolumeDivisor);
+                    parsed = true;
                 }
                 catch
                 {
-                    flag = false;
+                    parsed = false;
                 }
             }
-            if (!flag)
+            if (!parsed)
             {
                 this.Rows[b].Volume = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Volume].aym(a)) / VolumeDivisor);
                 if (pelnovel.Compare.NE(this.Rows[b].Volume.GetValueOrDefault(), 0.0))
@@ -564,21 +564,21 @@ partial class PartListBuilder
                     }
                 }
             }
-            text3 = this.attributeTable[AttributeTypes.Length].ayk(a);
-            flag = false;
-            if (text3.Length > 0)
+            attributeText = this.attributeTable[AttributeTypes.Length].ayk(a);
+            parsed = false;
+            if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].Length = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
-                    flag = true;
+                    this.Rows[b].Length = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    parsed = true;
                 }
                 catch
                 {
-                    flag = false;
+                    parsed = false;
                 }
             }
-            if (!flag)
+            if (!parsed)
             {
                 this.Rows[b].Length = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Length].aym(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].Length.GetValueOrDefault(), 0.0))
@@ -592,21 +592,21 @@ partial class PartListBuilder
                     }
                 }
             }
-            text3 = this.attributeTable[AttributeTypes.Height].ayk(a);
-            flag = false;
-            if (text3.Length > 0)
+            attributeText = this.attributeTable[AttributeTypes.Height].ayk(a);
+            parsed = false;
+            if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].Height = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
-                    flag = true;
+                    this.Rows[b].Height = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    parsed = true;
                 }
                 catch
                 {
-                    flag = false;
+                    parsed = false;
                 }
             }
-            if (!flag)
+            if (!parsed)
             {
                 this.Rows[b].Height = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Height].aym(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].Height.GetValueOrDefault(), 0.0))
@@ -620,21 +620,21 @@ partial class PartListBuilder
                     }
                 }
             }
-            text3 = this.attributeTable[AttributeTypes.Width].ayk(a);
-            flag = false;
-            if (text3.Length > 0)
+            attributeText = this.attributeTable[AttributeTypes.Width].ayk(a);
+            parsed = false;
+            if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].Width = new double?(double.Parse(text3, CultureInfo.InvariantCulture));
-                    flag = true;
+                    this.Rows[b].Width = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    parsed = true;
                 }
                 catch
                 {
-                    flag = false;
+                    parsed = false;
                 }
             }
-            if (!flag)
+            if (!parsed)
             {
                 this.Rows[b].Width = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Width].aym(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].Width.GetValueOrDefault(), 0.0))
@@ -648,9 +648,9 @@ partial class PartListBuilder
                     }
                 }
             }
-            this.Rows[b].Group = new int?(num2);
-            this.Rows[b].Code = num3.ToString();
-            this.Rows[b].Quantity = num4;
+            this.Rows[b].Group = new int?(groupNumber);
+            this.Rows[b].Code = code.ToString();
+            this.Rows[b].Quantity = quantity;
             return true;
         }
         else
@@ -658,9 +658,9 @@ partial class PartListBuilder
             if (a.GetType() == typeof(Tekla.Structures.Model.ReferenceModel))
             {
                 Tekla.Structures.Model.ReferenceModel referenceModel = (Tekla.Structures.Model.ReferenceModel)a;
-                this.Rows[b].SequenceNumber = new int?(num);
+                this.Rows[b].SequenceNumber = new int?(sequenceNumber);
                 this.Rows[b].Id = new int?(referenceModel.Identifier.ID);
-                this.Rows[b].AssemblyPosition = text2;
+                this.Rows[b].AssemblyPosition = assemblyPosition;
                 this.Rows[b].ObjectType = StringResourceCache.GetCachedString(6460);
                 this.Rows[b].Name = referenceModel.Filename;
                 this.Rows[b].Profile = null;
@@ -676,35 +676,35 @@ partial class PartListBuilder
                 this.Rows[b].Length = null;
                 this.Rows[b].Height = null;
                 this.Rows[b].Width = null;
-                this.Rows[b].Group = new int?(num2);
-                this.Rows[b].Code = num3.ToString();
-                this.Rows[b].Quantity = num4;
+                this.Rows[b].Group = new int?(groupNumber);
+                this.Rows[b].Code = code.ToString();
+                this.Rows[b].Quantity = quantity;
                 return true;
             }
             if (a.GetType() == typeof(Tekla.Structures.Model.PourObject))
             {
                 Tekla.Structures.Model.PourObject pourObject = (Tekla.Structures.Model.PourObject)a;
-                this.Rows[b].SequenceNumber = new int?(num);
+                this.Rows[b].SequenceNumber = new int?(sequenceNumber);
                 this.Rows[b].Id = new int?(pourObject.Identifier.ID);
-                this.Rows[b].AssemblyPosition = text2;
+                this.Rows[b].AssemblyPosition = assemblyPosition;
                 this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7900);
                 this.Rows[b].Name = "";
                 this.Rows[b].Profile = "";
                 this.Rows[b].PartClass = new int?(pourObject.Class);
-                this.Rows[b].BottomLevel = new double?(num5);
-                this.Rows[b].TopLevel = new double?(num6);
-                this.Rows[b].CogX = new double?(num7);
-                this.Rows[b].CogY = new double?(num8);
-                this.Rows[b].CogZ = new double?(num9);
-                this.Rows[b].Material = text;
-                this.Rows[b].Weight = new double?(num10);
-                this.Rows[b].Volume = new double?(num11);
-                this.Rows[b].Length = new double?(num12);
-                this.Rows[b].Height = new double?(num13);
-                this.Rows[b].Width = new double?(num14);
-                this.Rows[b].Group = new int?(num2);
-                this.Rows[b].Code = num3.ToString();
-                this.Rows[b].Quantity = num4;
+                this.Rows[b].BottomLevel = new double?(bottomLevel);
+                this.Rows[b].TopLevel = new double?(topLevel);
+                this.Rows[b].CogX = new double?(cogX);
+                this.Rows[b].CogY = new double?(cogY);
+                this.Rows[b].CogZ = new double?(cogZ);
+                this.Rows[b].Material = material;
+                this.Rows[b].Weight = new double?(weight);
+                this.Rows[b].Volume = new double?(volume);
+                this.Rows[b].Length = new double?(length);
+                this.Rows[b].Height = new double?(height);
+                this.Rows[b].Width = new double?(width);
+                this.Rows[b].Group = new int?(groupNumber);
+                this.Rows[b].Code = code.ToString();
+                this.Rows[b].Quantity = quantity;
                 return true;
             }
             if (a.GetType() == typeof(Tekla.Structures.Model.Assembly))
@@ -715,23 +715,23 @@ partial class PartListBuilder
                 // treated as missing.
                 if (mainPart != null && mainPart.GetType() != typeof(Tekla.Structures.Model.Assembly))
                 {
-                    if (text2 == "")
+                    if (assemblyPosition == "")
                     {
-                        mainPart.GetReportProperty(StringResourceCache.GetCachedString(7753), ref text2);
+                        mainPart.GetReportProperty(StringResourceCache.GetCachedString(7753), ref assemblyPosition);
                     }
-                    if (num5 == 0.0)
+                    if (bottomLevel == 0.0)
                     {
-                        mainPart.GetReportProperty(StringResourceCache.GetCachedString(6547), ref num5);
-                        num5 = Math.Round(num5);
+                        mainPart.GetReportProperty(StringResourceCache.GetCachedString(6547), ref bottomLevel);
+                        bottomLevel = Math.Round(bottomLevel);
                     }
-                    if (num6 == 0.0)
+                    if (topLevel == 0.0)
                     {
-                        mainPart.GetReportProperty(StringResourceCache.GetCachedString(6586), ref num6);
-                        num6 = Math.Round(num6);
+                        mainPart.GetReportProperty(StringResourceCache.GetCachedString(6586), ref topLevel);
+                        topLevel = Math.Round(topLevel);
                     }
-                    if (text == "")
+                    if (material == "")
                     {
-                        mainPart.GetReportProperty(StringResourceCache.GetCachedString(7762), ref text);
+                        mainPart.GetReportProperty(StringResourceCache.GetCachedString(7762), ref material);
                     }
                 }
                 else
@@ -742,55 +742,55 @@ partial class PartListBuilder
                 if (type != typeof(Tekla.Structures.Model.Assembly))
                 {
                     Tekla.Structures.Model.Part part = (Tekla.Structures.Model.Part)mainPart;
-                    this.Rows[b].SequenceNumber = new int?(num);
+                    this.Rows[b].SequenceNumber = new int?(sequenceNumber);
                     this.Rows[b].Id = new int?(assembly.Identifier.ID);
-                    this.Rows[b].AssemblyPosition = text2;
+                    this.Rows[b].AssemblyPosition = assemblyPosition;
                     this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7780);
                     this.Rows[b].Name = assembly.Name;
                     this.Rows[b].Profile = part.Profile.ProfileString;
                     // Class is parsed with int.Parse, so a non-numeric class throws here instead
                     // of returning false.
                     this.Rows[b].PartClass = new int?(int.Parse(part.Class));
-                    this.Rows[b].BottomLevel = new double?(num5);
-                    this.Rows[b].TopLevel = new double?(num6);
-                    this.Rows[b].CogX = new double?(num7);
-                    this.Rows[b].CogY = new double?(num8);
-                    this.Rows[b].CogZ = new double?(num9);
-                    this.Rows[b].Material = text;
-                    this.Rows[b].Weight = new double?(num10);
-                    this.Rows[b].Volume = new double?(num11);
-                    this.Rows[b].Length = new double?(num12);
-                    this.Rows[b].Height = new double?(num13);
-                    this.Rows[b].Width = new double?(num14);
-                    this.Rows[b].Group = new int?(num2);
-                    this.Rows[b].Code = num3.ToString();
+                    this.Rows[b].BottomLevel = new double?(bottomLevel);
+                    this.Rows[b].TopLevel = new double?(topLevel);
+                    this.Rows[b].CogX = new double?(cogX);
+                    this.Rows[b].CogY = new double?(cogY);
+                    this.Rows[b].CogZ = new double?(cogZ);
+                    this.Rows[b].Material = material;
+                    this.Rows[b].Weight = new double?(weight);
+                    this.Rows[b].Volume = new double?(volume);
+                    this.Rows[b].Length = new double?(length);
+                    this.Rows[b].Height = new double?(height);
+                    this.Rows[b].Width = new double?(width);
+                    this.Rows[b].Group = new int?(groupNumber);
+                    this.Rows[b].Code = code.ToString();
                 }
                 // Quantity is always set, even where the branch above is skipped.
-                this.Rows[b].Quantity = num4;
+                this.Rows[b].Quantity = quantity;
                 return true;
             }
             Tekla.Structures.Model.Part part2 = (Tekla.Structures.Model.Part)a;
-            this.Rows[b].SequenceNumber = new int?(num);
+            this.Rows[b].SequenceNumber = new int?(sequenceNumber);
             this.Rows[b].Id = new int?(part2.Identifier.ID);
-            this.Rows[b].AssemblyPosition = text2;
+            this.Rows[b].AssemblyPosition = assemblyPosition;
             this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7782);
             this.Rows[b].Name = part2.Name;
             this.Rows[b].Profile = part2.Profile.ProfileString;
             this.Rows[b].PartClass = new int?(int.Parse(part2.Class));
-            this.Rows[b].BottomLevel = new double?(num5);
-            this.Rows[b].TopLevel = new double?(num6);
-            this.Rows[b].CogX = new double?(num7);
-            this.Rows[b].CogY = new double?(num8);
-            this.Rows[b].CogZ = new double?(num9);
-            this.Rows[b].Material = text;
-            this.Rows[b].Weight = new double?(num10);
-            this.Rows[b].Volume = new double?(num11);
-            this.Rows[b].Length = new double?(num12);
-            this.Rows[b].Height = new double?(num13);
-            this.Rows[b].Width = new double?(num14);
-            this.Rows[b].Group = new int?(num2);
-            this.Rows[b].Code = num3.ToString();
-            this.Rows[b].Quantity = num4;
+            this.Rows[b].BottomLevel = new double?(bottomLevel);
+            this.Rows[b].TopLevel = new double?(topLevel);
+            this.Rows[b].CogX = new double?(cogX);
+            this.Rows[b].CogY = new double?(cogY);
+            this.Rows[b].CogZ = new double?(cogZ);
+            this.Rows[b].Material = material;
+            this.Rows[b].Weight = new double?(weight);
+            this.Rows[b].Volume = new double?(volume);
+            this.Rows[b].Length = new double?(length);
+            this.Rows[b].Height = new double?(height);
+            this.Rows[b].Width = new double?(width);
+            this.Rows[b].Group = new int?(groupNumber);
+            this.Rows[b].Code = code.ToString();
+            this.Rows[b].Quantity = quantity;
             return true;
         }
     }
