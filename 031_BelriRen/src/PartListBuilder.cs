@@ -994,12 +994,12 @@ partial class PartListBuilder
         // one. It stops as soon as the next index runs past the end.
         for (int i = 0; i < this.GroupNumbers.Count; i++)
         {
-            int num = i + 1;
-            if (num >= this.GroupNumbers.Count)
+            int nextIndex = i + 1;
+            if (nextIndex >= this.GroupNumbers.Count)
             {
                 return;
             }
-            if (this.GroupNumbers[i] == this.GroupNumbers[num])
+            if (this.GroupNumbers[i] == this.GroupNumbers[nextIndex])
             {
                 this.GroupNumbers.RemoveAt(i);
                 i--;
@@ -1035,9 +1035,9 @@ partial class PartListBuilder
         {
             foreach (ReportItem current in this.Rows)
             {
-                int? num = current.Group;
-                int num2 = a.Number;
-                if (num.GetValueOrDefault() == num2 && num.HasValue)
+                int? rowGroup = current.Group;
+                int groupNumber = a.Number;
+                if (rowGroup.GetValueOrDefault() == groupNumber && rowGroup.HasValue)
                 {
                     list.Add(current);
                 }
@@ -1054,9 +1054,8 @@ partial class PartListBuilder
         {
             foreach (VolumeTotals current in this.Groups)
             {
-                int num = current.Number;
-                int? num2 = a;
-                if (num == num2.GetValueOrDefault() && num2.HasValue)
+                int number = current.Number;
+                if (number == a.GetValueOrDefault() && a.HasValue)
                 {
                     return true;
                 }
@@ -1093,25 +1092,25 @@ partial class PartListBuilder
                     current.UsedBoxVolume += (current2.ComputedVolume ?? 0.0);
                 }
                 current.UsedCount++;
-                double num = 0.0;
+                double angle = 0.0;
                 try
                 {
-                    num = double.Parse(current2.Code);
+                    angle = double.Parse(current2.Code);
                 }
                 catch
                 {
-                    num = 0.0;
+                    angle = 0.0;
                 }
                 // The row's Code is read as a rotation angle in degrees. Text that does not parse
                 // counts as no rotation.
-                double[] array = this.RotatedExtents(current2.Length ?? 0.0, current2.Height ?? 0.0, num);
+                double[] extents = this.RotatedExtents(current2.Length ?? 0.0, current2.Height ?? 0.0, angle);
                 // Extents are in model millimetres while the limits are compared after dividing by
                 // 1000, so the limits are in metres. Example: 2500 mm becomes 2.5 m.
-                if (array[0] / 1000.0 > current.WidthLimit)
+                if (extents[0] / 1000.0 > current.WidthLimit)
                 {
                     current.WidthFits = false;
                 }
-                if (array[1] / 1000.0 > current.HeightLimit)
+                if (extents[1] / 1000.0 > current.HeightLimit)
                 {
                     current.HeightFits = false;
                 }
@@ -1123,46 +1122,46 @@ partial class PartListBuilder
         }
     }
     /// <summary>
-    /// Reduces a rotation angle to the first quadrant and returns the axis-aligned extents of an
-    /// a-by-b rectangle rotated by it: [0] is the horizontal span, [1] the vertical span. Example:
-    /// a=1000, b=200, c=30 gives about 966 and 673.
+    /// Reduces a rotation angle to the first quadrant and returns the axis-aligned extents of a
+    /// length-by-height rectangle rotated by it: [0] is the horizontal span, [1] the vertical span. Example:
+    /// length=1000, height=200, angle=30 gives about 966 and 673.
     /// </summary>
-    private double[] RotatedExtents(double a, double b, double c)
+    private double[] RotatedExtents(double length, double height, double angle)
     {
-        double[] array = new double[2];
+        double[] extents = new double[2];
         // Angles of any size are folded into [0, 360) first; a very large value is reduced in
         // one step.
-        c %= 360.0;
-        if (c < 0.0)
+        angle %= 360.0;
+        if (angle < 0.0)
         {
-            c += 360.0;
+            angle += 360.0;
         }
         // Mirroring into 0..90 keeps both sines and cosines non-negative, so the extents are sums
         // of positive projections. Example: 150 becomes 30 and 300 becomes 60.
-        if (c > 90.0 && c <= 180.0)
+        if (angle > 90.0 && angle <= 180.0)
         {
-            c = 180.0 - c;
+            angle = 180.0 - angle;
         }
-        else if (c > 180.0 && c < 270.0)
+        else if (angle > 180.0 && angle < 270.0)
         {
-            // This range maps with c - 180, so 200 becomes 20.
-            c = c - 180.0;
+            // This range maps with angle - 180, so 200 becomes 20.
+            angle = angle - 180.0;
         }
-        else if (c >= 270.0 && c < 360.0)
+        else if (angle >= 270.0 && angle < 360.0)
         {
-            c = 360.0 - c;
+            angle = 360.0 - angle;
         }
-        double num = a * Math.Cos(this.ToRadians(c));
-        double num2 = a * Math.Sin(this.ToRadians(c));
-        double num3 = Math.Sin(this.ToRadians(c)) * b;
-        double num4 = Math.Cos(this.ToRadians(c)) * b;
-        array[0] = num + num3;
-        array[1] = num2 + num4;
-        return array;
+        double lengthRun = length * Math.Cos(this.ToRadians(angle));
+        double lengthRise = length * Math.Sin(this.ToRadians(angle));
+        double heightRun = Math.Sin(this.ToRadians(angle)) * height;
+        double heightRise = Math.Cos(this.ToRadians(angle)) * height;
+        extents[0] = lengthRun + heightRun;
+        extents[1] = lengthRise + heightRise;
+        return extents;
     }
     private double ToRadians(double a)
     {
-        return 3.1415926535897931 * a / 180.0;
+        return Math.PI * a / 180.0;
     }
     public void SortGroupsBy(GroupSortColumn a, SortOrder b)
     {
@@ -1293,7 +1292,7 @@ partial class PartListBuilder
             {
                 if (!this.TryAddToGroup(ref group, current, ArrangeMode.ArrangeByAdd))
                 {
-                    bool flag = false;
+                    bool addedGroup = false;
                     if (index < this.Groups.Count)
                     {
                         group = this.Groups[index++];
@@ -1303,7 +1302,7 @@ partial class PartListBuilder
                         group = new VolumeTotals(this.GetNextGroupNumber());
                         index++;
                         this.Groups.Add(group);
-                        flag = true;
+                        addedGroup = true;
                     }
                     // After moving to the next group, the item is tried on a copy. It is kept only
                     // if everything fits; otherwise the item is set aside and the cursor steps
@@ -1313,7 +1312,7 @@ partial class PartListBuilder
                     if (!candidate.AllFit)
                     {
                         list.Add(current);
-                        if (flag)
+                        if (addedGroup)
                         {
                             // A group created only for this item is removed again, so no empty
                             // trailing groups are left.
@@ -1343,33 +1342,33 @@ partial class PartListBuilder
         }
         this.ResetGroupFlags();
         // Works from a copy, taking items off the end, so the real Rows order is never changed.
-        List<ReportItem> list2 = new List<ReportItem>(this.Rows);
-        while (list2.Count > 0)
+        List<ReportItem> remaining = new List<ReportItem>(this.Rows);
+        while (remaining.Count > 0)
         {
-            int num = this.FindFittingGroup(list2[list2.Count - 1]);
-            if (num == -1)
+            int groupIndex = this.FindFittingGroup(remaining[remaining.Count - 1]);
+            if (groupIndex == -1)
             {
                 // If the item fits an empty group, a fresh group is opened and the item goes in
                 // through AddItem below. Otherwise it gets a group of its own built by
                 // CreateFromItem, so an oversize item still gets a load instead of looping
                 // forever.
-                if (this.FitsInEmptyGroup(list2[list2.Count - 1]))
+                if (this.FitsInEmptyGroup(remaining[remaining.Count - 1]))
                 {
                     this.Groups.Add(new VolumeTotals(this.GetNextGroupNumber()));
-                    num = this.Groups.Count - 1;
+                    groupIndex = this.Groups.Count - 1;
                 }
                 else
                 {
-                    this.Groups.Add(VolumeTotals.CreateFromItem(list2[list2.Count - 1], this.GetNextGroupNumber()));
-                    list2.RemoveAt(list2.Count - 1);
+                    this.Groups.Add(VolumeTotals.CreateFromItem(remaining[remaining.Count - 1], this.GetNextGroupNumber()));
+                    remaining.RemoveAt(remaining.Count - 1);
                 }
             }
-            // num is still -1 only in the oversize case, where the item has already been taken off
+            // groupIndex is still -1 only in the oversize case, where the item has already been taken off
             // the list.
-            if (num != -1)
+            if (groupIndex != -1)
             {
-                this.Groups[num].AddItem(list2[list2.Count - 1]);
-                list2.RemoveAt(list2.Count - 1);
+                this.Groups[groupIndex].AddItem(remaining[remaining.Count - 1]);
+                remaining.RemoveAt(remaining.Count - 1);
             }
         }
     }
@@ -1457,26 +1456,25 @@ partial class PartListBuilder
         {
             list.Add(current.Number);
         }
-        List<int> list2 = list;
         //Sort is used to sort list in ascending numerical order.
-        list2.Sort();
+        list.Sort();
         int previous = VolumeTotals.DefaultNumber;
         // With no gap, the result is one above the highest number. With no groups it is
         // DefaultNumber itself.
-        int num = previous + list.Count;
-        foreach (int current2 in list)
+        int next = previous + list.Count;
+        foreach (int number in list)
         {
             // Equal neighbours are allowed, so duplicate numbers do not count as a gap. Example:
             // numbers {1,2,2,4} with DefaultNumber 0 give 3.
-            if (current2 != previous && current2 != previous + 1)
+            if (number != previous && number != previous + 1)
             {
-                num = previous + 1;
+                next = previous + 1;
                 break;
             }
-            previous = current2;
-            num = previous + 1;
+            previous = number;
+            next = previous + 1;
         }
-        return num;
+        return next;
     }
     /// <summary>
     /// Returns one list per distinct group number in ascending order, each holding that group's
@@ -1486,37 +1484,36 @@ partial class PartListBuilder
     public List<List<DataAnimate>> GetAnimationGroups()
     {
         List<List<DataAnimate>> list = new List<List<DataAnimate>>();
-        List<int> list2 = new List<int>();
+        List<int> distinctGroups = new List<int>();
         for (int i = 0; i < this.Rows.Count; i++)
         {
-            bool flag = false;
-            foreach (int current in list2)
+            bool listed = false;
+            foreach (int current in distinctGroups)
             {
                 if (current == this.Rows[i].Group.GetValueOrDefault())
                 {
-                    flag = true;
+                    listed = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!listed)
             {
-                list2.Add(this.Rows[i].Group ?? 0);
+                distinctGroups.Add(this.Rows[i].Group ?? 0);
             }
         }
-        list2.Sort();
-        foreach (int num3 in list2)
+        distinctGroups.Sort();
+        foreach (int groupNumber in distinctGroups)
         {
-            List<DataAnimate> list3 = new List<DataAnimate>();
+            List<DataAnimate> groupItems = new List<DataAnimate>();
             for (int j = 0; j < this.Rows.Count; j++)
             {
-                int num4 = num3;
-                int? num5 = this.Rows[j].Group;
-                if (num4 == num5.GetValueOrDefault() && num5.HasValue)
+                int? rowGroup = this.Rows[j].Group;
+                if (groupNumber == rowGroup.GetValueOrDefault() && rowGroup.HasValue)
                 {
-                    list3.Add(new DataAnimate(this.Rows[j].SourceObject, j));
+                    groupItems.Add(new DataAnimate(this.Rows[j].SourceObject, j));
                 }
             }
-            list.Add(list3);
+            list.Add(groupItems);
         }
         return list;
     }
