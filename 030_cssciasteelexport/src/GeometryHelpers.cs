@@ -42,26 +42,26 @@ internal static class GeometryHelpers
     /// <returns>data dalam bentuk derajat</returns>
     public static double NormalizeAngle(this double a)
     {
-        double num = a;
-        while (pelnovel.Compare.LT(num, 0))
+        double angle = a;
+        while (pelnovel.Compare.LT(angle, 0))
         {
-            num += 360;
+            angle += 360;
         }
         // Results fall within 0 to 180 (for example 270 becomes 90 and -90 becomes 90), so
         // opposite directions give the same angle.
-        if (pelnovel.Compare.GT(num, 180))
+        if (pelnovel.Compare.GT(angle, 180))
         {
             // 360 itself is not reduced, so it ends as 180 rather than 0.
-            while (pelnovel.Compare.GT(num, 360))
+            while (pelnovel.Compare.GT(angle, 360))
             {
-                num -= 360;
+                angle -= 360;
             }
-            if (pelnovel.Compare.GT(num, 180))
+            if (pelnovel.Compare.GT(angle, 180))
             {
-                num -= 180;
+                angle -= 180;
             }
         }
-        return num;
+        return angle;
     }
 
     /// <summary>
@@ -141,15 +141,15 @@ internal static class GeometryHelpers
     /// <returns>nilai akumulasi luas proyeksi</returns>
     private static double SumCrossXY(List<Point> a)
     {
-        int num = a.Count;
-        if (num < 2)
+        int count = a.Count;
+        if (count < 2)
             return 0;
-        double num1 = a[0].X * a[1].Y - a[1].X * a[0].Y;
+        double cross = a[0].X * a[1].Y - a[1].X * a[0].Y;
         List<Point> p = new List<Point>(a);
         p.RemoveAt(0);
         // Recurses once per point and copies the list each time, so cost grows with the square of
         // the point count.
-        return num1 + SumCrossXY(p);
+        return cross + SumCrossXY(p);
     }
 
 
@@ -160,13 +160,13 @@ internal static class GeometryHelpers
     /// <returns>nilai akumulasi luas proyeksi</returns>
     private static double SumCrossXZ(List<Point> a)
     {
-        int num = a.Count;
-        if (num < 2)
+        int count = a.Count;
+        if (count < 2)
             return 0;
-        double num1 = a[0].X * a[1].Z - a[1].X * a[0].Z;
+        double cross = a[0].X * a[1].Z - a[1].X * a[0].Z;
         List<Point> p = new List<Point>(a);
         p.RemoveAt(0);
-        return num1 + SumCrossXZ(p);
+        return cross + SumCrossXZ(p);
     }
 
 
@@ -247,11 +247,11 @@ internal static class GeometryHelpers
     /// <param name="a">data List point</param>
     public static void ShowPointNumbers(this List<Point> a)
     {
-        int num = 0;
+        int number = 0;
         foreach (Point p in a)
         {
-            pelnovel.UI.DrawPoint(p, num.ToString());
-            num++;
+            pelnovel.UI.DrawPoint(p, number.ToString());
+            number++;
         }
     }
 
@@ -346,9 +346,9 @@ internal static class GeometryHelpers
     /// <returns>true=bukan NaN ataupun tak terdefinisi, false=sebaliknya</returns>
     public static bool IsValidPoint(this Point a)
     {
-        bool flag = !double.IsNaN(a.X) && !double.IsNaN(a.Y) && !double.IsNaN(a.Z);
-        flag &= !double.IsInfinity(a.X) && !double.IsInfinity(a.Y) && !double.IsInfinity(a.Z);
-        return flag;
+        bool valid = !double.IsNaN(a.X) && !double.IsNaN(a.Y) && !double.IsNaN(a.Z);
+        valid &= !double.IsInfinity(a.X) && !double.IsInfinity(a.Y) && !double.IsInfinity(a.Z);
+        return valid;
     }
 
     /// <summary>
@@ -366,10 +366,10 @@ internal static class GeometryHelpers
             return;
         }
         List<Point> p = new List<Point>(a.Count);
-        for (int num6 = 0; num6 < a.Count; num6++)
+        for (int offset = 0; offset < a.Count; offset++)
         {
             // For six points with start 2 the new order is 2,3,4,5,0,1.
-            int index = b + num6;
+            int index = b + offset;
             if (index >= a.Count)
             {
                 index -= a.Count;
@@ -390,16 +390,16 @@ internal static class GeometryHelpers
     {
         // Missing offsets are padded with zero, so edges without a given value keep their
         // position.
-        List<double> p = new List<double>(a.Count);
-        foreach (double num in c)
+        List<double> offsets = new List<double>(a.Count);
+        foreach (double offset in c)
         {
-            p.Add(num);
+            offsets.Add(offset);
         }
-        while (p.Count < a.Count)
+        while (offsets.Count < a.Count)
         {
-            p.Add(0.0);
+            offsets.Add(0.0);
         }
-        GeometryHelpers.ApplyOffsetsToPolygon(a, b, p);
+        GeometryHelpers.ApplyOffsetsToPolygon(a, b, offsets);
     }
 
     /// <summary>
@@ -410,14 +410,14 @@ internal static class GeometryHelpers
     /// <param name="c">list double berisi besar ketebalan dari masing-masing bagian ketebalan</param>
     public static void ApplyOffsetsToPolygon(List<Point> a, Model b, List<double> c)
     {
-        List<double> p = new List<double>(a.Count);
-        foreach (double num in c)
+        List<double> offsets = new List<double>(a.Count);
+        foreach (double offset in c)
         {
-            p.Add(num);
+            offsets.Add(offset);
         }
-        while (p.Count < a.Count)
+        while (offsets.Count < a.Count)
         {
-            p.Add(0.0);
+            offsets.Add(0.0);
         }
         // Winding is found once before any points move, and it decides which side the edges are
         // shifted toward.
@@ -457,13 +457,13 @@ internal static class GeometryHelpers
                 setPlane.Begin(centerPoint3D, v1, v2);
                 if (aup)
                 {
-                    a[index].Y += p[index];
-                    a[index1].Y += p[index];
+                    a[index].Y += offsets[index];
+                    a[index1].Y += offsets[index];
                 }
                 else
                 {
-                    a[index].Y -= p[index];
-                    a[index1].Y -= p[index];
+                    a[index].Y -= offsets[index];
+                    a[index1].Y -= offsets[index];
                 }
                 setPlane.End();
                 Line l1 = new Line(a[index], a[index1]);
@@ -517,7 +517,7 @@ internal static class GeometryHelpers
     /// <returns>true jika cembung</returns>
     public static bool IsConvex(List<Point> a)
     {
-        bool flag = true;
+        bool convex = true;
         List<LineSegment> p = new List<LineSegment>();
         for (int index1 = 0; index1 < a.Count; index1++)
         {
@@ -538,20 +538,20 @@ internal static class GeometryHelpers
             }
             Vector v1 = pelnovel.Geo.GetVectorLineSegment(p[index1]);
             Vector v2 = pelnovel.Geo.GetVectorLineSegment(p[index2]);
-            double num = GeometryHelpers.GetSignedAngle(v1, v2);
+            double turn = GeometryHelpers.GetSignedAngle(v1, v2);
             if (ccw)
             {
-                num = 2 * Math.PI - num;
+                turn = 2 * Math.PI - turn;
             }
             // A turn past pi counts as reflex; angles at 0 or 2pi, from collinear edges, do not
             // make the outline concave.
-            if (pelnovel.Compare.GT(num, Math.PI) && pelnovel.Compare.NE(num, 0.0) && pelnovel.Compare.NE(num, 2 * Math.PI))
+            if (pelnovel.Compare.GT(turn, Math.PI) && pelnovel.Compare.NE(turn, 0.0) && pelnovel.Compare.NE(turn, 2 * Math.PI))
             {
-                flag = false;
+                convex = false;
                 break;
             }
         }
-        return flag;
+        return convex;
     }
 
     /// <summary>
@@ -562,14 +562,14 @@ internal static class GeometryHelpers
     /// <returns>besar sudut antara kedua vektor</returns>
     private static double GetSignedAngle(Vector a, Vector b)
     {
-        double a2 = a.GetAngleBetween(b);
+        double angle = a.GetAngleBetween(b);
         // A positive cross Z flips the angle to 2pi minus it, so the result runs over the full 0
         // to 2pi range with orientation.
         if (pelnovel.Compare.GT(a.Cross(b).Z, 0.0))
         {
-            a2 = 2 * Math.PI - a2;
+            angle = 2 * Math.PI - angle;
         }
-        return a2;
+        return angle;
     }
 
     /// <summary>
