@@ -7,7 +7,6 @@ using Tekla.Structures.Model;
 partial class ReportItem
 {
     public int? GroupNumber { get { return Group; } set { Group = value; } }
-    public int? bjy { get { return Group; } set { Group = value; } }
     public int? PartId { get { return Id; } set { Id = value; } }
     public string OptionName { get { return Code; } set { Code = value; } }
     public int OptionIndex { get { return Quantity; } set { Quantity = value; } }
@@ -33,7 +32,6 @@ partial class PartListBuilder
 partial class ColorTable
 {
     public ColorEntry FindColor(int key) { return Find(key); }
-    public ColorEntry qe(int key) { return Find(key); }
     public void LoadColors(string xmlFilename) { Load(xmlFilename); }
     public void ResetColors() { Clear(); }
 }
@@ -41,7 +39,6 @@ partial class ColorTable
 internal partial class ModelPropertyForm
 {
     public void Refresh() { ReadControlsIntoProperties(); }
-    public void baz() { ReadControlsIntoProperties(); }
 }
 
 internal partial class PartGrouper
@@ -49,16 +46,12 @@ internal partial class PartGrouper
     public partial class PartGroup
     {
         public List<int> RowIndexes { get { return Ids; } }
-        public List<int> bnz { get { return Ids; } }
     }
 }
 
 partial class ReportPropertyLookup
 {
-    public string ayk(ModelObject o) { return FindStringProperty(o); }
     public string getFromAttributeFile(ModelObject o) { return FindStringProperty(o); }
-    public int aym(ModelObject o) { return FindIntProperty(o); }
     public int getFromModelObject(ModelObject o) { return FindIntProperty(o); }
-    public double ayl(ModelObject o) { return FindDoubleProperty(o); }
     public double getFromModelObjectString(ModelObject o) { return FindDoubleProperty(o); }
 }

@@ -335,11 +335,11 @@ partial class PartListBuilder
             string attributeText = "";
             this.Rows[b].SequenceNumber = new int?(sequenceNumber);
             this.Rows[b].Id = new int?(referenceModelObject.Identifier.ID);
-            this.Rows[b].AssemblyPosition = this.attributeTable[AttributeTypes.AssemblyPosition].ayk(a);
+            this.Rows[b].AssemblyPosition = this.attributeTable[AttributeTypes.AssemblyPosition].FindStringProperty(a);
             this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7776);
-            this.Rows[b].Name = this.attributeTable[AttributeTypes.Name].ayk(a);
-            this.Rows[b].Profile = this.attributeTable[AttributeTypes.Profile].ayk(a);
-            attributeText = this.attributeTable[AttributeTypes.Class].ayk(a);
+            this.Rows[b].Name = this.attributeTable[AttributeTypes.Name].FindStringProperty(a);
+            this.Rows[b].Profile = this.attributeTable[AttributeTypes.Profile].FindStringProperty(a);
+            attributeText = this.attributeTable[AttributeTypes.Class].FindStringProperty(a);
             bool parsed = false;
             // Each attribute of a reference object is tried first as invariant-culture text, then
             // as a number. A value of zero is retried as a double; for the double attributes below
@@ -358,19 +358,19 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].PartClass = new int?(this.attributeTable[AttributeTypes.Class].aym(a));
+                this.Rows[b].PartClass = new int?(this.attributeTable[AttributeTypes.Class].FindIntProperty(a));
                 if (this.Rows[b].PartClass.GetValueOrDefault() == 0 && this.Rows[b].PartClass.HasValue)
                 {
                     try
                     {
-                        this.Rows[b].PartClass = new int?(Convert.ToInt32(this.attributeTable[AttributeTypes.Class].ayl(a)));
+                        this.Rows[b].PartClass = new int?(Convert.ToInt32(this.attributeTable[AttributeTypes.Class].FindDoubleProperty(a)));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.TopLevel].ayk(a);
+            attributeText = this.attributeTable[AttributeTypes.TopLevel].FindStringProperty(a);
             if (attributeText.Length > 0)
             {
                 try
@@ -383,7 +383,7 @@ partial class PartListBuilder
                 {
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.BottomLevel].ayk(a);
+            attributeText = this.attributeTable[AttributeTypes.BottomLevel].FindStringProperty(a);
             if (attributeText.Length > 0)
             {
                 try
@@ -395,7 +395,7 @@ partial class PartListBuilder
                 {
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.COGX].ayk(a);
+            attributeText = this.attributeTable[AttributeTypes.COGX].FindStringProperty(a);
             parsed = false;
             if (attributeText.Length > 0)
             {
@@ -411,19 +411,19 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].CogX = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGX].aym(a)));
+                this.Rows[b].CogX = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGX].FindIntProperty(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].CogX.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].CogX = new double?(this.attributeTable[AttributeTypes.COGX].ayl(a));
+                        this.Rows[b].CogX = new double?(this.attributeTable[AttributeTypes.COGX].FindDoubleProperty(a));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.COGY].ayk(a);
+            attributeText = this.attributeTable[AttributeTypes.COGY].FindStringProperty(a);
             parsed = false;
             if (attributeText.Length > 0)
             {
@@ -439,19 +439,19 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].CogY = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGY].aym(a)));
+                this.Rows[b].CogY = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGY].FindIntProperty(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].CogY.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].CogY = new double?(this.attributeTable[AttributeTypes.COGY].ayl(a));
+                        this.Rows[b].CogY = new double?(this.attributeTable[AttributeTypes.COGY].FindDoubleProperty(a));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.COGZ].ayk(a);
+            attributeText = this.attributeTable[AttributeTypes.COGZ].FindStringProperty(a);
             parsed = false;
             if (attributeText.Length > 0)
             {
@@ -467,20 +467,20 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].CogZ = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGZ].aym(a)));
+                this.Rows[b].CogZ = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGZ].FindIntProperty(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].CogZ.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].CogZ = new double?(this.attributeTable[AttributeTypes.COGZ].ayl(a));
+                        this.Rows[b].CogZ = new double?(this.attributeTable[AttributeTypes.COGZ].FindDoubleProperty(a));
                     }
                     catch
                     {
                     }
                 }
             }
-            this.Rows[b].Material = this.attributeTable[AttributeTypes.Matrial].ayk(a);
-            attributeText = this.attributeTable[AttributeTypes.COGY].ayk(a);
+            this.Rows[b].Material = this.attributeTable[AttributeTypes.Matrial].FindStringProperty(a);
+            attributeText = this.attributeTable[AttributeTypes.COGY].FindStringProperty(a);
             parsed = false;
             if (attributeText.Length > 0)
             {
@@ -496,19 +496,19 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].CogY = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGY].aym(a)));
+                this.Rows[b].CogY = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGY].FindIntProperty(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].CogY.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].CogY = new double?(this.attributeTable[AttributeTypes.COGY].ayl(a));
+                        this.Rows[b].CogY = new double?(this.attributeTable[AttributeTypes.COGY].FindDoubleProperty(a));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.Weight].ayk(a);
+            attributeText = this.attributeTable[AttributeTypes.Weight].FindStringProperty(a);
             parsed = false;
             if (attributeText.Length > 0)
             {
@@ -524,19 +524,19 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].Weight = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Weight].aym(a)));
+                this.Rows[b].Weight = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Weight].FindIntProperty(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].Weight.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].Weight = new double?(this.attributeTable[AttributeTypes.Weight].ayl(a));
+                        this.Rows[b].Weight = new double?(this.attributeTable[AttributeTypes.Weight].FindDoubleProperty(a));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.Volume].ayk(a);
+            attributeText = this.attributeTable[AttributeTypes.Volume].FindStringProperty(a);
             parsed = false;
             if (attributeText.Length > 0)
             {
@@ -552,19 +552,19 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].Volume = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Volume].aym(a)) / VolumeDivisor);
+                this.Rows[b].Volume = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Volume].FindIntProperty(a)) / VolumeDivisor);
                 if (pelnovel.Compare.NE(this.Rows[b].Volume.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].Volume = new double?(this.attributeTable[AttributeTypes.Volume].ayl(a) / VolumeDivisor);
+                        this.Rows[b].Volume = new double?(this.attributeTable[AttributeTypes.Volume].FindDoubleProperty(a) / VolumeDivisor);
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.Length].ayk(a);
+            attributeText = this.attributeTable[AttributeTypes.Length].FindStringProperty(a);
             parsed = false;
             if (attributeText.Length > 0)
             {
@@ -580,19 +580,19 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].Length = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Length].aym(a)));
+                this.Rows[b].Length = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Length].FindIntProperty(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].Length.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].Length = new double?(this.attributeTable[AttributeTypes.Length].ayl(a));
+                        this.Rows[b].Length = new double?(this.attributeTable[AttributeTypes.Length].FindDoubleProperty(a));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.Height].ayk(a);
+            attributeText = this.attributeTable[AttributeTypes.Height].FindStringProperty(a);
             parsed = false;
             if (attributeText.Length > 0)
             {
@@ -608,19 +608,19 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].Height = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Height].aym(a)));
+                this.Rows[b].Height = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Height].FindIntProperty(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].Height.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].Height = new double?(this.attributeTable[AttributeTypes.Height].ayl(a));
+                        this.Rows[b].Height = new double?(this.attributeTable[AttributeTypes.Height].FindDoubleProperty(a));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.Width].ayk(a);
+            attributeText = this.attributeTable[AttributeTypes.Width].FindStringProperty(a);
             parsed = false;
             if (attributeText.Length > 0)
             {
@@ -636,12 +636,12 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].Width = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Width].aym(a)));
+                this.Rows[b].Width = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Width].FindIntProperty(a)));
                 if (pelnovel.Compare.NE(this.Rows[b].Width.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].Width = new double?(this.attributeTable[AttributeTypes.Width].ayl(a));
+                        this.Rows[b].Width = new double?(this.attributeTable[AttributeTypes.Width].FindDoubleProperty(a));
                     }
                     catch
                     {

@@ -113,15 +113,15 @@ namespace BelriRen
 
 		private void MapSelectedIndexesToGrid() {
 			this.HiddenIds.Clear();
-			foreach (int num in this.MarkedIds) {
+			foreach (int groupIndex in this.MarkedIds) {
 				for (int j = 0; j < this.ViewState.Rows.Count; j++) {
-					int? bjy = this.ViewState.Rows[j].GroupNumber;
+					int? rowGroup = this.ViewState.Rows[j].GroupNumber;
 					// MarkedIds holds selectionGrid row indexes and is used directly as an index
 					// into ViewState.Groups, so both must list groups in the same order.
-					int bku = this.ViewState.Groups[num].Number;
+					int groupNumber = this.ViewState.Groups[groupIndex].Number;
 					// The HasValue test keeps rows without a group from matching a group whose
 					// number equals the default of zero.
-					if ((bjy.GetValueOrDefault() == bku) && bjy.HasValue) {
+					if ((rowGroup.GetValueOrDefault() == groupNumber) && rowGroup.HasValue) {
 						this.HiddenIds.Add(j);
 					}
 				}

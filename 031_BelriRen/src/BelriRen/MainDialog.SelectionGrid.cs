@@ -214,9 +214,9 @@ namespace BelriRen
             ResetView();
             StatusLabel.Text = LocalizeForm.Localization.GetText(StringResourceCache.GetCachedString(7202));
             StatusLabel.Visible = true;
-            // FilterState.baz is called before RunChecks and before ResetRowValues, so both see
+            // FilterState.ReadControlsIntoProperties is called before RunChecks and before ResetRowValues, so both see
             // the state it prepares.
-            FilterState.baz();
+            FilterState.ReadControlsIntoProperties();
             ViewState.RunChecks(FilterState, progressBar, LocalizeForm.Localization.GetText(StringResourceCache.GetCachedString(7377)));
             // The status label is hidden only after RunChecks returns, and its text is then set
             // for the next display.
@@ -232,7 +232,7 @@ namespace BelriRen
             FlagFive = true;
             ResetView();
             CollectSelectedRowIndexes();
-            FilterState.baz();
+            FilterState.ReadControlsIntoProperties();
             for (int i = 0; i < HiddenIds.Count; i++)
             {
                 ViewState.ResetRowValues(FilterState, HiddenIds[i]);
@@ -279,11 +279,11 @@ namespace BelriRen
                     {
                         // Any text that is not a whole number, including an empty box, stores 0 in
                         // every selected row.
-                        ViewState.Rows[index].bjy = int.Parse(listTextBox.Text);
+                        ViewState.Rows[index].Group = int.Parse(listTextBox.Text);
                     }
                     catch
                     {
-                        ViewState.Rows[index].bjy = 0;
+                        ViewState.Rows[index].Group = 0;
                     }
                 }
                 int first = partsGrid.FirstDisplayedScrollingRowIndex;
@@ -344,11 +344,11 @@ namespace BelriRen
                 {
                     // Only groups from the grouper with more than one member are highlighted
                     // yellow; single members stay unmarked.
-                    if (grouper.Groups[i].bnz.Count > 1)
+                    if (grouper.Groups[i].Ids.Count > 1)
                     {
-                        for (int j = 0; j < grouper.Groups[i].bnz.Count; j++)
+                        for (int j = 0; j < grouper.Groups[i].Ids.Count; j++)
                         {
-                            FillUnstyledRowCells(selectionGrid, grouper.Groups[i].bnz[j], Color.Yellow);
+                            FillUnstyledRowCells(selectionGrid, grouper.Groups[i].Ids[j], Color.Yellow);
                         }
                     }
                 }
@@ -375,7 +375,7 @@ namespace BelriRen
         {
             // No color entry for the load number leaves the number and description cells with
             // their default color.
-            ColorEntry entry = PickerState.qe(group.Number);
+            ColorEntry entry = PickerState.Find(group.Number);
             if (entry != null)
             {
                 selectionGrid.Rows[row].Cells[all.Index].Style.BackColor = entry.Color.Value;
