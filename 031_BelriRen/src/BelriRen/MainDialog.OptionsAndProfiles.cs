@@ -20,30 +20,30 @@ namespace BelriRen
 
     public partial class MainDialog : ApplicationFormBase
     {
-		private void DrawColumnGuides(object a, PaintEventArgs b) {
-			Pen c = new Pen(System.Drawing.Color.FromArgb(0xff, 0, 0, 0), 2f);
+		private void DrawColumnGuides(object sender, PaintEventArgs e) {
+			Pen pen = new Pen(System.Drawing.Color.FromArgb(0xff, 0, 0, 0), 2f);
 			// Each guide x-position adds up the widths of all columns to its left, so every line
 			// sits on a column group boundary. The extra 2 pixels shift all later lines by the
 			// same amount.
-			int num1 = (this.idColumn.Width + this.descriptionColumn.Width) + 2;
-			int num2 = (this.calendarColumn2.Width + this.comboColumn3.Width) + num1;
-			int num3 = this.categoryColumn.Width + num2;
-			int num4 = (this.gridColumn24.Width + this.gridColumn25.Width) + this.depthColumn.Width;
-			num4 += (this.gridColumn27.Width + this.gridColumn28.Width) + num3;
-			int num5 = (this.gridColumn29.Width + this.endPointColumn.Width) + this.gridColumn31.Width;
-			num5 += this.gridColumn32.Width + this.gridColumn33.Width;
-			num5 += this.gridColumn34.Width + this.angleColumn.Width;
-			num5 += num4;
-			int num6 = (this.gridColumn36.Width + this.areaColumn.Width) + this.gridColumn38.Width;
-			num6 += (this.gridColumn39.Width + this.gridColumn40.Width) + num5;
+			int firstGuide = (this.idColumn.Width + this.descriptionColumn.Width) + 2;
+			int secondGuide = (this.calendarColumn2.Width + this.comboColumn3.Width) + firstGuide;
+			int thirdGuide = this.categoryColumn.Width + secondGuide;
+			int fourthGuide = (this.gridColumn24.Width + this.gridColumn25.Width) + this.depthColumn.Width;
+			fourthGuide += (this.gridColumn27.Width + this.gridColumn28.Width) + thirdGuide;
+			int fifthGuide = (this.gridColumn29.Width + this.endPointColumn.Width) + this.gridColumn31.Width;
+			fifthGuide += this.gridColumn32.Width + this.gridColumn33.Width;
+			fifthGuide += this.gridColumn34.Width + this.angleColumn.Width;
+			fifthGuide += fourthGuide;
+			int sixthGuide = (this.gridColumn36.Width + this.areaColumn.Width) + this.gridColumn38.Width;
+			sixthGuide += (this.gridColumn39.Width + this.gridColumn40.Width) + fifthGuide;
 			// Starting at -100 makes each line reach above the painted area, so it covers the top
 			// edge.
-			b.Graphics.DrawLine(c, num1, -100, num1, this.selectionGrid.Height);
-			b.Graphics.DrawLine(c, num2, -100, num2, this.selectionGrid.Height);
-			b.Graphics.DrawLine(c, num3, -100, num3, this.selectionGrid.Height);
-			b.Graphics.DrawLine(c, num4, -100, num4, this.selectionGrid.Height);
-			b.Graphics.DrawLine(c, num5, -100, num5, this.selectionGrid.Height);
-			b.Graphics.DrawLine(c, num6, -100, num6, this.selectionGrid.Height);
+			e.Graphics.DrawLine(pen, firstGuide, -100, firstGuide, this.selectionGrid.Height);
+			e.Graphics.DrawLine(pen, secondGuide, -100, secondGuide, this.selectionGrid.Height);
+			e.Graphics.DrawLine(pen, thirdGuide, -100, thirdGuide, this.selectionGrid.Height);
+			e.Graphics.DrawLine(pen, fourthGuide, -100, fourthGuide, this.selectionGrid.Height);
+			e.Graphics.DrawLine(pen, fifthGuide, -100, fifthGuide, this.selectionGrid.Height);
+			e.Graphics.DrawLine(pen, sixthGuide, -100, sixthGuide, this.selectionGrid.Height);
 			// Refreshing layoutPanel from inside a paint handler can trigger another repaint.
 			this.layoutPanel.Refresh();
 		}
@@ -61,15 +61,15 @@ namespace BelriRen
 			try {
 				// The newest last row gets these six columns locked, and the row above is
 				// unlocked, so only the final row's columns stay read-only.
-				int num2 = this.selectionGrid.RowCount - 1;
-				foreach (DataGridViewCell cell in this.selectionGrid.Rows[num2].Cells) {
+				int lastRow = this.selectionGrid.RowCount - 1;
+				foreach (DataGridViewCell cell in this.selectionGrid.Rows[lastRow].Cells) {
 					if (((((cell.ColumnIndex == this.calendarColumn2.Index) || (cell.ColumnIndex == this.comboColumn3.Index)) || (cell.ColumnIndex == this.gridColumn24.Index)) || ((cell.ColumnIndex == this.endPointColumn.Index) || (cell.ColumnIndex == this.gridColumn29.Index))) || (cell.ColumnIndex == this.gridColumn36.Index)) {
 						cell.ReadOnly = true;
 					}
 				}
 				// For a single-row grid this indexes row -1 and throws; the empty catch then
 				// swallows it after the last row was already handled.
-				foreach (DataGridViewCell cell2 in this.selectionGrid.Rows[num2 - 1].Cells) {
+				foreach (DataGridViewCell cell2 in this.selectionGrid.Rows[lastRow - 1].Cells) {
 					if (((((cell2.ColumnIndex == this.calendarColumn2.Index) || (cell2.ColumnIndex == this.comboColumn3.Index)) || (cell2.ColumnIndex == this.gridColumn24.Index)) || ((cell2.ColumnIndex == this.endPointColumn.Index) || (cell2.ColumnIndex == this.gridColumn29.Index))) || (cell2.ColumnIndex == this.gridColumn36.Index)) {
 						cell2.ReadOnly = false;
 					}
@@ -143,33 +143,33 @@ namespace BelriRen
 		}
 
 		private void RestoreRowSelection() {
-			List<int> list = new List<int>();
-			foreach (int num in this.HiddenIds) {
-				int num2 = this.ViewState.Rows[num].GroupNumber.GetValueOrDefault();
-				bool flag = false;
+			List<int> groupNumbers = new List<int>();
+			foreach (int rowIndex in this.HiddenIds) {
+				int groupNumber = this.ViewState.Rows[rowIndex].GroupNumber.GetValueOrDefault();
+				bool found = false;
 				// Collects each distinct group number once; a row whose GroupNumber is null counts
 				// as group 0 here.
-				foreach (int num3 in list) {
-					if (num3 == num2) {
-						flag = true;
+				foreach (int listedNumber in groupNumbers) {
+					if (listedNumber == groupNumber) {
+						found = true;
 						break;
 					}
 				}
-				if (!flag) {
-					list.Add(num2);
+				if (!found) {
+					groupNumbers.Add(groupNumber);
 				}
 			}
-			list.Sort();
-			bool flag2 = true;
+			groupNumbers.Sort();
+			bool firstMatch = true;
 			foreach (DataGridViewRow row in this.selectionGrid.Rows) {
 				if (row.Cells[this.idColumn.Index].Value != null) {
-					int num4 = (int) row.Cells[this.idColumn.Index].Value;
-					bool flag = false;
-					foreach (int num5 in list) {
-						if (num5 == num4) {
-							flag = true;
-							if (flag2) {
-								flag2 = false;
+					int cellNumber = (int) row.Cells[this.idColumn.Index].Value;
+					bool found = false;
+					foreach (int number in groupNumbers) {
+						if (number == cellNumber) {
+							found = true;
+							if (firstMatch) {
+								firstMatch = false;
 								// Only the first matching row scrolls the grid, so the view lands
 								// on the lowest group row in grid order.
 								this.selectionGrid.FirstDisplayedScrollingRowIndex = row.Index;
@@ -179,7 +179,7 @@ namespace BelriRen
 					}
 					// Rows are selected only when their id is in the collected group list, so any
 					// earlier grid selection is replaced, not extended.
-					row.Selected = flag;
+					row.Selected = found;
 				} else {
 					row.Selected = false;
 				}
@@ -400,49 +400,49 @@ namespace BelriRen
 
 		private List<string> BuildProfileList(List<string> folders)
 		{
-			List<string> list = new List<string>();
-			List<string> list2 = new List<string>();
+			List<string> profiles = new List<string>();
+			List<string> files = new List<string>();
 			// After sorting, duplicates are next to each other; removing at i and stepping back
 			// rechecks the new neighbour. Comparing the last item with index 0 only matters when
 			// all entries are equal. For example, "a","a","b" becomes "a","b".
 			folders.Sort();
-			int num = 0;
+			int nextFolder = 0;
 			for (int i = 0; i < folders.Count; i++)
 			{
-				num = i + 1;
-				if (num == folders.Count)
+				nextFolder = i + 1;
+				if (nextFolder == folders.Count)
 				{
-					num = 0;
+					nextFolder = 0;
 				}
-				if ((folders[i] == folders[num]) && (i != num))
+				if ((folders[i] == folders[nextFolder]) && (i != nextFolder))
 				{
 					folders.RemoveAt(i);
 					i--;
 				}
 			}
-			foreach (string str in folders)
+			foreach (string folder in folders)
 			{
 				try
 				{
-					// list2 is cleared after each folder so files are never listed twice. A folder
+					// files is cleared after each folder so files are never listed twice. A folder
 					// that cannot be read is skipped, and so are any of its files after the
 					// failure.
-					list2.AddRange(Directory.GetFiles(str));
-					foreach (string str2 in list2)
+					files.AddRange(Directory.GetFiles(folder));
+					foreach (string file in files)
 					{
-						List<string> list3 = new List<string>(str2.Split(new char[] { '\\' }));
-						if ((list3.Count > 0) && (list3[list3.Count - 1] != ""))
+						List<string> pathParts = new List<string>(file.Split(new char[] { '\\' }));
+						if ((pathParts.Count > 0) && (pathParts[pathParts.Count - 1] != ""))
 						{
-							List<string> list4 = new List<string>(list3[list3.Count - 1].Split(new char[] { '.' }));
+							List<string> nameParts = new List<string>(pathParts[pathParts.Count - 1].Split(new char[] { '.' }));
 							// Only names with exactly one dot and an XML extension count, so
 							// "x.y.xml" is ignored, and the name is kept without its extension.
-							if ((list4.Count == 2) && (list4[1].ToUpper() == "XML"))
+							if ((nameParts.Count == 2) && (nameParts[1].ToUpper() == "XML"))
 							{
-								list.Add(list4[0]);
+								profiles.Add(nameParts[0]);
 							}
 						}
 					}
-					list2.Clear();
+					files.Clear();
 				}
 				catch
 				{
@@ -452,16 +452,16 @@ namespace BelriRen
 			{
 				// Profiles in the model's own XS_FIRM folder are added even when no option folders
 				// are given.
-				list2.AddRange(Directory.GetFiles(this.PendingMessage + @"\XS_FIRM"));
-				foreach (string str3 in list2)
+				files.AddRange(Directory.GetFiles(this.PendingMessage + @"\XS_FIRM"));
+				foreach (string file in files)
 				{
-					List<string> list5 = new List<string>(str3.Split(new char[] { '\\' }));
-					if ((list5.Count > 0) && (list5[list5.Count - 1] != ""))
+					List<string> pathParts = new List<string>(file.Split(new char[] { '\\' }));
+					if ((pathParts.Count > 0) && (pathParts[pathParts.Count - 1] != ""))
 					{
-						List<string> list6 = new List<string>(list5[list5.Count - 1].Split(new char[] { '.' }));
-						if ((list6.Count == 2) && (list6[1].ToUpper() == "XML"))
+						List<string> nameParts = new List<string>(pathParts[pathParts.Count - 1].Split(new char[] { '.' }));
+						if ((nameParts.Count == 2) && (nameParts[1].ToUpper() == "XML"))
 						{
-							list.Add(list6[0]);
+							profiles.Add(nameParts[0]);
 						}
 					}
 				}
@@ -469,22 +469,22 @@ namespace BelriRen
 			catch
 			{
 			}
-			list.Sort();
-			int num3 = 0;
-			for (int i = 0; i < list.Count; i++)
+			profiles.Sort();
+			int nextProfile = 0;
+			for (int i = 0; i < profiles.Count; i++)
 			{
-				num3 = i + 1;
-				if (num3 == list.Count)
+				nextProfile = i + 1;
+				if (nextProfile == profiles.Count)
 				{
-					num3 = 0;
+					nextProfile = 0;
 				}
-				if ((list[i] == list[num3]) && (i != num3))
+				if ((profiles[i] == profiles[nextProfile]) && (i != nextProfile))
 				{
-					list.RemoveAt(i);
+					profiles.RemoveAt(i);
 					i--;
 				}
 			}
-			return list;
+			return profiles;
 		}
 
 		private void ReloadProfiles()
@@ -496,18 +496,18 @@ namespace BelriRen
 		{
 			if (reloadSettings)
 			{
-				string enteredValue = "";
-				string str2 = "";
-				string str3 = "";
-				Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_FIRM", ref enteredValue);
-				Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_SYSTEM_FIRM", ref str2);
-				Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_PROJECT_FIRM", ref str3);
+				string firmFolders = "";
+				string systemFirmFolders = "";
+				string projectFirmFolders = "";
+				Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_FIRM", ref firmFolders);
+				Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_SYSTEM_FIRM", ref systemFirmFolders);
+				Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XS_PROJECT_FIRM", ref projectFirmFolders);
 				this.NameList.Clear();
 				// Each option may hold several folders separated by ';'; empty entries make
 				// GetFiles throw and are skipped by its catch.
-				this.NameList.AddRange(enteredValue.Split(new char[] { ';' }));
-				this.NameList.AddRange(str2.Split(new char[] { ';' }));
-				this.NameList.AddRange(str3.Split(new char[] { ';' }));
+				this.NameList.AddRange(firmFolders.Split(new char[] { ';' }));
+				this.NameList.AddRange(systemFirmFolders.Split(new char[] { ';' }));
+				this.NameList.AddRange(projectFirmFolders.Split(new char[] { ';' }));
 				this.nameFilterBox.Items.Clear();
 				this.nameFilterBox.Items.AddRange(this.BuildProfileList(this.NameList).ToArray());
 				this.ClearProfileSelection();
@@ -521,12 +521,12 @@ namespace BelriRen
 				}
 				// When nothing is selected, SelectedItem is null and no profile is remembered.
 				this.PartsPathText = this.nameFilterBox.SelectedItem == null ? null : this.nameFilterBox.SelectedItem.ToString();
-				List<string> list2 = this.BuildProfileList(new List<string>());
-				for (int i = 0; i < list2.Count; i++)
+				List<string> builtProfiles = this.BuildProfileList(new List<string>());
+				for (int i = 0; i < builtProfiles.Count; i++)
 				{
-					collection.Remove(list2[i]);
+					collection.Remove(builtProfiles[i]);
 				}
-				collection.AddRange(list2);
+				collection.AddRange(builtProfiles);
 				collection.Sort();
 				this.nameFilterBox.Items.Clear();
 				this.nameFilterBox.Items.AddRange(this.BuildProfileList(this.NameList).ToArray());
