@@ -561,31 +561,31 @@ namespace BelriRen
 
 		private bool IsPointGreater(Point a, Point b)
 		{
-			double d = Math.Sqrt(((a.X * a.X) + (a.Y * a.Y)) + (a.Z * a.Z));
-			double p2 = Math.Sqrt(((b.X * b.X) + (b.Y * b.Y)) + (b.Z * b.Z));
+			double lengthA = Math.Sqrt(((a.X * a.X) + (a.Y * a.Y)) + (a.Z * a.Z));
+			double lengthB = Math.Sqrt(((b.X * b.X) + (b.Y * b.Y)) + (b.Z * b.Z));
 			// Infinite magnitude on a ranks lowest and on b ranks highest, and a is checked first,
 			// so two infinite points return false.
-			if (double.IsInfinity(d))
+			if (double.IsInfinity(lengthA))
 			{
 				return false;
 			}
-			if (double.IsInfinity(p2))
+			if (double.IsInfinity(lengthB))
 			{
 				return true;
 			}
-			return pelnovel.Compare.GT(d, p2);
+			return pelnovel.Compare.GT(lengthA, lengthB);
 		}
 
 		private void SelectObjectsAndZoom()
 		{
 			Tekla.Structures.Model.UI.ModelObjectSelector selector = new Tekla.Structures.Model.UI.ModelObjectSelector();
-			ArrayList arr = new ArrayList();
-			List<ModelObject> oMObs = new List<ModelObject>();
-			AABB aABB = new AABB();
+			ArrayList selection = new ArrayList();
+			List<ModelObject> zoomObjects = new List<ModelObject>();
+			AABB bounds = new AABB();
 			// MaxPoint starts at the origin rather than the lowest value; this box is replaced
 			// before use whenever zoom is enabled.
-			aABB.MaxPoint = new Point(0.0, 0.0, 0.0);
-			aABB.MinPoint = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
+			bounds.MaxPoint = new Point(0.0, 0.0, 0.0);
+			bounds.MinPoint = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
 			for (int i = 0; i < this.HiddenIds.Count; i++)
 			{
 				if (this.HiddenIds[i] >= this.ViewState.Rows.Count)
@@ -594,10 +594,10 @@ namespace BelriRen
 					// or committed in that call.
 					return;
 				}
-				arr.Add(this.ViewState.Rows[this.HiddenIds[i]].SourceObject);
+				selection.Add(this.ViewState.Rows[this.HiddenIds[i]].SourceObject);
 				if (this.advancedCheckBox.Checked)
 				{
-					oMObs.Add(this.ViewState.Rows[this.HiddenIds[i]].SourceObject);
+					zoomObjects.Add(this.ViewState.Rows[this.HiddenIds[i]].SourceObject);
 				}
 			}
 			// Selected flags are stored in the view state only before loading finishes; after that
@@ -608,14 +608,14 @@ namespace BelriRen
 			}
 			if (this.advancedCheckBox.Checked)
 			{
-				aABB = this.GetSelectionBounds(oMObs);
+				bounds = this.GetSelectionBounds(zoomObjects);
 				// Interval value times 10, rounded, times 7. For example, 1.5 gives 15 * 7 = 105.
 				Zoom.GlobarTime = Convert.ToInt32(this.intervalNumeric.Value * 10M) * 7;
-				Zoom.MoveOnBoundimgBox(aABB);
+				Zoom.MoveOnBoundimgBox(bounds);
 			}
 			if (this.IsLoaded)
 			{
-				selector.Select(arr);
+				selector.Select(selection);
 			}
 			this.CurrentModel.CommitChanges();
 		}
@@ -627,36 +627,36 @@ namespace BelriRen
 			// Min starts at MaxValue and max at MinValue, so the first object always replaces
 			// both. An empty list returns this inverted box unchanged.
 			currentBoundingBox.MaxPoint = new Point(double.MinValue, double.MinValue, double.MinValue);
-			foreach (ModelObject obj2 in a)
+			foreach (ModelObject modelObject in a)
 			{
-				AABB bOXGB = this.GetObjectBounds(obj2);
-				if (pelnovel.Compare.GT(bOXGB.MaxPoint.X, currentBoundingBox.MaxPoint.X))
+				AABB objectBounds = this.GetObjectBounds(modelObject);
+				if (pelnovel.Compare.GT(objectBounds.MaxPoint.X, currentBoundingBox.MaxPoint.X))
 				{
-					currentBoundingBox.MaxPoint.X = bOXGB.MaxPoint.X;
+					currentBoundingBox.MaxPoint.X = objectBounds.MaxPoint.X;
 				}
-				if (pelnovel.Compare.GT(bOXGB.MaxPoint.Y, currentBoundingBox.MaxPoint.Y))
+				if (pelnovel.Compare.GT(objectBounds.MaxPoint.Y, currentBoundingBox.MaxPoint.Y))
 				{
-					currentBoundingBox.MaxPoint.Y = bOXGB.MaxPoint.Y;
+					currentBoundingBox.MaxPoint.Y = objectBounds.MaxPoint.Y;
 				}
-				if (pelnovel.Compare.GT(bOXGB.MaxPoint.Z, currentBoundingBox.MaxPoint.Z))
+				if (pelnovel.Compare.GT(objectBounds.MaxPoint.Z, currentBoundingBox.MaxPoint.Z))
 				{
-					currentBoundingBox.MaxPoint.Z = bOXGB.MaxPoint.Z;
+					currentBoundingBox.MaxPoint.Z = objectBounds.MaxPoint.Z;
 				}
-				if (pelnovel.Compare.LT(bOXGB.MinPoint.X, currentBoundingBox.MinPoint.X))
+				if (pelnovel.Compare.LT(objectBounds.MinPoint.X, currentBoundingBox.MinPoint.X))
 				{
-					currentBoundingBox.MinPoint.X = bOXGB.MinPoint.X;
+					currentBoundingBox.MinPoint.X = objectBounds.MinPoint.X;
 				}
-				if (pelnovel.Compare.LT(bOXGB.MinPoint.Y, currentBoundingBox.MinPoint.Y))
+				if (pelnovel.Compare.LT(objectBounds.MinPoint.Y, currentBoundingBox.MinPoint.Y))
 				{
-					currentBoundingBox.MinPoint.Y = bOXGB.MinPoint.Y;
+					currentBoundingBox.MinPoint.Y = objectBounds.MinPoint.Y;
 				}
 				// Same test as the others, written the other way round: continue skips the update
 				// unless the new Z is smaller.
-				if (!pelnovel.Compare.LT(bOXGB.MinPoint.Z, currentBoundingBox.MinPoint.Z))
+				if (!pelnovel.Compare.LT(objectBounds.MinPoint.Z, currentBoundingBox.MinPoint.Z))
 				{
 					continue;
 				}
-				currentBoundingBox.MinPoint.Z = bOXGB.MinPoint.Z;
+				currentBoundingBox.MinPoint.Z = objectBounds.MinPoint.Z;
 			}
 			return currentBoundingBox;
 		}
@@ -669,65 +669,65 @@ namespace BelriRen
 			Type type = a.GetType();
 			// For assemblies these points keep their extreme starting values, so the merge below
 			// leaves the box built from the parts as it is.
-			Point point = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
-			Point point2 = new Point(double.MinValue, double.MinValue, double.MinValue);
+			Point minPoint = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
+			Point maxPoint = new Point(double.MinValue, double.MinValue, double.MinValue);
 			if (type == typeof(ReferenceModel))
 			{
 				ReferenceModel model = (ReferenceModel) a;
-				model.GetReportProperty("BOUNDING_BOX_MINX", ref point.X);
-				model.GetReportProperty("BOUNDING_BOX_MINY", ref point.Y);
-				model.GetReportProperty("BOUNDING_BOX_MINZ", ref point.Z);
-				model.GetReportProperty("BOUNDING_BOX_MAXX", ref point2.X);
-				model.GetReportProperty("BOUNDING_BOX_MAXY", ref point2.Y);
-				model.GetReportProperty("BOUNDING_BOX_MAXZ", ref point2.Z);
+				model.GetReportProperty("BOUNDING_BOX_MINX", ref minPoint.X);
+				model.GetReportProperty("BOUNDING_BOX_MINY", ref minPoint.Y);
+				model.GetReportProperty("BOUNDING_BOX_MINZ", ref minPoint.Z);
+				model.GetReportProperty("BOUNDING_BOX_MAXX", ref maxPoint.X);
+				model.GetReportProperty("BOUNDING_BOX_MAXY", ref maxPoint.Y);
+				model.GetReportProperty("BOUNDING_BOX_MAXZ", ref maxPoint.Z);
 			}
 			else if (type == typeof(ReferenceModelObject))
 			{
-				ReferenceModelObject obj3 = (ReferenceModelObject) a;
-				obj3.GetReportProperty("BOUNDING_BOX_MINX", ref point.X);
-				obj3.GetReportProperty("BOUNDING_BOX_MINY", ref point.Y);
-				obj3.GetReportProperty("BOUNDING_BOX_MINZ", ref point.Z);
-				obj3.GetReportProperty("BOUNDING_BOX_MAXX", ref point2.X);
-				obj3.GetReportProperty("BOUNDING_BOX_MAXY", ref point2.Y);
-				obj3.GetReportProperty("BOUNDING_BOX_MAXZ", ref point2.Z);
+				ReferenceModelObject referenceObject = (ReferenceModelObject) a;
+				referenceObject.GetReportProperty("BOUNDING_BOX_MINX", ref minPoint.X);
+				referenceObject.GetReportProperty("BOUNDING_BOX_MINY", ref minPoint.Y);
+				referenceObject.GetReportProperty("BOUNDING_BOX_MINZ", ref minPoint.Z);
+				referenceObject.GetReportProperty("BOUNDING_BOX_MAXX", ref maxPoint.X);
+				referenceObject.GetReportProperty("BOUNDING_BOX_MAXY", ref maxPoint.Y);
+				referenceObject.GetReportProperty("BOUNDING_BOX_MAXZ", ref maxPoint.Z);
 			}
 			else if (type == typeof(PourObject))
 			{
 				Solid solid = ((PourObject) a).GetSolid();
-				point = solid.MinimumPoint;
-				point2 = solid.MaximumPoint;
+				minPoint = solid.MinimumPoint;
+				maxPoint = solid.MaximumPoint;
 			}
 			else if (type == typeof(Assembly))
 			{
-				Assembly assembly2 = (Assembly) a;
-				List<Part> tSPs = new List<Part>();
-				this.CollectParts(assembly2, ref tSPs);
-				foreach (Part part in tSPs)
+				Assembly assembly = (Assembly) a;
+				List<Part> parts = new List<Part>();
+				this.CollectParts(assembly, ref parts);
+				foreach (Part part in parts)
 				{
-					Solid solid2 = part.GetSolid();
-					if (pelnovel.Compare.GT(solid2.MaximumPoint.X, currentBoundingBox.MaxPoint.X))
+					Solid solid = part.GetSolid();
+					if (pelnovel.Compare.GT(solid.MaximumPoint.X, currentBoundingBox.MaxPoint.X))
 					{
-						currentBoundingBox.MaxPoint.X = solid2.MaximumPoint.X;
+						currentBoundingBox.MaxPoint.X = solid.MaximumPoint.X;
 					}
-					if (pelnovel.Compare.GT(solid2.MaximumPoint.Y, currentBoundingBox.MaxPoint.Y))
+					if (pelnovel.Compare.GT(solid.MaximumPoint.Y, currentBoundingBox.MaxPoint.Y))
 					{
-						currentBoundingBox.MaxPoint.Y = solid2.MaximumPoint.Y;
+						currentBoundingBox.MaxPoint.Y = solid.MaximumPoint.Y;
 					}
-					if (pelnovel.Compare.GT(solid2.MaximumPoint.Z, currentBoundingBox.MaxPoint.Z))
+					if (pelnovel.Compare.GT(solid.MaximumPoint.Z, currentBoundingBox.MaxPoint.Z))
 					{
-						currentBoundingBox.MaxPoint.Z = solid2.MaximumPoint.Z;
+						currentBoundingBox.MaxPoint.Z = solid.MaximumPoint.Z;
 					}
-					if (pelnovel.Compare.LT(solid2.MinimumPoint.X, currentBoundingBox.MinPoint.X))
+					if (pelnovel.Compare.LT(solid.MinimumPoint.X, currentBoundingBox.MinPoint.X))
 					{
-						currentBoundingBox.MinPoint.X = solid2.MinimumPoint.X;
+						currentBoundingBox.MinPoint.X = solid.MinimumPoint.X;
 					}
-					if (pelnovel.Compare.LT(solid2.MinimumPoint.Y, currentBoundingBox.MinPoint.Y))
+					if (pelnovel.Compare.LT(solid.MinimumPoint.Y, currentBoundingBox.MinPoint.Y))
 					{
-						currentBoundingBox.MinPoint.Y = solid2.MinimumPoint.Y;
+						currentBoundingBox.MinPoint.Y = solid.MinimumPoint.Y;
 					}
-					if (pelnovel.Compare.LT(solid2.MinimumPoint.Z, currentBoundingBox.MinPoint.Z))
+					if (pelnovel.Compare.LT(solid.MinimumPoint.Z, currentBoundingBox.MinPoint.Z))
 					{
-						currentBoundingBox.MinPoint.Z = solid2.MinimumPoint.Z;
+						currentBoundingBox.MinPoint.Z = solid.MinimumPoint.Z;
 					}
 
 				}
@@ -735,33 +735,33 @@ namespace BelriRen
 			else
 			{
 				// Every other type is cast to Part, so an object of any other type throws here.
-				Solid solid3 = ((Part) a).GetSolid();
-				point = solid3.MinimumPoint;
-				point2 = solid3.MaximumPoint;
+				Solid solid = ((Part) a).GetSolid();
+				minPoint = solid.MinimumPoint;
+				maxPoint = solid.MaximumPoint;
 			}
-			if (pelnovel.Compare.GT(point2.X, currentBoundingBox.MaxPoint.X))
+			if (pelnovel.Compare.GT(maxPoint.X, currentBoundingBox.MaxPoint.X))
 			{
-				currentBoundingBox.MaxPoint.X = point2.X;
+				currentBoundingBox.MaxPoint.X = maxPoint.X;
 			}
-			if (pelnovel.Compare.GT(point2.Y, currentBoundingBox.MaxPoint.Y))
+			if (pelnovel.Compare.GT(maxPoint.Y, currentBoundingBox.MaxPoint.Y))
 			{
-				currentBoundingBox.MaxPoint.Y = point2.Y;
+				currentBoundingBox.MaxPoint.Y = maxPoint.Y;
 			}
-			if (pelnovel.Compare.GT(point2.Z, currentBoundingBox.MaxPoint.Z))
+			if (pelnovel.Compare.GT(maxPoint.Z, currentBoundingBox.MaxPoint.Z))
 			{
-				currentBoundingBox.MaxPoint.Z = point2.Z;
+				currentBoundingBox.MaxPoint.Z = maxPoint.Z;
 			}
-			if (pelnovel.Compare.LT(point.X, currentBoundingBox.MinPoint.X))
+			if (pelnovel.Compare.LT(minPoint.X, currentBoundingBox.MinPoint.X))
 			{
-				currentBoundingBox.MinPoint.X = point.X;
+				currentBoundingBox.MinPoint.X = minPoint.X;
 			}
-			if (pelnovel.Compare.LT(point.Y, currentBoundingBox.MinPoint.Y))
+			if (pelnovel.Compare.LT(minPoint.Y, currentBoundingBox.MinPoint.Y))
 			{
-				currentBoundingBox.MinPoint.Y = point.Y;
+				currentBoundingBox.MinPoint.Y = minPoint.Y;
 			}
-			if (pelnovel.Compare.LT(point.Z, currentBoundingBox.MinPoint.Z))
+			if (pelnovel.Compare.LT(minPoint.Z, currentBoundingBox.MinPoint.Z))
 			{
-				currentBoundingBox.MinPoint.Z = point.Z;
+				currentBoundingBox.MinPoint.Z = minPoint.Z;
 			}
 			return currentBoundingBox;
 		}
@@ -774,7 +774,7 @@ namespace BelriRen
 			{
 				ModelObjectEnumerator selectedObjects = new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
 				this.ClearRowSelection();
-				bool flag = true;
+				bool firstMatch = true;
 				while (selectedObjects.MoveNext())
 				{
 					if (selectedObjects.Current != null)
@@ -783,16 +783,16 @@ namespace BelriRen
 						{
 							// Objects that are not in the view have a negative index and are
 							// skipped; a lookup failure skips only that object.
-							int num = this.ViewState.FindRowIndex(selectedObjects.Current.Identifier.ID);
-							if (num >= 0)
+							int rowIndex = this.ViewState.FindRowIndex(selectedObjects.Current.Identifier.ID);
+							if (rowIndex >= 0)
 							{
-								this.partsGrid.Rows[num].Selected = true;
-								if (flag)
+								this.partsGrid.Rows[rowIndex].Selected = true;
+								if (firstMatch)
 								{
 									// Only the first matching object is passed to the delegate;
 									// later matches are selected in the grid but not passed on.
-									base.Invoke(this.firstSelectedDelegate, new object[] { num });
-									flag = false;
+									base.Invoke(this.firstSelectedDelegate, new object[] { rowIndex });
+									firstMatch = false;
 								}
 							}
 						}
