@@ -3,18 +3,18 @@ using Tekla.Structures.Geometry3d;
 namespace ObroTra
 {
     /// <summary>
-    /// A contour vertex with its class (not in the first commit), written from its callers: tz is
-    /// the point, ua whether the corner is reflex (IN) or not (OUT).
+    /// A contour vertex with its class, written from its callers: Vertex is
+    /// the point, Position whether the corner is reflex (IN) or not (OUT).
     /// </summary>
     public class BoundaryPoint
     {
-        public Point tz;
-        public pointPosition ua;
+        public Point Vertex;
+        public pointPosition Position;
 
         public BoundaryPoint(Point point, pointPosition position)
         {
-            tz = point;
-            ua = position;
+            Vertex = point;
+            Position = position;
         }
     }
 }

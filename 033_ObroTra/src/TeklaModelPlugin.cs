@@ -33,13 +33,13 @@ namespace ObroTra
         private PluginData _Data;
 
         private int frontBack;
-        private double w34;
-        private double h34;
+        private double planDiagonal;
+        private double pathLength;
 
         private List<BevelSetting> customParameters;
-        private List<LineSegment> qws;
-        private List<LineSegment> wer;
-        private List<BoundaryPoint> list2Update;
+        private List<LineSegment> cutSideEdges;
+        private List<LineSegment> cutEdges;
+        private List<BoundaryPoint> contourVertices;
         #endregion
 
         #region Properties
@@ -145,9 +145,9 @@ namespace ObroTra
                 //Local coordinate system
                 setLocalPlane.Begin(currPart.GetCoordinateSystem());
 
-                // w34 is the plan diagonal of the solid's bounding box. Each GetSolid call
+                // planDiagonal is the plan diagonal of the solid's bounding box. Each GetSolid call
                 // asks the model for the solid again.
-                w34 = Distance.PointToPoint(new Point(currPart.GetSolid().MinimumPoint.X, currPart.GetSolid().MinimumPoint.Y),
+                planDiagonal = Distance.PointToPoint(new Point(currPart.GetSolid().MinimumPoint.X, currPart.GetSolid().MinimumPoint.Y),
                     new Point(currPart.GetSolid().MaximumPoint.X, currPart.GetSolid().MaximumPoint.Y));
 
                 //Find intersection with planes
@@ -159,7 +159,7 @@ namespace ObroTra
                 if (npntFaceAL.Count > 0)
                 {
                     ArrayList ar = npntFaceAL[0] as ArrayList;
-                    list2Update = new List<BoundaryPoint>();
+                    contourVertices = new List<BoundaryPoint>();
 
                     List<Point> sortedSolidPoints = GetSortedSolidList(ar);
                     ArrayList resultList = GetEdges(Model, currPart, sortedSolidPoints);
@@ -179,12 +179,12 @@ namespace ObroTra
                     double thickness = Convert.ToDouble(resultList[2]);
 
                     // Group and in/out data are both indexed by side, in the order of the
-                    // sorted contour. Entry n of rr pairs with entry n of
+                    // sorted contour. Entry n of indexedEdges pairs with entry n of
                     // customParameters.
-                    var rr = GetIndexedEdges(edges11);
+                    var indexedEdges = GetIndexedEdges(edges11);
                     var LinesInOrIn = saveLinesInOrOut(edges11);
 
-                    calculatePaths(currPart, rr, frontBack, customParameters, thickness, h34, Model, sortedSolidPoints, LinesInOrIn);
+                    calculatePaths(currPart, indexedEdges, frontBack, customParameters, thickness, pathLength, Model, sortedSolidPoints, LinesInOrIn);
 
                     setLocalPlane.End();
                 }
@@ -480,9 +480,9 @@ namespace ObroTra
                     ptPositionList.Add(pointPosition.OUT);
                     position = pointPosition.OUT;
                 }
-                // list2Update records every contour vertex with its class. isEdgeSelected and the
+                // contourVertices records every contour vertex with its class. isEdgeSelected and the
                 // boundary points in crossPaths read it later.
-                list2Update.Add(new BoundaryPoint(new Point(sortedSolidLines[index].Point1), position));
+                contourVertices.Add(new BoundaryPoint(new Point(sortedSolidLines[index].Point1), position));
             }
 
             return ptPositionList;
@@ -580,8 +580,8 @@ namespace ObroTra
         }
 
         /// <summary>
-        /// Walks the sides in order and cuts each side whose setting is active. tu is the bevel
-        /// size, tt switches the side on, and tv also cuts the edges inside the group. Settings
+        /// Walks the sides in order and cuts each side whose setting is active. BevelSize is the bevel
+        /// size, Enabled switches the side on, and CutsInnerEdges also cuts the edges inside the group. Settings
         /// past the last side are skipped. ptFirst, ptSecond, ptThird and previousSize carry over
         /// from one crossPaths call to the next, so the order of the calls changes the result.
         /// </summary>
@@ -589,8 +589,8 @@ namespace ObroTra
         {
             List<Point> buf1Points = new List<Point>();
 
-            qws = new List<LineSegment>();
-            wer = new List<LineSegment>();
+            cutSideEdges = new List<LineSegment>();
+            cutEdges = new List<LineSegment>();
             Point ptFirst = new Point();
             Point ptSecond = new Point();
             Point ptThird = new Point();
@@ -604,7 +604,7 @@ namespace ObroTra
                     continue;
 
                 BevelSetting currentSetting = usCoPa[sol];
-                if (!currentSetting.tt)
+                if (!currentSetting.Enabled)
                     continue;
 
                 ArrayList currentEdges = (inputList[sol] as ArrayList)[0] as ArrayList;
@@ -659,11 +659,11 @@ namespace ObroTra
 
                     assignCheckValues(l1.Point1, l1.Point2, v1, v11, v2, new Vector(l1.Point1 - l1.Point2), ref firstLine, ref secondLine, ref localTestFirst, ref angleA, ref angleB);
 
-                    crossPaths(l1, difference, outOrInn, ourModel, currentSetting.tu, part, ref previousSize, ref ptFirst, ref ptSecond, ref ptThird,
+                    crossPaths(l1, difference, outOrInn, ourModel, currentSetting.BevelSize, part, ref previousSize, ref ptFirst, ref ptSecond, ref ptThird,
                         aggregateEdges, false, firstLine, secondLine, localTestFirst, angleA, angleB, buf1Points, -1, new LineSegment(), 0);
                 }
 
-                if (!currentSetting.tv)
+                if (!currentSetting.CutsInnerEdges)
                     continue;
 
                 double edgesCount = aggregateEdges.Count;
@@ -681,7 +681,7 @@ namespace ObroTra
                         l2EndA = aggregateEdges[indq + 1] as LineSegment;
                     }
 
-                    crossPaths(l2StartA, difference, outOrInn, ourModel, currentSetting.tu, part, ref previousSize, ref ptFirst, ref ptSecond, ref ptThird,
+                    crossPaths(l2StartA, difference, outOrInn, ourModel, currentSetting.BevelSize, part, ref previousSize, ref ptFirst, ref ptSecond, ref ptThird,
                         aggregateEdges, true, false, false, false, 0, 0, buf1Points, indq, l2EndA, edgesCount);
                 }
             }
@@ -799,12 +799,12 @@ namespace ObroTra
         {
             double t = 0;
  
-            for (int i1 = 0; i1 < list2Update.Count; i1++)
+            for (int i1 = 0; i1 < contourVertices.Count; i1++)
             {
-                t = Distance.PointToPoint(p1, list2Update[i1].tz);
+                t = Distance.PointToPoint(p1, contourVertices[i1].Vertex);
                 if (pelnovel.Compare.LT(t, DISTANCE))
                 {
-                    return list2Update[i1].ua;
+                    return contourVertices[i1].Position;
                 }
             }
             return pointPosition.IN;
@@ -833,7 +833,7 @@ namespace ObroTra
         /// <summary>
         /// Builds one triangular cutting plate for edge l1 and subtracts it from the part. The
         /// triangle is edge end, edge end shifted by the thickness, and a point a further bevelSize
-        /// beyond that. qws and wer hold the edges already cut, and the corner cuts test against
+        /// beyond that. cutSideEdges and cutEdges hold the edges already cut, and the corner cuts test against
         /// them.
         /// </summary>
         private void crossPaths(LineSegment l1, double difference, int outOrInn, Model model, double bevelSize, Part part,
@@ -853,16 +853,16 @@ namespace ObroTra
             edgeStart = new Point(l1.Point1);
             edgeEnd = new Point(l1.Point2);
 
-            if (qws.Count > 0)
+            if (cutSideEdges.Count > 0)
             {
-                lastOuterStart = new Point(qws[qws.Count - 1].Point1);
-                lastOuterEnd = new Point(qws[qws.Count - 1].Point2);
+                lastOuterStart = new Point(cutSideEdges[cutSideEdges.Count - 1].Point1);
+                lastOuterEnd = new Point(cutSideEdges[cutSideEdges.Count - 1].Point2);
             }
 
-            if (wer.Count > 0)
+            if (cutEdges.Count > 0)
             {
-                lastEdgeStart = new Point(wer[wer.Count - 1].Point1);
-                lastEdgeEnd = new Point(wer[wer.Count - 1].Point2);
+                lastEdgeStart = new Point(cutEdges[cutEdges.Count - 1].Point1);
+                lastEdgeEnd = new Point(cutEdges[cutEdges.Count - 1].Point2);
             }
 
             if (s1.Count == 2)
@@ -920,9 +920,9 @@ namespace ObroTra
             CoordinateSystem localCoordinates = new CoordinateSystem(origin, axisX, axisY);
             pelnovel.SetPlane localPlane = new pelnovel.SetPlane(model);
             ArrayList boundaryPoints = new ArrayList();
-            foreach (BoundaryPoint boundaryPoint in list2Update)
+            foreach (BoundaryPoint boundaryPoint in contourVertices)
             {
-                boundaryPoints.Add(boundaryPoint.tz);
+                boundaryPoints.Add(boundaryPoint.Vertex);
             }
             localPlane.AddArrayList(boundaryPoints);
             localPlane.AddPoints(new Point[] { edgeStart, edgeEnd, endShifted, startShifted, lastEdgeStart, lastEdgeEnd, ptFirst, ptSecond, ptThird,
@@ -1235,14 +1235,14 @@ namespace ObroTra
 
             previousSize = bevelSize;
 
-            // qws holds only the main side edges. wer also holds inner edges, so a later edge can
+            // cutSideEdges holds only the main side edges. cutEdges also holds inner edges, so a later edge can
             // find its previous cut among either.
             if (!isAggregate)
             {
-                qws.Add(new LineSegment(l1.Point1, l1.Point2));
+                cutSideEdges.Add(new LineSegment(l1.Point1, l1.Point2));
             }
 
-            wer.Add(new LineSegment(l1.Point1, l1.Point2));
+            cutEdges.Add(new LineSegment(l1.Point1, l1.Point2));
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 namespace ObroTra
 {
-    /// <summary>Class of a contour vertex (not in the first commit): IN reflex, OUT convex.</summary>
+    /// <summary>Class of a contour vertex: IN reflex, OUT convex.</summary>
     public enum pointPosition
     {
         IN,
