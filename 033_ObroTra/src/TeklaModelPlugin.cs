@@ -151,27 +151,27 @@ namespace ObroTra
                     new Point(currPart.GetSolid().MaximumPoint.X, currPart.GetSolid().MaximumPoint.Y));
 
                 //Find intersection with planes
-                pelnovel.Intersect.PlaneSolidIntersect i3 = new pelnovel.Intersect.PlaneSolidIntersect(Model);
+                pelnovel.Intersect.PlaneSolidIntersect intersector = new pelnovel.Intersect.PlaneSolidIntersect(Model);
                 // The plane runs through the local origin along the local X and Y axes, so
                 // it is the part's own Z = 0 plane. Only the first loop of the
                 // intersection is used as the contour.
-                ArrayList npntFaceAL = i3.PlaneIntersect(currPart, new Point(0, 0, 0), new Point(MAXIMUM1, 0, 0), new Point(0, MAXIMUM1, 0));
-                if (npntFaceAL.Count > 0)
+                ArrayList intersectionLoops = intersector.PlaneIntersect(currPart, new Point(0, 0, 0), new Point(MAXIMUM1, 0, 0), new Point(0, MAXIMUM1, 0));
+                if (intersectionLoops.Count > 0)
                 {
-                    ArrayList ar = npntFaceAL[0] as ArrayList;
+                    ArrayList contour = intersectionLoops[0] as ArrayList;
                     contourVertices = new List<BoundaryPoint>();
 
-                    List<Point> sortedSolidPoints = GetSortedSolidList(ar);
+                    List<Point> sortedSolidPoints = GetSortedSolidList(contour);
                     ArrayList resultList = GetEdges(Model, currPart, sortedSolidPoints);
 
-                    List<LineSegment> edges11 = new List<LineSegment>();
+                    List<LineSegment> sideEdges = new List<LineSegment>();
                     // frontBack picks one of the two edge lists from GetEdges. Index 0
                     // holds the edges at the lowest Z found and index 1 the edges at the
                     // highest. The same value is passed on as outOrInn, so the list chosen
                     // and the side the plates are built on always agree.
                     foreach (LineSegment p in resultList[frontBack] as ArrayList)
                     {
-                        edges11.Add(p);
+                        sideEdges.Add(p);
                     }
 
                     // resultList[2] is the outer height minus the inner height, which is
@@ -181,8 +181,8 @@ namespace ObroTra
                     // Group and in/out data are both indexed by side, in the order of the
                     // sorted contour. Entry n of indexedEdges pairs with entry n of
                     // customParameters.
-                    var indexedEdges = GetIndexedEdges(edges11);
-                    var LinesInOrIn = saveLinesInOrOut(edges11);
+                    var indexedEdges = GetIndexedEdges(sideEdges);
+                    var LinesInOrIn = saveLinesInOrOut(sideEdges);
 
                     calculatePaths(currPart, indexedEdges, frontBack, customParameters, thickness, pathLength, Model, sortedSolidPoints, LinesInOrIn);
 
@@ -1024,21 +1024,21 @@ namespace ObroTra
                 w = Math.Sqrt(Math.Pow(e, 2) - Math.Pow(bevelSize, 2));
             }
 
-            double a1 = 0;
+            double shift = 0;
 
             if (localTestFirst && angleB > 0)
             {
                 localPlane.AddPoints(new Point[] { contourPoint1, contourPoint2, contourPoint3, edgeStart, edgeEnd, startShifted });
                 localPlane.Begin(edgeStart, new Vector(edgeEnd - edgeStart), new Vector(edgeStart - startShifted));
 
-                // a1 = bevelSize × |cot(angleB)|. Example: bevel 10 at 135° gives 10. The triangle
+                // shift = bevelSize × |cot(angleB)|. Example: bevel 10 at 135° gives 10. The triangle
                 // then shifts along the edge by that amount.
-                double s34 = bevelSize / Math.Cos((angleB - RIGHT) * Math.PI / 180);
-                a1 = Math.Abs(Math.Sqrt(Math.Pow(s34, 2) - Math.Pow(bevelSize, 2)));
+                double slantLength = bevelSize / Math.Cos((angleB - RIGHT) * Math.PI / 180);
+                shift = Math.Abs(Math.Sqrt(Math.Pow(slantLength, 2) - Math.Pow(bevelSize, 2)));
 
-                contourPoint1.X += a1;
-                contourPoint2.X += a1;
-                contourPoint3.X += a1;
+                contourPoint1.X += shift;
+                contourPoint2.X += shift;
+                contourPoint3.X += shift;
 
                 localPlane.End();
             }
@@ -1072,14 +1072,14 @@ namespace ObroTra
             {
                 // In this case the triangle moves a whole plate length along the edge. The plane
                 // cut inserted below then trims it at the next edge.
-                a1 = plateLength;
+                shift = plateLength;
 
                 localPlane.AddPoints(new Point[] { contourPoint1, contourPoint2, contourPoint3, edgeStart, edgeEnd, startShifted });
                 localPlane.Begin(edgeStart, new Vector(edgeEnd - edgeStart), new Vector(edgeStart - startShifted));
 
-                contourPoint1.X += a1;
-                contourPoint2.X += a1;
-                contourPoint3.X += a1;
+                contourPoint1.X += shift;
+                contourPoint2.X += shift;
+                contourPoint3.X += shift;
 
                 localPlane.End();
             }
@@ -1094,7 +1094,7 @@ namespace ObroTra
 
             // The plate thickness comes from this number. The comma is replaced because ToString
             // uses the current culture, which can give a decimal comma.
-            cuttingPlate.Profile.ProfileString = (plateLength + a1 + w).ToString().Replace(',', '.');
+            cuttingPlate.Profile.ProfileString = (plateLength + shift + w).ToString().Replace(',', '.');
             cuttingPlate.Class = EmbeddedStringLoader.LookupCachedString(11091);
 
             if (outOrInn == 0)
