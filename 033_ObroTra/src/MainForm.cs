@@ -483,14 +483,14 @@ namespace FentaRio.Macros
 											
 											ArrayList eo2 = TeklaModelPlugin.GetIndexedEdges(lall);
 											
-											// a1 is incremented before the empty-group check, so
+											// sideNumber is incremented before the empty-group check, so
 											// an edge group with no segments still uses up a
 											// number. The drawn labels keep matching the position
 											// in eo2, and so the edge rows of the dialog.
-											int a1 = 0;
+											int sideNumber = 0;
 											foreach(ArrayList alist in eo2)
 											{
-												a1 ++;
+												sideNumber ++;
 												ArrayList als1 = alist[0] as ArrayList;
 												
 												if(als1.Count > 0)
@@ -510,13 +510,13 @@ namespace FentaRio.Macros
 													// Colour channels are given as 0–255 and scaled to
 													// 0–1. For example, 205 becomes about 0.804, giving
 													// an RGB of 0, 205, 50.
-													Tekla.Structures.Model.UI.Color c1 = new Tekla.Structures.Model.UI.Color(iColorRealNumber(0.0), iColorRealNumber(205), iColorRealNumber(50));
+													Tekla.Structures.Model.UI.Color sideColor = new Tekla.Structures.Model.UI.Color(iColorRealNumber(0.0), iColorRealNumber(205), iColorRealNumber(50));
 													
 													// The label is placed halfway along X between the
 													// ends but keeps p0's Y and Z. It sits on the
 													// segment only when the segment runs along X.
-													gd.DrawText(new Point(p0.X + ((p1.X - p0.X)/2), p0.Y, p0.Z), a1.ToString(), c1);
-													gd.DrawLineSegment(new LineSegment(p0, p1), c1);
+													gd.DrawText(new Point(p0.X + ((p1.X - p0.X)/2), p0.Y, p0.Z), sideNumber.ToString(), sideColor);
+													gd.DrawLineSegment(new LineSegment(p0, p1), sideColor);
 													
 													// pp.End pairs with pp.Begin above. p.End pairs with
 													// p.Begin, so each part's plane is closed before the
