@@ -764,35 +764,35 @@ namespace BranoTec
             {
             }
 
-            string text2 = String.Empty;
-            string path2 = String.Empty;
-            string path3 = "\\" + "Configurations" + "\\" + "Help_File.mht";
+            string helpFile = String.Empty;
+            string folder = String.Empty;
+            string helpPath = "\\" + "Configurations" + "\\" + "Help_File.mht";
 
             // The help file is searched in the system folder first, then the profile folder, then
             // the firm folder under a version subfolder. The first path that exists is used.
-            path2 = this.ReadAdvancedOption("XS_SYSTEM");
-            text2 = Path.Combine(path2, path3);
+            folder = this.ReadAdvancedOption("XS_SYSTEM");
+            helpFile = Path.Combine(folder, helpPath);
 
-            if (!File.Exists(text2))
+            if (!File.Exists(helpFile))
             {
-                path2 = this.ReadAdvancedOption("XS_PROFILE_DIRECTORY");
-                text2 = Path.Combine(path2, path3);
+                folder = this.ReadAdvancedOption("XS_PROFILE_DIRECTORY");
+                helpFile = Path.Combine(folder, helpPath);
             }
 
-            if (!File.Exists(text2))
+            if (!File.Exists(helpFile))
             {
-                path2 = this.ReadAdvancedOption("XS_FIRM");
-                text2 = Path.Combine(path2, "\\" + "3.0" + path3);
+                folder = this.ReadAdvancedOption("XS_FIRM");
+                helpFile = Path.Combine(folder, "\\" + "3.0" + helpPath);
             }
 
             // Help is wired only when a file was found, and the save/load control gets the same
             // path and keyword so both open the same topic.
-            if (File.Exists(text2))
+            if (File.Exists(helpFile))
             {
-                this.helpProvider.HelpNamespace = text2;
+                this.helpProvider.HelpNamespace = helpFile;
                 this.helpProvider.SetHelpNavigator(this, HelpNavigator.Topic);
                 this.helpProvider.SetHelpKeyword(this, StringTable.aey(33021));
-                this.saveLoad.HelpUrl = text2;
+                this.saveLoad.HelpUrl = helpFile;
                 this.saveLoad.HelpKeyword = this.helpProvider.GetHelpKeyword(this);
             }
 
@@ -888,14 +888,14 @@ namespace BranoTec
             string fileName = Path.GetFileName(_pt);
             if (fileName.Contains(StringTable.aey(34996)))
             {
-                string[] array = new string[6];
-                array[0] = this.Localization.GetText("The specified Script file");
-                array[1] = "'";
-                array[2] = fileName;
-                array[3] = "' ";
-                array[4] = this.Localization.GetText("can't be found.");
-                array[5] = StringTable.aey(34879);
-                MessageBox.Show(string.Concat(array));
+                string[] messageParts = new string[6];
+                messageParts[0] = this.Localization.GetText("The specified Script file");
+                messageParts[1] = "'";
+                messageParts[2] = fileName;
+                messageParts[3] = "' ";
+                messageParts[4] = this.Localization.GetText("can't be found.");
+                messageParts[5] = StringTable.aey(34879);
+                MessageBox.Show(string.Concat(messageParts));
                 return;
             }
 
@@ -908,23 +908,23 @@ namespace BranoTec
                     streamReader = File.OpenText(_pt);
                     try
                     {
-                        string text2 = "";
-                        while ((text2 = streamReader.ReadLine()) != null)
+                        string line = "";
+                        while ((line = streamReader.ReadLine()) != null)
                         {
                             ScanningPlanes scanningPlanes = new ScanningPlanes();
-                            if (text2[0] != '/' || (text2[1] != '/' && text2[1] != '*'))
+                            if (line[0] != '/' || (line[1] != '/' && line[1] != '*'))
                             {
                                 // Tabs count as spaces, and runs of spaces are one separator. A
                                 // profile name therefore must not contain spaces.
-                                text2 = text2.Replace('\t', ' ');
-                                string[] array = Regex.Split(text2, " +");
-                                scanningPlanes.profileType = array[0];
-                                scanningPlanes.Front.front = Convert.ToInt32(array[1]);
-                                scanningPlanes.Front.middle = Convert.ToInt32(array[2]);
-                                scanningPlanes.Front.back = Convert.ToInt32(array[3]);
-                                scanningPlanes.Top.top = Convert.ToInt32(array[4]);
-                                scanningPlanes.Top.middle = Convert.ToInt32(array[5]);
-                                scanningPlanes.Top.bottom = Convert.ToInt32(array[6]);
+                                line = line.Replace('\t', ' ');
+                                string[] columns = Regex.Split(line, " +");
+                                scanningPlanes.profileType = columns[0];
+                                scanningPlanes.Front.front = Convert.ToInt32(columns[1]);
+                                scanningPlanes.Front.middle = Convert.ToInt32(columns[2]);
+                                scanningPlanes.Front.back = Convert.ToInt32(columns[3]);
+                                scanningPlanes.Top.top = Convert.ToInt32(columns[4]);
+                                scanningPlanes.Top.middle = Convert.ToInt32(columns[5]);
+                                scanningPlanes.Top.bottom = Convert.ToInt32(columns[6]);
                                 ReportBuilder.ScanPlanes.Add(scanningPlanes);
                             }
                         }

@@ -122,7 +122,7 @@ namespace BranoTec
         {
             List<List<Tekla.Structures.Geometry3d.Point>> pointsTBP = new List<List<Tekla.Structures.Geometry3d.Point>>();
             ModelObjectEnumerator moe = beam.GetBooleans();
-            List<ModelObject> tyb = new List<ModelObject>();
+            List<ModelObject> booleans = new List<ModelObject>();
             allBool = new List<ModelObject>();
             while (moe.MoveNext())
             {
@@ -132,19 +132,19 @@ namespace BranoTec
                 if (mo.GetType() == typeof(CutPlane))
                 {
                     hasCuts = 1;
-                    tyb.Add(mo);
+                    booleans.Add(mo);
                 }
                 if (mo.GetType() == typeof(Fitting))
-                    tyb.Add(mo);
+                    booleans.Add(mo);
 
                 if (mo.GetType() == typeof(BooleanPart))
                 {
-                    tyb.Add(mo);
+                    booleans.Add(mo);
                     hasCuts = 1;
                 }
                     
             }
-            if (tyb.Count > 0)
+            if (booleans.Count > 0)
             {
                 Solid solid = beam.GetSolid();
                 FaceEnumerator fe = solid.GetFaceEnumerator();
@@ -191,37 +191,37 @@ namespace BranoTec
                         }
                         if (allX0)
                         {
-                            for (int i = 0; i < tyb.Count; i++)
+                            for (int i = 0; i < booleans.Count; i++)
                             {
                                 List<Tekla.Structures.Geometry3d.Point> pPali = new List<Tekla.Structures.Geometry3d.Point>();
                                 // At least four points are needed. Three of them define the face
                                 // plane, and triangles are skipped.
                                 if (pList.Count > 3)
                                 {
-                                    if (tyb[i].GetType() == typeof(CutPlane))
+                                    if (booleans[i].GetType() == typeof(CutPlane))
                                     {
                                         ModelObject ModelObject_Id = null;
-                                        Tekla.Structures.Model.Plane p1 = (tyb[i] as CutPlane).Plane;
+                                        Tekla.Structures.Model.Plane p1 = (booleans[i] as CutPlane).Plane;
                                         Tekla.Structures.Geometry3d.GeometricPlane gp = new Tekla.Structures.Geometry3d.GeometricPlane(p1.Origin, p1.AxisX, p1.AxisY);
                                         pPali = Face_GeometricPlane_Intersection(pList, gp);
-                                        pointsTBP = CheckForDuplicatedPoints(pPali, pointsTBP, tyb[i], allBool, out ModelObject_Id);
+                                        pointsTBP = CheckForDuplicatedPoints(pPali, pointsTBP, booleans[i], allBool, out ModelObject_Id);
                                         if (ModelObject_Id != null)
                                             allBool.Add(ModelObject_Id);
                                         // The search stops as soon as every boolean has been
                                         // paired with a face.
-                                        if (pointsTBP.Count == tyb.Count)
+                                        if (pointsTBP.Count == booleans.Count)
                                             return pointsTBP;
                                     }
-                                    else if (tyb[i].GetType() == typeof(Tekla.Structures.Model.Fitting))
+                                    else if (booleans[i].GetType() == typeof(Tekla.Structures.Model.Fitting))
                                     {
                                         ModelObject ModelObject_Id = null;
-                                        Tekla.Structures.Model.Plane p1 = (tyb[i] as Tekla.Structures.Model.Fitting).Plane;
+                                        Tekla.Structures.Model.Plane p1 = (booleans[i] as Tekla.Structures.Model.Fitting).Plane;
                                         Tekla.Structures.Geometry3d.GeometricPlane gp = new Tekla.Structures.Geometry3d.GeometricPlane(p1.Origin, p1.AxisX, p1.AxisY);
                                         pPali = Face_GeometricPlane_Intersection(pList, gp);
-                                        pointsTBP = CheckForDuplicatedPoints(pPali, pointsTBP, tyb[i], allBool, out ModelObject_Id);
+                                        pointsTBP = CheckForDuplicatedPoints(pPali, pointsTBP, booleans[i], allBool, out ModelObject_Id);
                                         if (ModelObject_Id != null)
                                             allBool.Add(ModelObject_Id);
-                                        if (pointsTBP.Count == tyb.Count)
+                                        if (pointsTBP.Count == booleans.Count)
                                             return pointsTBP;
                                     }
                                     else
@@ -229,7 +229,7 @@ namespace BranoTec
                                         // A cutting part can give several faces. Each face of four
                                         // or more points is tried as a plane through its first
                                         // three points.
-                                        List<List<Tekla.Structures.Geometry3d.Point>> pointsTBP_secondary = Intersect.GetPartFacesPointsWithCuts((tyb[i] as BooleanPart).OperativePart);
+                                        List<List<Tekla.Structures.Geometry3d.Point>> pointsTBP_secondary = Intersect.GetPartFacesPointsWithCuts((booleans[i] as BooleanPart).OperativePart);
 
                                         foreach (List<Tekla.Structures.Geometry3d.Point> plPoint in pointsTBP_secondary)
                                         {
@@ -243,10 +243,10 @@ namespace BranoTec
                                                 Tekla.Structures.Geometry3d.Vector v2 = new Tekla.Structures.Geometry3d.Vector(plPoint[2] - p00);
                                                 Tekla.Structures.Geometry3d.GeometricPlane gp = new Tekla.Structures.Geometry3d.GeometricPlane(p00, v1, v2);
                                                 pPali = Face_GeometricPlane_Intersection(pList, gp);
-                                                pointsTBP = CheckForDuplicatedPoints(pPali, pointsTBP, tyb[i], allBool, out ModelObject_Id);
+                                                pointsTBP = CheckForDuplicatedPoints(pPali, pointsTBP, booleans[i], allBool, out ModelObject_Id);
                                                 if (ModelObject_Id != null)
                                                     allBool.Add(ModelObject_Id);
-                                                if (pointsTBP.Count == tyb.Count)
+                                                if (pointsTBP.Count == booleans.Count)
                                                     return pointsTBP;
                                             }
                                         }
@@ -263,9 +263,9 @@ namespace BranoTec
         /// <summary>
         /// Adds pList as a new face only if it is not empty, does not repeat a stored face, and
         /// mObj has no face yet. On success mObj comes back through ModelObject_Id, which the
-        /// caller adds to tyb. This gives at most one face per boolean.
+        /// caller adds to booleans. This gives at most one face per boolean.
         /// </summary>
-        private List<List<Tekla.Structures.Geometry3d.Point>> CheckForDuplicatedPoints(List<Tekla.Structures.Geometry3d.Point> pList, List<List<Tekla.Structures.Geometry3d.Point>> pointsTBP, ModelObject mObj, List<ModelObject> tyb, out ModelObject ModelObject_Id)
+        private List<List<Tekla.Structures.Geometry3d.Point>> CheckForDuplicatedPoints(List<Tekla.Structures.Geometry3d.Point> pList, List<List<Tekla.Structures.Geometry3d.Point>> pointsTBP, ModelObject mObj, List<ModelObject> booleans, out ModelObject ModelObject_Id)
         {
             ModelObject mObjToAdd = null;
             bool add = pList.Count > 0;
@@ -282,7 +282,7 @@ namespace BranoTec
             }
 
             if (add)
-                if (!tyb.Contains(mObj))
+                if (!booleans.Contains(mObj))
                 {
                     pointsTBP.Add(pList);
                     mObjToAdd = mObj;

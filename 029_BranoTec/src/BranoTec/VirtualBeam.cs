@@ -130,7 +130,7 @@ namespace BranoTec
 			// Each plane is given by three points. The third point is moved lengthNetto along X
 			// only to fix the plane's direction. Start planes sit 1 mm inside startX and end
 			// planes 1 mm inside endX, so the cut stays on the material near each end.
-			double num2 = lengthNetto;
+			double netLength = lengthNetto;
 			switch (pos)
 			{
 				case Position.Start:
@@ -139,15 +139,15 @@ namespace BranoTec
 					// is y = 0 and plane 3 is y = -99.5.
 					Planes.StartTopPlane1.Key.Add(new Point(startX + 1, properties.Height / 2 - 0.5, -(properties.Width / 2) - 0.5));
 					Planes.StartTopPlane1.Key.Add(new Point(startX + 1, properties.Height / 2 - 0.5, (properties.Width / 2) + 0.5));
-					Planes.StartTopPlane1.Key.Add(new Point(num2 + startX + 1, properties.Height / 2 - 0.5, -(properties.Width / 2) - 0.5));
+					Planes.StartTopPlane1.Key.Add(new Point(netLength + startX + 1, properties.Height / 2 - 0.5, -(properties.Width / 2) - 0.5));
 
 					Planes.StartTopPlane2.Key.Add(new Point(startX + 1, 0, -(properties.Width / 2) - 0.5));
 					Planes.StartTopPlane2.Key.Add(new Point(startX + 1, 0, (properties.Width / 2) + 0.5));
-					Planes.StartTopPlane2.Key.Add(new Point(num2 + startX + 1, 0, -(properties.Width / 2) - 0.5));
+					Planes.StartTopPlane2.Key.Add(new Point(netLength + startX + 1, 0, -(properties.Width / 2) - 0.5));
 
 					Planes.StartTopPlane3.Key.Add(new Point(startX + 1, -(properties.Height / 2) + 0.5, -(properties.Width / 2) - 0.5));
 					Planes.StartTopPlane3.Key.Add(new Point(startX + 1, -(properties.Height / 2) + 0.5, (properties.Width / 2) + 0.5));
-					Planes.StartTopPlane3.Key.Add(new Point(num2 + startX + 1, -(properties.Height / 2) + 0.5, -(properties.Width / 2) - 0.5));
+					Planes.StartTopPlane3.Key.Add(new Point(netLength + startX + 1, -(properties.Height / 2) + 0.5, -(properties.Width / 2) - 0.5));
 					break;
 				case Position.End:
 					// The end planes list the two Z points in the reverse order and step back
@@ -155,21 +155,21 @@ namespace BranoTec
 					// way.
 					Planes.EndTopPlane1.Key.Add(new Point(endX - 1, properties.Height / 2 - 0.5, (properties.Width / 2) + 0.5));
 					Planes.EndTopPlane1.Key.Add(new Point(endX - 1, properties.Height / 2 - 0.5, -(properties.Width / 2) - 0.5));
-					Planes.EndTopPlane1.Key.Add(new Point(endX - 1 - num2, properties.Height / 2 - 0.5, (properties.Width / 2) + 0.5));
+					Planes.EndTopPlane1.Key.Add(new Point(endX - 1 - netLength, properties.Height / 2 - 0.5, (properties.Width / 2) + 0.5));
 
 					Planes.EndTopPlane2.Key.Add(new Point(endX - 1, 0, (properties.Width / 2) + 0.5));
 					Planes.EndTopPlane2.Key.Add(new Point(endX - 1, 0, -(properties.Width / 2) - 0.5));
-					Planes.EndTopPlane2.Key.Add(new Point(endX - 1 - num2, 0, (properties.Width / 2) + 0.5));
+					Planes.EndTopPlane2.Key.Add(new Point(endX - 1 - netLength, 0, (properties.Width / 2) + 0.5));
 
 					Planes.EndTopPlane3.Key.Add(new Point(endX - 1, -(properties.Height / 2) + 0.5, (properties.Width / 2) + 0.5));
 					Planes.EndTopPlane3.Key.Add(new Point(endX - 1, -(properties.Height / 2) + 0.5, -(properties.Width / 2) - 0.5));
-					Planes.EndTopPlane3.Key.Add(new Point(endX - 1 - num2, -(properties.Height / 2) + 0.5, (properties.Width / 2) + 0.5));
+					Planes.EndTopPlane3.Key.Add(new Point(endX - 1 - netLength, -(properties.Height / 2) + 0.5, (properties.Width / 2) + 0.5));
 					break;
 			}
 		}
 		void FillLinePointsForward(Position pos)
 		{
-			double num2 = lengthNetto;
+			double netLength = lengthNetto;
 			switch (pos)
 			{
 				case Position.Start:
@@ -177,28 +177,28 @@ namespace BranoTec
 					// beam. With Width 100 they sit at z = -49.5, 0 and 49.5. Their Y extent runs
 					// 0.5 past the top and bottom faces.
 					Planes.StartFrontPlane1.Key.Add(new Point(startX + 1, properties.Height / 2 + 0.5, -(properties.Width / 2) + 0.5));
-					Planes.StartFrontPlane1.Key.Add(new Point(num2 + startX + 1, properties.Height / 2 + 0.5, -(properties.Width / 2) + 0.5));
+					Planes.StartFrontPlane1.Key.Add(new Point(netLength + startX + 1, properties.Height / 2 + 0.5, -(properties.Width / 2) + 0.5));
 					Planes.StartFrontPlane1.Key.Add(new Point(startX + 1, -(properties.Height / 2) - 0.5, -(properties.Width / 2) + 0.5));
 
 					Planes.StartFrontPlane2.Key.Add(new Point(startX + 1, properties.Height / 2 + 0.5, 0));
-					Planes.StartFrontPlane2.Key.Add(new Point(num2 + startX + 1, properties.Height / 2 + 0.5, 0));
+					Planes.StartFrontPlane2.Key.Add(new Point(netLength + startX + 1, properties.Height / 2 + 0.5, 0));
 					Planes.StartFrontPlane2.Key.Add(new Point(startX + 1, -(properties.Height / 2) - 0.5, 0));
 
 					Planes.StartFrontPlane3.Key.Add(new Point(startX + 1, properties.Height / 2 + 0.5, (properties.Width / 2) - 0.5));
-					Planes.StartFrontPlane3.Key.Add(new Point(num2 + startX + 1, properties.Height / 2 + 0.5, (properties.Width / 2) - 0.5));
+					Planes.StartFrontPlane3.Key.Add(new Point(netLength + startX + 1, properties.Height / 2 + 0.5, (properties.Width / 2) - 0.5));
 					Planes.StartFrontPlane3.Key.Add(new Point(startX + 1, -(properties.Height / 2) - 0.5, (properties.Width / 2) - 0.5));
 					break;
 				case Position.End:
 					Planes.EndFrontPlane1.Key.Add(new Point(endX - 1, properties.Height / 2 + 0.5, -(properties.Width / 2) + 0.5));
-					Planes.EndFrontPlane1.Key.Add(new Point(endX - 1 - num2, properties.Height / 2 + 0.5, -(properties.Width / 2) + 0.5));
+					Planes.EndFrontPlane1.Key.Add(new Point(endX - 1 - netLength, properties.Height / 2 + 0.5, -(properties.Width / 2) + 0.5));
 					Planes.EndFrontPlane1.Key.Add(new Point(endX - 1, -(properties.Height / 2) - 0.5, -(properties.Width / 2) + 0.5));
 
 					Planes.EndFrontPlane2.Key.Add(new Point(endX - 1, properties.Height / 2 + 0.5, 0));
-					Planes.EndFrontPlane2.Key.Add(new Point(endX - 1 - num2, properties.Height / 2 + 0.5, 0));
+					Planes.EndFrontPlane2.Key.Add(new Point(endX - 1 - netLength, properties.Height / 2 + 0.5, 0));
 					Planes.EndFrontPlane2.Key.Add(new Point(endX - 1, -(properties.Height / 2) - 0.5, 0));
 
 					Planes.EndFrontPlane3.Key.Add(new Point(endX - 1, properties.Height / 2 + 0.5, (properties.Width / 2) - 0.5));
-					Planes.EndFrontPlane3.Key.Add(new Point(endX - 1 - num2, properties.Height / 2 + 0.5, (properties.Width / 2) - 0.5));
+					Planes.EndFrontPlane3.Key.Add(new Point(endX - 1 - netLength, properties.Height / 2 + 0.5, (properties.Width / 2) - 0.5));
 					Planes.EndFrontPlane3.Key.Add(new Point(endX - 1, -(properties.Height / 2) - 0.5, (properties.Width / 2) - 0.5));
 					break;
 			}
