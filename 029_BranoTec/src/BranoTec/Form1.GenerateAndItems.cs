@@ -514,14 +514,14 @@ namespace BranoTec
 						text = extraSecondBox.Text;
 						break;
 				}
-				int num;
+				int separatorIndex;
 				// The separator is only split off when it sits after at least one character; a
 				// token with no trailing separator is dropped, and a separator at index 0 ends the
 				// scan for that box, so text after a leading separator is never read.
-				while ((num = text.IndexOf(StringTable.aey(33376))) > 0)
+				while ((separatorIndex = text.IndexOf(StringTable.aey(33376))) > 0)
 				{
-					items.Add(new ListItem(ListItem.ItemType.USER_DEFINED, text.Substring(0, num), this));
-					text = text.Substring(num + StringTable.aey(33376).Length);
+					items.Add(new ListItem(ListItem.ItemType.USER_DEFINED, text.Substring(0, separatorIndex), this));
+					text = text.Substring(separatorIndex + StringTable.aey(33376).Length);
 				}
 			}
 		}

@@ -330,24 +330,24 @@ namespace BranoTec
         private bool IdenticalIslands(List<Tekla.Structures.Geometry3d.Point> pl1, List<Tekla.Structures.Geometry3d.Point> pl2)
         {
             bool same = false;
-            int n1 = 0;
+            int offset = 0;
             // This finds the first point of pl2 equal to pl1[0]. Only that offset is tried.
-            for (n1 = 0; n1 < pl2.Count; n1++)
+            for (offset = 0; offset < pl2.Count; offset++)
             {
-                if (!Geo.CompareTwoPoints3D(pl1[0], pl2[n1]))
+                if (!Geo.CompareTwoPoints3D(pl1[0], pl2[offset]))
                     continue;
                 else
                     break;
             }
-            if (n1 < pl2.Count)
+            if (offset < pl2.Count)
             {
                 same = true;
-                int n2 = 0;
+                int step = 0;
                 // The loop runs over pl1. If pl1 is longer than pl2, points wrap around again and
                 // can still match. If pl1 is shorter, it can match part of pl2.
                 foreach (Tekla.Structures.Geometry3d.Point pt in pl1)
                 {
-                    int j = n2 + n1;
+                    int j = step + offset;
                     if (j >= pl2.Count)
                         j = j - pl2.Count;
                     if (!Geo.CompareTwoPoints3D(pt, pl2[j]))
@@ -355,7 +355,7 @@ namespace BranoTec
                         same = false;
                         break;
                     }
-                    n2++;
+                    step++;
                 }
             }
             return same;
