@@ -62,14 +62,14 @@ namespace BranoTec
             hasHoles = (int)hstb[StringTable.aey(34664)];
             Name = (string)hstb[StringTable.aey(43219)];
             Class_Attr = (string)hstb[StringTable.aey(43208)];
-            // With this report item selected, each end angle is turned into its complement by tri.
+            // With this report item selected, each end angle is turned into its complement by ComplementAngle.
             // A zero angle stays zero.
             if (Excel.selectedItems.Contains(ListItem.ItemType.ANGLES_SHAPES))
             {
-                end1AngleY = tri(end1AngleY);
-                end1AngleZ = tri(end1AngleZ);
-                end2AngleY = tri(end2AngleY);
-                end2AngleZ = tri(end2AngleZ);
+                end1AngleY = ComplementAngle(end1AngleY);
+                end1AngleZ = ComplementAngle(end1AngleZ);
+                end2AngleY = ComplementAngle(end2AngleY);
+                end2AngleZ = ComplementAngle(end2AngleZ);
             }
             beam.GetBooleans();
             hasCuts = 0;
@@ -315,11 +315,11 @@ namespace BranoTec
         /// Gives 90 minus the absolute angle, so 30 and -30 both become 60. Zero, tested with
         /// Compare.NE's tolerance, is returned as is.
         /// </summary>
-        private double tri(double tem)
+        private double ComplementAngle(double angle)
         {
-            if (Compare.NE(tem, 0))
-                tem = 90 - System.Math.Abs(tem);
-            return tem;
+            if (Compare.NE(angle, 0))
+                angle = 90 - System.Math.Abs(angle);
+            return angle;
         }
 
         /// <summary>
