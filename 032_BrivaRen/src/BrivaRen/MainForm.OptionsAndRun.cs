@@ -152,21 +152,20 @@ namespace BrivaRen
         private void SetHelpFile()
         {
             Model model = new Model();
-            string str = string.Empty;
+            string dataFolder = string.Empty;
             // The return value is not checked. An empty result path simply fails the File.Exists
             // test that follows.
-            bool hasValue = Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XSDATADIR", ref str);
-            string path1 = Path.Combine(str, EmbeddedPayloadLoader.LookupCachedString(24251));
-            string PathInHelpFile = path1;
+            bool hasValue = Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("XSDATADIR", ref dataFolder);
+            string PathInHelpFile = Path.Combine(dataFolder, EmbeddedPayloadLoader.LookupCachedString(24251));
             if (!File.Exists(PathInHelpFile))
             {
-                Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("BIN_PROGRAM_DATADIR", ref str);
-                PathInHelpFile = Path.Combine(str, EmbeddedPayloadLoader.LookupCachedString(24251));
+                Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("BIN_PROGRAM_DATADIR", ref dataFolder);
+                PathInHelpFile = Path.Combine(dataFolder, EmbeddedPayloadLoader.LookupCachedString(24251));
             }
             if (!File.Exists(PathInHelpFile))
             {
-                Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("MS_INSTALLDIR", ref str);
-                PathInHelpFile = Path.Combine(str, "Help");
+                Tekla.Structures.TeklaStructuresSettings.GetAdvancedOption("MS_INSTALLDIR", ref dataFolder);
+                PathInHelpFile = Path.Combine(dataFolder, "Help");
                 PathInHelpFile = Path.Combine(PathInHelpFile, EmbeddedPayloadLoader.LookupCachedString(24251));
             }
             if (!File.Exists(PathInHelpFile))
@@ -464,14 +463,14 @@ namespace BrivaRen
         /// rebarAction, then the last character of the chosen trailing UDA name. When rebarsAction
         /// is Keep, the existing prefix goes in front.
         /// </summary>
-        private void ApplyRebarNumbering(int cnt)
+        private void ApplyRebarNumbering(int partIndex)
         {
-            string strCnt = string.Empty;
+            string actionValue = string.Empty;
             string prefixText = string.Empty;
             string suffixString = string.Empty;
             if (this.rebarAction == AppStrings.RebarAction.CleanUp)
             {
-                strCnt = string.Empty;
+                actionValue = string.Empty;
             }
             // The one-character wrappers are used only for value-producing actions. CleanUp and
             // NoAction leave them empty.
@@ -492,87 +491,87 @@ namespace BrivaRen
             }
             if (this.rebarAction == AppStrings.RebarAction.MakeEqualToText)
             {
-                strCnt = this.rebarUdaName;
+                actionValue = this.rebarUdaName;
             }
             // In part mode the pour phase is read once, from the host part, and reused for every
             // bar of that part.
-            if (this.rebarAction == AppStrings.RebarAction.AddPourPhase && cnt >= 0)
+            if (this.rebarAction == AppStrings.RebarAction.AddPourPhase && partIndex >= 0)
             {
-                Part father = this.partItems[cnt].Part;
+                Part father = this.partItems[partIndex].Part;
                 // Select loads the part's current data from the model before PourPhase is read.
                 father.Select();
-                strCnt = father.PourPhase.ToString();
+                actionValue = father.PourPhase.ToString();
             }
             for (int i = 0; i < this.reinforcements.Count; i++)
             {
-                // strCnt is cleared before a phase, storey or UDA value is read, so a bar with no
+                // actionValue is cleared before a phase, storey or UDA value is read, so a bar with no
                 // such value gets an empty one.
                 if (this.rebarAction == AppStrings.RebarAction.MakeEqualToDiameter)
                 {
                     if (this.reinforcements[i] is SingleRebar)
                     {
-                        strCnt = (this.reinforcements[i] as SingleRebar).Size;
+                        actionValue = (this.reinforcements[i] as SingleRebar).Size;
                     }
                     if (this.reinforcements[i] is BaseRebarGroup)
                     {
-                        strCnt = (this.reinforcements[i] as BaseRebarGroup).Size;
+                        actionValue = (this.reinforcements[i] as BaseRebarGroup).Size;
                     }
                     if (this.reinforcements[i] is RebarStrand)
                     {
-                        strCnt = (this.reinforcements[i] as RebarStrand).Size;
+                        actionValue = (this.reinforcements[i] as RebarStrand).Size;
                     }
                 }
                 else if (this.rebarAction == AppStrings.RebarAction.AddPhaseNumber || this.rebarAction == AppStrings.RebarAction.AddPhaseName)
                 {
                     Phase rebarPhase;
-                    strCnt = string.Empty;
+                    actionValue = string.Empty;
                     if (this.reinforcements[i] != null && this.reinforcements[i].GetPhase(out rebarPhase))
                     {
                         if (this.rebarAction == AppStrings.RebarAction.AddPhaseNumber)
                         {
-                            strCnt = rebarPhase.PhaseNumber.ToString();
+                            actionValue = rebarPhase.PhaseNumber.ToString();
                         }
                         else
                         {
-                            strCnt = rebarPhase.PhaseName;
+                            actionValue = rebarPhase.PhaseName;
                         }
                     }
                 }
                 else if (this.rebarAction == AppStrings.RebarAction.AddModelOrganiserStorey)
                 {
-                    strCnt = string.Empty;
+                    actionValue = string.Empty;
                     if (this.reinforcements[i] is SingleRebar)
                     {
-                        (this.reinforcements[i] as SingleRebar).GetReportProperty("ASSEMBLY.EXPORT_GROUP.STOREY", ref strCnt);
+                        (this.reinforcements[i] as SingleRebar).GetReportProperty("ASSEMBLY.EXPORT_GROUP.STOREY", ref actionValue);
                     }
                     if (this.reinforcements[i] is BaseRebarGroup)
                     {
-                        (this.reinforcements[i] as BaseRebarGroup).GetReportProperty("ASSEMBLY.EXPORT_GROUP.STOREY", ref strCnt);
+                        (this.reinforcements[i] as BaseRebarGroup).GetReportProperty("ASSEMBLY.EXPORT_GROUP.STOREY", ref actionValue);
                     }
                     if (this.reinforcements[i] is RebarStrand)
                     {
-                        (this.reinforcements[i] as RebarStrand).GetReportProperty("ASSEMBLY.EXPORT_GROUP.STOREY", ref strCnt);
+                        (this.reinforcements[i] as RebarStrand).GetReportProperty("ASSEMBLY.EXPORT_GROUP.STOREY", ref actionValue);
                     }
                 }
                 else if (this.rebarAction == AppStrings.RebarAction.AddRebarUDA)
                 {
-                    strCnt = string.Empty;
-                    this.reinforcements[i].GetReportProperty(this.rebarUdaName, ref strCnt);
+                    actionValue = string.Empty;
+                    this.reinforcements[i].GetReportProperty(this.rebarUdaName, ref actionValue);
                 }
-                else if (cnt < 0 && this.rebarAction == AppStrings.RebarAction.AddPourPhase)
+                else if (partIndex < 0 && this.rebarAction == AppStrings.RebarAction.AddPourPhase)
                 {
                     if (this.reinforcements[i].Father is Part)
                     {
                         Part father = this.reinforcements[i].Father as Part;
                         father.Select();
-                        strCnt = father.PourPhase.ToString();
+                        actionValue = father.PourPhase.ToString();
                     }
                     else
                     {
-                        strCnt = string.Empty;
+                        actionValue = string.Empty;
                     }
                 }
-                string prefixTextNumber = prefixText + strCnt + suffixString;
+                string prefixTextNumber = prefixText + actionValue + suffixString;
                 // CleanUp with Keep never prepends the old prefix, so the prefix becomes just the
                 // empty wrappers.
                 if (this.rebarsAction == AppStrings.RebarsAction.Keep && this.rebarAction != AppStrings.RebarAction.CleanUp)
