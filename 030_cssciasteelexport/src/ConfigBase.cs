@@ -60,7 +60,7 @@ internal abstract class ConfigBase
     }
 
     /// <summary>The record's line: its registered fields' texts, in order, between separators.</summary>
-    public string __n5af0acca57065538ce20fc86()
+    public string ToLine()
     {
         return string.Join(Separator, fields.Select(f => f.ToFieldString()).ToArray());
     }

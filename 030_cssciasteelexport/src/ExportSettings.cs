@@ -155,14 +155,6 @@ internal class ExportSettings
     public string OpenAdditionPerLine { get; set; }
     public List<LabelRule> LabelRules { get; } = new List<LabelRule>();
 
-    // Read by the exporter: all objects or the selected ones; the drawings of single parts,
-    // assemblies and the rest; the file written.
-    public bool asy { get { return ExportOption; } }
-    public DisplayOption ato { get { return DisplayOption1; } }
-    public DisplayOption atp { get { return DisplayOption2; } }
-    public DisplayOption atq { get { return DisplayOption3; } }
-    public string asr { get { return FlXLSM_Path; } }
-
     // Read by the records: the settings INI.
     public IniFile.IniFile iniFile { get { return SettingPath; } }
     public IniFile.IniFile ini { get { return SettingPath; } }

@@ -88,7 +88,7 @@ class ModelExporter
 
         while (true)
         {
-            if (Settings.asy)
+            if (Settings.ExportOption)
             {
                 ModelObjects = CurrentModel.GetModelObjectSelector().GetAllObjects();
             }
@@ -176,7 +176,7 @@ class ModelExporter
 
                 if (SinglePartDrawing_ != null)
                 {
-                    if (Settings.ato == ExportSettings.DisplayOption.bdy)
+                    if (Settings.DisplayOption1 == ExportSettings.DisplayOption.bdy)
                     {
                         foreach (Drawings.Drawing DrawingSelected_ in DrawingsSelected_)
                         {
@@ -187,14 +187,14 @@ class ModelExporter
                             }
                         }
                     }
-                    if (Settings.ato != ExportSettings.DisplayOption.bdy)
+                    if (Settings.DisplayOption1 != ExportSettings.DisplayOption.bdy)
                     {
                         Add_ = true;
                     }
                 }
                 else if (AssemblyDrawing_ != null)
                 {
-                    if (Settings.atp == ExportSettings.DisplayOption.bdy)
+                    if (Settings.DisplayOption2 == ExportSettings.DisplayOption.bdy)
                     {
                         foreach (Drawings.Drawing DrawingSelected_ in DrawingsSelected_)
                         {
@@ -205,14 +205,14 @@ class ModelExporter
                             }
                         }
                     }
-                    if (Settings.atp != ExportSettings.DisplayOption.bdy)
+                    if (Settings.DisplayOption2 != ExportSettings.DisplayOption.bdy)
                     {
                         Add_ = true;
                     }
                 }
                 else
                 {
-                    if (Settings.atq == ExportSettings.DisplayOption.bdy)
+                    if (Settings.DisplayOption3 == ExportSettings.DisplayOption.bdy)
                     {
                         foreach (Drawings.Drawing DrawingSelected_ in DrawingsSelected_)
                         {
@@ -233,27 +233,27 @@ class ModelExporter
                 {
                     try
                     {
-                        DrawingRecord2 KompletProjekt_ = new DrawingRecord2(Drawing_, CurrentModel, Settings);
+                        DrawingRecord2 record = new DrawingRecord2(Drawing_, CurrentModel, Settings);
                         // Drawings are grouped by the ID of their record's assembly. Records with
                         // no Assembly share the int.MinValue key, so that group holds drawings not
                         // tied to one assembly, such as general arrangement drawings.
-                        if (KompletProjekt_.Assembly != null && DrawingsByAssembly.ContainsKey(KompletProjekt_.Assembly.Identifier.ID))
+                        if (record.Assembly != null && DrawingsByAssembly.ContainsKey(record.Assembly.Identifier.ID))
                         {
-                            DrawingsByAssembly[KompletProjekt_.Assembly.Identifier.ID].Add(KompletProjekt_);
+                            DrawingsByAssembly[record.Assembly.Identifier.ID].Add(record);
                         }
-                        else if (KompletProjekt_.Assembly == null && DrawingsByAssembly.ContainsKey(int.MinValue))
+                        else if (record.Assembly == null && DrawingsByAssembly.ContainsKey(int.MinValue))
                         {
-                            DrawingsByAssembly[int.MinValue].Add(KompletProjekt_);
+                            DrawingsByAssembly[int.MinValue].Add(record);
                         }
-                        else if (KompletProjekt_.Assembly != null)
+                        else if (record.Assembly != null)
                         {
-                            DrawingsByAssembly.Add(KompletProjekt_.Assembly.Identifier.ID, new List<DrawingRecord2>());
-                            DrawingsByAssembly[KompletProjekt_.Assembly.Identifier.ID].Add(KompletProjekt_);
+                            DrawingsByAssembly.Add(record.Assembly.Identifier.ID, new List<DrawingRecord2>());
+                            DrawingsByAssembly[record.Assembly.Identifier.ID].Add(record);
                         }
                         else
                         {
                             DrawingsByAssembly.Add(int.MinValue, new List<DrawingRecord2>());
-                            DrawingsByAssembly[int.MinValue].Add(KompletProjekt_);
+                            DrawingsByAssembly[int.MinValue].Add(record);
                         }
                     }
                     catch (DrawingRecord2.ModelObjectMissingException) { }
@@ -298,70 +298,70 @@ class ModelExporter
 
                     Assembly ParentSelectedElement_ = PartSelectedElement_.GetAssembly();
 
-                    DrawingRecord2 QK = null;
-                    DrawingRecord2 QG = null;
+                    DrawingRecord2 drawing = null;
+                    DrawingRecord2 gaDrawing = null;
 
                     // The overlap test uses the bounding box of the whole parent assembly, not
                     // just this part, so every part of an assembly resolves to the same GA
                     // drawing.
-                    AssemblySolid z = new AssemblySolid(CurrentModel, ParentSelectedElement_);
-                    AABB p = new AABB(z.MinimumPoint, z.MaximumPoint);
+                    AssemblySolid assemblySolid = new AssemblySolid(CurrentModel, ParentSelectedElement_);
+                    AABB assemblyBox = new AABB(assemblySolid.MinimumPoint, assemblySolid.MaximumPoint);
 
                     try
                     {
                         if (DrawingsByAssembly.ContainsKey(ParentSelectedElement_.Identifier.ID))
                         {
-                            List<DrawingRecord2> dramek_list = DrawingsByAssembly[ParentSelectedElement_.Identifier.ID];
+                            List<DrawingRecord2> assemblyDrawings = DrawingsByAssembly[ParentSelectedElement_.Identifier.ID];
 
-                            foreach (DrawingRecord2 dramek in dramek_list)
+                            foreach (DrawingRecord2 candidate in assemblyDrawings)
                             {
-                                type_ = dramek.Drawing.GetType();
+                                type_ = candidate.Drawing.GetType();
 
                                 // Exact type comparison, so subclasses of these drawing types are
                                 // not matched here.
                                 if (type_ == typeof(Tekla.Structures.Drawing.AssemblyDrawing) || type_ == typeof(Tekla.Structures.Drawing.CastUnitDrawing))
                                 {
-                                    QK = dramek;
+                                    drawing = candidate;
                                     break;
                                 }
                             }
                         }
 
-                        // Fallback order for QK: first the parent assembly's own assembly or
+                        // Fallback order for drawing: first the parent assembly's own assembly or
                         // cast-unit drawing, then the first GADrawing whose views overlap the
-                        // assembly's box, then the first entry of the int.MinValue group. QG is
+                        // assembly's box, then the first entry of the int.MinValue group. gaDrawing is
                         // set only by the overlap match.
-                        List<DrawingRecord2> dramek_list2 = DrawingsByAssembly[int.MinValue];
+                        List<DrawingRecord2> unassignedDrawings = DrawingsByAssembly[int.MinValue];
 
-                        foreach (DrawingRecord2 dramek in dramek_list2)
+                        foreach (DrawingRecord2 candidate in unassignedDrawings)
                         {
-                            type_ = dramek.Drawing.GetType();
+                            type_ = candidate.Drawing.GetType();
 
-                            if (type_ == typeof(Tekla.Structures.Drawing.GADrawing) && dramek.OverlapsAnyView(p))
+                            if (type_ == typeof(Tekla.Structures.Drawing.GADrawing) && candidate.OverlapsAnyView(assemblyBox))
                             {
-                                if (QK == null)
+                                if (drawing == null)
                                 {
-                                    QK = dramek;
+                                    drawing = candidate;
                                 }
 
-                                QG = dramek;
+                                gaDrawing = candidate;
                                 break;
                             }
                         }
 
-                        if (QK == null)
+                        if (drawing == null)
                         {
                             // If the int.MinValue group is absent, the lookup above throws and the
-                            // catch leaves QK and QG as they were already set, possibly null.
-                            QK = dramek_list2[0];
+                            // catch leaves drawing and gaDrawing as they were already set, possibly null.
+                            drawing = unassignedDrawings[0];
                         }
                     }
                     catch
                     {
                     }
 
-                    AssemblyItems.Add(new AssemblyItem(Settings, ParentSelectedElement_, QK, QG));
-                    PartEntries.Add(new PartEntry(Settings, PartSelectedElement_, QK));
+                    AssemblyItems.Add(new AssemblyItem(Settings, ParentSelectedElement_, drawing, gaDrawing));
+                    PartEntries.Add(new PartEntry(Settings, PartSelectedElement_, drawing));
                 }
                 else if (type_ == typeof(Assembly))
                 {
@@ -374,58 +374,58 @@ class ModelExporter
 
                         if (ParentSelectedElement_ != null)
                         {
-                            DrawingRecord2 QK = null;
-                            DrawingRecord2 QG = null;
+                            DrawingRecord2 drawing = null;
+                            DrawingRecord2 gaDrawing = null;
 
-                            AssemblySolid z = new AssemblySolid(CurrentModel, ParentSelectedElement_);
-                            AABB p = new AABB(z.MinimumPoint, z.MaximumPoint);
+                            AssemblySolid assemblySolid = new AssemblySolid(CurrentModel, ParentSelectedElement_);
+                            AABB assemblyBox = new AABB(assemblySolid.MinimumPoint, assemblySolid.MaximumPoint);
 
                             try
                             {
                                 if (DrawingsByAssembly.ContainsKey(ParentSelectedElement_.Identifier.ID))
                                 {
-                                    List<DrawingRecord2> dramek_list = DrawingsByAssembly[ParentSelectedElement_.Identifier.ID];
+                                    List<DrawingRecord2> assemblyDrawings = DrawingsByAssembly[ParentSelectedElement_.Identifier.ID];
 
-                                    foreach (DrawingRecord2 dramek in dramek_list)
+                                    foreach (DrawingRecord2 candidate in assemblyDrawings)
                                     {
-                                        type_ = dramek.Drawing.GetType();
+                                        type_ = candidate.Drawing.GetType();
 
                                         if (type_ == typeof(Tekla.Structures.Drawing.AssemblyDrawing) || type_ == typeof(Tekla.Structures.Drawing.CastUnitDrawing))
                                         {
-                                            QK = dramek;
+                                            drawing = candidate;
                                             break;
                                         }
                                     }
                                 }
 
-                                List<DrawingRecord2> dramek_list2 = DrawingsByAssembly[int.MinValue];
+                                List<DrawingRecord2> unassignedDrawings = DrawingsByAssembly[int.MinValue];
 
-                                foreach (DrawingRecord2 dramek in dramek_list2)
+                                foreach (DrawingRecord2 candidate in unassignedDrawings)
                                 {
-                                    type_ = dramek.Drawing.GetType();
+                                    type_ = candidate.Drawing.GetType();
 
-                                    if (type_ == typeof(Tekla.Structures.Drawing.GADrawing) && dramek.OverlapsAnyView(p))
+                                    if (type_ == typeof(Tekla.Structures.Drawing.GADrawing) && candidate.OverlapsAnyView(assemblyBox))
                                     {
-                                        if (QK == null)
+                                        if (drawing == null)
                                         {
-                                            QK = dramek;
+                                            drawing = candidate;
                                         }
 
-                                        QG = dramek;
+                                        gaDrawing = candidate;
                                         break;
                                     }
                                 }
 
-                                if (QK == null)
+                                if (drawing == null)
                                 {
-                                    QK = dramek_list2[0];
+                                    drawing = unassignedDrawings[0];
                                 }
                             }
                             catch
                             {
                             }
 
-                            AssemblyItems.Add(new AssemblyItem(Settings, ParentSelectedElement_, QK, QG));
+                            AssemblyItems.Add(new AssemblyItem(Settings, ParentSelectedElement_, drawing, gaDrawing));
                         }
                     }
                 }
@@ -500,22 +500,22 @@ class ModelExporter
             }
         }
 
-        // Under bdw, Add_ marks a drawing for removal. The drawing survives only when its assembly
-        // is among the exported AssemblyItems. WER-- compensates for the shift after RemoveAt.
-        for (int WER = 0; WER < DrawingList.Count; WER++)
+        // Under bdw, Remove_ marks a drawing for removal. The drawing survives only when its assembly
+        // is among the exported AssemblyItems. index-- compensates for the shift after RemoveAt.
+        for (int index = 0; index < DrawingList.Count; index++)
         {
-            Drawings.SinglePartDrawing spd_ = DrawingList[WER].Drawing as Drawings.SinglePartDrawing;
-            Drawings.AssemblyDrawing asd_ = DrawingList[WER].Drawing as Drawings.AssemblyDrawing;
+            Drawings.SinglePartDrawing spd_ = DrawingList[index].Drawing as Drawings.SinglePartDrawing;
+            Drawings.AssemblyDrawing asd_ = DrawingList[index].Drawing as Drawings.AssemblyDrawing;
 
-            Boolean Add_ = false;
+            Boolean Remove_ = false;
 
-            if (spd_ != null && Settings.ato == ExportSettings.DisplayOption.bdw)
+            if (spd_ != null && Settings.DisplayOption1 == ExportSettings.DisplayOption.bdw)
             {
-                Add_ = true;
+                Remove_ = true;
                 try
                 {
                     // A new Beam is used only as a carrier for the drawing's part identifier so
-                    // that GetAssembly can be called on it. If that lookup throws, Add_ stays true
+                    // that GetAssembly can be called on it. If that lookup throws, Remove_ stays true
                     // and the drawing is dropped.
                     Beam Beam_ = new Beam();
                     ModelObject ModelObject_ = Beam_;
@@ -528,30 +528,30 @@ class ModelExporter
                     {
                         if (w_.Assembly.Identifier.ID == assembly_.Identifier.ID)
                         {
-                            Add_ = false;
+                            Remove_ = false;
                             break;
                         }
                     }
                 }
                 catch { }
             }
-            if (asd_ != null && Settings.atp == ExportSettings.DisplayOption.bdw)
+            if (asd_ != null && Settings.DisplayOption2 == ExportSettings.DisplayOption.bdw)
             {
-                Add_ = true;
+                Remove_ = true;
                 foreach (AssemblyItem w_ in AssemblyItems)
                 {
                     if (w_.Assembly.Identifier.ID == asd_.AssemblyIdentifier.ID)
                     {
-                        Add_ = false;
+                        Remove_ = false;
                         break;
                     }
                 }
             }
 
-            if (Add_== true)
+            if (Remove_== true)
             { 
-                DrawingList.RemoveAt(WER);
-                WER--;
+                DrawingList.RemoveAt(index);
+                index--;
             }
         }
 
@@ -762,9 +762,9 @@ class ModelExporter
             return;
         }
 
-        // Settings.asr is the target path. The file is created or overwritten here, and a cancel
+        // Settings.FlXLSM_Path is the target path. The file is created or overwritten here, and a cancel
         // below returns early, leaving only the sections written so far.
-        using (StreamWriter streamWriter_ = new StreamWriter(Settings.asr))
+        using (StreamWriter streamWriter_ = new StreamWriter(Settings.FlXLSM_Path))
         {
             // Resets the progress range for the write phase. ProgressValue keeps counting from
             // where collection stopped.
@@ -839,13 +839,13 @@ class ModelExporter
     private void WriteHeader(StreamWriter writer)
     {
         writer.WriteLine("[Unit]");
-        writer.WriteLine(Header.__n5af0acca57065538ce20fc86());
+        writer.WriteLine(Header.ToLine());
     }
 
     private void WriteOptions(StreamWriter writer)
     {
         writer.WriteLine("[Assembly]");
-        writer.WriteLine(Options.__n5af0acca57065538ce20fc86());
+        writer.WriteLine(Options.ToLine());
     }
 
     private void WriteDrawingList(StreamWriter writer)
@@ -866,7 +866,7 @@ class ModelExporter
                     FirstRecord_ = false;
                 }
 
-                writer.WriteLine(AA_.__n5af0acca57065538ce20fc86());
+                writer.WriteLine(AA_.ToLine());
 
                 if (Worker.CancellationPending)
                 {
@@ -892,7 +892,7 @@ class ModelExporter
 
             foreach (AssemblyItem AA_ in AssemblyItems)
             {
-                writer.WriteLine(AA_.__n5af0acca57065538ce20fc86());
+                writer.WriteLine(AA_.ToLine());
 
                 if (Worker.CancellationPending)
                 {
@@ -914,7 +914,7 @@ class ModelExporter
 
             foreach (PartEntry AA_ in PartEntries)
             {
-                writer.WriteLine(AA_.__n5af0acca57065538ce20fc86());
+                writer.WriteLine(AA_.ToLine());
 
                 if (Worker.CancellationPending)
                 {
@@ -936,7 +936,7 @@ class ModelExporter
 
             foreach (WeldLabel AA_ in WeldLabels)
             {
-                writer.WriteLine(AA_.__n5af0acca57065538ce20fc86());
+                writer.WriteLine(AA_.ToLine());
 
                 if (Worker.CancellationPending)
                 {
@@ -958,7 +958,7 @@ class ModelExporter
 
             foreach (PartLink AA_ in PartLinks)
             {
-                writer.WriteLine(AA_.__n5af0acca57065538ce20fc86());
+                writer.WriteLine(AA_.ToLine());
 
                 if (Worker.CancellationPending)
                 {
@@ -986,7 +986,7 @@ class ModelExporter
                     FirstRecord_ = false;
                 }
 
-                writer.WriteLine(AA_.__n5af0acca57065538ce20fc86());
+                writer.WriteLine(AA_.ToLine());
 
                 if (Worker.CancellationPending)
                 {
@@ -1008,7 +1008,7 @@ class ModelExporter
 
             foreach (BoltGroupRecord AA_ in BoltGroupRecords)
             {
-                writer.WriteLine(AA_.__n5af0acca57065538ce20fc86());
+                writer.WriteLine(AA_.ToLine());
 
                 if (Worker.CancellationPending)
                 {
@@ -1030,7 +1030,7 @@ class ModelExporter
 
             foreach (AssemblyRecord AA_ in AssemblyRecords)
             {
-                writer.WriteLine(AA_.__n5af0acca57065538ce20fc86());
+                writer.WriteLine(AA_.ToLine());
 
                 if (Worker.CancellationPending)
                 {
