@@ -256,7 +256,7 @@ namespace BranoTec
 
                 parentForm.setLabel1(string.Format(parentForm.Localization.GetText("ProgressReport") + "{0}", ""));
 
-                nr = mh(); /* comparing elements and categorize them by dictionary  */
+                nr = FillCategoryDictionary(); /* comparing elements and categorize them by dictionary  */
 
                 if (nr != 0)
                 {
@@ -1404,7 +1404,7 @@ namespace BranoTec
         /// Proving, wether beam range is already in dictionary or not and with filling it
         /// </summary>
         /// <returns>Number of beams</returns>
-        int mh()
+        int FillCategoryDictionary()
         {
             // Parts are compared pairwise. The first stored part a new part matches gets its
             // Number raised, and the new part is dropped, so each row stands for all identical
