@@ -269,41 +269,41 @@ namespace CS_Bricks_on_wall_Net_m004
             {
                 return;
             }
-            foreach (KeyValuePair<int, ArrayList> item in openings[1])
+            foreach (KeyValuePair<int, ArrayList> item2 in openings[1])
             {
-                switch (item.Key)
+                switch (item2.Key)
                 {
                     case 1:
-                        InsertCourseBricks(item.Value, part, true, false, 0.0);
-                        InsertCourseBricks(item.Value, part, false, false, 0.0);
+                        InsertCourseBricks(item2.Value, part, true, false, 0.0);
+                        InsertCourseBricks(item2.Value, part, false, false, 0.0);
                         break;
                     case 2:
-                        PlaceBrickRow(item.Value, part, true, false, 0.0);
-                        PlaceBrickRow(item.Value, part, false, false, 0.0);
+                        PlaceBrickRow(item2.Value, part, true, false, 0.0);
+                        PlaceBrickRow(item2.Value, part, false, false, 0.0);
                         break;
                     case 3:
-                        LayBricks(item.Value, part, true, false, 0.0);
-                        LayBricks(item.Value, part, false, false, 0.0);
+                        LayBricks(item2.Value, part, true, false, 0.0);
+                        LayBricks(item2.Value, part, false, false, 0.0);
                         break;
                     case 4:
-                        LayBrickRowAlt(item.Value, part, true, false, 0.0);
-                        LayBrickRowAlt(item.Value, part, false, false, 0.0);
+                        LayBrickRowAlt(item2.Value, part, true, false, 0.0);
+                        LayBrickRowAlt(item2.Value, part, false, false, 0.0);
                         break;
                     case 5:
-                        LayBrickRowCut(item.Value, part, true, false, 0.0);
-                        LayBrickRowCut(item.Value, part, false, false, 0.0);
+                        LayBrickRowCut(item2.Value, part, true, false, 0.0);
+                        LayBrickRowCut(item2.Value, part, false, false, 0.0);
                         break;
                     case 6:
-                        LayBrickRow(item.Value, part, true, false, 0.0);
-                        LayBrickRow(item.Value, part, false, false, 0.0);
+                        LayBrickRow(item2.Value, part, true, false, 0.0);
+                        LayBrickRow(item2.Value, part, false, false, 0.0);
                         break;
                     case 7:
-                        CreateBricks(item.Value, part, true, false, 0.0);
-                        CreateBricks(item.Value, part, false, false, 0.0);
+                        CreateBricks(item2.Value, part, true, false, 0.0);
+                        CreateBricks(item2.Value, part, false, false, 0.0);
                         break;
                     case 8:
-                        PlaceBricks(item.Value, part, true, false, 0.0);
-                        PlaceBricks(item.Value, part, false, false, 0.0);
+                        PlaceBricks(item2.Value, part, true, false, 0.0);
+                        PlaceBricks(item2.Value, part, false, false, 0.0);
                         break;
                 }
             }
@@ -609,32 +609,32 @@ namespace CS_Bricks_on_wall_Net_m004
         /// Works like GetVerticalOffset, but it uses a truncated division in place of %, and it has
         /// a retry for negative results caused by floating-point noise.
         /// </summary>
-        private double GetRoundedOffset(double z, Part part, bool isUpper)
+        private double GetRoundedOffset(double a, Part b, bool rl)
         {
-            Solid solid = part.GetSolid();
-            double baseLevel = baseHeight;
-            if (Compare.EQ(baseLevel, z))
+            Solid solid = b.GetSolid();
+            double num = baseHeight;
+            if (Compare.EQ(num, a))
             {
-                if (isUpper)
+                if (rl)
                 {
                     return settings.UpperHeight + settings.MortarHeight1;
                 }
             }
-            double distance = 0.0;
-            double offset = 0.0;
-            if (isUpper)
+            double num5 = 0.0;
+            double num2 = 0.0;
+            if (rl)
             {
-                distance = layout.BottomLimit + settings.TypeDistance - z;
+                num5 = layout.BottomLimit + settings.TypeDistance - a;
                 if (settings.TypeDistance > 0.0)
                 {
-                    distance = baseHeight - z;
-                    distance += settings.MortarHeight1;
+                    num5 = baseHeight - a;
+                    num5 += settings.MortarHeight1;
                 }
                 // The fractional part is turned into text to spot values such as x.99999…. The
                 // decimal separator is trimmed whether it is ',' or '.'.
-                double fraction = distance % 1.0;
-                string digits = fraction.ToString().TrimStart('0', ',', '.', '+', '-');
-                int firstOtherDigit = digits.IndexOfAny(new char[9]
+                double num6 = num5 % 1.0;
+                string text = num6.ToString().TrimStart('0', ',', '.', '+', '-');
+                int num7 = text.IndexOfAny(new char[9]
                 {
                     '0',
                     '1',
@@ -646,36 +646,36 @@ namespace CS_Bricks_on_wall_Net_m004
                     '7',
                     '8'
                 });
-                int firstNine = digits.IndexOf('9');
-                offset = distance - (int)(distance / (settings.UpperHeight + settings.MortarHeight1)) * (settings.UpperHeight + settings.MortarHeight1);
-                offset = settings.UpperHeight - Math.Abs(offset);
-                if (offset == 0.0 && z == baseHeight + settings.MortarHeight1 && settings.TypeDistance > 0.0)
+                int num8 = text.IndexOf('9');
+                num2 = num5 - (int)(num5 / (settings.UpperHeight + settings.MortarHeight1)) * (settings.UpperHeight + settings.MortarHeight1);
+                num2 = settings.UpperHeight - Math.Abs(num2);
+                if (num2 == 0.0 && a == baseHeight + settings.MortarHeight1 && settings.TypeDistance > 0.0)
                 {
-                    offset = layout.BottomLimit + settings.TypeDistance - z + settings.MortarHeight1;
+                    num2 = layout.BottomLimit + settings.TypeDistance - a + settings.MortarHeight1;
                 }
-                if (offset < 0.0)
+                if (num2 < 0.0)
                 {
                     // A result of the form 0.999… (long, starting with a run of nines) is taken as
                     // an integer that has drifted down. It is rounded, one course is removed, and
                     // the offset is worked out again.
-                    if (firstOtherDigit > 5 && firstNine == 0 && digits.Length > 5)
+                    if (num7 > 5 && num8 == 0 && text.Length > 5)
                     {
-                        distance = Math.Round(distance, 0);
-                        distance -= settings.UpperHeight + settings.MortarHeight1;
+                        num5 = Math.Round(num5, 0);
+                        num5 -= settings.UpperHeight + settings.MortarHeight1;
                     }
-                    offset = distance - (int)(distance / (settings.UpperHeight + settings.MortarHeight1)) * (settings.UpperHeight + settings.MortarHeight1);
-                    offset = settings.UpperHeight - Math.Abs(offset);
-                    if (offset == 0.0 && z == baseHeight + settings.MortarHeight1 && settings.TypeDistance > 0.0)
+                    num2 = num5 - (int)(num5 / (settings.UpperHeight + settings.MortarHeight1)) * (settings.UpperHeight + settings.MortarHeight1);
+                    num2 = settings.UpperHeight - Math.Abs(num2);
+                    if (num2 == 0.0 && a == baseHeight + settings.MortarHeight1 && settings.TypeDistance > 0.0)
                     {
-                        offset = layout.BottomLimit + settings.TypeDistance - z + settings.MortarHeight1;
+                        num2 = layout.BottomLimit + settings.TypeDistance - a + settings.MortarHeight1;
                     }
                 }
-                return offset;
+                return num2;
             }
-            distance = layout.BottomLimit - z;
-            offset = distance - (int)(distance / (settings.BottomHeight + settings.MortarHeight2)) * (settings.BottomHeight + settings.MortarHeight2);
-            offset = settings.BottomHeight - Math.Abs(offset);
-            return offset;
+            num5 = layout.BottomLimit - a;
+            num2 = num5 - (int)(num5 / (settings.BottomHeight + settings.MortarHeight2)) * (settings.BottomHeight + settings.MortarHeight2);
+            num2 = settings.BottomHeight - Math.Abs(num2);
+            return num2;
         }
 
         /// <summary>
