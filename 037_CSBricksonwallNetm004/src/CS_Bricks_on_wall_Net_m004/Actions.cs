@@ -164,54 +164,54 @@ namespace CS_Bricks_on_wall_Net_m004
                 // assign input parameters
                 ApplyDefaults();
 
-                Tekla.Structures.Identifier iden = (Input[0].GetInput() as Tekla.Structures.Identifier);
-                Tekla.Structures.Model.Part p = model.SelectModelObject(iden) as Tekla.Structures.Model.Part;
+                Tekla.Structures.Identifier identifier = (Input[0].GetInput() as Tekla.Structures.Identifier);
+                Tekla.Structures.Model.Part wall = model.SelectModelObject(identifier) as Tekla.Structures.Model.Part;
 
                 // set the plane where the wall is contained
-                SetPlane lk;
+                SetPlane mirroredPlane;
                 // The work plane is switched to the wall before any geometry is read, because
                 // all the following coordinates are local to it.
-                SetPlane ph = BeginPlaneSetting(p, out lk);
+                SetPlane wallPlane = BeginPlaneSetting(wall, out mirroredPlane);
 
                 #region ZMIANA PROPORCJI
 
-                SetBrickPartLengths(p);
+                SetBrickPartLengths(wall);
 
                 #endregion
 
                 #region KSZTALT SCIANY (ZALEZNIE OD KSZTALTU JEST KODOWANE DODATKOWO TO CCX, CCY, CCZ)
 
-                System.Collections.ArrayList lm = GetScanIntersections(p);
+                System.Collections.ArrayList contours = GetScanIntersections(wall);
 
-                // Contours are sorted by X so that lm[0] is the one treated as the main wall
+                // Contours are sorted by X so that contours[0] is the one treated as the main wall
                 // below.
-                SortContoursByX(ref lm);
+                SortContoursByX(ref contours);
 
-                allContours = lm;
+                allContours = contours;
 
                 #endregion
 
-                System.Collections.ArrayList lr = null;
+                System.Collections.ArrayList keptContour = null;
 
-                System.Collections.Generic.Dictionary<int, System.Collections.ArrayList>[] ly = null;
+                System.Collections.Generic.Dictionary<int, System.Collections.ArrayList>[] openings = null;
 
-                if (lm.Count > 0)
+                if (contours.Count > 0)
                 {
                     innerContour = new System.Collections.ArrayList();
-                    CopyPoints(innerContour, lm[0] as System.Collections.ArrayList);
-                    CollectCollinearPoints(innerContour, p);
+                    CopyPoints(innerContour, contours[0] as System.Collections.ArrayList);
+                    CollectCollinearPoints(innerContour, wall);
                     // innerContour holds copies of the main contour followed by the original
                     // points.
-                    innerContour.AddRange(lm[0] as System.Collections.ArrayList);
+                    innerContour.AddRange(contours[0] as System.Collections.ArrayList);
 
-                    layout = new DoorOpeningLayout(p, settings, lm[0] as System.Collections.ArrayList, lm);
+                    layout = new DoorOpeningLayout(wall, settings, contours[0] as System.Collections.ArrayList, contours);
 
                     upperSurfaces = null;
                     bottomSurfaces = null;
-                    lr = null;
+                    keptContour = null;
                     // There are two hole maps: index 0 is filled for the main wall and index 1
                     // when the wall is divided.
-                    ly = new System.Collections.Generic.Dictionary<int, System.Collections.ArrayList>[2];
+                    openings = new System.Collections.Generic.Dictionary<int, System.Collections.ArrayList>[2];
 
                     #region PRZETWARZANIE INFORMACJI NA TEMAT OTWOROW - WYSZUKANIE JAK I ICH OPERACJA
 
@@ -221,73 +221,73 @@ namespace CS_Bricks_on_wall_Net_m004
                     IsFlipped = settings.CornerTypeBrick;
 
                     // obsluga wykrylo otworow w scianie
-                    ClassifyContourCorners(p, lm, ref ly, true);
+                    ClassifyContourCorners(wall, contours, ref openings, true);
 
-                    IntersectScanLine(p);
+                    IntersectScanLine(wall);
 
                     // if wall1 is divided than the main wall is chosen to check if holes intersect with it
-                    if (lm.Count > 1)
+                    if (contours.Count > 1)
                     {
-                        ClassifyContourCorners(p, lm, ref ly, false);
+                        ClassifyContourCorners(wall, contours, ref openings, false);
 
                         // When the wall is divided, the points are shifted by the second hole
                         // map before the outer plate is made.
-                        MovePointsByOffsets(ref lm, ref ly[1]);
+                        MovePointsByOffsets(ref contours, ref openings[1]);
 
-                        CreateOuterPlate(lm, p);
+                        CreateOuterPlate(contours, wall);
                     }
                     else
                     {
-                        CreateOuterPlate(lm, p);
+                        CreateOuterPlate(contours, wall);
                     }
 
-                    CreateBrickPlates(p, lm, ly);
+                    CreateBrickPlates(wall, contours, openings);
 
                     #endregion
 
                     #region PRZYGOTOWANIE POWIERZCHNI, NA KTORYCH WYSTEPUJA POLACZENIA
 
-                    Solid xm_wallSolid = p.GetSolid();
+                    Solid wallSolid = wall.GetSolid();
 
                     // This sum equals the wall thickness when the solid spans Z = 0. For
                     // example, -100 to 150 gives 250.
-                    double xn_solidsDifference = System.Math.Abs(xm_wallSolid.MinimumPoint.Z) + System.Math.Abs(xm_wallSolid.MaximumPoint.Z);
+                    double solidsDifference = System.Math.Abs(wallSolid.MinimumPoint.Z) + System.Math.Abs(wallSolid.MaximumPoint.Z);
 
                     // jezeli wielkosc plaszczyzny jest mniejsza niz scianka skladajaca sie z jednej gornej oraz
                     // jesli obiekt ma uzupelniona wartosc w rozmiarze cegly
-                    if (pelnovel.Compare.LT(settings.TypeDistance, xn_solidsDifference) && settings.BrickType1 != 0 && settings.KindOfSurface == 0)
+                    if (pelnovel.Compare.LT(settings.TypeDistance, solidsDifference) && settings.BrickType1 != 0 && settings.KindOfSurface == 0)
                     {
-                        CheckFit(p, lm[0] as System.Collections.ArrayList, ref lr, ly, true);
+                        CheckFit(wall, contours[0] as System.Collections.ArrayList, ref keptContour, openings, true);
 
-                        upperSurfaces = CreateCutTreatments(p, lr, true);
+                        upperSurfaces = CreateCutTreatments(wall, keptContour, true);
                     }
 
                     // jezeli wielkosc plaszczyzny jest wieksza niz zero oraz
                     // jesli obiekt ma uzupelniona wartosc w rozmiarze cegly
                     if (pelnovel.Compare.GT(settings.TypeDistance, 0) && settings.BrickType2 != 0 && settings.KindOfSurface == 0)
                     {
-                        if (lr != null)
-                            lr.Clear();
+                        if (keptContour != null)
+                            keptContour.Clear();
 
-                        CheckFit(p, lm[0] as System.Collections.ArrayList, ref lr, ly, false);
+                        CheckFit(wall, contours[0] as System.Collections.ArrayList, ref keptContour, openings, false);
 
-                        bottomSurfaces = CreateCutTreatments(p, lr, false);
+                        bottomSurfaces = CreateCutTreatments(wall, keptContour, false);
                     }
 
                     // jezeli ma wiecej niz jedna warstwe oraz plaszczyzna jest ustawiona a obiekt jest scianka podzielona
-                    if (lm.Count > 1 && upperSurfaces != null)
+                    if (contours.Count > 1 && upperSurfaces != null)
                     {
                         foreach (SurfaceTreatment st in upperSurfaces)
                         {
-                            CreateBrickPlates(p, lm, st);
+                            CreateBrickPlates(wall, contours, st);
                         }
                     }
 
-                    if (lm.Count > 1 && bottomSurfaces != null)
+                    if (contours.Count > 1 && bottomSurfaces != null)
                     {
                         foreach (SurfaceTreatment st in bottomSurfaces)
                         {
-                            CreateBrickPlates(p, lm, st);
+                            CreateBrickPlates(wall, contours, st);
                         }
                     }
 
@@ -296,8 +296,8 @@ namespace CS_Bricks_on_wall_Net_m004
                     #region PRZYGOTOWANIE POWIERZCHNI, NA KTOREJ WYSTEPUJA tylko otwory
 
                     // whole wall surface XY description like: List<polygon(original polygon+holes which are contained in orignal polygon)>
-                    BuildPolygonsWithHoles(upperSurfaces, ref UpperSurfacesWithHolesXY, true, lm, p);
-                    BuildPolygonsWithHoles(bottomSurfaces, ref BottomSurfacesWithHolesXY, false, lm, p);
+                    BuildPolygonsWithHoles(upperSurfaces, ref UpperSurfacesWithHolesXY, true, contours, wall);
+                    BuildPolygonsWithHoles(bottomSurfaces, ref BottomSurfacesWithHolesXY, false, contours, wall);
 
                     // wyznaczenie elewacji powierzchni murowanej w postaci point'ów oraz lini
 
@@ -319,15 +319,15 @@ namespace CS_Bricks_on_wall_Net_m004
                     if (settings.KindOfSurface == 0 || settings.KindOfSurface == 1)
                     {
                         // wyciec pod warstwe dolna i gorna
-                        if (pelnovel.Compare.GT(settings.TypeDistance, 0) && pelnovel.Compare.LT(settings.TypeDistance, xn_solidsDifference))
+                        if (pelnovel.Compare.GT(settings.TypeDistance, 0) && pelnovel.Compare.LT(settings.TypeDistance, solidsDifference))
                         {
-                            AddBrickCourses(p, ly);
+                            AddBrickCourses(wall, openings);
                         }
                     }
 
                     if (settings.KindOfSurface == 0 || settings.KindOfSurface == 1)
                     {
-                        ProcessCourses(p, lm, ref ly);
+                        ProcessCourses(wall, contours, ref openings);
                     }
 
                     // usuwanie belek znajdujacych sie pod otworami
@@ -345,13 +345,13 @@ namespace CS_Bricks_on_wall_Net_m004
                     if (beamsByPoint.Count > 0)
                     {
                         // The solid is read again because the cuts above changed the wall.
-                        xm_wallSolid = p.GetSolid();
+                        wallSolid = wall.GetSolid();
 
-                        foreach (System.Collections.Generic.KeyValuePair<Point, System.Collections.Generic.List<Beam>> bt in beamsByPoint)
+                        foreach (System.Collections.Generic.KeyValuePair<Point, System.Collections.Generic.List<Beam>> entry in beamsByPoint)
                         {
-                            foreach (Beam ea in bt.Value)
+                            foreach (Beam brick in entry.Value)
                             {
-                                TrimBeamAgainstContours(bt.Key, ea, xm_wallSolid);
+                                TrimBeamAgainstContours(entry.Key, brick, wallSolid);
                             }
                         }
 
@@ -364,12 +364,12 @@ namespace CS_Bricks_on_wall_Net_m004
                     #region POPRAWA RYSOWANIA WSZELKICH ELEMENTOW - grupowanie elementow z takim samym zorientowaniem
 
                     if (settings.AddBrickCombo == 1)
-                        AssignBricksToAssemblies(p, BrickListType1, BrickListType2, SecondBrickListType1, SecondBrickListType2, BackBrickListType1, BackBrickListType2);
+                        AssignBricksToAssemblies(wall, BrickListType1, BrickListType2, SecondBrickListType1, SecondBrickListType2, BackBrickListType1, BackBrickListType2);
 
                     #endregion
 
                     // metoda labelujaca belke - wym¿dd oraz numer z rekordu
-                    new BrickCounter(p, settings, this);
+                    new BrickCounter(wall, settings, this);
 
                     if (contourPlates.Count > 0)
                     {
@@ -380,8 +380,8 @@ namespace CS_Bricks_on_wall_Net_m004
                 }
 
                 // restore current coordinates system
-                FinishPlane(lk);
-                FinishPlane(ph);
+                FinishPlane(mirroredPlane);
+                FinishPlane(wallPlane);
             }
             catch (Exception exc)
             {
