@@ -207,7 +207,7 @@ namespace CS_Hollow_Core_Lifting_Tool_Net_m020
             // language is set before the localization file is loaded and applied to the form.
             Dialogs.SetSettings(string.Empty);
             Localization.Language =
-                (string)(object)Settings.GetValue(ResourceLoader.LookupString(7888));
+                (string)Settings.GetValue(ResourceLoader.LookupString(7888));
             TeklaStructuresSettings.GetAdvancedOption(ResourceLoader.LookupString(7897), ref loc_file);
             loc_file = Path.Combine(loc_file, ResourceLoader.LookupString(5739));
             Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.LoadFile(loc_file);

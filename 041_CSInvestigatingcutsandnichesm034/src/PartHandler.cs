@@ -983,8 +983,7 @@ namespace CS_Investigating_cuts_and_niches_m034
             {
                 return true;
             }
-            var angleBetweenPlanes360 = pelnovel.Compare.EQ(angle, 360);
-            return angleBetweenPlanes360;
+            return pelnovel.Compare.EQ(angle, 360);
         }
     }
 }

@@ -615,8 +615,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 mnPoint.Y = mxPoint.Y;
                 fnPoint.Y = mxPoint.Y;
             }
-            ArrayList points = solid.Intersect(mxPoint, mnPoint, fnPoint);
-            return points;
+            return solid.Intersect(mxPoint, mnPoint, fnPoint);
         }
 
 

@@ -842,8 +842,7 @@ namespace CS_Bricks_on_wall_Net_m004
         private double ValueOrMinimum(double? value)
         {
             double fallback = this.layout.LeftLimit;
-            double result = value.HasValue ? value.Value : fallback;
-            return result;
+            return value.HasValue ? value.Value : fallback;
         }
         #endregion
     }
