@@ -1020,7 +1020,7 @@ class CladdingPanel
 
     private double ToRadians(double degrees)
     {
-        return 3.141592653589793 * degrees / 180d;
+        return Math.PI * degrees / 180d;
     }
 
     /// <summary>
