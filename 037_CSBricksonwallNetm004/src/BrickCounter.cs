@@ -583,67 +583,67 @@ class BrickCounter
     /// polygon Y used as Z. isUpside returns the remaining part instead. When no crossing is found,
     /// or the result is zero, the full X span of the line is returned.
     /// </summary>
-    double GetIntDistance(Polygon wall, LineSegment lineSegment, bool isUpside, bool tru, double paintLen = 0.0)
+    double GetIntDistance(Polygon wall, LineSegment lineSegment, bool isUpside, bool trimEnds, double paintLen = 0.0)
     {
-        double num = 0.0;
-        LineSegment lineSegment1 = new LineSegment(new Point(lineSegment.Point1), new Point(lineSegment.Point2));
-        if (tru)
+        double distance = 0.0;
+        LineSegment trimmed = new LineSegment(new Point(lineSegment.Point1), new Point(lineSegment.Point2));
+        if (trimEnds)
         {
-            Point point1 = lineSegment1.Point1;
-            point1.X += paintLen + .1;
+            Point trimmedStart = trimmed.Point1;
+            trimmedStart.X += paintLen + .1;
             // For example, with paintLen 10 a line from X 0 to X 250 is trimmed to run from 10.1
             // to 239.9.
-            lineSegment1.Point2.X -= paintLen + .1;
+            trimmed.Point2.X -= paintLen + .1;
         }
 
-        for (int num2 = 0; num2 < wall.Points.Count; num2++)
+        for (int i = 0; i < wall.Points.Count; i++)
         {
-            Point point2 = new Point((wall.Points[num2] as Point).X, 0.0, (wall.Points[num2] as Point).Y);
-            Point point3 =
-                new Point((wall.Points[(num2 + 1) % wall.Points.Count] as Point).X, 0.0,
-                    (wall.Points[(num2 + 1) % wall.Points.Count] as Point).Y);
-            GeometricPlane plane = new GeometricPlane(point2, new Vector(point3 - point2), new Vector(0.0, 1.0, 0.0));
-            Point point4 = Intersection.LineSegmentToPlane(lineSegment1, plane);
-            if (point4 == null)
+            Point edgeStart = new Point((wall.Points[i] as Point).X, 0.0, (wall.Points[i] as Point).Y);
+            Point edgeEnd =
+                new Point((wall.Points[(i + 1) % wall.Points.Count] as Point).X, 0.0,
+                    (wall.Points[(i + 1) % wall.Points.Count] as Point).Y);
+            GeometricPlane plane = new GeometricPlane(edgeStart, new Vector(edgeEnd - edgeStart), new Vector(0.0, 1.0, 0.0));
+            Point crossing = Intersection.LineSegmentToPlane(trimmed, plane);
+            if (crossing == null)
             {
                 continue;
             }
 
-            Point point5;
+            Point insideEnd;
             // When both ends are inside, the end farther from the crossing is used, so the result
             // is the longer of the two sides.
             if (IsPointInside(wall, new Point(lineSegment.Point1.X, lineSegment.Point1.Y)) &&
                 IsPointInside(wall, new Point(lineSegment.Point2.X, lineSegment.Point2.Y)))
             {
-                point5 = Math.Abs(point4.X - lineSegment.Point2.X) > Math.Abs(point4.X - lineSegment.Point1.X)
+                insideEnd = Math.Abs(crossing.X - lineSegment.Point2.X) > Math.Abs(crossing.X - lineSegment.Point1.X)
                     ? new Point(lineSegment.Point2)
                     : new Point(lineSegment.Point1);
             }
             else if (IsPointInside(wall, new Point(lineSegment.Point1.X, lineSegment.Point1.Y)))
             {
-                point5 = new Point(lineSegment.Point1);
+                insideEnd = new Point(lineSegment.Point1);
             }
             else
             {
-                point5 = new Point(lineSegment.Point2);
+                insideEnd = new Point(lineSegment.Point2);
             }
 
             if (isUpside)
             {
-                num = lineSegment.Length() - Math.Abs(point4.X - point5.X);
+                distance = lineSegment.Length() - Math.Abs(crossing.X - insideEnd.X);
             }
             else
             {
-                num = Math.Abs(point4.X - point5.X);
+                distance = Math.Abs(crossing.X - insideEnd.X);
             }
             break;
         }
 
-        if (Compare.EQ(num, 0.0))
+        if (Compare.EQ(distance, 0.0))
         {
-            num = Math.Abs(lineSegment.Point2.X - lineSegment.Point1.X);
+            distance = Math.Abs(lineSegment.Point2.X - lineSegment.Point1.X);
         }
-        return num;
+        return distance;
     }
 
     /// <summary>

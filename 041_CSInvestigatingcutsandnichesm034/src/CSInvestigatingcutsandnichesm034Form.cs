@@ -364,31 +364,31 @@ namespace CS_Investigating_cuts_and_niches_m034
         /// </summary>
         private void InitializeHelp()
         {
-            string item = "_CS_m034_200_002.en.mht";
+            string helpFileName = "_CS_m034_200_002.en.mht";
             string advancedOption = string.Empty;
             pelnovel.Misc.GetTeklaAdvancedOption("INSTALL\\HELP\\Tekla", ref advancedOption);
-            string text = System.IO.Path.Combine(advancedOption, item);
-            if (!System.IO.File.Exists(text))
+            string helpPath = System.IO.Path.Combine(advancedOption, helpFileName);
+            if (!System.IO.File.Exists(helpPath))
             {
                 pelnovel.Misc.GetTeklaAdvancedOption("XS_FIRM", ref advancedOption);
-                text = System.IO.Path.Combine(advancedOption, item);
+                helpPath = System.IO.Path.Combine(advancedOption, helpFileName);
             }
-            if (!System.IO.File.Exists(text))
+            if (!System.IO.File.Exists(helpPath))
             {
                 pelnovel.Misc.GetTeklaAdvancedOption("XS_INSTALL", ref advancedOption);
-                text = System.IO.Path.Combine(advancedOption, "nt\\UserDefinedAttributes");
-                text = System.IO.Path.Combine(text, item);
+                helpPath = System.IO.Path.Combine(advancedOption, "nt\\UserDefinedAttributes");
+                helpPath = System.IO.Path.Combine(helpPath, helpFileName);
             }
-            if (!System.IO.File.Exists(text))
+            if (!System.IO.File.Exists(helpPath))
             {
                 return;
             }
             // The same file and keyword go to both the form's HelpProvider and the SaveLoad
             // control, so both open the same topic.
-            helpProvider.HelpNamespace = text;
+            helpProvider.HelpNamespace = helpPath;
             helpProvider.SetHelpNavigator(this, HelpNavigator.Topic);
             helpProvider.SetHelpKeyword(this, "m034_200_002");
-            saveLoad.HelpUrl = text;
+            saveLoad.HelpUrl = helpPath;
             saveLoad.HelpKeyword = helpProvider.GetHelpKeyword(this);
         }
 
