@@ -41,7 +41,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 // within the Compare tolerance.
                 if (Compare.EQ(Math.Round(point.X, 0), Math.Round(((Point)contourPoints[0]).X, 0)) && Compare.EQ(point.Z, ((Point)contourPoints[0]).Z))
                 {
-                    firstModelIndex = modelPoints.IndexOf((object)point);
+                    firstModelIndex = modelPoints.IndexOf(point);
                     break;
                 }
             }
@@ -50,14 +50,14 @@ namespace CS_Bricks_on_wall_Net_m004
                 // Fallback when the first contour point is absent. Both coordinates are rounded
                 // here. Only the inner loop breaks, so a later contour point with a match replaces
                 // an earlier one.
-                foreach (Point point1 in contourPoints)
+                foreach (Point contourPoint in contourPoints)
                 {
-                    foreach (Point point2 in modelPoints)
+                    foreach (Point modelPoint in modelPoints)
                     {
-                        if (Compare.EQ(Math.Round(point2.X, 0), Math.Round(point1.X, 0)) && Compare.EQ(Math.Round(point2.Z, 0), Math.Round(point1.Z, 0)))
+                        if (Compare.EQ(Math.Round(modelPoint.X, 0), Math.Round(contourPoint.X, 0)) && Compare.EQ(Math.Round(modelPoint.Z, 0), Math.Round(contourPoint.Z, 0)))
                         {
-                            firstModelIndex = modelPoints.IndexOf((object)point2);
-                            firstContourIndex = contourPoints.IndexOf((object)point2);
+                            firstModelIndex = modelPoints.IndexOf(modelPoint);
+                            firstContourIndex = contourPoints.IndexOf(modelPoint);
                             break;
                         }
                     }
@@ -78,7 +78,7 @@ namespace CS_Bricks_on_wall_Net_m004
                     {
                         if (Compare.EQ(Math.Round(point.X, 0), Math.Round(((Point)contourPoints[index]).X, 0)) && Compare.EQ(Math.Round(point.Z, 0), Math.Round(((Point)contourPoints[index]).Z, 0)))
                         {
-                            secondModelIndex = modelPoints.IndexOf((object)point);
+                            secondModelIndex = modelPoints.IndexOf(point);
                             secondContourIndex = contourPoints.IndexOf(contourPoints[index]);
                             found = true;
                             break;
@@ -270,35 +270,35 @@ namespace CS_Bricks_on_wall_Net_m004
             {
                 // Points are compared by Equals, so two distinct objects with the same coordinates
                 // count as a duplicate.
-                int firstIndex = points.IndexOf((object)point);
-                int lastIndex = points.LastIndexOf((object)point);
-                if (firstIndex != lastIndex && !duplicates.Contains((object)point))
-                    duplicates.Add((object)point);
+                int firstIndex = points.IndexOf(point);
+                int lastIndex = points.LastIndexOf(point);
+                if (firstIndex != lastIndex && !duplicates.Contains(point))
+                    duplicates.Add(point);
             }
             // LastIndexOf removes the later copy, which keeps the first occurrence in its place in
             // the outline. A point repeated three times loses only one copy.
             foreach (Point point in duplicates)
-                points.RemoveAt(points.LastIndexOf((object)point));
+                points.RemoveAt(points.LastIndexOf(point));
             if (points.Count > 3)
             {
                 for (int index = 1; index < points.Count - 1; ++index)
                 {
-                    Point point1 = points[index - 1] as Point;
-                    Point point2 = points[index] as Point;
-                    Point point3 = points[index + 1] as Point;
-                    if (Compare.EQ(point1.X, point2.X) && Compare.EQ(point2.X, point3.X))
-                        points.Remove((object)point2);
+                    Point before = points[index - 1] as Point;
+                    Point middle = points[index] as Point;
+                    Point after = points[index + 1] as Point;
+                    if (Compare.EQ(before.X, middle.X) && Compare.EQ(middle.X, after.X))
+                        points.Remove(middle);
                 }
             }
             if (points.Count <= 3)
                 return;
             for (int index = 1; index < points.Count - 1; ++index)
             {
-                Point point1 = points[index - 1] as Point;
-                Point point2 = points[index] as Point;
-                Point point3 = points[index + 1] as Point;
-                if (Compare.EQ(point1.Z, point2.Z) && Compare.EQ(point2.Z, point3.Z))
-                    points.Remove((object)point2);
+                Point before = points[index - 1] as Point;
+                Point middle = points[index] as Point;
+                Point after = points[index + 1] as Point;
+                if (Compare.EQ(before.Z, middle.Z) && Compare.EQ(middle.Z, after.Z))
+                    points.Remove(middle);
             }
         }
 
