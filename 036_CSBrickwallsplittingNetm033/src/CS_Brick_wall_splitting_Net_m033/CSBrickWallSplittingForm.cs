@@ -11,7 +11,7 @@ namespace CS_Brick_wall_splitting_Net_m033
 
     using Tekla.Structures.Dialog;
     using Tekla.Structures.Dialog.UIControls;
-    using Entel = Tekla.Structures.Datatype.Settings;
+    using Settings = Tekla.Structures.Datatype.Settings;
 
     public class CSBrickWallSplittingForm : PluginFormBase
     {
@@ -228,9 +228,9 @@ namespace CS_Brick_wall_splitting_Net_m033
 
             //Localize
             string lang = string.Empty;
-            // Dialogs.SetSettings runs before Entel.GetValue reads the language value below.
+            // Dialogs.SetSettings runs before Settings.GetValue reads the language value below.
             Dialogs.SetSettings(string.Empty);
-            base.Localization.Language = (string)Entel.GetValue(PayloadLoader.LookupValue(22681));
+            base.Localization.Language = (string)Settings.GetValue(PayloadLoader.LookupValue(22681));
 
             // lang starts empty and is filled by the advanced option through the ref argument.
             // Path.Combine then adds the file name to that folder.
