@@ -30,51 +30,51 @@ namespace SoldaLix
         }
 
         /// <summary>Mark 1 text.</summary>
-        public string ut() { return mark1Text; }
+        public string GetMark1Text() { return mark1Text; }
 
         /// <summary>Mark 2 text.</summary>
-        public string uu() { return mark2Text; }
+        public string GetMark2Text() { return mark2Text; }
 
         /// <summary>Mark 3 text.</summary>
-        public string uv() { return mark3Text; }
+        public string GetMark3Text() { return mark3Text; }
 
         /// <summary>Position text of the bar.</summary>
-        public string uw() { return positionText; }
+        public string GetPositionText() { return positionText; }
 
         /// <summary>Number of bars with these texts.</summary>
-        public int ux() { return count; }
+        public int GetCount() { return count; }
 
         /// <summary>Places of the "_" symbol placeholders in the text of mark 1, 2 or 3.</summary>
-        public List<int> uy(int mark) { return symbolIndices[mark - 1]; }
+        public List<int> GetSymbolIndices(int mark) { return symbolIndices[mark - 1]; }
 
-        /// <summary>The symbols of mark 1, 2 or 3, in step with uy.</summary>
-        public List<symbolObject> uz(int mark) { return symbols[mark - 1]; }
+        /// <summary>The symbols of mark 1, 2 or 3, in step with GetSymbolIndices.</summary>
+        public List<symbolObject> GetSymbols(int mark) { return symbols[mark - 1]; }
 
         /// <summary>Place of the pull-out separator in the mark 3 text; -1 when there is none.</summary>
-        public int va() { return pulloutIndex; }
+        public int GetPulloutIndex() { return pulloutIndex; }
 
-        /// <summary>Centre of the pull-out element along mark 3 (set by vf).</summary>
-        public double vb() { return pulloutCentre; }
+        /// <summary>Centre of the pull-out element along mark 3 (set by SetPulloutCentre).</summary>
+        public double GetPulloutCentre() { return pulloutCentre; }
 
-        public void vc(int value) { count = value; }
+        public void SetCount(int value) { count = value; }
 
-        public void vd(List<int> mark1, List<int> mark2, List<int> mark3)
+        public void SetSymbolIndices(List<int> mark1, List<int> mark2, List<int> mark3)
         {
             symbolIndices = new[] { mark1, mark2, mark3 };
         }
 
-        public void ve(List<symbolObject> mark1, List<symbolObject> mark2, List<symbolObject> mark3)
+        public void SetSymbols(List<symbolObject> mark1, List<symbolObject> mark2, List<symbolObject> mark3)
         {
             symbols = new[] { mark1, mark2, mark3 };
         }
 
-        public void vf(double value) { pulloutCentre = value; }
+        public void SetPulloutCentre(double value) { pulloutCentre = value; }
 
         /// <summary>Moves the pull-out separator on by the length of a prefix put before mark 3.</summary>
-        public void vg(int length) { pulloutIndex += length; }
+        public void ShiftPulloutIndex(int length) { pulloutIndex += length; }
 
         /// <summary>Puts the prefix (the bar count) before each mark text that is not empty.</summary>
-        public void vh(string prefix)
+        public void AddPrefix(string prefix)
         {
             if (mark1Text != "") mark1Text = prefix + mark1Text;
             if (mark2Text != "") mark2Text = prefix + mark2Text;
@@ -82,7 +82,7 @@ namespace SoldaLix
         }
 
         /// <summary>Moves the symbol places on by the length of the prefix put before the texts.</summary>
-        public void vi(int length)
+        public void ShiftSymbolIndices(int length)
         {
             foreach (List<int> indices in symbolIndices)
                 for (int i = 0; i < indices.Count; i++)
@@ -90,12 +90,12 @@ namespace SoldaLix
         }
 
         /// <summary>True when the other group's texts differ from these.</summary>
-        public bool vk(MarkGroup other)
+        public bool DiffersFrom(MarkGroup other)
         {
             return mark1Text != other.mark1Text || mark2Text != other.mark2Text || mark3Text != other.mark3Text || positionText != other.positionText;
         }
 
         /// <summary>One bar more.</summary>
-        public void vl() { count++; }
+        public void AddBar() { count++; }
     }
 }

@@ -539,31 +539,31 @@ namespace SoldaLix
                                         bool lt = true;
                                         for (int ak = 0; ak < groups.Count; ak++)
                                         {
-                                            // On the first group for which vk returns false, the
+                                            // On the first group for which DiffersFrom returns false, the
                                             // new entry takes over that group's count and replaces
                                             // it. The loop index is then set past the end, so only
                                             // one group is ever merged.
-                                            if (!im.vk(groups[ak]))
+                                            if (!im.DiffersFrom(groups[ak]))
                                             {
                                                 lt = false;
-                                                im.vc(groups[ak].ux());
-                                                im.vl();
-                                                im.vd(mark1Ids, mark2Ids, mark3Ids);
-                                                im.ve(mark1Symbols, mark2Symbols, mark3Symbols);
+                                                im.SetCount(groups[ak].GetCount());
+                                                im.AddBar();
+                                                im.SetSymbolIndices(mark1Ids, mark2Ids, mark3Ids);
+                                                im.SetSymbols(mark1Symbols, mark2Symbols, mark3Symbols);
                                                 groups[ak] = im;
                                                 ak = groups.Count;
                                             }
                                         }
                                         if (lt)
                                         {
-                                            im.vd(mark1Ids, mark2Ids, mark3Ids);
-                                            im.ve(mark1Symbols, mark2Symbols, mark3Symbols);
+                                            im.SetSymbolIndices(mark1Ids, mark2Ids, mark3Ids);
+                                            im.SetSymbols(mark1Symbols, mark2Symbols, mark3Symbols);
                                             groups.Add(im);
                                         }
                                     } else
                                     {
-                                        im.vd(mark1Ids, mark2Ids, mark3Ids);
-                                        im.ve(mark1Symbols, mark2Symbols, mark3Symbols);
+                                        im.SetSymbolIndices(mark1Ids, mark2Ids, mark3Ids);
+                                        im.SetSymbols(mark1Symbols, mark2Symbols, mark3Symbols);
                                         groups.Add(im);
                                     }
                                 }
@@ -572,15 +572,15 @@ namespace SoldaLix
                                 {
                                     MarkGroup group = groups[index];
                                     // Only groups with more than one member get a count prefix.
-                                    // Its length is recorded, and when va is positive that length
-                                    // is also passed to vg.
-                                    if (group.ux() > 1)
+                                    // Its length is recorded, and when GetPulloutIndex is positive that length
+                                    // is also passed to ShiftPulloutIndex.
+                                    if (group.GetCount() > 1)
                                     {
-                                        string countText = group.ux().ToString() + DefaultStrings.GetString(11818);
-                                        group.vh(countText);
-                                        group.vi(countText.Length);
-                                        if (group.va() > 0) 
-                                            group.vg(countText.Length);
+                                        string countText = group.GetCount().ToString() + DefaultStrings.GetString(11818);
+                                        group.AddPrefix(countText);
+                                        group.ShiftSymbolIndices(countText.Length);
+                                        if (group.GetPulloutIndex() > 0) 
+                                            group.ShiftPulloutIndex(countText.Length);
                                         
                                         groups[index] = group;
                                     }
@@ -607,9 +607,9 @@ namespace SoldaLix
 
                                     foreach (var item in MarkItemList)
                                     {
-                                        mark1Text = item.ut();
-                                        mark2Text = item.uu();
-                                        positionText = item.uw();
+                                        mark1Text = item.GetMark1Text();
+                                        mark2Text = item.GetMark2Text();
+                                        positionText = item.GetPositionText();
 
                                         double width1 = 0, width2 = 0;
 

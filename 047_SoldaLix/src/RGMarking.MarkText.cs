@@ -619,9 +619,9 @@ namespace SoldaLix
         /// </summary>
         private List<RGMarking.symbolProperties> BuildSymbolLayout(string a, TDr.Text.TextAttributes b, int c, int d, ref List<RGMarking.textProperties> e)
         {
-            List<int> c1 = MarkItemList[c].uy(d);
-            List<symbolObject> f = MarkItemList[c].uz(d);
-            int helpI = MarkItemList[c].va();
+            List<int> c1 = MarkItemList[c].GetSymbolIndices(d);
+            List<symbolObject> f = MarkItemList[c].GetSymbols(d);
+            int helpI = MarkItemList[c].GetPulloutIndex();
             List<RGMarking.symbolProperties> g = new List<RGMarking.symbolProperties>();
             e = new List<RGMarking.textProperties>();
             string txt = "";
@@ -642,7 +642,7 @@ namespace SoldaLix
                 {
                     helpL2 = MeasureTextSpan(a, 0, helpI - 1, helpATL, b, ref txt);
                 }
-                MarkItemList[c].vf(helpL2 + (PulloutLength / 2));
+                MarkItemList[c].SetPulloutCentre(helpL2 + (PulloutLength / 2));
             }
 
             if (c1 != null && c1.Count > 0)

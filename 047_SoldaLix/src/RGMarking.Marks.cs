@@ -90,14 +90,14 @@ namespace SoldaLix
 			this.PulloutLength = 0.0;
 			for (int num5 = 0; num5 < this.MarkItemList.Count; num5++)
 			{
-				string markString = this.MarkItemList[num5].uw();
-				string markString2 = this.MarkItemList[num5].ut();
-				string markString3 = this.MarkItemList[num5].uu();
-				string markString4 = this.MarkItemList[num5].uv();
+				string markString = this.MarkItemList[num5].GetPositionText();
+				string markString2 = this.MarkItemList[num5].GetMark1Text();
+				string markString3 = this.MarkItemList[num5].GetMark2Text();
+				string markString4 = this.MarkItemList[num5].GetMark3Text();
 				string markString5 = markString4;
 				double num6 = this.MeasureTextWidth(markString2, textAttributes, false);
 				double num7 = this.MeasureTextWidth(markString3, textAttributes2, false);
-				double num8 = this.MeasureTextSegment(markString4, textAttributes3, false, 3, this.MarkItemList[num5].va());
+				double num8 = this.MeasureTextSegment(markString4, textAttributes3, false, 3, this.MarkItemList[num5].GetPulloutIndex());
 				double num9 = 0.0;
 				List<textProperties> textProps = null;
 				List<textProperties> textProps2 = null;
@@ -258,7 +258,7 @@ namespace SoldaLix
 					bool flag3 = true;
 					TextAttributes textAttributes7 = this.CreateMarkTextAttributes(this.mark3TextRebarAttributes);
 					num9 = this.MeasureTextWidth(markString, textAttributes7, true);
-					double num13 = this.MarkItemList[num5].vb();
+					double num13 = this.MarkItemList[num5].GetPulloutCentre();
 					if (num3 == 1)
 					{
 						// Mark 3 rows are centred on the line: offset = height * (2 * num5 -
@@ -356,10 +356,10 @@ namespace SoldaLix
 					{
 						for (int num18 = 0; num18 < list4.Count; num18++)
 						{
-							// Each symbol position pairs by index with the symbol list from uz(1).
+							// Each symbol position pairs by index with the symbol list from GetSymbols(1).
 							// The two lists must have equal length, or an indexing exception is
 							// thrown.
-							this.DrawSymbol(new Point(startPoint + list4[num18]), textAttributes.Font.Color, textAttributes.Font.Height, this.OffsetValue, this.MarkItemList[num5].uz(1)[num18]);
+							this.DrawSymbol(new Point(startPoint + list4[num18]), textAttributes.Font.Color, textAttributes.Font.Height, this.OffsetValue, this.MarkItemList[num5].GetSymbols(1)[num18]);
 						}
 					}
 				}
@@ -370,7 +370,7 @@ namespace SoldaLix
 					{
 						for (int num19 = 0; num19 < list5.Count; num19++)
 						{
-							this.DrawSymbol(new Point(startPoint + list5[num19]), textAttributes2.Font.Color, textAttributes2.Font.Height, this.OffsetValue, this.MarkItemList[num5].uz(2)[num19]);
+							this.DrawSymbol(new Point(startPoint + list5[num19]), textAttributes2.Font.Color, textAttributes2.Font.Height, this.OffsetValue, this.MarkItemList[num5].GetSymbols(2)[num19]);
 						}
 					}
 				}
@@ -381,7 +381,7 @@ namespace SoldaLix
 					{
 						for (int num20 = 0; num20 < list6.Count; num20++)
 						{
-							this.DrawSymbol(new Point(point7 + list6[num20]), textAttributes3.Font.Color, textAttributes3.Font.Height, this.OffsetValue, this.MarkItemList[num5].uz(3)[num20]);
+							this.DrawSymbol(new Point(point7 + list6[num20]), textAttributes3.Font.Color, textAttributes3.Font.Height, this.OffsetValue, this.MarkItemList[num5].GetSymbols(3)[num20]);
 						}
 					}
 				}
