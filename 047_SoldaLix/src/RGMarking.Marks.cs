@@ -19,19 +19,19 @@ namespace SoldaLix
 		private double SolveTriangle(double sideA, double sideB, double angleC, ref double angleA)
 		{
 			double result = -1.0;
-			double radiansC = angleC * 3.141592653589793 / 180.0;
+			double radiansC = angleC * Math.PI / 180.0;
 			// Math.Asin only returns values in [-pi/2, pi/2], so only the acute solution for angle
 			// B is considered. A ratio above 1 yields NaN, which fails the > 0 test below and
 			// gives -1.
 			double angleB = Math.Asin(Math.Sin(radiansC) * sideB / sideA);
 			if (angleB > 0.0)
 			{
-				angleB = angleB * 180.0 / 3.141592653589793;
+				angleB = angleB * 180.0 / Math.PI;
 				double remainingAngle = 180.0 - angleC - angleB;
 				// Example: a = 10, b = 5, C = 30 gives B = asin(0.5 * 5 / 10), about 14.48
 				// degrees. The remaining angle is about 135.52 degrees, and the result is 10 / 0.5
 				// * sin(135.52), about 14.02.
-				result = sideA / Math.Sin(radiansC) * Math.Sin(remainingAngle * 3.141592653589793 / 180.0);
+				result = sideA / Math.Sin(radiansC) * Math.Sin(remainingAngle * Math.PI / 180.0);
 				angleA = remainingAngle;
 			}
 			return result;
@@ -44,70 +44,69 @@ namespace SoldaLix
 		/// </summary>
 		private void DrawMarks(View view, Line line, Point startPoint, Reinforcement reinforcement)
 		{
-			TextAttributes textAttributes = new TextAttributes();
-			textAttributes = CreateMarkTextAttributes(this.mark1TextAttributes);
-			TextAttributes textAttributes2 = new TextAttributes();
-			textAttributes2 = CreateMarkTextAttributes(this.mark2TextAttributes);
-			TextAttributes textAttributes3 = new TextAttributes();
-			textAttributes3 = CreateMarkTextAttributes(this.mark3TextAttributes);
-			int num3 = -1;
-			int num4 = -1;
+			TextAttributes mark1Attributes = new TextAttributes();
+			mark1Attributes = CreateMarkTextAttributes(this.mark1TextAttributes);
+			TextAttributes mark2Attributes = new TextAttributes();
+			mark2Attributes = CreateMarkTextAttributes(this.mark2TextAttributes);
+			TextAttributes mark3Attributes = new TextAttributes();
+			mark3Attributes = CreateMarkTextAttributes(this.mark3TextAttributes);
+			int sideSign = -1;
+			int mark3Sign = -1;
 			// Z is zeroed before building the perpendicular so that the offset stays in the
-			// drawing plane. vector2 is the unit normal used to stack rows away from the line.
-			Vector vector = new Vector(line.StartPoint - line.EndPoint);
-			vector.Z = 0.0;
-			Vector vector2 = new Vector(vector.Y, -vector.X, 0.0);
-			vector2.Normalize();
+			// drawing plane. lineNormal is the unit normal used to stack rows away from the line.
+			Vector lineDirection = new Vector(line.StartPoint - line.EndPoint);
+			lineDirection.Z = 0.0;
+			Vector lineNormal = new Vector(lineDirection.Y, -lineDirection.X, 0.0);
+			lineNormal.Normalize();
 			// When the line runs back toward smaller X and Y, or in certain layouts runs up-left,
-			// text is laid from the end point instead. num3 = 1 records that flip, and later
+			// text is laid from the end point instead. sideSign = 1 records that flip, and later
 			// offsets use it to decide which side of the line each row goes on.
 			if ((Compare.GE(line.StartPoint.X, line.EndPoint.X) && Compare.GE(line.StartPoint.Y, line.EndPoint.Y)) || ((this.indexCB1 == 4 || this.indexCB1 == 0 || this.indexCB1 == 1 || this.indexCB1 == 5) && (Compare.GT(line.StartPoint.X, line.EndPoint.X) && Compare.LT(line.StartPoint.Y, line.EndPoint.Y))))
 			{
-				vector = new Vector(line.StartPoint - line.EndPoint);
+				lineDirection = new Vector(line.StartPoint - line.EndPoint);
 				startPoint = line.EndPoint;
-				num3 = 1;
+				sideSign = 1;
 			}
 			else
 			{
-				vector = new Vector(line.EndPoint - line.StartPoint);
+				lineDirection = new Vector(line.EndPoint - line.StartPoint);
 			}
-			vector.Z = 0.0;
-			vector.Normalize();
-			Vector vector3 = new Vector(vector);
-			// vector3 is the direction used to place mark 3 from line.EndPoint. It is reversed
+			lineDirection.Z = 0.0;
+			lineDirection.Normalize();
+			Vector mark3Direction = new Vector(lineDirection);
+			// mark3Direction is the direction used to place mark 3 from line.EndPoint. It is reversed
 			// when the marks were flipped to start from the end point.
-			if (num3 == 1)
+			if (sideSign == 1)
 			{
-				vector3 *= -1.0;
+				mark3Direction *= -1.0;
 			}
 			else if ((this.indexCB1 == 1 || (this.indexCB1 == 5 && this.markDirection != 1)) && (Compare.LT(this.FirstLine.StartPoint.Y, this.BottomLine.EndPoint.Y) && Compare.LT(this.FirstLine.StartPoint.X, this.FirstLine.EndPoint.X)) || ((this.indexCB1 == 0 || this.indexCB1 == 4) && (Compare.LT(this.BottomLine.StartPoint.Y, this.BottomLine.EndPoint.Y) && Compare.GT(this.BottomLine.StartPoint.X, this.BottomLine.EndPoint.X))))
 			{
-				num3 = 1;
+				sideSign = 1;
 			}
 			int count = this.MarkItemList.Count;
 			// Reset on every call so that a pull-out length from an earlier run never shifts mark
 			// 3 when there is no pull-out element now.
 			this.PulloutLength = 0.0;
-			for (int num5 = 0; num5 < this.MarkItemList.Count; num5++)
+			for (int itemIndex = 0; itemIndex < this.MarkItemList.Count; itemIndex++)
 			{
-				string markString = this.MarkItemList[num5].GetPositionText();
-				string markString2 = this.MarkItemList[num5].GetMark1Text();
-				string markString3 = this.MarkItemList[num5].GetMark2Text();
-				string markString4 = this.MarkItemList[num5].GetMark3Text();
-				string markString5 = markString4;
-				double num6 = this.MeasureTextWidth(markString2, textAttributes, false);
-				double num7 = this.MeasureTextWidth(markString3, textAttributes2, false);
-				double num8 = this.MeasureTextSegment(markString4, textAttributes3, false, 3, this.MarkItemList[num5].GetPulloutIndex());
-				double num9 = 0.0;
-				List<textProperties> textProps = null;
-				List<textProperties> textProps2 = null;
-				List<textProperties> textProps3 = null;
-				List<symbolProperties> list = this.BuildSymbolLayout(markString2, textAttributes, num5, 1, ref textProps);
-				List<symbolProperties> list2 = this.BuildSymbolLayout(markString3, textAttributes2, num5, 2, ref textProps2);
+				string positionText = this.MarkItemList[itemIndex].GetPositionText();
+				string mark1Text = this.MarkItemList[itemIndex].GetMark1Text();
+				string mark2Text = this.MarkItemList[itemIndex].GetMark2Text();
+				string mark3Text = this.MarkItemList[itemIndex].GetMark3Text();
+				double mark1Width = this.MeasureTextWidth(mark1Text, mark1Attributes, false);
+				double mark2Width = this.MeasureTextWidth(mark2Text, mark2Attributes, false);
+				double mark3Width = this.MeasureTextSegment(mark3Text, mark3Attributes, false, 3, this.MarkItemList[itemIndex].GetPulloutIndex());
+				double rebarTextWidth = 0.0;
+				List<textProperties> mark1TextProps = null;
+				List<textProperties> mark2TextProps = null;
+				List<textProperties> mark3TextProps = null;
+				List<symbolProperties> mark1Symbols = this.BuildSymbolLayout(mark1Text, mark1Attributes, itemIndex, 1, ref mark1TextProps);
+				List<symbolProperties> mark2Symbols = this.BuildSymbolLayout(mark2Text, mark2Attributes, itemIndex, 2, ref mark2TextProps);
 				// The pull-out extent is measured only once, for the first item, and then used for
 				// mark 3 offsets of all later items. The rebar group list is preferred over the
 				// single-rebar list.
-				if (this.mark3Create == 0 && this.pulloutElement != null && num5 == 0)
+				if (this.mark3Create == 0 && this.pulloutElement != null && itemIndex == 0)
 				{
 					if (this.rebarList != null && this.rebarList.Count > 0)
 					{
@@ -118,278 +117,278 @@ namespace SoldaLix
 						this.PulloutLength = this.ComputeMarkExtent(this.rebarSingle[0].reinforcementSingle, this.pulloutElement, this.OffsetValue);
 					}
 				}
-				List<symbolProperties> list3 = this.BuildSymbolLayout(markString5, textAttributes3, num5, 3, ref textProps3);
-				Vector vector4 = new Vector(vector * (num7 / 2.0));
-				Vector v = new Vector(0.0, 0.0, 0.0);
-				Vector vector5 = new Vector(vector * (num6 / 2.0));
-				Vector v2 = new Vector(0.0, 0.0, 0.0);
-				List<Vector> list4 = null;
-				List<Vector> list5 = null;
-				List<Vector> list6 = null;
-				Vector v3 = new Vector();
-				bool flag = true;
-				bool flag2 = true;
+				List<symbolProperties> mark3Symbols = this.BuildSymbolLayout(mark3Text, mark3Attributes, itemIndex, 3, ref mark3TextProps);
+				Vector mark2TextOffset = new Vector(lineDirection * (mark2Width / 2.0));
+				Vector mark2RebarOffset = new Vector(0.0, 0.0, 0.0);
+				Vector mark1TextOffset = new Vector(lineDirection * (mark1Width / 2.0));
+				Vector mark1RebarOffset = new Vector(0.0, 0.0, 0.0);
+				List<Vector> mark1SymbolOffsets = null;
+				List<Vector> mark2SymbolOffsets = null;
+				List<Vector> mark3SymbolOffsets = null;
+				Vector pulloutOffset = new Vector();
+				bool mark1Unshifted = true;
+				bool mark2Unshifted = true;
 				// In rebar-position mode 1 the rebar text comes first along the line, so the mark
-				// 1 text and its symbols are shifted by its width num9. In mode 2 the rebar text
+				// 1 text and its symbols are shifted by its width rebarTextWidth. In mode 2 the rebar text
 				// is placed after the mark.
 				if (this.mark1Create == 0 && this.mark1RebarPos > 0)
 				{
-					TextAttributes textAttributes5 = this.CreateMarkTextAttributes(this.mark1TextRebarAttributes);
-					num9 = this.MeasureTextWidth(markString, textAttributes5, true);
+					TextAttributes mark1RebarAttributes = this.CreateMarkTextAttributes(this.mark1TextRebarAttributes);
+					rebarTextWidth = this.MeasureTextWidth(positionText, mark1RebarAttributes, true);
 					if (this.mark1RebarPos == 1)
 					{
-						v2 = new Vector(vector * (num9 + num6 / 2.0));
-						vector5 = new Vector(vector * (num9 / 2.0));
-						if (list != null)
+						mark1RebarOffset = new Vector(lineDirection * (rebarTextWidth + mark1Width / 2.0));
+						mark1TextOffset = new Vector(lineDirection * (rebarTextWidth / 2.0));
+						if (mark1Symbols != null)
 						{
-							list4 = new List<Vector>();
-							for (int i = 0; i < list.Count; i++)
+							mark1SymbolOffsets = new List<Vector>();
+							for (int i = 0; i < mark1Symbols.Count; i++)
 							{
 								// Mark 1 rows are stacked from the far end: row offset = height *
-								// (1 + 2 * (count - num5 - 1)) * scale. For example, with count 3,
+								// (1 + 2 * (count - itemIndex - 1)) * scale. For example, with count 3,
 								// item 0 sits 5 heights out and item 2 sits 1 height out. This
 								// keeps the first item farthest from the line on the mark 1 side.
-								list4.Add(new Vector(vector * (list[i].position + num9) + vector2 * -(double)num3 * (textAttributes.Font.Height * (1 + 2 * (count - num5 - 1)) * view.Attributes.Scale)));
+								mark1SymbolOffsets.Add(new Vector(lineDirection * (mark1Symbols[i].position + rebarTextWidth) + lineNormal * -(double)sideSign * (mark1Attributes.Font.Height * (1 + 2 * (count - itemIndex - 1)) * view.Attributes.Scale)));
 							}
 						}
-						for (int j = 0; j < textProps.Count; j++)
+						for (int j = 0; j < mark1TextProps.Count; j++)
 						{
-							textProperties value = textProps[j];
-							value.vector = new Vector(vector * (textProps[j].position + num9) + vector2 * -(double)num3 * (textAttributes.Font.Height * (1 + 2 * (count - num5 - 1)) * view.Attributes.Scale));
-							textProps[j] = value;
+							textProperties textProp = mark1TextProps[j];
+							textProp.vector = new Vector(lineDirection * (mark1TextProps[j].position + rebarTextWidth) + lineNormal * -(double)sideSign * (mark1Attributes.Font.Height * (1 + 2 * (count - itemIndex - 1)) * view.Attributes.Scale));
+							mark1TextProps[j] = textProp;
 						}
-						flag = false;
+						mark1Unshifted = false;
 					}
 					else
 					{
-						v2 = new Vector(vector * (num6 + num9 / 2.0));
+						mark1RebarOffset = new Vector(lineDirection * (mark1Width + rebarTextWidth / 2.0));
 					}
 				}
 				if (this.mark2Create == 0 && this.mark2RebarPos > 0)
 				{
-					TextAttributes textAttributes6 = this.CreateMarkTextAttributes(this.mark2TextRebarAttributes);
-					num9 = this.MeasureTextWidth(markString, textAttributes6, true);
+					TextAttributes mark2RebarAttributes = this.CreateMarkTextAttributes(this.mark2TextRebarAttributes);
+					rebarTextWidth = this.MeasureTextWidth(positionText, mark2RebarAttributes, true);
 					if (this.mark2RebarPos == 1)
 					{
-						vector4 = new Vector(vector * (num9 / 2.0));
-						v = new Vector(vector * (num9 + num7 / 2.0));
-						if (list2 != null)
+						mark2TextOffset = new Vector(lineDirection * (rebarTextWidth / 2.0));
+						mark2RebarOffset = new Vector(lineDirection * (rebarTextWidth + mark2Width / 2.0));
+						if (mark2Symbols != null)
 						{
-							list5 = new List<Vector>();
-							for (int k = 0; k < list2.Count; k++)
+							mark2SymbolOffsets = new List<Vector>();
+							for (int k = 0; k < mark2Symbols.Count; k++)
 							{
 								// Mark 2 rows stack in item order on the opposite side, with
-								// offset = height * (1 + 2 * num5) * scale. Item 0 sits 1 height
+								// offset = height * (1 + 2 * itemIndex) * scale. Item 0 sits 1 height
 								// out and item 1 sits 3 heights out.
-								list5.Add(new Vector(vector * (list2[k].position + num9) + vector2 * (double)num3 * (textAttributes2.Font.Height * (1 + 2 * num5) * view.Attributes.Scale)));
+								mark2SymbolOffsets.Add(new Vector(lineDirection * (mark2Symbols[k].position + rebarTextWidth) + lineNormal * (double)sideSign * (mark2Attributes.Font.Height * (1 + 2 * itemIndex) * view.Attributes.Scale)));
 							}
 						}
-						for (int l = 0; l < textProps2.Count; l++)
+						for (int l = 0; l < mark2TextProps.Count; l++)
 						{
-							textProperties value2 = textProps2[l];
-							value2.vector = new Vector(vector * (textProps2[l].position + num9) + vector2 * (double)num3 * (textAttributes2.Font.Height * (1 + 2 * num5) * view.Attributes.Scale));
-							textProps2[l] = value2;
+							textProperties textProp = mark2TextProps[l];
+							textProp.vector = new Vector(lineDirection * (mark2TextProps[l].position + rebarTextWidth) + lineNormal * (double)sideSign * (mark2Attributes.Font.Height * (1 + 2 * itemIndex) * view.Attributes.Scale));
+							mark2TextProps[l] = textProp;
 						}
-						flag2 = false;
+						mark2Unshifted = false;
 					}
 					else
 					{
-						v = new Vector(vector * (num7 + num9 / 2.0));
+						mark2RebarOffset = new Vector(lineDirection * (mark2Width + rebarTextWidth / 2.0));
 					}
 				}
-				if (flag)
+				if (mark1Unshifted)
 				{
-					if (list != null)
+					if (mark1Symbols != null)
 					{
-						list4 = new List<Vector>();
-						for (int m = 0; m < list.Count; m++)
+						mark1SymbolOffsets = new List<Vector>();
+						for (int m = 0; m < mark1Symbols.Count; m++)
 						{
-							list4.Add(new Vector(vector * list[m].position + vector2 * -(double)num3 * (textAttributes.Font.Height * (1 + 2 * (count - num5 - 1)) * view.Attributes.Scale)));
+							mark1SymbolOffsets.Add(new Vector(lineDirection * mark1Symbols[m].position + lineNormal * -(double)sideSign * (mark1Attributes.Font.Height * (1 + 2 * (count - itemIndex - 1)) * view.Attributes.Scale)));
 						}
 					}
-					for (int n = 0; n < textProps.Count; n++)
+					for (int n = 0; n < mark1TextProps.Count; n++)
 					{
-						textProperties value3 = textProps[n];
-						value3.vector = new Vector(vector * textProps[n].position + vector2 * -(double)num3 * (textAttributes.Font.Height * (1 + 2 * (count - num5 - 1)) * view.Attributes.Scale));
-						textProps[n] = value3;
+						textProperties textProp = mark1TextProps[n];
+						textProp.vector = new Vector(lineDirection * mark1TextProps[n].position + lineNormal * -(double)sideSign * (mark1Attributes.Font.Height * (1 + 2 * (count - itemIndex - 1)) * view.Attributes.Scale));
+						mark1TextProps[n] = textProp;
 					}
 				}
-				if (flag2)
+				if (mark2Unshifted)
 				{
-					if (list2 != null)
+					if (mark2Symbols != null)
 					{
-						list5 = new List<Vector>();
-						for (int num10 = 0; num10 < list2.Count; num10++)
+						mark2SymbolOffsets = new List<Vector>();
+						for (int i = 0; i < mark2Symbols.Count; i++)
 						{
-							list5.Add(new Vector(vector * list2[num10].position + vector2 * (double)num3 * (textAttributes2.Font.Height * (1 + 2 * num5) * view.Attributes.Scale)));
+							mark2SymbolOffsets.Add(new Vector(lineDirection * mark2Symbols[i].position + lineNormal * (double)sideSign * (mark2Attributes.Font.Height * (1 + 2 * itemIndex) * view.Attributes.Scale)));
 						}
 					}
-					for (int num11 = 0; num11 < textProps2.Count; num11++)
+					for (int j = 0; j < mark2TextProps.Count; j++)
 					{
-						textProperties value4 = textProps2[num11];
-						value4.vector = new Vector(vector * textProps2[num11].position + vector2 * (double)num3 * (textAttributes2.Font.Height * (1 + 2 * num5) * view.Attributes.Scale));
-						textProps2[num11] = value4;
+						textProperties textProp = mark2TextProps[j];
+						textProp.vector = new Vector(lineDirection * mark2TextProps[j].position + lineNormal * (double)sideSign * (mark2Attributes.Font.Height * (1 + 2 * itemIndex) * view.Attributes.Scale));
+						mark2TextProps[j] = textProp;
 					}
 				}
-				Point point = new Point(startPoint + vector4 + vector2 * (double)num3 * (textAttributes2.Font.Height * (1 + 2 * num5) * view.Attributes.Scale));
-				Point point2 = new Point(startPoint + v + vector2 * (double)num3 * (textAttributes2.Font.Height * (1 + 2 * num5) * view.Attributes.Scale));
-				Point point3 = new Point(startPoint + vector5 + vector2 * -(double)num3 * (textAttributes.Font.Height * (1 + 2 * (count - num5 - 1)) * view.Attributes.Scale));
-				Point point4 = new Point(startPoint + v2 + vector2 * -(double)num3 * (textAttributes.Font.Height * (1 + 2 * (count - num5 - 1)) * view.Attributes.Scale));
+				Point mark2TextPoint = new Point(startPoint + mark2TextOffset + lineNormal * (double)sideSign * (mark2Attributes.Font.Height * (1 + 2 * itemIndex) * view.Attributes.Scale));
+				Point mark2RebarPoint = new Point(startPoint + mark2RebarOffset + lineNormal * (double)sideSign * (mark2Attributes.Font.Height * (1 + 2 * itemIndex) * view.Attributes.Scale));
+				Point mark1TextPoint = new Point(startPoint + mark1TextOffset + lineNormal * -(double)sideSign * (mark1Attributes.Font.Height * (1 + 2 * (count - itemIndex - 1)) * view.Attributes.Scale));
+				Point mark1RebarPoint = new Point(startPoint + mark1RebarOffset + lineNormal * -(double)sideSign * (mark1Attributes.Font.Height * (1 + 2 * (count - itemIndex - 1)) * view.Attributes.Scale));
 				// If the computed positions ended up in the wrong left-to-right order for the
 				// chosen rebar position, the mark and rebar text points are swapped. The rebar
 				// part then appears on the requested side on screen, whatever the line direction.
-				if ((Compare.LT(point2.X, point.X) && this.mark2RebarPos == 2) || (Compare.GE(point2.X, point.X) && this.mark2RebarPos == 1))
+				if ((Compare.LT(mark2RebarPoint.X, mark2TextPoint.X) && this.mark2RebarPos == 2) || (Compare.GE(mark2RebarPoint.X, mark2TextPoint.X) && this.mark2RebarPos == 1))
 				{
-					point = new Point(startPoint + v + vector2 * (double)num3 * (textAttributes2.Font.Height * (1 + 2 * num5) * view.Attributes.Scale));
-					point2 = new Point(startPoint + vector4 + vector2 * (double)num3 * (textAttributes2.Font.Height * (1 + 2 * num5) * view.Attributes.Scale));
+					mark2TextPoint = new Point(startPoint + mark2RebarOffset + lineNormal * (double)sideSign * (mark2Attributes.Font.Height * (1 + 2 * itemIndex) * view.Attributes.Scale));
+					mark2RebarPoint = new Point(startPoint + mark2TextOffset + lineNormal * (double)sideSign * (mark2Attributes.Font.Height * (1 + 2 * itemIndex) * view.Attributes.Scale));
 				}
-				if ((Compare.LT(point4.X, point3.X) && this.mark1RebarPos == 2) || (Compare.GE(point4.X, point3.X) && this.mark1RebarPos == 1))
+				if ((Compare.LT(mark1RebarPoint.X, mark1TextPoint.X) && this.mark1RebarPos == 2) || (Compare.GE(mark1RebarPoint.X, mark1TextPoint.X) && this.mark1RebarPos == 1))
 				{
-					point3 = new Point(startPoint + v2 + vector2 * -(double)num3 * (textAttributes.Font.Height * (1 + 2 * (count - num5 - 1)) * view.Attributes.Scale));
-					point4 = new Point(startPoint + vector5 + vector2 * -(double)num3 * (textAttributes.Font.Height * (1 + 2 * (count - num5 - 1)) * view.Attributes.Scale));
+					mark1TextPoint = new Point(startPoint + mark1RebarOffset + lineNormal * -(double)sideSign * (mark1Attributes.Font.Height * (1 + 2 * (count - itemIndex - 1)) * view.Attributes.Scale));
+					mark1RebarPoint = new Point(startPoint + mark1TextOffset + lineNormal * -(double)sideSign * (mark1Attributes.Font.Height * (1 + 2 * (count - itemIndex - 1)) * view.Attributes.Scale));
 				}
 				AlongLinePlacing alongLinePlacing = new AlongLinePlacing(line.StartPoint, line.EndPoint);
-				Point point5 = null;
-				Point point6 = null;
-				Point point7 = null;
+				Point mark3TextPoint = null;
+				Point mark3RebarPoint = null;
+				Point mark3Origin = null;
 				if (this.mark3Create == 0)
 				{
-					double num12;
-					bool flag3 = true;
-					TextAttributes textAttributes7 = this.CreateMarkTextAttributes(this.mark3TextRebarAttributes);
-					num9 = this.MeasureTextWidth(markString, textAttributes7, true);
-					double num13 = this.MarkItemList[num5].GetPulloutCentre();
-					if (num3 == 1)
+					double mark3RowOffset;
+					bool mark3Unshifted = true;
+					TextAttributes mark3RebarAttributes = this.CreateMarkTextAttributes(this.mark3TextRebarAttributes);
+					rebarTextWidth = this.MeasureTextWidth(positionText, mark3RebarAttributes, true);
+					double pulloutCentre = this.MarkItemList[itemIndex].GetPulloutCentre();
+					if (sideSign == 1)
 					{
-						// Mark 3 rows are centred on the line: offset = height * (2 * num5 -
+						// Mark 3 rows are centred on the line: offset = height * (2 * itemIndex -
 						// (count - 1)). For example, with count 3 this gives -2, 0 and +2 heights.
 						// When flipped, the sign runs the other way, using the mark 2 font height.
-						num12 = textAttributes2.Font.Height * (double)(2 * num5 - (count - 1)) * view.Attributes.Scale;
+						mark3RowOffset = mark2Attributes.Font.Height * (double)(2 * itemIndex - (count - 1)) * view.Attributes.Scale;
 						if (this.mark3RebarPos > 0)
 						{
 							// When flipped, mark 3 is anchored at its far end, so its own width,
 							// the rebar text width and the pull-out length are added. This makes
 							// the text grow back toward the line end.
-							point7 = new Point(line.EndPoint + vector3 * this.mark3Dist + vector3 * (num8 + num9 + this.PulloutLength));
+							mark3Origin = new Point(line.EndPoint + mark3Direction * this.mark3Dist + mark3Direction * (mark3Width + rebarTextWidth + this.PulloutLength));
 						}
 						else
 						{
-							point7 = new Point(line.EndPoint + vector3 * this.mark3Dist + vector3 * (num8 + this.PulloutLength));
+							mark3Origin = new Point(line.EndPoint + mark3Direction * this.mark3Dist + mark3Direction * (mark3Width + this.PulloutLength));
 						}
-						num4 = -1;
+						mark3Sign = -1;
 					}
 					else
 					{
-						num12 = textAttributes.Font.Height * (double)(count - 1 - 2 * num5) * view.Attributes.Scale;
-						point7 = new Point(line.EndPoint + vector3 * this.mark3Dist);
-						num4 = 1;
+						mark3RowOffset = mark1Attributes.Font.Height * (double)(count - 1 - 2 * itemIndex) * view.Attributes.Scale;
+						mark3Origin = new Point(line.EndPoint + mark3Direction * this.mark3Dist);
+						mark3Sign = 1;
 					}
-					Vector vector7 = new Vector(vector3 * (num8 / 2.0) * (double)num4);
-					Vector v4 = new Vector(0.0, 0.0, 0.0);
+					Vector mark3TextOffset = new Vector(mark3Direction * (mark3Width / 2.0) * (double)mark3Sign);
+					Vector mark3RebarOffset = new Vector(0.0, 0.0, 0.0);
 					if (this.mark3RebarPos > 0)
 					{
 						if (this.mark3RebarPos == 1)
 						{
-							vector7 = new Vector(vector3 * (num9 / 2.0) * (double)num4);
-							v4 = new Vector(vector3 * (num9 + num8 / 2.0) * (double)num4);
-							if (list3 != null)
+							mark3TextOffset = new Vector(mark3Direction * (rebarTextWidth / 2.0) * (double)mark3Sign);
+							mark3RebarOffset = new Vector(mark3Direction * (rebarTextWidth + mark3Width / 2.0) * (double)mark3Sign);
+							if (mark3Symbols != null)
 							{
-								list6 = new List<Vector>();
-								for (int num14 = 0; num14 < list3.Count; num14++)
+								mark3SymbolOffsets = new List<Vector>();
+								for (int i = 0; i < mark3Symbols.Count; i++)
 								{
-									list6.Add(new Vector(vector3 * (list3[num14].position + num9) * (double)num4 + vector2 * num12));
+									mark3SymbolOffsets.Add(new Vector(mark3Direction * (mark3Symbols[i].position + rebarTextWidth) * (double)mark3Sign + lineNormal * mark3RowOffset));
 								}
 							}
-							for (int num15 = 0; num15 < textProps3.Count; num15++)
+							for (int j = 0; j < mark3TextProps.Count; j++)
 							{
-								textProperties value5 = textProps3[num15];
-								value5.vector = new Vector(vector3 * (textProps3[num15].position + num9) * (double)num4 + vector2 * num12);
-								textProps3[num15] = value5;
+								textProperties textProp = mark3TextProps[j];
+								textProp.vector = new Vector(mark3Direction * (mark3TextProps[j].position + rebarTextWidth) * (double)mark3Sign + lineNormal * mark3RowOffset);
+								mark3TextProps[j] = textProp;
 							}
 							if (this.pulloutElement != null)
 							{
-								v3 = new Vector(vector3 * (num13 + num9) * (double)num4 + vector2 * num12);
+								pulloutOffset = new Vector(mark3Direction * (pulloutCentre + rebarTextWidth) * (double)mark3Sign + lineNormal * mark3RowOffset);
 							}
-							flag3 = false;
+							mark3Unshifted = false;
 						}
 						else
 						{
-							v4 = new Vector(vector3 * (num8 + this.PulloutLength + num9 / 2.0) * (double)num4);
+							mark3RebarOffset = new Vector(mark3Direction * (mark3Width + this.PulloutLength + rebarTextWidth / 2.0) * (double)mark3Sign);
 						}
 					}
-					point5 = new Point(point7 + vector7 + vector2 * num12);
-					point6 = new Point(point7 + v4 + vector2 * num12);
-					if ((Compare.LT(point6.X, point5.X) && this.mark3RebarPos == 2) || (Compare.GE(point6.X, point5.X) && this.mark3RebarPos == 1))
+					mark3TextPoint = new Point(mark3Origin + mark3TextOffset + lineNormal * mark3RowOffset);
+					mark3RebarPoint = new Point(mark3Origin + mark3RebarOffset + lineNormal * mark3RowOffset);
+					if ((Compare.LT(mark3RebarPoint.X, mark3TextPoint.X) && this.mark3RebarPos == 2) || (Compare.GE(mark3RebarPoint.X, mark3TextPoint.X) && this.mark3RebarPos == 1))
 					{
-						point5 = new Point(point7 + v4 + vector2 * num12);
-						point6 = new Point(point7 + vector7 + vector2 * num12);
+						mark3TextPoint = new Point(mark3Origin + mark3RebarOffset + lineNormal * mark3RowOffset);
+						mark3RebarPoint = new Point(mark3Origin + mark3TextOffset + lineNormal * mark3RowOffset);
 					}
-					if (flag3)
+					if (mark3Unshifted)
 					{
-						if (list3 != null)
+						if (mark3Symbols != null)
 						{
-							list6 = new List<Vector>();
-							for (int num16 = 0; num16 < list3.Count; num16++)
+							mark3SymbolOffsets = new List<Vector>();
+							for (int i = 0; i < mark3Symbols.Count; i++)
 							{
-								list6.Add(new Vector(vector3 * list3[num16].position * (double)num4 + vector2 * num12));
+								mark3SymbolOffsets.Add(new Vector(mark3Direction * mark3Symbols[i].position * (double)mark3Sign + lineNormal * mark3RowOffset));
 							}
 						}
-						for (int num17 = 0; num17 < textProps3.Count; num17++)
+						for (int j = 0; j < mark3TextProps.Count; j++)
 						{
-							textProperties value6 = textProps3[num17];
-							value6.vector = new Vector(vector3 * textProps3[num17].position * (double)num4 + vector2 * num12);
-							textProps3[num17] = value6;
+							textProperties textProp = mark3TextProps[j];
+							textProp.vector = new Vector(mark3Direction * mark3TextProps[j].position * (double)mark3Sign + lineNormal * mark3RowOffset);
+							mark3TextProps[j] = textProp;
 						}
 					}
-					if (this.pulloutElement != null && flag3)
+					if (this.pulloutElement != null && mark3Unshifted)
 					{
-						v3 = new Vector(vector3 * num13 * (double)num4 + vector2 * num12);
+						pulloutOffset = new Vector(mark3Direction * pulloutCentre * (double)mark3Sign + lineNormal * mark3RowOffset);
 					}
 				}
 				// A mark is inserted only if it has text, or if its rebar part exists and was
-				// measured. num9 still holds the width last measured, which is the mark 3 rebar
+				// measured. rebarTextWidth still holds the width last measured, which is the mark 3 rebar
 				// width when mark 3 is created.
-				if (this.mark1Create == 0 && (num6 > 0.0 || (this.mark1RebarPos > 0 && num9 > 0.0)))
+				if (this.mark1Create == 0 && (mark1Width > 0.0 || (this.mark1RebarPos > 0 && rebarTextWidth > 0.0)))
 				{
-					this.InsertText(textAttributes, this.mark1TextRebarAttributes, markString2, startPoint, point4, alongLinePlacing, this.mark1RebarPos, markString, textProps);
-					if (list4 != null && list4.Count > 0)
+					this.InsertText(mark1Attributes, this.mark1TextRebarAttributes, mark1Text, startPoint, mark1RebarPoint, alongLinePlacing, this.mark1RebarPos, positionText, mark1TextProps);
+					if (mark1SymbolOffsets != null && mark1SymbolOffsets.Count > 0)
 					{
-						for (int num18 = 0; num18 < list4.Count; num18++)
+						for (int i = 0; i < mark1SymbolOffsets.Count; i++)
 						{
 							// Each symbol position pairs by index with the symbol list from GetSymbols(1).
 							// The two lists must have equal length, or an indexing exception is
 							// thrown.
-							this.DrawSymbol(new Point(startPoint + list4[num18]), textAttributes.Font.Color, textAttributes.Font.Height, this.OffsetValue, this.MarkItemList[num5].GetSymbols(1)[num18]);
+							this.DrawSymbol(new Point(startPoint + mark1SymbolOffsets[i]), mark1Attributes.Font.Color, mark1Attributes.Font.Height, this.OffsetValue, this.MarkItemList[itemIndex].GetSymbols(1)[i]);
 						}
 					}
 				}
-				if (this.mark2Create == 0 && (num7 > 0.0 || (this.mark2RebarPos > 0 && num9 > 0.0)))
+				if (this.mark2Create == 0 && (mark2Width > 0.0 || (this.mark2RebarPos > 0 && rebarTextWidth > 0.0)))
 				{
-					this.InsertText(textAttributes2, this.mark2TextRebarAttributes, markString3, startPoint, point2, alongLinePlacing, this.mark2RebarPos, markString, textProps2);
-					if (list5 != null && list5.Count > 0)
+					this.InsertText(mark2Attributes, this.mark2TextRebarAttributes, mark2Text, startPoint, mark2RebarPoint, alongLinePlacing, this.mark2RebarPos, positionText, mark2TextProps);
+					if (mark2SymbolOffsets != null && mark2SymbolOffsets.Count > 0)
 					{
-						for (int num19 = 0; num19 < list5.Count; num19++)
+						for (int i = 0; i < mark2SymbolOffsets.Count; i++)
 						{
-							this.DrawSymbol(new Point(startPoint + list5[num19]), textAttributes2.Font.Color, textAttributes2.Font.Height, this.OffsetValue, this.MarkItemList[num5].GetSymbols(2)[num19]);
+							this.DrawSymbol(new Point(startPoint + mark2SymbolOffsets[i]), mark2Attributes.Font.Color, mark2Attributes.Font.Height, this.OffsetValue, this.MarkItemList[itemIndex].GetSymbols(2)[i]);
 						}
 					}
 				}
-				if (this.mark3Create == 0 && (num8 > 0.0 || (this.mark3RebarPos > 0 && num9 > 0.0)))
+				if (this.mark3Create == 0 && (mark3Width > 0.0 || (this.mark3RebarPos > 0 && rebarTextWidth > 0.0)))
 				{
-					this.InsertText(textAttributes3, this.mark3TextRebarAttributes, markString4, point7, point6, alongLinePlacing, this.mark3RebarPos, markString, textProps3);
-					if (list6 != null && list6.Count > 0)
+					this.InsertText(mark3Attributes, this.mark3TextRebarAttributes, mark3Text, mark3Origin, mark3RebarPoint, alongLinePlacing, this.mark3RebarPos, positionText, mark3TextProps);
+					if (mark3SymbolOffsets != null && mark3SymbolOffsets.Count > 0)
 					{
-						for (int num20 = 0; num20 < list6.Count; num20++)
+						for (int i = 0; i < mark3SymbolOffsets.Count; i++)
 						{
-							this.DrawSymbol(new Point(point7 + list6[num20]), textAttributes3.Font.Color, textAttributes3.Font.Height, this.OffsetValue, this.MarkItemList[num5].GetSymbols(3)[num20]);
+							this.DrawSymbol(new Point(mark3Origin + mark3SymbolOffsets[i]), mark3Attributes.Font.Color, mark3Attributes.Font.Height, this.OffsetValue, this.MarkItemList[itemIndex].GetSymbols(3)[i]);
 						}
 					}
 				}
 				// The pull-out picture is drawn once, for the first item only, at the offset
-				// computed in v3.
-				if (this.mark3Create == 0 && num5 == 0 && this.pulloutElement != null)
+				// computed in pulloutOffset.
+				if (this.mark3Create == 0 && itemIndex == 0 && this.pulloutElement != null)
 				{
-					this.DrawPulloutPicture(new Point(point7 + v3));
+					this.DrawPulloutPicture(new Point(mark3Origin + pulloutOffset));
 				}
 			}
 		}
