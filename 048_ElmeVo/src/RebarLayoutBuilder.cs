@@ -527,22 +527,22 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
     //This sets the end values of the bars that end at the cuts and at the wall ends, for both cut planes.
     private void ApplyEndSettings(List<List<AnnotatedLineSegment>>[] bars, bool vertical)
     {
-        List<List<AnnotatedLineSegment>> list1 = new List<List<AnnotatedLineSegment>>();
-        List<List<AnnotatedLineSegment>> list2 = new List<List<AnnotatedLineSegment>>();
-        List<List<AnnotatedLineSegment>> list3 = new List<List<AnnotatedLineSegment>>();
-        List<List<AnnotatedLineSegment>> list4 = new List<List<AnnotatedLineSegment>>();
+        List<List<AnnotatedLineSegment>> firstStartGroups = new List<List<AnnotatedLineSegment>>();
+        List<List<AnnotatedLineSegment>> firstEndGroups = new List<List<AnnotatedLineSegment>>();
+        List<List<AnnotatedLineSegment>> secondStartGroups = new List<List<AnnotatedLineSegment>>();
+        List<List<AnnotatedLineSegment>> secondEndGroups = new List<List<AnnotatedLineSegment>>();
 
         if (bars[0].Count > 0)
         {
-            this.GroupByCut(bars[0], ref list1, ref list2, this.cutPlanes[0].Item1.Count);
-            this.ApplyCutSettings(list1, true, vertical, 0);
-            this.ApplyCutSettings(list2, false, vertical, 0);
+            this.GroupByCut(bars[0], ref firstStartGroups, ref firstEndGroups, this.cutPlanes[0].Item1.Count);
+            this.ApplyCutSettings(firstStartGroups, true, vertical, 0);
+            this.ApplyCutSettings(firstEndGroups, false, vertical, 0);
             this.ApplyWallEndSettings(bars[0], vertical, 0);
 
-            this.GroupByCut(bars[1], ref list3, ref list4, this.cutPlanes[1].Item1.Count);
+            this.GroupByCut(bars[1], ref secondStartGroups, ref secondEndGroups, this.cutPlanes[1].Item1.Count);
 
-            this.ApplyCutSettings(list3, true, vertical, 1);
-            this.ApplyCutSettings(list4, false, vertical, 1);
+            this.ApplyCutSettings(secondStartGroups, true, vertical, 1);
+            this.ApplyCutSettings(secondEndGroups, false, vertical, 1);
             this.ApplyWallEndSettings(bars[1], vertical, 1);
         }
     }
@@ -565,7 +565,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         // from the front.
         while (index1 <= index2)
         {
-            bool flag = false;
+            bool setFromStart = false;
             bool changeCount = false;
 
             if (index1 < bars.Count && index1 < settings.Start.Count)
@@ -580,11 +580,11 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                     if (item_0.Order == -1 || (this.cutPlanes[side].Item1[item_0.Order].VerticalMode != CutPlaneSet.CutMode.Interrupt && vertical || this.cutPlanes[side].Item1[item_0.Order].HorizontalMode != CutPlaneSet.CutMode.Interrupt && !vertical))
                         item_0.EndIndex = settings.Start.EndIndex;
                 }
-                flag = true;
+                setFromStart = true;
             }
             // When both indices point to one bar that Start has already set, End is skipped so it
             // does not overwrite it.
-            if (index1 != index2 || !flag)
+            if (index1 != index2 || !setFromStart)
             {
                 // This is true only for the last settings.End.Count bars. For example, with 10
                 // bars and an End count of 2, only indices 9 and 8 qualify.
@@ -600,11 +600,11 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                     changeCount = true;
                 }
             }
-            if (flag && changeCount)
+            if (setFromStart && changeCount)
             {
                 ++index1; --index2; continue;
             }
-            else if (flag)
+            else if (setFromStart)
             {
                 ++index1; continue;
             }
@@ -681,7 +681,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         //Sort the list of points by its Y coordinate
         nPoints.Sort(new Comparison<Point>(CompareByY));
 
-        List<AnnotatedLineSegment> list1 = new List<AnnotatedLineSegment>();
+        List<AnnotatedLineSegment> parts = new List<AnnotatedLineSegment>();
 
         for (int index = 0; index < nPoints.Count; ++index)
         {
@@ -689,15 +689,15 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
             if (index2 >= nPoints.Count)
                 break;
 
-            bool flag2 = true;
+            bool keep = true;
             Point point2 = Geo.GetCenterPoint2D(nPoints[index], nPoints[index2]);
             int cut_num = -1;
             // A stretch whose midpoint lies outside the outline, or inside a cut, marks the cut on
             // the previous kept part's end. Order stays -1 for a stretch outside the outline. If
-            // no part is kept yet, indexing list1 fails.
+            // no part is kept yet, indexing parts fails.
             if (!Geo.IsPointInsidePolygon2D(cuts_2D.Item2, point2, true))
             {
-                flag2 = false;
+                keep = false;
             }
             else
             {
@@ -706,41 +706,41 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                     cut_num++;
                     if (Geo.IsPointInsidePolygon2D((List<Point>)elemento, point2, true))
                     {
-                        flag2 = false;
+                        keep = false;
                         break;
                     }
                 }
             }
 
-            if (flag2) { list1.Add(new AnnotatedLineSegment(nPoints[index], nPoints[index2])); }
+            if (keep) { parts.Add(new AnnotatedLineSegment(nPoints[index], nPoints[index2])); }
             else
             {
-                list1[list1.Count - 1].Order = cut_num;
+                parts[parts.Count - 1].Order = cut_num;
             }
         }
 
         // Touching parts are joined into one.
-        for (int index = 0; index < list1.Count; ++index)
+        for (int index = 0; index < parts.Count; ++index)
         {
             int index2 = index + 1;
-            if (index2 < list1.Count && Geo.CompareTwoPoints2D(list1[index].Point2, list1[index2].Point1))
+            if (index2 < parts.Count && Geo.CompareTwoPoints2D(parts[index].Point2, parts[index2].Point1))
             {
-                list1[index].Point2 = list1[index2].Point2;
-                list1.RemoveAt(index2);
+                parts[index].Point2 = parts[index2].Point2;
+                parts.RemoveAt(index2);
             }
         }
 
         // Each part's start cut is the previous part's end cut.
-        for (int index = 0; index < list1.Count; ++index)
+        for (int index = 0; index < parts.Count; ++index)
         {
             int index2 = index + 1;
-            if (index2 < list1.Count)
+            if (index2 < parts.Count)
             {
-                list1[index2].Level = list1[index].Order;
+                parts[index2].Level = parts[index].Order;
             }
         }
 
-        return list1;
+        return parts;
     }
     //Insert the whole bar line in front and mark the parts that overlap it.
     private void MarkOverlapping(ref List<AnnotatedLineSegment> ls, Point p1, Point p2)
@@ -834,22 +834,22 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
     //Method to sort a list of points.
     private int CompareByY(Point ls1, Point ls2)
     {
-        int num;
+        int result;
 
         if (Compare.GT(ls1.Y, ls2.Y))
         {
-            num = 1;
+            result = 1;
         }
         else if (Compare.LT(ls1.Y, ls2.Y))
         {
-            num = -1;
+            result = -1;
         }
         else
         {
-            num = 0;
+            result = 0;
         }
 
-        return num;
+        return result;
     }
     //This method narrows the free height of a face down to what is left between the cuts at all bar positions.
     //The results is returned as a line segment with the gap limits.
@@ -862,7 +862,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
 
         LineSegment result = new LineSegment(nPoint, maxPoint);
 
-        double num1 = 0.0;
+        double barPosition = 0.0;
         List<double> startOffsets = new List<double>(spacing.Offsets);
         List<double> spacings = new List<double>(spacing.SpacingValues);
         List<double> endOffsets = new List<double>(spacing.OffsetsReversed);
@@ -875,7 +875,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         bool endDone = false;
 
         //We loop all bar positions from the start offsets, the end offsets and the spacings until the face end is reached.
-        while (num1 < face.HorizontalGap && (startIndex != -1 || endIndex != -1 || middleIndex != -1 || first))
+        while (barPosition < face.HorizontalGap && (startIndex != -1 || endIndex != -1 || middleIndex != -1 || first))
         {
             if (first)
             {
@@ -913,12 +913,12 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
             if (startIndex != -1)
             {
                 double coord = this.SumUpTo(startOffsets, startIndex);
-                num1 += startOffsets[startIndex];
+                barPosition += startOffsets[startIndex];
                 try
                 {
                     // A failure at one bar position is ignored, and the gap keeps its earlier
                     // limits.
-                    NarrowGap(num1, coord, face, OffsetKind.Mid, LSI, cuts, cuts_2D, ref result);
+                    NarrowGap(barPosition, coord, face, OffsetKind.Mid, LSI, cuts, cuts_2D, ref result);
                 }
                 catch
                 { }
@@ -926,10 +926,10 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
             if (endIndex != -1)
             {
                 double coord = this.SumUpTo(endOffsets, endIndex);
-                num1 += endOffsets[endIndex];
+                barPosition += endOffsets[endIndex];
                 try
                 {
-                    NarrowGap(num1, coord, face, OffsetKind.Lower, LSI, cuts, cuts_2D, ref result);
+                    NarrowGap(barPosition, coord, face, OffsetKind.Lower, LSI, cuts, cuts_2D, ref result);
                 }
                 catch
                 { }
@@ -938,10 +938,10 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
             {
                 double coord = this.SumUpTo(startOffsets, startOffsets.Count - 1);
                 coord += this.SumUpTo(spacings, middleIndex);
-                num1 += spacings[middleIndex];
+                barPosition += spacings[middleIndex];
                 try
                 {
-                    NarrowGap(num1, coord, face, OffsetKind.Upper, LSI, cuts, cuts_2D, ref result);
+                    NarrowGap(barPosition, coord, face, OffsetKind.Upper, LSI, cuts, cuts_2D, ref result);
                 }
                 catch
                 { }
@@ -1705,26 +1705,26 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
             }
         }
 
-        int num3 = 0;
+        int barIndex = 0;
 
         // Parts on the whole bar line are kept and marked. Parts off that line are dropped if they
         // touch a cut, and kept and marked otherwise.
-        while (num3 < bars.Count)
+        while (barIndex < bars.Count)
         {
-            if (RebarGeometry.SegmentsOverlap(bars[num3], fullLine))
+            if (RebarGeometry.SegmentsOverlap(bars[barIndex], fullLine))
             {
-                bars[num3].IsReversed = true;
+                bars[barIndex].IsReversed = true;
             }
-            else if (bars[num3].Order != -1 || bars[num3].Level != -1)
+            else if (bars[barIndex].Order != -1 || bars[barIndex].Level != -1)
             {
-                bars.RemoveAt(num3);
-                num3--;
+                bars.RemoveAt(barIndex);
+                barIndex--;
             }
             else
             {
-                bars[num3].IsReversed = true;
+                bars[barIndex].IsReversed = true;
             }
-            num3++;
+            barIndex++;
         }
     }
     //Method to find the first and the last marked part of a bar line.
@@ -1733,15 +1733,15 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         first = -1;
         last = -1;
 
-        int num = 0;
-        while (parts.Count > num)
+        int partIndex = 0;
+        while (parts.Count > partIndex)
         {
-            if (parts[num].IsReversed)
+            if (parts[partIndex].IsReversed)
             {
-                first = num;
+                first = partIndex;
                 break;
             }
-            num++;
+            partIndex++;
         }
 
         last = -1;
@@ -1877,27 +1877,24 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
     private void GroupByCut(List<List<AnnotatedLineSegment>> bars, ref List<List<AnnotatedLineSegment>> startGroups, ref List<List<AnnotatedLineSegment>> endGroups, int cutCount)
     {
         // The lists passed in are cleared and refilled, so old groups do not carry over.
-        List<List<AnnotatedLineSegment>> list1 = startGroups;
-        List<List<AnnotatedLineSegment>> list2 = endGroups;
+        startGroups.Clear();
+        endGroups.Clear();
 
-        list1.Clear();
-        list2.Clear();
-
-        int num = 0;
+        int cutIndex = 0;
 
         // There is one start group and one end group per cut, indexed by the cut number stored in
         // Level or Order.
-        while (num < cutCount)
+        while (cutIndex < cutCount)
         {
             startGroups.Add(new List<AnnotatedLineSegment>());
             endGroups.Add(new List<AnnotatedLineSegment>());
 
-            ++num;
+            ++cutIndex;
         }
 
-        foreach (List<AnnotatedLineSegment> list3 in bars)
+        foreach (List<AnnotatedLineSegment> barGroup in bars)
         {
-            foreach (AnnotatedLineSegment val in list3)
+            foreach (AnnotatedLineSegment val in barGroup)
             {
                 if (val.Level != -1)
                 {
@@ -1913,40 +1910,40 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
     //This method sets the end values of the bars that end at a cut.
     private void ApplyCutSettings(List<List<AnnotatedLineSegment>> groups, bool atStart, bool vertical, int side)
     {
-        bool flag1 = this.input.HorizontalWindow.Enabled;
+        bool windowEnabled = this.input.HorizontalWindow.Enabled;
 
         if (vertical)
         {
-            flag1 = this.input.VerticalWindow.Enabled;
+            windowEnabled = this.input.VerticalWindow.Enabled;
         }
 
         foreach (List<AnnotatedLineSegment> list in groups)
         {
             if (list.Count > 0)
             {
-                RebarWindowSettings.SpacingRange ac1 = new RebarWindowSettings.SpacingRange();
-                RebarWindowSettings.SpacingRange ac2 = new RebarWindowSettings.SpacingRange();
-                RebarWindowSettings.SpacingRange ac3 = new RebarWindowSettings.SpacingRange();
-                bool flag2 = false;
-                bool flag3 = false;
+                RebarWindowSettings.SpacingRange startRange = new RebarWindowSettings.SpacingRange();
+                RebarWindowSettings.SpacingRange endRange = new RebarWindowSettings.SpacingRange();
+                RebarWindowSettings.SpacingRange middleRange = new RebarWindowSettings.SpacingRange();
+                bool startLimited = false;
+                bool endLimited = false;
                 int level = list[0].Level;
                 int order = list[0].Order;
 
                 if (!vertical)
                 {
-                    if (flag1)
+                    if (windowEnabled)
                     {
                         if (level >= 0 && atStart)
                         {
-                            ac1 = this.cutPlanes[side].Item1[level].HorizontalStart.Start;
-                            ac3 = this.cutPlanes[side].Item1[level].HorizontalStart.Middle;
-                            ac2 = this.cutPlanes[side].Item1[level].HorizontalStart.End;
+                            startRange = this.cutPlanes[side].Item1[level].HorizontalStart.Start;
+                            middleRange = this.cutPlanes[side].Item1[level].HorizontalStart.Middle;
+                            endRange = this.cutPlanes[side].Item1[level].HorizontalStart.End;
                         }
                         else if (order >= 0 && !atStart)
                         {
-                            ac1 = this.cutPlanes[side].Item1[order].HorizontalEnd.Start;
-                            ac3 = this.cutPlanes[side].Item1[order].HorizontalEnd.Middle;
-                            ac2 = this.cutPlanes[side].Item1[order].HorizontalEnd.End;
+                            startRange = this.cutPlanes[side].Item1[order].HorizontalEnd.Start;
+                            middleRange = this.cutPlanes[side].Item1[order].HorizontalEnd.Middle;
+                            endRange = this.cutPlanes[side].Item1[order].HorizontalEnd.End;
                         }
                     }
 
@@ -1955,188 +1952,188 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                     // valid.
                     if (atStart && this.cutPlanes[side].Item1[level].HorizontalMode == CutPlaneSet.CutMode.EndOnly)
                     {
-                        ac2 = this.cutPlanes[side].Item1[level].HorizontalStartLimit.End;
-                        flag3 = true;
+                        endRange = this.cutPlanes[side].Item1[level].HorizontalStartLimit.End;
+                        endLimited = true;
                     }
                     else if (atStart && this.cutPlanes[side].Item1[level].HorizontalMode == CutPlaneSet.CutMode.StartOnly)
                     {
-                        ac1 = this.cutPlanes[side].Item1[level].HorizontalStartLimit.Start;
-                        flag2 = true;
+                        startRange = this.cutPlanes[side].Item1[level].HorizontalStartLimit.Start;
+                        startLimited = true;
                         if (this.cutPlanes[side].Item1[level].HorizontalBothEnds)
                         {
-                            ac2 = this.cutPlanes[side].Item1[level].HorizontalStartLimit.End;
-                            flag3 = true;
+                            endRange = this.cutPlanes[side].Item1[level].HorizontalStartLimit.End;
+                            endLimited = true;
                         }
                     }
                     else if (!atStart && this.cutPlanes[side].Item1[order].HorizontalMode == CutPlaneSet.CutMode.EndOnly)
                     {
-                        ac2 = this.cutPlanes[side].Item1[order].HorizontalEndLimit.End;
-                        flag3 = true;
+                        endRange = this.cutPlanes[side].Item1[order].HorizontalEndLimit.End;
+                        endLimited = true;
                     }
                     else if (!atStart && this.cutPlanes[side].Item1[order].HorizontalMode == CutPlaneSet.CutMode.StartOnly)
                     {
-                        ac1 = this.cutPlanes[side].Item1[order].HorizontalEndLimit.Start;
-                        flag2 = true;
+                        startRange = this.cutPlanes[side].Item1[order].HorizontalEndLimit.Start;
+                        startLimited = true;
                         if (this.cutPlanes[side].Item1[order].HorizontalBothEnds)
                         {
-                            ac2 = this.cutPlanes[side].Item1[order].HorizontalEndLimit.End;
-                            flag3 = true;
+                            endRange = this.cutPlanes[side].Item1[order].HorizontalEndLimit.End;
+                            endLimited = true;
                         }
                     }
                 }
                 else
                 {
-                    if (flag1)
+                    if (windowEnabled)
                     {
                         if (level >= 0 && atStart)
                         {
-                            ac1 = this.cutPlanes[side].Item1[level].VerticalStart.Start;
-                            ac3 = this.cutPlanes[side].Item1[level].VerticalStart.Middle;
-                            ac2 = this.cutPlanes[side].Item1[level].VerticalStart.End;
+                            startRange = this.cutPlanes[side].Item1[level].VerticalStart.Start;
+                            middleRange = this.cutPlanes[side].Item1[level].VerticalStart.Middle;
+                            endRange = this.cutPlanes[side].Item1[level].VerticalStart.End;
                         }
                         else if (order >= 0 && !atStart)
                         {
-                            ac1 = this.cutPlanes[side].Item1[order].VerticalEnd.Start;
-                            ac3 = this.cutPlanes[side].Item1[order].VerticalEnd.Middle;
-                            ac2 = this.cutPlanes[side].Item1[order].VerticalEnd.End;
+                            startRange = this.cutPlanes[side].Item1[order].VerticalEnd.Start;
+                            middleRange = this.cutPlanes[side].Item1[order].VerticalEnd.Middle;
+                            endRange = this.cutPlanes[side].Item1[order].VerticalEnd.End;
                         }
                     }
 
                     if (atStart && this.cutPlanes[side].Item1[level].VerticalMode == CutPlaneSet.CutMode.EndOnly)
                     {
-                        ac2 = this.cutPlanes[side].Item1[level].VerticalStartLimit.End;
-                        flag3 = true;
+                        endRange = this.cutPlanes[side].Item1[level].VerticalStartLimit.End;
+                        endLimited = true;
                     }
                     else if (atStart && this.cutPlanes[side].Item1[level].VerticalMode == CutPlaneSet.CutMode.StartOnly)
                     {
-                        ac1 = this.cutPlanes[side].Item1[level].VerticalStartLimit.Start;
-                        flag2 = true;
+                        startRange = this.cutPlanes[side].Item1[level].VerticalStartLimit.Start;
+                        startLimited = true;
                         if (this.cutPlanes[side].Item1[level].VerticalBothEnds)
                         {
-                            ac2 = this.cutPlanes[side].Item1[level].VerticalStartLimit.End;
-                            flag3 = true;
+                            endRange = this.cutPlanes[side].Item1[level].VerticalStartLimit.End;
+                            endLimited = true;
                         }
                     }
                     else if (!atStart && this.cutPlanes[side].Item1[order].VerticalMode == CutPlaneSet.CutMode.EndOnly)
                     {
-                        ac2 = this.cutPlanes[side].Item1[order].VerticalEndLimit.End;
-                        flag3 = true;
+                        endRange = this.cutPlanes[side].Item1[order].VerticalEndLimit.End;
+                        endLimited = true;
                     }
                     else if (!atStart && this.cutPlanes[side].Item1[order].VerticalMode == CutPlaneSet.CutMode.StartOnly)
                     {
-                        ac1 = this.cutPlanes[side].Item1[order].VerticalEndLimit.Start;
-                        flag2 = true;
+                        startRange = this.cutPlanes[side].Item1[order].VerticalEndLimit.Start;
+                        startLimited = true;
                         if (this.cutPlanes[side].Item1[order].VerticalBothEnds)
                         {
-                            ac2 = this.cutPlanes[side].Item1[order].VerticalEndLimit.End;
-                            flag3 = true;
+                            endRange = this.cutPlanes[side].Item1[order].VerticalEndLimit.End;
+                            endLimited = true;
                         }
                     }
                 }
 
-                if (ac1 != null)
+                if (startRange != null)
                 {
-                    if (ac1.Count <= 0)
-                        flag2 = false;
+                    if (startRange.Count <= 0)
+                        startLimited = false;
                 }
                 else
-                    flag2 = false;
+                    startLimited = false;
 
-                if (ac2 != null)
+                if (endRange != null)
                 {
-                    if (ac2.Count <= 0)
-                        flag3 = false;
+                    if (endRange.Count <= 0)
+                        endLimited = false;
                 }
                 else
-                    flag3 = false;
+                    endLimited = false;
 
                 // Bars are taken from the front while the Start range has count left, and from the
                 // back while the End range does. Any bars left over take the Middle values. A
-                // range marked as limited (flag2 or flag3) is used up before the other side is
+                // range marked as limited (startLimited or endLimited) is used up before the other side is
                 // used.
-                bool flag4 = ac1.Count > 0;
-                bool flag5 = !flag4 && ac2.Count > 0;
+                bool takeFromStart = startRange.Count > 0;
+                bool takeFromEnd = !takeFromStart && endRange.Count > 0;
 
-                if (flag3 && ac2.Count > 0)
+                if (endLimited && endRange.Count > 0)
                 {
-                    flag5 = true;
-                    flag4 = false;
+                    takeFromEnd = true;
+                    takeFromStart = false;
                 }
 
                 while (list.Count > 0)
                 {
-                    if (flag4)
+                    if (takeFromStart)
                     {
                         AnnotatedLineSegment bar = list[0];
                         list.RemoveAt(0);
-                        if (ac1 != null)
+                        if (startRange != null)
                         {
                             if (atStart)
                             {
-                                bar.StartIndex = ac1.StartIndex;
-                                if (flag2 && bar.EndIndex == -1)
-                                    bar.EndIndex = ac1.EndIndex;
+                                bar.StartIndex = startRange.StartIndex;
+                                if (startLimited && bar.EndIndex == -1)
+                                    bar.EndIndex = startRange.EndIndex;
                             }
                             else
                             {
-                                bar.EndIndex = ac1.EndIndex;
-                                if (flag2 && bar.StartIndex == -1)
-                                    bar.StartIndex = ac1.StartIndex;
+                                bar.EndIndex = startRange.EndIndex;
+                                if (startLimited && bar.StartIndex == -1)
+                                    bar.StartIndex = startRange.StartIndex;
                             }
                         }
                         // Each assigned bar uses up one from the range count. Because the range
                         // objects come from the cut settings, the count is reduced there as well.
-                        --ac1.Count;
-                        if (ac1.Count <= 0)
-                            flag2 = false;
-                        flag5 = ac2.Count > 0;
-                        flag4 = ac1.Count > 0 && !flag5;
-                        if (flag2)
+                        --startRange.Count;
+                        if (startRange.Count <= 0)
+                            startLimited = false;
+                        takeFromEnd = endRange.Count > 0;
+                        takeFromStart = startRange.Count > 0 && !takeFromEnd;
+                        if (startLimited)
                         {
-                            flag4 = true;
-                            flag5 = false;
+                            takeFromStart = true;
+                            takeFromEnd = false;
                         }
                     }
-                    else if (flag5)
+                    else if (takeFromEnd)
                     {
                         AnnotatedLineSegment bar = list[list.Count - 1];
                         list.RemoveAt(list.Count - 1);
-                        if (ac2 != null)
+                        if (endRange != null)
                         {
                             if (atStart)
                             {
-                                bar.StartIndex = ac2.StartIndex;
-                                if (flag3 && bar.EndIndex == -1)
-                                    bar.EndIndex = ac2.EndIndex;
+                                bar.StartIndex = endRange.StartIndex;
+                                if (endLimited && bar.EndIndex == -1)
+                                    bar.EndIndex = endRange.EndIndex;
                             }
                             else
                             {
-                                bar.EndIndex = ac2.EndIndex;
-                                if (flag3 && bar.StartIndex == -1)
-                                    bar.StartIndex = ac2.StartIndex;
+                                bar.EndIndex = endRange.EndIndex;
+                                if (endLimited && bar.StartIndex == -1)
+                                    bar.StartIndex = endRange.StartIndex;
                             }
                         }
-                        --ac2.Count;
-                        if (ac2.Count <= 0)
-                            flag3 = false;
-                        flag4 = ac1.Count > 0;
-                        flag5 = ac2.Count > 0 && !flag4;
-                        if (flag3)
+                        --endRange.Count;
+                        if (endRange.Count <= 0)
+                            endLimited = false;
+                        takeFromStart = startRange.Count > 0;
+                        takeFromEnd = endRange.Count > 0 && !takeFromStart;
+                        if (endLimited)
                         {
-                            flag4 = false;
-                            flag5 = true;
+                            takeFromStart = false;
+                            takeFromEnd = true;
                         }
                     }
                     else
                     {
                         AnnotatedLineSegment bar = list[0];
                         list.RemoveAt(0);
-                        if (ac3 != null)
+                        if (middleRange != null)
                         {
                             if (atStart)
-                                bar.StartIndex = ac3.StartIndex;
+                                bar.StartIndex = middleRange.StartIndex;
                             else
-                                bar.EndIndex = ac3.EndIndex;
+                                bar.EndIndex = middleRange.EndIndex;
                         }
                     }
                 }
