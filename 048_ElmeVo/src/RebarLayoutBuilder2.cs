@@ -757,9 +757,9 @@ using SideKind = LineSegmentPair.SideKind;
             Geo.CopyPointPosition(pta4, pta1);
 
             //Change
-            int num1 = 1;
-            // num1 gives the sign for the hook's lateral direction; Cb11Direction 1 flips it.
-            if (v1.Settings.Cb11Direction == 1) num1 = -1;
+            int hookSign = 1;
+            // hookSign gives the sign for the hook's lateral direction; Cb11Direction 1 flips it.
+            if (v1.Settings.Cb11Direction == 1) hookSign = -1;
             //Change
 
             if (!v1.IsEnabled)
@@ -786,22 +786,22 @@ using SideKind = LineSegmentPair.SideKind;
                 if (v1.Rule.StartSide == SideKind.Opposite)
                 {
                     pta5.X += numx0;
-                    pta5.Y -= numx0 * num1;
+                    pta5.Y -= numx0 * hookSign;
                     // The tip may not pass pts in local X; if it would, it is clamped there.
                     if (Compare.GT(pta5.X, pts.X))
                     {
                         pta5.X = pts.X;
-                        pta5.Y = pts.X * num1 * (-1);
+                        pta5.Y = pts.X * hookSign * (-1);
                     }
                 }
                 else
                 {
                     pta5.X += numx0;
-                    pta5.Y += numx0 * num1;
+                    pta5.Y += numx0 * hookSign;
                     if (Compare.GT(pta5.X, pts.X))
                     {
                         pta5.X = pts.X;
-                        pta5.Y = pts.X * num1;
+                        pta5.Y = pts.X * hookSign;
                     }
                 }
                 a_sp.End();
@@ -812,21 +812,21 @@ using SideKind = LineSegmentPair.SideKind;
                 if (v1.Rule.StartSide == SideKind.Opposite)
                 {
                     pta2.X += numx1;
-                    pta2.Y -= numx1 * num1;
+                    pta2.Y -= numx1 * hookSign;
                     if (Compare.GT(pta2.X, pts.X))
                     {
                         pta2.X = pts.X;
-                        pta2.Y = pts.X * num1 * (-1);
+                        pta2.Y = pts.X * hookSign * (-1);
                     }
                 }
                 else
                 {
                     pta2.X += numx1;
-                    pta2.Y += numx1 * num1;
+                    pta2.Y += numx1 * hookSign;
                     if (Compare.GT(pta2.X, pts.X))
                     {
                         pta2.X = pts.X;
-                        pta2.Y = pts.X * num1;
+                        pta2.Y = pts.X * hookSign;
                     }
                 }
                 a_sp.End();
@@ -835,18 +835,18 @@ using SideKind = LineSegmentPair.SideKind;
             {
 
                 // With straight hooks, the end tip is clamped to pts.Z height in the direction
-                // given by num1 and the start side.
+                // given by hookSign and the start side.
                 if (v1.Rule.StartSide != SideKind.Opposite)
                 {
-                    if (Compare.GT(pta5.Z, pts.Z) && num1 == 1) pta5.Z = pts.Z;
-                    else if (Compare.LT(pta5.Z, pts.Z) && num1 == -1) pta5.Z = pts.Z;
+                    if (Compare.GT(pta5.Z, pts.Z) && hookSign == 1) pta5.Z = pts.Z;
+                    else if (Compare.LT(pta5.Z, pts.Z) && hookSign == -1) pta5.Z = pts.Z;
                 }
                 else
                 {
                     if (v1.Rule.StartSide == SideKind.Opposite)
                     {
-                        if (Compare.GT(pta5.Z, pts.Z) && num1 == -1) pta5.Z = pts.Z;
-                        else if (Compare.LT(pta5.Z, pts.Z) && num1 == 1) pta5.Z = pts.Z;
+                        if (Compare.GT(pta5.Z, pts.Z) && hookSign == -1) pta5.Z = pts.Z;
+                        else if (Compare.LT(pta5.Z, pts.Z) && hookSign == 1) pta5.Z = pts.Z;
                     }
                 }
             }
