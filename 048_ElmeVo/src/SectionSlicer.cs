@@ -35,8 +35,8 @@ internal class SectionSlicer
         protected set { this.fourthFace = value; }
 
     }
-    public SectionSlicer(WallRebarInput a) {
-        this.input = a;
+    public SectionSlicer(WallRebarInput settings) {
+        this.input = settings;
         this.FirstFace = null;
         this.SecondFace = null;
         this.ThirdFace = null;
@@ -45,10 +45,10 @@ internal class SectionSlicer
     public void BuildFaces() {
         Tekla.Structures.Model.Solid solid = this.input.SelectedPart.GetSolid();
         // X and Y spans between the first and second points. The smaller span decides which axis
-        // the wall runs along. For example, points (0,0) and (200,3000) give num=200 and
-        // num2=3000, so the wall is taken to run along Y.
-        double num = Math.Abs(this.input.FirstPoint.X - this.input.SecondPoint.X);
-        double num2 = Math.Abs(this.input.FirstPoint.Y - this.input.SecondPoint.Y);
+        // the wall runs along. For example, points (0,0) and (200,3000) give spanX=200 and
+        // spanY=3000, so the wall is taken to run along Y.
+        double spanX = Math.Abs(this.input.FirstPoint.X - this.input.SecondPoint.X);
+        double spanY = Math.Abs(this.input.FirstPoint.Y - this.input.SecondPoint.Y);
         
         
         
@@ -61,7 +61,7 @@ internal class SectionSlicer
             // Wall runs along Y. The three main slices are cut across Y and offset in X to the
             // third point's X, so each slice's second segment is a copy of its first, shifted to
             // ThirdPoint.X.
-            if (pelnovel.Compare.LT(num, num2))
+            if (pelnovel.Compare.LT(spanX, spanY))
             {
                 this.FirstFace.FirstSegment.Point2 = new Tekla.Structures.Geometry3d.Point(this.input.FirstPoint);
                 // Every slice lies in the plane Z=0, whatever height the picked points have. The
@@ -157,29 +157,29 @@ internal class SectionSlicer
             // This runs after EndSide is set because the flip is derived from it. All three main
             // slices share one flip value. Cb11Direction equal to 1 inverts the default choice,
             // and any other value keeps it.
-            if (pelnovel.Compare.LT(num, num2))
+            if (pelnovel.Compare.LT(spanX, spanY))
             {
-                bool flag = this.FirstFace.EndSide == LineSegmentPair.AlignKind.PositiveY;
+                bool flipped = this.FirstFace.EndSide == LineSegmentPair.AlignKind.PositiveY;
                 if (this.input.Cb11Direction == 1)
                 {
-                    flag = !flag;
+                    flipped = !flipped;
                 }
-                this.FirstFace.SetFlipped(flag);
-                this.SecondFace.SetFlipped(flag);
-                this.ThirdFace.SetFlipped(flag);
+                this.FirstFace.SetFlipped(flipped);
+                this.SecondFace.SetFlipped(flipped);
+                this.ThirdFace.SetFlipped(flipped);
             }
             else
             {
                 // In this branch the default flip comes from NegativeX, whereas the Y branch uses
                 // PositiveY.
-                bool flag = this.FirstFace.EndSide == LineSegmentPair.AlignKind.NegativeX;
+                bool flipped = this.FirstFace.EndSide == LineSegmentPair.AlignKind.NegativeX;
                 if (this.input.Cb11Direction == 1)
                 {
-                    flag = !flag;
+                    flipped = !flipped;
                 }
-                this.FirstFace.SetFlipped(flag);
-                this.SecondFace.SetFlipped(flag);
-                this.ThirdFace.SetFlipped(flag);
+                this.FirstFace.SetFlipped(flipped);
+                this.SecondFace.SetFlipped(flipped);
+                this.ThirdFace.SetFlipped(flipped);
             }
             // The order matters. BuildFourthFace copies the flip from SecondFace, so it must run
             // after SetFlipped. RemoveDegenerateFaces reads FourthFace, so it must run after the
@@ -193,8 +193,8 @@ internal class SectionSlicer
     /// </summary>
     private void BuildFourthFace() {
         Tekla.Structures.Model.Solid solid = this.input.SelectedPart.GetSolid();
-        double num = Math.Abs(this.input.FirstPoint.X - this.input.SecondPoint.X);
-        double num2 = Math.Abs(this.input.FirstPoint.Y - this.input.SecondPoint.Y);
+        double spanX = Math.Abs(this.input.FirstPoint.X - this.input.SecondPoint.X);
+        double spanY = Math.Abs(this.input.FirstPoint.Y - this.input.SecondPoint.Y);
         
         {
             
@@ -202,7 +202,7 @@ internal class SectionSlicer
                 this.FourthFace.StartSide = LineSegmentPair.SideKind.Cross;
             // Here a strict GT is used. When the spans are equal, this takes the second form
             // below, while BuildFaces took its X-along branch for the same input.
-            if (pelnovel.Compare.GT(num, num2))
+            if (pelnovel.Compare.GT(spanX, spanY))
             {
                 // The wall runs along X, so the cross slice spans in Y from the first point to the
                 // third point. Its two segments sit at FirstPoint.X and SecondPoint.X.
@@ -261,47 +261,47 @@ internal class SectionSlicer
     /// and callers must check each face for null.
     /// </summary>
     private void RemoveDegenerateFaces() {
-        Tekla.Structures.Geometry3d.Vector vector = this.RoundVector(pelnovel.Geo.GetVectorLineSegment(this.SecondFace.FirstSegment));
-        Tekla.Structures.Geometry3d.Vector vector2 = this.RoundVector(pelnovel.Geo.GetVectorLineSegment(this.FirstFace.FirstSegment));
-        Tekla.Structures.Geometry3d.Vector vector3 = this.RoundVector(pelnovel.Geo.GetVectorLineSegment(this.ThirdFace.FirstSegment));
-        Tekla.Structures.Geometry3d.Vector vector4 = this.RoundVector(pelnovel.Geo.GetVectorLineSegment(this.FourthFace.FirstSegment));
+        Tekla.Structures.Geometry3d.Vector middleDirection = this.RoundVector(pelnovel.Geo.GetVectorLineSegment(this.SecondFace.FirstSegment));
+        Tekla.Structures.Geometry3d.Vector firstDirection = this.RoundVector(pelnovel.Geo.GetVectorLineSegment(this.FirstFace.FirstSegment));
+        Tekla.Structures.Geometry3d.Vector thirdDirection = this.RoundVector(pelnovel.Geo.GetVectorLineSegment(this.ThirdFace.FirstSegment));
+        Tekla.Structures.Geometry3d.Vector fourthDirection = this.RoundVector(pelnovel.Geo.GetVectorLineSegment(this.FourthFace.FirstSegment));
         // A slice is compared by the sign of each rounded component. A zero component counts as
         // not negative.
-        bool flag = pelnovel.Compare.LT(vector.X, 0.0);
-        bool flag2 = pelnovel.Compare.LT(vector.Y, 0.0);
-        bool flag3 = pelnovel.Compare.LT(vector.Z, 0.0);
-        bool flag4 = pelnovel.Compare.LT(vector2.X, 0.0);
-        bool flag5 = pelnovel.Compare.LT(vector2.Y, 0.0);
-        bool flag6 = pelnovel.Compare.LT(vector2.Z, 0.0);
-        bool flag7 = pelnovel.Compare.LT(vector3.X, 0.0);
-        bool flag8 = pelnovel.Compare.LT(vector3.Y, 0.0);
-        bool flag9 = pelnovel.Compare.LT(vector3.Z, 0.0);
+        bool middleXNegative = pelnovel.Compare.LT(middleDirection.X, 0.0);
+        bool middleYNegative = pelnovel.Compare.LT(middleDirection.Y, 0.0);
+        bool middleZNegative = pelnovel.Compare.LT(middleDirection.Z, 0.0);
+        bool firstXNegative = pelnovel.Compare.LT(firstDirection.X, 0.0);
+        bool firstYNegative = pelnovel.Compare.LT(firstDirection.Y, 0.0);
+        bool firstZNegative = pelnovel.Compare.LT(firstDirection.Z, 0.0);
+        bool thirdXNegative = pelnovel.Compare.LT(thirdDirection.X, 0.0);
+        bool thirdYNegative = pelnovel.Compare.LT(thirdDirection.Y, 0.0);
+        bool thirdZNegative = pelnovel.Compare.LT(thirdDirection.Z, 0.0);
         // The first or third slice must run the same way as the middle slice. For example, middle
         // (0,3000) and first (0,-40) have differing Y signs, so the first slice is dropped. This
         // happens when a picked point lies at or beyond the wall's bound.
-        if (flag != flag4 || flag2 != flag5 || flag3 != flag6)
+        if (middleXNegative != firstXNegative || middleYNegative != firstYNegative || middleZNegative != firstZNegative)
         {
             this.FirstFace = null;
         }
-        if (flag != flag7 || flag2 != flag8 || flag3 != flag9)
+        if (middleXNegative != thirdXNegative || middleYNegative != thirdYNegative || middleZNegative != thirdZNegative)
         {
             this.ThirdFace = null;
         }
         // A length that rounds to zero drops the slice. For example, a vector of (0.4, 0, 0)
         // rounds to (0,0,0), giving a sum of 0.
-        if (pelnovel.Compare.EQ(vector.X + vector.Y, 0.0))
+        if (pelnovel.Compare.EQ(middleDirection.X + middleDirection.Y, 0.0))
         {
             this.SecondFace = null;
         }
-        if (pelnovel.Compare.EQ(vector2.X + vector2.Y, 0.0))
+        if (pelnovel.Compare.EQ(firstDirection.X + firstDirection.Y, 0.0))
         {
             this.FirstFace = null;
         }
-        if (pelnovel.Compare.EQ(vector3.X + vector3.Y, 0.0))
+        if (pelnovel.Compare.EQ(thirdDirection.X + thirdDirection.Y, 0.0))
         {
             this.ThirdFace = null;
         }
-        if (pelnovel.Compare.EQ(vector4.X + vector4.Y, 0.0))
+        if (pelnovel.Compare.EQ(fourthDirection.X + fourthDirection.Y, 0.0))
         {
             this.FourthFace = null;
         }
@@ -310,8 +310,8 @@ internal class SectionSlicer
     /// Rounds each component to a whole unit on a copy, so the caller's vector stays as it was.
     /// Math.Round defaults to banker's rounding, so 0.5 becomes 0 and 1.5 becomes 2.
     /// </summary>
-    private Tekla.Structures.Geometry3d.Vector RoundVector(Tekla.Structures.Geometry3d.Vector a) {
-        Tekla.Structures.Geometry3d.Vector vector = new Tekla.Structures.Geometry3d.Vector(a);
+    private Tekla.Structures.Geometry3d.Vector RoundVector(Tekla.Structures.Geometry3d.Vector source) {
+        Tekla.Structures.Geometry3d.Vector vector = new Tekla.Structures.Geometry3d.Vector(source);
         vector.X = Math.Round(vector.X, 0);
         vector.Y = Math.Round(vector.Y, 0);
         vector.Z = Math.Round(vector.Z, 0);
@@ -334,8 +334,8 @@ internal class SectionSlicer
             get{return this.errorCode;}
             protected set{this.errorCode = value;}
         }
-        public SliceException(string a, SliceErrorCode b) : base(a) {
-            this.ErrorCode = b;
+        public SliceException(string message, SliceErrorCode code) : base(message) {
+            this.ErrorCode = code;
         }
     }
 }
