@@ -329,7 +329,7 @@ namespace CS_Pile_foundation_Net_d001
 			double k = 0;
 			// The global top elevation of the pile is stored in the RAWBP property, rounded to two
 			// decimals.
-			Kompresija(pileBeam, ref k);
+			GetTopElevation(pileBeam, ref k);
 			k = Math.Round(k, 2);
 			pileBeam.SetUserProperty("RAWBP", k.ToString());
 
@@ -398,7 +398,7 @@ namespace CS_Pile_foundation_Net_d001
 				convXoffset, convYoffset, convDowelHeight, convColumnRound, yLength, takenTopLevel);
 
 			double k = 0;
-			Kompresija(pileBeam, ref k);
+			GetTopElevation(pileBeam, ref k);
 			k = Math.Round(k, 2);
 			pileBeam.SetUserProperty("RAWBP", k.ToString());
 
@@ -468,7 +468,7 @@ namespace CS_Pile_foundation_Net_d001
 				convXoffset, convYoffset, convDowelHeight, convColumnRound, yLength, takenTopLevel);
 
 			double k = 0;
-			Kompresija(pileBeam, ref k);
+			GetTopElevation(pileBeam, ref k);
 			k = Math.Round(k, 2);
 			pileBeam.SetUserProperty("RAWBP", k.ToString());
 
@@ -476,7 +476,7 @@ namespace CS_Pile_foundation_Net_d001
 		}
 
 		// Method redefines insert coordinates for pile[s] cased in plate[s], by side plane[s]s position
-		private void DefBeamAndCast(ref Beam one, ref Beam two, ref Point rotationPlane, Point pilingpointDown, Point pilingpoint, double height, double inColHeight,
+		private void DefBeamAndCast(ref Beam pile, ref Beam cast, ref Point rotationPlane, Point pilingpointDown, Point pilingpoint, double height, double inColHeight,
 			double offs1, double offs2, double dowelheight, double colRounding, double yLength, double tlCount)
 		{
 			double testOffset = 0;
@@ -488,73 +488,73 @@ namespace CS_Pile_foundation_Net_d001
 			}
 
 			// Beam1 (pile)
-			one.StartPoint.X = rotationPlane.X + offs1;
-			one.StartPoint.Y = rotationPlane.Y + offs2;
+			pile.StartPoint.X = rotationPlane.X + offs1;
+			pile.StartPoint.Y = rotationPlane.Y + offs2;
 			// The pile top is the bottom of the primary part plus the embedment and dowel height
 			// plus any rounding offset; 0 + 20 + 200 gives 220.
-			one.StartPoint.Z = pilingpointDown.Z + inColHeight + dowelheight + testOffset;
+			pile.StartPoint.Z = pilingpointDown.Z + inColHeight + dowelheight + testOffset;
 
-			one.EndPoint.X = rotationPlane.X + offs1;
-			one.EndPoint.Y = rotationPlane.Y + offs2;
+			pile.EndPoint.X = rotationPlane.X + offs1;
+			pile.EndPoint.Y = rotationPlane.Y + offs2;
 			// The pile bottom lies the pile height and the taken top level below the absolute
 			// value of the piling point height.
-			one.EndPoint.Z = Math.Abs(pilingpoint.Z) - height - tlCount;
+			pile.EndPoint.Z = Math.Abs(pilingpoint.Z) - height - tlCount;
 
-			one.Name = userInput.pileName;
-			one.Profile.ProfileString = userInput.pileProfile;
-			one.Class = userInput.pileGroup.ToString();
-			one.Material.MaterialString = userInput.pileMaterial;
-			one.AssemblyNumber.Prefix = userInput.pilePrefAsmb;
-			one.AssemblyNumber.StartNumber = userInput.pileStartAsmb;
-			one.PartNumber.Prefix = userInput.pilePrefPart;
-			one.PartNumber.StartNumber = userInput.pileStartPart;
-			one.Position.Depth = Position.DepthEnum.MIDDLE;
+			pile.Name = userInput.pileName;
+			pile.Profile.ProfileString = userInput.pileProfile;
+			pile.Class = userInput.pileGroup.ToString();
+			pile.Material.MaterialString = userInput.pileMaterial;
+			pile.AssemblyNumber.Prefix = userInput.pilePrefAsmb;
+			pile.AssemblyNumber.StartNumber = userInput.pileStartAsmb;
+			pile.PartNumber.Prefix = userInput.pilePrefPart;
+			pile.PartNumber.StartNumber = userInput.pileStartPart;
+			pile.Position.Depth = Position.DepthEnum.MIDDLE;
 
 			// Option 0 is cast in place and any other value is precast.
-			if (userInput.pileCUType == 0) { one.CastUnitType = Part.CastUnitTypeEnum.CAST_IN_PLACE; }
-			else { one.CastUnitType = Part.CastUnitTypeEnum.PRECAST; }
+			if (userInput.pileCUType == 0) { pile.CastUnitType = Part.CastUnitTypeEnum.CAST_IN_PLACE; }
+			else { pile.CastUnitType = Part.CastUnitTypeEnum.PRECAST; }
 
 			// Beam2 + modify, for inception in beam1
-			two = pelnovel.Model.CopyBeam(one);
+			cast = pelnovel.Model.CopyBeam(pile);
 			// The copy starts at the embedment depth, so it removes only the part of the pile that
 			// enters the primary part.
-			two.StartPoint.Z = pilingpointDown.Z + inColHeight;
+			cast.StartPoint.Z = pilingpointDown.Z + inColHeight;
 
 			// The copy reaches at least 0.26 below the bottom face, so the cut passes fully
 			// through the primary part.
-			if (pilingpointDown.Z - 0.26 < pileMinPoint.Z) { two.EndPoint.Z = pilingpointDown.Z - 0.26; }
-			else { two.EndPoint.Z = pileMinPoint.Z; }
+			if (pilingpointDown.Z - 0.26 < pileMinPoint.Z) { cast.EndPoint.Z = pilingpointDown.Z - 0.26; }
+			else { cast.EndPoint.Z = pileMinPoint.Z; }
 
 			if (userInput.layoutPoint == 1) { CreateLayoutPoint(rotationPlane, pilingpointDown, inColHeight, offs1, offs2); }
 
 			// The pile must be inserted before the cut plane can take it as its father.
-			one.Insert();
+			pile.Insert();
 
 			// Cut plane for the pile head
-			CutPlane c1 = new CutPlane();
-			c1.Plane = new Plane();
+			CutPlane headCut = new CutPlane();
+			headCut.Plane = new Plane();
 			// The horizontal cut at the embedment depth cuts off the pile head at the bottom of
 			// the embedment.
-			c1.Plane.Origin = new Point(rotationPlane.X + offs1, rotationPlane.Y + offs2, pilingpointDown.Z + inColHeight);
-			c1.Plane.AxisX = new Vector(1000, 0, 0);
-			c1.Plane.AxisY = new Vector(0, 1000, 0);
-			c1.Father = one;
-			c1.Insert();
+			headCut.Plane.Origin = new Point(rotationPlane.X + offs1, rotationPlane.Y + offs2, pilingpointDown.Z + inColHeight);
+			headCut.Plane.AxisX = new Vector(1000, 0, 0);
+			headCut.Plane.AxisY = new Vector(0, 1000, 0);
+			headCut.Father = pile;
+			headCut.Insert();
 
 			// Additional info, cipher for pile edit
-			one.SetUserProperty("CN_REAL_OBRAZ", userInput.comment1);
-			one.SetUserProperty("CN_OBRAZ_FAM", userInput.comment2);
-			one.SetUserProperty("CN_DOWEL_H", userInput.dowelHeight);
-			one.SetUserProperty("CN_INCOL_H", userInput.inColumnHeight);
+			pile.SetUserProperty("CN_REAL_OBRAZ", userInput.comment1);
+			pile.SetUserProperty("CN_OBRAZ_FAM", userInput.comment2);
+			pile.SetUserProperty("CN_DOWEL_H", userInput.dowelHeight);
+			pile.SetUserProperty("CN_INCOL_H", userInput.inColumnHeight);
 
 			// Force values and the user property are written only when they differ from the
 			// default marker values.
-			if (userInput.fsMax != Constants.DEF) { one.SetUserProperty("CN_F_S_MAX", userInput.fsMax); }
-			if (userInput.fdMax != Constants.DEF) { one.SetUserProperty("CN_F_D_MAX", userInput.fdMax); }
-			if (userInput.udaProperty != Constants.DEF_STR) { one.SetUserProperty(userInput.udaProperty, userInput.udaText); }
+			if (userInput.fsMax != Constants.DEF) { pile.SetUserProperty("CN_F_S_MAX", userInput.fsMax); }
+			if (userInput.fdMax != Constants.DEF) { pile.SetUserProperty("CN_F_D_MAX", userInput.fdMax); }
+			if (userInput.udaProperty != Constants.DEF_STR) { pile.SetUserProperty(userInput.udaProperty, userInput.udaText); }
 
 			// Modify stores the user properties set after the insert.
-			one.Modify();
+			pile.Modify();
 		}
 
 		// Layout function for placing layout point
@@ -580,37 +580,37 @@ namespace CS_Pile_foundation_Net_d001
 		}
 
 		// Top elevation of the pile in global coordinates
-		private void Kompresija(Beam one, ref double result)
+		private void GetTopElevation(Beam pile, ref double result)
 		{
 			TransformationPlane currWP = cm.GetWorkPlaneHandler().GetCurrentTransformationPlane();
 			// The global plane is set only so the maximum Z read from the solid is a global value;
 			// the previous plane is restored afterwards.
 			bool globalSet = cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
 
-			one.Select();
-			Tekla.Structures.Model.Solid s1 = one.GetSolid();
-			result = s1.MaximumPoint.Z;
+			pile.Select();
+			Tekla.Structures.Model.Solid solid = pile.GetSolid();
+			result = solid.MaximumPoint.Z;
 
 			cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(currWP);
 		}
 
 		// Special rounding method - depends on offset type; round it for things like 550 to 600
-		private void offsetRounding(ref double a, double height, double yLength, double topLevel, double inColHeight, double dowelHeight, double round)
+		private void offsetRounding(ref double offset, double height, double yLength, double topLevel, double inColHeight, double dowelHeight, double round)
 		{
 			double totalHeight;
 
 			// Works out how far the pile top must be raised so the total from the rounding offset
 			// is a multiple of round.
-			a = height - yLength + topLevel - userInput.roundOffset;
-			totalHeight = a + inColHeight + dowelHeight;
+			offset = height - yLength + topLevel - userInput.roundOffset;
+			totalHeight = offset + inColHeight + dowelHeight;
 
-			a = totalHeight / round;
-			a = Math.Ceiling(a);
-			// Example: total 530, round 50 and roundOffset 0 give 550, so a is 20; with
+			offset = totalHeight / round;
+			offset = Math.Ceiling(offset);
+			// Example: total 530, round 50 and roundOffset 0 give 550, so offset is 20; with
 			// roundOffset 30 the total is rounded first and the offset taken off afterwards.
-			a *= round;
+			offset *= round;
 
-			a = (a - userInput.roundOffset) - totalHeight;
+			offset = (offset - userInput.roundOffset) - totalHeight;
 		}
 
 		// Moves the rotation point to the middle of the part in the given direction, or to the top level
