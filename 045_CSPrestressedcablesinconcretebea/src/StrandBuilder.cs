@@ -492,9 +492,9 @@ internal class StrandBuilder {
         if (this.data.columnLocation == 0 || this.data.columnLocation == 6) {
             for (int i = 0; i < Config.Limit; i++) {
                 for (int j = 0; j < Config.Threshold; j++) {
-                    int num = this.strandMatrix[i, j];
-                    if (num != pelnovel.Constants.DEF) {
-                        AddMatrixStrand(num, i + 1, j + 1, Directions[i], Numbers[i]);
+                    int groupNumber = this.strandMatrix[i, j];
+                    if (groupNumber != pelnovel.Constants.DEF) {
+                        AddMatrixStrand(groupNumber, i + 1, j + 1, Directions[i], Numbers[i]);
                     }
                 }
             }
@@ -504,12 +504,12 @@ internal class StrandBuilder {
         if (this.data.columnLocation == 5) {
             for (int i = 0; i < Config.Limit; i++) {
                 for (int j = Config.Threshold - 1; j >= 0; j--) {
-                    int num = this.strandMatrix[i, j];
-                    if (num != pelnovel.Constants.DEF) {
+                    int groupNumber = this.strandMatrix[i, j];
+                    if (groupNumber != pelnovel.Constants.DEF) {
                         // For rows placed downward, columns are read from the right end of the
                         // matrix. The rightmost cell becomes column 1, and j = 0 becomes column
                         // Threshold.
-                        AddMatrixStrand(num, i + 1, Config.Threshold - j, Directions[i], Numbers[i]);
+                        AddMatrixStrand(groupNumber, i + 1, Config.Threshold - j, Directions[i], Numbers[i]);
                     }
                 }
             }
@@ -520,13 +520,13 @@ internal class StrandBuilder {
             for (int i = 0; i < Config.Limit; i++) {
                 int half = Config.Threshold / 2;
                 for (int j = half; j < Config.Threshold; j++) {
-                    int num = this.strandMatrix[i, j];
-                    if (num != pelnovel.Constants.DEF) {
+                    int groupNumber = this.strandMatrix[i, j];
+                    if (groupNumber != pelnovel.Constants.DEF) {
                         if (j != half || this.data.columnLocation != 3) {
                             // Columns are counted from the middle column, so j = half gives column
                             // 0. Location 3 skips that middle column, while location 1 keeps it as
                             // column 0. FillLayoutEngine allows zero only for locations 1 and 2.
-                            AddMatrixStrand(num, i + 1, j - half, Directions[i], Numbers[i]);
+                            AddMatrixStrand(groupNumber, i + 1, j - half, Directions[i], Numbers[i]);
                         }
                     }
                 }
@@ -540,8 +540,8 @@ internal class StrandBuilder {
 
         for (int i = 0; i < Config.Limit; i++) {
             for (int j = 0; j < Config.Threshold; j++) {
-                int num = this.strandMatrix[i, j];
-                if (num != pelnovel.Constants.DEF) {
+                int groupNumber = this.strandMatrix[i, j];
+                if (groupNumber != pelnovel.Constants.DEF) {
                     int column;
                     if (j < Config.Threshold / 2) {
                         // For centre-based layouts, matrix columns left of the middle become
@@ -551,7 +551,7 @@ internal class StrandBuilder {
                     } else {
                         column = j - Config.Threshold / 2;
                     }
-                    AddMatrixStrand(num, i + 1, column, Directions[i], Numbers[i]);
+                    AddMatrixStrand(groupNumber, i + 1, column, Directions[i], Numbers[i]);
                 }
             }
             if (this.data.columnLocation == 2) {
