@@ -4,73 +4,73 @@ using Tekla.Structures.Dialog;
 using Tekla.Structures.Dialog.UIControls;
 namespace CS_Prestressed_cables_in_concrete_beam_Net_m005 {
 public partial class CSPrestressedcablesinconcretebeamNetm005Form : PluginFormBase {
-    private void CopyMaterialToTextBox1(object a, EventArgs b) {
+    private void CopyMaterialToTextBox1(object sender, EventArgs e) {
       materialTextBox1.Text = materialCatalog1.SelectedMaterial;
       // The copied text is also passed to SetAttributeValue, so the stored attribute for this
       // field takes the catalog pick and not just the visible text.
       SetAttributeValue(materialTextBox1, materialTextBox1.Text);
     }
-    private void CopyProfileToTextBox1(object a, EventArgs b) {
+    private void CopyProfileToTextBox1(object sender, EventArgs e) {
       profileTextBox1.Text = profileCatalog1.SelectedProfile;
       SetAttributeValue(profileTextBox1, profileTextBox1.Text);
     }
-    private void CopyMaterialToTextBox2(object a, EventArgs b) {
+    private void CopyMaterialToTextBox2(object sender, EventArgs e) {
       materialTextBox2.Text = materialCatalog2.SelectedMaterial;
       SetAttributeValue(materialTextBox2, materialTextBox2.Text);
     }
-    private void CopyProfileToTextBox2(object a, EventArgs b) {
+    private void CopyProfileToTextBox2(object sender, EventArgs e) {
       profileTextBox2.Text = profileCatalog2.SelectedProfile;
       SetAttributeValue(profileTextBox2, profileTextBox2.Text);
     }
-    private void CopyMaterialToTextBox3(object a, EventArgs b) {
+    private void CopyMaterialToTextBox3(object sender, EventArgs e) {
       materialTextBox3.Text = materialCatalog3.SelectedMaterial;
       SetAttributeValue(materialTextBox3, materialTextBox3.Text);
     }
-    private void CopyProfileToTextBox3(object a, EventArgs b) {
+    private void CopyProfileToTextBox3(object sender, EventArgs e) {
       profileTextBox3.Text = profileCatalog3.SelectedProfile;
       SetAttributeValue(profileTextBox3, profileTextBox3.Text);
     }
-    private void CopyMaterialToTextBox4(object a, EventArgs b) {
+    private void CopyMaterialToTextBox4(object sender, EventArgs e) {
       materialTextBox4.Text = materialCatalog4.SelectedMaterial;
       SetAttributeValue(materialTextBox4, materialTextBox4.Text);
     }
-    private void CopyProfileToTextBox4(object a, EventArgs b) {
+    private void CopyProfileToTextBox4(object sender, EventArgs e) {
       profileTextBox4.Text = profileCatalog4.SelectedProfile;
       SetAttributeValue(profileTextBox4, profileTextBox4.Text);
     }
-    private void CopyMaterialToTextBox5(object a, EventArgs b) {
+    private void CopyMaterialToTextBox5(object sender, EventArgs e) {
       materialTextBox5.Text = materialCatalog5.SelectedMaterial;
       SetAttributeValue(materialTextBox5, materialTextBox5.Text);
     }
-    private void CopyProfileToTextBox5(object a, EventArgs b) {
+    private void CopyProfileToTextBox5(object sender, EventArgs e) {
       profileTextBox5.Text = profileCatalog5.SelectedProfile;
       SetAttributeValue(profileTextBox5, profileTextBox5.Text);
     }
-    private void CopyMaterialToTextBox6(object a, EventArgs b) {
+    private void CopyMaterialToTextBox6(object sender, EventArgs e) {
       materialTextBox6.Text = materialCatalog6.SelectedMaterial;
       SetAttributeValue(materialTextBox6, materialTextBox6.Text);
     }
-    private void CopyProfileToTextBox6(object a, EventArgs b) {
+    private void CopyProfileToTextBox6(object sender, EventArgs e) {
       profileTextBox6.Text = profileCatalog6.SelectedProfile;
       SetAttributeValue(profileTextBox6, profileTextBox6.Text);
     }
-    private void CopyMaterialToTextBox7(object a, EventArgs b) {
+    private void CopyMaterialToTextBox7(object sender, EventArgs e) {
       materialTextBox7.Text = materialCatalog7.SelectedMaterial;
       SetAttributeValue(materialTextBox7, materialTextBox7.Text);
     }
-    private void CopyProfileToTextBox7(object a, EventArgs b) {
+    private void CopyProfileToTextBox7(object sender, EventArgs e) {
       profileTextBox7.Text = profileCatalog7.SelectedProfile;
       SetAttributeValue(profileTextBox7, profileTextBox7.Text);
     }
-    private void CopyMaterialToTextBox8(object a, EventArgs b) {
+    private void CopyMaterialToTextBox8(object sender, EventArgs e) {
       materialTextBox8.Text = materialCatalog8.SelectedMaterial;
       SetAttributeValue(materialTextBox8, materialTextBox8.Text);
     }
-    private void CopyProfileToTextBox8(object a, EventArgs b) {
+    private void CopyProfileToTextBox8(object sender, EventArgs e) {
       profileTextBox8.Text = profileCatalog8.SelectedProfile;
       SetAttributeValue(profileTextBox8, profileTextBox8.Text);
     }
-    private void CopyMaterialToTextBox9(object a, EventArgs b) {
+    private void CopyMaterialToTextBox9(object sender, EventArgs e) {
       materialTextBox9.Text = materialCatalog9.SelectedMaterial;
       SetAttributeValue(materialTextBox9, materialTextBox9.Text);
     }
@@ -80,7 +80,7 @@ public partial class CSPrestressedcablesinconcretebeamNetm005Form : PluginFormBa
     // dialog has been shown; base.OnShown runs before the timer starts.
     this.refreshTimer.Start();
   }
-    private void LoadAttributeValues(object a, EventArgs b) {
+    private void LoadAttributeValues(object sender, EventArgs e) {
       // Stop the timer first so each start gives exactly one load; left running, every tick would
       // reload the stored values and overwrite whatever the user has typed since.
       this.refreshTimer.Stop();
@@ -110,17 +110,17 @@ public partial class CSPrestressedcablesinconcretebeamNetm005Form : PluginFormBa
       // rather than on older text.
       this.FillTextBoxesFromLabels();
     }
-    private void StartRefreshTimer(object a, EventArgs b) {
+    private void StartRefreshTimer(object sender, EventArgs e) {
       // Every start leads to one more load, which replaces the current field text with the stored
       // values.
       this.refreshTimer.Start();
     }
-    private void OnRefreshButtonClicked(object a, EventArgs b) {
+    private void OnRefreshButtonClicked(object sender, EventArgs e) {
       // The button and the menu item share BuildCableReport, so both always rebuild the same
       // report.
       BuildCableReport();
     }
-    private void OnRefreshMenuClicked(object a, EventArgs b) {
+    private void OnRefreshMenuClicked(object sender, EventArgs e) {
       BuildCableReport();
     }
   protected override void Dispose(bool disposing) {
