@@ -10,30 +10,30 @@ namespace SoldaLix
 {
     public partial class RGMarking
     {
-        private string BuildMarkText(string a, TM.Reinforcement b, ref List<int> c, ref List<symbolObject> d, ref int e)
+        private string BuildMarkText(string elements, TM.Reinforcement rebar, ref List<int> symbolIndices, ref List<symbolObject> symbols, ref int pulloutIndex)
         {
             string rStr = "";
 
             // Select loads the object's current properties from the model, so Name, Grade, Class
             // and the report properties read below reflect the stored rebar.
-            b.Select();
+            rebar.Select();
             TM.RebarGroup rg = null;
-            if (b is TM.RebarGroup)
+            if (rebar is TM.RebarGroup)
             {
-                rg = b as TM.RebarGroup;
+                rg = rebar as TM.RebarGroup;
                 rg.Select();
             }
             TM.SingleRebar sr = null;
-            if (b is TM.SingleRebar)
+            if (rebar is TM.SingleRebar)
             {
-                sr = b as TM.SingleRebar;
+                sr = rebar as TM.SingleRebar;
                 sr.Select();
             }
 
-            if (a != "")
+            if (elements != "")
             {
                 int currentDim = GetUnitIndex();
-                string[] props = a.Split(separator, StringSplitOptions.None);
+                string[] props = elements.Split(separator, StringSplitOptions.None);
 
                 for (int i = 0; i < props.Length; i++)
                 {
@@ -51,10 +51,10 @@ namespace SoldaLix
                         switch (symbolNumber)
                         {
                             case (int)RebarPropertyType.className:
-                                rStr = rStr + helpChar + b.Name;
+                                rStr = rStr + helpChar + rebar.Name;
                                 break;
                             case (int)RebarPropertyType.materialGradeType:
-                                rStr = rStr + helpChar + b.Grade;
+                                rStr = rStr + helpChar + rebar.Grade;
                                 break;
                             case (int)RebarPropertyType.sizeRDefineType:
                                 if (rg != null)
@@ -67,39 +67,39 @@ namespace SoldaLix
                                 }
                                 break;
                             case (int)RebarPropertyType.partClassType:
-                                rStr = rStr + helpChar + b.Class;
+                                rStr = rStr + helpChar + rebar.Class;
                                 break;
                             case (int)RebarPropertyType.lengthIType:
                                 // This fills rebarLength and rebarString with the current unit
                                 // index and no prefix cut. An empty length adds nothing to the
                                 // mark.
-                                ComputeSegmentLengths(b, currentDim, 0, 0);
+                                ComputeSegmentLengths(rebar, currentDim, 0, 0);
                                 if (rebarLength != "")
                                 {
                                     rStr = rStr + helpChar + rebarLength;
                                 }
                                 break;
                             case (int)RebarPropertyType.nrType:
-                                rStr = rStr + helpChar + b.GetNumberOfRebars();
+                                rStr = rStr + helpChar + rebar.GetNumberOfRebars();
                                 break;
                             case (int)RebarPropertyType.mnType:
                                 string mark = "";
                                 // The MARK report property is preferred. If it cannot be read, the
                                 // mark falls back to the numbering series prefix followed by the
                                 // start number.
-                                if (b.GetReportProperty("MARK", ref mark))
+                                if (rebar.GetReportProperty("MARK", ref mark))
                                 {
                                     rStr = rStr + helpChar + mark;
                                 }
                                 else
                                 {
-                                    rStr = rStr + helpChar + b.NumberingSeries.Prefix + b.NumberingSeries.StartNumber;
+                                    rStr = rStr + helpChar + rebar.NumberingSeries.Prefix + rebar.NumberingSeries.StartNumber;
                                 }
                                 break;
                             case (int)RebarPropertyType.posType:
                                 string pos = "";
 
-                                if (b.GetReportProperty("POSITION_NUMBER", ref pos))
+                                if (rebar.GetReportProperty("POSITION_NUMBER", ref pos))
                                 {
                                     rStr = rStr + helpChar + pos;
                                 }
@@ -107,7 +107,7 @@ namespace SoldaLix
                             case (int)RebarPropertyType.gradeRType:
                                 double grade = 0;
 
-                                if (b.GetReportProperty("GRADE", ref grade))
+                                if (rebar.GetReportProperty("GRADE", ref grade))
                                 {
                                     rStr = rStr + helpChar + grade;
                                 }
@@ -143,19 +143,19 @@ namespace SoldaLix
                                 }
                                 break;
                             case (int)RebarPropertyType.jointRType:
-                                b.GetReportProperty("JOINT_LENGTH", ref symbolValue);
+                                rebar.GetReportProperty("JOINT_LENGTH", ref symbolValue);
                                 break;
                             case (int)RebarPropertyType.irregularTypeRType:
-                                b.GetReportProperty("IRREGULAR_TYPE", ref symbolValue);
+                                rebar.GetReportProperty("IRREGULAR_TYPE", ref symbolValue);
                                 break;
                             case (int)RebarPropertyType.lengthRDimDefineType:
-                                ComputeSegmentLengths(b, currentDim, 0, 0);
+                                ComputeSegmentLengths(rebar, currentDim, 0, 0);
                                 rStr = rStr + helpChar + "_L=";
                                 rStr = rStr + rebarString;
                                 rStr = rStr + "_";
                                 break;
                             case (int)RebarPropertyType.partLabelDefineType:
-                                ComputeSegmentLengths(b, currentDim, 0, 0);
+                                ComputeSegmentLengths(rebar, currentDim, 0, 0);
                                 rStr = rStr + helpChar + rebarString;
                                 break;
                         }
@@ -221,7 +221,7 @@ namespace SoldaLix
                                     // used in the next switch, come from this call.
                                     if (symbolNumber == (int)RebarPropertyType.lengthIType || symbolNumber > (int)RebarPropertyType.irregularTypeRType)
                                     {
-                                        ComputeSegmentLengths(b, stepOfParallelRGroup, posPrefixStart, posLen);
+                                        ComputeSegmentLengths(rebar, stepOfParallelRGroup, posPrefixStart, posLen);
                                     }
                                     break;
                             }
@@ -265,15 +265,15 @@ namespace SoldaLix
                                     }
                                     break;
                                 case (int)RebarPropertyType.jointRType:
-                                    b.GetReportProperty("JOINT_LENGTH", ref symbolValue);
+                                    rebar.GetReportProperty("JOINT_LENGTH", ref symbolValue);
                                     break;
                                 case (int)RebarPropertyType.irregularTypeRType:
-                                    b.GetReportProperty("IRREGULAR_TYPE", ref symbolValue);
+                                    rebar.GetReportProperty("IRREGULAR_TYPE", ref symbolValue);
                                     break;
                                 // The prefix text is written only for a group that holds more than
                                 // one bar, so single bars and one-bar groups get no count prefix.
                                 case (int)RebarPropertyType.nTypeRType:
-                                    if (b is TM.RebarGroup && b.GetNumberOfRebars() > 1)
+                                    if (rebar is TM.RebarGroup && rebar.GetNumberOfRebars() > 1)
                                     {
                                         rStr = rStr + helpChar + pFix;
                                     }
@@ -283,7 +283,7 @@ namespace SoldaLix
                                     break;
                                 case (int)RebarPropertyType.userPropRType:
                                     string proValue = "";
-                                    b.GetUserProperty(pFix, ref proValue);
+                                    rebar.GetUserProperty(pFix, ref proValue);
                                     rStr = rStr + helpChar + proValue;
                                     break;
                                 case (int)RebarPropertyType.symbolRType:
@@ -306,14 +306,14 @@ namespace SoldaLix
                                         helpSymbol.symbolFile = "Standard.sy3d";
                                         helpSymbol.symbolNumber = 34;
                                     }
-                                    // The symbol is added before its placeholder index, so d[i]
-                                    // always pairs with c[i].
-                                    d.Add(helpSymbol);
+                                    // The symbol is added before its placeholder index, so symbols[i]
+                                    // always pairs with symbolIndices[i].
+                                    symbols.Add(helpSymbol);
                                     rStr = rStr + helpChar + "_";
                                     // This records the index of the "_" placeholder just written,
-                                    // which is where the symbol is drawn. Entries in c and d are
+                                    // which is where the symbol is drawn. Entries in symbolIndices and symbols are
                                     // added together and stay parallel by index.
-                                    c.Add((rStr.Length - 1));
+                                    symbolIndices.Add((rStr.Length - 1));
                                     break;
                                 case (int)RebarPropertyType.lengthRDimDefineType:
                                     rStr = rStr + helpChar + "_L=" + rebarString + "_";
@@ -326,10 +326,10 @@ namespace SoldaLix
                                     // before the separator position is recorded.
                                     ParsePulloutSettings(pFix);
                                     rStr = rStr + helpChar + DefaultStrings.GetString(14055);
-                                    // e receives the index of the last character of the separator
+                                    // pulloutIndex receives the index of the last character of the separator
                                     // just added. The layout code uses this position to insert the
                                     // pullout gap.
-                                    e = (rStr.Length - 1);
+                                    pulloutIndex = (rStr.Length - 1);
                                     break;
                             }
                             if ((symbolNumber >= (int)RebarPropertyType.bendingRadiusRType) && (symbolNumber <= (int)RebarPropertyType.irregularTypeRType) && (symbolValue != String.Empty))
@@ -366,16 +366,16 @@ namespace SoldaLix
         /// with the separator string. If any part fails to parse as a number, the whole input
         /// string is returned unchanged.
         /// </summary>
-        private string FormatDimensionText(string a, int b, int c, int d)
+        private string FormatDimensionText(string dimensionText, int formatIndex, int precisionIndex, int unitIndex)
         {
             string rStr = DefaultStrings.GetString(14055);
             string ns = "_";
-            if (a.Contains('+'))
+            if (dimensionText.Contains('+'))
             {
                 // Parts around "+" are expected to have one padding character next to the "+". The
                 // first part loses its last character, the last part loses its first, and middle
                 // parts lose both. For "10 + 20" the parts become "10" and "20".
-                string[] helpA = a.Split('+');
+                string[] helpA = dimensionText.Split('+');
                 for (int i = 0; i < helpA.Length; i++)
                 {
                     if (i == 0)
@@ -418,11 +418,11 @@ namespace SoldaLix
                         double inVal = 0;
                         if (double.TryParse(cutVal, out inVal))
                         {
-                            rStr = rStr + FormatDimensionText(inVal, b, c, d) + ns;
+                            rStr = rStr + FormatDimensionText(inVal, formatIndex, precisionIndex, unitIndex) + ns;
                         }
                         else
                         {
-                            return a;
+                            return dimensionText;
                         }
                     }
                     else if (helpA[i].Contains('/') || helpA[i].Contains('-'))
@@ -445,21 +445,21 @@ namespace SoldaLix
                             double inVal = 0;
                             if (double.TryParse(cutVal[j], out inVal))
                             {
-                                rStr += FormatDimensionText(inVal, b, c, d) + helpC;
+                                rStr += FormatDimensionText(inVal, formatIndex, precisionIndex, unitIndex) + helpC;
                             }
                             else
                             {
-                                return a;
+                                return dimensionText;
                             }
                         }
                         double inVal1 = 0;
                         if (double.TryParse(cutVal[(cutVal.Length - 1)], out inVal1))
                         {
-                            rStr = rStr + FormatDimensionText(inVal1, b, c, d) + ns;
+                            rStr = rStr + FormatDimensionText(inVal1, formatIndex, precisionIndex, unitIndex) + ns;
                         }
                         else
                         {
-                            return a;
+                            return dimensionText;
                         }
                     }
                     else
@@ -467,163 +467,163 @@ namespace SoldaLix
                         double inVal = 0;
                         if (double.TryParse(helpA[i], out inVal))
                         {
-                            rStr = rStr + FormatDimensionText(inVal, b, c, d) + ns;
+                            rStr = rStr + FormatDimensionText(inVal, formatIndex, precisionIndex, unitIndex) + ns;
                         }
                         else
                         {
-                            return a;
+                            return dimensionText;
                         }
                     }
                 }
             }
-            else if (a.Contains('*') || a.Contains('x') || a.Contains('X'))
+            else if (dimensionText.Contains('*') || dimensionText.Contains('x') || dimensionText.Contains('X'))
             {
                 // '*' takes priority over 'x', and 'x' over 'X', when more than one is present.
                 char helpC = '*';
-                if (a.Contains('*'))
+                if (dimensionText.Contains('*'))
                 {
                     helpC = '*';
                 }
-                else if (a.Contains('x'))
+                else if (dimensionText.Contains('x'))
                 {
                     helpC = 'x';
                 }
-                else if (a.Contains('X'))
+                else if (dimensionText.Contains('X'))
                 {
                     helpC = 'X';
                 }
-                rStr += a.Substring(0, (a.IndexOf(helpC) + 1));
-                string cutVal = a.Substring(a.IndexOf(helpC) + 1);
+                rStr += dimensionText.Substring(0, (dimensionText.IndexOf(helpC) + 1));
+                string cutVal = dimensionText.Substring(dimensionText.IndexOf(helpC) + 1);
                 double inVal = 0;
                 if (double.TryParse(cutVal, out inVal))
                 {
-                    rStr += FormatDimensionText(inVal, b, c, d);
+                    rStr += FormatDimensionText(inVal, formatIndex, precisionIndex, unitIndex);
                 }
                 else
                 {
-                    return a;
+                    return dimensionText;
                 }
             }
-            else if (a.Contains('/') || a.Contains('-'))
+            else if (dimensionText.Contains('/') || dimensionText.Contains('-'))
             {
                 char helpC = '0';
-                if (a.Contains('/'))
+                if (dimensionText.Contains('/'))
                 {
                     helpC = '/';
                 }
-                else if (a.Contains('-'))
+                else if (dimensionText.Contains('-'))
                 {
                     helpC = '-';
                 }
-                string[] cutVal = a.Split(helpC);
+                string[] cutVal = dimensionText.Split(helpC);
                 for (int j = 0; j < (cutVal.Length - 1); j++)
                 {
                     double inVal = 0;
                     if (double.TryParse(cutVal[j], out inVal))
                     {
-                        rStr += FormatDimensionText(inVal, b, c, d) + helpC;
+                        rStr += FormatDimensionText(inVal, formatIndex, precisionIndex, unitIndex) + helpC;
                     }
                     else
                     {
-                        return a;
+                        return dimensionText;
                     }
                 }
                 double inVal1 = 0;
                 if (double.TryParse(cutVal[(cutVal.Length - 1)], out inVal1))
                 {
-                    rStr += FormatDimensionText(inVal1, b, c, d);
+                    rStr += FormatDimensionText(inVal1, formatIndex, precisionIndex, unitIndex);
                 }
                 else
                 {
-                    return a;
+                    return dimensionText;
                 }
             }
             else
             {
                 double inVal = 0;
-                if (double.TryParse(a, out inVal))
+                if (double.TryParse(dimensionText, out inVal))
                 {
-                    rStr += FormatDimensionText(inVal, b, c, d);
+                    rStr += FormatDimensionText(inVal, formatIndex, precisionIndex, unitIndex);
                 }
                 else
                 {
-                    return a;
+                    return dimensionText;
                 }
             }
             return rStr;
         }
         //get total length of string in view coordinates
-        private double MeasureTextWidth(string a, TDr.Text.TextAttributes b, bool c)
+        private double MeasureTextWidth(string markText, TDr.Text.TextAttributes attributes, bool addFrame)
         {
             double helpD = 0;
-            if (!string.IsNullOrEmpty(a))
+            if (!string.IsNullOrEmpty(markText))
             {
                 TDr.AlongLinePlacing helpATL = new TDr.AlongLinePlacing(new T3D.Point(0, 0, 0), new T3D.Point(1000, 0, 0));
-                TDr.Text tp = new TDr.Text(view, new T3D.Point(0, 0, 0), a, helpATL, b);
+                TDr.Text tp = new TDr.Text(view, new T3D.Point(0, 0, 0), markText, helpATL, attributes);
                 tp.Insert();
                 helpD += tp.GetObjectAlignedBoundingBox().Width;
                 tp.Delete();
                 // With a frame, twice the font height times the view scale is added for both
                 // sides. For example, a height of 2.5 at scale 20 adds 100.
-                if (c && b.Frame.Type != TDr.FrameTypes.None)
+                if (addFrame && attributes.Frame.Type != TDr.FrameTypes.None)
                 {
-                    helpD += b.Font.Height * view.Attributes.Scale * 2;
+                    helpD += attributes.Font.Height * view.Attributes.Scale * 2;
                 }
             }
             return helpD;
         }
         //get total length of string in view coordinates
-        private double MeasureTextSegment(string a, TDr.Text.TextAttributes b, bool c, int d, int e)
+        private double MeasureTextSegment(string markText, TDr.Text.TextAttributes attributes, bool addFrame, int markNumber, int pulloutIndex)
         {
             double helpD = 0;
             // A string equal to the separator alone is treated as empty and returns 0.
-            if (!string.IsNullOrEmpty(a) && a != DefaultStrings.GetString(14055))
+            if (!string.IsNullOrEmpty(markText) && markText != DefaultStrings.GetString(14055))
             {
-                // In pullout handling, the separator around index e is cut out before measuring,
-                // so the gap is not counted as text width. When e > 0, both the character before e
-                // and the character at e are dropped.
-                if (d == (int)LengthPosition.longAndBendingRLHandling && pulloutElement != null)
+                // In pullout handling, the separator around index pulloutIndex is cut out before measuring,
+                // so the gap is not counted as text width. When pulloutIndex > 0, both the character before it
+                // and the character at it are dropped.
+                if (markNumber == (int)LengthPosition.longAndBendingRLHandling && pulloutElement != null)
                 {
                     string helpString = "";
-                    if (e > 0)
+                    if (pulloutIndex > 0)
                     {
-                        helpString = a.Substring(0, e - 1);
-                        if (e < (a.Length - 1))
+                        helpString = markText.Substring(0, pulloutIndex - 1);
+                        if (pulloutIndex < (markText.Length - 1))
                         {
-                            helpString += a.Substring(e + 1);
+                            helpString += markText.Substring(pulloutIndex + 1);
                         }
-                        a = helpString;
+                        markText = helpString;
                     }
-                    else if (e < (a.Length - 1))
+                    else if (pulloutIndex < (markText.Length - 1))
                     {
-                        a = a.Substring(e + 1);
+                        markText = markText.Substring(pulloutIndex + 1);
                     }
                 }
                 TDr.AlongLinePlacing helpATL = new TDr.AlongLinePlacing(new T3D.Point(0, 0, 0), new T3D.Point(1000, 0, 0));
-                TDr.Text tp = new TDr.Text(view, new T3D.Point(0, 0, 0), a, helpATL, b);
+                TDr.Text tp = new TDr.Text(view, new T3D.Point(0, 0, 0), markText, helpATL, attributes);
                 tp.Insert();
                 helpD += tp.GetObjectAlignedBoundingBox().Width;
                 tp.Delete();
-                if (c && b.Frame.Type != TDr.FrameTypes.None)
+                if (addFrame && attributes.Frame.Type != TDr.FrameTypes.None)
                 {
-                    helpD += b.Font.Height * view.Attributes.Scale * 2;
+                    helpD += attributes.Font.Height * view.Attributes.Scale * 2;
                 }
             }
             return helpD;
         }
         /// <summary>
         /// This lays out the mark along a line. Symbols are placed at the measured width of the
-        /// text before their placeholder, and each text run becomes an entry in e, positioned at
+        /// text before their placeholder, and each text run becomes an entry in textProps, positioned at
         /// its centre (start plus half its width). When pullout handling is active, everything
-        /// after the pullout index helpI is shifted by PulloutLength.
+        /// after the pullout index pulloutIndex is shifted by PulloutLength.
         /// </summary>
-        private List<RGMarking.symbolProperties> BuildSymbolLayout(string a, TDr.Text.TextAttributes b, int c, int d, ref List<RGMarking.textProperties> e)
+        private List<RGMarking.symbolProperties> BuildSymbolLayout(string markText, TDr.Text.TextAttributes attributes, int itemIndex, int markNumber, ref List<RGMarking.textProperties> textProps)
         {
-            List<int> c1 = MarkItemList[c].GetSymbolIndices(d);
-            List<symbolObject> f = MarkItemList[c].GetSymbols(d);
-            int helpI = MarkItemList[c].GetPulloutIndex();
-            List<RGMarking.symbolProperties> g = new List<RGMarking.symbolProperties>();
-            e = new List<RGMarking.textProperties>();
+            List<int> symbolIndices = MarkItemList[itemIndex].GetSymbolIndices(markNumber);
+            List<symbolObject> symbols = MarkItemList[itemIndex].GetSymbols(markNumber);
+            int pulloutIndex = MarkItemList[itemIndex].GetPulloutIndex();
+            List<RGMarking.symbolProperties> layout = new List<RGMarking.symbolProperties>();
+            textProps = new List<RGMarking.textProperties>();
             string txt = "";
             TDr.AlongLinePlacing helpATL = new TDr.AlongLinePlacing(new T3D.Point(0, 0, 0), new T3D.Point(1000, 0, 0));
             double helpL = 0;
@@ -632,78 +632,78 @@ namespace SoldaLix
             double helpIDecimeter = 0;
             // The pullout centre is passed on as the width of the text before the separator plus
             // half the pullout length.
-            if (d == (int)LengthPosition.longAndBendingRLHandling && pulloutElement != null)
+            if (markNumber == (int)LengthPosition.longAndBendingRLHandling && pulloutElement != null)
             {
-                if (helpI == 0)
+                if (pulloutIndex == 0)
                 {
                     helpL2 = 0;
                 }
                 else
                 {
-                    helpL2 = MeasureTextSpan(a, 0, helpI - 1, helpATL, b, ref txt);
+                    helpL2 = MeasureTextSpan(markText, 0, pulloutIndex - 1, helpATL, attributes, ref txt);
                 }
-                MarkItemList[c].SetPulloutCentre(helpL2 + (PulloutLength / 2));
+                MarkItemList[itemIndex].SetPulloutCentre(helpL2 + (PulloutLength / 2));
             }
 
-            if (c1 != null && c1.Count > 0)
+            if (symbolIndices != null && symbolIndices.Count > 0)
             {
-                for (int i = 0; i < c1.Count; i++)
+                for (int i = 0; i < symbolIndices.Count; i++)
                 {
-                    helpL = MeasureTextSpan(a, 0, c1[i], helpATL, b, ref txt);
+                    helpL = MeasureTextSpan(markText, 0, symbolIndices[i], helpATL, attributes, ref txt);
                     // Symbols that come after the pullout separator move right by the pullout gap.
-                    if (d == (int)LengthPosition.longAndBendingRLHandling && (pulloutElement != null) && pelnovel.Compare.GT(c1[i], helpI))
+                    if (markNumber == (int)LengthPosition.longAndBendingRLHandling && (pulloutElement != null) && pelnovel.Compare.GT(symbolIndices[i], pulloutIndex))
                     {
                         helpL += PulloutLength;
                     }
                     RGMarking.symbolProperties s = new RGMarking.symbolProperties();
-                    // f is indexed in step with c1. The two lists are built pairwise in
+                    // symbols is indexed in step with symbolIndices. The two lists are built pairwise in
                     // BuildMarkText.
-                    s.length = MeasureSymbolWidth(f[i], b);
+                    s.length = MeasureSymbolWidth(symbols[i], attributes);
                     s.position = helpL;
-                    g.Add(s);
-                    int n;
+                    layout.Add(s);
+                    int runEnd;
                     // A run ends at the next placeholder or, for the last symbol, at the end of
                     // the string.
-                    if (i == (c1.Count - 1))
+                    if (i == (symbolIndices.Count - 1))
                     {
-                        n = a.Length;
+                        runEnd = markText.Length;
                     }
                     else
                     {
-                        n = c1[i + 1];
+                        runEnd = symbolIndices[i + 1];
                     }
-                    if (d == (int)LengthPosition.longAndBendingRLHandling && (pulloutElement != null))
+                    if (markNumber == (int)LengthPosition.longAndBendingRLHandling && (pulloutElement != null))
                     {
                         if (i == 0)
                         {
-                            if (pelnovel.Compare.GT(c1[i], helpI))
+                            if (pelnovel.Compare.GT(symbolIndices[i], pulloutIndex))
                             {
-                                if (helpI == 0)
+                                if (pulloutIndex == 0)
                                 {
                                     // When the separator is at index 0, the text between the
                                     // separator and the first symbol starts after the pullout gap.
-                                    if (pelnovel.Compare.NE(c1[i], helpI + 2))
+                                    if (pelnovel.Compare.NE(symbolIndices[i], pulloutIndex + 2))
                                     {
-                                        helpIDecimeter = MeasureTextSpan(a, helpI + 2, c1[i] - (helpI + 2), helpATL, b, ref txt);
+                                        helpIDecimeter = MeasureTextSpan(markText, pulloutIndex + 2, symbolIndices[i] - (pulloutIndex + 2), helpATL, attributes, ref txt);
                                         if (helpIDecimeter > 0)
                                         {
-                                            e.Add(CreateTextProperties(txt, PulloutLength + helpIDecimeter / 2));
+                                            textProps.Add(CreateTextProperties(txt, PulloutLength + helpIDecimeter / 2));
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    helpIDecimeter = MeasureTextSpan(a, 0, helpI - 1, helpATL, b, ref txt);
+                                    helpIDecimeter = MeasureTextSpan(markText, 0, pulloutIndex - 1, helpATL, attributes, ref txt);
                                     if (helpIDecimeter > 0)
                                     {
-                                        e.Add(CreateTextProperties(txt, helpIDecimeter / 2));
+                                        textProps.Add(CreateTextProperties(txt, helpIDecimeter / 2));
                                     }
-                                    if (pelnovel.Compare.NE(c1[i], helpI + 2))
+                                    if (pelnovel.Compare.NE(symbolIndices[i], pulloutIndex + 2))
                                     {
-                                        double lengthToNextGroup = MeasureTextSpan(a, helpI + 2, c1[i] - (helpI + 2), helpATL, b, ref txt);
+                                        double lengthToNextGroup = MeasureTextSpan(markText, pulloutIndex + 2, symbolIndices[i] - (pulloutIndex + 2), helpATL, attributes, ref txt);
                                         if (lengthToNextGroup > 0)
                                         {
-                                            e.Add(CreateTextProperties(txt, helpIDecimeter + PulloutLength + lengthToNextGroup / 2));
+                                            textProps.Add(CreateTextProperties(txt, helpIDecimeter + PulloutLength + lengthToNextGroup / 2));
                                         }
                                     }
                                 }
@@ -711,38 +711,38 @@ namespace SoldaLix
                             }
                             else if (txt != "")
                             {
-                                e.Add(CreateTextProperties(txt, helpL / 2));
+                                textProps.Add(CreateTextProperties(txt, helpL / 2));
                             }
                         }
 
                         // This branch handles a text run between a symbol and the next one that
                         // contains the pullout separator. The run is split into the part before
                         // the gap and the part after it.
-                        if (pelnovel.Compare.LT(c1[i], helpI) && pelnovel.Compare.GT(n, helpI))
+                        if (pelnovel.Compare.LT(symbolIndices[i], pulloutIndex) && pelnovel.Compare.GT(runEnd, pulloutIndex))
                         {
-                            if (pelnovel.Compare.NE(c1[i] + 2, helpI))
+                            if (pelnovel.Compare.NE(symbolIndices[i] + 2, pulloutIndex))
                             {
-                                helpIDecimeter = MeasureTextSpan(a, c1[i] + 1, helpI - (c1[i] + 2), helpATL, b, ref txt);
+                                helpIDecimeter = MeasureTextSpan(markText, symbolIndices[i] + 1, pulloutIndex - (symbolIndices[i] + 2), helpATL, attributes, ref txt);
                                 if (helpIDecimeter > 0)
                                 {
-                                    e.Add(CreateTextProperties(txt, helpL + helpL1 + helpIDecimeter / 2));
+                                    textProps.Add(CreateTextProperties(txt, helpL + helpL1 + helpIDecimeter / 2));
                                 }
                             }
-                            if (pelnovel.Compare.LT(c1[i], n) && pelnovel.Compare.NE(n, helpI + 2) && pelnovel.Compare.NE((helpI + 1), a.Length))
+                            if (pelnovel.Compare.LT(symbolIndices[i], runEnd) && pelnovel.Compare.NE(runEnd, pulloutIndex + 2) && pelnovel.Compare.NE((pulloutIndex + 1), markText.Length))
                             {
-                                double lengthToBendingR = MeasureTextSpan(a, helpI + 1, n - (helpI + 1), helpATL, b, ref txt);
-                                if (lengthToBendingR > 0 && (n + 2 != helpI))
+                                double lengthToBendingR = MeasureTextSpan(markText, pulloutIndex + 1, runEnd - (pulloutIndex + 1), helpATL, attributes, ref txt);
+                                if (lengthToBendingR > 0 && (runEnd + 2 != pulloutIndex))
                                 {
-                                    e.Add(CreateTextProperties(txt, helpL + helpL1 + helpIDecimeter + PulloutLength + lengthToBendingR / 2));
+                                    textProps.Add(CreateTextProperties(txt, helpL + helpL1 + helpIDecimeter + PulloutLength + lengthToBendingR / 2));
                                 }
                             }
                         }
-                        else if (pelnovel.Compare.LT((c1[i] + 2), n))
+                        else if (pelnovel.Compare.LT((symbolIndices[i] + 2), runEnd))
                         {
-                            helpIDecimeter = MeasureTextSpan(a, c1[i] + 1, n - (c1[i] + 1), helpATL, b, ref txt);
+                            helpIDecimeter = MeasureTextSpan(markText, symbolIndices[i] + 1, runEnd - (symbolIndices[i] + 1), helpATL, attributes, ref txt);
                             if (helpIDecimeter > 0)
                             {
-                                e.Add(CreateTextProperties(txt, helpL + helpL1 + helpIDecimeter / 2));
+                                textProps.Add(CreateTextProperties(txt, helpL + helpL1 + helpIDecimeter / 2));
                             }
                         }
                     }
@@ -750,14 +750,14 @@ namespace SoldaLix
                     {
                         if (i == 0 && txt != "")
                         {
-                            e.Add(CreateTextProperties(txt, helpL / 2));
+                            textProps.Add(CreateTextProperties(txt, helpL / 2));
                         }
-                        if (pelnovel.Compare.LT((c1[i] + 2), n))
+                        if (pelnovel.Compare.LT((symbolIndices[i] + 2), runEnd))
                         {
-                            helpIDecimeter = MeasureTextSpan(a, c1[i] + 1, n - (c1[i] + 1), helpATL, b, ref txt);
+                            helpIDecimeter = MeasureTextSpan(markText, symbolIndices[i] + 1, runEnd - (symbolIndices[i] + 1), helpATL, attributes, ref txt);
                             if (helpIDecimeter > 0)
                             {
-                                e.Add(CreateTextProperties(txt, helpL + helpL1 + helpIDecimeter / 2));
+                                textProps.Add(CreateTextProperties(txt, helpL + helpL1 + helpIDecimeter / 2));
                             }
                         }
                     }
@@ -765,83 +765,83 @@ namespace SoldaLix
             }
             else
             {
-                if (d == (int)LengthPosition.longAndBendingRLHandling && (pulloutElement != null))
+                if (markNumber == (int)LengthPosition.longAndBendingRLHandling && (pulloutElement != null))
                 {
-                    if (helpI == 0)
+                    if (pulloutIndex == 0)
                     {
-                        helpIDecimeter = MeasureTextSpan(a, helpI + 1, a.Length - (helpI + 1), helpATL, b, ref txt);
+                        helpIDecimeter = MeasureTextSpan(markText, pulloutIndex + 1, markText.Length - (pulloutIndex + 1), helpATL, attributes, ref txt);
 
                         if (helpIDecimeter > 0)
                         {
-                            e.Add(CreateTextProperties(txt, PulloutLength + helpIDecimeter / 2));
+                            textProps.Add(CreateTextProperties(txt, PulloutLength + helpIDecimeter / 2));
                         }
                     }
                     else
                     {
-                        helpIDecimeter = MeasureTextSpan(a, 0, helpI - 1, helpATL, b, ref txt);
+                        helpIDecimeter = MeasureTextSpan(markText, 0, pulloutIndex - 1, helpATL, attributes, ref txt);
                         if (helpIDecimeter > 0)
                         {
-                            e.Add(CreateTextProperties(txt, helpIDecimeter / 2));
+                            textProps.Add(CreateTextProperties(txt, helpIDecimeter / 2));
                         }
                         // A separator at the end of the string leaves no text after the gap.
-                        if (pelnovel.Compare.NE(a.Length, (helpI + 1)))
+                        if (pelnovel.Compare.NE(markText.Length, (pulloutIndex + 1)))
                         {
-                            double helpNegSize = MeasureTextSpan(a, helpI + 1, a.Length - (helpI + 1), helpATL, b, ref txt);
+                            double helpNegSize = MeasureTextSpan(markText, pulloutIndex + 1, markText.Length - (pulloutIndex + 1), helpATL, attributes, ref txt);
                             if (helpNegSize > 0)
                             {
-                                e.Add(CreateTextProperties(txt, helpIDecimeter + PulloutLength + helpNegSize / 2));
+                                textProps.Add(CreateTextProperties(txt, helpIDecimeter + PulloutLength + helpNegSize / 2));
                             }
                         }
                     }
                 }
                 else
                 {
-                    helpIDecimeter = MeasureTextSpan(a, 0, a.Length, helpATL, b, ref txt);
+                    helpIDecimeter = MeasureTextSpan(markText, 0, markText.Length, helpATL, attributes, ref txt);
                     if (helpIDecimeter > 0)
                     {
-                        e.Add(CreateTextProperties(txt, helpIDecimeter / 2));
+                        textProps.Add(CreateTextProperties(txt, helpIDecimeter / 2));
                     }
                 }
             }
-            return g;
+            return layout;
         }
         /// <summary>
         /// One leading and one trailing space are trimmed. The string must not be empty, because
-        /// a[0] is read directly. Callers pass text only after a positive width or a non-empty
+        /// runText[0] is read directly. Callers pass text only after a positive width or a non-empty
         /// check.
         /// </summary>
-        private RGMarking.textProperties CreateTextProperties(string a, double b)
+        private RGMarking.textProperties CreateTextProperties(string runText, double centre)
         {
             RGMarking.textProperties helpS = new RGMarking.textProperties();
-            if (a[0] == ' ')
+            if (runText[0] == ' ')
             {
-                a = a.Substring(1, (a.Length - 1));
+                runText = runText.Substring(1, (runText.Length - 1));
             }
-            if (a[(a.Length - 1)] == ' ')
+            if (runText[(runText.Length - 1)] == ' ')
             {
-                a = a.Substring(0, (a.Length - 1));
+                runText = runText.Substring(0, (runText.Length - 1));
             }
-            helpS.text = a;
-            helpS.position = b;
+            helpS.text = runText;
+            helpS.position = centre;
             helpS.vector = null;
             return helpS;
         }
         /// <summary>
-        /// b and c are a start index and a length, as in Substring, and must lie inside a. m
+        /// start and spanLength are a start index and a length, as in Substring, and must lie inside markText. spanText
         /// receives the measured text so the caller can reuse it.
         /// </summary>
-        private double MeasureTextSpan(string a, int b, int c, TDr.AlongLinePlacing d, TDr.Text.TextAttributes e, ref string m)
+        private double MeasureTextSpan(string markText, int start, int spanLength, TDr.AlongLinePlacing placing, TDr.Text.TextAttributes attributes, ref string spanText)
         {
             double helpD = 0;
-            string helpString = a.Substring(b, c);
-            m = helpString;
-            if (m != "")
+            string helpString = markText.Substring(start, spanLength);
+            spanText = helpString;
+            if (spanText != "")
             {
-                TDr.Text tp = new TDr.Text(view, new T3D.Point(0, 0, 0), m, d, e);
+                TDr.Text tp = new TDr.Text(view, new T3D.Point(0, 0, 0), spanText, placing, attributes);
                 tp.Insert();
                 // A small pad of a tenth of the font height times the scale is added to each run.
                 // For example, a height of 2.5 at scale 20 adds 5.
-                helpD += tp.GetObjectAlignedBoundingBox().Width + e.Font.Height * view.Attributes.Scale / 10;
+                helpD += tp.GetObjectAlignedBoundingBox().Width + attributes.Font.Height * view.Attributes.Scale / 10;
                 tp.Delete();
             }
             return helpD;
@@ -850,13 +850,13 @@ namespace SoldaLix
         /// The symbol is drawn at the text's font height and colour, so its width is measured on
         /// the same scale as the text around it. The temporary symbol is deleted after measuring.
         /// </summary>
-        private double MeasureSymbolWidth(symbolObject a, TDr.Text.TextAttributes b)
+        private double MeasureSymbolWidth(symbolObject symbol, TDr.Text.TextAttributes attributes)
         {
             double helpD = 0;
-            double symFontHeight = (b.Font.Height);
-            TDr.SymbolInfo symI = new TDr.SymbolInfo(a.symbolFile, a.symbolNumber);
+            double symFontHeight = (attributes.Font.Height);
+            TDr.SymbolInfo symI = new TDr.SymbolInfo(symbol.symbolFile, symbol.symbolNumber);
             TDr.Symbol.SymbolAttributes symA = new TDr.Symbol.SymbolAttributes() {
-                Color = b.Font.Color,
+                Color = attributes.Font.Color,
                 Height = symFontHeight,
                 Angle = 0,
                 PreferredPlacing = TDr.PreferredSymbolPlacingTypes.PointPlacingType()
