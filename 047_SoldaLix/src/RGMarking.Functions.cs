@@ -345,7 +345,7 @@ namespace SoldaLix
 					segmentDirection = new Vector(forcedDirection);
 				}
 
-				Point p7 = null;
+				Point hitPoint = null;
 				LineSegment lineSegment = Intersection.LineToLine(new Line(points[index] as Point, segmentDirection), new Line(cutOffPoint, direction));
 
 				if (lineSegment != null)
@@ -354,11 +354,11 @@ namespace SoldaLix
 					// point is taken instead, as it lies on the cut line.
 					if (Compare.NZ(lineSegment.Point1.Z) && lineSegment.Point2 != null)
 					{
-						p7 = new Point(lineSegment.Point2);
+						hitPoint = new Point(lineSegment.Point2);
 					}
 					else
 					{
-						p7 = new Point(lineSegment.Point1);
+						hitPoint = new Point(lineSegment.Point1);
 					}
 				}
 				else // mark is covered by rebar in front
@@ -375,18 +375,18 @@ namespace SoldaLix
 						{
 							if (Compare.NZ(lineSegment.Point1.Z) && lineSegment.Point2 != null)
 							{
-								p7 = new Point(lineSegment.Point2);
+								hitPoint = new Point(lineSegment.Point2);
 							}
 							else
 							{
-								p7 = new Point(lineSegment.Point1);
+								hitPoint = new Point(lineSegment.Point1);
 							}
 						}
 					}
 				}
-				if (p7 != null)
+				if (hitPoint != null)
 				{
-					result = p7;
+					result = hitPoint;
 				}
 			}
 
@@ -650,7 +650,7 @@ namespace SoldaLix
 			reinforcement.Select();
 			ArrayList rebarGeometries = reinforcement.GetRebarGeometries(false);
 
-			int num = FindNearestSegmentToLine(reinforcement, linePoint, cutOffPoint);
+			int nearestSegment = FindNearestSegmentToLine(reinforcement, linePoint, cutOffPoint);
 			List<Point> usedPoints = new List<Point>();
 
 			foreach (RebarGeometry rebarGeometry in rebarGeometries)
@@ -658,13 +658,13 @@ namespace SoldaLix
 				if (rebarGeometry != null)
 				{
 					ArrayList points = rebarGeometry.Shape.Points;
-					if (num >= 0)
+					if (nearestSegment >= 0)
 					{
-						Point snapPoint = FindSegmentIntersection(points, num, cutOffPoint, ref usedPoints, viewDirection, forcedDirection, Point3, ref segmentDirection);
+						Point snapPoint = FindSegmentIntersection(points, nearestSegment, cutOffPoint, ref usedPoints, viewDirection, forcedDirection, Point3, ref segmentDirection);
 						if (snapPoint != null)
 						{
 							markPoints.Add(snapPoint);
-							endPoints.Add(GetNearestEndpointAndDirection(points[num] as Point, points[num + 1] as Point, snapPoint, ref shift));
+							endPoints.Add(GetNearestEndpointAndDirection(points[nearestSegment] as Point, points[nearestSegment + 1] as Point, snapPoint, ref shift));
 						}
 					}
 					else
@@ -735,21 +735,21 @@ namespace SoldaLix
 
 					// For customized visibility, one extra visible mark is built from the offset
 					// custom-position bars. It is the last entry in markPoints and endPoints. The
-					// fallback path reads list4[1], so it needs at least two points.
-					List<Point> list4 = OffsetRebarPoints(pointLists, 0, reinforcement.GetNumberOfRebars() - 1, reinforcementGroup
+					// fallback path reads offsetPoints[1], so it needs at least two points.
+					List<Point> offsetPoints = OffsetRebarPoints(pointLists, 0, reinforcement.GetNumberOfRebars() - 1, reinforcementGroup
 						.ReinforcementCustomPosition, modelRebarGroup.StartPoint, modelRebarGroup.EndPoint, false);
-					if (list4.Count > 0)
+					if (offsetPoints.Count > 0)
 					{
 						Point intersection = new Point();
 						LineSegment lineSegment;
-						if (num >= 0 && list4.Count > num)
+						if (nearestSegment >= 0 && offsetPoints.Count > nearestSegment)
 						{
-							lineSegment = Intersection.LineToLine(new Line(list4[num], segmentDirection),
+							lineSegment = Intersection.LineToLine(new Line(offsetPoints[nearestSegment], segmentDirection),
 								new Line(cutOffPoint, viewDirection));
 						}
 						else
 						{
-							lineSegment = Intersection.LineToLine(new Line(list4[0], segmentDirection), new
+							lineSegment = Intersection.LineToLine(new Line(offsetPoints[0], segmentDirection), new
 								Line(cutOffPoint, viewDirection));
 						}
 
@@ -764,13 +764,13 @@ namespace SoldaLix
 								intersection = new Point(lineSegment.Point1);
 							}
 							markPoints.Add(intersection);
-							if (num >= 0 && list4.Count > num + 1)
+							if (nearestSegment >= 0 && offsetPoints.Count > nearestSegment + 1)
 							{
-								endPoints.Add(GetNearestEndpointAndDirection(list4[num], list4[num + 1], intersection, ref shift));
+								endPoints.Add(GetNearestEndpointAndDirection(offsetPoints[nearestSegment], offsetPoints[nearestSegment + 1], intersection, ref shift));
 							}
 							else
 							{
-								endPoints.Add(GetNearestEndpointAndDirection(list4[0], list4[1], intersection, ref shift));
+								endPoints.Add(GetNearestEndpointAndDirection(offsetPoints[0], offsetPoints[1], intersection, ref shift));
 							}
 							LineSymbolList.Add(BuildLeaderLine(intersection, reinforcementBase, true, solidFather, endPoints[endPoints.Count - 1], shift));
 						}
