@@ -72,12 +72,12 @@ namespace SoldaLix
                 reinforcement.Select();
                 point = findPoint3(point1, point2, reinforcement, p4, p5);
             }
-            Point p1 = new Point();
-            Point p2 = new Point();
+            Point barStart = new Point();
+            Point barEnd = new Point();
             if (rebarGroup != null)
             {
-                p1 = rebarGroup.StartPoint;
-                p2 = rebarGroup.EndPoint;
+                barStart = rebarGroup.StartPoint;
+                barEnd = rebarGroup.EndPoint;
             }
             else
             if (singleRebar != null)
@@ -88,8 +88,8 @@ namespace SoldaLix
                 {
                     int iNum = GetLongestSegmentIndex(singleRebar);
                     ArrayList points = geom.Shape.Points;
-                    p1 = points[iNum] as Point;
-                    p2 = points[iNum + 1] as Point;
+                    barStart = points[iNum] as Point;
+                    barEnd = points[iNum + 1] as Point;
                 }
             }
             Vector vector = new Vector(point - point1);
@@ -111,24 +111,24 @@ namespace SoldaLix
             // the bar line, flattening it onto the anchor.
             if (Compare.EQ(point1.X, point.X))
             {
-                p1.X = point.X;
-                p2.X = point.X;
+                barStart.X = point.X;
+                barEnd.X = point.X;
             }
             if (Compare.EQ(point1.Y, point.Y))
             {
-                p1.Y = point.Y;
-                p2.Y = point.Y;
+                barStart.Y = point.Y;
+                barEnd.Y = point.Y;
             }
             if (Compare.EQ(point1.Z, point.Z))
             {
-                p1.Z = point.Z;
-                p2.Z = point.Z;
+                barStart.Z = point.Z;
+                barEnd.Z = point.Z;
             }
-            Distance.PointToPoint(p1, point);
-            Distance.PointToPoint(p2, point);
-            Point p3 = new Point(point);
-            Point p6 = point1;
-            bool flag = false;
+            Distance.PointToPoint(barStart, point);
+            Distance.PointToPoint(barEnd, point);
+            Point firstLineStart = new Point(point);
+            Point firstLineEnd = point1;
+            bool anchorProjected = false;
             StartPoint = new Point();
             EndPoint = new Point();
             if (LineSymbolList != null && LineSymbolList.Count > 0)
@@ -149,15 +149,15 @@ namespace SoldaLix
 
                 p5 = null;
 
-                p6 = new Point(StartPoint);
+                firstLineEnd = new Point(StartPoint);
                 // A non-null projection means the anchor projects onto the symbol line. The anchor
-                // then moves onto that line and flag marks this for the open-section branch.
+                // then moves onto that line and anchorProjected marks this for the open-section branch.
                 p5 = ProjectOntoLine(StartPoint, EndPoint, point, false);
 
                 if (p5 != null)
                 {
-                    p3 = new Point(EndPoint);
-                    point = p5; flag = true;
+                    firstLineStart = new Point(EndPoint);
+                    point = p5; anchorProjected = true;
                 }
                 else
                     if (!Point.AreEqual(StartPoint, EndPoint))
@@ -167,7 +167,7 @@ namespace SoldaLix
                     p5 = ProjectOntoLine(EndPoint, StartPoint, point, true);
                     if (p5 != null && !Point.AreEqual(p5, point))
                     {
-                        point = p5; p3 = p5;
+                        point = p5; firstLineStart = p5;
                     }
                 }
             }
@@ -176,19 +176,19 @@ namespace SoldaLix
                 // With no symbols, the symbol line degenerates to the anchor point itself.
                 StartPoint = point; EndPoint = point;
             }
-            FirstLine = new Line(view, p3, p6);
+            FirstLine = new Line(view, firstLineStart, firstLineEnd);
             Vector vector3 = new Vector(point2 - point);
             // When point2 and the anchor coincide in XY, the point-to-point direction is zero. The
             // direction is taken perpendicular to the first line in the XY plane instead.
             if (Compare.EQ(point2.X, point.X) && Compare.EQ(point2.Y, point.Y))
             {
-                vector3 = new Vector(p3 - p6);
+                vector3 = new Vector(firstLineStart - firstLineEnd);
                 if (Compare.ZR(vector3.X))
                     vector3 = new Vector(-1 * vector3.Y, vector3.X, 0);
                 else vector3 = new Vector(vector3.Y, -1 * vector3.X, 0);
             }
             if (indexCB1 == 1 || indexCB1 == 5 || (Compare.EQ(point1.X, point.X) && indexCB1 == 3 || Compare.EQ(point1.Y, point.Y) && indexCB1 == 2))
-                vector3 = new Vector(p3 - p6);
+                vector3 = new Vector(firstLineStart - firstLineEnd);
             // The vector is normalised first so that, after scaling, its length equals the widest
             // mark text. For example, a width of 350 gives a leader 350 long.
             vector3.Normalize();
@@ -197,12 +197,12 @@ namespace SoldaLix
             if (Compare.GT(propord, 0))
                 vector3 *= propord;
             // Z is forced to 0 because the line is drawn in the view plane.
-            Point p7 = new Point(point2.X + vector3.X, point2.Y + vector3.Y,
+            Point bottomLineEnd = new Point(point2.X + vector3.X, point2.Y + vector3.Y,
                0);// Конечная точка выноски (первая  u1)
-            Point p8 = null;
+            Point rightLineEnd = null;
             if (indexCB1 == 1 || Compare.EQ(point1.X, point.X) && indexCB1 == 3 || Compare.EQ(point1.Y, point.Y) && indexCB1 == 2)
             {
-                p7 = new Point(point.X + vector3.X, point.Y + vector3.Y, 0);
+                bottomLineEnd = new Point(point.X + vector3.X, point.Y + vector3.Y, 0);
             }
             if (indexCB1 == 5)
             {
@@ -238,7 +238,7 @@ namespace SoldaLix
                     }
                 }
 
-                p7 = new Point(point.X + vector3.X * ii, point.Y + vector3.Y * ii, 0);
+                bottomLineEnd = new Point(point.X + vector3.X * ii, point.Y + vector3.Y * ii, 0);
                 Vector vector4 = new Vector(FirstLine.EndPoint - FirstLine.StartPoint); vector4.Normalize();
                 if (!Geo.CompareTwoPoints3D(point, point2))
                 {
@@ -254,19 +254,19 @@ namespace SoldaLix
                     Vector vector5 = new Vector(point2 - point);
                     // The bottom line end is shifted by the same offset as point2 from the anchor,
                     // so its length is preserved.
-                    p7 = p7 + (Point)vector5;
+                    bottomLineEnd = bottomLineEnd + (Point)vector5;
 
-                    p8 = new Point(point2 + (Point)(vector4 * bprop * ii));
-                    RightLine = new Line(view, FirstLine.StartPoint, p8);
+                    rightLineEnd = new Point(point2 + (Point)(vector4 * bprop * ii));
+                    RightLine = new Line(view, FirstLine.StartPoint, rightLineEnd);
                     RightLine.Attributes.Line.Color = GetTeklaColourByComboboxIndex(lineColor2);
                     RightLine.Attributes.Line.Type = Constants.m_lineTypes[lineType2];
                 }
             }
 
-            if (p8 == null)
-                BottomLine = new Line(view, point, p7);
+            if (rightLineEnd == null)
+                BottomLine = new Line(view, point, bottomLineEnd);
             else
-                BottomLine = new Line(view, p8, p7);
+                BottomLine = new Line(view, rightLineEnd, bottomLineEnd);
 
             // With a single symbol and no symbol spacing mode, the first line takes the colour and
             // type of the second line set.
@@ -292,7 +292,7 @@ namespace SoldaLix
                 {
                     if (indexCB5 > 0 && Compare.GT(apropLS, 0))
                     {
-                        int r = 1; bool flag2 = false;
+                        int r = 1; bool bottomLineShifted = false;
                         // For the horizontal-leader layout with no dimension, the bottom line is
                         // moved vertically by the full point1–point2 span. The direction is toward
                         // point2.
@@ -303,7 +303,7 @@ namespace SoldaLix
                                 r = -1;
                             double diap = Math.Abs(point1.Y - point2.Y);
                             BottomLine.StartPoint.Y = BottomLine.StartPoint.Y + diap * r; BottomLine.EndPoint.Y = BottomLine.EndPoint.Y + diap * r;
-                            flag2 = true;
+                            bottomLineShifted = true;
                         }
                         if (indexCB1 == 3 && Compare.EQ(FirstLine.EndPoint.X, BottomLine.EndPoint.X) && indexCB4 == 0)
                         {
@@ -312,7 +312,7 @@ namespace SoldaLix
                             if (Compare.GT(point1.X, point2.X))
                                 r = -1;
                             BottomLine.StartPoint.X = BottomLine.StartPoint.X + diap * r; BottomLine.EndPoint.X = BottomLine.EndPoint.X + diap * r;
-                            flag2 = true;
+                            bottomLineShifted = true;
                         }
                         if (indexCB1 == 1 && indexCB4 == 0)
                         {
@@ -325,11 +325,11 @@ namespace SoldaLix
                             // of 100·4/2 = 200. For indexCB5 above 2 the shift is reversed.
                             BottomLine.StartPoint = new Point(BottomLine.StartPoint + (Point)(vector6 * (apropLS * (LineSymbolList.Count - 1) / 2)));
                             BottomLine.EndPoint = new Point(BottomLine.EndPoint + (Point)(vector6 * (apropLS * (LineSymbolList.Count - 1) / 2)));
-                            flag2 = true;
+                            bottomLineShifted = true;
                         }
                         // A connecting line is added only when a shift above actually separated
                         // the first line from the bottom line.
-                        if (flag2 && !Point.AreEqual(FirstLine.StartPoint, BottomLine.StartPoint))
+                        if (bottomLineShifted && !Point.AreEqual(FirstLine.StartPoint, BottomLine.StartPoint))
                         {
                             Line line2;
                             // The start and end are swapped for the reversed layout, so the line
@@ -437,7 +437,7 @@ namespace SoldaLix
             else
             {
                 #region В случае вскрытого разреза
-                if (flag)
+                if (anchorProjected)
                 {
                     if (indexCB5 == 0 || Compare.LE(apropLS, 0))
                     {
@@ -478,8 +478,8 @@ namespace SoldaLix
                         lineList.Add(new TSG.Line(BottomLine.StartPoint, BottomLine.EndPoint));
                 }
                 CalculateRebarAngle();
-                Vector v6 = new Vector(LeaderLine.EndPoint - LeaderLine.StartPoint);
-                v6.Normalize();
+                Vector leaderDirection = new Vector(LeaderLine.EndPoint - LeaderLine.StartPoint);
+                leaderDirection.Normalize();
                 baseDirection.Normalize();
                 if (indexCB5 == 0 || Compare.LE(apropLS, 0))
                 {
@@ -514,19 +514,19 @@ namespace SoldaLix
                             LeaderLine = line4;
                             if (!ContainsLine(line4))
                                 lineList.Add(new TSG.Line(line4.StartPoint, line4.EndPoint));
-                            v6 = new Vector(LeaderLine.EndPoint - LeaderLine.StartPoint);
-                            v6.Normalize();
-                            // v6 is multiplied by j so that symbols follow the reversed row
+                            leaderDirection = new Vector(LeaderLine.EndPoint - LeaderLine.StartPoint);
+                            leaderDirection.Normalize();
+                            // leaderDirection is multiplied by j so that symbols follow the reversed row
                             // direction as well.
-                            v6 = v6 * j;
+                            leaderDirection = leaderDirection * j;
                         }
                     }
                     // For the reversed centred layout with a real offset to point2, symbols start
                     // at the leader end instead of its start.
                     if (indexCB1 == 1 && indexCB4 == 0 && indexCB5 > 2 && !Point.AreEqual(point2, point))
-                        DrawLeaderLine(LineSymbolList, LeaderLine.EndPoint, v6);
+                        DrawLeaderLine(LineSymbolList, LeaderLine.EndPoint, leaderDirection);
                     else
-                        DrawLeaderLine(LineSymbolList, LeaderLine.StartPoint, v6);
+                        DrawLeaderLine(LineSymbolList, LeaderLine.StartPoint, leaderDirection);
                 }
             }
             #endregion Создание текста и знака армирования
@@ -555,25 +555,25 @@ namespace SoldaLix
         /// point, a visible entry replaces an invisible one. Between two visible entries, the first
         /// one is kept.
         /// </summary>
-        private void FilterSymbols(ref List<lineAndSymbol> a)
+        private void FilterSymbols(ref List<lineAndSymbol> symbols)
         {
-            List<TSG.Point> list = new List<TSG.Point>();
-            List<lineAndSymbol> list2 = new List<lineAndSymbol>();
-            for (int jj = 0; jj < a.Count; jj++)
-                if (!ContainsPoint(a[jj].point, list, false))
+            List<TSG.Point> seenPoints = new List<TSG.Point>();
+            List<lineAndSymbol> filtered = new List<lineAndSymbol>();
+            for (int jj = 0; jj < symbols.Count; jj++)
+                if (!ContainsPoint(symbols[jj].point, seenPoints, false))
                 {
-                    list.Add(a[jj].point);
-                    list2.Add(a[jj]);
+                    seenPoints.Add(symbols[jj].point);
+                    filtered.Add(symbols[jj]);
                 }
                 else
                 {
-                    if (a[jj].visible)
+                    if (symbols[jj].visible)
                     {
-                        if (!list2[list.IndexOf(a[jj].point)].visible)
-                            list2[list.IndexOf(a[jj].point)] = a[jj];
+                        if (!filtered[seenPoints.IndexOf(symbols[jj].point)].visible)
+                            filtered[seenPoints.IndexOf(symbols[jj].point)] = symbols[jj];
                     }
                 }
-            a = list2;
+            symbols = filtered;
         }
         /// <summary>
         /// This orders symbols by X, then by Y, using tolerant comparisons. Points equal within
