@@ -278,14 +278,14 @@ namespace SoldaLix
             // Count minus one, so this holds the last valid index, not the count; for 10 bars it
             // is 9. An empty group gives -1.
             int numberOfRebars = rebarGroup.GetNumberOfRebars() - 1;
-            int num2;
+            int barIndex;
 
             switch (reinforcementGroup.Attributes.ReinforcementVisibility) {
 
                 case TeklaReinforcementBase.ReinforcementVisibilityTypes.All:
 
-                    for (num2 = 0; num2 < numberOfRebars + 1; num2++) {
-                        visiblePositions.Add(num2);
+                    for (barIndex = 0; barIndex < numberOfRebars + 1; barIndex++) {
+                        visiblePositions.Add(barIndex);
                     }
                     break;
 
@@ -317,19 +317,19 @@ namespace SoldaLix
                         break;
                     
                     }
-                    int num3;
+                    int middleIndex;
                     if (reinforcementGroup.Attributes.ReinforcementVisibility == TeklaReinforcementBase.ReinforcementVisibilityTypes.OneInTheMiddle) {
 
                         // The single middle bar sits at 35% of the last index, truncated: for 10
                         // bars (last index 9) it is 3; the alternative side mirrors it to 9 - 3 =
                         // 6.
-                        num3 = (int)(numberOfRebars * 0.35);
+                        middleIndex = (int)(numberOfRebars * 0.35);
 
                         if (alternativeVisibility) {
-                            num3 = numberOfRebars - num3;
+                            middleIndex = numberOfRebars - middleIndex;
                         }
 
-                        visiblePositions.Add(num3);
+                        visiblePositions.Add(middleIndex);
                         break;
 
                     }
@@ -341,18 +341,18 @@ namespace SoldaLix
                     // Two middle bars use the same 35% index and the one after it: 3 and 4 for 10
                     // bars, or 5 and 6 on the alternative side (9 - 3 = 6, minus one). With one
                     // bar the normal side adds index 1, which does not exist.
-                    int num = (int)(numberOfRebars * 0.35);
+                    int pairIndex = (int)(numberOfRebars * 0.35);
 
                     if (!alternativeVisibility) {                            
-                        visiblePositions.Add(num);
-                        visiblePositions.Add(num+1);
+                        visiblePositions.Add(pairIndex);
+                        visiblePositions.Add(pairIndex+1);
                         break;
                     }
 
-                    num = numberOfRebars - num;
+                    pairIndex = numberOfRebars - pairIndex;
 
-                    visiblePositions.Add(num-1);
-                    visiblePositions.Add(num);
+                    visiblePositions.Add(pairIndex-1);
+                    visiblePositions.Add(pairIndex);
 
                    break;
             }
@@ -543,18 +543,18 @@ namespace SoldaLix
         public DrawingColors GetTeklaColourByComboboxIndex(int colourComboboxSelectedIndex)
         {
             DrawingColors color = DrawingColors.Black;
-            Array array = Enum.GetValues(typeof(DrawingColors));
+            Array colourValues = Enum.GetValues(typeof(DrawingColors));
 
-            string[] array2 = Enum.GetNames(typeof(DrawingColors));
+            string[] colourNames = Enum.GetNames(typeof(DrawingColors));
 
             // Maps the combobox entry to the enum by name, so
             // Constants.m_SymbolColorComboboxColorNames must hold exact DrawingColors names in
             // combobox order. An unmatched name gives index -1, and GetValue(-1) throws.
-            int index = Array.FindIndex<string>(array2, a => a.Equals(Constants.m_SymbolColorComboboxColorNames[colourComboboxSelectedIndex]));
+            int index = Array.FindIndex<string>(colourNames, a => a.Equals(Constants.m_SymbolColorComboboxColorNames[colourComboboxSelectedIndex]));
             
-            if (Enum.IsDefined(typeof(DrawingColors), (DrawingColors)array.GetValue(index)))
+            if (Enum.IsDefined(typeof(DrawingColors), (DrawingColors)colourValues.GetValue(index)))
             {
-                color = (DrawingColors)array.GetValue(index);
+                color = (DrawingColors)colourValues.GetValue(index);
             }
             
             return color;

@@ -197,15 +197,15 @@ namespace SoldaLix
                     {
                         string[] markNumberArray = dataType[itemIndex].Split(new char[] { '.' });
 
-                        int num2 = 0;
-                        if (int.TryParse(markNumberArray[0], out num2))
+                        int propertyType = 0;
+                        if (int.TryParse(markNumberArray[0], out propertyType))
                         {
-                            if ((num2 == 4) || (num2 == 19) || (num2 == 18) || ((num2 >= 9) && (num2 <= 13)))
+                            if ((propertyType == 4) || (propertyType == 19) || (propertyType == 18) || ((propertyType >= 9) && (propertyType <= 13)))
                             {
                                 this.SetSymbolGroupVisible(markNumber, false);
                             }
 
-                            if (num2 == 20)
+                            if (propertyType == 20)
                             {
                                 insertPullout = false;
                                 this.pulloutButton.Enabled = true;
