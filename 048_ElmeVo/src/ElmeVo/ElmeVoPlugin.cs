@@ -56,21 +56,21 @@ namespace ElmeVo
 
                     var tsl = new Tekla.Structures.Dialog.Localization(tsPath, s);
 
-                    var str = tsl.GetText("SelectWall");
-                    ModelObject mo = ((ModelObject)picker.PickObject(Picker.PickObjectEnum.PICK_ONE_PART, str));
-                    str = tsl.GetText("SelectFPoint");
-                    T3D.Point p1 = picker.PickPoint(str);
-                    str = tsl.GetText("SelectSecondPoint");
-                    T3D.Point p2 = picker.PickPoint(str);
-                    str = tsl.GetText("SelectThirdPoint");
-                    T3D.Point p3 = picker.PickPoint(str);
+                    var prompt = tsl.GetText("SelectWall");
+                    ModelObject wall = ((ModelObject)picker.PickObject(Picker.PickObjectEnum.PICK_ONE_PART, prompt));
+                    prompt = tsl.GetText("SelectFPoint");
+                    T3D.Point firstPoint = picker.PickPoint(prompt);
+                    prompt = tsl.GetText("SelectSecondPoint");
+                    T3D.Point secondPoint = picker.PickPoint(prompt);
+                    prompt = tsl.GetText("SelectThirdPoint");
+                    T3D.Point thirdPoint = picker.PickPoint(prompt);
 
                     // The part is stored by identifier rather than as an object so the input
                     // survives between runs.
-                    var Input1 = new InputDefinition(mo.Identifier);
-                    var Input2 = new InputDefinition(p1);
-                    var Input3 = new InputDefinition(p2);
-                    var Input4 = new InputDefinition(p3);
+                    var Input1 = new InputDefinition(wall.Identifier);
+                    var Input2 = new InputDefinition(firstPoint);
+                    var Input3 = new InputDefinition(secondPoint);
+                    var Input4 = new InputDefinition(thirdPoint);
                     _Inputs.Add(Input1); 
                     _Inputs.Add(Input2);
                     _Inputs.Add(Input3);
