@@ -39,12 +39,12 @@ namespace CS_Ordinate_dim_function_Net_m035
         private double GetDirectionAngle()
         {
             double result = 0;
-            string s = CSOrdinatedimfunctionNetm035Form.GetAngleValue();
+            string angleText = CSOrdinatedimfunctionNetm035Form.GetAngleValue();
 
             try
             {
                 System.Globalization.CultureInfo provider = new System.Globalization.CultureInfo("en-us");
-                result = Convert.ToDouble(s, provider);
+                result = Convert.ToDouble(angleText, provider);
             }
             catch
             {

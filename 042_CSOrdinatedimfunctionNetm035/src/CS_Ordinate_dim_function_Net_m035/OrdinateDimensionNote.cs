@@ -461,11 +461,9 @@ namespace CS_Ordinate_dim_function_Net_m035
       /// <returns></returns>
       private Tekla.Structures.Geometry3d.Point StrXYToPoint(string x, string y)
       {
-         Tekla.Structures.Geometry3d.Point p = null;
          double dx = GetStrAsDouble(x);
          double dy = GetStrAsDouble(y);
-         p = new Tekla.Structures.Geometry3d.Point(dx, dy, 0);
-         return p;
+         return new Tekla.Structures.Geometry3d.Point(dx, dy, 0);
       }
       /// <summary>
       /// converts two doubles into a simple point
@@ -475,9 +473,7 @@ namespace CS_Ordinate_dim_function_Net_m035
       /// <returns></returns>
       private Tekla.Structures.Geometry3d.Point UCSPointToView(double x, double y)
       {
-         Tekla.Structures.Geometry3d.Point p = null;
-         p = new Tekla.Structures.Geometry3d.Point(x, y, 0);
-         return p;
+         return new Tekla.Structures.Geometry3d.Point(x, y, 0);
       }
       /// <summary>
       /// converts xy point and an angle string to a perpendicular vector
@@ -491,37 +487,37 @@ namespace CS_Ordinate_dim_function_Net_m035
          Tekla.Structures.Geometry3d.Vector v = null;
          double dx = GetStrAsDouble(x);
          double dy = GetStrAsDouble(y);
-         double a = GetStrAsDouble(angle);
+         double degrees = GetStrAsDouble(angle);
          // Negative angles are shifted into 0 to 360, for example -45 becomes 315.
-         a = (a + 360) % 360;//fix for negative degree angles
-         int d = 1;
-         int m = 1;
-         double z = 1000;
+         degrees = (degrees + 360) % 360;//fix for negative degree angles
+         int xSign = 1;
+         int ySign = 1;
+         double run = 1000;
          // The tangent gives the rise over a run of 1000; the quadrant checks below then pick the
          // run and rise signs, so the result is the unit direction for the angle.
-         double opposite = System.Math.Tan(a * Constants.DEG_TO_RAD) * z;
+         double opposite = System.Math.Tan(degrees * Constants.DEG_TO_RAD) * run;
          TSG.Point p = new TSG.Point(dx, dy, 0);
-         if (a >= 0 && a < 90)
+         if (degrees >= 0 && degrees < 90)
          {
-            d = 1;
-            m = 1;
+            xSign = 1;
+            ySign = 1;
          }
-         else if (a >= 90 && a < 180)
+         else if (degrees >= 90 && degrees < 180)
          {
-            d = -1;
-            m = 1;
+            xSign = -1;
+            ySign = 1;
          }
-         else if (a >= 180 && a < 270)
+         else if (degrees >= 180 && degrees < 270)
          {
-            d = -1;
-            m = -1;
+            xSign = -1;
+            ySign = -1;
          }
-         else if (a >= 270 && a < 360)
+         else if (degrees >= 270 && degrees < 360)
          {
-            d = 1;
-            m = -1;
+            xSign = 1;
+            ySign = -1;
          }
-         TSG.Point tp = new TSG.Point(p + new TSG.Point(z * d, opposite * m, 0));
+         TSG.Point tp = new TSG.Point(p + new TSG.Point(run * xSign, opposite * ySign, 0));
          v = new TSG.Vector(tp - p);
          return v.GetNormal();
       }
@@ -537,38 +533,38 @@ namespace CS_Ordinate_dim_function_Net_m035
          Tekla.Structures.Geometry3d.Vector v = null;
          double dx = x;
          double dy = y;
-         double a = angle;
-         a = (a + 360) % 360;//fix for negative degree angles
+         double degrees = angle;
+         degrees = (degrees + 360) % 360;//fix for negative degree angles
 
-         int d = 1;
-         int m = 1;
-         double z = 1000;
+         int xSign = 1;
+         int ySign = 1;
+         double run = 1000;
          // The absolute value is used here so only the quadrant signs below decide direction; at
          // exactly 90 or 270 degrees the tangent is very large, giving a near vertical vector.
-         double opposite = System.Math.Abs(System.Math.Tan(a * Constants.DEG_TO_RAD) * z);
+         double opposite = System.Math.Abs(System.Math.Tan(degrees * Constants.DEG_TO_RAD) * run);
          TSG.Point p = new TSG.Point(dx, dy, 0);
-         if (a >= 0 && a < 90)
+         if (degrees >= 0 && degrees < 90)
          {
-            d = 1;
-            m = 1;
+            xSign = 1;
+            ySign = 1;
          }
-         else if (a >= 90 && a < 180)
+         else if (degrees >= 90 && degrees < 180)
          {
-            d = -1;
-            m = 1;
+            xSign = -1;
+            ySign = 1;
          }
-         else if (a >= 180 && a < 270)
+         else if (degrees >= 180 && degrees < 270)
          {
-            d = -1;
-            m = -1;
+            xSign = -1;
+            ySign = -1;
          }
-         else if (a >= 270 && a < 360)
+         else if (degrees >= 270 && degrees < 360)
          {
-            d = 1;
-            m = -1;
+            xSign = 1;
+            ySign = -1;
          }
          // For 30 degrees the offset is (1000, 577), normalised to about (0.866, 0.5).
-         TSG.Point tp = new TSG.Point(p + new TSG.Point(z * d, opposite * m, 0));
+         TSG.Point tp = new TSG.Point(p + new TSG.Point(run * xSign, opposite * ySign, 0));
          v = new TSG.Vector(tp - p);
          return v.GetNormal();
       }
