@@ -143,7 +143,7 @@ using SideKind = LineSegmentPair.SideKind;
                 // The bottom bar lies one slab cover plus half a diameter above the solid's lowest
                 // Z.
                 pts.Z = WallSolid.MinimumPoint.Z + op_CL_Slab + (Diam / 2.0);
-                pts.Z *= (double)v1.Rule.Scale;
+                pts.Z *= v1.Rule.Scale;
                 //------------
 
                 Point pte = new Point(v1.Segment.Point2);
@@ -162,7 +162,7 @@ using SideKind = LineSegmentPair.SideKind;
                         pte.Y -= v1.Settings.ExtraBackOffset;
                 }
                 pte.Z = WallSolid.MinimumPoint.Z + op_CL_Slab + (Diam / 2.0);
-                pte.Z *= (double)v1.Rule.Scale;
+                pte.Z *= v1.Rule.Scale;
                 //------------
 
                 m_out.StartPoint = new Point(pts);
@@ -288,10 +288,10 @@ using SideKind = LineSegmentPair.SideKind;
                 // The stirrup top lies one top cover plus half a diameter below the solid's
                 // highest Z.
                 pti.Z = WallSolid.MaximumPoint.Z - (op_CL_Beams + (Diam / 2.0));
-                pti.Z *= (double)v1.Rule.Scale;
+                pti.Z *= v1.Rule.Scale;
                 Point pti2 = new Point(v2.Segment.Point2);
                 pti2.Z = WallSolid.MaximumPoint.Z - (op_CL_Beams + (Diam / 2.0));
-                pti2.Z *= (double)v1.Rule.Scale;
+                pti2.Z *= v1.Rule.Scale;
                 m_inf.StartPoint = new Point(pti);
                 if (vSpacingType == BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_NUMBER)
                 {
@@ -307,7 +307,7 @@ using SideKind = LineSegmentPair.SideKind;
                 Polygon po_inf = new Polygon();
                 Point pta1 = new Point(pti);
                 pta1.Z = WallSolid.MinimumPoint.Z + (op_CL_Slab + (Diam / 2.0)) + op_CL_Corner;
-                pta1.Z *= (double)v1.Rule.Scale;
+                pta1.Z *= v1.Rule.Scale;
                 Point pta5 = new Point(pta1);
                 pta5.Y += op_CL_Out;
                 Point pta6 = new Point(pta1);
@@ -426,17 +426,17 @@ using SideKind = LineSegmentPair.SideKind;
                     }
                     Point ptc1 = new Point(pti);
                     ptc1.Y += Diam / 2.0;
-                    ptc1.Z *= (double)v1.Rule.Scale;
-                    ptc1.Z *= (double)v1.Rule.Scale;
+                    ptc1.Z *= v1.Rule.Scale;
+                    ptc1.Z *= v1.Rule.Scale;
                     Point ptc2 = new Point(pts);
                     ptc2.X = ptc1.X;
                     // The start of v1's segment moves inward by another half diameter here, on top
                     // of the earlier shift.
                     v1.Segment.Point1.Y += Diam / 2.0;
                     ptc2.Y = v1.Segment.Point1.Y;
-                    ptc2.Z *= (double)v1.Rule.Scale;
+                    ptc2.Z *= v1.Rule.Scale;
                     ptc2.Z += op_CL_Corner;
-                    ptc2.Z *= (double)v1.Rule.Scale;
+                    ptc2.Z *= v1.Rule.Scale;
                     if (!v1.IsCustom)
                     {
                         m_cap1.StartPoint.X += Diam;
@@ -500,15 +500,15 @@ using SideKind = LineSegmentPair.SideKind;
                     }
                     Point ptd1 = new Point(pti2);
                     ptd1.Y -= Diam / 2.0;
-                    ptd1.Z *= (double)v1.Rule.Scale;
-                    ptd1.Z *= (double)v1.Rule.Scale;
+                    ptd1.Z *= v1.Rule.Scale;
+                    ptd1.Z *= v1.Rule.Scale;
                     Point ptd2 = new Point(pte);
                     ptd2.X = ptd1.X;
                     v1.Segment.Point2.Y -= Diam / 2.0;
                     ptd2.Y = v1.Segment.Point2.Y;
-                    ptd2.Z *= (double)v1.Rule.Scale;
+                    ptd2.Z *= v1.Rule.Scale;
                     ptd2.Z += op_CL_Corner;
-                    ptd2.Z *= (double)v1.Rule.Scale;
+                    ptd2.Z *= v1.Rule.Scale;
                     if (!v1.IsCustom)
                     {
                         m_cap2.StartPoint.X += Diam;
@@ -603,10 +603,10 @@ using SideKind = LineSegmentPair.SideKind;
             m_out.SpacingType = vSpacingType;
             Point pts = new Point(v1.Segment.Point1);
             pts.Z = WallSolid.MaximumPoint.Z - op_CL_vert - (Diam / 2.0);
-            pts.Z *= (double)v1.Rule.Scale;
+            pts.Z *= v1.Rule.Scale;
             Point pts2 = new Point(v1.Segment.Point2);
             pts2.Z = WallSolid.MaximumPoint.Z - op_CL_vert - (Diam / 2.0);
-            pts2.Z *= (double)v1.Rule.Scale;
+            pts2.Z *= v1.Rule.Scale;
             m_out.StartPoint = new Point(pts);
 
             if (vSpacingType == BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_NUMBER)
@@ -697,22 +697,22 @@ using SideKind = LineSegmentPair.SideKind;
 
             Point pta1 = new Point(pts);
             pta1.Z = WallSolid.MinimumPoint.Z + op_CL_Slab + (Diam / 2.0);
-            pta1.Z *= (double)v1.Rule.Scale;
+            pta1.Z *= v1.Rule.Scale;
             Point pta2 = new Point(pta1);
             pta2.Y += numx1;
 
             Point pta3 = new Point(pta1);
             pta3.Y = pts2.Y;
-            pta3.Z *= (double)v1.Rule.Scale;
+            pta3.Z *= v1.Rule.Scale;
             pta3.Z += op_CL_Corner;
-            pta3.Z *= (double)v1.Rule.Scale;
+            pta3.Z *= v1.Rule.Scale;
             Point pta4 = new Point(pta3);
             pta4.Y = pta1.Y + (double)InRod * 1.5;
 
             Point pta5 = new Point(pta4);
-            pta5.Z *= (double)v1.Rule.Scale;
+            pta5.Z *= v1.Rule.Scale;
             pta5.Z += numx0;
-            pta5.Z *= (double)v1.Rule.Scale;
+            pta5.Z *= v1.Rule.Scale;
 
 
             po_out.Points.Add(pta2);
@@ -933,10 +933,10 @@ using SideKind = LineSegmentPair.SideKind;
             m_out.SpacingType = vSpacingType;
             Point pts = new Point(v1.Segment.Point1);
             pts.Z = WallSolid.MaximumPoint.Z - op_CL_vert - (Diam / 2.0);
-            pts.Z *= (double)v1.Rule.Scale;
+            pts.Z *= v1.Rule.Scale;
             Point pts2 = new Point(v1.Segment.Point2);
             pts2.Z = WallSolid.MaximumPoint.Z - op_CL_vert - (Diam / 2.0);
-            pts2.Z *= (double)v1.Rule.Scale;
+            pts2.Z *= v1.Rule.Scale;
 
             m_out.StartPoint = new Point(pts);
             if (vSpacingType == BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_NUMBER)
@@ -953,7 +953,7 @@ using SideKind = LineSegmentPair.SideKind;
 
             Point pta1 = new Point(pts);
             pta1.Z = WallSolid.MinimumPoint.Z + op_CL_Slab + (Diam / 2.0);
-            pta1.Z *= (double)v1.Rule.Scale;
+            pta1.Z *= v1.Rule.Scale;
 
             Point pta2 = new Point(pta1);
             // The first leg extends op_CL_In + op_CL_Out from the corner. The last leg ends at
@@ -962,9 +962,9 @@ using SideKind = LineSegmentPair.SideKind;
 
             Point pta3 = new Point(pta1);
             pta3.Y = pts2.Y;
-            pta3.Z *= (double)v1.Rule.Scale;
+            pta3.Z *= v1.Rule.Scale;
             pta3.Z += op_CL_Corner;
-            pta3.Z *= (double)v1.Rule.Scale;
+            pta3.Z *= v1.Rule.Scale;
 
             Point pta4 = new Point(pta3);
             pta4.Y = pta1.Y + op_CL_In - op_CL_Out;
@@ -1059,10 +1059,10 @@ using SideKind = LineSegmentPair.SideKind;
             m_out.SpacingType = vSpacingType;
             Point pts = new Point(v1.Segment.Point1);
             pts.Z = WallSolid.MaximumPoint.Z - op_CL_vert - (D / 2.0);
-            pts.Z *= (double)v1.Rule.Scale;
+            pts.Z *= v1.Rule.Scale;
             Point pts2 = new Point(v1.Segment.Point2);
             pts2.Z = WallSolid.MaximumPoint.Z - op_CL_vert - (D / 2.0);
-            pts2.Z *= (double)v1.Rule.Scale;
+            pts2.Z *= v1.Rule.Scale;
 
             m_out.StartPoint = new Point(pts);
             if (vSpacingType == BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_NUMBER)
@@ -1079,16 +1079,16 @@ using SideKind = LineSegmentPair.SideKind;
 
             Point pta1 = new Point(pts);
             pta1.Z = WallSolid.MinimumPoint.Z + op_CL_Slab + (D / 2.0);
-            pta1.Z *= (double)v1.Rule.Scale;
+            pta1.Z *= v1.Rule.Scale;
 
             Point pta2 = new Point(pta1);
             pta2.Y += op_CL_In + op_CL_Out;
 
             Point pta3 = new Point(pta1);
             pta3.Y = pts2.Y;
-            pta3.Z *= (double)v1.Rule.Scale;
+            pta3.Z *= v1.Rule.Scale;
             pta3.Z += op_CL_Corner;
-            pta3.Z *= (double)v1.Rule.Scale;
+            pta3.Z *= v1.Rule.Scale;
 
             // pta4 is the top of the rise straight above pta2, so the first group closes as a U of
             // bottom leg, rise and short top return.
@@ -1132,11 +1132,11 @@ using SideKind = LineSegmentPair.SideKind;
             //Fase1
             pts = new Point(v1.Segment.Point1);
             pts.Z = WallSolid.MaximumPoint.Z - op_CL_vert - (D / 2.0);
-            pts.Z *= (double)v1.Rule.Scale;
+            pts.Z *= v1.Rule.Scale;
 
             pts2 = new Point(v1.Segment.Point2);
             pts2.Z = WallSolid.MaximumPoint.Z - op_CL_vert - (D / 2.0);
-            pts2.Z *= (double)v1.Rule.Scale;
+            pts2.Z *= v1.Rule.Scale;
             //------
 
             po_out = new Polygon();
@@ -1160,22 +1160,22 @@ using SideKind = LineSegmentPair.SideKind;
             //Fase2
             Point pta12 = new Point(pts);
             pta12.Z = WallSolid.MinimumPoint.Z + op_CL_Slab + (D / 2.0);
-            pta12.Z *= (double)v1.Rule.Scale;
+            pta12.Z *= v1.Rule.Scale;
             pta1 = pta12;
 
             pta3 = new Point(pta1);
             pta3.Y = pts2.Y;
-            pta3.Z *= (double)v1.Rule.Scale;
+            pta3.Z *= v1.Rule.Scale;
             pta3.Z += op_CL_Corner;
-            pta3.Z *= (double)v1.Rule.Scale;
+            pta3.Z *= v1.Rule.Scale;
 
             pta4 = new Point(pta3);
             pta4.Y = pta1.Y + op_CL_In - op_CL_Out;
             //------
             //Fase3
             Point pta10 = new Point(pts2);
-            pta10.Z *= (double)v1.Rule.Scale;
-            pta10.Z *= (double)v1.Rule.Scale;
+            pta10.Z *= v1.Rule.Scale;
+            pta10.Z *= v1.Rule.Scale;
             Point pta9 = new Point(pta10);
             pta9.Y = pta4.Y;
             //------
