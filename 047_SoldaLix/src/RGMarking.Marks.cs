@@ -401,15 +401,15 @@ namespace SoldaLix
 		private Point DrawLeaderLine(List<lineAndSymbol> symbols, Point refPoint, Vector refVector)
 		{
 			Point result = null;
-			double num = 0.0;
-			double num2 = num;
-			int num4 = 1;
-			int num5;
-			int num6 = symbols.Count;
-			int num7 = 0;
-			Vector vector = new Vector(this.BottomLine.EndPoint - this.BottomLine.StartPoint);
-			vector.Normalize();
-			double angleBetween = vector.GetAngleBetween(this.baseDirection);
+			double offset = 0.0;
+			double previousOffset = offset;
+			int rowSign = 1;
+			int lineSign;
+			int symbolCount = symbols.Count;
+			int firstSymbol = 0;
+			Vector bottomDirection = new Vector(this.BottomLine.EndPoint - this.BottomLine.StartPoint);
+			bottomDirection.Normalize();
+			double angleBetween = bottomDirection.GetAngleBetween(this.baseDirection);
 			// If baseDirection points against the bottom line (angle over 1.571 rad, about 90
 			// degrees), it is reversed so that symbols advance the same way as the line. The
 			// parallel and perpendicular cases are resolved separately below.
@@ -421,7 +421,7 @@ namespace SoldaLix
 			{
 				if (Compare.ZR(angleBetween))
 				{
-					if ((Compare.GT(this.baseDirection.X, 0.0) && Compare.LT(vector.X, 0.0)) || (Compare.LT(this.baseDirection.X, 0.0) && Compare.GT(vector.X, 0.0)) || (Compare.GT(this.baseDirection.Y, 0.0) && Compare.LT(vector.Y, 0.0)) || (Compare.LT(this.baseDirection.Y, 0.0) && Compare.GT(vector.Y, 0.0)))
+					if ((Compare.GT(this.baseDirection.X, 0.0) && Compare.LT(bottomDirection.X, 0.0)) || (Compare.LT(this.baseDirection.X, 0.0) && Compare.GT(bottomDirection.X, 0.0)) || (Compare.GT(this.baseDirection.Y, 0.0) && Compare.LT(bottomDirection.Y, 0.0)) || (Compare.LT(this.baseDirection.Y, 0.0) && Compare.GT(bottomDirection.Y, 0.0)))
 					{
 						this.baseDirection *= -1.0;
 					}
@@ -433,61 +433,61 @@ namespace SoldaLix
 			}
 			if (this.indexCB5 > 2)
 			{
-				num4 = -1;
+				rowSign = -1;
 			}
-			num5 = num4;
+			lineSign = rowSign;
 			if (this.indexCB1 == 2 && this.indexCB2 == 2 && Compare.NE(this.FirstLine.StartPoint.X, this.FirstLine.EndPoint.X) && Compare.NE(this.FirstLine.StartPoint.Y, this.FirstLine.EndPoint.Y))
 			{
-				num5 = -num4;
+				lineSign = -rowSign;
 			}
-			double num8 = 0.0;
-			double num9 = 0.0;
-			Vector vector2 = new Vector(this.FirstLine.EndPoint - this.FirstLine.StartPoint);
-			vector2.Normalize();
-			double num10 = Math.Acos((refVector.X * vector2.X + refVector.Y * vector2.Y) / (Math.Sqrt(refVector.X * refVector.X + refVector.Y * refVector.Y) * Math.Sqrt(vector2.X * vector2.X + vector2.Y * vector2.Y)));
-			if (num10 >= 0.0)
+			double lastShift = 0.0;
+			double stepAlongRef = 0.0;
+			Vector firstLineDirection = new Vector(this.FirstLine.EndPoint - this.FirstLine.StartPoint);
+			firstLineDirection.Normalize();
+			double angleToFirstLine = Math.Acos((refVector.X * firstLineDirection.X + refVector.Y * firstLineDirection.Y) / (Math.Sqrt(refVector.X * refVector.X + refVector.Y * refVector.Y) * Math.Sqrt(firstLineDirection.X * firstLineDirection.X + firstLineDirection.Y * firstLineDirection.Y)));
+			if (angleToFirstLine >= 0.0)
 			{
 				// The spacing along refVector is apropLS / sin(angle). For example, apropLS 10 at
 				// a 30 degree angle gives 20. A zero angle makes this infinite.
-				num9 = this.apropLS / Math.Sin(num10);
+				stepAlongRef = this.apropLS / Math.Sin(angleToFirstLine);
 			}
 			this.Points = new List<Point>();
 			this.ReferencePoint = null;
-			Tekla.Structures.Geometry3d.Line line = null;
+			Tekla.Structures.Geometry3d.Line lastGoodLine = null;
 			if (this.IsFlipped || this.IsMirrored || this.indexCB1 == 1 || this.indexCB1 == 5)
 			{
-				line = new Tekla.Structures.Geometry3d.Line(this.LeaderLine.StartPoint, this.LeaderLine.EndPoint);
+				lastGoodLine = new Tekla.Structures.Geometry3d.Line(this.LeaderLine.StartPoint, this.LeaderLine.EndPoint);
 			}
 			else
 			{
-				line = new Tekla.Structures.Geometry3d.Line(this.BottomLine.StartPoint, this.BottomLine.EndPoint);
+				lastGoodLine = new Tekla.Structures.Geometry3d.Line(this.BottomLine.StartPoint, this.BottomLine.EndPoint);
 			}
-			Point point2 = null;
+			Point lastPoint = null;
 			if (this.indexCB5 == 1 || this.indexCB5 == 3)
 			{
-				// Modes 1 and 3 walk the symbols in reverse, so the accumulated offset num grows
-				// from the last symbol. DrawLine returns the next offset and updates num8, line
-				// and point2 through its ref parameters.
-				for (int i = num6 - 1; i >= num7; i--)
+				// Modes 1 and 3 walk the symbols in reverse, so the accumulated offset grows
+				// from the last symbol. DrawLine returns the next offset and updates lastShift, lastGoodLine
+				// and lastPoint through its ref parameters.
+				for (int i = symbolCount - 1; i >= firstSymbol; i--)
 				{
-					if (num != num2)
+					if (offset != previousOffset)
 					{
-						num2 = num;
+						previousOffset = offset;
 					}
-					this.SetAndDrawSymbol(symbols[i], new Vector(this.baseDirection * num * (double)num4));
-					num = this.DrawLine(symbols[i].point, refPoint, num4, refVector, num, num9, ref num8, num5, ref line, ref point2);
+					this.SetAndDrawSymbol(symbols[i], new Vector(this.baseDirection * offset * (double)rowSign));
+					offset = this.DrawLine(symbols[i].point, refPoint, rowSign, refVector, offset, stepAlongRef, ref lastShift, lineSign, ref lastGoodLine, ref lastPoint);
 				}
 			}
 			else
 			{
-				for (int j = num7; j < num6; j++)
+				for (int j = firstSymbol; j < symbolCount; j++)
 				{
-					if (num != num2)
+					if (offset != previousOffset)
 					{
-						num2 = num;
+						previousOffset = offset;
 					}
-					this.SetAndDrawSymbol(symbols[j], new Vector(this.baseDirection * num * (double)num4));
-					num = this.DrawLine(symbols[j].point, refPoint, num4, refVector, num, num9, ref num8, num5, ref line, ref point2);
+					this.SetAndDrawSymbol(symbols[j], new Vector(this.baseDirection * offset * (double)rowSign));
+					offset = this.DrawLine(symbols[j].point, refPoint, rowSign, refVector, offset, stepAlongRef, ref lastShift, lineSign, ref lastGoodLine, ref lastPoint);
 				}
 			}
 			if (this.Points != null && this.Points.Count > 0)
@@ -496,22 +496,22 @@ namespace SoldaLix
 				// A separate closing segment is drawn only when the offset moved and differs from
 				// one step of apropLS. Otherwise the existing reference or leader line is restyled
 				// and inserted.
-				if (Compare.NZ(num) && Compare.NE(num, this.apropLS) && (this.indexCB5 > 2 || this.IsFlipped || this.IsMirrored || this.indexCB1 == 1 || this.indexCB1 == 5))
+				if (Compare.NZ(offset) && Compare.NE(offset, this.apropLS) && (this.indexCB5 > 2 || this.IsFlipped || this.IsMirrored || this.indexCB1 == 1 || this.indexCB1 == 5))
 				{
-					// A null or origin point2 means DrawLine found no intersection, so the segment
+					// A null or origin lastPoint means DrawLine found no intersection, so the segment
 					// falls back to a point measured back along refVector from refPoint.
-					if (point2 == null || Geo.CompareTwoPoints3D(point2, new Point(0.0, 0.0, 0.0)))
+					if (lastPoint == null || Geo.CompareTwoPoints3D(lastPoint, new Point(0.0, 0.0, 0.0)))
 					{
-						line2 = new Line(this.view, new Point(refPoint + refVector * (num8 - num9) * (double)num5), refPoint);
+						line2 = new Line(this.view, new Point(refPoint + refVector * (lastShift - stepAlongRef) * (double)lineSign), refPoint);
 					}
 					else
 					{
-						line2 = new Line(this.view, line.Origin, point2);
+						line2 = new Line(this.view, lastGoodLine.Origin, lastPoint);
 					}
 					line2.Attributes.Line.Color = this.GetTeklaColourByComboboxIndex(this.lineColor2);
 					line2.Attributes.Line.Type = Constants.m_lineTypes[this.lineType2];
 					line2.Insert();
-					if (num5 == 1)
+					if (lineSign == 1)
 					{
 						result = line2.StartPoint;
 					}
