@@ -14,19 +14,19 @@ using SideKind = LineSegmentPair.SideKind;
     {
         /// <summary>
         /// Builds the bottom bar group and the hooked stirrup group for one row of positions, plus
-        /// an end cap at either end when the index and end flags call for one. It uses only a[0]
-        /// and b[0] for settings, so both lists must be non-empty. Segment ends on v1 and v2 are
+        /// an end cap at either end when the index and end flags call for one. It uses only firstGroup[0]
+        /// and secondGroup[0] for settings, so both lists must be non-empty. Segment ends on v1 and v2 are
         /// changed in place, and the groups that insert are added to v1.Groups.
         /// </summary>
-        public static void AddHookedStirrups(System.Collections.Generic.List<AnnotatedLineSegment> a, System.Collections.Generic.List<AnnotatedLineSegment> b)
+        public static void AddHookedStirrups(System.Collections.Generic.List<AnnotatedLineSegment> firstGroup, System.Collections.Generic.List<AnnotatedLineSegment> secondGroup)
         {
                 //INPUT ARRAYLIST
                 ArrayList Spacings_Ver = new ArrayList();
                 // Spacings are the X gaps between neighbouring positions. Abs keeps them positive
                 // whatever the order, e.g. X = 0, 200, 450 gives 200, 250.
-                for (int i = 1; i < a.Count; i++)
+                for (int i = 1; i < firstGroup.Count; i++)
                 {
-                    Spacings_Ver.Add(System.Math.Abs(a[i-1].Point1.X - a[i].Point1.X));
+                    Spacings_Ver.Add(System.Math.Abs(firstGroup[i-1].Point1.X - firstGroup[i].Point1.X));
                 }
                 //---------------
                 BaseRebarGroup.RebarGroupSpacingTypeEnum vSpacingType = BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_SPACINGS;
@@ -39,8 +39,8 @@ using SideKind = LineSegmentPair.SideKind;
                     vSpacingType = BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_NUMBER;
                 }
                 //---------------
-                RebarSpacing2 v1 = a[0].Spacing;
-                RebarSpacing2 v2 = b[0].Spacing;
+                RebarSpacing2 v1 = firstGroup[0].Spacing;
+                RebarSpacing2 v2 = secondGroup[0].Spacing;
                 // v1 and v2 are passed by ref, so they may come back swapped; all later reads of
                 // v1 and v2 see the aligned or swapped pair.
                 AlignSegments(ref v1, ref v2);
@@ -178,13 +178,13 @@ using SideKind = LineSegmentPair.SideKind;
                         // The X shift is doubled in a spacing so the group still lands on the
                         // positions. Example: spacing 200 with CoverThicknessD 50 becomes 300 when the first
                         // position is mirrored, or 100 when the last is.
-                        if (a[0].IsMirrored)
+                        if (firstGroup[0].IsMirrored)
                         {
                             double v = (double)m_out.Spacings[0];
                             v += (2 * v1.Settings.CoverThicknessD);
                             m_out.Spacings[0] = v;
                         }
-                        else if (a[a.Count - 1].IsMirrored)
+                        else if (firstGroup[firstGroup.Count - 1].IsMirrored)
                         {
                             double v = (double)m_out.Spacings[m_out.Spacings.Count - 1];
                             v -= (2 * v1.Settings.CoverThicknessD);
@@ -193,13 +193,13 @@ using SideKind = LineSegmentPair.SideKind;
                     }
                     else
                     {
-                        if (a[0].IsMirrored)
+                        if (firstGroup[0].IsMirrored)
                         {
                             double v = (double)m_out.Spacings[0];
                             v += (2 * v1.Settings.CoverThicknessDH);
                             m_out.Spacings[0] = v;
                         }
-                        else if (a[a.Count - 1].IsMirrored)
+                        else if (firstGroup[firstGroup.Count - 1].IsMirrored)
                         {
                             double v = (double)m_out.Spacings[m_out.Spacings.Count - 1];
                             v -= (2 * v1.Settings.CoverThicknessDH);
@@ -210,7 +210,7 @@ using SideKind = LineSegmentPair.SideKind;
                     m_out.EndPoint = new Point(pts);
                     // For exact spacings, the end point differs from the start only in X, taken
                     // from the last position, so the group runs along X.
-                    m_out.EndPoint.X = a[a.Count - 1].Point1.X;
+                    m_out.EndPoint.X = firstGroup[firstGroup.Count - 1].Point1.X;
                 }
                 Polygon po_out = new Polygon();
                 po_out.Points.Add(pts);
@@ -300,7 +300,7 @@ using SideKind = LineSegmentPair.SideKind;
                 else
                 {
                     m_inf.EndPoint = new Point(pti);
-                    m_inf.EndPoint.X = a[a.Count - 1].Point1.X;
+                    m_inf.EndPoint.X = firstGroup[firstGroup.Count - 1].Point1.X;
                 }
 
                 //------------
@@ -560,13 +560,13 @@ using SideKind = LineSegmentPair.SideKind;
         /// Builds one hooked straight bar group that runs along the top and down both sides, using
         /// settings RebarSets[0]. Both lists must be non-empty.
         /// </summary>
-        public static void AddStraightBars(System.Collections.Generic.List<AnnotatedLineSegment> a, System.Collections.Generic.List<AnnotatedLineSegment> b)
+        public static void AddStraightBars(System.Collections.Generic.List<AnnotatedLineSegment> firstGroup, System.Collections.Generic.List<AnnotatedLineSegment> secondGroup)
         {
             //INPUT ARRAYLIST
             ArrayList Spacings_Ver = new ArrayList();
-            for (int i = 1; i < a.Count; i++)
+            for (int i = 1; i < firstGroup.Count; i++)
             {
-                Spacings_Ver.Add(System.Math.Abs(a[i - 1].Point1.X - a[i].Point1.X));
+                Spacings_Ver.Add(System.Math.Abs(firstGroup[i - 1].Point1.X - firstGroup[i].Point1.X));
             }
             //---------------
 
@@ -578,8 +578,8 @@ using SideKind = LineSegmentPair.SideKind;
             }
 
             //---------------
-            RebarSpacing2 v1 = a[0].Spacing;
-            RebarSpacing2 v2 = b[0].Spacing;
+            RebarSpacing2 v1 = firstGroup[0].Spacing;
+            RebarSpacing2 v2 = secondGroup[0].Spacing;
             AlignSegments(ref v1, ref v2);
             Solid WallSolid = v1.Settings.ModelSolid;
             double InRod = v1.Distance;
@@ -616,7 +616,7 @@ using SideKind = LineSegmentPair.SideKind;
             else
             {
                 m_out.EndPoint = new Point(pts);
-                m_out.EndPoint.X = a[a.Count - 1].Point1.X;
+                m_out.EndPoint.X = firstGroup[firstGroup.Count - 1].Point1.X;
             }
             //------------
             Polygon po_out = new Polygon();
@@ -878,13 +878,13 @@ using SideKind = LineSegmentPair.SideKind;
         /// Builds the top corner bar group (settings RebarSets[0]). It is an open shape: a bottom leg, a
         /// rise, a top run, a drop and a bottom leg.
         /// </summary>
-        public static void AddTopCorners(System.Collections.Generic.List<AnnotatedLineSegment> a, System.Collections.Generic.List<AnnotatedLineSegment> b)
+        public static void AddTopCorners(System.Collections.Generic.List<AnnotatedLineSegment> firstGroup, System.Collections.Generic.List<AnnotatedLineSegment> secondGroup)
         {
             //INPUT ARRAYLIST
             ArrayList Spacings_Ver = new ArrayList();
-            for (int i = 1; i < a.Count; i++)
+            for (int i = 1; i < firstGroup.Count; i++)
             {
-                Spacings_Ver.Add(System.Math.Abs(a[i - 1].Point1.X - a[i].Point1.X));
+                Spacings_Ver.Add(System.Math.Abs(firstGroup[i - 1].Point1.X - firstGroup[i].Point1.X));
             }
             //---------------
             BaseRebarGroup.RebarGroupSpacingTypeEnum vSpacingType = BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_SPACINGS;
@@ -895,8 +895,8 @@ using SideKind = LineSegmentPair.SideKind;
             }
 
             //---------------
-            RebarSpacing2 v1 = a[0].Spacing;
-            RebarSpacing2 v2 = b[0].Spacing;
+            RebarSpacing2 v1 = firstGroup[0].Spacing;
+            RebarSpacing2 v2 = secondGroup[0].Spacing;
             AlignSegments(ref v1, ref v2);
             Solid WallSolid = v1.Settings.ModelSolid;
             double InRod = v1.Distance;
@@ -946,7 +946,7 @@ using SideKind = LineSegmentPair.SideKind;
             else
             {
                 m_out.EndPoint = new Point(pts);
-                m_out.EndPoint.X = a[a.Count - 1].Point1.X;
+                m_out.EndPoint.X = firstGroup[firstGroup.Count - 1].Point1.X;
             }
             //------------
             Polygon po_out = new Polygon();
@@ -1006,13 +1006,13 @@ using SideKind = LineSegmentPair.SideKind;
         /// Builds two bottom corner groups (settings RebarSets[2]): one L shape at the start, and a
         /// second one shifted one diameter along X at the end.
         /// </summary>
-        public static void AddBottomCorners(System.Collections.Generic.List<AnnotatedLineSegment> a, System.Collections.Generic.List<AnnotatedLineSegment> b)
+        public static void AddBottomCorners(System.Collections.Generic.List<AnnotatedLineSegment> firstGroup, System.Collections.Generic.List<AnnotatedLineSegment> secondGroup)
         {
             //INPUT ARRAYLIST
             ArrayList Spacings_Ver = new ArrayList();
-            for (int i = 1; i < a.Count; i++)
+            for (int i = 1; i < firstGroup.Count; i++)
             {
-                Spacings_Ver.Add(System.Math.Abs(a[i - 1].Point1.X - a[i].Point1.X));
+                Spacings_Ver.Add(System.Math.Abs(firstGroup[i - 1].Point1.X - firstGroup[i].Point1.X));
             }
             //---------------
             BaseRebarGroup.RebarGroupSpacingTypeEnum vSpacingType = BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_SPACINGS;
@@ -1022,8 +1022,8 @@ using SideKind = LineSegmentPair.SideKind;
                 vSpacingType = BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_NUMBER;
             }
             //---------------
-            RebarSpacing2 v1 = a[0].Spacing;
-            RebarSpacing2 v2 = b[0].Spacing;
+            RebarSpacing2 v1 = firstGroup[0].Spacing;
+            RebarSpacing2 v2 = secondGroup[0].Spacing;
             AlignSegments(ref v1, ref v2);
             Solid WallSolid = v1.Settings.ModelSolid;
 
@@ -1072,7 +1072,7 @@ using SideKind = LineSegmentPair.SideKind;
             else
             {
                 m_out.EndPoint = new Point(pts);
-                m_out.EndPoint.X = a[a.Count - 1].Point1.X;
+                m_out.EndPoint.X = firstGroup[firstGroup.Count - 1].Point1.X;
             }
             //------------
             Polygon po_out = new Polygon();
