@@ -19,32 +19,31 @@ namespace TelnoVan
 	/// </summary>
 	private void CreateCutBeam (Pipes pipes, double size, double depth, double radius, string profile, TS.Point startPoint, TS.Point endPoint, ConnectionKind kind, TS.Point fallbackPoint)
 	{
-        TS.Point point1 = new TS.Point();
-        TS.Point point2 = endPoint;
-        TSM.Part part1;
-        ArrayList arrayList1 = new ArrayList();
+        TS.Point probeStart = new TS.Point();
+        TS.Point probeEnd = endPoint;
+        TSM.Part slabToCut;
+        ArrayList intersections = new ArrayList();
         TSM.Solid solid;
-        TS.Point point3 = new TS.Point();
+        TS.Point hitPoint = new TS.Point();
         int found = 0;
-        TSM.Part part2 = pipes.slabs[0] as TSM.Part;
-        part1 = part2;
-        solid = part1.GetSolid();
-        for (int index2 = 0; index2 < pipes.slabs.Count; ++index2)
+        slabToCut = pipes.slabs[0] as TSM.Part;
+        solid = slabToCut.GetSolid();
+        for (int slabIndex = 0; slabIndex < pipes.slabs.Count; ++slabIndex)
         {
-            part1 = pipes.slabs[index2] as TSM.Part;
-            solid = part1.GetSolid();
+            slabToCut = pipes.slabs[slabIndex] as TSM.Part;
+            solid = slabToCut.GetSolid();
             // The probe starts 5 below the slab bottom for up, or 5 above the slab top for down,
             // so it begins outside the solid and its first intersection is the face the pipe
             // enters.
             if (kind == ConnectionKind.up)
-                point1 = new TS.Point(startPoint.X, startPoint.Y, solid.MinimumPoint.Z - 5.0);
+                probeStart = new TS.Point(startPoint.X, startPoint.Y, solid.MinimumPoint.Z - 5.0);
             else if (kind == ConnectionKind.down)
-                point1 = new TS.Point(startPoint.X, startPoint.Y, solid.MaximumPoint.Z + 5.0);
-            arrayList1 = solid.Intersect(point1, point2);
-            // The search stops at the first slab that is hit, so part1 is the slab that gets cut.
-            if (arrayList1.Count != 0)
+                probeStart = new TS.Point(startPoint.X, startPoint.Y, solid.MaximumPoint.Z + 5.0);
+            intersections = solid.Intersect(probeStart, probeEnd);
+            // The search stops at the first slab that is hit, so slabToCut is the slab that gets cut.
+            if (intersections.Count != 0)
             {
-                point3 = arrayList1[0] as TS.Point;
+                hitPoint = intersections[0] as TS.Point;
                 found = 1;
                 break;
             }
@@ -54,15 +53,15 @@ namespace TelnoVan
         {
             if (kind == ConnectionKind.down)
             {
-                point3.X = fallbackPoint.X;
-                point3.Y = fallbackPoint.Y;
-                point3.Z = solid.MaximumPoint.Z;
+                hitPoint.X = fallbackPoint.X;
+                hitPoint.Y = fallbackPoint.Y;
+                hitPoint.Z = solid.MaximumPoint.Z;
             }
             else if (kind == ConnectionKind.up)
             {
-                point3.X = fallbackPoint.X;
-                point3.Y = fallbackPoint.Y;
-                point3.Z = solid.MinimumPoint.Z;
+                hitPoint.X = fallbackPoint.X;
+                hitPoint.Y = fallbackPoint.Y;
+                hitPoint.Z = solid.MinimumPoint.Z;
             }
         }
         // No cut is made unless a slab was actually intersected.
@@ -73,12 +72,12 @@ namespace TelnoVan
         if (kind == ConnectionKind.up)
             depth = -1.0 * depth;
         // The start is raised 1 above the hit point so the cut clears the slab face.
-        beam.StartPoint = new TS.Point(point3.X, point3.Y, point3.Z + 1.0);
-        beam.EndPoint = new TS.Point(point3.X, point3.Y, point3.Z - depth);
+        beam.StartPoint = new TS.Point(hitPoint.X, hitPoint.Y, hitPoint.Z + 1.0);
+        beam.EndPoint = new TS.Point(hitPoint.X, hitPoint.Y, hitPoint.Z - depth);
         beam.Profile.ProfileString = profile;
         beam.Position.Plane = Position.PlaneEnum.MIDDLE;
         beam.Position.Depth = Position.DepthEnum.MIDDLE;
-        pelnovel.Model.PartCut(part1, beam);
+        pelnovel.Model.PartCut(slabToCut, beam);
     }
 
 	private void CollectSlabsAtLevel (ref List < Pipes > pipesList, ArrayList slabs)
@@ -89,14 +88,14 @@ namespace TelnoVan
 		// put back at the end.
 		bool planeSet = model.GetWorkPlaneHandler().SetCurrentTransformationPlane(globalPlane);
 		Pipes pipes = pipesList[0];
-		TSM.Part part1 = pipes.slabs[0] as TSM.Part;
-		part1.Select();
+		TSM.Part firstSlab = pipes.slabs[0] as TSM.Part;
+		firstSlab.Select();
 		pelnovel.Input.Def(ref pluginData.positionNumber, 0.0);
 		double level = pluginData.positionNumber;
 		int planePosition = 0;
-		TSM.Solid solid2 = part1.GetSolid();
-		TS.Point minPoint = solid2.MinimumPoint;
-		TS.Point maxPoint = solid2.MaximumPoint;
+		TSM.Solid firstSlabSolid = firstSlab.GetSolid();
+		TS.Point minPoint = firstSlabSolid.MinimumPoint;
+		TS.Point maxPoint = firstSlabSolid.MaximumPoint;
 		// planePosition is always 0 here, so the level is measured from the mid-height of the
 		// first slab. For a slab from Z 0 to 200 with positionNumber 50, the level is 150.
 		switch (planePosition)
@@ -118,24 +117,23 @@ namespace TelnoVan
 					break;
 				}
 		}
-		for (int index1 = 0; index1 < pipesList.Count; ++index1)
+		for (int pipeIndex = 0; pipeIndex < pipesList.Count; ++pipeIndex)
 		{
-			Pipes pipes1 = pipesList[index1];
-			TSM.Beam beam = pipes1.pipe;
+			Pipes currentPipes = pipesList[pipeIndex];
+			TSM.Beam beam = currentPipes.pipe;
 			beam.Select();
 			TS.Point beamStart = beam.StartPoint;
 			TS.Point beamEnd = beam.EndPoint;
-			for (int index2 = 0; index2 < slabs.Count; ++index2)
+			for (int slabIndex = 0; slabIndex < slabs.Count; ++slabIndex)
 			{
-				TSM.Part part = slabs[index2] as TSM.Part;
+				TSM.Part part = slabs[slabIndex] as TSM.Part;
 				part.Select();
-				TSM.Solid solid1 = part.GetSolid();
+				TSM.Solid slabSolid = part.GetSolid();
 				// A horizontal line through the pipe's end XY at that level tests each slab. Slabs
 				// already in the list are not added again.
-				ArrayList intersections = solid1.Intersect(new TS.Point(beamStart.X, beamStart.Y, level), new TS.Point(beamEnd.X, beamEnd.Y, level));
-				int num = intersections.Count;
-				if (num != 0 && !pipes1.slabs.Contains(part))
-					pipes1.slabs.Add(part);
+				ArrayList intersections = slabSolid.Intersect(new TS.Point(beamStart.X, beamStart.Y, level), new TS.Point(beamEnd.X, beamEnd.Y, level));
+				if (intersections.Count != 0 && !currentPipes.slabs.Contains(part))
+					currentPipes.slabs.Add(part);
 			}
 		}
 		model.GetWorkPlaneHandler().SetCurrentTransformationPlane(currentPlane);
@@ -152,9 +150,9 @@ namespace TelnoVan
 		bool planeSet = model.GetWorkPlaneHandler().SetCurrentTransformationPlane(globalPlane);
 		double topLevel = pluginData.topLevelLimit;
 		double bottomLevel = pluginData.bottomLevelLimit;
-		for (int index1 = 0; index1 < pipesList.Count; ++index1)
+		for (int pipeIndex = 0; pipeIndex < pipesList.Count; ++pipeIndex)
 		{
-			Pipes pipes = pipesList[index1];
+			Pipes pipes = pipesList[pipeIndex];
 			TSM.Beam beam = pipes.pipe;
 			beam.Select();
 			TS.Point beamStart = beam.StartPoint;
@@ -166,9 +164,9 @@ namespace TelnoVan
 			double stepLength = Distance.PointToPoint(beamStart, beamEnd);
 			stepLength /= 5.0;
 			step.Normalize(stepLength);
-			for (int index2 = 0; index2 < slabs.Count; ++index2)
+			for (int slabIndex = 0; slabIndex < slabs.Count; ++slabIndex)
 			{
-				TSM.Part part = slabs[index2] as TSM.Part;
+				TSM.Part part = slabs[slabIndex] as TSM.Part;
 				part.Select();
 				TSM.Solid solid = part.GetSolid();
 				ArrayList startIntersections = solid.Intersect(new TS.Point(beamStart.X, beamStart.Y, 0.0 + topLevel), new TS.Point(beamStart.X, beamStart.Y, 0.0 + bottomLevel));
@@ -206,9 +204,9 @@ namespace TelnoVan
 					beamEnd.Y = beamEnd.Y - step.Y;
 					beamEnd.Z = beamEnd.Z - step.Z;
 				}
-				for (int index4 = 0; index4 < slabs.Count; ++index4)
+				for (int slabIndex = 0; slabIndex < slabs.Count; ++slabIndex)
 				{
-					TSM.Part part = slabs[index4] as TSM.Part;
+					TSM.Part part = slabs[slabIndex] as TSM.Part;
 					part.Select();
 					TSM.Solid solid = part.GetSolid();
 					ArrayList startIntersections = solid.Intersect(new TS.Point(beamStart.X, beamStart.Y, 0.0 + topLevel), new TS.Point(beamStart.X, beamStart.Y, 0.0 + bottomLevel));
@@ -243,8 +241,7 @@ namespace TelnoVan
 		{
 			Pipes pipes = pipesList[index];
 			TSM.Beam beam = pipes.pipe;
-			double num = GetBeamHeight(beam);
-			pipes.thickness = num;
+			pipes.thickness = GetBeamHeight(beam);
 		}
 	}
 	}
