@@ -28,39 +28,37 @@ namespace TelnoVan
 
             FindConnectedBeam(ref pFirstPoint, ref loopBeam, al);
 
-            CoordinateSystem cs2 = loopBeam.GetCoordinateSystem();
-            Point p2 = new Point();
-            Point p1 = new Point();
+            CoordinateSystem coordinateSystem = loopBeam.GetCoordinateSystem();
+            Point axisPoint = new Point();
+            Point origin = new Point();
 
-            _setPlane.Begin(cs2.Origin, cs2.AxisX, cs2.AxisY);
+            _setPlane.Begin(coordinateSystem.Origin, coordinateSystem.AxisX, coordinateSystem.AxisY);
             // Select is called between Begin and End so the coordinate system is re-read in the
             // slab's plane. The Select after End runs once the plane has been closed.
             loopBeam.Select();
-            cs2 = loopBeam.GetCoordinateSystem();
-            p1 = cs2.Origin;
+            coordinateSystem = loopBeam.GetCoordinateSystem();
+            origin = coordinateSystem.Origin;
             // The second point is offset only in X by AxisX.X, so the segment length added is
             // |AxisX.X|. For example, AxisX (4000, 0, 0) gives 4000.
-            p2 = new Point(cs2.Origin.X + cs2.AxisX.X, cs2.Origin.Y, cs2.Origin.Z);
-            _setPlane.AddPoints(new Point[] { p1 });
-            _setPlane.AddPoints(new Point[] { p2 });
+            axisPoint = new Point(coordinateSystem.Origin.X + coordinateSystem.AxisX.X, coordinateSystem.Origin.Y, coordinateSystem.Origin.Z);
+            _setPlane.AddPoints(new Point[] { origin });
+            _setPlane.AddPoints(new Point[] { axisPoint });
             _setPlane.End();
             loopBeam.Select();
 
             int firstPointID = loopBeam.Identifier.ID;
 
             // The direction flag is false only when the pick is exactly the origin.
-            if (selectionPoint == p1)
+            if (selectionPoint == origin)
             {
                 Pipes pipes = new Pipes(loopBeam, false);
-                double distance=Distance.PointToPoint(p1,p2);
-                pipeLength+=distance;
+                pipeLength+=Distance.PointToPoint(origin,axisPoint);
                 pipesList.Add(pipes);
             }
             else
             {
                 Pipes pipes = new Pipes(loopBeam, true);
-                double distance=Distance.PointToPoint(p1,p2);
-                pipeLength+=distance;
+                pipeLength+=Distance.PointToPoint(origin,axisPoint);
                 pipesList.Add(pipes);
             }
 
@@ -83,17 +81,17 @@ namespace TelnoVan
             {
 
                 Beam beam = al[i] as Beam;
-                CoordinateSystem cs2 = beam.GetCoordinateSystem();
-                Point p2 = new Point();
-                Point p1 = new Point();
+                CoordinateSystem coordinateSystem = beam.GetCoordinateSystem();
+                Point axisPoint = new Point();
+                Point origin = new Point();
 
-                _setPlane.Begin(cs2.Origin, cs2.AxisX, cs2.AxisY);
+                _setPlane.Begin(coordinateSystem.Origin, coordinateSystem.AxisX, coordinateSystem.AxisY);
                 beam.Select();
-                cs2 = beam.GetCoordinateSystem();
-                p1 = cs2.Origin;
-                p2 = new Point(cs2.Origin.X + cs2.AxisX.X, cs2.Origin.Y, cs2.Origin.Z);
-                _setPlane.AddPoints(new Point[] { p1 });
-                _setPlane.AddPoints(new Point[] { p2 });
+                coordinateSystem = beam.GetCoordinateSystem();
+                origin = coordinateSystem.Origin;
+                axisPoint = new Point(coordinateSystem.Origin.X + coordinateSystem.AxisX.X, coordinateSystem.Origin.Y, coordinateSystem.Origin.Z);
+                _setPlane.AddPoints(new Point[] { origin });
+                _setPlane.AddPoints(new Point[] { axisPoint });
                 _setPlane.End();
                 beam.Select();
 
@@ -113,12 +111,12 @@ namespace TelnoVan
                 // An end counts as touching when it lies within twice the running height. For
                 // example, a 200 slab tolerates gaps under 400. The current point then jumps to
                 // the opposite end, and the tolerance resets to this slab's own height.
-                if (Distance.PointToPoint(p1, pFirstPoint) < beamHeight * 2)
+                if (Distance.PointToPoint(origin, pFirstPoint) < beamHeight * 2)
                 {
 
 
 
-                    pFirstPoint = new Point(p2);
+                    pFirstPoint = new Point(axisPoint);
                     firstPointID = beam.Identifier.ID;
                     beamHeight = GetBeamHeight(beam);
 
@@ -127,8 +125,7 @@ namespace TelnoVan
                         // Segments and length are recorded only for TopSlab. The flag is false
                         // when the link is made at the origin end.
                         Pipes pipes = new Pipes(beam, false);
-                        double distance=Distance.PointToPoint(p1,p2);
-                        pipeLength+=distance;
+                        pipeLength+=Distance.PointToPoint(origin,axisPoint);
                         pipesList.Add(pipes);
 
                     }
@@ -137,20 +134,19 @@ namespace TelnoVan
 
 
                 }
-                else if (Distance.PointToPoint(p2, pFirstPoint) < beamHeight * 2)
+                else if (Distance.PointToPoint(axisPoint, pFirstPoint) < beamHeight * 2)
                 {
 
 
 
-                    pFirstPoint = new Point(p1);
+                    pFirstPoint = new Point(origin);
                     firstPointID = beam.Identifier.ID;
                     beamHeight = GetBeamHeight(beam);
 
                     if (whereFind == ConnectionKind.TopSlab)
                     {
                         Pipes pipes = new Pipes(beam, true);
-                        double distance=Distance.PointToPoint(p1,p2);
-                        pipeLength+=distance;
+                        pipeLength+=Distance.PointToPoint(origin,axisPoint);
                         pipesList.Add(pipes);
                     }
                 }
@@ -185,41 +181,41 @@ namespace TelnoVan
             for (int i = 0; i < al.Count; i++)
             {
                 Beam temp = al[i] as Beam;
-                CoordinateSystem cs2 = temp.GetCoordinateSystem();
-                Point p2 = new Point();
-                Point p1 = new Point();
+                CoordinateSystem coordinateSystem = temp.GetCoordinateSystem();
+                Point origin = new Point();
+                Point axisPoint = new Point();
 
                 _setPlane.AddPoints(new Point[] { point });
-                _setPlane.Begin(cs2.Origin, cs2.AxisX, cs2.AxisY);
+                _setPlane.Begin(coordinateSystem.Origin, coordinateSystem.AxisX, coordinateSystem.AxisY);
                 temp.Select();
-                cs2 = temp.GetCoordinateSystem();
-                p2 = cs2.Origin;
-                p1 = new Point(cs2.Origin.X + cs2.AxisX.X, cs2.Origin.Y, cs2.Origin.Z);
-                _setPlane.AddPoints(new Point[] { p2 });
-                _setPlane.AddPoints(new Point[] { p1 });
+                coordinateSystem = temp.GetCoordinateSystem();
+                origin = coordinateSystem.Origin;
+                axisPoint = new Point(coordinateSystem.Origin.X + coordinateSystem.AxisX.X, coordinateSystem.Origin.Y, coordinateSystem.Origin.Z);
+                _setPlane.AddPoints(new Point[] { origin });
+                _setPlane.AddPoints(new Point[] { axisPoint });
                 _setPlane.End();
                 temp.Select();
 
 
                 // Ends are matched with Compare.EQ tolerance, and the first slab in the list that
-                // matches wins. Here p2 is the origin, so the point moves to the far end. If
+                // matches wins. A match at the origin moves the point to the far end. If
                 // nothing matches, both ref arguments stay unchanged.
-                if (Compare.EQ(point.X, p2.X) && Compare.EQ(point.Y, p2.Y) && Compare.EQ(point.Z, p2.Z))
+                if (Compare.EQ(point.X, origin.X) && Compare.EQ(point.Y, origin.Y) && Compare.EQ(point.Z, origin.Z))
                 {
                     beam = temp;
-                    point = p1;
+                    point = axisPoint;
 
 
                     return;
                 }
 
-                else if (Compare.EQ(point.X, p1.X) && Compare.EQ(point.Y, p1.Y))
+                else if (Compare.EQ(point.X, axisPoint.X) && Compare.EQ(point.Y, axisPoint.Y))
                 {
 
-                    if (Compare.EQ(point.Z, p1.Z))
+                    if (Compare.EQ(point.Z, axisPoint.Z))
                     {
                         beam = temp;
-                        point = p2;
+                        point = origin;
 
                         return;
                     }
@@ -235,9 +231,9 @@ namespace TelnoVan
 
         private double GetBeamHeight(Beam tempBeam)
         {
-            CoordinateSystem cs2 = tempBeam.GetCoordinateSystem();
+            CoordinateSystem coordinateSystem = tempBeam.GetCoordinateSystem();
 
-            _setPlane.Begin(cs2.Origin,cs2.AxisX,cs2.AxisY);
+            _setPlane.Begin(coordinateSystem.Origin,coordinateSystem.AxisX,coordinateSystem.AxisY);
             tempBeam.Select();
 
             Solid s = (tempBeam as Part).GetSolid();
