@@ -119,14 +119,14 @@ namespace TelnoVan
             // The cut is deleted before the slab solid is taken, so the solid is measured without
             // that cut.
             cut.Delete();
-            Tekla.Structures.Model.Solid s = slab.GetSolid();
-            Tekla.Structures.Geometry3d.Point point1 = new Tekla.Structures.Geometry3d.Point(cut.StartPoint);
-            Tekla.Structures.Geometry3d.Point point2 = new Tekla.Structures.Geometry3d.Point(cut.EndPoint);
+            Tekla.Structures.Model.Solid slabSolid = slab.GetSolid();
+            Tekla.Structures.Geometry3d.Point cutStart = new Tekla.Structures.Geometry3d.Point(cut.StartPoint);
+            Tekla.Structures.Geometry3d.Point cutEnd = new Tekla.Structures.Geometry3d.Point(cut.EndPoint);
                 
-            TSG.Point down = new TSG.Point(cut.StartPoint);
-            TSG.Point down2 = new TSG.Point(cut.EndPoint);
-            TSG.Point exitPoint1 = new TSG.Point();
-            TSG.Point exitPoint2 = new TSG.Point();
+            TSG.Point polyStart = new TSG.Point(cut.StartPoint);
+            TSG.Point polyEnd = new TSG.Point(cut.EndPoint);
+            TSG.Point startExitPoint = new TSG.Point();
+            TSG.Point endExitPoint = new TSG.Point();
             ArrayList intersection;
             // Types 1 and 3 search upward from the start point to just past the slab top, and
             // types 2 and 4 search downward to just below its bottom. The first hit is the exit
@@ -136,67 +136,67 @@ namespace TelnoVan
             if (startType == 1 || startType == 3)
             {
                 intersection = new ArrayList();
-                intersection = s.Intersect(point1, new TSG.Point(point1.X, point1.Y, s.MaximumPoint.Z + 10));
-                TSG.Point p1r1 = intersection[0] as TSG.Point;
+                intersection = slabSolid.Intersect(cutStart, new TSG.Point(cutStart.X, cutStart.Y, slabSolid.MaximumPoint.Z + 10));
+                TSG.Point startHit = intersection[0] as TSG.Point;
                     
-                down = new TSG.Point(p1r1);
-                down.Z = down.Z + startExit;
-                exitPoint1 = new TSG.Point(p1r1);
+                polyStart = new TSG.Point(startHit);
+                polyStart.Z = polyStart.Z + startExit;
+                startExitPoint = new TSG.Point(startHit);
             }
             if (startType == 2 || startType == 4)
             {
                 intersection = new ArrayList();
-                intersection = s.Intersect(point1, new TSG.Point(point1.X, point1.Y, s.MinimumPoint.Z - 10));
-                TSG.Point p1r2 = intersection[0] as TSG.Point;
+                intersection = slabSolid.Intersect(cutStart, new TSG.Point(cutStart.X, cutStart.Y, slabSolid.MinimumPoint.Z - 10));
+                TSG.Point startHit = intersection[0] as TSG.Point;
                     
-                down = new TSG.Point(p1r2);
-                down.Z = down.Z + startExit;
-                exitPoint1 = new TSG.Point(p1r2);
+                polyStart = new TSG.Point(startHit);
+                polyStart.Z = polyStart.Z + startExit;
+                startExitPoint = new TSG.Point(startHit);
             }
                 
             if (endType == 1 || endType == 3)
             {
                 intersection = new ArrayList();
-                intersection = s.Intersect(point2, new TSG.Point(point2.X, point2.Y, s.MaximumPoint.Z + 10));
-                TSG.Point p2r1 = intersection[0] as TSG.Point;
+                intersection = slabSolid.Intersect(cutEnd, new TSG.Point(cutEnd.X, cutEnd.Y, slabSolid.MaximumPoint.Z + 10));
+                TSG.Point endHit = intersection[0] as TSG.Point;
                     
-                down2 = new TSG.Point(p2r1);
-                down2.Z = down2.Z + endExit;
-                exitPoint2 = new TSG.Point(p2r1);
+                polyEnd = new TSG.Point(endHit);
+                polyEnd.Z = polyEnd.Z + endExit;
+                endExitPoint = new TSG.Point(endHit);
             }
             if (endType == 2 || endType == 4)
             {
                 intersection = new ArrayList();
-                intersection = s.Intersect(point2, new TSG.Point(point2.X, point2.Y, s.MinimumPoint.Z - 10));
-                TSG.Point p2r2 = intersection[0] as TSG.Point;
+                intersection = slabSolid.Intersect(cutEnd, new TSG.Point(cutEnd.X, cutEnd.Y, slabSolid.MinimumPoint.Z - 10));
+                TSG.Point endHit = intersection[0] as TSG.Point;
                     
-                down2 = new TSG.Point(p2r2);
-                down2.Z = down2.Z + endExit;
-                exitPoint2 = new TSG.Point(p2r2);
+                polyEnd = new TSG.Point(endHit);
+                polyEnd.Z = polyEnd.Z + endExit;
+                endExitPoint = new TSG.Point(endHit);
             }
                 
             // Types 3 and 4 round the bend at the inner cut point with the given radius, and types
             // 1 and 2 leave a sharp corner.
-            ContourPoint cp1 = new ContourPoint( down, null );
+            ContourPoint cp1 = new ContourPoint( polyStart, null );
             ContourPoint cp2;
             if (startType == 3 || startType == 4)
             {
-                cp2 = new ContourPoint(point1, new Chamfer(startRadius, 0, Chamfer.ChamferTypeEnum.CHAMFER_ROUNDING));
+                cp2 = new ContourPoint(cutStart, new Chamfer(startRadius, 0, Chamfer.ChamferTypeEnum.CHAMFER_ROUNDING));
             }
             else
             {
-                cp2 = new ContourPoint( point1, null );
+                cp2 = new ContourPoint( cutStart, null );
             }
             ContourPoint cp3;
             if (endType == 3 || endType == 4)
             {
-                cp3 = new ContourPoint( point2, new Chamfer(endRadius, 0, Chamfer.ChamferTypeEnum.CHAMFER_ROUNDING));
+                cp3 = new ContourPoint( cutEnd, new Chamfer(endRadius, 0, Chamfer.ChamferTypeEnum.CHAMFER_ROUNDING));
             }
             else
             {
-                cp3 = new ContourPoint( point2, null );
+                cp3 = new ContourPoint( cutEnd, null );
             }
-            ContourPoint cp4 = new ContourPoint(down2, null );
+            ContourPoint cp4 = new ContourPoint(polyEnd, null );
             PolyBeam polyCut = new PolyBeam();
             polyCut.AddContourPoint(cp1);
             polyCut.AddContourPoint(cp2);
@@ -224,8 +224,8 @@ namespace TelnoVan
             double endDown = pluginData.eCBdownDown;
             int endProfileType = pluginData.endCBdown;
             
-            CreateTubeBeam(startTop, startMid, startDown, startProfileType, exitPoint1, startType, slab);
-            CreateTubeBeam(endTop, endMid, endDown, endProfileType, exitPoint2, endType, slab);
+            CreateTubeBeam(startTop, startMid, startDown, startProfileType, startExitPoint, startType, slab);
+            CreateTubeBeam(endTop, endMid, endDown, endProfileType, endExitPoint, endType, slab);
                 
             model.GetWorkPlaneHandler().SetCurrentTransformationPlane(current);
         }

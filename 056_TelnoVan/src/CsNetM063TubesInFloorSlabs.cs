@@ -463,7 +463,7 @@ namespace TelnoVan
                 }
                 List<Pipes> pipes = new List<Pipes>();
 
-                Tekla.Structures.Geometry3d.Point point1 = new Tekla.Structures.Geometry3d.Point();
+                Tekla.Structures.Geometry3d.Point runStartPoint = new Tekla.Structures.Geometry3d.Point();
                 Tekla.Structures.Geometry3d.Point reversedLineFirstPoint = new Tekla.Structures.Geometry3d.Point();
                 Tekla.Structures.Geometry3d.Point chosenPlane = new Tekla.Structures.Geometry3d.Point();
                 Tekla.Structures.Geometry3d.CoordinateSystem coordinateSystem = pickedBeam.GetCoordinateSystem();
@@ -479,15 +479,15 @@ namespace TelnoVan
                 chosenPlane = new Tekla.Structures.Geometry3d.Point(coordinateSystem.Origin);
                 _setPlane.AddPoints(chosenPlane);
                 _setPlane.End();
-                // Fills point1 and begins the pipes list from the picked beam. It must come before
-                // CollectTubes, which continues from point1.
-                CollectFromBeam(ref point1, pickedBeam, chosenPlane, pipeParts,ref pipes);
+                // Fills runStartPoint and begins the pipes list from the picked beam. It must come before
+                // CollectTubes, which continues from runStartPoint.
+                CollectFromBeam(ref runStartPoint, pickedBeam, chosenPlane, pipeParts,ref pipes);
 
-                double solutionAngle = 0;
-                // solutionAngle is set here and used later by ProcessPipesInSlab.
-                CollectTubes(point1, pipeParts, ref pipes, ref solutionAngle);
-                // reversedLineFirstPoint is the counterpart of point1 for the other end of the
-                // run. AddEndExits receives it, just as AddStartExits receives point1.
+                double pipeLength = 0;
+                // pipeLength is set here and used later by ProcessPipesInSlab.
+                CollectTubes(runStartPoint, pipeParts, ref pipes, ref pipeLength);
+                // reversedLineFirstPoint is the counterpart of runStartPoint for the other end of the
+                // run. AddEndExits receives it, just as AddStartExits receives runStartPoint.
                 GetPipeEndPoint(ref reversedLineFirstPoint, pipes);
 
 
@@ -566,7 +566,7 @@ namespace TelnoVan
                 CutPipesInSlabs(ref pipes);
 
                 ArrayList longestIntersections = new ArrayList();
-                ProcessPipesInSlab(ref pipes, ref sol, solutionAngle, point1, reversedLineFirstPoint, ref longestIntersections, dimsPlus20);
+                ProcessPipesInSlab(ref pipes, ref sol, pipeLength, runStartPoint, reversedLineFirstPoint, ref longestIntersections, dimsPlus20);
  
                 SetDefaultInputs(pipes);
                 CutPipes(ref pipes, sol, startPoints, endPoints, insidePoints, outsidePoints);
@@ -578,7 +578,7 @@ namespace TelnoVan
                 {
                     if(pluginData.endCBdown == 0)
                     {
-                        AddStartExits(ref pipes, point1, dimsPlus20, ref longestIntersections);
+                        AddStartExits(ref pipes, runStartPoint, dimsPlus20, ref longestIntersections);
                         AddEndExits(ref pipes, reversedLineFirstPoint, dimsPlus20, ref longestIntersections);
                     }
                     else
@@ -589,7 +589,7 @@ namespace TelnoVan
                 }
                 else
                 {
-                    AddStartExits(ref pipes, point1, dimsPlus20, ref longestIntersections);
+                    AddStartExits(ref pipes, runStartPoint, dimsPlus20, ref longestIntersections);
                     AddEndExits(ref pipes, reversedLineFirstPoint, dimsPlus20, ref longestIntersections);
                 }
 
