@@ -429,10 +429,10 @@ namespace CS_Slab_Bars_Net_m018
         }
         /// <summary>
         /// Looks in row i-1 for a segment whose start and end share the same X (primary) or the
-        /// same Y (otherwise) as segment j of row i, and returns its start index in num; rows are
+        /// same Y (otherwise) as segment j of row i, and returns its start index in matchIndex; rows are
         /// read as flat start/end pairs.
         /// </summary>
-        internal static void FindMatchingSegment(List<List<Point>> points, int i, int j, bool primary, ref bool foundPair, ref int num)
+        internal static void FindMatchingSegment(List<List<Point>> points, int i, int j, bool primary, ref bool foundPair, ref int matchIndex)
         {
             if (primary)
             {
@@ -444,7 +444,7 @@ namespace CS_Slab_Bars_Net_m018
                     if (condOne && Compare.EQ(points[i][j + 1].X, points[i - 1][countPoints + 1].X)) 
                     {
                         foundPair = true;
-                        num = countPoints;
+                        matchIndex = countPoints;
                         return;
                     }
                     countPoints += 2;
@@ -458,7 +458,7 @@ namespace CS_Slab_Bars_Net_m018
                     && (Compare.EQ(points[i][j + 1].Y, points[i - 1][countPointsCubes + 1].Y)))
                 {
                     foundPair = true;
-                    num = countPointsCubes;
+                    matchIndex = countPointsCubes;
                     break;
                 }
                 countPointsCubes += 2;

@@ -413,22 +413,22 @@ namespace CS_Slab_Bars_Net_m018
                 if (setBool && j > 0 && j + 1 < polyPoints.Count - 1)
                 {
                     Point point = new Point(polyPoints[SupportMethods.WrapListIndex<Point>(j, 1, polyPoints)]);
-                    bool flag;
-                    bool flag2;
-                    Geometry.CheckPointsInPolygon(pointsColumnInside, columnCur, columnAfter, false, out flag, out flag2);
-                    bool flag3 = Geo.IsPointInsidePolygon2D(pointsColumnInside, point, false);
-                    if (flag && (flag3 || flag2))
+                    bool isCurStillInside;
+                    bool isAfterStillInside;
+                    Geometry.CheckPointsInPolygon(pointsColumnInside, columnCur, columnAfter, false, out isCurStillInside, out isAfterStillInside);
+                    bool isPreviousInside = Geo.IsPointInsidePolygon2D(pointsColumnInside, point, false);
+                    if (isCurStillInside && (isPreviousInside || isAfterStillInside))
                     {
                         polyPoints.Remove(columnCur);
                         // Each removal before position j shifts the list left, so j is decremented
                         // to keep pointing at the same place.
                         j--;
-                        if (flag3)
+                        if (isPreviousInside)
                         {
                             polyPoints.Remove(point);
                             j--;
                         }
-                        if (flag2)
+                        if (isAfterStillInside)
                         {
                             polyPoints.Remove(columnAfter);
                         }
@@ -610,7 +610,7 @@ namespace CS_Slab_Bars_Net_m018
             bool hasSingleBar = false;
             // Once a segment hits a column, every later gap in the same run takes the opening
             // path. The flag is reset only by the next two-point bar.
-            bool flag = false;
+            bool columnHit = false;
             int i = 0;
             while (i < bars.Count)
             {
@@ -620,25 +620,25 @@ namespace CS_Slab_Bars_Net_m018
                 }
                 else if (bars[i].Count == 2)
                 {
-                    List<Point> list2 = new List<Point>();
+                    List<Point> twoPointBar = new List<Point>();
                     if (isPrimary)
                     {
                         bars[i][0].X += increase;
                         bars[i][1].X -= shorten;
-                        list2.Add(bars[i][0]);
-                        list2.Add(bars[i][1]);
-                        list.Add(list2);
+                        twoPointBar.Add(bars[i][0]);
+                        twoPointBar.Add(bars[i][1]);
+                        list.Add(twoPointBar);
                     }
                     else
                     {
                         bars[i][0].Y += increase;
                         bars[i][1].Y -= shorten;
-                        list2.Add(bars[i][0]);
-                        list2.Add(bars[i][1]);
-                        list.Add(list2);
+                        twoPointBar.Add(bars[i][0]);
+                        twoPointBar.Add(bars[i][1]);
+                        list.Add(twoPointBar);
                     }
                     hasSingleBar = true;
-                    flag = false;
+                    columnHit = false;
                 }
                 else if (bars[i].Count > 2 && hasSingleBar)
                 {
@@ -657,7 +657,7 @@ namespace CS_Slab_Bars_Net_m018
                         }
                         else if (j % 2 == 1 && j != bars[i].Count - 1)
                         {
-                            if (!Offsets.IntersectColumnInline(bars, i, isPrimary, bars[i][j], bars[i][j + 1]) && !flag)
+                            if (!Offsets.IntersectColumnInline(bars, i, isPrimary, bars[i][j], bars[i][j + 1]) && !columnHit)
                             {
                                 if (isPrimary)
                                 {
@@ -672,7 +672,7 @@ namespace CS_Slab_Bars_Net_m018
                             }
                             else
                             {
-                                flag = true;
+                                columnHit = true;
                                 // A gap narrower than openSize, or cuttingBars set to 1, removes
                                 // both points and joins the segments. Decrementing j twice, plus
                                 // the j++ below, leaves the loop on the next unvisited point.
@@ -861,41 +861,32 @@ namespace CS_Slab_Bars_Net_m018
         }
 
         /// <summary>
-        /// Even indices are start points, moved forward by increase1. Odd indices are end points,
-        /// moved back by shorten1. The cover flag selects X or Y. The same list is returned, with
+        /// Even indices are start points, moved forward by increase. Odd indices are end points,
+        /// moved back by shorten. The cover flag selects X or Y. The same list is returned, with
         /// its points modified.
         /// </summary>
-        private static List<Point> PolygonPrimaryRebar(List<Point> edgePoints, double increase1, double shorten1, bool cover)
+        private static List<Point> PolygonPrimaryRebar(List<Point> edgePoints, double increase, double shorten, bool cover)
         {
             for (int i = 0; i < edgePoints.Count; i++)
             {
-                int num = i % 2;
-                if (num == 0)
+                if (i % 2 == 0)
                 {
                     if (cover)
                     {
-                        List<Point> list = edgePoints;
-                        int index = i;
-                        list[index].X = list[index].X + increase1;
+                        edgePoints[i].X = edgePoints[i].X + increase;
                     }
                     else
                     {
-                        List<Point> list2 = edgePoints;
-                        int index2 = i;
-                        list2[index2].Y = list2[index2].Y + increase1;
+                        edgePoints[i].Y = edgePoints[i].Y + increase;
                     }
                 }
                 else if (cover)
                 {
-                    List<Point> list3 = edgePoints;
-                    int index3 = i;
-                    list3[index3].X = list3[index3].X - shorten1;
+                    edgePoints[i].X = edgePoints[i].X - shorten;
                 }
                 else
                 {
-                    List<Point> list4 = edgePoints;
-                    int index4 = i;
-                    list4[index4].Y = list4[index4].Y - shorten1;
+                    edgePoints[i].Y = edgePoints[i].Y - shorten;
                 }
             }
             return edgePoints;
