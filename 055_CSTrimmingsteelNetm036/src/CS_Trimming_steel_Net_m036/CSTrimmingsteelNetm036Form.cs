@@ -302,16 +302,16 @@ namespace CS_Trimming_steel_Net_m036
 		/// </summary>
 		private bool IfComponentExists(Control theComponent, List<Control> theComponentCollection)
 		{
-			bool flag = false;
+			bool found = false;
 			foreach (Control aComponent in theComponentCollection)
 			{
 				if (aComponent.Name == theComponent.Name)
 				{
-					flag = true;
+					found = true;
 					break;
 				}
 			}
-			return flag;
+			return found;
 		}
 
 

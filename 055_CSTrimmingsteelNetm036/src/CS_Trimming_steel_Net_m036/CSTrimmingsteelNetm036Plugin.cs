@@ -353,7 +353,7 @@ namespace CS_Trimming_steel_Net_m036
                                 // minimum Y in the current plane.
                                 Parts.Sort(partsCompare);
                             }
-                            Beam beam1 = new Tekla.Structures.Model.Beam();
+                            Beam mainBeam = new Tekla.Structures.Model.Beam();
 
                             // The plate top level comes from the higher of the two outer parts
                             // plus the arm thickness.
@@ -362,30 +362,30 @@ namespace CS_Trimming_steel_Net_m036
 
                             if (Compare.GT(topPartZCoord, bottomPartZCoord))
                             {
-                                beam1 = CreateMainBeam(capPoint1, capPoint2, topPartZCoord);
+                                mainBeam = CreateMainBeam(capPoint1, capPoint2, topPartZCoord);
                             }
                             else
                             {
-                                beam1 = CreateMainBeam(capPoint1, capPoint2, bottomPartZCoord);
+                                mainBeam = CreateMainBeam(capPoint1, capPoint2, bottomPartZCoord);
                             }
-                            setPlane.AddModelObjects(beam1);
+                            setPlane.AddModelObjects(mainBeam);
                             // The first arm is placed at capPoint1 in the current work plane. The
                             // second arm needs the mirrored plane set next, so the order of these
                             // steps matters.
-                            Beam beam2 = CreateSupHand(offsetMB, thicknessMB, offsetSH, capPoint1, topPartZCoord, setPlane, true);
+                            Beam firstArm = CreateSupHand(offsetMB, thicknessMB, offsetSH, capPoint1, topPartZCoord, setPlane, true);
                             
                             Vector Axiss = new Tekla.Structures.Geometry3d.Vector(-100, 0, 0);
                             Vector Axiss2 = new Tekla.Structures.Geometry3d.Vector(0, -100, 0);
                             
                             setPlane.Begin(capPoint2, Axiss, Axiss2);
-                            Beam beam3 = CreateSupHand(offsetMB, thicknessMB, offsetSH, capPoint2, bottomPartZCoord, setPlane, false);
+                            Beam secondArm = CreateSupHand(offsetMB, thicknessMB, offsetSH, capPoint2, bottomPartZCoord, setPlane, false);
 
-                            setPlane.AddModelObjects(beam2,beam3);
+                            setPlane.AddModelObjects(firstArm,secondArm);
                             setPlane.End();
 
-                            Weld weld1 = CreateWeld(beam1, beam2);
-                            Weld weld2 = CreateWeld(beam1, beam3);
-                            setPlane.AddModelObjects(weld1,weld2);
+                            Weld firstArmWeld = CreateWeld(mainBeam, firstArm);
+                            Weld secondArmWeld = CreateWeld(mainBeam, secondArm);
+                            setPlane.AddModelObjects(firstArmWeld,secondArmWeld);
 
                             LoadPoint loadPoint = new LoadPoint();
                             // End is called more than once to unwind the nested Begin calls on
@@ -493,39 +493,38 @@ namespace CS_Trimming_steel_Net_m036
         /// </summary>
         private Beam CreateSupHand(double distOne, double distBet, double consoleLen, Tekla.Structures.Geometry3d.Point P, double motherLengthUp, SetPlane setPlane, bool side)
         {
-            Beam beam2 = new Beam();
+            Beam arm = new Beam();
 
-            Point p1 = new Tekla.Structures.Geometry3d.Point();
-            Point p2 = new Tekla.Structures.Geometry3d.Point();
-            bool bside = side;
-            if (bside)
+            Point armStart = new Tekla.Structures.Geometry3d.Point();
+            Point armEnd = new Tekla.Structures.Geometry3d.Point();
+            if (side)
             {
-                p1 = new Tekla.Structures.Geometry3d.Point(P.X + distOne + distBet / 2, P.Y, motherLengthUp);
-                p2 = new Tekla.Structures.Geometry3d.Point(P.X - distOne + distBet / 2, P.Y, motherLengthUp);
+                armStart = new Tekla.Structures.Geometry3d.Point(P.X + distOne + distBet / 2, P.Y, motherLengthUp);
+                armEnd = new Tekla.Structures.Geometry3d.Point(P.X - distOne + distBet / 2, P.Y, motherLengthUp);
             }
             else
             {
-                p1 = new Tekla.Structures.Geometry3d.Point(P.X + distOne - distBet / 2, P.Y, motherLengthUp);
-                p2 = new Tekla.Structures.Geometry3d.Point(P.X - distOne - distBet / 2, P.Y, motherLengthUp);
+                armStart = new Tekla.Structures.Geometry3d.Point(P.X + distOne - distBet / 2, P.Y, motherLengthUp);
+                armEnd = new Tekla.Structures.Geometry3d.Point(P.X - distOne - distBet / 2, P.Y, motherLengthUp);
             }
 
             Tekla.Structures.Geometry3d.Point[] points = new Tekla.Structures.Geometry3d.Point[]
             {
-                p1,
-                p2
+                armStart,
+                armEnd
             };
             setPlane.AddPoints(points);
                 
-            beam2 = CreateSupHand(p1, p2);
+            arm = CreateSupHand(armStart, armEnd);
 
             LoadPoint loadPtr;
             // Option 0 means loads are added. The load is tied to the arm that was just inserted.
             if (data.CreatePointLoad == 0)
             {
-                loadPtr = createSupHandLoad(p1, p2, GetProperty(data.SupHandProfile, "tw"), consoleLen, beam2.Identifier);
+                loadPtr = createSupHandLoad(armStart, armEnd, GetProperty(data.SupHandProfile, "tw"), consoleLen, arm.Identifier);
                 setPlane.AddModelObjects(loadPtr);
             }
-            return beam2;
+            return arm;
         }
 
         public void CutAllParts(Tekla.Structures.Model.Plane plane, SetPlane setPlane)
