@@ -305,11 +305,11 @@ internal class PlateCutter
             }
             ModelHelpers.AddToAssembly(plate, part);
         }
-        foreach (var part2 in this.cuts)
+        foreach (var cut in this.cuts)
         {
-            part2.Insert();
-            pelnovel.Model.PartCutByExistingPart(plate, part2);
-            part2.Delete();
+            cut.Insert();
+            pelnovel.Model.PartCutByExistingPart(plate, cut);
+            cut.Delete();
         }
     }
 
@@ -319,54 +319,54 @@ internal class PlateCutter
     /// </summary>
     private List<List<Point>> GetLargestFaces(Part part)
     {
-        var list_points = pelnovel.Intersect.GetPartFacesPointsWithoutCuts(part);
-        var list1 = new List<double>(list_points.Count);
-        for (int i = 0; i < list_points.Count; i++)
+        var faces = pelnovel.Intersect.GetPartFacesPointsWithoutCuts(part);
+        var areas = new List<double>(faces.Count);
+        for (int i = 0; i < faces.Count; i++)
         {
             // The face's own plane is built from its first three points, so the 2D area comes out
             // in that plane.
-            var v = pelnovel.Geo.GetVectorLineSegment(list_points[i][1], list_points[i][0]);
-            var v1 = pelnovel.Geo.GetVectorLineSegment(list_points[i][2], list_points[i][0]);
-            var v2 = v.Cross(v1);
-            var v3 = v2.Cross(v).GetNormal();
+            var firstEdge = pelnovel.Geo.GetVectorLineSegment(faces[i][1], faces[i][0]);
+            var secondEdge = pelnovel.Geo.GetVectorLineSegment(faces[i][2], faces[i][0]);
+            var normal = firstEdge.Cross(secondEdge);
+            var planeAxisY = normal.Cross(firstEdge).GetNormal();
             var setPlane = new SetPlane(this.settings.Model);
-            setPlane.AddPoints(list_points[i].ToArray());
-            setPlane.Begin(list_points[i][0], v, v3);
-            list1.Insert(i, pelnovel.PolygonOperation.SummaryPolygonArea2D(list_points[i]));
+            setPlane.AddPoints(faces[i].ToArray());
+            setPlane.Begin(faces[i][0], firstEdge, planeAxisY);
+            areas.Insert(i, pelnovel.PolygonOperation.SummaryPolygonArea2D(faces[i]));
             setPlane.End();
         }
-        var double_min = double.MinValue;
-        var double_min2 = double.MinValue;
+        var largestArea = double.MinValue;
+        var secondLargestArea = double.MinValue;
 
-        var inti = -1;
-        var inti2 = -1;
-        for (int i = 0; i < list1.Count; i++)
+        var largestIndex = -1;
+        var secondLargestIndex = -1;
+        for (int i = 0; i < areas.Count; i++)
         {
             // GE means that when two areas are equal, the later face takes the lead.
-            if (Compare.GE(list1[i], double_min))
+            if (Compare.GE(areas[i], largestArea))
             {
-                double_min2 = double_min;
-                double_min = list1[i];
+                secondLargestArea = largestArea;
+                largestArea = areas[i];
 
-                inti2 = inti;
-                inti = i;
+                secondLargestIndex = largestIndex;
+                largestIndex = i;
             }
             else
-            if (Compare.GE(list1[i], double_min2))
+            if (Compare.GE(areas[i], secondLargestArea))
             {
-                double_min2 = list1[i];
-                inti2 = i;
+                secondLargestArea = areas[i];
+                secondLargestIndex = i;
             }
         }
         // Faces are removed from the end backward so the two indices that are kept stay valid.
-        for (var i = list_points.Count - 1; i >= 0; i--)
+        for (var i = faces.Count - 1; i >= 0; i--)
         {
-            if (i != inti && i != inti2)
+            if (i != largestIndex && i != secondLargestIndex)
             {
-                list_points.RemoveAt(i);
+                faces.RemoveAt(i);
             }
         }
-        return list_points;
+        return faces;
     }
 
     /// <summary>
@@ -377,13 +377,9 @@ internal class PlateCutter
     {
         var beam = new Beam();
         var part = beam;
-        var position = part.Position;
-        var depthEnum = Position.DepthEnum.MIDDLE;
-        position.Depth = depthEnum;
+        part.Position.Depth = Position.DepthEnum.MIDDLE;
 
-        var part2 = beam;
-        var c2 = this.settings.NeiClass.ToString();
-        part2.Class = c2;
+        beam.Class = this.settings.NeiClass.ToString();
         beam.EndPoint = end;
 
         part.Material.MaterialString = this.settings.NeiMaterial;

@@ -416,41 +416,41 @@ internal class UnfoldSettings
 
         #region Unfold Ratio
         // Unfold ratio profile
-        string deg = "";
-        bool fir = true;
-        bool sec = false;
+        string reducedProfile = "";
+        bool beforeNumber = true;
+        bool hasSeparator = false;
         // Profile is reduced by this loop before the default test below, so that test sees the
         // reduced text and not the raw dialog value.
         foreach (char ch in Profile)
         {
             if (!char.IsDigit(ch))
             {
-                if (fir)
+                if (beforeNumber)
                 {
                     if (ch != '.' || ch != ',')
                     {
-                        deg += ch;
+                        reducedProfile += ch;
                         continue;
                     }
                 }
             }
             if (char.IsDigit(ch))
             {
-                deg += ch;
-                fir = false;
+                reducedProfile += ch;
+                beforeNumber = false;
             }
             else
             {
-                if (ch != '.' && ch != ',' || sec)
+                if (ch != '.' && ch != ',' || hasSeparator)
                 {
                     break;
                 }
-                deg += ch;
-                fir = false;
-                sec = true;
+                reducedProfile += ch;
+                beforeNumber = false;
+                hasSeparator = true;
             }
         }
-        Profile = deg;
+        Profile = reducedProfile;
         if (plugin.IsDefaultValue(Profile))
         {
             Profile = null;
@@ -935,37 +935,37 @@ internal class UnfoldSettings
         public string Label { get; protected set; }
         public double Distance { get; protected set; }
 
-        public PartFilter(string a, double b)
+        public PartFilter(string label, double distance)
         {
             nameFilter = new List<string>();
             classFilter = new List<string>();
 
             // An empty label is replaced by a localized default text; any other text, whitespace
             // included, is kept as given.
-            if (a == "")
+            if (label == "")
                 Label = LocalStrings.GetString(26226);
             else
-                Label = a;
+                Label = label;
 
             // Negative distances are clamped to 0, so Distance is never below zero.
-            if (Compare.LT(b, 0))
+            if (Compare.LT(distance, 0))
                 Distance = 0;
             else
-                Distance = b;
+                Distance = distance;
         }
-        public void AddName(string a)
+        public void AddName(string name)
         {
             // Duplicate names are ignored, so adding "A" twice keeps one entry.
-            if (!nameFilter.Contains(a))
+            if (!nameFilter.Contains(name))
             {
-                nameFilter.Add(a);
+                nameFilter.Add(name);
             }
         }
-        public void AddClass(string a)
+        public void AddClass(string className)
         {
-            if (!classFilter.Contains(a))
+            if (!classFilter.Contains(className))
             {
-                classFilter.Add(a);
+                classFilter.Add(className);
             }
         }
 
@@ -974,19 +974,19 @@ internal class UnfoldSettings
         /// that list alone decides. With both lists empty, nothing matches. Example: names {"PL"}
         /// and no classes, then any part named "PL" matches whatever its class.
         /// </summary>
-        public bool Matches(TSM.Part a)
+        public bool Matches(TSM.Part part)
         {
             // Contains compares with ordinal case-sensitive equality, so "pl" does not match "PL".
-            bool b = nameFilter.Contains(a.Name) && classFilter.Contains(a.Class);
+            bool matches = nameFilter.Contains(part.Name) && classFilter.Contains(part.Class);
             if (nameFilter.Count == 0)
             {
-                b |= classFilter.Contains(a.Class);
+                matches |= classFilter.Contains(part.Class);
             }
             else if (classFilter.Count == 0)
             {
-                b |= nameFilter.Contains(a.Name);
+                matches |= nameFilter.Contains(part.Name);
             }
-            return b;
+            return matches;
         }
     }
 
