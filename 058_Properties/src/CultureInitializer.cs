@@ -4,10 +4,10 @@ public sealed class CultureInitializer
     public CultureInitializer() { }
 
     // Установить регион или язык интерфейса-описаний.
-    public static int ApplyCulture(MathConstants.CultureChoice языкInterface)
+    public static int ApplyCulture(MathConstants.CultureChoice language)
     {
         string culture = "en-US";
-        switch (языкInterface)
+        switch (language)
         {
             case MathConstants.CultureChoice.English: { culture = "en-US"; break; }
             case MathConstants.CultureChoice.Russian: { culture = "ru-Ru"; break; }

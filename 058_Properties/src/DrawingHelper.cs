@@ -64,36 +64,36 @@ public static class DrawingHelper  // Класс-помощник для рис�
     }
 
     /// <summary>Визуализировать линию с отпечатыванием текста по краям</summary>
-    public static void DrawLabeledLine(Point point1, Point point2, string label1, string label2)
+    public static void DrawLabeledLine(Point start, Point end, string startLabel, string endLabel)
     {
-        DrawLabel(point1, label1);
-        DrawLabel(point2, label2);
-        DrawLine(point1, point2, Red);
+        DrawLabel(start, startLabel);
+        DrawLabel(end, endLabel);
+        DrawLine(start, end, Red);
     }
 
     /// <summary>Визуализировать линию заданным цветом.</summary>
-    public static void DrawLine(Point point1, Point point2, Color colorIn)
+    public static void DrawLine(Point start, Point end, Color colorIn)
     {
         GraphicsDrawer myGD = new GraphicsDrawer();
-        myGD.DrawLineSegment(point1, point2, colorIn);
+        myGD.DrawLineSegment(start, end, colorIn);
     }
 
     /// <summary>Визуализировать линию цветом по умолчанию, равным Red.</summary>
-    public static void DrawLine(Point point1, Point point2)
+    public static void DrawLine(Point start, Point end)
     {
-        DrawLine(point1, point2, Red);
+        DrawLine(start, end, Red);
     }
 
     /// <summary>Дать по-умолчанию цвет, равный Red.</summary>
-    public static void DrawLabel(Point point1, string text1)
+    public static void DrawLabel(Point point, string text)
     {
-        DrawLabel(point1, text1, Red);
+        DrawLabel(point, text, Red);
     }
 
     /// <summary>Визуализировать текст.</summary>
-    public static void DrawLabel(Point point1, string text1, Color colorIn)
+    public static void DrawLabel(Point point, string text, Color colorIn)
     {
         GraphicsDrawer myGD = new GraphicsDrawer();
-        myGD.DrawText(point1, "_" + text1, colorIn);
+        myGD.DrawText(point, "_" + text, colorIn);
     }
 }

@@ -12,8 +12,7 @@ public static class GeometryHelper
 
     public static Vector CrossProductTwice(Vector aVector1In, Vector aVector2In)
     {
-        Vector vResult = new Vector();
-        vResult = aVector1In.Cross(aVector2In);
+        Vector vResult = aVector1In.Cross(aVector2In);
         vResult = vResult.Cross(aVector1In);
         return vResult;
     }
