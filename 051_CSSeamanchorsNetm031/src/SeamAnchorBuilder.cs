@@ -22,40 +22,40 @@ class SeamAnchorBuilder
 	//--- ---------------
 	double mainLength, secondaryLength;
 	double totalLength, freeLength, mainHeight, secondaryHeight, mainCenterZ, secondaryCenterZ, excentricityBase;
-	int[] detailTypes = new int[Constants.dp];
-	string[] detailFiles = new string[Constants.dp];
-	int[] detailApplications = new int[Constants.dp];
-	int[] detailDirections = new int[Constants.dp];
-	int[] detailKinds = new int[Constants.dp];
-	string[] ccpNames = new string[Constants.dp];
-	string[] ccpFiles = new string[Constants.dp];
-	int[] ccpOrientations = new int[Constants.dp];
-	int[] ccpRotations = new int[Constants.dp];
-	int[] ccpSides = new int[Constants.dp];
-	int[] ccpConnections = new int[Constants.dp];
+	int[] detailTypes = new int[Constants.SlotCount];
+	string[] detailFiles = new string[Constants.SlotCount];
+	int[] detailApplications = new int[Constants.SlotCount];
+	int[] detailDirections = new int[Constants.SlotCount];
+	int[] detailKinds = new int[Constants.SlotCount];
+	string[] ccpNames = new string[Constants.SlotCount];
+	string[] ccpFiles = new string[Constants.SlotCount];
+	int[] ccpOrientations = new int[Constants.SlotCount];
+	int[] ccpRotations = new int[Constants.SlotCount];
+	int[] ccpSides = new int[Constants.SlotCount];
+	int[] ccpConnections = new int[Constants.SlotCount];
 	int startCount, endCount, positionCount;
 	double startTotal, endTotal;
-	Beam[] beams = new Beam[Constants.dp];
+	Beam[] beams = new Beam[Constants.SlotCount];
 	StructuresData data;
 	Model model;
 	System.Collections.ArrayList messages;
 	double sign = 1.0;
-	int[] detailCodes = new int[Constants.dp + 1];
+	int[] detailCodes = new int[Constants.SlotCount + 1];
 	Identifier componentId;
 	double mainStartDistance, secondaryStartDistance, spacing;
 	List<double> startDistances = new List<double>();
 	List<double> endDistances = new List<double>();
-	int[] detailNumbers = new int[Constants.dp];
+	int[] detailNumbers = new int[Constants.SlotCount];
 	/// <summary>
 	/// Positions are stored as increments, not absolute coordinates: the loops add each entry to a
 	/// running X, so entry 0 is the start offset and later entries are gaps.
 	/// </summary>
-	double[] positions = new double[3 * Constants.dg];
-	double[] mainPositions = new double[3 * Constants.dg];
-	double[] secondaryPositions = new double[3 * Constants.dg];
+	double[] positions = new double[3 * Constants.MaxListCount];
+	double[] mainPositions = new double[3 * Constants.MaxListCount];
+	double[] secondaryPositions = new double[3 * Constants.MaxListCount];
 	Point currentPoint;
 	LineSegment intersectLine;
-	Point[] inputPoints = new Point[Constants.df];
+	Point[] inputPoints = new Point[Constants.InputPointCount];
 	bool weldWarningShown = false;
 	List<Constants.ConnectionEntry> connections = new List<Constants.ConnectionEntry>();
 
@@ -167,11 +167,11 @@ class SeamAnchorBuilder
 		{
 			startTotal += startDistances[j];
 		}
-		// The count is capped at Constants.dg, while the total still sums every parsed value, so
+		// The count is capped at Constants.MaxListCount, while the total still sums every parsed value, so
 		// with a long list the total can include gaps that are not placed.
-		if (startCount > Constants.dg)
+		if (startCount > Constants.MaxListCount)
 		{
-			startCount = Constants.dg;
+			startCount = Constants.MaxListCount;
 		}
 		// A total under 0.1 counts as no extra start spacing; a zero count then skips the copy
 		// loop. For example an empty list gives total 0 and count 0.
@@ -182,15 +182,15 @@ class SeamAnchorBuilder
 		}
 
 		Input.Def(ref data.nr_extra_det, 0);
-		// The number of extra details is clamped to the range 0 to Constants.dg because it sizes
+		// The number of extra details is clamped to the range 0 to Constants.MaxListCount because it sizes
 		// the writes into the position arrays.
 		if (data.nr_extra_det < 0)
 		{
 			data.nr_extra_det = 0;
 		}
-		else if (data.nr_extra_det > Constants.dg)
+		else if (data.nr_extra_det > Constants.MaxListCount)
 		{
-			data.nr_extra_det = Constants.dg;
+			data.nr_extra_det = Constants.MaxListCount;
 		}
 
 		Input.Def(ref data.extra_dist_end, "");
@@ -204,9 +204,9 @@ class SeamAnchorBuilder
 		}
 		// Same cap and empty handling as for the start list; endCount also includes the inserted
 		// leading zero.
-		if (endCount > Constants.dg)
+		if (endCount > Constants.MaxListCount)
 		{
-			endCount = Constants.dg;
+			endCount = Constants.MaxListCount;
 		}
 		if (endTotal < 0.1)
 		{
@@ -235,7 +235,7 @@ class SeamAnchorBuilder
 		Input.Def(ref detailKinds[3], 1);
 		// A direction of 0 gets a slot-dependent default: 4 for slots 0 and 1 (secondary beam), 3
 		// for slots 2 and 3 (main beam).
-		for (int i = 0; i < Constants.dp; i++)
+		for (int i = 0; i < Constants.SlotCount; i++)
 		{
 			if ((detailDirections[i] == 0) && ((i == 0) || (i == 1)))
 				detailDirections[i] = 4;
@@ -270,7 +270,7 @@ class SeamAnchorBuilder
 
 		Input.Def(ref data.print_info, 0);
 
-		for (int i = 0; i < Constants.dp; i++)
+		for (int i = 0; i < Constants.SlotCount; i++)
 		{
 			// Maps the detail type to a base detail number. An unlisted type keeps whatever number
 			// the slot already held.
@@ -606,11 +606,11 @@ class SeamAnchorBuilder
 			Tekla.Structures.Model.Polygon polyc = new Tekla.Structures.Model.Polygon();
 			Tekla.Structures.Model.Polygon poly_tocut = new Tekla.Structures.Model.Polygon();
 
-			for (int j = 0; j < Constants.dp; j++)
+			for (int j = 0; j < Constants.SlotCount; j++)
 			{
-				// Only slots whose type equals Constants.di take the component-based path; other
+				// Only slots whose type equals Constants.ComponentDetailType take the component-based path; other
 				// positive types use the Detail path further down.
-				if (detailTypes[j] == Constants.di)
+				if (detailTypes[j] == Constants.ComponentDetailType)
 				{
 					// detail for end connection as a member
 					polo = new Polygon();
@@ -987,7 +987,7 @@ class SeamAnchorBuilder
 						// Joint types dj and dk take the hit point twice; types dl and dm also
 						// need the three face points first. Any other joint type leaves polyc
 						// empty.
-						if ((jointType == Constants.dj) || (jointType == Constants.dk))
+						if ((jointType == Constants.HitPointJointA) || (jointType == Constants.HitPointJointB))
 						{
 							polyc.Points.Add(polo.Points[polo.Points.Count - 1] as Point);
 							polyc.Points.Add(polo.Points[polo.Points.Count - 1] as Point);
@@ -995,7 +995,7 @@ class SeamAnchorBuilder
 							// on it no longer matches the value read from the trial insert.
 							jointType = 0;
 						}
-						else if ((jointType == Constants.dl) || (jointType == Constants.dm))
+						else if ((jointType == Constants.FacePointsJointA) || (jointType == Constants.FacePointsJointB))
 						{
 							polyc.Points.Add(poly2.Points[0]);
 							polyc.Points.Add(poly2.Points[1]);
@@ -1029,7 +1029,7 @@ class SeamAnchorBuilder
 
 			int index;
 			double offset;
-			for (index = 0; index < Constants.dp; index++)
+			for (index = 0; index < Constants.SlotCount; index++)
 			{
 				componentId = null;
 				// A component is placed only when it has a name and a connection type above 0;
@@ -1239,12 +1239,12 @@ class SeamAnchorBuilder
 								comWeld = new Weld();
 							}
 							Constants.ConnectionEntry temp = default(Constants.ConnectionEntry);
-							temp.ej = beams[index];
-							temp.ek = com;
-							temp.el = comWeld;
+							temp.Beam = beams[index];
+							temp.Component = com;
+							temp.Weld = comWeld;
 							// The connection setting is shifted down by one to match the
 							// ConnectionType list, as 0 means no connection here.
-							temp.em = (pelnovel.Constants.ConnectionType)(ccpConnections[index] - 1);
+							temp.ConnectionType = (pelnovel.Constants.ConnectionType)(ccpConnections[index] - 1);
 							connections.Add(temp);
 						}
 						else
@@ -1263,11 +1263,11 @@ class SeamAnchorBuilder
 
 			// d e t a i l    f o r   e n d     c o n n e c t i o n   
 
-			for (int i = 0; i < Constants.dp; i++)
+			for (int i = 0; i < Constants.SlotCount; i++)
 			{
-				// Positive types other than Constants.di are placed as Detail objects at each
+				// Positive types other than Constants.ComponentDetailType are placed as Detail objects at each
 				// position along the X axis.
-				if ((detailTypes[i] > 0) && (detailTypes[i] != Constants.di))
+				if ((detailTypes[i] > 0) && (detailTypes[i] != Constants.ComponentDetailType))
 				{
 					Tekla.Structures.Model.TransformationPlane curOri = SetWorkPlane(
 						new Point(0, 0, 0), new Vector(1000, 0, 0), new Vector(0, 1000, 0));
@@ -1405,35 +1405,35 @@ class SeamAnchorBuilder
 	/// </summary>
 	Matrix GetTransformationMatrix(Point p1, Vector av1, Vector av2, Point p2, Vector bv1, Vector bv2)
 	{
-		CoordinateSystem ck1 = new CoordinateSystem(p1, av1, av2);
-		CoordinateSystem ck2 = new CoordinateSystem(p2, bv1, bv2);
-		return MatrixFactory.ByCoordinateSystems(ck1, ck2);
+		CoordinateSystem sourceSystem = new CoordinateSystem(p1, av1, av2);
+		CoordinateSystem targetSystem = new CoordinateSystem(p2, bv1, bv2);
+		return MatrixFactory.ByCoordinateSystems(sourceSystem, targetSystem);
 	}
 
-	void RemoveChildrenFromAssembly(ref Beam c, ref Component d) // delete component from assembly
+	void RemoveChildrenFromAssembly(ref Beam beam, ref Component component) // delete component from assembly
 	{
-		if ((d != null) && (c != null))
+		if ((component != null) && (beam != null))
 		{
 			bool found = false;
-			Assembly assembly = c.GetAssembly();
-			ModelObjectEnumerator children = d.GetChildren();
+			Assembly assembly = beam.GetAssembly();
+			ModelObjectEnumerator children = component.GetChildren();
 			// For each child of the component, if it is the main part or a secondary of any
 			// subassembly of the beam's assembly, it is removed from that assembly.
 			while (children.MoveNext())
 			{
 				found = false;
-				ArrayList list1 = assembly.GetSubAssemblies();
-				for (int i = 0; i < list1.Count; i++) // for every  assembly
+				ArrayList subAssemblies = assembly.GetSubAssemblies();
+				for (int i = 0; i < subAssemblies.Count; i++) // for every  assembly
 				{
-					Assembly sa1 = list1[i] as Assembly;
-					ArrayList list2 = sa1.GetSecondaries();
-					if (sa1.GetMainPart().Identifier ==
+					Assembly subAssembly = subAssemblies[i] as Assembly;
+					ArrayList secondaries = subAssembly.GetSecondaries();
+					if (subAssembly.GetMainPart().Identifier ==
 						children.Current.Identifier)
 						found = true;
-					for (int j = 0; j < list2.Count; j++)
+					for (int j = 0; j < secondaries.Count; j++)
 					{
-						ModelObject sol1 = list2[j] as ModelObject;
-						if (sol1.Identifier ==
+						ModelObject secondary = secondaries[j] as ModelObject;
+						if (secondary.Identifier ==
 							children.Current.Identifier)
 							found = true;
 					}
@@ -1446,45 +1446,45 @@ class SeamAnchorBuilder
 		}
 	}
 
-	void RemoveComponentFromAssembly(ref Beam c, ref Component d) // delete component from assembly
+	void RemoveComponentFromAssembly(ref Beam beam, ref Component component) // delete component from assembly
 	{
-		if ((d != null) && (c != null))
+		if ((component != null) && (beam != null))
 		{
-			Assembly assembly = c.GetAssembly();
+			Assembly assembly = beam.GetAssembly();
 			// The component is removed from the assembly, and every subassembly is then removed
 			// too, not only the one whose main part is the beam.
-			bool removed = assembly.Remove(d);
-			ArrayList list1 = assembly.GetSubAssemblies();
-			for (int i = 0; i < list1.Count; i++) // for every sub assembly
+			bool removed = assembly.Remove(component);
+			ArrayList subAssemblies = assembly.GetSubAssemblies();
+			for (int i = 0; i < subAssemblies.Count; i++) // for every sub assembly
 			{
-				Assembly sa1 = list1[i] as Assembly;
-				if (sa1.GetMainPart().Identifier == c.Identifier)
+				Assembly subAssembly = subAssemblies[i] as Assembly;
+				if (subAssembly.GetMainPart().Identifier == beam.Identifier)
 				{
-					sa1.Remove(d);
+					subAssembly.Remove(component);
 				}
-				assembly.Remove(sa1);
+				assembly.Remove(subAssembly);
 			}
 			assembly.Modify();
 		}
 	}
 
-	void DeleteComponentWelds(ref Beam c, ref Component d) // delete weld connection with component
+	void DeleteComponentWelds(ref Beam beam, ref Component component) // delete weld connection with component
 	{
-		if ((d != null) && (c != null))
+		if ((component != null) && (beam != null))
 		{
-			ModelObjectEnumerator welds = c.GetWelds();
+			ModelObjectEnumerator welds = beam.GetWelds();
 			while (welds.MoveNext())
 			{
-				Weld weo = (Weld)welds.Current;
-				if (weo != null)
+				Weld weld = (Weld)welds.Current;
+				if (weld != null)
 				{
 					// Only welds whose main object is the first part and secondary object is the
 					// second are deleted; welds in the other direction stay.
-					if (weo.MainObject.Identifier == c.Identifier)
+					if (weld.MainObject.Identifier == beam.Identifier)
 					{
-						if (weo.SecondaryObject.Identifier == d.Identifier)
+						if (weld.SecondaryObject.Identifier == component.Identifier)
 						{
-							weo.Delete();
+							weld.Delete();
 						}
 					}
 				}
@@ -1492,21 +1492,21 @@ class SeamAnchorBuilder
 		}
 	}
 
-	void DeleteBeamWelds(ref Beam t1, ref Beam t2) // delete weld connection with component
+	void DeleteBeamWelds(ref Beam mainBeam, ref Beam secondaryBeam) // delete weld connection with component
 	{
-		if ((t2 != null) && (t1 != null))
+		if ((secondaryBeam != null) && (mainBeam != null))
 		{
-			ModelObjectEnumerator welds = t1.GetWelds();
+			ModelObjectEnumerator welds = mainBeam.GetWelds();
 			while (welds.MoveNext())
 			{
-				Weld weo = (Weld)welds.Current;
-				if (weo != null)
+				Weld weld = (Weld)welds.Current;
+				if (weld != null)
 				{
-					if (weo.MainObject.Identifier == t1.Identifier)
+					if (weld.MainObject.Identifier == mainBeam.Identifier)
 					{
-						if (weo.SecondaryObject.Identifier == t2.Identifier)
+						if (weld.SecondaryObject.Identifier == secondaryBeam.Identifier)
 						{
-							weo.Delete();
+							weld.Delete();
 						}
 					}
 				}
@@ -1520,10 +1520,10 @@ class SeamAnchorBuilder
 		for (int i = 0; i < connections.Count; i++)
 		{
 			bool connected = pelnovel.Connection.ConnectPartToPart(
-				connections[i].ej,
-				connections[i].ek,
-				connections[i].em,
-				connections[i].el);
+				connections[i].Beam,
+				connections[i].Component,
+				connections[i].ConnectionType,
+				connections[i].Weld);
 		}
 	}
 
@@ -1532,72 +1532,70 @@ class SeamAnchorBuilder
 	/// subassemblies led by parts of the other, both ways round, so separate components do not
 	/// share assemblies.
 	/// </summary>
-	void SeparateAssemblies(List<Constants.ConnectionEntry> w)
+	void SeparateAssemblies(List<Constants.ConnectionEntry> entries)
 	{
-		for (int j = 0; j < w.Count; j++)
+		for (int j = 0; j < entries.Count; j++)
 		{
-			for (int k1 = 0; k1 < w.Count; k1++)
+			for (int k = 0; k < entries.Count; k++)
 			{
-				if (j == k1) continue;
-				ModelObjectEnumerator e2 = w[j].ek.GetChildren();
-				ModelObjectEnumerator c3;
-				c3 = e2;
+				if (j == k) continue;
+				ModelObjectEnumerator firstChildren = entries[j].Component.GetChildren();
 				// GetChildren is called again and reset for every pair because each scan uses up
 				// the enumerator.
-				c3.Reset();
-				ArrayList byObj = new ArrayList();
-				Part partobj;
-				while (c3.MoveNext())
+				firstChildren.Reset();
+				ArrayList firstParts = new ArrayList();
+				Part firstPart;
+				while (firstChildren.MoveNext())
 				{
-					partobj = c3.Current as Part;
-					if (partobj != null)
+					firstPart = firstChildren.Current as Part;
+					if (firstPart != null)
 					{
-						byObj.Add(partobj);
+						firstParts.Add(firstPart);
 					}
 				}
-				ModelObjectEnumerator e1 = w[k1].ek.GetChildren();
-				e1.Reset();
-				ArrayList ccObj = new ArrayList();
-				while (e1.MoveNext())
+				ModelObjectEnumerator secondChildren = entries[k].Component.GetChildren();
+				secondChildren.Reset();
+				ArrayList secondParts = new ArrayList();
+				while (secondChildren.MoveNext())
 				{
-					Part prtobj = e1.Current as Part;
-					if (prtobj != null)
+					Part secondPart = secondChildren.Current as Part;
+					if (secondPart != null)
 					{
-						ccObj.Add(prtobj);
+						secondParts.Add(secondPart);
 					}
 				}
-				for (int d = 0; d < byObj.Count; d++)
+				for (int d = 0; d < firstParts.Count; d++)
 				{
-					for (int f = 0; f < ccObj.Count; f++)
+					for (int f = 0; f < secondParts.Count; f++)
 					{
-						RemoveSubAssembly(byObj[d] as Part, ccObj[f] as Part);
-						RemoveSubAssembly(ccObj[f] as Part, byObj[d] as Part);
+						RemoveSubAssembly(firstParts[d] as Part, secondParts[f] as Part);
+						RemoveSubAssembly(secondParts[f] as Part, firstParts[d] as Part);
 					}
 				}
 			}
 		}
 	}
 
-	void RemoveSubAssembly(Part part1, Part part2)
+	void RemoveSubAssembly(Part part, Part leadingPart)
 	{
-		Assembly ass1 = part1.GetAssembly();
-		ArrayList list1 = ass1.GetSubAssemblies();
+		Assembly assembly = part.GetAssembly();
+		ArrayList subAssemblies = assembly.GetSubAssemblies();
 
-		for (int i = 0; i < list1.Count; i++)
+		for (int i = 0; i < subAssemblies.Count; i++)
 		{
-			Assembly subAssembly = list1[i] as Assembly;
+			Assembly subAssembly = subAssemblies[i] as Assembly;
 
 			// Get the main object
 			ModelObject mainPart = subAssembly.GetMainPart();
 
 			// Identifiers are compared by their numeric ID; each match removes that subassembly,
 			// and Modify saves the assembly.
-			if (mainPart.Identifier.ID == part2.Identifier.ID)
+			if (mainPart.Identifier.ID == leadingPart.Identifier.ID)
 			{
 				// Remove this assembly from the original one
-				ass1.Remove(subAssembly);
+				assembly.Remove(subAssembly);
 			}
 		}
-		ass1.Modify();
+		assembly.Modify();
 	}
 }
