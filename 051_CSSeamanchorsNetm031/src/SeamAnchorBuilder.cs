@@ -984,9 +984,9 @@ class SeamAnchorBuilder
 						}
 
 						polyc.Points.Clear();
-						// Joint types dj and dk take the hit point twice; types dl and dm also
-						// need the three face points first. Any other joint type leaves polyc
-						// empty.
+						// Joint types HitPointJointA and HitPointJointB take the hit point twice;
+						// types FacePointsJointA and FacePointsJointB also need the three face
+						// points first. Any other joint type leaves polyc empty.
 						if ((jointType == Constants.HitPointJointA) || (jointType == Constants.HitPointJointB))
 						{
 							polyc.Points.Add(polo.Points[polo.Points.Count - 1] as Point);
