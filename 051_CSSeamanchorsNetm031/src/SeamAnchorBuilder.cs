@@ -322,41 +322,41 @@ class SeamAnchorBuilder
 			WorkPlaneHandler workPlane = model.GetWorkPlaneHandler();
 			// The plane is first set to the main beam's own system so that the second plane below
 			// is defined relative to the main beam.
-			CoordinateSystem bpcs = mainBeam.GetCoordinateSystem();
-			TransformationPlane newTP = new TransformationPlane(bpcs);
-			workPlane.SetCurrentTransformationPlane(newTP);
+			CoordinateSystem mainBeamSystem = mainBeam.GetCoordinateSystem();
+			TransformationPlane mainBeamPlane = new TransformationPlane(mainBeamSystem);
+			workPlane.SetCurrentTransformationPlane(mainBeamPlane);
 
-			CoordinateSystem tempcs = new CoordinateSystem();
+			CoordinateSystem directionSystem = new CoordinateSystem();
 			// global_dir picks which local axis serves as Y: 0 is +Y, 1 is −Y, 2 is +Z, 3 is −Z.
 			// The X axis stays along the beam in every case.
 			if (data.global_dir == 0)
 			{
-				tempcs.Origin = new Point(0, 0, 0);
-				tempcs.AxisX = new Vector(1000, 0, 0);
-				tempcs.AxisY = new Vector(0, 1000, 0);
+				directionSystem.Origin = new Point(0, 0, 0);
+				directionSystem.AxisX = new Vector(1000, 0, 0);
+				directionSystem.AxisY = new Vector(0, 1000, 0);
 			}
 			// This is a separate if, not an else-if, so value 0 sets its axes and then skips the
 			// rest of the chain.
 			if (data.global_dir == 1)
 			{
-				tempcs.Origin = new Point(0, 0, 0);
-				tempcs.AxisX = new Vector(1000, 0, 0);
-				tempcs.AxisY = new Vector(0, -1000, 0);
+				directionSystem.Origin = new Point(0, 0, 0);
+				directionSystem.AxisX = new Vector(1000, 0, 0);
+				directionSystem.AxisY = new Vector(0, -1000, 0);
 			}
 			else if (data.global_dir == 2)
 			{
-				tempcs.Origin = new Point(0, 0, 0);
-				tempcs.AxisX = new Vector(1000, 0, 0);
-				tempcs.AxisY = new Vector(0, 0, 1000);
+				directionSystem.Origin = new Point(0, 0, 0);
+				directionSystem.AxisX = new Vector(1000, 0, 0);
+				directionSystem.AxisY = new Vector(0, 0, 1000);
 			}
 			else if (data.global_dir == 3)
 			{
-				tempcs.Origin = new Point(0, 0, 0);
-				tempcs.AxisX = new Vector(1000, 0, 0);
-				tempcs.AxisY = new Vector(0, 0, -1000);
+				directionSystem.Origin = new Point(0, 0, 0);
+				directionSystem.AxisX = new Vector(1000, 0, 0);
+				directionSystem.AxisY = new Vector(0, 0, -1000);
 			}
-			// tempcs is given in the main beam's plane, so SetPlane sets it from there.
-			new SetPlane(model).Begin(tempcs);
+			// directionSystem is given in the main beam's plane, so SetPlane sets it from there.
+			new SetPlane(model).Begin(directionSystem);
 
 			// h e i g h t
 
@@ -478,7 +478,7 @@ class SeamAnchorBuilder
 			Vector xaxis = new Vector(0, 1000, 0);
 			Vector yaxis = new Vector(-1000, 0, 0);
 			Point origin = new Point(mainSolid.MaximumPoint.X, mainSolid.MinimumPoint.Y, 0);
-			Tekla.Structures.Model.TransformationPlane orig1 =
+			Tekla.Structures.Model.TransformationPlane directionPlane =
 				SetWorkPlane(origin, xaxis, yaxis);
 
 			// Solids are read again in the new plane because their bounds depend on the current
@@ -572,7 +572,7 @@ class SeamAnchorBuilder
 
 			// a d d    d e t a i l s 
 
-			workPlane.SetCurrentTransformationPlane(orig1);
+			workPlane.SetCurrentTransformationPlane(directionPlane);
 			mainSolid = mainBeam.GetSolid();
 			secondarySolid = secondaryBeam.GetSolid();
 
@@ -598,13 +598,13 @@ class SeamAnchorBuilder
 			else if (data.excentr_ref == 5) // bottom of secondary part
 				excentricityBase = -secondarySolid.MinimumPoint.Z;
 
-			Polygon polo = new Polygon();
-			bool ins = false;
+			Polygon localIntersection = new Polygon();
+			bool inserted = false;
 			int jointType = 0;
 			Tekla.Structures.Model.Component com = new Tekla.Structures.Model.Component();
 			ComponentInput comInput = new ComponentInput();
-			Tekla.Structures.Model.Polygon polyc = new Tekla.Structures.Model.Polygon();
-			Tekla.Structures.Model.Polygon poly_tocut = new Tekla.Structures.Model.Polygon();
+			Tekla.Structures.Model.Polygon inputPolygon = new Tekla.Structures.Model.Polygon();
+			Tekla.Structures.Model.Polygon intersectionPolygon = new Tekla.Structures.Model.Polygon();
 
 			for (int j = 0; j < Constants.SlotCount; j++)
 			{
@@ -613,21 +613,21 @@ class SeamAnchorBuilder
 				if (detailTypes[j] == Constants.ComponentDetailType)
 				{
 					// detail for end connection as a member
-					polo = new Polygon();
+					localIntersection = new Polygon();
 					jointType = 0;
-					polyc = new Polygon();
-					poly_tocut = new Polygon();
-					polyc.Points.Add(new Point(0, 0, 0));
-					polyc.Points.Add(new Point(0, 0, 0));
+					inputPolygon = new Polygon();
+					intersectionPolygon = new Polygon();
+					inputPolygon.Points.Add(new Point(0, 0, 0));
+					inputPolygon.Points.Add(new Point(0, 0, 0));
 					// A trial insert with a dummy two-point polygon is made only to read the joint
 					// type attribute; the trial component is then deleted.
 					comInput.AddInputObject(beams[j]);
-					comInput.AddInputPolygon(polyc);
+					comInput.AddInputPolygon(inputPolygon);
 					com.SetComponentInput(comInput);
 					com.LoadAttributesFromFile(detailFiles[j]);
 					com.Number = detailNumbers[j];
-					ins = com.Insert();
-					if (ins)
+					inserted = com.Insert();
+					if (inserted)
 					{
 						com.GetAttribute(ResourceStrings.LookupString(19964), ref jointType);
 						com.Delete();
@@ -642,210 +642,210 @@ class SeamAnchorBuilder
 					}
 
 					currentPoint = new Point(0, 0, 0);
-					double hay = 0;
+					double eccentricityOffset = 0;
 					if ((j == 0) || (j == 1))
 					{
 						// The offset is the eccentricity relative to the centre of the beam this
 						// slot belongs to.
-						hay = data.excentr - secondaryCenterZ - excentricityBase;
+						eccentricityOffset = data.excentr - secondaryCenterZ - excentricityBase;
 					}
 					else if ((j == 2) || (j == 3))
 					{
-						hay = data.excentr - mainCenterZ - excentricityBase;
+						eccentricityOffset = data.excentr - mainCenterZ - excentricityBase;
 					}
 
-					double inarray_y = 0;
+					double offsetY = 0;
 
 					// Every position gives one cut line through the beam; directions 1 and 2 step
 					// in Y with the per-beam list, the others in X with the shared list.
-					for (int knt = 0; knt < positionCount; knt++)
+					for (int positionIndex = 0; positionIndex < positionCount; positionIndex++)
 					{
-						currentPoint.X = currentPoint.X + positions[knt];
+						currentPoint.X = currentPoint.X + positions[positionIndex];
 						Tekla.Structures.Model.Polygon polyray = new Tekla.Structures.Model.Polygon();
 						if (detailDirections[j] == 1) // upper flange
 						{
 							if ((j == 0) || (j == 1))
 							{
-								inarray_y += secondaryPositions[knt];
+								offsetY += secondaryPositions[positionIndex];
 								// The ±5000000 ends make the segment long enough to cross the
 								// whole solid, so Intersect returns the entry and exit points.
-								Point minpoint = new Point(-5000000, secondarySolid.MinimumPoint.Y + inarray_y, secondaryCenterZ + hay);
-								Point maxpoint = new Point(5000000, secondarySolid.MinimumPoint.Y + inarray_y, secondaryCenterZ + hay);
+								Point minpoint = new Point(-5000000, secondarySolid.MinimumPoint.Y + offsetY, secondaryCenterZ + eccentricityOffset);
+								Point maxpoint = new Point(5000000, secondarySolid.MinimumPoint.Y + offsetY, secondaryCenterZ + eccentricityOffset);
 								intersectLine = new LineSegment(minpoint, maxpoint);
-								Point ss0 = new Point(
+								Point rayPoint = new Point(
 									secondarySolid.MaximumPoint.X,
 									secondarySolid.MaximumPoint.Y,
 									secondarySolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									secondarySolid.MaximumPoint.X,
 									secondarySolid.MaximumPoint.Y,
 									secondarySolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									secondarySolid.MaximumPoint.X,
 									secondarySolid.MinimumPoint.Y,
 									secondarySolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
+								polyray.Points.Add(rayPoint);
 							}
 							else if ((j == 2) || (j == 3))
 							{
-								inarray_y += mainPositions[knt];
-								Point minpoint = new Point(-5000000, mainSolid.MinimumPoint.Y + inarray_y, mainCenterZ + hay);
-								Point maxpoint = new Point(5000000, mainSolid.MinimumPoint.Y + inarray_y, mainCenterZ + hay);
+								offsetY += mainPositions[positionIndex];
+								Point minpoint = new Point(-5000000, mainSolid.MinimumPoint.Y + offsetY, mainCenterZ + eccentricityOffset);
+								Point maxpoint = new Point(5000000, mainSolid.MinimumPoint.Y + offsetY, mainCenterZ + eccentricityOffset);
 								intersectLine = new LineSegment(minpoint, maxpoint);
-								Point ss0 = new Point(
+								Point rayPoint = new Point(
 									mainSolid.MaximumPoint.X,
 									mainSolid.MaximumPoint.Y,
 									mainSolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									mainSolid.MaximumPoint.X,
 									mainSolid.MaximumPoint.Y,
 									mainSolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									mainSolid.MaximumPoint.X,
 									mainSolid.MinimumPoint.Y,
 									mainSolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
+								polyray.Points.Add(rayPoint);
 							}
 						}
 						else if (detailDirections[j] == 2) // lower flange
 						{
 							if ((j == 0) || (j == 1))
 							{
-								inarray_y += secondaryPositions[knt];
-								Point minpoint = new Point(5000000, secondarySolid.MinimumPoint.Y + inarray_y, secondaryCenterZ + hay);
-								Point maxpoint = new Point(-5000000, secondarySolid.MinimumPoint.Y + inarray_y, secondaryCenterZ + hay);
+								offsetY += secondaryPositions[positionIndex];
+								Point minpoint = new Point(5000000, secondarySolid.MinimumPoint.Y + offsetY, secondaryCenterZ + eccentricityOffset);
+								Point maxpoint = new Point(-5000000, secondarySolid.MinimumPoint.Y + offsetY, secondaryCenterZ + eccentricityOffset);
 								intersectLine = new LineSegment(minpoint, maxpoint);
-								Point ss0 = new Point(
+								Point rayPoint = new Point(
 									secondarySolid.MinimumPoint.X,
 									secondarySolid.MinimumPoint.Y,
 									secondarySolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									secondarySolid.MinimumPoint.X,
 									secondarySolid.MinimumPoint.Y,
 									secondarySolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									secondarySolid.MinimumPoint.X,
 									secondarySolid.MaximumPoint.Y,
 									secondarySolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
+								polyray.Points.Add(rayPoint);
 							}
 							else if ((j == 2) || (j == 3))
 							{
-								inarray_y += mainPositions[knt];
-								Point minpoint = new Point(5000000, mainSolid.MinimumPoint.Y + inarray_y, mainCenterZ + hay);
-								Point maxpoint = new Point(-5000000, mainSolid.MinimumPoint.Y + inarray_y, mainCenterZ + hay);
+								offsetY += mainPositions[positionIndex];
+								Point minpoint = new Point(5000000, mainSolid.MinimumPoint.Y + offsetY, mainCenterZ + eccentricityOffset);
+								Point maxpoint = new Point(-5000000, mainSolid.MinimumPoint.Y + offsetY, mainCenterZ + eccentricityOffset);
 								intersectLine = new LineSegment(minpoint, maxpoint);
-								Point ss0 = new Point(
+								Point rayPoint = new Point(
 									mainSolid.MinimumPoint.X,
 									mainSolid.MinimumPoint.Y,
 									mainSolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									mainSolid.MinimumPoint.X,
 									mainSolid.MinimumPoint.Y,
 									mainSolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									mainSolid.MinimumPoint.X,
 									mainSolid.MaximumPoint.Y,
 									mainSolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
+								polyray.Points.Add(rayPoint);
 							}
 						}
 						else if (detailDirections[j] == 3) // left flange
 						{
 							if ((j == 0) || (j == 1))
 							{
-								Point minpoint = new Point(currentPoint.X, -5000000, secondaryCenterZ - hay);
-								Point maxpoint = new Point(currentPoint.X, 5000000, secondaryCenterZ - hay);
+								Point minpoint = new Point(currentPoint.X, -5000000, secondaryCenterZ - eccentricityOffset);
+								Point maxpoint = new Point(currentPoint.X, 5000000, secondaryCenterZ - eccentricityOffset);
 								intersectLine = new LineSegment(minpoint, maxpoint);
-								Point ss0 = new Point(
+								Point rayPoint = new Point(
 									secondarySolid.MinimumPoint.X,
 									secondarySolid.MaximumPoint.Y,
 									secondarySolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									secondarySolid.MinimumPoint.X,
 									secondarySolid.MaximumPoint.Y,
 									secondarySolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									secondarySolid.MaximumPoint.X,
 									secondarySolid.MaximumPoint.Y,
 									secondarySolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
+								polyray.Points.Add(rayPoint);
 							}
 							else if ((j == 2) || (j == 3))
 							{
-								Point minpoint = new Point(currentPoint.X, -5000000, mainCenterZ + hay);
-								Point maxpoint = new Point(currentPoint.X, 5000000, mainCenterZ + hay);
+								Point minpoint = new Point(currentPoint.X, -5000000, mainCenterZ + eccentricityOffset);
+								Point maxpoint = new Point(currentPoint.X, 5000000, mainCenterZ + eccentricityOffset);
 								intersectLine = new LineSegment(minpoint, maxpoint);
-								Point ss0 = new Point(
+								Point rayPoint = new Point(
 									mainSolid.MinimumPoint.X,
 									mainSolid.MaximumPoint.Y,
 									mainSolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									mainSolid.MinimumPoint.X,
 									mainSolid.MaximumPoint.Y,
 									mainSolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									mainSolid.MaximumPoint.X,
 									mainSolid.MaximumPoint.Y,
 									mainSolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
+								polyray.Points.Add(rayPoint);
 							}
 						}
 						else if (detailDirections[j] == 4) // right flange
 						{
 							if ((j == 0) || (j == 1))
 							{
-								Point minpoint = new Point(currentPoint.X, 5000000, secondaryCenterZ + hay);
-								Point maxpoint = new Point(currentPoint.X, -5000000, secondaryCenterZ + hay);
+								Point minpoint = new Point(currentPoint.X, 5000000, secondaryCenterZ + eccentricityOffset);
+								Point maxpoint = new Point(currentPoint.X, -5000000, secondaryCenterZ + eccentricityOffset);
 								intersectLine = new LineSegment(minpoint, maxpoint);
-								Point ss0 = new Point(
+								Point rayPoint = new Point(
 									secondarySolid.MinimumPoint.X,
 									secondarySolid.MinimumPoint.Y,
 									secondarySolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									secondarySolid.MinimumPoint.X,
 									secondarySolid.MinimumPoint.Y,
 									secondarySolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									secondarySolid.MaximumPoint.X,
 									secondarySolid.MinimumPoint.Y,
 									secondarySolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
+								polyray.Points.Add(rayPoint);
 							}
 							else if ((j == 2) || (j == 3))
 							{
-								Point minpoint = new Point(currentPoint.X, 5000000, mainCenterZ - hay);
-								Point maxpoint = new Point(currentPoint.X, -5000000, mainCenterZ - hay);
+								Point minpoint = new Point(currentPoint.X, 5000000, mainCenterZ - eccentricityOffset);
+								Point maxpoint = new Point(currentPoint.X, -5000000, mainCenterZ - eccentricityOffset);
 								intersectLine = new LineSegment(minpoint, maxpoint);
-								Point ss0 = new Point(
+								Point rayPoint = new Point(
 									mainSolid.MinimumPoint.X,
 									mainSolid.MinimumPoint.Y,
 									mainSolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									mainSolid.MinimumPoint.X,
 									mainSolid.MinimumPoint.Y,
 									mainSolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									mainSolid.MaximumPoint.X,
 									mainSolid.MinimumPoint.Y,
 									mainSolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
+								polyray.Points.Add(rayPoint);
 							}
 						}
 						else if (detailDirections[j] == 5) // side
@@ -853,46 +853,46 @@ class SeamAnchorBuilder
 							if ((j == 0) || (j == 1))
 							{
 								double hay4 = Math.Abs(secondarySolid.MaximumPoint.Y - secondarySolid.MinimumPoint.Y) / 2;
-								Point minpoint = new Point(currentPoint.X, secondarySolid.MinimumPoint.Y + hay4 + hay, -5000000);
-								Point maxpoint = new Point(currentPoint.X, secondarySolid.MinimumPoint.Y + hay4 + hay, 5000000);
+								Point minpoint = new Point(currentPoint.X, secondarySolid.MinimumPoint.Y + hay4 + eccentricityOffset, -5000000);
+								Point maxpoint = new Point(currentPoint.X, secondarySolid.MinimumPoint.Y + hay4 + eccentricityOffset, 5000000);
 								intersectLine = new LineSegment(minpoint, maxpoint);
-								Point ss0 = new Point(
+								Point rayPoint = new Point(
 									secondarySolid.MinimumPoint.X,
 									secondarySolid.MaximumPoint.Y,
 									secondarySolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									secondarySolid.MinimumPoint.X,
 									secondarySolid.MinimumPoint.Y,
 									secondarySolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									secondarySolid.MaximumPoint.X,
 									secondarySolid.MinimumPoint.Y,
 									secondarySolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
+								polyray.Points.Add(rayPoint);
 							}
 							else if ((j == 2) || (j == 3))
 							{
 								double hay3 = Math.Abs(mainSolid.MaximumPoint.Y - mainSolid.MinimumPoint.Y) / 2;
-								Point minpoint = new Point(currentPoint.X, mainSolid.MinimumPoint.Y + hay3 - hay, -5000000);
-								Point maxpoint = new Point(currentPoint.X, mainSolid.MinimumPoint.Y + hay3 - hay, 5000000);
+								Point minpoint = new Point(currentPoint.X, mainSolid.MinimumPoint.Y + hay3 - eccentricityOffset, -5000000);
+								Point maxpoint = new Point(currentPoint.X, mainSolid.MinimumPoint.Y + hay3 - eccentricityOffset, 5000000);
 								intersectLine = new LineSegment(minpoint, maxpoint);
-								Point ss0 = new Point(
+								Point rayPoint = new Point(
 									mainSolid.MinimumPoint.X,
 									mainSolid.MaximumPoint.Y,
 									mainSolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									mainSolid.MinimumPoint.X,
 									mainSolid.MinimumPoint.Y,
 									mainSolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									mainSolid.MaximumPoint.X,
 									mainSolid.MinimumPoint.Y,
 									mainSolid.MaximumPoint.Z);
-								polyray.Points.Add(ss0);
+								polyray.Points.Add(rayPoint);
 							}
 						}
 						else if (detailDirections[j] == 6) // back
@@ -900,82 +900,81 @@ class SeamAnchorBuilder
 							if ((j == 0) || (j == 1))
 							{
 								double hay4 = Math.Abs(secondarySolid.MaximumPoint.Y - secondarySolid.MinimumPoint.Y) / 2;
-								Point minpoint = new Point(currentPoint.X, secondarySolid.MinimumPoint.Y + hay4 - hay, 5000000);
-								Point maxpoint = new Point(currentPoint.X, secondarySolid.MinimumPoint.Y + hay4 - hay, -5000000);
+								Point minpoint = new Point(currentPoint.X, secondarySolid.MinimumPoint.Y + hay4 - eccentricityOffset, 5000000);
+								Point maxpoint = new Point(currentPoint.X, secondarySolid.MinimumPoint.Y + hay4 - eccentricityOffset, -5000000);
 								intersectLine = new LineSegment(minpoint, maxpoint);
-								Point ss0 = new Point(
+								Point rayPoint = new Point(
 									secondarySolid.MinimumPoint.X,
 									secondarySolid.MinimumPoint.Y,
 									secondarySolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									secondarySolid.MinimumPoint.X,
 									secondarySolid.MaximumPoint.Y,
 									secondarySolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									secondarySolid.MaximumPoint.X,
 									secondarySolid.MaximumPoint.Y,
 									secondarySolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
+								polyray.Points.Add(rayPoint);
 							}
 							else if ((j == 2) || (j == 3))
 							{
 								double hay3 = Math.Abs(mainSolid.MaximumPoint.Y - mainSolid.MinimumPoint.Y) / 2;
-								Point minpoint = new Point(currentPoint.X, mainSolid.MinimumPoint.Y + hay3 + hay, 5000000);
-								Point maxpoint = new Point(currentPoint.X, mainSolid.MinimumPoint.Y + hay3 + hay, -5000000);
+								Point minpoint = new Point(currentPoint.X, mainSolid.MinimumPoint.Y + hay3 + eccentricityOffset, 5000000);
+								Point maxpoint = new Point(currentPoint.X, mainSolid.MinimumPoint.Y + hay3 + eccentricityOffset, -5000000);
 								intersectLine = new LineSegment(minpoint, maxpoint);
-								Point ss0 = new Point(
+								Point rayPoint = new Point(
 									mainSolid.MinimumPoint.X,
 									mainSolid.MinimumPoint.Y,
 									mainSolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									mainSolid.MinimumPoint.X,
 									mainSolid.MaximumPoint.Y,
 									mainSolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
-								ss0 = new Point(
+								polyray.Points.Add(rayPoint);
+								rayPoint = new Point(
 									mainSolid.MaximumPoint.X,
 									mainSolid.MaximumPoint.Y,
 									mainSolid.MinimumPoint.Z);
-								polyray.Points.Add(ss0);
+								polyray.Points.Add(rayPoint);
 							}
 						}
 
 						// The solid of the slot's beam is cut with the line; no hit records a
 						// message and skips the position.
-						Solid cbs = beams[j].GetSolid();
+						Solid slotSolid = beams[j].GetSolid();
 						ArrayList points = new System.Collections.ArrayList();
-						points = cbs.Intersect(intersectLine);
-						Array ptarray = points.ToArray();
-						poly_tocut.Points.Clear();
-						poly_tocut.Points.AddRange(ptarray);
+						points = slotSolid.Intersect(intersectLine);
+						intersectionPolygon.Points.Clear();
+						intersectionPolygon.Points.AddRange(points.ToArray());
 						bool intersect = false;
-						if (poly_tocut.Points.Count > 0)
+						if (intersectionPolygon.Points.Count > 0)
 						{
 							intersect = true;
 						}
-						Tekla.Structures.Model.TransformationPlane origi = null;
-						Polygon poly2 = null;
+						Tekla.Structures.Model.TransformationPlane planeBeforeHit = null;
+						Polygon localRay = null;
 						if (intersect)
 						{
 							// The last hit point becomes the origin of a local plane, and both
 							// polygons are moved into it so the component input is relative to
 							// that point.
-							Point p11 = new Point(poly_tocut.Points[poly_tocut.Points.Count - 1] as Point);
-							Matrix mat1 = GetTransformationMatrix(
+							Point lastHit = new Point(intersectionPolygon.Points[intersectionPolygon.Points.Count - 1] as Point);
+							Matrix toLocal = GetTransformationMatrix(
 								new Point(0, 0, 0), new Vector(1000, 0, 0),
-								new Vector(0, 1000, 0), p11,
+								new Vector(0, 1000, 0), lastHit,
 								new Vector(1000, 0, 0), new Vector(0, 1000, 0));
-							origi = SetWorkPlane(
-								p11, new Vector(1000, 0, 0), new Vector(0, 1000, 0));
-							polo = new Polygon();
-							for (int i = 0; i < poly_tocut.Points.Count; i++)
-								polo.Points.Add(mat1.Transform(poly_tocut.Points[i] as Point));
-							poly2 = new Tekla.Structures.Model.Polygon();
+							planeBeforeHit = SetWorkPlane(
+								lastHit, new Vector(1000, 0, 0), new Vector(0, 1000, 0));
+							localIntersection = new Polygon();
+							for (int i = 0; i < intersectionPolygon.Points.Count; i++)
+								localIntersection.Points.Add(toLocal.Transform(intersectionPolygon.Points[i] as Point));
+							localRay = new Tekla.Structures.Model.Polygon();
 							for (int i = 0; i < polyray.Points.Count; i++)
-								poly2.Points.Add(mat1.Transform(polyray.Points[i] as Point));
+								localRay.Points.Add(toLocal.Transform(polyray.Points[i] as Point));
 						}
 						else
 						{
@@ -983,44 +982,44 @@ class SeamAnchorBuilder
 							continue;
 						}
 
-						polyc.Points.Clear();
+						inputPolygon.Points.Clear();
 						// Joint types HitPointJointA and HitPointJointB take the hit point twice;
 						// types FacePointsJointA and FacePointsJointB also need the three face
-						// points first. Any other joint type leaves polyc empty.
+						// points first. Any other joint type leaves inputPolygon empty.
 						if ((jointType == Constants.HitPointJointA) || (jointType == Constants.HitPointJointB))
 						{
-							polyc.Points.Add(polo.Points[polo.Points.Count - 1] as Point);
-							polyc.Points.Add(polo.Points[polo.Points.Count - 1] as Point);
+							inputPolygon.Points.Add(localIntersection.Points[localIntersection.Points.Count - 1] as Point);
+							inputPolygon.Points.Add(localIntersection.Points[localIntersection.Points.Count - 1] as Point);
 							// jointType is reassigned inside the loop, so from the second position
 							// on it no longer matches the value read from the trial insert.
 							jointType = 0;
 						}
 						else if ((jointType == Constants.FacePointsJointA) || (jointType == Constants.FacePointsJointB))
 						{
-							polyc.Points.Add(poly2.Points[0]);
-							polyc.Points.Add(poly2.Points[1]);
-							polyc.Points.Add(poly2.Points[2]);
-							polyc.Points.Add(polo.Points[polo.Points.Count - 1] as Point);
-							polyc.Points.Add(polo.Points[polo.Points.Count - 1] as Point);
+							inputPolygon.Points.Add(localRay.Points[0]);
+							inputPolygon.Points.Add(localRay.Points[1]);
+							inputPolygon.Points.Add(localRay.Points[2]);
+							inputPolygon.Points.Add(localIntersection.Points[localIntersection.Points.Count - 1] as Point);
+							inputPolygon.Points.Add(localIntersection.Points[localIntersection.Points.Count - 1] as Point);
 							jointType = 2;
 						}
 						com = new Tekla.Structures.Model.Component();
 						comInput = new ComponentInput();
 						comInput.AddInputObject(beams[j]);
-						comInput.AddInputPolygon(polyc);
+						comInput.AddInputPolygon(inputPolygon);
 						com.SetComponentInput(comInput);
 						com.LoadAttributesFromFile(detailFiles[j]);
 						com.Number = detailNumbers[j];
 						com.SetAttribute(ResourceStrings.LookupString(19964), jointType);
-						ins = com.Insert();
-						if (!ins)
+						inserted = com.Insert();
+						if (!inserted)
 						{
 							messages.Add(ResourceStrings.LookupString(19958) + com.Number + ResourceStrings.LookupString(19949));
 						}
 						// The plane saved before the local shift is put back so the next position
 						// starts from the same frame.
 						if (intersect)
-							workPlane.SetCurrentTransformationPlane(origi);
+							workPlane.SetCurrentTransformationPlane(planeBeforeHit);
 					}
 				}
 			}
@@ -1083,33 +1082,32 @@ class SeamAnchorBuilder
 							}
 						}
 
-						Solid cbs = beams[index].GetSolid();
+						Solid slotSolid = beams[index].GetSolid();
 						ArrayList points = new System.Collections.ArrayList();
-						points = cbs.Intersect(intersectLine);
-						Array ptarray = points.ToArray();
-						poly_tocut.Points.Clear();
-						poly_tocut.Points.AddRange(ptarray);
+						points = slotSolid.Intersect(intersectLine);
+						intersectionPolygon.Points.Clear();
+						intersectionPolygon.Points.AddRange(points.ToArray());
 						bool intersect = false;
-						if (poly_tocut.Points.Count > 0)
+						if (intersectionPolygon.Points.Count > 0)
 						{
 							intersect = true;
 						}
 						Tekla.Structures.Model.TransformationPlane orig = null;
 						if (intersect)
 						{
-							Point p11 = new Point(poly_tocut.Points[0] as Point);
+							Point lastHit = new Point(intersectionPolygon.Points[0] as Point);
 							// The local origin keeps the hit's Y but takes X and Z from the
 							// running point.
-							Point p13 = new Point(currentPoint.X, p11.Y, currentPoint.Z);
-							Matrix mat1 = GetTransformationMatrix(
+							Point p13 = new Point(currentPoint.X, lastHit.Y, currentPoint.Z);
+							Matrix toLocal = GetTransformationMatrix(
 								new Point(0, 0, 0), new Vector(1000, 0, 0),
 								new Vector(0, 1000, 0), p13,
 								new Vector(1000, 0, 0), new Vector(0, 1000, 0));
 							orig = SetWorkPlane(p13,
 								new Vector(1000, 0, 0), new Vector(0, 1000, 0));
-							polo = new Polygon();
-							for (int x = 0; x < poly_tocut.Points.Count; x++)
-								polo.Points.Add(mat1.Transform(poly_tocut.Points[x] as Point));
+							localIntersection = new Polygon();
+							for (int x = 0; x < intersectionPolygon.Points.Count; x++)
+								localIntersection.Points.Add(toLocal.Transform(intersectionPolygon.Points[x] as Point));
 						}
 						else
 						{
@@ -1141,11 +1139,11 @@ class SeamAnchorBuilder
 						// values leave the point from the previous pass.
 						if (ccpSides[index] == 0)
 						{
-							inputPoints[0] = new Point(polo.Points[0] as Point);
+							inputPoints[0] = new Point(localIntersection.Points[0] as Point);
 						}
 						else if (ccpSides[index] == 1)
 						{
-							inputPoints[0] = new Point(polo.Points[polo.Points.Count - 1] as Point);
+							inputPoints[0] = new Point(localIntersection.Points[localIntersection.Points.Count - 1] as Point);
 						}
 						int inputCount = 0;
 
@@ -1153,16 +1151,16 @@ class SeamAnchorBuilder
 						// point shifted 100 along one axis to set the direction.
 						if (ccpOrientations[index] == 0) // component no direction, default
 						{
-							if (polo.Points[0] != null)
+							if (localIntersection.Points[0] != null)
 								inputCount = 1;
 						}
 						else if (ccpOrientations[index] > 0) // component with suggested direction
 						{
 							Point pp;
 							if (ccpSides[index] == 0)
-								pp = new Point(polo.Points[0] as Point);
+								pp = new Point(localIntersection.Points[0] as Point);
 							else
-								pp = new Point(polo.Points[polo.Points.Count - 1] as Point);
+								pp = new Point(localIntersection.Points[localIntersection.Points.Count - 1] as Point);
 							if (pp != null)
 							{
 								if (ccpOrientations[index] == 1) // component to remote side of flange
@@ -1206,9 +1204,9 @@ class SeamAnchorBuilder
 						com.Name = ccpNames[index];
 						// Number −1 with a name set selects the component by name.
 						com.Number = -1;
-						ins = com.Insert();
+						inserted = com.Insert();
 						componentId = null;
-						if (!ins)
+						if (!inserted)
 						{
 							// error in inserting component for common beams
 							messages.Add(ResourceStrings.LookupString(19958) + com.Number + ResourceStrings.LookupString(19949));
