@@ -41,17 +41,17 @@ using pelnovel;
 		/// <summary>
 		/// Both indices must be valid for the list you pass in. Otherwise the indexer throws.
 		/// </summary>
-		public IndexedSegment(System.Collections.Generic.List<PanelShapes.PanelPoint> id, int ix1, int ix2)
+		public IndexedSegment(System.Collections.Generic.List<PanelShapes.PanelPoint> points, int startIndex, int endIndex)
 		{
-			base.Point1 = id[ix1];
+			base.Point1 = points[startIndex];
 			
-			base.Point2 = id[ix2];
+			base.Point2 = points[endIndex];
 			
 			IsFlipped = false;
 			
-			StartIndex = ix1;
+			StartIndex = startIndex;
 			
-			EndIndex = ix2;
+			EndIndex = endIndex;
 
             MidPoint = Geo.GetCenterPoint3D(base.Point1, base.Point2);
 		}

@@ -72,8 +72,8 @@ namespace CS_Timber_Roof_Panel_Net_m025
                 tekla_path = Path.Combine(tekla_path, "Messages");
                 Tekla.Structures.Dialog.Localization localization = new Tekla.Structures.Dialog.Localization(tekla_path, language);
 
-                string str = localization.GetText("PickObjects");
-                ModelObject PickedObject = catProfilePicker.PickObject(Picker.PickObjectEnum.PICK_ONE_PART, str);
+                string prompt = localization.GetText("PickObjects");
+                ModelObject PickedObject = catProfilePicker.PickObject(Picker.PickObjectEnum.PICK_ONE_PART, prompt);
 
                 // The exact type must match, so a part of any other type is not accepted.
                 if (PickedObject != null && PickedObject.GetType() == typeof(ContourPlate))
@@ -99,11 +99,11 @@ namespace CS_Timber_Roof_Panel_Net_m025
                     tekla_path = Path.Combine(tekla_path, "Messages");
                     Tekla.Structures.Dialog.Localization localization = new Tekla.Structures.Dialog.Localization(tekla_path, language);
 
-                    string str = localization.GetText("StartPoint");
-                    Point StartPoint = catProfilePicker.PickPoint(str);
+                    string prompt = localization.GetText("StartPoint");
+                    Point StartPoint = catProfilePicker.PickPoint(prompt);
 
-                    str = localization.GetText("EndPoint");
-                    Point EndPoint = catProfilePicker.PickPoint(str);
+                    prompt = localization.GetText("EndPoint");
+                    Point EndPoint = catProfilePicker.PickPoint(prompt);
 
                     MyInputDefinitionList.Add(new InputDefinition(StartPoint));
                     MyInputDefinitionList.Add(new InputDefinition(EndPoint));
