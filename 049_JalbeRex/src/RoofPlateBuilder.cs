@@ -126,8 +126,7 @@ internal class RoofPlateBuilder {
 					// silently skipped and the plate keeps its earlier value.
 					try {
 
-						int temp = Convert.ToInt32 (AttributeValue);
-						plate.SetUserProperty (AttributeName, temp);
+						plate.SetUserProperty (AttributeName, Convert.ToInt32 (AttributeValue));
 					} catch {
 
 					}
@@ -138,8 +137,7 @@ internal class RoofPlateBuilder {
 
 					try {
 
-						double temp = Convert.ToDouble (AttributeValue);
-						plate.SetUserProperty (AttributeName, temp);
+						plate.SetUserProperty (AttributeName, Convert.ToDouble (AttributeValue));
 					} catch {
 
 					}
