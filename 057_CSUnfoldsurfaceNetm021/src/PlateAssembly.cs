@@ -1050,14 +1050,14 @@ class PlateAssembly
         var ownPlane = new Tekla.Structures.Geometry3d.GeometricPlane(ModelHelpers.CreatePlateCoordinateSystem(this.Plate));
         this.angle = this.GetSignedAngle(parentPlane.Normal, ownPlane.Normal);
         // The angle is wrapped into (-pi, pi]. For example, 1.5*pi becomes -0.5*pi.
-        if (pelnovel.Compare.GT(this.angle, 3.1415926535897931))
+        if (pelnovel.Compare.GT(this.angle, System.Math.PI))
         {
-            this.angle = -(3.1415926535897931 - (this.angle - 3.1415926535897931));
+            this.angle = -(System.Math.PI - (this.angle - System.Math.PI));
         }
 
-        if (pelnovel.Compare.LT(this.angle, -3.1415926535897931))
+        if (pelnovel.Compare.LT(this.angle, -System.Math.PI))
         {
-            this.angle = 3.1415926535897931 + (this.angle + 3.1415926535897931);
+            this.angle = System.Math.PI + (this.angle + System.Math.PI);
         }
 
         int above = 0;
