@@ -50,9 +50,9 @@ namespace TelnoVan
 				Tekla.Structures.Geometry3d.Point ep = new Tekla.Structures.Geometry3d.Point(item.pipe.EndPoint);
 				_setPlane.AddPoints(new Tekla.Structures.Geometry3d.Point[] { fp });
 				_setPlane.AddPoints(new Tekla.Structures.Geometry3d.Point[] { ep });
-				for (System.Int32 i2 = 0; i2 < item.cutOutBox.Count; i2++)
+				for (System.Int32 boxIndex = 0; boxIndex < item.cutOutBox.Count; boxIndex++)
 				{
-					Pipes.Intersection intersection = item.cutOutBox[i2] as Pipes.Intersection;
+					Pipes.Intersection intersection = item.cutOutBox[boxIndex] as Pipes.Intersection;
 					Tekla.Structures.Model.Part Slab = intersection.slab;
 					_ = Slab.Select();
 					Tekla.Structures.Geometry3d.CoordinateSystem Cs = Slab.GetCoordinateSystem();

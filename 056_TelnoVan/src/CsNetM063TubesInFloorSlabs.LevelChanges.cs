@@ -51,19 +51,19 @@ namespace TelnoVan
 
             // intersection, its first slabs list and, on the else branch, its cuttedPipes must be
             // non-empty, or these indexers throw.
-            Pipes i1 = intersection[0];
+            Pipes firstPipes = intersection[0];
             // The first slab's axes orient the work plane for the whole run.
-            Tekla.Structures.Model.Part coordinateSystemP = i1.slabs[0] as Tekla.Structures.Model.Part;
+            Tekla.Structures.Model.Part coordinateSystemP = firstPipes.slabs[0] as Tekla.Structures.Model.Part;
             Tekla.Structures.Model.Beam localPi = new Tekla.Structures.Model.Beam();
             // A cut segment is preferred as the reference tube; the uncut pipe is used only when
             // no cut exists.
-            if ( i1.cuttedPipes.Count != 0 )
+            if ( firstPipes.cuttedPipes.Count != 0 )
             {
-                localPi = i1.cuttedPipes[0] as Tekla.Structures.Model.Beam;
+                localPi = firstPipes.cuttedPipes[0] as Tekla.Structures.Model.Beam;
             }
             else
             {
-                localPi = i1.pipe;
+                localPi = firstPipes.pipe;
             }
 
 
@@ -91,7 +91,7 @@ namespace TelnoVan
             Tekla.Structures.Geometry3d.Point translationPoint = new Tekla.Structures.Geometry3d.Point();
             // With reverse set, the plane origin is the tube's end point, so local positions count
             // from the far end.
-            if ( i1.reverse )
+            if ( firstPipes.reverse )
             {
                 translationPoint = localPi.EndPoint;
             }

@@ -63,21 +63,21 @@ namespace TelnoVan
                 Point collsionPoints = intersection.collision[l] as Tekla.Structures.Geometry3d.Point;
 
                 pipeSlabExit exit = intersection.slabsExits[l];
-                bool flag = true;
+                bool cutEnabled = true;
                 // A value of 0 for an exit kind turns cutting off for it: start uses Vertical1,
                 // end v1End, inside Vertical1In, outside v1Out.
                 double d_ext1 = pluginData.Vertical1, d_ext2 = pluginData.v1End, d_ext3 = pluginData.Vertical1In, d_ext4 = pluginData.v1Out;
 
                 if ((exit == pipeSlabExit.start) && d_ext1 == 0)
-                    flag = false;
+                    cutEnabled = false;
                 else if ((exit == pipeSlabExit.end) && d_ext2 == 0)
-                    flag = false;
+                    cutEnabled = false;
                 else if ((exit == pipeSlabExit.inside) && d_ext3 == 0)
-                    flag = false;
+                    cutEnabled = false;
                 else if ((exit == pipeSlabExit.outside) && d_ext4 == 0)
-                    flag = false;
+                    cutEnabled = false;
 
-                if (flag)
+                if (cutEnabled)
                 {
                     {
                         // Work plane origin sits at the collision point with global X/Y

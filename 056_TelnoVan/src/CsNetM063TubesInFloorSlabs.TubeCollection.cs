@@ -20,13 +20,12 @@ namespace TelnoVan
 
         #region Methods
 
-        private void CollectTubes(Point selectionPoint,ArrayList floorSlabList,ref List<Pipes> pipesList,ref double pipeLength)
+        private void CollectTubes(Point selectionPoint,ArrayList pipeParts,ref List<Pipes> pipesList,ref double pipeLength)
         {
             Point pFirstPoint = new Point(selectionPoint);
             Beam loopBeam = new Beam();
-            ArrayList al = floorSlabList;
 
-            FindConnectedBeam(ref pFirstPoint, ref loopBeam, al);
+            FindConnectedBeam(ref pFirstPoint, ref loopBeam, pipeParts);
 
             CoordinateSystem coordinateSystem = loopBeam.GetCoordinateSystem();
             Point axisPoint = new Point();
@@ -67,20 +66,20 @@ namespace TelnoVan
             // One pass over the list links only slabs that come after the current one in list
             // order, so the pass is repeated once per slab. This lets a chain of up to Count slabs
             // be followed whatever the order of the list.
-            for (int j = 0; j < floorSlabList.Count; j++)
+            for (int j = 0; j < pipeParts.Count; j++)
             {
-                WalkBeamChain(ref pFirstPoint, ref beamHeight, floorSlabList, ref firstPointID, ref pipesList, ConnectionKind.TopSlab, ref pipeLength);
+                WalkBeamChain(ref pFirstPoint, ref beamHeight, pipeParts, ref firstPointID, ref pipesList, ConnectionKind.TopSlab, ref pipeLength);
             }
 
         }
 
-        private void WalkBeamChain(ref Point pFirstPoint, ref double beamHeight, ArrayList al, ref int firstPointID,ref List<Pipes> pipesList,ConnectionKind whereFind,ref double pipeLength)
+        private void WalkBeamChain(ref Point pFirstPoint, ref double beamHeight, ArrayList pipeParts, ref int firstPointID,ref List<Pipes> pipesList,ConnectionKind whereFind,ref double pipeLength)
         {
 
-            for (int i = 0; i < al.Count; i++)
+            for (int i = 0; i < pipeParts.Count; i++)
             {
 
-                Beam beam = al[i] as Beam;
+                Beam beam = pipeParts[i] as Beam;
                 CoordinateSystem coordinateSystem = beam.GetCoordinateSystem();
                 Point axisPoint = new Point();
                 Point origin = new Point();
@@ -155,7 +154,7 @@ namespace TelnoVan
 
         }
 
-        private void CollectFromBeam(ref Point pFirstPoint, Beam pFirstBeam, Point pFirst, ArrayList al,ref List<Pipes> pipesList)
+        private void CollectFromBeam(ref Point pFirstPoint, Beam pFirstBeam, Point pFirst, ArrayList pipeParts,ref List<Pipes> pipesList)
         {
 
             double beamHeight = GetBeamHeight(pFirstBeam);
@@ -165,22 +164,22 @@ namespace TelnoVan
 
             int firstPointID = pFirstBeam.Identifier.ID;
 
-            for (int j = 0; j < al.Count; j++)
+            for (int j = 0; j < pipeParts.Count; j++)
             {
 
                 // DownSlab records no segments, and its length goes into a local that is
                 // discarded, so the only effect is moving pFirstPoint to the end of the chain.
-                WalkBeamChain(ref pFirstPoint, ref beamHeight, al, ref firstPointID, ref pipesList,ConnectionKind.DownSlab,ref tempPipeLength);
+                WalkBeamChain(ref pFirstPoint, ref beamHeight, pipeParts, ref firstPointID, ref pipesList,ConnectionKind.DownSlab,ref tempPipeLength);
 
             }
 
         }
 
-        private void FindConnectedBeam(ref Point point, ref Beam beam, ArrayList al)
+        private void FindConnectedBeam(ref Point point, ref Beam beam, ArrayList pipeParts)
         {
-            for (int i = 0; i < al.Count; i++)
+            for (int i = 0; i < pipeParts.Count; i++)
             {
-                Beam temp = al[i] as Beam;
+                Beam temp = pipeParts[i] as Beam;
                 CoordinateSystem coordinateSystem = temp.GetCoordinateSystem();
                 Point origin = new Point();
                 Point axisPoint = new Point();
@@ -254,12 +253,12 @@ namespace TelnoVan
         /// With no classes and no names, the material must match or be empty. An empty material
         /// matches any part.
         /// </summary>
-        private void FilterParts(List<int> classList, List<string> nameList, string materialString, ArrayList al, ref ArrayList tempAl)
+        private void FilterParts(List<int> classList, List<string> nameList, string materialString, ArrayList candidates, ref ArrayList matches)
         {
-            for (int j = 0; j < al.Count; j++)
+            for (int j = 0; j < candidates.Count; j++)
             {
                 Part pFloor;
-                pFloor = al[j] as Part;
+                pFloor = candidates[j] as Part;
 
                 if (classList.Count != 0)
                 {
@@ -273,14 +272,14 @@ namespace TelnoVan
                             {
                                 if (pFloor.Material.MaterialString == materialString || materialString == "")
                                 {
-                                    tempAl.Add(pFloor);
+                                    matches.Add(pFloor);
 
                                 }
 
                             }
                             else
                             {
-                                AddMatchingPart(nameList, pFloor, materialString, ref tempAl);
+                                AddMatchingPart(nameList, pFloor, materialString, ref matches);
 
                             }
                         }
@@ -290,26 +289,26 @@ namespace TelnoVan
                 }
                 else if (nameList.Count != 0)
                 {
-                    AddMatchingPart(nameList, pFloor, materialString, ref tempAl);
+                    AddMatchingPart(nameList, pFloor, materialString, ref matches);
                 }
                 else if (pFloor.Material.MaterialString == materialString)
 
                 {
-                    tempAl.Add(pFloor);
+                    matches.Add(pFloor);
                 }
 
 
                 else if (materialString == "")
                 {
 
-                    tempAl.Add(pFloor);
+                    matches.Add(pFloor);
                 }
             }
 
 
         }
 
-        private void AddMatchingPart(List<string> nameList, Part pFloor, string materialString, ref ArrayList tempAl)
+        private void AddMatchingPart(List<string> nameList, Part pFloor, string materialString, ref ArrayList matches)
         {
             for (int i = 0; i < nameList.Count; i++)
             {
@@ -319,7 +318,7 @@ namespace TelnoVan
                 {
                     if (pFloor.Material.MaterialString == materialString || materialString == "")
                     {
-                        tempAl.Add(pFloor);
+                        matches.Add(pFloor);
 
                     }
 
