@@ -26,23 +26,23 @@ partial class CutGeometryHelper
     private void WriteCutProcessing(Part beam, Point minimum, Point maximum, Part secundaryBeam, bool withExtension)
     {
         Solid beamSolid = beam.GetSolid();
-        Point point = new Point(beamSolid.MaximumPoint);
-        Point point2 = new Point(beamSolid.MinimumPoint);
-        double num3;
-        double num4;
-        OrderValues(minimum.Y, maximum.Y, out num3, out num4);
-        double num5;
-        double num6;
-        OrderValues(minimum.Z, maximum.Z, out num5, out num6);
+        Point solidMax = new Point(beamSolid.MaximumPoint);
+        Point solidMin = new Point(beamSolid.MinimumPoint);
+        double upperY;
+        double lowerY;
+        OrderValues(minimum.Y, maximum.Y, out upperY, out lowerY);
+        double upperZ;
+        double lowerZ;
+        OrderValues(minimum.Z, maximum.Z, out upperZ, out lowerZ);
         Point direction;
         // The cut side follows from where the whole beam solid lies against the joint box: 1 when
         // both solid extremes are above the joint's top Z, 3 when both are below its bottom Z.
-        if (Compare.GT(point.Z, num6) && Compare.GT(point2.Z, num6))
+        if (Compare.GT(solidMax.Z, lowerZ) && Compare.GT(solidMin.Z, lowerZ))
         {
             this.cutSide = 1;
             direction = new Point(0.0, 0.0, 100.0);
         }
-        else if (Compare.LT(point.Z, num5) && Compare.LT(point2.Z, num5))
+        else if (Compare.LT(solidMax.Z, upperZ) && Compare.LT(solidMin.Z, upperZ))
         {
             this.cutSide = 3;
             direction = new Point(0.0, 0.0, -100.0);
@@ -51,7 +51,7 @@ partial class CutGeometryHelper
         {
             // Side 2 needs the solid fully beyond the joint's largest Y and its Z extremes on
             // opposite sides of the joint's top Z; every other case falls to side 4.
-            if (Compare.GT(point.Y, num4) && Compare.GT(point2.Y, num4) && ((Compare.GT(point.Z, num6) && Compare.LE(point2.Z, num6)) || (Compare.LE(point.Z, num6) && Compare.GT(point2.Z, num6))))
+            if (Compare.GT(solidMax.Y, lowerY) && Compare.GT(solidMin.Y, lowerY) && ((Compare.GT(solidMax.Z, lowerZ) && Compare.LE(solidMin.Z, lowerZ)) || (Compare.LE(solidMax.Z, lowerZ) && Compare.GT(solidMin.Z, lowerZ))))
             {
                 this.cutSide = 2;
                 direction = new Point(0.0, 100.0, 0.0);
@@ -65,18 +65,18 @@ partial class CutGeometryHelper
         // The beam extremes and the joint corners are registered with the plane, so they are read
         // in the side's coordinate system until End is called.
         SetPlane plane = new SetPlane(this.Model);
-        plane.AddPoints(new Point[] { point, point2, minimum, maximum });
+        plane.AddPoints(new Point[] { solidMax, solidMin, minimum, maximum });
         // The local Z axis is the direction chosen for the side, so every side is measured as if
         // it faced up.
         plane.Begin(new CoordinateSystem(new Point(), new Vector(100.0, 0.0, 0.0), new Vector(direction)));
         double z;
-        if (Compare.LT(point2.Y, point.Y))
+        if (Compare.LT(solidMin.Y, solidMax.Y))
         {
-            z = point2.Y;
+            z = solidMin.Y;
         }
         else
         {
-            z = point.Y;
+            z = solidMax.Y;
         }
         // The section is taken one unit inside the lowest Y of the solid, so it cuts through the
         // material and not along its boundary face.
@@ -117,13 +117,13 @@ partial class CutGeometryHelper
             }
             // The joint bounds are ordered again here, after Begin, so they are taken in the
             // side's coordinate system.
-            OrderValues(minimum.Y, maximum.Y, out num3, out num4);
-            OrderValues(minimum.Z, maximum.Z, out num5, out num6);
+            OrderValues(minimum.Y, maximum.Y, out upperY, out lowerY);
+            OrderValues(minimum.Z, maximum.Z, out upperZ, out lowerZ);
             double lm = minimumX.X; // X position of the cut
             // Measured down from the joint's top Z: a vertex at Z 250 with the joint top at 200
             // gives 50.
-            double qm = minimumX.Z - num6; // Z position of the cut
-            double q = num3 - minimumX.Y; // Y position of the cut
+            double qm = minimumX.Z - lowerZ; // Z position of the cut
+            double q = upperY - minimumX.Y; // Y position of the cut
             double length = Distance.PointToPoint(cut[0], cut[1]); // Length of the cut
             double xorientation = 0.0; // X orientation of the length cut
             double width = Distance.PointToPoint(minimumX, minimumY); // Width of the cut
@@ -269,11 +269,11 @@ partial class CutGeometryHelper
         {
             if (polygon.Points.Contains(extensionBeamLine.Point1) && !polygon.Points.Contains(jointLine.Point1))
             {
-                foreach (Point point5 in polygon.Points)
+                foreach (Point polygonPoint in polygon.Points)
                 {
-                    if (point5 != extensionBeamLine.Point1 && point5 != extensionBeamLine.Point2)
+                    if (polygonPoint != extensionBeamLine.Point1 && polygonPoint != extensionBeamLine.Point2)
                     {
-                        intersectedPoint = new Point(point5);
+                        intersectedPoint = new Point(polygonPoint);
                         break;
                     }
                 }
@@ -288,26 +288,26 @@ partial class CutGeometryHelper
         Solid solid = beam.GetSolid();
         maximumPoint = new Point(solid.MaximumPoint);
         Point minimumPoint = new Point(solid.MinimumPoint);
-        double num3;
-        double num4;
-        OrderValues(minimum2.Y, maximum2.Y, out num3, out num4);
-        double num5;
-        double num6;
-        OrderValues(minimum2.Z, maximum2.Z, out num5, out num6);
+        double upperY;
+        double lowerY;
+        OrderValues(minimum2.Y, maximum2.Y, out upperY, out lowerY);
+        double upperZ;
+        double lowerZ;
+        OrderValues(minimum2.Z, maximum2.Z, out upperZ, out lowerZ);
         Point planeDirection;
-        if (Compare.GT(maximumPoint.Z, num6) && Compare.GT(minimumPoint.Z, num6))
+        if (Compare.GT(maximumPoint.Z, lowerZ) && Compare.GT(minimumPoint.Z, lowerZ))
         {
             this.cutSide = 1;
             planeDirection = new Point(0.0, 0.0, 100.0);
         }
-        else if (Compare.LT(maximumPoint.Z, num5) && Compare.LT(minimumPoint.Z, num5))
+        else if (Compare.LT(maximumPoint.Z, upperZ) && Compare.LT(minimumPoint.Z, upperZ))
         {
             this.cutSide = 3;
             planeDirection = new Point(0.0, 0.0, -100.0);
         }
         else
         {
-            if (Compare.GT(maximumPoint.Y, num4) && Compare.GT(minimumPoint.Y, num4) && ((Compare.GT(maximumPoint.Z, num6) && Compare.LE(minimumPoint.Z, num6)) || (Compare.LE(maximumPoint.Z, num6) && Compare.GT(minimumPoint.Z, num6))))
+            if (Compare.GT(maximumPoint.Y, lowerY) && Compare.GT(minimumPoint.Y, lowerY) && ((Compare.GT(maximumPoint.Z, lowerZ) && Compare.LE(minimumPoint.Z, lowerZ)) || (Compare.LE(maximumPoint.Z, lowerZ) && Compare.GT(minimumPoint.Z, lowerZ))))
             {
                 this.cutSide = 2;
                 planeDirection = new Point(0.0, 100.0, 0.0);
@@ -322,7 +322,7 @@ partial class CutGeometryHelper
         plane.Begin(new CoordinateSystem(new Point(), new Vector(100.0, 0.0, 0.0), new Vector(planeDirection)));
         // Only the Y bounds are ordered again after Begin. The Z bounds keep the values computed
         // before it.
-        OrderValues(minimum2.Y, maximum2.Y, out num3, out num4);
+        OrderValues(minimum2.Y, maximum2.Y, out upperY, out lowerY);
         // Both segments are turned so that Point1 is the higher end in Z.
         if (Compare.LT(jointLine.Point1.Z, jointLine.Point2.Z))
         {
@@ -332,7 +332,7 @@ partial class CutGeometryHelper
         {
             extensionBeamLine = new LineSegment(extensionBeamLine.Point2, extensionBeamLine.Point1);
         }
-        GeometricPlane plane4;
+        GeometricPlane finalPlane;
         LineSegment finalLine;
         // finalLine keeps the X span of the extension line but moves it to the beam end. For
         // beamEnd 2 it starts at X 0. Otherwise it ends at maximum2.X, so a span of 40 with
@@ -357,20 +357,20 @@ partial class CutGeometryHelper
             finalLine = new LineSegment(new Point(maximum2.X, extensionBeamLine.Point1.Y, extensionBeamLine.Point1.Z), new Point(maximum2.X - Math.Abs(extensionBeamLine.Point2.X - extensionBeamLine.Point1.X), extensionBeamLine.Point2.Y, extensionBeamLine.Point2.Z));
         }
         // The plane contains finalLine and the Y axis.
-        plane4 = new GeometricPlane(finalLine.Point1, new Vector(finalLine.Point2 - finalLine.Point1), new Vector(0.0, 100.0, 0.0));
+        finalPlane = new GeometricPlane(finalLine.Point1, new Vector(finalLine.Point2 - finalLine.Point1), new Vector(0.0, 100.0, 0.0));
         Vector iv = new Vector(extensionBeamLine.Point2 - extensionBeamLine.Point1);
         // Turns the segment direction a quarter turn in the XZ plane, (x, y, z) to (z, y, -x), so
         // the line below runs across the segment.
         iv = new Vector(iv.Z, iv.Y, -iv.X);
-        Point point6 = Intersection.LineToPlane(new Line(extensionBeamLine.Point1, extensionBeamLine.Point1 + iv), plane4);
-        // No intersection is found when the line runs parallel to plane4. No processing is written
+        Point crossingPoint = Intersection.LineToPlane(new Line(extensionBeamLine.Point1, extensionBeamLine.Point1 + iv), finalPlane);
+        // No intersection is found when the line runs parallel to finalPlane. No processing is written
         // then, but End below still runs.
-        if (point6 != null)
+        if (crossingPoint != null)
         {
             double lm = finalLine.Point1.X; // X position of the cut
             double qm = 0.0; // Z position of the cut
-            double q = Math.Abs(num3 - extensionBeamLine.Point1.Y); // Y position of the cut
-            double length = Distance.PointToPoint(extensionBeamLine.Point1, point6); // Length of the cut
+            double q = Math.Abs(upperY - extensionBeamLine.Point1.Y); // Y position of the cut
+            double length = Distance.PointToPoint(extensionBeamLine.Point1, crossingPoint); // Length of the cut
             double xorientation = 0.0; // X orientation of the length cut
             // When the extension line starts before finalLine along X, the notch is taken from the
             // opposite side (1↔3, 2↔4), and Y is measured from the other joint bound.
@@ -391,7 +391,7 @@ partial class CutGeometryHelper
                         this.cutSide = 2;
                         break;
                 }
-                q = Math.Abs(num4 - extensionBeamLine.Point1.Y);
+                q = Math.Abs(lowerY - extensionBeamLine.Point1.Y);
             }
             Vector v = new Vector(extensionBeamLine.Point2.X - extensionBeamLine.Point1.X, 0.0, 0.0);
             Vector iv2 = new Vector(0.0, extensionBeamLine.Point2.Y - extensionBeamLine.Point1.Y, -100.0);
@@ -442,36 +442,36 @@ partial class CutGeometryHelper
             // inside the loop.
             plane.AddPolygons(new Polygon[] { polygon });
         }
-        foreach (Polygon polygon2 in faceEnumeration)
+        foreach (Polygon facePolygon in faceEnumeration)
         {
             // Each face needs at least three points. Point 1 is the origin, and the directions to
             // points 0 and 2 set the axes.
-            Point point = polygon2.Points[1] as Point;
-            Point point2 = polygon2.Points[0] as Point;
-            Point point3 = polygon2.Points[2] as Point;
-            plane.AddArrayList(polygon2.Points);
-            plane.Begin(new CoordinateSystem(point, new Vector(point2 - point), new Vector(point3 - point)));
+            Point faceOrigin = facePolygon.Points[1] as Point;
+            Point firstAxisPoint = facePolygon.Points[0] as Point;
+            Point secondAxisPoint = facePolygon.Points[2] as Point;
+            plane.AddArrayList(facePolygon.Points);
+            plane.Begin(new CoordinateSystem(faceOrigin, new Vector(firstAxisPoint - faceOrigin), new Vector(secondAxisPoint - faceOrigin)));
             foreach (Polygon polygon in points)
             {
-                Polygon polygon3 = new Polygon();
-                bool flag = true;
+                Polygon faceOutline = new Polygon();
+                bool allInside = true;
                 // The face outline is compared in 2D in the face's own coordinate system.
-                foreach (Point p in polygon2.Points)
+                foreach (Point p in facePolygon.Points)
                 {
-                    polygon3.Points.Add(new Point(p.X, p.Y));
+                    faceOutline.Points.Add(new Point(p.X, p.Y));
                 }
-                foreach (Point point4 in polygon.Points)
+                foreach (Point jointPoint in polygon.Points)
                 {
-                    Point p = new Point(point4.X, point4.Y);
+                    Point p = new Point(jointPoint.X, jointPoint.Y);
                     // A point fails when it lies outside the outline or off the face plane (Z not
                     // zero).
-                    if (!Geo.IsPointInsidePolygon2D(polygon3, p, true) || Compare.NZ(point4.Z))
+                    if (!Geo.IsPointInsidePolygon2D(faceOutline, p, true) || Compare.NZ(jointPoint.Z))
                     {
-                        flag = false;
+                        allInside = false;
                         break;
                     }
                 }
-                if (flag)
+                if (allInside)
                 {
                     // A joint polygon on more than one face is added once per face, so the result
                     // can hold duplicates.
@@ -490,10 +490,10 @@ partial class CutGeometryHelper
     private List<Point> ToPointList(ArrayList onlyPoints)
     {
         List<Point> result = new List<Point>();
-        foreach (object obj in onlyPoints)
+        foreach (object item in onlyPoints)
         {
             // Any element that is not a Point throws InvalidCastException.
-            var point = (Point)obj;
+            var point = (Point)item;
             result.Add(point);
         }
         return result;

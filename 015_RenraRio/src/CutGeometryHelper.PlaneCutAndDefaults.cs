@@ -48,16 +48,16 @@ internal partial class CutGeometryHelper
 
         // The local origin sits at the raw solid's minimum X. A plate along Y uses XZ as its work
         // plane, any other part uses XY.
-        Tekla.Structures.Geometry3d.Point p04 = new Tekla.Structures.Geometry3d.Point(
+        Tekla.Structures.Geometry3d.Point localOrigin = new Tekla.Structures.Geometry3d.Point(
             currentPart.GetSolid(Solid.SolidCreationTypeEnum.RAW).MinimumPoint.X, 0, 0);
         if (isPlateAlongY)
         {
-            setPlane.Begin(new CoordinateSystem(p04,
+            setPlane.Begin(new CoordinateSystem(localOrigin,
                 new Vector(100, 0, 0), new Vector(0, 0, 100)));
         }
         else
         {
-            setPlane.Begin(new CoordinateSystem(p04,
+            setPlane.Begin(new CoordinateSystem(localOrigin,
                 new Vector(100, 0, 0), new Vector(0, 100, 0)));
         }
 
@@ -356,13 +356,13 @@ internal partial class CutGeometryHelper
         else
         {
             List<Tekla.Structures.Model.Polygon> polyPlateList = new List<Tekla.Structures.Model.Polygon>();
-            Tekla.Structures.Model.Polygon list = new Tekla.Structures.Model.Polygon();
+            Tekla.Structures.Model.Polygon platePolygon = new Tekla.Structures.Model.Polygon();
 
-            list.Points.Add(pf);
-            list.Points.Add(qe);
-            list.Points.Add(hg);
-            list.Points.Add(nm);
-            polyPlateList.Add(list);
+            platePolygon.Points.Add(pf);
+            platePolygon.Points.Add(qe);
+            platePolygon.Points.Add(hg);
+            platePolygon.Points.Add(nm);
+            polyPlateList.Add(platePolygon);
             // The hip cut gets the axis-aligned box spanned by the two opposite corners pf and hg.
             // OrderValues puts the smaller value of each pair into the left-top point.
             OrderValues(pf.X, hg.X, out double x1, out double x2);
@@ -441,11 +441,11 @@ internal partial class CutGeometryHelper
     {
         string _id = id.ToString() + ResourceBootstrap.LookupString(27192);
 
-        ArrayList list =
+        ArrayList sections =
             solid.Intersect(new Tekla.Structures.Geometry3d.Point(sawL, 0, 0),
                 new Tekla.Structures.Geometry3d.Point(sawL, 0, 10), new Tekla.Structures.Geometry3d.Point(sawL, 10, 0));
 
-        if (list != null && list.Count > 0)
+        if (sections != null && sections.Count > 0)
         {
             if (IsInRange(solid.MinimumPoint.X, solid.MaximumPoint.X, saw, false, false) == false)
             {
