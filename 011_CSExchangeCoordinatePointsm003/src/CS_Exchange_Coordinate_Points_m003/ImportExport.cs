@@ -501,9 +501,9 @@ namespace CS_Exchange_Coordinate_Points_m003
                         string strDecimal = optDecimalNumber;
                         // Rounding for the log defaults to 2 decimals when no decimal count is
                         // given.
-                        int num = 2;
+                        int decimalPlaces = 2;
                         if (strDecimal != "")
-                            num = int.Parse(strDecimal);
+                            decimalPlaces = int.Parse(strDecimal);
 
                         // TimeOfDay text is cut at the first dot, which drops the fractional
                         // seconds from the log stamp.
@@ -514,8 +514,8 @@ namespace CS_Exchange_Coordinate_Points_m003
                         StreamWriter sw = new StreamWriter(filestream);
 
                         sw.WriteLine(outHelpStr + ": similar object exists, global ID=" + beam.Identifier.ID +
-                            ", position: X =" + Math.Round(beam.StartPoint.X, num) + " Y = " +
-                             Math.Round(beam.StartPoint.Y, num) + " Z =" + Math.Round(beam.StartPoint.Z, num) + ". Imported object " +
+                            ", position: X =" + Math.Round(beam.StartPoint.X, decimalPlaces) + " Y = " +
+                             Math.Round(beam.StartPoint.Y, decimalPlaces) + " Z =" + Math.Round(beam.StartPoint.Z, decimalPlaces) + ". Imported object " +
                              actualRow.cpName + " is imported many times.");
                         sw.Close();
                         allOk.allDone = false;
@@ -731,26 +731,26 @@ namespace CS_Exchange_Coordinate_Points_m003
         /// Points and offsets are compared within tolerance, while the profile string and the
         /// position enums must match exactly.
         /// </summary>
-        public bool AreTwoBeamsIdentical(Beam b1, Beam b2)
+        public bool AreTwoBeamsIdentical(Beam firstBeam, Beam secondBeam)
         {
-            if(Distance.PointToPoint(b1.StartPoint, b2.StartPoint).EQ(0))
+            if(Distance.PointToPoint(firstBeam.StartPoint, secondBeam.StartPoint).EQ(0))
             {
-                if(Distance.PointToPoint(b1.EndPoint, b2.EndPoint).EQ(0))
+                if(Distance.PointToPoint(firstBeam.EndPoint, secondBeam.EndPoint).EQ(0))
                 {
-                    if (b1.Profile.ProfileString == b2.Profile.ProfileString)
+                    if (firstBeam.Profile.ProfileString == secondBeam.Profile.ProfileString)
                     {
-                        if (b1.Position.Depth == b2.Position.Depth)
-                             if (b1.Position.Plane == b2.Position.Plane)
-                                 if (b1.Position.Rotation == b2.Position.Rotation)
-                                     if (b1.Position.DepthOffset.EQ(b2.Position.DepthOffset))
-                                         if (b1.Position.PlaneOffset.EQ(b2.Position.PlaneOffset))
-                                             if (b1.Position.RotationOffset.EQ(b2.Position.RotationOffset))
-                                                 if (b1.StartPointOffset.Dx.EQ(b2.StartPointOffset.Dx))
-                                                     if (b1.StartPointOffset.Dy.EQ(b2.StartPointOffset.Dy))
-                                                         if (b1.StartPointOffset.Dz.EQ(b2.StartPointOffset.Dz))
-                                                             if (b1.EndPointOffset.Dx.EQ(b2.EndPointOffset.Dx))
-                                                                 if (b1.EndPointOffset.Dy.EQ(b2.EndPointOffset.Dy))
-                                                                     if (b1.EndPointOffset.Dz.EQ(b2.EndPointOffset.Dz))
+                        if (firstBeam.Position.Depth == secondBeam.Position.Depth)
+                             if (firstBeam.Position.Plane == secondBeam.Position.Plane)
+                                 if (firstBeam.Position.Rotation == secondBeam.Position.Rotation)
+                                     if (firstBeam.Position.DepthOffset.EQ(secondBeam.Position.DepthOffset))
+                                         if (firstBeam.Position.PlaneOffset.EQ(secondBeam.Position.PlaneOffset))
+                                             if (firstBeam.Position.RotationOffset.EQ(secondBeam.Position.RotationOffset))
+                                                 if (firstBeam.StartPointOffset.Dx.EQ(secondBeam.StartPointOffset.Dx))
+                                                     if (firstBeam.StartPointOffset.Dy.EQ(secondBeam.StartPointOffset.Dy))
+                                                         if (firstBeam.StartPointOffset.Dz.EQ(secondBeam.StartPointOffset.Dz))
+                                                             if (firstBeam.EndPointOffset.Dx.EQ(secondBeam.EndPointOffset.Dx))
+                                                                 if (firstBeam.EndPointOffset.Dy.EQ(secondBeam.EndPointOffset.Dy))
+                                                                     if (firstBeam.EndPointOffset.Dz.EQ(secondBeam.EndPointOffset.Dz))
                                                                          return true;
                     }
                 }
