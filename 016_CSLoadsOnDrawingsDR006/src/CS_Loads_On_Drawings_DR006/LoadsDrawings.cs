@@ -259,16 +259,16 @@ namespace CS_Loads_On_Drawings_DR006
                     ((TeklaModel.ModelObject)model_loads[i]).Select();
                     LoadArea polygonLoad = model_loads[i] as LoadArea;
                     PointList polygonPoints = new PointList();
-                    T3D.Point p1 = new T3D.Point(polygonLoad.Position1.X, polygonLoad.Position1.Y);
+                    T3D.Point pFirst = new T3D.Point(polygonLoad.Position1.X, polygonLoad.Position1.Y);
                     T3D.Point pSec = new T3D.Point(polygonLoad.Position2.X, polygonLoad.Position2.Y);
                     T3D.Point pThrd = new T3D.Point(polygonLoad.Position3.X, polygonLoad.Position3.Y);
                     // The fourth corner completes a parallelogram from three corners. For example,
-                    // p1=(0,0), p2=(4,0) and p3=(4,3) give p4=(0,3).
-                    T3D.Point p4 = p1 + (pThrd - pSec);
-                    polygonPoints.Add(p1);
+                    // pFirst=(0,0), pSec=(4,0) and pThrd=(4,3) give pFourth=(0,3).
+                    T3D.Point pFourth = pFirst + (pThrd - pSec);
+                    polygonPoints.Add(pFirst);
                     polygonPoints.Add(pSec);
                     polygonPoints.Add(pThrd);
-                    polygonPoints.Add(p4);
+                    polygonPoints.Add(pFourth);
                     DrawPolygon(view, polygonPoints);
                     DrawLoadText(view, polygonLoad.P1.Z, polygonPoints, polygonLoad.Group.GroupName);
                 }
@@ -323,7 +323,7 @@ namespace CS_Loads_On_Drawings_DR006
                 symbolAttributes.Color = GetTeklaColourByComboboxIndex(indexSymbolColor);
                 symbolAttributes.PreferredPlacing = PreferredSymbolPlacingTypes.PointPlacingType();
                 newSymbol = new Symbol(view, point, symbolInfo, symbolAttributes);
-                product_Name_and_Position(view, point, textZ, text);
+                DrawLoadValueText(view, point, textZ, text);
             }
             else
             {
@@ -339,7 +339,7 @@ namespace CS_Loads_On_Drawings_DR006
                 rightCrossPoint.X = point.X - stepHalfSymbolSize;   // from left to right 
                 DrawLine(view, leftAngleSymbol, rightCrossPoint, DrawingColors.DarkBlue);
                 // set Text attributes
-                product_Name_and_Position(view, leftAngleSymbol, textZ, text);
+                DrawLoadValueText(view, leftAngleSymbol, textZ, text);
             }
             // The symbol's own Insert happens after its label has been placed. The property tag is
             // set only when Insert succeeds.
@@ -408,18 +408,18 @@ namespace CS_Loads_On_Drawings_DR006
         /// </summary>
         /// <param name="view"></param>
         /// <param name="point"></param>
-        /// <param name="loadHistory"></param>
+        /// <param name="loadValue"></param>
         /// <param name="loadGroup"></param>
-        private void product_Name_and_Position(View view, T3D.Point point, double loadHistory, string loadGroup)
+        private void DrawLoadValueText(View view, T3D.Point point, double loadValue, string loadGroup)
         {
             // A load value of -999000 is skipped and gets no label. Every other value is labelled
             // with its magnitude, divided by 1000, followed by "kPa".
-            if (pelnovel.Compare.NE(loadHistory / 1000.0, -999.0))
+            if (pelnovel.Compare.NE(loadValue / 1000.0, -999.0))
             {
-                Text.TextAttributes text_a2 = new Text.TextAttributes();
-                text_a2 = characters_For_Text();
+                Text.TextAttributes textAttributes = new Text.TextAttributes();
+                textAttributes = characters_For_Text();
                 // number files text
-                string text = Math.Abs(loadHistory) / 1000.0 + "kPa";
+                string text = Math.Abs(loadValue) / 1000.0 + "kPa";
                 // Add Group name
                 if (addLoadGroupName)
                     text += " / " + loadGroup + " / ";
@@ -428,9 +428,9 @@ namespace CS_Loads_On_Drawings_DR006
                 // The text is pushed to the right by the font height plus the character count,
                 // times the scale. For example, with height 3, an 8-character text and scale 20,
                 // the shift is 220.
-                textLocation.X += (text_a2.Font.Height + text.Length) * view.Attributes.Scale;
+                textLocation.X += (textAttributes.Font.Height + text.Length) * view.Attributes.Scale;
                 // екземпляр тексту
-                Text newText = new Text(view, textLocation, text, text_a2);
+                Text newText = new Text(view, textLocation, text, textAttributes);
                 if (newText.Insert())
                     // user attibute for symbols
                     newText.SetUserProperty(userName, userValue);
