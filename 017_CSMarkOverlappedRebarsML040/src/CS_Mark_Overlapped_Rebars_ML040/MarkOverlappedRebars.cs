@@ -451,7 +451,7 @@ namespace CS_Mark_Overlapped_Rebars_ML040
                                         // of the second part, which is found below.
                                         if (lastGeom.ReinforcementFatherPart.Identifier.Equals(currentGeom.ReinforcementFatherPart.Identifier))
                                         {                                            
-                                            Findlyphomachine2D(lastGeom, currentGeom, ActuallCoordSystemType);
+                                            FindOverlaps2D(lastGeom, currentGeom, ActuallCoordSystemType);
                                         }
                                         else
                                         {
@@ -459,7 +459,7 @@ namespace CS_Mark_Overlapped_Rebars_ML040
                                             {
                                                 CoordinateSystem otherCoordSystem = currentGeom.ReinforcementFatherPart.GetCoordinateSystem();
                                                 CoordinateSystemTypes proxyType = GetProxyTypeBetweenTwoCoordSys(new CoordinateSystem(), ActuallCoordSystemType, otherCoordSystem);
-                                                Findlyphomachine3D(lastGeom, currentGeom, ActuallCoordSystemType, proxyType);
+                                                FindOverlaps3D(lastGeom, currentGeom, ActuallCoordSystemType, proxyType);
                                             }
                                         }
                                     }
@@ -672,7 +672,7 @@ namespace CS_Mark_Overlapped_Rebars_ML040
                             {
                                 RebarGeometry lastGeom = rebGeomList[i];
                                 RebarGeometry currentGeom = rebGeomList[j];
-                                Findlyphomachine2D(lastGeom, currentGeom, cst);
+                                FindOverlaps2D(lastGeom, currentGeom, cst);
                             }
                             secondListIndexes.Add(j);
                         }
@@ -699,7 +699,7 @@ namespace CS_Mark_Overlapped_Rebars_ML040
                             {
                                 RebarGeometry lastGeom = rebGeomList[i];
                                 RebarGeometry currentGeom = rebGeomList2nd[j];
-                                Findlyphomachine2D(lastGeom, currentGeom, cst);
+                                FindOverlaps2D(lastGeom, currentGeom, cst);
                             }
                             secondListIndexesHelper.Add(j);
                         }
@@ -712,7 +712,7 @@ namespace CS_Mark_Overlapped_Rebars_ML040
         /// Handles two bars whose parent part is the same. Both bars are projected into the same
         /// view type cst, so each one records its hooks under cst, with the other bar as partner.
         /// </summary>
-        private void Findlyphomachine2D(RebarGeometry lastGeom, RebarGeometry currentGeom, CoordinateSystemTypes cst)
+        private void FindOverlaps2D(RebarGeometry lastGeom, RebarGeometry currentGeom, CoordinateSystemTypes cst)
         {
             if (lastGeom == null || currentGeom == null || cst == CoordinateSystemTypes.NONE)
                 return;
@@ -752,7 +752,7 @@ namespace CS_Mark_Overlapped_Rebars_ML040
         /// second bar records its hooks under cstProxy, which is the view of its own part that
         /// lines up with cst. When no view lines up (NONE), the pair is skipped entirely.
         /// </summary>
-        private void Findlyphomachine3D(RebarGeometry lastGeom, RebarGeometry currentGeom, CoordinateSystemTypes cst, CoordinateSystemTypes cstProxy)
+        private void FindOverlaps3D(RebarGeometry lastGeom, RebarGeometry currentGeom, CoordinateSystemTypes cst, CoordinateSystemTypes cstProxy)
         {
             if (lastGeom == null || currentGeom == null || cst == CoordinateSystemTypes.NONE)
                 return;
