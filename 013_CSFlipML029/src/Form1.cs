@@ -91,8 +91,8 @@ namespace CS_Flip_ML029
         {
           ModelObjectEnumerator mE = Picker.PickObjects(Tekla.Structures.Model.UI.Picker.PickObjectsEnum.PICK_N_PARTS, Localization.GetText(ResourceStrings.LookupString(32881)));
 
-          List<Beam> mylist = new List<Beam>();
-          List<int> mylist2 = new List<int>();
+          List<Beam> pickedBeams = new List<Beam>();
+          List<int> pickedIds = new List<int>();
           if (mE.GetSize() > 0)
           {
             while (mE.MoveNext())
@@ -102,10 +102,10 @@ namespace CS_Flip_ML029
                 Beam mybeam = mE.Current as Beam;
                 // The same part can come back more than once from the pick, so IDs are tracked and
                 // each part is flipped only once. Flipping a part twice would undo the flip.
-                if (mylist2.Contains(mybeam.Identifier.ID) == false)
+                if (pickedIds.Contains(mybeam.Identifier.ID) == false)
                 {
-                  mylist2.Add(mybeam.Identifier.ID);
-                  mylist.Add(mybeam);
+                  pickedIds.Add(mybeam.Identifier.ID);
+                  pickedBeams.Add(mybeam);
                 }
               }
             }
@@ -114,11 +114,11 @@ namespace CS_Flip_ML029
           // button.
           if (action == 0)
           {
-            Flip(mylist);
+            Flip(pickedBeams);
           }
           else
           {
-            FlipDirection(mylist);
+            FlipDirection(pickedBeams);
           }
         }
         catch
@@ -133,11 +133,11 @@ namespace CS_Flip_ML029
       #endregion
     }
 
-    void Flip(List<Beam> x)
+    void Flip(List<Beam> beams)
     {
-      for (int z = 0; z < x.Count; z++)
+      for (int beamIndex = 0; beamIndex < beams.Count; beamIndex++)
       {
-        Beam MyBeam = x[z];
+        Beam MyBeam = beams[beamIndex];
 
         int profilePart = 0;
 
@@ -151,9 +151,9 @@ namespace CS_Flip_ML029
         if (MyBeam.Type == Beam.BeamTypeEnum.BEAM)
         {
 
-          double a = MyBeam.EndPoint.X - MyBeam.StartPoint.X;
-          double b = MyBeam.EndPoint.Y - MyBeam.StartPoint.Y;
-          double length = Math.Sqrt((a * a) + (b * b));
+          double dx = MyBeam.EndPoint.X - MyBeam.StartPoint.X;
+          double dy = MyBeam.EndPoint.Y - MyBeam.StartPoint.Y;
+          double length = Math.Sqrt((dx * dx) + (dy * dy));
           // The length is measured in the XY plane only, so a BEAM whose ends share X and Y (a
           // vertical part) gets profilePart 1 and is flipped by the column rules, even when its Z
           // values differ.
@@ -402,9 +402,9 @@ namespace CS_Flip_ML029
 
 
         //Vaihda pistesuunta
-        Point temp1 = MyBeam.StartPoint;
+        Point oldStart = MyBeam.StartPoint;
         MyBeam.StartPoint = MyBeam.EndPoint;
-        MyBeam.EndPoint = temp1;
+        MyBeam.EndPoint = oldStart;
 
 
 
@@ -412,7 +412,7 @@ namespace CS_Flip_ML029
       }
     }
 
-    void FlipDirection(List<Beam> x)
+    void FlipDirection(List<Beam> beams)
     {
       bool automaticX = false;
       bool automaticZ = false;
@@ -431,20 +431,20 @@ namespace CS_Flip_ML029
         }
       }
 
-      for (int z = 0; z < x.Count; z++)
+      for (int beamIndex = 0; beamIndex < beams.Count; beamIndex++)
       {
-        MyBeam = x[z];
+        MyBeam = beams[beamIndex];
 
         CoordinateSystem cs = new CoordinateSystem();
         cs = MyBeam.GetCoordinateSystem();
 
-        double a = 0;
-        double b = 0;
-        double c = 0;
+        double pointX = 0;
+        double pointY = 0;
+        double pointZ = 0;
 
         // All three report properties must be read; a part missing any of them is skipped with no
         // change and no message.
-        if (MyBeam.GetReportProperty(ResourceStrings.LookupString(32850), ref a) && MyBeam.GetReportProperty(ResourceStrings.LookupString(32852), ref b) && MyBeam.GetReportProperty(ResourceStrings.LookupString(32846), ref c) == true)
+        if (MyBeam.GetReportProperty(ResourceStrings.LookupString(32850), ref pointX) && MyBeam.GetReportProperty(ResourceStrings.LookupString(32852), ref pointY) && MyBeam.GetReportProperty(ResourceStrings.LookupString(32846), ref pointZ) == true)
         {
           // The position is copied before anything changes. The corrections below add the old
           // offsets back onto the new values, so they need the pre-flip numbers.
@@ -452,39 +452,39 @@ namespace CS_Flip_ML029
 
           // The work plane is moved to the part's own coordinate system, so the points and offsets
           // below are local coordinates until End is called.
-          SetPlane aa = new SetPlane(MyModel);
+          SetPlane setPlane = new SetPlane(MyModel);
 
-          Point local_point = new Point(a,b,c);
+          Point local_point = new Point(pointX,pointY,pointZ);
 
-          aa.AddPoints(local_point, MyBeam.StartPoint, MyBeam.EndPoint);
-          aa.Begin(cs);
+          setPlane.AddPoints(local_point, MyBeam.StartPoint, MyBeam.EndPoint);
+          setPlane.Begin(cs);
 
           
 
-        // bb is the same SetPlane instance as aa, so ss and ee are added to it before End.
-        SetPlane bb = aa;
+        // bb is the same SetPlane instance as setPlane, so newStart and newEnd are added to it before End.
+        SetPlane bb = setPlane;
 
           local_point.X = MyBeam.StartPoint.X;
 
-          // ss and ee keep the part's end X values but take Y and Z from the report point. This
+          // newStart and newEnd keep the part's end X values but take Y and Z from the report point. This
           // puts the part's axis onto that point in its own plane.
-          Point ss = new Point(MyBeam.StartPoint.X, local_point.Y, local_point.Z);
-          Point ee = new Point(MyBeam.EndPoint.X, local_point.Y, local_point.Z);
+          Point newStart = new Point(MyBeam.StartPoint.X, local_point.Y, local_point.Z);
+          Point newEnd = new Point(MyBeam.EndPoint.X, local_point.Y, local_point.Z);
 
           // These offsets are the local distance between the old start point and the new axis. For
           // example, a start Y of 120 and a point Y of 100 give a PlaneOffset of 20.
-          MyBeam.Position.PlaneOffset = MyBeam.StartPoint.Y - ss.Y;
-          MyBeam.Position.DepthOffset = MyBeam.StartPoint.Z - ss.Z;
+          MyBeam.Position.PlaneOffset = MyBeam.StartPoint.Y - newStart.Y;
+          MyBeam.Position.DepthOffset = MyBeam.StartPoint.Z - newStart.Z;
 
-          bb.AddPoints(ss, ee);
-          aa.End();
+          bb.AddPoints(newStart, newEnd);
+          setPlane.End();
 
           // Only the keep-length option moves the part ends. Otherwise the ends stay in place and
           // only the offsets below change.
           if (radioButtonKeepPartLength.Checked == true)
           {
-            MyBeam.StartPoint = new Point(ss);
-            MyBeam.EndPoint = new Point(ee);
+            MyBeam.StartPoint = new Point(newStart);
+            MyBeam.EndPoint = new Point(newEnd);
           }
 
           // For TOP/BELOW, the local Y and Z measurements swap roles: the depth distance feeds
@@ -773,19 +773,19 @@ namespace CS_Flip_ML029
     /// A field-by-field copy is made so later edits to the part's Position do not change the saved
     /// values.
     /// </summary>
-    Position clone_position(Position p1)
+    Position clone_position(Position source)
     {
-      Position p2 = new Position();
+      Position copy = new Position();
 
-      p2.Depth = p1.Depth;
-      p2.Plane = p1.Plane;
-      p2.Rotation = p1.Rotation;
-      p2.PlaneOffset = p1.PlaneOffset;
-      p2.DepthOffset = p1.DepthOffset;
-      p2.RotationOffset = p1.RotationOffset;
+      copy.Depth = source.Depth;
+      copy.Plane = source.Plane;
+      copy.Rotation = source.Rotation;
+      copy.PlaneOffset = source.PlaneOffset;
+      copy.DepthOffset = source.DepthOffset;
+      copy.RotationOffset = source.RotationOffset;
 
 
-      return p2;
+      return copy;
     }
 
     private void Form1_Load(object sender, EventArgs e)
