@@ -51,8 +51,8 @@ namespace JalmeRo
 
                     for (int i = 0; i < _dataTable.Rows.Count; i++)
                     {
-                        string sheetName1 = _dataTable.Rows[i]["TABLE_NAME"].ToString();
-                        names.Add(sheetName1);
+                        string sheetName = _dataTable.Rows[i]["TABLE_NAME"].ToString();
+                        names.Add(sheetName);
                     }
                   }
     
@@ -82,19 +82,19 @@ namespace JalmeRo
                 // the provider names a worksheet. A name that already ends in "$", like the ones
                 // ReadSheetsNames returns, would get a second one.
                 OleDbDataAdapter adapt = new OleDbDataAdapter("select * from [" + sheetName.Replace("]", "") + "$]", con);
-                System.Data.DataSet sheetsDataSet1 = new System.Data.DataSet();
-                int q = adapt.Fill(sheetsDataSet1);
+                System.Data.DataSet sheetDataSet = new System.Data.DataSet();
+                int filledRowCount = adapt.Fill(sheetDataSet);
 
                 int firstRow;
                 int lastRow;
                 firstRow = Constants.FIRST_EXCEL_ROW_NO;
                 // The last sheet row is the row count plus one, because of the header row. For
                 // example, 10 data rows cover sheet rows 2 to 11.
-                lastRow = sheetsDataSet1.Tables[0].Rows.Count + 1;
+                lastRow = sheetDataSet.Tables[0].Rows.Count + 1;
 
             // Starts at 2 so rowNo matches the sheet row number of the first data row.
             int rowNo = 2;
-            foreach (System.Data.DataRow dr in sheetsDataSet1.Tables[0].Rows)
+            foreach (System.Data.DataRow dr in sheetDataSet.Tables[0].Rows)
             {
                 bool read = false;
                 object[] allCells = dr.ItemArray;
