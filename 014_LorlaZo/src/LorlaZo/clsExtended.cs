@@ -10,33 +10,33 @@ namespace LorlaZo
     {
         public static int CompareAnticlockwise(this Point p, Point op2)
         {
-            int c = 0;
+            int result = 0;
 
-            double a1 = Math.Atan2(p.Y, p.X);
-            double a = Math.Atan2(op2.Y, op2.X);
-            double d = Math.Sqrt((Math.Pow(p.X, 2)) + (Math.Pow(p.Y, 2)));
-            double od = Math.Sqrt((Math.Pow(op2.X, 2)) + (Math.Pow(op2.Y, 2)));
+            double angle = Math.Atan2(p.Y, p.X);
+            double otherAngle = Math.Atan2(op2.Y, op2.X);
+            double distance = Math.Sqrt((Math.Pow(p.X, 2)) + (Math.Pow(p.Y, 2)));
+            double otherDistance = Math.Sqrt((Math.Pow(op2.X, 2)) + (Math.Pow(op2.Y, 2)));
             // Atan2 gives angles in (-π, π], so the order starts just past the negative X axis.
             // Points on the same ray, or at the origin, are ordered by distance instead.
-            if (Compare.EQ(a1, a) || Compare.ZR(d) || Compare.ZR(od))
+            if (Compare.EQ(angle, otherAngle) || Compare.ZR(distance) || Compare.ZR(otherDistance))
             { 
                 // On the positive Y axis the distance order is reversed, so the farther point
                 // comes first.
-                if (Compare.EQ(a1, (Math.PI / 2)))
+                if (Compare.EQ(angle, (Math.PI / 2)))
                 {
-                     c = od.CompareTo(d);
+                     result = otherDistance.CompareTo(distance);
                 }
                 else
                 {
-                    c = (d.CompareTo(od));
+                    result = (distance.CompareTo(otherDistance));
                 }
             }
             else
             {
-                c = a1.CompareTo((a));
+                result = angle.CompareTo((otherAngle));
             }
 
-            return c;
+            return result;
         }
 
         public static double ToDegrees(this double d)
@@ -79,13 +79,13 @@ namespace LorlaZo
         /// </summary>
         public static int CompareDoubles(this double p, double op2)
         {
-            int c = 0;
+            int result = 0;
             if (Compare.GT(p, op2))
-                c = 1;
+                result = 1;
             else if (Compare.LT(p, op2))
-                c = - 1;
+                result = - 1;
 
-            return c;
+            return result;
         }
 
         public static double GetClockwiseAngle(this Vector p, Vector op2)
