@@ -25,10 +25,10 @@ namespace LorlaZo
     /// </summary>
     public class NotchLines
     {
-        List<Point> ns;
-        List<Point> nt;
-        public List<Point> edgePoints { get { return ns; } protected set { ns = value; } }
-        public List<Point> insidePoints { get { return nt; } protected set { nt = value; } }
+        List<Point> edgePointList;
+        List<Point> insidePointList;
+        public List<Point> edgePoints { get { return edgePointList; } protected set { edgePointList = value; } }
+        public List<Point> insidePoints { get { return insidePointList; } protected set { insidePointList = value; } }
         public NotchLines(List<Point> notchPoints, Point minPoint, Point maxPoint)
         {
             var notchList = new List < Point >();
