@@ -64,11 +64,11 @@ internal partial class CutGeometryHelper
             // The probe runs 100 units past the trailing Z range at each end, so both faces of the
             // solid are crossed.
             ArrayList intersectionFindAxis = solid.Intersect(new Point(cut_z_center, findAxisY, minTrailingPoint.Z - 100), new Point(cut_z_center, findAxisY, maxTrailingPoint.Z + 100));
-            foreach (Point tmp in intersectionFindAxis)
+            foreach (Point hit in intersectionFindAxis)
             {
                 // Any hit below maxUp in Z means the material lies on that side, and this decides
                 // between cut side 1 and 3.
-                if (Compare.LT(tmp.Z, maxUp.Z))
+                if (Compare.LT(hit.Z, maxUp.Z))
                 {
                     findAxis = true;
                     break;
@@ -98,9 +98,9 @@ internal partial class CutGeometryHelper
             // Both probe ends are offset ±100 from minTrailingPoint.Y, not from the Y range of the
             // solid.
             ArrayList intersectionFindAxis = solid.Intersect(new Point(cut_z_center, minTrailingPoint.Y - 100, findAxisZ), new Point(cut_z_center, minTrailingPoint.Y + 100, findAxisZ));
-            foreach (Point tmp in intersectionFindAxis)
+            foreach (Point hit in intersectionFindAxis)
             {
-                if (Compare.LT(tmp.Y, maxUp.Y))
+                if (Compare.LT(hit.Y, maxUp.Y))
                 {
                     findAxis = true;
                     break;
@@ -163,20 +163,20 @@ internal partial class CutGeometryHelper
             double minX = double.MinValue;
             double minZ = 0;
             double maxX = double.MinValue;
-            foreach (Point tmp in polygonList[0].Points)
+            foreach (Point polygonPoint in polygonList[0].Points)
             {
                 // The first vertex lying at neither reference height gives minX and minZ. If there
                 // is none, the vertex with the largest Y is used.
-                if (Compare.NE(tmp.Z, polyZMaxPoint.Z) && Compare.NE(tmp.Z, polyZMinPoint.Z))
+                if (Compare.NE(polygonPoint.Z, polyZMaxPoint.Z) && Compare.NE(polygonPoint.Z, polyZMinPoint.Z))
                 {
-                    minX = tmp.Y;
-                    minZ = tmp.Z;
+                    minX = polygonPoint.Y;
+                    minZ = polygonPoint.Z;
                     break;
                 }
-                else if (Compare.GT(tmp.Y, maxX))
+                else if (Compare.GT(polygonPoint.Y, maxX))
                 {
-                    maxX = tmp.Y;
-                    minZ = tmp.Z;
+                    maxX = polygonPoint.Y;
+                    minZ = polygonPoint.Z;
                 }
             }
             // No vertex between the heights was found, so the largest-Y vertex stands in for minX.
@@ -185,9 +185,9 @@ internal partial class CutGeometryHelper
                 minX = maxX;
             }
             bool isTrueZ = false;
-            foreach (Point tmp in polygonList[0].Points)
+            foreach (Point polygonPoint in polygonList[0].Points)
             {
-                if (Compare.EQ(tmp.Z, max_z) || Compare.EQ(tmp.Z, min_z_max_z))
+                if (Compare.EQ(polygonPoint.Z, max_z) || Compare.EQ(polygonPoint.Z, min_z_max_z))
                 {
                     isTrueZ = true;
                     break;
@@ -197,21 +197,21 @@ internal partial class CutGeometryHelper
             // other vertex lies on one of them.
             if (Compare.NE(minZ, max_z) && Compare.NE(minZ, min_z_max_z) && isTrueZ != false) // loch vorhanden
             {
-                foreach (Point tmp in polygonList[0].Points)
+                foreach (Point polygonPoint in polygonList[0].Points)
                 {
-                    if (Compare.EQ(tmp.Z, polyZMaxPoint.Z))
+                    if (Compare.EQ(polygonPoint.Z, polyZMaxPoint.Z))
                     {
                         // Vertices at the top height move to the bottom height, and the reverse,
                         // all at Y = minX. This flips the polygon across the member.
-                        twincut_polygon1.Points.Add(new Point() { X = tmp.X, Y = minX, Z = polyZMinPoint.Z });
+                        twincut_polygon1.Points.Add(new Point() { X = polygonPoint.X, Y = minX, Z = polyZMinPoint.Z });
                     }
-                    else if (Compare.EQ(tmp.Z, polyZMinPoint.Z))
+                    else if (Compare.EQ(polygonPoint.Z, polyZMinPoint.Z))
                     {
-                        twincut_polygon1.Points.Add(new Point() { X = tmp.X, Y = minX, Z = polyZMaxPoint.Z });
+                        twincut_polygon1.Points.Add(new Point() { X = polygonPoint.X, Y = minX, Z = polyZMaxPoint.Z });
                     }
                     else
                     {
-                        twincut_polygon1.Points.Add(tmp);
+                        twincut_polygon1.Points.Add(polygonPoint);
                     }
 
                 }
@@ -229,15 +229,15 @@ internal partial class CutGeometryHelper
                 {
                     min_z = min_z_max_z - 100;
                 }
-                foreach (Point tmp in polygonList[0].Points)
+                foreach (Point polygonPoint in polygonList[0].Points)
                 {
-                    if (Compare.NE(tmp.Z, minZ))
+                    if (Compare.NE(polygonPoint.Z, minZ))
                     { 
-                        twincut_polygon1.Points.Add(new Point() { X = tmp.X, Y = minX, Z = min_z });
+                        twincut_polygon1.Points.Add(new Point() { X = polygonPoint.X, Y = minX, Z = min_z });
                     }
                     else
                     {
-                        twincut_polygon1.Points.Add(tmp);
+                        twincut_polygon1.Points.Add(polygonPoint);
                     }
                 }
             }
@@ -258,11 +258,11 @@ internal partial class CutGeometryHelper
             List<Point> twincut_pointGleich = new List<Point>();
             // The vertices common to both polygons form the shared edge. Contains relies on Point
             // equality, so only coincident vertices count.
-            foreach (Point tmp3 in polygonList[0].Points)
+            foreach (Point facePoint in polygonList[0].Points)
             {
-                if (polygonList[1].Points.Contains(tmp3))
+                if (polygonList[1].Points.Contains(facePoint))
                 {
-                    twincut_pointGleich.Add(new Point(tmp3));
+                    twincut_pointGleich.Add(new Point(facePoint));
                 }
             }
             //maxPoint und minPoint
@@ -270,26 +270,26 @@ internal partial class CutGeometryHelper
             {
                 // A twin cut needs exactly two shared points. The ridge point is the first shared
                 // point, and its non-shared neighbour in each polygon gives the two cut faces.
-                Point tmp3 = twincut_pointGleich[0];
-                twincut_maxPoint = this.FindAdjacentPoint(polygonList[0], tmp3, twincut_pointGleich);
-                twincut_minPoint = this.FindAdjacentPoint(polygonList[1], tmp3, twincut_pointGleich);
+                Point sharedPoint = twincut_pointGleich[0];
+                twincut_maxPoint = this.FindAdjacentPoint(polygonList[0], sharedPoint, twincut_pointGleich);
+                twincut_minPoint = this.FindAdjacentPoint(polygonList[1], sharedPoint, twincut_pointGleich);
                 // After the swap, twincut_maxPoint is always the higher of the two, so angle1
                 // refers to the upper face.
                 if (Compare.LT(twincut_maxPoint.Z, twincut_minPoint.Z))
                 {
                     SwapPointCoordinates(ref twincut_maxPoint, ref twincut_minPoint);
                 }
-                double abstandX_IN_TwinCutPoint = Math.Abs(tmp3.Y - max_y);
-                double abstandZ_IN_TwinCutPoint = Math.Abs(tmp3.Z - min_z_max_z);
+                double abstandX_IN_TwinCutPoint = Math.Abs(sharedPoint.Y - max_y);
+                double abstandZ_IN_TwinCutPoint = Math.Abs(sharedPoint.Z - min_z_max_z);
                 // Each angle is measured from vertical, +Z for the upper face and -Z for the lower
                 // face. It is negated when the face leans toward +Y from the ridge.
-                double angle1 = DoubleExtensions.ToDegrees(new Vector(0, 0, 100).GetAngleBetween(new Vector(twincut_maxPoint - tmp3)));
-                double angle2 = DoubleExtensions.ToDegrees(new Vector(0, 0, -100).GetAngleBetween(new Vector(twincut_minPoint - tmp3)));
-                if (Compare.GT(twincut_maxPoint.Y, tmp3.Y))
+                double angle1 = DoubleExtensions.ToDegrees(new Vector(0, 0, 100).GetAngleBetween(new Vector(twincut_maxPoint - sharedPoint)));
+                double angle2 = DoubleExtensions.ToDegrees(new Vector(0, 0, -100).GetAngleBetween(new Vector(twincut_minPoint - sharedPoint)));
+                if (Compare.GT(twincut_maxPoint.Y, sharedPoint.Y))
                 {
                     angle1 *= -1;
                 }
-                if (Compare.GT(twincut_minPoint.Y, tmp3.Y))
+                if (Compare.GT(twincut_minPoint.Y, sharedPoint.Y))
                 {
                     angle2 *= -1;
                 }
@@ -401,9 +401,9 @@ internal partial class CutGeometryHelper
             minPointZ_ref = FindDistinctPoint(iPolygon2, minPointY_ref);
             if (minPointZ_ref != null && maxPointZ_ref != null && Compare.GT(minPointZ_ref.Z, maxPointZ_ref.Z))
             {
-                Point tmp5 = maxPointZ_ref;
+                Point swapPoint = maxPointZ_ref;
                 maxPointZ_ref = minPointZ_ref;
-                minPointZ_ref = tmp5;
+                minPointZ_ref = swapPoint;
             }
             #endregion
         }
@@ -418,11 +418,11 @@ internal partial class CutGeometryHelper
     private Point FindDistinctPoint(List<Point> list, Point point)
     {
         Point maxPoint = null;
-        foreach (Point tmp2 in list)
+        foreach (Point candidate in list)
         {
-            if (Compare.GT(Distance.PointToPoint(tmp2, point), 0))
+            if (Compare.GT(Distance.PointToPoint(candidate, point), 0))
             {
-                maxPoint = tmp2;
+                maxPoint = candidate;
                 break;
             }
         }
@@ -436,13 +436,13 @@ internal partial class CutGeometryHelper
         List<Point> values = new List<Point>();
 
 
-        foreach (Point tmp3 in Points)
+        foreach (Point point in Points)
         {
-            Point tmp4 = tmp3;
+            Point candidate = point;
             {
-                if (Compare.GT(tmp4.Y, 0))
+                if (Compare.GT(candidate.Y, 0))
                 {
-                    values.Add(tmp4);
+                    values.Add(candidate);
                 }
             }
         }
@@ -478,13 +478,13 @@ internal partial class CutGeometryHelper
     private void GetSolidBounds(Part part, Part part2, out Point minPoint, out Point maxPoint, out Point minPoint2, out Point maxPoint2)
     {
 
-        Solid solid1 = part.GetSolid();
-        Solid solid2 = part2.GetSolid();
+        Solid partSolid = part.GetSolid();
+        Solid part2Solid = part2.GetSolid();
 
-        maxPoint = new Point(solid1.MaximumPoint);
-        minPoint = new Point(solid1.MinimumPoint);
-        maxPoint2 = new Point(solid2.MaximumPoint);
-        minPoint2 = new Point(solid2.MinimumPoint);
+        maxPoint = new Point(partSolid.MaximumPoint);
+        minPoint = new Point(partSolid.MinimumPoint);
+        maxPoint2 = new Point(part2Solid.MaximumPoint);
+        minPoint2 = new Point(part2Solid.MinimumPoint);
     }
 
     private void OrderByHeight(ExtremePoints extremePoints, out Point maxPoint, out Point minPoint)
@@ -518,17 +518,17 @@ internal partial class CutGeometryHelper
             if (tmp.booleanPart.OperativePart.Name == ResourceBootstrap.LookupString(26388) && tmp.canBeExported == true)
             {
 
-                Solid solid1 = tmp.booleanPart.OperativePart.GetSolid();
-                Point maxPoint2 = new Point(solid1.MaximumPoint);
-                Point minPoint2 = new Point(solid1.MinimumPoint);
+                Solid operativeSolid = tmp.booleanPart.OperativePart.GetSolid();
+                Point maxPoint2 = new Point(operativeSolid.MaximumPoint);
+                Point minPoint2 = new Point(operativeSolid.MinimumPoint);
                 CollectSectionPoints(tmp.booleanPart.OperativePart, minPoint2, maxPoint2, inputTrailingPoint, inputReferencePoint, out findMinPoint, out findMaxPoint);
 
                 // The section points are moved to the Y of minPoint and maxPoint, so the test is
                 // only that they lie on the line from minPoint to maxPoint.
                 Point leadingPointIntersection = new Point(findMinPoint.X, minPoint.Y, findMinPoint.Z);
                 Point trailingPointIntersection = new Point(findMaxPoint.X, maxPoint.Y, findMaxPoint.Z);
-                Line line5 = new Line(minPoint, maxPoint);
-                if (Compare.ZR(Distance.PointToLine(leadingPointIntersection, line5)) && Compare.ZR(Distance.PointToLine(trailingPointIntersection, line5)))
+                Line boundsLine = new Line(minPoint, maxPoint);
+                if (Compare.ZR(Distance.PointToLine(leadingPointIntersection, boundsLine)) && Compare.ZR(Distance.PointToLine(trailingPointIntersection, boundsLine)))
                 {
                     tmp.canBeExported = false;
                     found = true;
@@ -626,18 +626,18 @@ internal partial class CutGeometryHelper
                 // whether the extremes are gathered by minimum or by maximum Y.
                 if (Compare.GT(minPoint.Y, inputTrailingPoint.Y))
                 {
-                    foreach (Point tmp2 in tmpArray[0] as ArrayList)
+                    foreach (Point candidate in tmpArray[0] as ArrayList)
                     {
-                        depSort.RecordMinY(tmp2);
+                        depSort.RecordMinY(candidate);
                     }
                     OrderByHeight(depSort, out findMinPoint, out findMaxPoint);
                     return;
                 }
 
 
-                foreach (Point tmp2 in tmpArray[0] as ArrayList)
+                foreach (Point candidate in tmpArray[0] as ArrayList)
                 {
-                    depSort.RecordMaxY(tmp2);
+                    depSort.RecordMaxY(candidate);
                 }
                 OrderByHeight(depSort, out findMinPoint, out findMaxPoint);
 
