@@ -252,10 +252,10 @@ internal partial class CutGeometryHelper
         foreach (model.Polygon candidate in candidatePolygons)
         {
             bool setPlanes = false;
-            GeometricPlane gp = GetPolygonPlane(candidate);
+            GeometricPlane candidatePlane = GetPolygonPlane(candidate);
             foreach (model.Polygon excluded in excludedPolygons)
             {
-                if (Parallel.PlaneToPlane(gp, GetPolygonPlane(excluded)))
+                if (Parallel.PlaneToPlane(candidatePlane, GetPolygonPlane(excluded)))
                 {
                     setPlanes = true;
                 };
@@ -266,8 +266,8 @@ internal partial class CutGeometryHelper
             };
             foreach (model.Polygon reference in referencePolygons)
             {
-                GeometricPlane gp2 = GetPolygonPlane(reference);
-                if (Parallel.PlaneToPlane(gp, gp2) && pelnovel.Compare.ZR(Distance.PointToPlane(gp.Origin, gp2)))
+                GeometricPlane referencePlane = GetPolygonPlane(reference);
+                if (Parallel.PlaneToPlane(candidatePlane, referencePlane) && pelnovel.Compare.ZR(Distance.PointToPlane(candidatePlane.Origin, referencePlane)))
                 {
                     result.Add(candidate);
                     break;
@@ -320,9 +320,9 @@ internal partial class CutGeometryHelper
                 maxZ1 = p.Z;
             };
         };
-        foreach (Pnt p3 in p2.Points)
+        foreach (Pnt otherPoint in p2.Points)
         {
-            if (pelnovel.Compare.GT(p3.Z, maxZ1))
+            if (pelnovel.Compare.GT(otherPoint.Z, maxZ1))
             {
                 result = false;
                 break;
@@ -344,9 +344,9 @@ internal partial class CutGeometryHelper
                 maxY1 = p.Y;
             };
         };
-        foreach (Pnt p4 in p2.Points)
+        foreach (Pnt otherPoint in p2.Points)
         {
-            if (pelnovel.Compare.GT(p4.Y, maxY1))
+            if (pelnovel.Compare.GT(otherPoint.Y, maxY1))
             {
                 result = false;
                 break;
