@@ -66,7 +66,7 @@ namespace DrawTools
 
             Settings.Write("VERSION", version);
 
-            string str = string.Empty;
+            string settingKey = string.Empty;
 
             // write the values to the settings file
             for (int i = 0; i < numDimRefs; i++)
@@ -75,8 +75,8 @@ namespace DrawTools
                 // by a two-digit index, e.g. ReferenceNameOfView03 for index 3.
                 if (lstSequenceNameOfView.Count > i)
                 {
-                    str = keyDimensionViewName + i.ToString("00");
-                    Settings.Write(str, lstSequenceNameOfView[i]);
+                    settingKey = keyDimensionViewName + i.ToString("00");
+                    Settings.Write(settingKey, lstSequenceNameOfView[i]);
                 }
             }
             // write the values to the settings file
@@ -84,8 +84,8 @@ namespace DrawTools
             {
                 if (lstSequenceAttributeFileView.Count > i)
                 {
-                    str = keyAttributeFileView + i.ToString("00");
-                    Settings.Write(str, lstSequenceAttributeFileView[i]);
+                    settingKey = keyAttributeFileView + i.ToString("00");
+                    Settings.Write(settingKey, lstSequenceAttributeFileView[i]);
                 }
             }
             // write the values to the settings file
@@ -93,8 +93,8 @@ namespace DrawTools
             {
                 if (lstSequenceKeepScaleValue.Count > i)
                 {
-                    str = keyKeepScaleValue + i.ToString("00");
-                    Settings.Write(str, lstSequenceKeepScaleValue[i]);
+                    settingKey = keyKeepScaleValue + i.ToString("00");
+                    Settings.Write(settingKey, lstSequenceKeepScaleValue[i]);
                 }
             }
 

@@ -241,10 +241,10 @@ namespace DrawTools
 			List<string> lst = new List<string>();
 
 			string[] arrToolNumbers = Enum.GetNames(typeof(ToolNumbers));
-			foreach (string str in arrToolNumbers)
+			foreach (string toolName in arrToolNumbers)
 			{
-				if (!str.Equals(ToolNumbers.Wizard.ToString()))
-					lst.Add(str.ToLower());
+				if (!toolName.Equals(ToolNumbers.Wizard.ToString()))
+					lst.Add(toolName.ToLower());
 			}
 
 			return lst;
