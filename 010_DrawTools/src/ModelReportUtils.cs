@@ -117,7 +117,7 @@ class ModelReportUtils
    /// </summary>
    public static String GetReportPropertyValues(Part part, String str, Boolean isDisplayNotCurly, Char symbol)
    {
-       String s = string.Empty;
+       String result = string.Empty;
 
        if (part != null)
        {
@@ -128,27 +128,27 @@ class ModelReportUtils
            int i = 0;
            while (i < tempStrArray.Length)
            {
-               String s2 = tempStrArray[i];
-               String s1 = string.Empty;
-               p.GetReportProperty(s2.Trim(), ref s1);
-               if (s1.Length == 0 && !isDisplayNotCurly)
+               String propertyName = tempStrArray[i];
+               String propertyValue = string.Empty;
+               p.GetReportProperty(propertyName.Trim(), ref propertyValue);
+               if (propertyValue.Length == 0 && !isDisplayNotCurly)
                {
-                   s1 = s2;
+                   propertyValue = propertyName;
                }
-               if (s1.Length > 0)
+               if (propertyValue.Length > 0)
                {
-                   s += s1;
+                   result += propertyValue;
                    // The newline depends on the position, not on later output, so an empty final
                    // item can leave a trailing newline.
                    if (i < tempStrArray.Length - 1)
                    {
-                       s += "\n";
+                       result += "\n";
                    }
                }
                i++;
            }
        }
-       return s;
+       return result;
    }
 
    public static String GetPartReportValue(Model model, Part part, String lab)
