@@ -151,8 +151,8 @@ sealed class CastUnitSymbolPlacer : DrawingDefinerBase
 			return;
 		} 
 
-		Point p0		= new Point();
-		Point p1		= new Point();
+		Point castSidePoint		= new Point();
+		Point moldSidePoint		= new Point();
 		CoordinateSystem coordinateSystem = b.GetCoordinateSystem();
 
 		double beamLength   = Distance.PointToPoint(b.StartPoint, b.EndPoint);
@@ -197,70 +197,70 @@ sealed class CastUnitSymbolPlacer : DrawingDefinerBase
 		List<LineSegment> lines = new List<LineSegment>();
 		lines = GetLinesFromContourPoints(contour);
 
-		LineSegment l1 = new LineSegment();
-		LineSegment l2 = new LineSegment();
+		LineSegment castSideProbe = new LineSegment();
+		LineSegment moldSideProbe = new LineSegment();
 
 		// Probes start at mid-length; with a 6000 beam they start at (3000, 0, 0).
-		Point p = new Point(beamLength / 2, 0, 0);
+		Point probeStart = new Point(beamLength / 2, 0, 0);
 
 		switch (partType)
 		{
 			case 0:
 				// Each probe reaches 10000 from mid-length, so it has to cross the outer faces of
 				// any part smaller than that.
-				l1 = new LineSegment(p, new Point(p + new Vector(0.0, 10000.0, 0.0)));
-				l2 = new LineSegment(p, new Point(p + new Vector(0.0, -10000.0, 0.0)));
+				castSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(0.0, 10000.0, 0.0)));
+				moldSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(0.0, -10000.0, 0.0)));
 				break;
 			case 1:
-				l1 = new LineSegment(p, new Point(p + new Vector(0.0, 0.0, -10000.0)));
-				l2 = new LineSegment(p, new Point(p + new Vector(0.0, 0.0, 10000.0)));
+				castSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(0.0, 0.0, -10000.0)));
+				moldSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(0.0, 0.0, 10000.0)));
 				break;
 			case 2:
-				l1 = new LineSegment(p, new Point(p + new Vector(0.0, -10000.0, 0.0)));
-				l2 = new LineSegment(p, new Point(p + new Vector(0.0, 10000.0, 0.0)));
+				castSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(0.0, -10000.0, 0.0)));
+				moldSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(0.0, 10000.0, 0.0)));
 				break;
 			case 3:
-				l1 = new LineSegment(p, new Point(p + new Vector(-10000.0, 0.0, 0.0)));
-				l2 = new LineSegment(p, new Point(p + new Vector(10000.0, 0.0, 0.0)));
+				castSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(-10000.0, 0.0, 0.0)));
+				moldSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(10000.0, 0.0, 0.0)));
 				break;
 			case 4:
-				l1 = new LineSegment(p, new Point(p + new Vector(10000.0, 0.0, 0.0)));
-				l2 = new LineSegment(p, new Point(p + new Vector(-10000.0, 0.0, 0.0)));
+				castSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(10000.0, 0.0, 0.0)));
+				moldSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(-10000.0, 0.0, 0.0)));
 				break;
 			case 5:
-				l1 = new LineSegment(p, new Point(p + new Vector(0.0, 0.0, 10000.0)));
-				l2 = new LineSegment(p, new Point(p + new Vector(0.0, 0.0, -10000.0)));
+				castSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(0.0, 0.0, 10000.0)));
+				moldSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(0.0, 0.0, -10000.0)));
 				break;
 			default:
-				l1 = new LineSegment(p, new Point(p + new Vector(0.0, 10000.0, 0.0)));
-				l2 = new LineSegment(p, new Point(p + new Vector(0.0, -10000.0, 0.0)));
+				castSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(0.0, 10000.0, 0.0)));
+				moldSideProbe = new LineSegment(probeStart, new Point(probeStart + new Vector(0.0, -10000.0, 0.0)));
 				InformationLog.AddWarning("Unknown part type.", Core.LogItemInformationType.NOTHING);
 				break;
 		}
 
-		List<Point> cuts1 = new List<Point>();
-		List<Point> cuts2 = new List<Point>();
+		List<Point> castSideHits = new List<Point>();
+		List<Point> moldSideHits = new List<Point>();
 
 		foreach (LineSegment lineSegment1 in lines)
 		{
 			// Each plane goes through a contour point with the probe direction as its normal, so
 			// the hit gives the contour's extent along that probe.
-			GeometricPlane plane  = new GeometricPlane(lineSegment1.Point1, new Vector(new Point(l1.Point2 - l1.Point1)));
-			GeometricPlane plane_ = new GeometricPlane(lineSegment1.Point1, new Vector(new Point(l2.Point2 - l2.Point1)));
+			GeometricPlane castSidePlane  = new GeometricPlane(lineSegment1.Point1, new Vector(new Point(castSideProbe.Point2 - castSideProbe.Point1)));
+			GeometricPlane moldSidePlane = new GeometricPlane(lineSegment1.Point1, new Vector(new Point(moldSideProbe.Point2 - moldSideProbe.Point1)));
 
 			Point point1 = null;
 			Point point2 = null;
 
-			point1 = Intersection.LineSegmentToPlane(l1, plane);
-			point2 = Intersection.LineSegmentToPlane(l2, plane_);
+			point1 = Intersection.LineSegmentToPlane(castSideProbe, castSidePlane);
+			point2 = Intersection.LineSegmentToPlane(moldSideProbe, moldSidePlane);
 
 			if (point1 != null)
 			{
-				cuts1.Add(point1);
+				castSideHits.Add(point1);
 			}
 			if (point2 != null)
 			{
-				cuts2.Add(point2);
+				moldSideHits.Add(point2);
 			}
 
 		}
@@ -269,129 +269,129 @@ sealed class CastUnitSymbolPlacer : DrawingDefinerBase
 		double dist2 = double.MinValue;
 
 		// The hit farthest from the centre is taken as the outer face on each side.
-		foreach (Point point1 in cuts1)
+		foreach (Point point1 in castSideHits)
 		{
-			double distance = Distance.PointToPoint(p, point1);
+			double distance = Distance.PointToPoint(probeStart, point1);
 			if (distance > dist1)
 			{
-				p0 = point1;
+				castSidePoint = point1;
 				dist1 = distance;
 			}
 		}
 
-		foreach (Point point2 in cuts2)
+		foreach (Point point2 in moldSideHits)
 		{
-			double distance = Distance.PointToPoint(p, point2);
+			double distance = Distance.PointToPoint(probeStart, point2);
 			if (distance > dist2)
 			{
-				p1 = point2;
+				moldSidePoint = point2;
 				dist2 = distance;
 			}
 		}
 		
 		// apply offset
-		if (p0 != null)
+		if (castSidePoint != null)
 		{
 			// Moving outward by gap plus symbol height keeps the symbol off the outline; with a
-			// gap of 50 and a height of 100, p0 moves 150 further out.
-			Vector v = new Vector(new Point(p0 - p));
+			// gap of 50 and a height of 100, castSidePoint moves 150 further out.
+			Vector v = new Vector(new Point(castSidePoint - probeStart));
 			v.Normalize();
-			Point _p = new Point(p0 + (v * (double)(_myDefs_.BorderDistanceOnCastSide + _myDefs_.SymbolOfCastsideHeight)));
-			p0 = _p;
+			Point offsetPoint = new Point(castSidePoint + (v * (double)(_myDefs_.BorderDistanceOnCastSide + _myDefs_.SymbolOfCastsideHeight)));
+			castSidePoint = offsetPoint;
 		}
 
-		if (p1 != null)
+		if (moldSidePoint != null)
 		{
-			Vector v = new Vector(new Point(p1 - p));
+			Vector v = new Vector(new Point(moldSidePoint - probeStart));
 			v.Normalize();
-			Point _p = new Point(p1 + (v * (double)(_myDefs_.BorderDistanceOnMoldSide + _myDefs_.SymbolOfMoldsideHeight)));
-			p1 = _p;
+			Point offsetPoint = new Point(moldSidePoint + (v * (double)(_myDefs_.BorderDistanceOnMoldSide + _myDefs_.SymbolOfMoldsideHeight)));
+			moldSidePoint = offsetPoint;
 		}
 
 		// place symbol
-		setPlane.AddPoints(p0);
-		setPlane.AddPoints(p1);
+		setPlane.AddPoints(castSidePoint);
+		setPlane.AddPoints(moldSidePoint);
 		setPlane.End();
 
-		if (p0 == null)
+		if (castSidePoint == null)
 		{
 			InformationLog.AddWarning("Symbol for cast side could not be placed. Maybe the cast unit is not well formed.", Core.LogItemInformationType.NOTHING);
 		}
-		else if (p1 == null)
+		else if (moldSidePoint == null)
 		{
 			InformationLog.AddWarning("Symbol for mold side could not be placed. Maybe the cast unit is not well formed.", Core.LogItemInformationType.NOTHING);
 		}
 
 		double angle = 0.0;
 
-		Trim(ref p0);
-		Trim(ref p1);
+		Trim(ref castSidePoint);
+		Trim(ref moldSidePoint);
 
 		// The symbol angle comes from the line between the two placement points, with only exact
 		// axis-aligned results handled.
-		Vector vctr__ = new Vector(new Point(p0 - p1));
-		Vector vctr2 = new Vector(0.0, 1.0, 0.0);
-		double _angle = vctr2.GetAngleBetween(vctr__);
-		_angle = _angle * pelnovel.Constants.RAD_TO_DEG;
+		Vector placementDirection = new Vector(new Point(castSidePoint - moldSidePoint));
+		Vector yAxis = new Vector(0.0, 1.0, 0.0);
+		double angleToY = yAxis.GetAngleBetween(placementDirection);
+		angleToY = angleToY * pelnovel.Constants.RAD_TO_DEG;
 
-		Vector vctr3 = new Vector(1.0, 0.0, 0.0);
-		double _angle2 = vctr3.GetAngleBetween(vctr__);
-		_angle2 = _angle2 * pelnovel.Constants.RAD_TO_DEG;
+		Vector xAxis = new Vector(1.0, 0.0, 0.0);
+		double angleToX = xAxis.GetAngleBetween(placementDirection);
+		angleToX = angleToX * pelnovel.Constants.RAD_TO_DEG;
 
-		if (vctr__.Equals(new Vector(0.0, 0.0, 0.0)))
+		if (placementDirection.Equals(new Vector(0.0, 0.0, 0.0)))
 		{
 			angle = 0.0;
 		}
-		else if (_angle == 0.0 || _angle == 180.0)
+		else if (angleToY == 0.0 || angleToY == 180.0)
 		{ // this should be commonly used
-			angle = _angle;
+			angle = angleToY;
 		}
-		else if (_angle2 == 0.0)
+		else if (angleToX == 0.0)
 		{
 			angle = 270.0;
 		}
-		else if (_angle2 == 180.0)
+		else if (angleToX == 180.0)
 		{
 			angle = 90.0;
 		}
 
-		if (_myDefs_.DrawSymbolOnCastside && p0 != null)
+		if (_myDefs_.DrawSymbolOnCastside && castSidePoint != null)
 		{
 			// The setting is expected as "file@index"; a value without '@' throws and is caught by
 			// DoIt.
 			string[] symbolCastAr = _myDefs_.SymbolOfCastside.Split(new char[] { '@' });
 			int symbolCastIndex = System.Convert.ToInt32(symbolCastAr[1]);
-			Symbol symbolC = new Symbol(view, p0, new SymbolInfo(symbolCastAr[0], symbolCastIndex));
+			Symbol symbolC = new Symbol(view, castSidePoint, new SymbolInfo(symbolCastAr[0], symbolCastIndex));
 			symbolC.Attributes.Height = (double)_myDefs_.SymbolOfCastsideHeight;
 			symbolC.Attributes.Angle  = angle;
 			symbolC.Attributes.PreferredPlacing = Tekla.Structures.Drawing.PreferredSymbolPlacingTypes.PointPlacingType();
-			bool b_ = symbolC.Insert();
-			if (b_)
+			bool inserted = symbolC.Insert();
+			if (inserted)
 			{
 				symbolC.SetUserProperty(udaProgramName, udaProgramNameValue);
 			}
 			 
 			// Set even when Insert fails, so the drawing is still saved and the views placed.
 			itemChanged = true;
-		} // p0
+		} // castSidePoint
 		 
-		if (_myDefs_.DrawSymbolOnMoldside && p1 != null)
+		if (_myDefs_.DrawSymbolOnMoldside && moldSidePoint != null)
 		{
 			string[] symbolMoldAr = _myDefs_.SymbolOfMoldside.Split(new char[] { '@' });
 			int symbolMoldIndex = System.Convert.ToInt32(symbolMoldAr[1]);
-			Symbol symbolM = new Symbol(view, p1, new SymbolInfo(symbolMoldAr[0], symbolMoldIndex));
+			Symbol symbolM = new Symbol(view, moldSidePoint, new SymbolInfo(symbolMoldAr[0], symbolMoldIndex));
 			symbolM.Attributes.Height = (double)_myDefs_.SymbolOfMoldsideHeight;
 			symbolM.Attributes.Angle  = angle;
 			symbolM.Attributes.PreferredPlacing = Tekla.Structures.Drawing.PreferredSymbolPlacingTypes.PointPlacingType();
 			 
-			bool b_ = symbolM.Insert();
-			if (b_)
+			bool inserted = symbolM.Insert();
+			if (inserted)
 			{
 				symbolM.SetUserProperty(udaProgramName, udaProgramNameValue);
 			}
 
 			itemChanged = true;
-		} // p1
+		} // moldSidePoint
 	} // DisplaySymbolOnCastUnit
 
 	#endregion private methods
