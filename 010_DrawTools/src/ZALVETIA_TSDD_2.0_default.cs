@@ -86,13 +86,13 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
             DrawingObjectEnumerator doe = drw.GetSheet().GetViews();
             while (doe.MoveNext())
             {
-                View v1 = doe.Current as View;
-                if (v1 == null ||
-                    !HandleThisView(v1, dimsInstance.NameOfTopView)) continue;
+                View view = doe.Current as View;
+                if (view == null ||
+                    !HandleThisView(view, dimsInstance.NameOfTopView)) continue;
 
                 // Every coordinate read below, including ptBox_Z, minPt, maxPt and beam start
                 // points, depends on this plane. It must be set before any solid or point is read.
-                model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(v1.DisplayCoordinateSystem));
+                model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(view.DisplayCoordinateSystem));
 
                 //select the parts from the drawing
                 Identifier aID;
@@ -111,7 +111,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
                 if (firstPart != null)
                 {
                     // get all drawing objects of the actual view
-                    DrawingObjectEnumerator drawingObjects = v1.GetAllObjects();
+                    DrawingObjectEnumerator drawingObjects = view.GetAllObjects();
 
                     // Old dimensions are removed from this view before new ones are created, and a
                     // removal alone already counts as a change to save.
@@ -119,9 +119,9 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
 
                     // Add the dimensions to the view
                     dblHorDimLnDist = dimsInstance.StartDistanceHorizontalDimensionLineBottom *
-                        Core.TeklaComponentHandler.Drawings.View.GetView(ref v1).Scale;
+                        Core.TeklaComponentHandler.Drawings.View.GetView(ref view).Scale;
                     dblHorDimLnDistStep = dimsInstance.StepDistanceHorizontalDimensionLine *
-                        Core.TeklaComponentHandler.Drawings.View.GetView(ref v1).Scale;
+                        Core.TeklaComponentHandler.Drawings.View.GetView(ref view).Scale;
 
                     //width and length of total object
                     Solid solid = firstPart.GetSolid();
@@ -130,7 +130,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
 
                     // This is the lowest Z kept by the view. A part whose highest point lies more
                     // than 0.01 below it is treated as hidden and skipped, here and in doInserts.
-                    ptBox_Z = v1.RestrictionBox.MinPoint.Z;
+                    ptBox_Z = view.RestrictionBox.MinPoint.Z;
 
                     // Both lists belong to one view and are rebuilt for every top view handled.
                     lstPartData.Clear();
@@ -152,7 +152,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
                     // The main part must be dimensioned first. With isMiddle true it sets
                     // ptDimLowerAll_Y and ptDimUpperAll_Y, which addSerialInsert later uses as the
                     // edges of the unit.
-                    SelectPartsDimensioning(model, v1, firstPart, bolDimThisPart, ref bolModified);
+                    SelectPartsDimensioning(model, view, firstPart, bolDimThisPart, ref bolModified);
                     System.Collections.ArrayList secondayAssemblies = assembly.GetSecondaries();
                     foreach (object secObj in secondayAssemblies)
                     {
@@ -164,7 +164,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
                             // instead of getting a line of their own.
                             bolDimThisPart = false;
 
-                            SelectPartsDimensioning(model, v1, actBeam, bolDimThisPart, ref bolModified);
+                            SelectPartsDimensioning(model, view, actBeam, bolDimThisPart, ref bolModified);
                         }
                     }
 
@@ -173,7 +173,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
                         // Insert points must be collected before sorting and making them unique,
                         // because the concrete steps below only work on lstPartData as it stands
                         // after this call.
-                        doInserts(minPt, maxPt, model, v1, drawingObjects);
+                        doInserts(minPt, maxPt, model, view, drawingObjects);
                     }
 
                     if (dimsInstance.DrawDimlinesMatConcrete)
@@ -182,7 +182,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
                         // only compares neighbouring points by X.
                         sortTags();
                         makeConcreteUnique();
-                        doInsertsDims(v1, ref bolModified);
+                        doInsertsDims(view, ref bolModified);
 
                     }
 
@@ -214,7 +214,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
                         PointList horDimLinePointList = new PointList();
                         horDimLinePointList.Add(minPt);
                         horDimLinePointList.Add(maxPt);
-                        StraightDimensionSet straightDimensionSet1 = new StraightDimensionSetHandler().CreateDimensionSet(v1, horDimLinePointList,
+                        StraightDimensionSet straightDimensionSet1 = new StraightDimensionSetHandler().CreateDimensionSet(view, horDimLinePointList,
                             new Vector(0, -1, 0), dblHorDimLnDist, dimSetAttributes);
                         // Each horizontal line below the view pushes the next one out by one step.
                         // The concrete insert lines from doInsertsDims take their offsets first,
@@ -292,7 +292,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
         }
     }
 
-    private void doInserts(Point minPt, Point maxPt, Model model, View v1, DrawingObjectEnumerator drwObjects)
+    private void doInserts(Point minPt, Point maxPt, Model model, View view, DrawingObjectEnumerator drwObjects)
     {
         //first, reset this list as it may contain pointers to other views or objects
         drwObjects.Reset();
@@ -389,7 +389,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
                                                                 {
                                                                     if (curBeam.GetSolid().MaximumPoint.Z - ptBox_Z > -1 * tol)
                                                                     {
-                                                                        addSerialInsert(model, v1, curBeam);
+                                                                        addSerialInsert(model, view, curBeam);
                                                                     }
                                                                 }
                                                             }
@@ -433,7 +433,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
                                                 {
                                                     if (curBeam.GetSolid().MaximumPoint.Z - ptBox_Z > -1 * tol)
                                                     {
-                                                        addSerialInsert(model, v1, curBeam);
+                                                        addSerialInsert(model, view, curBeam);
                                                     }
                                                 }
                                             }
@@ -490,7 +490,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
     }
 
 
-    private void addSerialInsert(Model model, View v1, Beam curBeam)
+    private void addSerialInsert(Model model, View view, Beam curBeam)
     {
         // An insert is in the middle when it lies the same distance from the upper and the lower
         // edge, within 0.001. Such inserts are skipped unless DimInsertIfInMiddleOfTopView is set.
@@ -530,7 +530,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
         }
         typeAttributes.Placing.Placing = DimensionSetBaseAttributes.Placings.Fixed;
         double dblDimDistRight = dimsInstance.DistanceDimLineInsert *
-             Core.TeklaComponentHandler.Drawings.View.GetView(ref v1).Scale;
+             Core.TeklaComponentHandler.Drawings.View.GetView(ref view).Scale;
         Tekla.Structures.Drawing.PointList dimRightList1 = new Tekla.Structures.Drawing.PointList();
         // The line runs in X from the lower edge (optional), through the insert, to the upper
         // edge, and is placed to the left of the view.
@@ -540,7 +540,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
         }
         dimRightList1.Add(new Tekla.Structures.Geometry3d.Point(curBeam.StartPoint.X, curBeam.StartPoint.Y));
         dimRightList1.Add(new Tekla.Structures.Geometry3d.Point(curBeam.StartPoint.X, ptDimUpperAll_Y));
-        StraightDimensionSet straightDimensionSet3 = new StraightDimensionSetHandler().CreateDimensionSet(v1, dimRightList1,
+        StraightDimensionSet straightDimensionSet3 = new StraightDimensionSetHandler().CreateDimensionSet(view, dimRightList1,
             new Tekla.Structures.Geometry3d.Vector(-1, 0, 0), dblDimDistRight, typeAttributes);
         if (straightDimensionSet3 != null)
         {
@@ -684,11 +684,11 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
     /// either as a new dimension line or added to an existing dimension set.
     /// </summary>
     /// <param name="model">the model</param>
-    /// <param name="v1">the view to dimension</param>
+    /// <param name="view">the view to dimension</param>
     /// <param name="actBeam">the part to dimension</param>
     /// <param name="isMiddle">true for the main part</param>
     /// <param name="bolModified">set when the drawing was modified</param>
-    private void SelectPartsDimensioning(Model model, View v1, Beam actBeam, bool isMiddle, ref bool bolModified)
+    private void SelectPartsDimensioning(Model model, View view, Beam actBeam, bool isMiddle, ref bool bolModified)
     {
         Solid solid = actBeam.GetSolid();
         // A part whose top lies more than 0.01 below the view's restriction box is not visible in
@@ -800,12 +800,12 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
             if (isMiddle)
             {
                 localStep = dimsInstance.DistanceDimLinePrimary *
-                    Core.TeklaComponentHandler.Drawings.View.GetView(ref v1).Scale;
+                    Core.TeklaComponentHandler.Drawings.View.GetView(ref view).Scale;
             }
             else
             {
                 localStep = dimsInstance.DistanceDimLineSecondary *
-                    Core.TeklaComponentHandler.Drawings.View.GetView(ref v1).Scale;
+                    Core.TeklaComponentHandler.Drawings.View.GetView(ref view).Scale;
             }
 
             //at least create new dimension set
@@ -837,14 +837,14 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
 
                 horDimLinePointList.Add(minX);
                 horDimLinePointList.Add(maxX);
-                StraightDimensionSet straightDimensionSet1 = new StraightDimensionSetHandler().CreateDimensionSet(v1, horDimLinePointList,
+                StraightDimensionSet straightDimensionSet1 = new StraightDimensionSetHandler().CreateDimensionSet(view, horDimLinePointList,
                     new Vector(-1, 0, 0), localStep, typeAttributes);
                 straightDimensionSet1.SetUserProperty(udaProgramName, udaProgramNameValue);
             }
             else
             {
                 //find existing dimset to add this.
-                DrawingObjectEnumerator doe = v1.GetObjects();
+                DrawingObjectEnumerator doe = view.GetObjects();
                 // The secondary's line is merged into the first straight dimension set found in
                 // the view. If there is none, the secondary gets no dimension.
                 StraightDimensionSet ss = null;
@@ -862,7 +862,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
                     PointList horDimLinePointList1 = new PointList();
                     horDimLinePointList1.Add(minX);
                     horDimLinePointList1.Add(maxX);
-                    StraightDimensionSet straightDimensionSet = new StraightDimensionSetHandler().CreateDimensionSet(v1, horDimLinePointList1,
+                    StraightDimensionSet straightDimensionSet = new StraightDimensionSetHandler().CreateDimensionSet(view, horDimLinePointList1,
                         vecRight, localStep, typeAttributes);
 
                     ss.AddToDimensionSet(straightDimensionSet);
@@ -874,7 +874,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
     }
 
 
-    private void doInsertsDims(View v1, ref bool bolModified)
+    private void doInsertsDims(View view, ref bool bolModified)
     {
         foreach (Core.DL_Material material in materialRegister.GetRegisterdMaterialsSequence())
         {
@@ -905,7 +905,7 @@ internal sealed class DrawingDimensioner : DrawingDefinerBase
                 // flagged as identical to another group's list are skipped as well.
                 if (part.GetQuaternaryPointList(material).Count > 2 && !part.QuaternaryFlags[materialIndex])
                 {
-                    StraightDimensionSet straightDimensionSet2 = new StraightDimensionSetHandler().CreateDimensionSet(v1, part.GetQuaternaryPointList(material),
+                    StraightDimensionSet straightDimensionSet2 = new StraightDimensionSetHandler().CreateDimensionSet(view, part.GetQuaternaryPointList(material),
                         new Vector(0, -1, 0), dblHorDimLnDist, typeAttributes);
                     dblHorDimLnDist += dblHorDimLnDistStep;
                     straightDimensionSet2.SetUserProperty(udaProgramName, udaProgramNameValue);
