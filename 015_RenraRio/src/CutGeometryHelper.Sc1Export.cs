@@ -514,14 +514,14 @@ internal partial class CutGeometryHelper
                                                     angle1 %= 180.0;
                                                     topToOriginZ = Math.Abs(maximumPoint_Z - z);
                                                     string sideLabel = cut_side.ToString() + ResourceBootstrap.LookupString(26735) + this.cutSide.ToString();
-                                                    BoardPart d2 = this.processingWriter;
-                                                    string newLabel = sideLabel + ResourceBootstrap.LookupString(26741) + this.processingIndex.ToString();
-                                                    ExportConstants.SC1ProcessingsTypes shapeType = ExportConstants.SC1ProcessingsTypes.DoubleCut;
-                                                    int sh = this.cutSide;
-                                                    int ilValue = this.processingIndex;
+                                                    BoardPart board = this.processingWriter;
+                                                    string label = sideLabel + ResourceBootstrap.LookupString(26741) + this.processingIndex.ToString();
+                                                    ExportConstants.SC1ProcessingsTypes processingType = ExportConstants.SC1ProcessingsTypes.DoubleCut;
+                                                    int side = this.cutSide;
+                                                    int processingNumber = this.processingIndex;
                                                     // CrossMeasure1 is the Z drop from the cut origin to
                                                     // second_cut_line_p2, and CrossMeasure2 is always 0.
-                                                    ProcessingParameter[] arrayFromSC1Params = new ProcessingParameter[]
+                                                    ProcessingParameter[] parameters = new ProcessingParameter[]
                                                     {
                                                         new ProcessingParameter(ExportConstants.SC1ParametersTypes.Unused, cutOriginX),
                                                         new ProcessingParameter(ExportConstants.SC1ParametersTypes.LengthMeasure, lengthMeasure),
@@ -534,7 +534,7 @@ internal partial class CutGeometryHelper
                                                         new ProcessingParameter(ExportConstants.SC1ParametersTypes.Bevel2, bevel2),
                                                         new ProcessingParameter(ExportConstants.SC1ParametersTypes.Orientation, orientation)
                                                     };
-                                                    d2.AddProcessing(new Processing(newLabel, shapeType, sh, ilValue, arrayFromSC1Params));
+                                                    board.AddProcessing(new Processing(label, processingType, side, processingNumber, parameters));
                                                     // processingIndex is not reset in this method, so
                                                     // numbering runs on across all parts of the export.
                                                     this.processingIndex++;
@@ -862,19 +862,19 @@ internal partial class CutGeometryHelper
                                                 rotationAngle2 *= -1.0;
                                             }
                                             string sideLabel = ResourceBootstrap.LookupString(25731).ToString() + ResourceBootstrap.LookupString(26827) + this.cutSide.ToString();
-                                            BoardPart d3 = this.processingWriter;
-                                            string newLabel2 = sideLabel + ResourceBootstrap.LookupString(26833) + this.processingIndex.ToString();
-                                            ExportConstants.SC1ProcessingsTypes shapeType2 = ExportConstants.SC1ProcessingsTypes.RidgeValleyCut;
-                                            int sh2 = this.cutSide;
-                                            int ilValue2 = this.processingIndex;
-                                            ProcessingParameter[] arrayFromSC1Params2 = new ProcessingParameter[4];
-                                            arrayFromSC1Params2[0] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.HipHeight, hipLength);
-                                            arrayFromSC1Params2[1] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.CrossMeas, crossMeas);
+                                            BoardPart board = this.processingWriter;
+                                            string label = sideLabel + ResourceBootstrap.LookupString(26833) + this.processingIndex.ToString();
+                                            ExportConstants.SC1ProcessingsTypes processingType = ExportConstants.SC1ProcessingsTypes.RidgeValleyCut;
+                                            int side = this.cutSide;
+                                            int processingNumber = this.processingIndex;
+                                            ProcessingParameter[] parameters = new ProcessingParameter[4];
+                                            parameters[0] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.HipHeight, hipLength);
+                                            parameters[1] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.CrossMeas, crossMeas);
                                             // Angle1 takes the angle from secondAdjacent, and Angle2
                                             // takes the one from firstAdjacent.
-                                            arrayFromSC1Params2[2] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Angle1, rotationAngle2);
-                                            arrayFromSC1Params2[3] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Angle2, rotationAngle);
-                                            d3.AddProcessing(new Processing(newLabel2, shapeType2, sh2, ilValue2, arrayFromSC1Params2));
+                                            parameters[2] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Angle1, rotationAngle2);
+                                            parameters[3] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Angle2, rotationAngle);
+                                            board.AddProcessing(new Processing(label, processingType, side, processingNumber, parameters));
                                             this.processingIndex++;
                                             this.AddLogEntry(new ReportLine(part.Identifier.ID.ToString(), this.mainForm.Localization.GetText(ResourceBootstrap.LookupString(26843)), ExportConstants.eventType.INFO), false);
                                             this.completedCount++;
@@ -999,19 +999,19 @@ internal partial class CutGeometryHelper
                                         // 200 and width 40 give 120.
                                         double crossMeasure = Math.Abs(lowerMinXPoint.Z - orig_max_z) + slotWidth / 2.0;
                                         double slotAngle = DoubleExtensions.ToDegrees(new Vector(0.0, -100.0, 0.0).GetAngleBetween(normVec));
-                                        BoardPart d4 = this.processingWriter;
-                                        string newLabel3 = ResourceBootstrap.LookupString(26867) + this.processingIndex.ToString();
-                                        ExportConstants.SC1ProcessingsTypes shapeType3 = ExportConstants.SC1ProcessingsTypes.Slot;
-                                        int sh3 = this.cutSide;
-                                        int ilValue3 = this.processingIndex;
-                                        ProcessingParameter[] arrayFromSC1Params3 = new ProcessingParameter[6];
-                                        arrayFromSC1Params3[0] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.LengthMeasure, lengthMeasure);
-                                        arrayFromSC1Params3[1] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.CrossMeasure, crossMeasure);
-                                        arrayFromSC1Params3[2] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Length, slotLength);
-                                        arrayFromSC1Params3[3] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Depth, slotDepth);
-                                        arrayFromSC1Params3[4] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Width, slotWidth);
-                                        arrayFromSC1Params3[5] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Angle, slotAngle);
-                                        d4.AddProcessing(new Processing(newLabel3, shapeType3, sh3, ilValue3, arrayFromSC1Params3));
+                                        BoardPart board = this.processingWriter;
+                                        string label = ResourceBootstrap.LookupString(26867) + this.processingIndex.ToString();
+                                        ExportConstants.SC1ProcessingsTypes processingType = ExportConstants.SC1ProcessingsTypes.Slot;
+                                        int side = this.cutSide;
+                                        int processingNumber = this.processingIndex;
+                                        ProcessingParameter[] parameters = new ProcessingParameter[6];
+                                        parameters[0] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.LengthMeasure, lengthMeasure);
+                                        parameters[1] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.CrossMeasure, crossMeasure);
+                                        parameters[2] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Length, slotLength);
+                                        parameters[3] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Depth, slotDepth);
+                                        parameters[4] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Width, slotWidth);
+                                        parameters[5] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Angle, slotAngle);
+                                        board.AddProcessing(new Processing(label, processingType, side, processingNumber, parameters));
                                         this.processingIndex++;
                                         this.AddLogEntry(new ReportLine(part.Identifier.ID.ToString(), this.mainForm.Localization.GetText(ResourceBootstrap.LookupString(26873)), ExportConstants.eventType.INFO), false);
                                         this.completedCount++;
@@ -1297,17 +1297,17 @@ internal partial class CutGeometryHelper
                                         // the third point to the middle one.
                                         double roofSlopeAngle = DoubleExtensions.ToDegrees(new Vector(-100.0, 0.0, 0.0).GetAngleBetween(new Vector((sectionPoints[1] as Point) - (sectionPoints[2] as Point))));
                                         string sideLabel = ResourceBootstrap.LookupString(25731).ToString() + ResourceBootstrap.LookupString(26827) + this.cutSide.ToString();
-                                        BoardPart d5 = this.processingWriter;
-                                        string newLabel4 = sideLabel + ResourceBootstrap.LookupString(26762) + this.processingIndex.ToString();
-                                        ExportConstants.SC1ProcessingsTypes shapeType4 = ExportConstants.SC1ProcessingsTypes.BirdsMouth;
-                                        int sh4 = this.cutSide;
-                                        int ilValue4 = this.processingIndex;
-                                        ProcessingParameter[] arrayFromSC1Params4 = new ProcessingParameter[4];
-                                        arrayFromSC1Params4[0] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.LengthMeasure, lengthMeasure);
-                                        arrayFromSC1Params4[1] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.RoofSlopeAngle, roofSlopeAngle);
-                                        arrayFromSC1Params4[2] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Depth, depth);
-                                        arrayFromSC1Params4[3] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.PurlinWidth, 0.0);
-                                        d5.AddProcessing(new Processing(newLabel4, shapeType4, sh4, ilValue4, arrayFromSC1Params4));
+                                        BoardPart board = this.processingWriter;
+                                        string label = sideLabel + ResourceBootstrap.LookupString(26762) + this.processingIndex.ToString();
+                                        ExportConstants.SC1ProcessingsTypes processingType = ExportConstants.SC1ProcessingsTypes.BirdsMouth;
+                                        int side = this.cutSide;
+                                        int processingNumber = this.processingIndex;
+                                        ProcessingParameter[] parameters = new ProcessingParameter[4];
+                                        parameters[0] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.LengthMeasure, lengthMeasure);
+                                        parameters[1] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.RoofSlopeAngle, roofSlopeAngle);
+                                        parameters[2] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Depth, depth);
+                                        parameters[3] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.PurlinWidth, 0.0);
+                                        board.AddProcessing(new Processing(label, processingType, side, processingNumber, parameters));
                                         this.processingIndex++;
                                         this.AddLogEntry(new ReportLine(part.Identifier.ID.ToString(), this.mainForm.Localization.GetText(ResourceBootstrap.LookupString(26774)), ExportConstants.eventType.INFO), false);
                                         this.completedCount++;
@@ -1442,42 +1442,42 @@ internal partial class CutGeometryHelper
                                         if (grooveSide == 1.0 && grooveOpposite == 1.0 && pelnovel.Compare.NE(sideDepth, oppositeDepth))
                                         {
                                             grooveOpposite = 0.0;
-                                            BoardPart d6 = this.processingWriter;
-                                            string newLabel5 = ResourceBootstrap.LookupString(26800) + this.processingIndex.ToString();
-                                            ExportConstants.SC1ProcessingsTypes shapeType5 = ExportConstants.SC1ProcessingsTypes.BlockHouseHalfLap;
-                                            int sh5 = this.cutSide;
-                                            int ilValue5 = this.processingIndex;
-                                            ProcessingParameter[] arrayFromSC1Params5 = new ProcessingParameter[10];
-                                            arrayFromSC1Params5[0] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.GrooveSide, 0.0);
-                                            arrayFromSC1Params5[1] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.GrooveOpp, 1.0);
-                                            arrayFromSC1Params5[2] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.LengthMeasure, lengthMeasure);
-                                            arrayFromSC1Params5[3] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.CrossMeasure, 0.0);
-                                            arrayFromSC1Params5[4] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.CrossMeasLimit, 0.0);
-                                            arrayFromSC1Params5[5] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Width, grooveWidth);
-                                            arrayFromSC1Params5[6] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.WidthOrientation, 1.0);
-                                            arrayFromSC1Params5[7] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Depth, oppositeDepth);
-                                            arrayFromSC1Params5[8] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Angle, grooveAngle);
-                                            arrayFromSC1Params5[9] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Bevel, 0.0);
-                                            d6.AddProcessing(new Processing(newLabel5, shapeType5, sh5, ilValue5, arrayFromSC1Params5));
+                                            BoardPart grooveOppBoard = this.processingWriter;
+                                            string grooveOppLabel = ResourceBootstrap.LookupString(26800) + this.processingIndex.ToString();
+                                            ExportConstants.SC1ProcessingsTypes grooveOppType = ExportConstants.SC1ProcessingsTypes.BlockHouseHalfLap;
+                                            int grooveOppSide = this.cutSide;
+                                            int grooveOppNumber = this.processingIndex;
+                                            ProcessingParameter[] grooveOppParameters = new ProcessingParameter[10];
+                                            grooveOppParameters[0] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.GrooveSide, 0.0);
+                                            grooveOppParameters[1] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.GrooveOpp, 1.0);
+                                            grooveOppParameters[2] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.LengthMeasure, lengthMeasure);
+                                            grooveOppParameters[3] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.CrossMeasure, 0.0);
+                                            grooveOppParameters[4] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.CrossMeasLimit, 0.0);
+                                            grooveOppParameters[5] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Width, grooveWidth);
+                                            grooveOppParameters[6] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.WidthOrientation, 1.0);
+                                            grooveOppParameters[7] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Depth, oppositeDepth);
+                                            grooveOppParameters[8] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Angle, grooveAngle);
+                                            grooveOppParameters[9] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Bevel, 0.0);
+                                            grooveOppBoard.AddProcessing(new Processing(grooveOppLabel, grooveOppType, grooveOppSide, grooveOppNumber, grooveOppParameters));
                                             this.processingIndex++;
                                         }
-                                        BoardPart d7 = this.processingWriter;
-                                        string newLabel6 = ResourceBootstrap.LookupString(26800) + this.processingIndex.ToString();
-                                        ExportConstants.SC1ProcessingsTypes shapeType6 = ExportConstants.SC1ProcessingsTypes.BlockHouseHalfLap;
-                                        int sh6 = this.cutSide;
-                                        int ilValue6 = this.processingIndex;
-                                        ProcessingParameter[] arrayFromSC1Params6 = new ProcessingParameter[10];
-                                        arrayFromSC1Params6[0] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.GrooveSide, grooveSide);
-                                        arrayFromSC1Params6[1] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.GrooveOpp, grooveOpposite);
-                                        arrayFromSC1Params6[2] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.LengthMeasure, lengthMeasure);
-                                        arrayFromSC1Params6[3] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.CrossMeasure, 0.0);
-                                        arrayFromSC1Params6[4] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.CrossMeasLimit, 0.0);
-                                        arrayFromSC1Params6[5] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Width, grooveWidth);
-                                        arrayFromSC1Params6[6] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.WidthOrientation, 1.0);
-                                        arrayFromSC1Params6[7] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Depth, grooveDepth);
-                                        arrayFromSC1Params6[8] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Angle, grooveAngle);
-                                        arrayFromSC1Params6[9] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Bevel, 0.0);
-                                        d7.AddProcessing(new Processing(newLabel6, shapeType6, sh6, ilValue6, arrayFromSC1Params6));
+                                        BoardPart board = this.processingWriter;
+                                        string label = ResourceBootstrap.LookupString(26800) + this.processingIndex.ToString();
+                                        ExportConstants.SC1ProcessingsTypes processingType = ExportConstants.SC1ProcessingsTypes.BlockHouseHalfLap;
+                                        int side = this.cutSide;
+                                        int processingNumber = this.processingIndex;
+                                        ProcessingParameter[] parameters = new ProcessingParameter[10];
+                                        parameters[0] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.GrooveSide, grooveSide);
+                                        parameters[1] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.GrooveOpp, grooveOpposite);
+                                        parameters[2] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.LengthMeasure, lengthMeasure);
+                                        parameters[3] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.CrossMeasure, 0.0);
+                                        parameters[4] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.CrossMeasLimit, 0.0);
+                                        parameters[5] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Width, grooveWidth);
+                                        parameters[6] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.WidthOrientation, 1.0);
+                                        parameters[7] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Depth, grooveDepth);
+                                        parameters[8] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Angle, grooveAngle);
+                                        parameters[9] = new ProcessingParameter(ExportConstants.SC1ParametersTypes.Bevel, 0.0);
+                                        board.AddProcessing(new Processing(label, processingType, side, processingNumber, parameters));
                                         this.processingIndex++;
                                         // One log entry and one completedCount step cover both
                                         // processings when two were written.
