@@ -5,7 +5,7 @@ namespace LorlaZo
         /// <summary>
         /// Equals pi/2, a right angle in radians.
         /// </summary>
-        public const double referenceAngle = 1.5707963267948966d;
+        public const double referenceAngle = System.Math.PI / 2;
 
         public const double directionValue = 100;
 
