@@ -165,8 +165,8 @@ internal partial class CutGeometryHelper
                     }
                     // Both ends get a cut: at X 0 with side 2, and at the raw X length with side
                     // 1. Example: raw X from 0 to 4000 with net min X 0 gives 4000 and 3999.74.
-                    this.AddCutAtX(0.0, 0.26, 2, rawSolid, 0.0);
-                    this.AddCutAtX(Math.Abs(rawMaxPoint.X - rawMinPoint.X), Math.Abs(rawMaxPoint.X - netMinPoint.X) - 0.26, 1, rawSolid, 1.0);
+                    this.AddCutAtX(0.0, 0.26, ExportConstants.cutAtStart, rawSolid, 0.0);
+                    this.AddCutAtX(Math.Abs(rawMaxPoint.X - rawMinPoint.X), Math.Abs(rawMaxPoint.X - netMinPoint.X) - 0.26, ExportConstants.cutAtEnd, rawSolid, 1.0);
                     setPlane.AddPoints(new Point[]
                     {
                         rawMaxPoint,
