@@ -63,7 +63,7 @@ namespace JalmeRo
                     // This first cell gets a single letter, which only works for A to Z.
                     // FillNameColumnWithData below overwrites it with multi-letter names, so it
                     // must run after the rows are added.
-                    dataGridView1.Rows.Add(Convert.ToChar('A' + _dialogData._firstParameterColumnNo + i),
+                    dataGridView1.Rows.Add(Convert.ToChar(Constants.FIRST_ROW_NAME + _dialogData._firstParameterColumnNo + i),
                          listOfIFCData[i].IFCName,
                          _dataTypeStrings[(int)listOfIFCData[i].dataType],
                          Constants.signStrings[(int)listOfIFCData[i].singType]);
@@ -164,17 +164,17 @@ namespace JalmeRo
                     // "AB".
                     int convertedVariable = i + _dialogData._firstParameterColumnNo;
 
-                    while (convertedVariable >= 26)
+                    while (convertedVariable >= Constants.NO_OF_LETTERS_IN_EXCEL)
                     {
-                         int modulo = convertedVariable % 26;
+                         int modulo = convertedVariable % Constants.NO_OF_LETTERS_IN_EXCEL;
                          // The minus one is needed because "A" stands for zero in the leading
                          // place too. Without it, 26 would become "BA" instead of "AA".
-                         convertedVariable = convertedVariable / 26 - 1; 
+                         convertedVariable = convertedVariable / Constants.NO_OF_LETTERS_IN_EXCEL - 1; 
                         
-                         name = name.Insert(0, Convert.ToChar(modulo + 'A').ToString());                                                           
+                         name = name.Insert(0, Convert.ToChar(modulo + Constants.FIRST_ROW_NAME).ToString());                                                           
                     }
 
-                    name = name.Insert(0,Convert.ToChar(convertedVariable + 'A').ToString());
+                    name = name.Insert(0,Convert.ToChar(convertedVariable + Constants.FIRST_ROW_NAME).ToString());
 
 
                     dataGridView1.Rows[i].Cells[0].Value = name;

@@ -55,7 +55,7 @@ namespace JalmeRo
                 {
                     // The single letter put here is only provisional. FillNameColumnWithData below
                     // rewrites column 0 with names that also work past Z.
-                    parameter_dataGridView.Rows.Add(new object[] { Convert.ToChar(65 + _data._firstParameterColumnNo + nLoopIndex), _paramStrings[(int)_listOfParameterData[nLoopIndex].paramType], Constants.signStrings[(int)_listOfParameterData[nLoopIndex].singType] });
+                    parameter_dataGridView.Rows.Add(new object[] { Convert.ToChar(Constants.FIRST_ROW_NAME + _data._firstParameterColumnNo + nLoopIndex), _paramStrings[(int)_listOfParameterData[nLoopIndex].paramType], Constants.signStrings[(int)_listOfParameterData[nLoopIndex].singType] });
                     // Narrows each row's sign choices to what its property allows, right after the
                     // row is added.
                     AdaptComboItemsAccordingToAnotherComboSelection(_listOfParameterData[nLoopIndex].paramType, nLoopIndex, 2);
@@ -167,15 +167,15 @@ namespace JalmeRo
                 int valInt = rowIndex+_data._firstParameterColumnNo;
 
 
-                while (valInt >= 26) 
+                while (valInt >= Constants.NO_OF_LETTERS_IN_EXCEL) 
                 {
-                    name = Convert.ToChar(valInt % 26 + 65) + name;
+                    name = Convert.ToChar(valInt % Constants.NO_OF_LETTERS_IN_EXCEL + Constants.FIRST_ROW_NAME) + name;
                     // The -1 is needed because these names have no zero digit. Without it, 26
                     // would give "BA" instead of "AA".
-                    valInt = valInt / 26 - 1;
+                    valInt = valInt / Constants.NO_OF_LETTERS_IN_EXCEL - 1;
                 }
 
-                name = Convert.ToChar(valInt + 65) + name;
+                name = Convert.ToChar(valInt + Constants.FIRST_ROW_NAME) + name;
 
                 parameter_dataGridView.Rows[rowIndex].Cells[0].Value = name;
             }

@@ -67,7 +67,7 @@ namespace JalmeRo
 
 
                 // Row values
-                rows.Add(new object[] { Convert.ToChar(65 + i), dataList[i].UDAName, _dataTypeStrings[(int)dataList[i].dataType] });
+                rows.Add(new object[] { Convert.ToChar(Constants.FIRST_ROW_NAME + i), dataList[i].UDAName, _dataTypeStrings[(int)dataList[i].dataType] });
 
             }
 
@@ -99,15 +99,15 @@ namespace JalmeRo
                 string nameString = "";
                 string nameHelper = "";
                 int temp = i;
-                while (temp >= 26)
+                while (temp >= Constants.NO_OF_LETTERS_IN_EXCEL)
                 {
-                    int helper = temp % 26;
-                    temp = temp / 26 - 1;
-                    nameHelper += Convert.ToChar(helper + 65);
+                    int helper = temp % Constants.NO_OF_LETTERS_IN_EXCEL;
+                    temp = temp / Constants.NO_OF_LETTERS_IN_EXCEL - 1;
+                    nameHelper += Convert.ToChar(helper + Constants.FIRST_ROW_NAME);
                     nameString = nameHelper.Insert(0, nameString);
                     nameHelper = "";
                 }
-                nameHelper += Convert.ToChar(temp + 65);
+                nameHelper += Convert.ToChar(temp + Constants.FIRST_ROW_NAME);
                 nameString = nameHelper.Insert(0, nameString);
                 
 
