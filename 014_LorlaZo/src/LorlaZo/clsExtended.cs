@@ -48,7 +48,7 @@ namespace LorlaZo
         {
             // Invariant culture keeps '.' as the decimal separator. For example, 1.23456 becomes
             // "1.235".
-            return Math.Round(d, 3).ToString(CultureInfo.InvariantCulture);
+            return Math.Round(d, ExportConstants.decimalPrecision).ToString(CultureInfo.InvariantCulture);
         }
 
         public static string FormatMessage(this string msg)
