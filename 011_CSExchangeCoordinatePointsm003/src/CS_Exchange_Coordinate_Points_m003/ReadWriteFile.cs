@@ -64,12 +64,12 @@ namespace CS_Exchange_Coordinate_Points_m003
             {
                 using (StreamReader sr = File.OpenText(path))
                 {
-                    string s;
+                    string line;
 
                     // Counts non-empty data lines. Nothing else in this method reads it.
                     int m_iLineCount = 0;
 
-                    while ((s = sr.ReadLine()) != null)
+                    while ((line = sr.ReadLine()) != null)
                     {
                         ImportFileRow _receivedRow = new ImportFileRow();
 
@@ -85,98 +85,98 @@ namespace CS_Exchange_Coordinate_Points_m003
                         {
                             // Spaces are cleaned before splitting, so "a; b" splits into "a" and
                             // "b" rather than "a" and " b".
-                            s = RemoveSpacesBetweenSeparators(ref s);
-                            s = RemoveSeparatorInCurvedBrackets(ref s);
+                            line = RemoveSpacesBetweenSeparators(ref line);
+                            line = RemoveSeparatorInCurvedBrackets(ref line);
 
                             // A line that is empty after trimming adds a row with all default
                             // values, because the add below does not depend on this test.
-                            if (s.Length > 0)
+                            if (line.Length > 0)
                             {
                                 // Splitting on ';' turns "P1;1,5;2;3" into four words: name, X =
                                 // 1.5, Y = 2, Z = 3.
-                                string[] words = s.Split(separators);
+                                string[] words = line.Split(separators);
                                 m_iLineCount++;
 
-                                for (int a = 0; a < words.Length; a++) 
+                                for (int column = 0; column < words.Length; column++) 
                                 {
                                     try
                                     {
                                         // Words past the import column count are ignored rather
                                         // than treated as an error.
-                                        if (a < constants.NO_OF_IMPORT_FILE_COLUMNS)
+                                        if (column < constants.NO_OF_IMPORT_FILE_COLUMNS)
                                         {
                                             // Word positions follow the export column order.
                                             // Positions 4 to 6 (part ID, point ID, point comment)
                                             // and anything the switch does not list are skipped.
-                                            switch (a)
+                                            switch (column)
                                             {
                                                 case 0:
-                                                    _receivedRow.cpName = Convert.ToString(words[a]);
+                                                    _receivedRow.cpName = Convert.ToString(words[column]);
                                                     break;
                                                 case 1:
-                                                    _receivedRow.origin.X = GetDoubleFromString(words[a]);
+                                                    _receivedRow.origin.X = GetDoubleFromString(words[column]);
                                                     break;
                                                 case 2:
-                                                    _receivedRow.origin.Y = GetDoubleFromString(words[a]);
+                                                    _receivedRow.origin.Y = GetDoubleFromString(words[column]);
                                                     break;
                                                 case 3:
-                                                    _receivedRow.origin.Z = GetDoubleFromString(words[a]);
+                                                    _receivedRow.origin.Z = GetDoubleFromString(words[column]);
                                                     break;
                                                 case 7: //UDA 1
-                                                    _receivedRow.uda1 = words[a];
+                                                    _receivedRow.uda1 = words[column];
                                                     break;
                                                 case 8: //UDA 2
-                                                    _receivedRow.uda2 = words[a];
+                                                    _receivedRow.uda2 = words[column];
                                                     break;
                                                 case 9: //UDA 3
-                                                    _receivedRow.uda3 = words[a];
+                                                    _receivedRow.uda3 = words[column];
                                                     break;
                                                 case 10: //UDA 4
-                                                    _receivedRow.uda4 = words[a];
+                                                    _receivedRow.uda4 = words[column];
                                                     break;
                                                 case 11: //UDA 5
-                                                    _receivedRow.uda5 = words[a];
+                                                    _receivedRow.uda5 = words[column];
                                                     break;
                                                 case 12: //UDA 6
-                                                    _receivedRow.uda6 = words[a];
+                                                    _receivedRow.uda6 = words[column];
                                                     break;
                                                 case 13: //UDA 7
-                                                    _receivedRow.uda7 = words[a];
+                                                    _receivedRow.uda7 = words[column];
                                                     break;
                                                 case 14: // UDA 8
-                                                    _receivedRow.uda8 = words[a];
+                                                    _receivedRow.uda8 = words[column];
                                                     break;
                                                 case 15:
-                                                    _receivedRow.profile = words[a];
+                                                    _receivedRow.profile = words[column];
                                                     break;
                                                 case 16:
-                                                    _receivedRow.material = words[a];
+                                                    _receivedRow.material = words[column];
                                                     break;
                                                 case 17:
-                                                    _receivedRow.Class = words[a];
+                                                    _receivedRow.Class = words[column];
                                                     break;
                                                 case 18:
-                                                    _receivedRow.partPrefix = words[a];
+                                                    _receivedRow.partPrefix = words[column];
                                                     break;
                                                 case 19:
-                                                    _receivedRow.assemblyPrefix = words[a];
+                                                    _receivedRow.assemblyPrefix = words[column];
                                                     break;
                                                 case 20:
                                                     // An empty number field keeps the row's default
                                                     // start number instead of failing int.Parse.
-                                                    if (words[a] != "")
+                                                    if (words[column] != "")
                                                     {
-                                                        _receivedRow.partStartNo = int.Parse(words[a]);
+                                                        _receivedRow.partStartNo = int.Parse(words[column]);
                                                     }
                                                     break;
                                                 case 21:
-                                                    if (words[a] != "")
+                                                    if (words[column] != "")
                                                     {
-                                                        _receivedRow.assemblyStartNo = int.Parse(words[a]);
+                                                        _receivedRow.assemblyStartNo = int.Parse(words[column]);
                                                     }
                                                     break;
                                                 case 22:
-                                                    _receivedRow.finish = words[a];
+                                                    _receivedRow.finish = words[column];
                                                     break;
                                                 default:
                                                     break;
@@ -192,12 +192,12 @@ namespace CS_Exchange_Coordinate_Points_m003
                                         
                                         // Line and column in the message are 1-based, so they
                                         // match what an editor shows.
-                                        string s7 = Localization.GetText(constants.WRONGFILE) + ": " +
+                                        string errorMessage = Localization.GetText(constants.WRONGFILE) + ": " +
                                                     path + ": " +
                                                     Localization.GetText(constants.LINE) + ": " + _numOfRows + ": " +
-                                                    Localization.GetText(constants.COLUMN) + ": " + (a + 1);
+                                                    Localization.GetText(constants.COLUMN) + ": " + (column + 1);
 
-                                        WriteErrorMessage(dirLogFile, s7);
+                                        WriteErrorMessage(dirLogFile, errorMessage);
                                         allOk.allDone = false;
 
                                         break; //get out of for --- a < words.Length
@@ -236,9 +236,9 @@ namespace CS_Exchange_Coordinate_Points_m003
             {
                 // The text is built as FILE + path + "'" + COULDNTREAD, so any quote or spacing
                 // must come from the localized texts.
-                string s3 = Localization.GetText(constants.FILE) + path + "'" + Localization.GetText(constants.COULDNTREAD);
-                MessageBox.Show(s3);
-                WriteErrorMessage(dirLogFile, s3);
+                string errorMessage = Localization.GetText(constants.FILE) + path + "'" + Localization.GetText(constants.COULDNTREAD);
+                MessageBox.Show(errorMessage);
+                WriteErrorMessage(dirLogFile, errorMessage);
                 allOk.allDone = false;
             }//catch
             
@@ -383,8 +383,8 @@ namespace CS_Exchange_Coordinate_Points_m003
             }
             catch (System.Exception ex)
             {
-                string s3 = Localization.GetText(constants.FILE) + pathToImportFile + "'" + Localization.GetText(constants.COULDNTREAD);
-                WriteErrorMessage(dirLogFile, s3);
+                string errorMessage = Localization.GetText(constants.FILE) + pathToImportFile + "'" + Localization.GetText(constants.COULDNTREAD);
+                WriteErrorMessage(dirLogFile, errorMessage);
                 allOk.allDone = false;
                 
             }
