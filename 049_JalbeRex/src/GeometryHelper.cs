@@ -9,25 +9,14 @@ using pelnovel;
 using Model = Tekla.Structures.Model.Model;
 
 /// <summary>
-/// Angle, area, winding and offset helpers of the roof plate builder (not in the first commit):
-/// written from its callers; the short names are the ones the callers use.
+/// Angle, area, winding and offset helpers of the roof plate builder, written from its callers.
 /// </summary>
 internal static class GeometryHelper
 {
-    public static double DegreesToRadians(double angle)
-    {
-        return tz(angle);
-    }
-
-    public static double NormalizeAngle(double angle)
-    {
-        return ua(angle);
-    }
-
     /// <summary>
     /// Radians to degrees.
     /// </summary>
-    public static double ty(double angle)
+    public static double RadiansToDegrees(double angle)
     {
         return angle * 180.0 / Math.PI;
     }
@@ -35,7 +24,7 @@ internal static class GeometryHelper
     /// <summary>
     /// Degrees to radians.
     /// </summary>
-    public static double tz(double angle)
+    public static double DegreesToRadians(double angle)
     {
         return angle * Math.PI / 180.0;
     }
@@ -43,7 +32,7 @@ internal static class GeometryHelper
     /// <summary>
     /// Brings an angle in degrees into 0 to 180, so opposite directions give the same angle.
     /// </summary>
-    public static double ua(double angle)
+    public static double NormalizeAngle(double angle)
     {
         while (Compare.LT(angle, 0.0))
             angle += 360.0;
@@ -60,7 +49,7 @@ internal static class GeometryHelper
     /// <summary>
     /// The point rounded to the given number of decimals.
     /// </summary>
-    public static Point ud(Point point, int decimals)
+    public static Point RoundPoint(Point point, int decimals)
     {
         return new Point(Math.Round(point.X, decimals), Math.Round(point.Y, decimals), Math.Round(point.Z, decimals));
     }
@@ -68,7 +57,7 @@ internal static class GeometryHelper
     /// <summary>
     /// Area of the outline projected on XY.
     /// </summary>
-    public static double ue(List<Point> points)
+    public static double AreaInXY(List<Point> points)
     {
         double sum = 0.0;
 
@@ -84,7 +73,7 @@ internal static class GeometryHelper
     /// <summary>
     /// Area of the outline projected on XZ.
     /// </summary>
-    public static double uf(List<Point> points)
+    public static double AreaInXZ(List<Point> points)
     {
         double sum = 0.0;
 
@@ -100,7 +89,7 @@ internal static class GeometryHelper
     /// <summary>
     /// A line in the model between two points: the line component on a two-point polygon.
     /// </summary>
-    public static void ur(Point start, Point end)
+    public static void DrawModelLine(Point start, Point end)
     {
         Polygon polygon = new Polygon();
         polygon.Points.Add(start);
@@ -119,7 +108,7 @@ internal static class GeometryHelper
     /// True when the outline turns counterclockwise in XY; the first triple of points that is not
     /// collinear decides.
     /// </summary>
-    public static bool us(List<Point> points)
+    public static bool IsCounterClockwise(List<Point> points)
     {
         double turn = 0.0;
 
@@ -136,9 +125,9 @@ internal static class GeometryHelper
     /// Shifts each side of the outline by its offset (side i runs from point i to point i + 1);
     /// missing offsets count as 0.
     /// </summary>
-    public static void uv(List<Point> points, Model model, params double[] offsets)
+    public static void OffsetSides(List<Point> points, Model model, params double[] offsets)
     {
-        uw(points, model, new List<double>(offsets));
+        OffsetSides(points, model, new List<double>(offsets));
     }
 
     /// <summary>
@@ -146,14 +135,14 @@ internal static class GeometryHelper
     /// (outward for a positive one) and joins the shifted side to the lines of its neighbours. The
     /// points are moved in place, one side after the other.
     /// </summary>
-    public static void uw(List<Point> points, Model model, List<double> offsets)
+    public static void OffsetSides(List<Point> points, Model model, List<double> offsets)
     {
         List<double> shifts = new List<double>(offsets);
 
         while (shifts.Count < points.Count)
             shifts.Add(0.0);
 
-        bool counterClockwise = us(points);
+        bool counterClockwise = IsCounterClockwise(points);
 
         if (points.Count < 2)
             return;
@@ -187,7 +176,7 @@ internal static class GeometryHelper
     /// <summary>
     /// True when the outline has no reflex corner in XY.
     /// </summary>
-    public static bool uy(List<Point> points)
+    public static bool IsConvex(List<Point> points)
     {
         bool hasLeft = false, hasRight = false;
 
@@ -206,7 +195,7 @@ internal static class GeometryHelper
     /// <summary>
     /// The points of a list of points (a contour's points).
     /// </summary>
-    public static List<Point> va(ArrayList points)
+    public static List<Point> ToPointList(ArrayList points)
     {
         return points.Cast<Point>().ToList();
     }
@@ -214,7 +203,7 @@ internal static class GeometryHelper
     /// <summary>
     /// The points of a polygon.
     /// </summary>
-    public static List<Point> vb(Polygon polygon)
+    public static List<Point> ToPointList(Polygon polygon)
     {
         return Geo.ConvertListPointsFromPolygon(polygon);
     }
@@ -222,7 +211,7 @@ internal static class GeometryHelper
     /// <summary>
     /// The angle at a between the rays to b and c, in radians (0 to pi).
     /// </summary>
-    public static double vc(Point a, Point b, Point c)
+    public static double AngleAt(Point a, Point b, Point c)
     {
         Vector first = new Vector(b.X - a.X, b.Y - a.Y, b.Z - a.Z),
                second = new Vector(c.X - a.X, c.Y - a.Y, c.Z - a.Z);

@@ -67,7 +67,7 @@ class PlateBuilder
 
         // Each picked point is shifted by the edge offset entered for its side before any geometry
         // is derived, so later steps see the offset outline.
-        GeometryHelper.uv(points, model, offsets);
+        GeometryHelper.OffsetSides(points, model, offsets);
 
         // The above-distance lift moves the shared point objects in builder.Points in place. This
         // is why it runs before the edge objects are made from those points.
@@ -82,7 +82,7 @@ class PlateBuilder
 
         // IsEnabled records the winding the helper reports for the outline. The overhang methods
         // later read the same flag to map edge ids to the A to D overhang values.
-        builder.IsEnabled = GeometryHelper.us(builder.Points);
+        builder.IsEnabled = GeometryHelper.IsCounterClockwise(builder.Points);
         if (builder.IsEnabled)
         {
             // Copies are swapped rather than the stored points, and then written back, so the list
@@ -292,8 +292,8 @@ class PlateBuilder
         // The displacement is divided by the sine of the corner angle, so the perpendicular
         // overhang equals hangOver. For example, an overhang of 100 at a 60° corner moves the
         // point 100 / 0.866 ≈ 115.5 along the side.
-        double startAngle = GeometryHelper.vc(first, second, lastPoint);
-        double endAngle = GeometryHelper.vc(lastPoint, first, beforeLast);
+        double startAngle = GeometryHelper.AngleAt(first, second, lastPoint);
+        double endAngle = GeometryHelper.AngleAt(lastPoint, first, beforeLast);
 
         double startDistance = hangOver / Math.Sin(startAngle);
         double endDistance = hangOver / Math.Sin(endAngle);
@@ -382,8 +382,8 @@ class PlateBuilder
               beforeLast = edge.Plate.Contour.ContourPoints[last - 1] as Point,
               lastPoint = edge.Plate.Contour.ContourPoints[last] as Point;
 
-        double startAngle = GeometryHelper.vc(first, second, lastPoint);
-        double endAngle = GeometryHelper.vc(lastPoint, first, beforeLast);
+        double startAngle = GeometryHelper.AngleAt(first, second, lastPoint);
+        double endAngle = GeometryHelper.AngleAt(lastPoint, first, beforeLast);
 
         double startDistance = startHangOver / Math.Sin(startAngle);
         double endDistance = endHangOver / Math.Sin(endAngle);
@@ -444,8 +444,8 @@ class PlateBuilder
               beforeLast = edge.Plate.Contour.ContourPoints[last - 1] as Point,
               lastPoint = edge.Plate.Contour.ContourPoints[last] as Point;
 
-        double startAngle = GeometryHelper.vc(first, second, lastPoint);
-        double endAngle = GeometryHelper.vc(lastPoint, first, beforeLast);
+        double startAngle = GeometryHelper.AngleAt(first, second, lastPoint);
+        double endAngle = GeometryHelper.AngleAt(lastPoint, first, beforeLast);
 
         double startDistance = startHangOver / Math.Sin(startAngle);
         double endDistance = endHangOver / Math.Sin(endAngle);
@@ -596,7 +596,7 @@ class PlateBuilder
             offsets.RemoveAt(0);
         }
 
-        GeometryHelper.uw(edge.EndSidePoints, builder.Model, offsets);
+        GeometryHelper.OffsetSides(edge.EndSidePoints, builder.Model, offsets);
 
         edge.Plate.Contour.ContourPoints.Clear();
 
@@ -718,7 +718,7 @@ class PlateBuilder
             // The top-face point above the corner is found by plan position, to within 10 units in
             // local coordinates. When no point matches, the index runs past the end, and the
             // indexer then throws into the caller's catch.
-            if (ArePointsClose(GeometryHelper.ud(edge.LowerPoints[edgeIndex], 0), GeometryHelper.ud(corner, 0)))
+            if (ArePointsClose(GeometryHelper.RoundPoint(edge.LowerPoints[edgeIndex], 0), GeometryHelper.RoundPoint(corner, 0)))
             {
                 break;
             }
@@ -734,7 +734,7 @@ class PlateBuilder
 
         for (neighborIndex = 0; neighborIndex < neighbor.LowerPoints.Count; neighborIndex++)
         {
-            if (ArePointsClose(GeometryHelper.ud(neighbor.LowerPoints[neighborIndex], 0), GeometryHelper.ud(corner, 0)))
+            if (ArePointsClose(GeometryHelper.RoundPoint(neighbor.LowerPoints[neighborIndex], 0), GeometryHelper.RoundPoint(corner, 0)))
             {
                 break;
             }
@@ -747,7 +747,7 @@ class PlateBuilder
         double angle;
         try
         {
-            angle = GeometryHelper.vc(corner, edge.UpperPoints[edgeIndex], neighbor.UpperPoints[neighborIndex]);
+            angle = GeometryHelper.AngleAt(corner, edge.UpperPoints[edgeIndex], neighbor.UpperPoints[neighborIndex]);
         }
         finally
         {
@@ -815,7 +815,7 @@ class PlateBuilder
 
         for (edgeIndex = 0; edgeIndex < edge.LowerPoints.Count; edgeIndex++)
         {
-            if (ArePointsClose(GeometryHelper.ud(edge.LowerPoints[edgeIndex], 0), GeometryHelper.ud(corner, 0)))
+            if (ArePointsClose(GeometryHelper.RoundPoint(edge.LowerPoints[edgeIndex], 0), GeometryHelper.RoundPoint(corner, 0)))
             {
                 break;
             }
@@ -831,7 +831,7 @@ class PlateBuilder
 
         for (neighborIndex = 0; neighborIndex < neighbor.LowerPoints.Count; neighborIndex++)
         {
-            if (ArePointsClose(GeometryHelper.ud(neighbor.LowerPoints[neighborIndex], 0), GeometryHelper.ud(corner, 0)))
+            if (ArePointsClose(GeometryHelper.RoundPoint(neighbor.LowerPoints[neighborIndex], 0), GeometryHelper.RoundPoint(corner, 0)))
             {
                 break;
             }
@@ -842,7 +842,7 @@ class PlateBuilder
         double angle;
         try
         {
-            angle = GeometryHelper.vc(corner, edge.UpperPoints[edgeIndex], neighbor.UpperPoints[neighborIndex]);
+            angle = GeometryHelper.AngleAt(corner, edge.UpperPoints[edgeIndex], neighbor.UpperPoints[neighborIndex]);
         }
         finally
         {
@@ -894,7 +894,7 @@ class PlateBuilder
 
             for (int i = 0; i < opposite.Outline.Count; i++)
             {
-                if (ArePointsClose(GeometryHelper.ud(edge.Outline[index], 0), GeometryHelper.ud(opposite.Outline[i], 0)))
+                if (ArePointsClose(GeometryHelper.RoundPoint(edge.Outline[index], 0), GeometryHelper.RoundPoint(opposite.Outline[i], 0)))
                 {
                     found = true;
 
@@ -976,7 +976,7 @@ class PlateBuilder
 
         // This is half of the angle between the two top faces at the shared corner. The helper
         // calls convert it to radians before the point is rotated.
-        double halfAngle = GeometryHelper.ty(GeometryHelper.vc(corner, edgeUpper, oppositeUpper) / 2.0);
+        double halfAngle = GeometryHelper.RadiansToDegrees(GeometryHelper.AngleAt(corner, edgeUpper, oppositeUpper) / 2.0);
 
         SetPlane cutPlaneSystem = new SetPlane(builder.Model);
 
@@ -987,7 +987,7 @@ class PlateBuilder
 
         Point axisPoint = new Point(0.0, 1000.0, 0.0);
 
-        Point rotatedPoint = RotateAroundX(axisPoint, GeometryHelper.tz(halfAngle));
+        Point rotatedPoint = RotateAroundX(axisPoint, GeometryHelper.DegreesToRadians(halfAngle));
 
         cutPlaneSystem.AddPoints(rotatedPoint);
         cutPlaneSystem.End();
@@ -1040,7 +1040,7 @@ class PlateBuilder
 
         rotatedPlane.Begin(new Point(0.0, 0.0, 0.0), new Tekla.Structures.Geometry3d.Vector(1.0, 0.0, 0.0), new Tekla.Structures.Geometry3d.Vector(0.0, 0.0, 1.0));
 
-        angle = GeometryHelper.tz(angle);
+        angle = GeometryHelper.DegreesToRadians(angle);
 
         Point axisPoint = new Point(0.0, 100.0, 0.0);
 
@@ -1169,7 +1169,7 @@ class PlateBuilder
                 // material on the lower side.
                 rotatedPlane.Begin(new Point(0.0, 0.0, 0.0), new Tekla.Structures.Geometry3d.Vector(1.0, 0.0, 0.0), new Tekla.Structures.Geometry3d.Vector(0.0, 0.0, -1.0));
 
-                angle = GeometryHelper.tz(angle);
+                angle = GeometryHelper.DegreesToRadians(angle);
 
                 Point axisPoint = new Point(0.0, 100.0, 0.0);
 
@@ -1263,7 +1263,7 @@ class PlateBuilder
                                 offsets.Add(0.0);
                         }
 
-                        GeometryHelper.uw(edge.EndSidePoints, builder.Model, offsets);
+                        GeometryHelper.OffsetSides(edge.EndSidePoints, builder.Model, offsets);
 
                         for (int i = 0; i < edge.Plate.Contour.ContourPoints.Count; i++)
                         {
@@ -1591,7 +1591,7 @@ class PlateBuilder
                     setPlane.Begin(edge.CenterPoint, edge.Direction, edge.GetPlane().Normal);
                     // Offset is reused to hold the plate area, computed in the edge's local
                     // system. CreatePlate later stores it divided by 1e6 as an area attribute.
-                    edge.Offset = GeometryHelper.uf(edge.Outline);
+                    edge.Offset = GeometryHelper.AreaInXZ(edge.Outline);
                     setPlane.End();
                     CreatePlate(edge, prefix, startNumber);
                 }
@@ -1618,7 +1618,7 @@ class PlateBuilder
         flatOutline.Reverse();
         edges[flatIndex].Outline = flatOutline;
 
-        edges[flatIndex].Offset = GeometryHelper.ue(edges[flatIndex].Outline);
+        edges[flatIndex].Offset = GeometryHelper.AreaInXY(edges[flatIndex].Outline);
         CreatePlate(edges[flatIndex], prefix, startNumber);
     }
 
@@ -1792,8 +1792,8 @@ class PlateBuilder
             lower.Plate.Select();
             upper.Plate.Select();
 
-            List<Point> lowerPoints = GeometryHelper.va(lower.Plate.Contour.ContourPoints),
-                        upperPoints = GeometryHelper.va(upper.Plate.Contour.ContourPoints);
+            List<Point> lowerPoints = GeometryHelper.ToPointList(lower.Plate.Contour.ContourPoints),
+                        upperPoints = GeometryHelper.ToPointList(upper.Plate.Contour.ContourPoints);
 
             foreach (Point point in lowerPoints)
             {
@@ -1829,7 +1829,7 @@ class PlateBuilder
                 // When the fitted side contours do not form a valid union, the unfitted start-side
                 // contours are used. Their cuts are then dropped rather than copied, because they
                 // belong to the fitted shape.
-                if (!GeometryHelper.uy(Geo.ConvertListPointsFromPolygon(sideUnion[0].contourPolygon)))
+                if (!GeometryHelper.IsConvex(Geo.ConvertListPointsFromPolygon(sideUnion[0].contourPolygon)))
                 {
                     useSidePoints = true;
                     lowerPoints = lower.StartSidePoints;
@@ -1871,7 +1871,7 @@ class PlateBuilder
 
             plane.End();
 
-            lower.Outline = GeometryHelper.vb(union[0].contourPolygon);
+            lower.Outline = GeometryHelper.ToPointList(union[0].contourPolygon);
             lower.Outline.Reverse();
 
             lower.Plate.Delete();
@@ -2148,7 +2148,7 @@ class PlateBuilder
             if (next >= points.Count)
                 next = 0;
 
-            GeometryHelper.ur(points[i], points[next]);
+            GeometryHelper.DrawModelLine(points[i], points[next]);
         }
     }
 }

@@ -478,13 +478,13 @@ internal class RoofPlateBuilder {
 		}
 
 		// When a limit is left unset it becomes an unbounded MinValue or MaxValue, so any angle
-		// passes that limit. A value that is set is first run through GeometryHelper.ua.
+		// passes that limit. A value that is set is first run through GeometryHelper.NormalizeAngle.
 		if (plugin.IsDefaultValue (MinimalAngle)) {
 
 			MinimalAngle = double.MinValue;
 		} else {
 
-			MinimalAngle = GeometryHelper.ua (MinimalAngle);
+			MinimalAngle = GeometryHelper.NormalizeAngle (MinimalAngle);
 		}
 
 		if (plugin.IsDefaultValue (MaximalAngle)) {
@@ -492,7 +492,7 @@ internal class RoofPlateBuilder {
 			MaximalAngle = double.MaxValue;
 		} else {
 
-			MaximalAngle = GeometryHelper.ua (MaximalAngle);
+			MaximalAngle = GeometryHelper.NormalizeAngle (MaximalAngle);
 		}
 
 		if (plugin.IsDefaultValue (UdaArea)) {
