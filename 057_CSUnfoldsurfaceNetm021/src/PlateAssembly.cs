@@ -230,14 +230,14 @@ class PlateAssembly
             if (joined)
             {
                 merged.Add(index);
-                root.cu(this.Children[index]);
+                root.AddMember(this.Children[index]);
                 continue;
             }
 
             // A merge refused for size is still recorded in the root cluster.
             if (partial)
             {
-                root.cu(this.Children[index]);
+                root.AddMember(this.Children[index]);
             }
 
             clusters.Add(childClusters[index]);
@@ -296,7 +296,7 @@ class PlateAssembly
         var number = 0;
         foreach (PlateCluster cluster in clusters)
         {
-            foreach (ClipperLib.IntPoint clusterPoint in cluster.bed)
+            foreach (ClipperLib.IntPoint clusterPoint in cluster.Points)
             {
                 Tekla.Structures.Geometry3d.Point point = ModelHelpers.ToPoint(clusterPoint);
                 int index = 0;
@@ -854,12 +854,12 @@ class PlateAssembly
                 clusterPlate.PartNumber.StartNumber = this.Plate.PartNumber.StartNumber;
             }
 
-            // Close points are merged before the chamfers are indexed. This assumes bed and cn
+            // Close points are merged before the chamfers are indexed. This assumes Points and Chamfers
             // keep equal counts.
-            this.MergeClosePoints(cluster.bed);
-            for (int index = 0; index < cluster.bed.Count; index++)
+            this.MergeClosePoints(cluster.Points);
+            for (int index = 0; index < cluster.Points.Count; index++)
             {
-                clusterPlate.Contour.ContourPoints.Add(new Tekla.Structures.Model.ContourPoint(ModelHelpers.ToPoint(cluster.bed[index]), cluster.cn[index]));
+                clusterPlate.Contour.ContourPoints.Add(new Tekla.Structures.Model.ContourPoint(ModelHelpers.ToPoint(cluster.Points[index]), cluster.Chamfers[index]));
             }
 
             System.Collections.Generic.List<System.Collections.Generic.List<ClipperLib.IntPoint>> cutPolygons = null;
@@ -874,8 +874,8 @@ class PlateAssembly
             {
                 clusterPlate.Insert();
                 clusterPlate.Select();
-                cluster.cv(clusterPlate);
-                foreach (PlateAssembly member in cluster.bee)
+                cluster.SetPlate(clusterPlate);
+                foreach (PlateAssembly member in cluster.Members)
                 {
                     member.DerivedPlates.Add(clusterPlate);
                     foreach (BeamBuilder beam in member.createdBeams)
@@ -997,13 +997,13 @@ class PlateAssembly
             if (joined)
             {
                 merged.Add(index);
-                target.cu(this.Children[index]);
+                target.AddMember(this.Children[index]);
                 continue;
             }
 
             if (partial)
             {
-                target.cu(this.Children[index]);
+                target.AddMember(this.Children[index]);
             }
 
             clusters.Add(childClusters[index]);
@@ -1531,8 +1531,8 @@ class PlateAssembly
     {
         foreach (Tekla.Structures.Model.ContourPoint point in this.Plate.Contour.ContourPoints)
         {
-            cluster.bed.Add(ModelHelpers.ToIntPoint(new Tekla.Structures.Geometry3d.Point(point)));
-            cluster.cn.Add(new Tekla.Structures.Model.Chamfer(point.Chamfer.X, point.Chamfer.Y, point.Chamfer.Type));
+            cluster.Points.Add(ModelHelpers.ToIntPoint(new Tekla.Structures.Geometry3d.Point(point)));
+            cluster.Chamfers.Add(new Tekla.Structures.Model.Chamfer(point.Chamfer.X, point.Chamfer.Y, point.Chamfer.Type));
         }
     }
 
@@ -2013,12 +2013,12 @@ class PlateAssembly
         int firstEnd = -1;
         int secondStart = -1;
         int secondEnd = -1;
-        for (int i = 0; i < first.bed.Count; i++)
+        for (int i = 0; i < first.Points.Count; i++)
         {
-            for (int j = 0; j < second.bed.Count; j++)
+            for (int j = 0; j < second.Points.Count; j++)
             {
-                ClipperLib.IntPoint firstPoint = first.bed[i];
-                ClipperLib.IntPoint secondPoint = second.bed[j];
+                ClipperLib.IntPoint firstPoint = first.Points[i];
+                ClipperLib.IntPoint secondPoint = second.Points[j];
                 Tekla.Structures.Geometry3d.Point firstModelPoint = ModelHelpers.ToPoint(firstPoint);
                 Tekla.Structures.Geometry3d.Point secondModelPoint = ModelHelpers.ToPoint(secondPoint);
                 double distance = pelnovel.Geo.GetDistanceBeetveenTwoPoints2D(firstModelPoint, secondModelPoint);
@@ -2049,10 +2049,10 @@ class PlateAssembly
                     firstPoint.Y = y;
                     secondPoint.X = x;
                     secondPoint.Y = y;
-                    first.bed.RemoveAt(i);
-                    first.bed.Insert(i, firstPoint);
-                    second.bed.RemoveAt(j);
-                    second.bed.Insert(j, secondPoint);
+                    first.Points.RemoveAt(i);
+                    first.Points.Insert(i, firstPoint);
+                    second.Points.RemoveAt(j);
+                    second.Points.Insert(j, secondPoint);
                     matches++;
                     // Each vertex of the first outline snaps to at most one vertex of the second.
                     break;
@@ -2076,17 +2076,17 @@ class PlateAssembly
             }
 
             var firstTrimmed = new System.Collections.Generic.List<ClipperLib.IntPoint>();
-            firstTrimmed.AddRange(first.bed);
+            firstTrimmed.AddRange(first.Points);
             // Drops the vertices strictly between the two shared ones. A shared closing edge
             // between the first and last vertex keeps them all.
-            if (firstStart != 0 || firstEnd != first.bed.Count - 1)
+            if (firstStart != 0 || firstEnd != first.Points.Count - 1)
                 firstTrimmed.RemoveRange(firstStart + 1, firstEnd - firstStart - 1);
             var secondTrimmed = new System.Collections.Generic.List<ClipperLib.IntPoint>();
-            secondTrimmed.AddRange(second.bed);
-            if (secondStart != 0 || secondEnd != second.bed.Count - 1)
+            secondTrimmed.AddRange(second.Points);
+            if (secondStart != 0 || secondEnd != second.Points.Count - 1)
                 secondTrimmed.RemoveRange(secondStart + 1, secondEnd - secondStart - 1);
-            firstEnd -= first.bed.Count - firstTrimmed.Count;
-            secondEnd -= second.bed.Count - secondTrimmed.Count;
+            firstEnd -= first.Points.Count - firstTrimmed.Count;
+            secondEnd -= second.Points.Count - secondTrimmed.Count;
             for (int index = 0; index < firstTrimmed.Count; index++)
             {
                 int next = index + 1;
@@ -2137,10 +2137,10 @@ class PlateAssembly
                 if (allowLarge || outline.Count < 99)
                 {
                     var chamfers = this.CollectChamfers(outline, first, second);
-                    first.bed.Clear();
-                    first.bed.AddRange(outline);
-                    first.cn.Clear();
-                    first.cn.AddRange(chamfers);
+                    first.Points.Clear();
+                    first.Points.AddRange(outline);
+                    first.Chamfers.Clear();
+                    first.Chamfers.AddRange(chamfers);
                     merged = true;
                 }
                 else
@@ -2155,12 +2155,12 @@ class PlateAssembly
         var operation = new pelnovel.PolygonOperation();
         Tekla.Structures.Model.Polygon firstPolygon = new Tekla.Structures.Model.Polygon();
         var secondPolygon = new Tekla.Structures.Model.Polygon();
-        foreach (ClipperLib.IntPoint point in first.bed)
+        foreach (ClipperLib.IntPoint point in first.Points)
         {
             firstPolygon.Points.Add(ModelHelpers.ToPoint(point));
         }
 
-        foreach (ClipperLib.IntPoint point in second.bed)
+        foreach (ClipperLib.IntPoint point in second.Points)
         {
             secondPolygon.Points.Add(ModelHelpers.ToPoint(point));
         }
@@ -2179,18 +2179,18 @@ class PlateAssembly
             if (!allowLarge && outline.Count >= 99)
                 return merged;
             var chamfers = this.CollectChamfers(outline, first, second);
-            first.bed.Clear();
-            first.bed.AddRange(outline);
-            first.cn.Clear();
-            first.cn.AddRange(chamfers);
+            first.Points.Clear();
+            first.Points.AddRange(outline);
+            first.Chamfers.Clear();
+            first.Chamfers.AddRange(chamfers);
             merged = true;
             return merged;
         }
 
         var clipped = new System.Collections.Generic.List<System.Collections.Generic.List<ClipperLib.IntPoint>>();
         var clipper = new ClipperLib.Clipper(0);
-        clipper.AddPolygon(second.bed, ClipperLib.PolyType.ptClip);
-        clipper.AddPolygon(first.bed, ClipperLib.PolyType.ptSubject);
+        clipper.AddPolygon(second.Points, ClipperLib.PolyType.ptClip);
+        clipper.AddPolygon(first.Points, ClipperLib.PolyType.ptSubject);
         clipper.Execute(ClipperLib.ClipType.ctUnion, clipped);
         if (clipped.Count != 1)
             return merged;
@@ -2198,10 +2198,10 @@ class PlateAssembly
         if (!allowLarge && clipped[0].Count >= 99)
             return merged;
         var unionChamfers = this.CollectChamfers(clipped[0], first, second);
-        first.bed.Clear();
-        first.bed.AddRange(clipped[0]);
-        first.cn.Clear();
-        first.cn.AddRange(unionChamfers);
+        first.Points.Clear();
+        first.Points.AddRange(clipped[0]);
+        first.Chamfers.Clear();
+        first.Chamfers.AddRange(unionChamfers);
         merged = true;
         return merged;
     }
@@ -2218,11 +2218,11 @@ class PlateAssembly
         {
             int index = 0;
             bool found = false;
-            foreach (ClipperLib.IntPoint candidate in first.bed)
+            foreach (ClipperLib.IntPoint candidate in first.Points)
             {
                 if (point.X == candidate.X && point.Y == candidate.Y)
                 {
-                    chamfers.Add(first.cn[index]);
+                    chamfers.Add(first.Chamfers[index]);
                     found = true;
                 }
 
@@ -2232,11 +2232,11 @@ class PlateAssembly
             if (!found)
             {
                 index = 0;
-                foreach (ClipperLib.IntPoint candidate in second.bed)
+                foreach (ClipperLib.IntPoint candidate in second.Points)
                 {
                     if (point.X == candidate.X && point.Y == candidate.Y)
                     {
-                        chamfers.Add(second.cn[index]);
+                        chamfers.Add(second.Chamfers[index]);
                         found = true;
                     }
 

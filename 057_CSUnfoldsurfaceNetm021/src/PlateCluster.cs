@@ -1,29 +1,29 @@
 /// <summary>
-/// One flat outline of the unfolded tree in plate-local integers: its points (bed) with one
-/// chamfer per point (cn), the plate assemblies merged into it (bee, its own first) and the plate
+/// One flat outline of the unfolded tree in plate-local integers: its points with one
+/// chamfer per point, the plate assemblies merged into it (its own first) and the plate
 /// made from it.
 /// </summary>
 class PlateCluster
 {
-    public System.Collections.Generic.List<ClipperLib.IntPoint> bed = new System.Collections.Generic.List<ClipperLib.IntPoint>();
-    public System.Collections.Generic.List<Tekla.Structures.Model.Chamfer> cn = new System.Collections.Generic.List<Tekla.Structures.Model.Chamfer>();
-    public System.Collections.Generic.List<PlateAssembly> bee = new System.Collections.Generic.List<PlateAssembly>();
+    public System.Collections.Generic.List<ClipperLib.IntPoint> Points = new System.Collections.Generic.List<ClipperLib.IntPoint>();
+    public System.Collections.Generic.List<Tekla.Structures.Model.Chamfer> Chamfers = new System.Collections.Generic.List<Tekla.Structures.Model.Chamfer>();
+    public System.Collections.Generic.List<PlateAssembly> Members = new System.Collections.Generic.List<PlateAssembly>();
     public Tekla.Structures.Model.ContourPlate Plate;
 
     public PlateCluster(PlateAssembly owner)
     {
-        this.bee.Add(owner);
+        this.Members.Add(owner);
     }
 
     /// <summary>Records an assembly whose outline went into this cluster.</summary>
-    public void cu(PlateAssembly member)
+    public void AddMember(PlateAssembly member)
     {
-        if (!this.bee.Contains(member))
-            this.bee.Add(member);
+        if (!this.Members.Contains(member))
+            this.Members.Add(member);
     }
 
     /// <summary>Keeps the plate made from this cluster.</summary>
-    public void cv(Tekla.Structures.Model.ContourPlate plate)
+    public void SetPlate(Tekla.Structures.Model.ContourPlate plate)
     {
         this.Plate = plate;
     }
