@@ -11,7 +11,7 @@ internal class RecentItemsReader
     /// <summary>
     /// Adds the names to the list. False when the folder can't be read.
     /// </summary>
-    public bool oj(List<string> items)
+    public bool AddAttributeFileNames(List<string> items)
     {
         try
         {

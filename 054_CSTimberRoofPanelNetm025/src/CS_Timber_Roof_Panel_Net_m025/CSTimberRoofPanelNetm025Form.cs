@@ -256,9 +256,9 @@ public class CSTimberRoofPanelNetm025Form : PluginFormBase
     /// </summary>
     private void materialComboBox_Click(object sender, EventArgs e)
     {
-        RecentItemsReader f = new RecentItemsReader();
+        RecentItemsReader reader = new RecentItemsReader();
         List<string> materialTypes = new List<string>();
-        bool result = f.oj(materialTypes);
+        bool result = reader.AddAttributeFileNames(materialTypes);
         materialTypes.Sort();
         if (materialComboTextBox.Text != "" && materialTypes.Contains(materialComboTextBox.Text))
         {
