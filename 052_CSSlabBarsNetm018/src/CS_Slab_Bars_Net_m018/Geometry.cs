@@ -10,7 +10,7 @@ namespace CS_Slab_Bars_Net_m018
 {
     /// <summary>
     /// Static geometry helpers for slab bar layout; every method reads the part, model and settings
-    /// from the shared StructuresPluginData held in gm.
+    /// from the shared StructuresPluginData held in pluginData.
     /// </summary>
     public class Geometry
     {
@@ -19,13 +19,13 @@ namespace CS_Slab_Bars_Net_m018
         /// Static and assigned by the constructor, so an instance must be created before any static
         /// method here is called; a later instance replaces the data for all callers.
         /// </summary>
-        static StructuresPluginData gm;
+        static StructuresPluginData pluginData;
         #endregion
 
         #region CONSTRUCTOR
-        internal Geometry(StructuresPluginData strPl)
+        internal Geometry(StructuresPluginData data)
         {
-            gm = strPl;
+            pluginData = data;
         }
         #endregion
 
@@ -38,8 +38,8 @@ namespace CS_Slab_Bars_Net_m018
         internal static void GetBoundaryIntersections(Point vectUnite, Boolean horizontal, Intersect.LineSolidIntersect lineSolid, out List<Point> pointA_1, out List<Point> pointB_1)            // intersecting to solid
         {
             // GetSolid is called four times here; each bounding value comes from its own call.
-            double x1 = gm.Part.GetSolid().MinimumPoint.X; double x2 = gm.Part.GetSolid().MaximumPoint.X; double y1 = gm.Part.GetSolid().MinimumPoint.Y; double y2 = gm.Part.GetSolid().MaximumPoint.Y;
-            Part part = gm.Part;
+            double x1 = pluginData.Part.GetSolid().MinimumPoint.X; double x2 = pluginData.Part.GetSolid().MaximumPoint.X; double y1 = pluginData.Part.GetSolid().MinimumPoint.Y; double y2 = pluginData.Part.GetSolid().MaximumPoint.Y;
+            Part part = pluginData.Part;
             if (horizontal)
             {
                 pointA_1 = lineSolid.LineIntersect(part, new Point(x1, y1, vectUnite.Z), new Point(x2, y1, vectUnite.Z));
@@ -58,7 +58,7 @@ namespace CS_Slab_Bars_Net_m018
         /// </summary>
         internal static void SearchAlongY(ref Double valueM, Intersect.LineSolidIntersect lineSolid, ref List<Point> pointA_1, Point pointA, bool primary)
         {
-            Part part = gm.Part;
+            Part part = pluginData.Part;
             int sgn = primary ? -1 : 1;
             // pointA is changed in place, so the caller's point moves with it.
             pointA.Y += valueM * sgn;
@@ -81,7 +81,7 @@ namespace CS_Slab_Bars_Net_m018
         /// </summary>
         internal static void SearchAlongX(ref Double valueM, Intersect.LineSolidIntersect lineSolid, ref List<Point> pointA_1, Point pointA, bool primary)
         {
-            Part part = gm.Part;
+            Part part = pluginData.Part;
             int sgn = primary ? -1 : 1;
             pointA.X += valueM * sgn;
             pointA_1 = lineSolid.LineIntersect(part, pointA, new Point(pointA.X, pointA.Y + 100, pointA.Z));
@@ -147,7 +147,7 @@ namespace CS_Slab_Bars_Net_m018
         /// </summary>
         internal static void AdjustSegmentEndpoints(Point pointA, Point pointB, ref double wayPointAY, ref double wayPointBY, ref double wayPointAX, ref double wayPointBX)
         {
-            Part part = gm.Part;
+            Part part = pluginData.Part;
             double x1 = part.GetSolid().MinimumPoint.X; double x2 = part.GetSolid().MaximumPoint.X; double y1 = part.GetSolid().MinimumPoint.Y; double y2 = part.GetSolid().MaximumPoint.Y;
             Point ptA1 = new Point(pointA);
             Point ptB1 = new Point(pointB);
@@ -269,7 +269,7 @@ namespace CS_Slab_Bars_Net_m018
 
         }
         /// <summary>
-        /// Grows or shrinks every hole polygon (PointGroups index 1 onward) by gm.coverHole;
+        /// Grows or shrinks every hole polygon (PointGroups index 1 onward) by pluginData.coverHole;
         /// nothing happens when width is false, there are no holes, or the cover is zero.
         /// </summary>
         internal static void OffsetHolePolygons(bool frst, bool width)
@@ -277,7 +277,7 @@ namespace CS_Slab_Bars_Net_m018
             if (!width) return;
             int holesCount = SupportMethods.PointGroups.Count;
             if (holesCount <= 1) return;
-            double offsetFutherout = gm.coverHole;
+            double offsetFutherout = pluginData.coverHole;
             if (!Compare.NZ(offsetFutherout)) return;
             for (int i = 1; i < SupportMethods.PointGroups.Count; ++i)
             {
@@ -512,7 +512,7 @@ namespace CS_Slab_Bars_Net_m018
         {
             ArrayList barPoints = new ArrayList(SupportMethods.BuildBarPoints());
             int index = 0;
-            if (gm.directionUp == 6 || gm.directionUp == 5)
+            if (pluginData.directionUp == 6 || pluginData.directionUp == 5)
             {
                 double minY = (barPoints[0] as Point).Y;
                 double minZ = (barPoints[0] as Point).Z;
@@ -528,7 +528,7 @@ namespace CS_Slab_Bars_Net_m018
                     }
                 }
             }
-            else if (gm.directionUp == 4 || gm.directionUp == 3)
+            else if (pluginData.directionUp == 4 || pluginData.directionUp == 3)
             {
                 double minX = (barPoints[0] as Point).X;
                 double minZ = (barPoints[0] as Point).Z;
@@ -550,7 +550,7 @@ namespace CS_Slab_Bars_Net_m018
         }
         internal static void ToLocalPoint(Point p, out Point localP)
         {
-            localP = gm.Model.GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToLocal.Transform(p);
+            localP = pluginData.Model.GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToLocal.Transform(p);
         }
         /// <summary>
         /// Fills rectPoints with the outline (PointGroups[0]) and returns the index of its point
@@ -565,11 +565,11 @@ namespace CS_Slab_Bars_Net_m018
             rectPoints.Clear();
             SupportMethods.CopyPoints(SupportMethods.PointGroups[0] as ArrayList, rectPoints);
             point.Z = (rectPoints[0] as Point).Z;
-            Point pointFive = gm.Part.GetCoordinateSystem().Origin;
+            Point pointFive = pluginData.Part.GetCoordinateSystem().Origin;
             pointFive.Z = (rectPoints[0] as Point).Z;
-            if (gm.primaryBarDir == 1)
+            if (pluginData.primaryBarDir == 1)
             {
-                if (gm.directionUp == 3 || gm.directionUp == 6)
+                if (pluginData.directionUp == 3 || pluginData.directionUp == 6)
                 {
                     // pointFive is first set to the first outline point and is replaced by the
                     // rotated start when TryTakeStartPoint succeeds.
@@ -581,7 +581,7 @@ namespace CS_Slab_Bars_Net_m018
                     }
                 }
             }
-            if (gm.directionUp == 1 || gm.directionUp == 2) { }
+            if (pluginData.directionUp == 1 || pluginData.directionUp == 2) { }
             else
             {
                 // For all directions but 1 and 2, the reference's Y is matched to the first
@@ -623,10 +623,10 @@ namespace CS_Slab_Bars_Net_m018
             int rotIndex = rectPoints.IndexOf(rotationPoint);
             if (rotIndex == -1) return false;
 
-            Intersect.LineSolidIntersect lineSolid = new Intersect.LineSolidIntersect(gm.Model);
-            Point fromPoint = gm.Part.GetCoordinateSystem().Origin;
+            Intersect.LineSolidIntersect lineSolid = new Intersect.LineSolidIntersect(pluginData.Model);
+            Point fromPoint = pluginData.Part.GetCoordinateSystem().Origin;
             // A vertical line 100 long from the origin; its highest hit gives maxZ.
-            List<Point> pointsSlabIn1 = lineSolid.LineIntersect(gm.Part, fromPoint, fromPoint + new Point(0, 0, 100));
+            List<Point> pointsSlabIn1 = lineSolid.LineIntersect(pluginData.Part, fromPoint, fromPoint + new Point(0, 0, 100));
             if (pointsSlabIn1 != null && pointsSlabIn1.Count != 0)
             {
                 double maxZ = pointsSlabIn1[0].Z;
@@ -650,14 +650,14 @@ namespace CS_Slab_Bars_Net_m018
                     }
                     else if (Math.Abs(rr[i]) == Math.Abs(xx))
                     {
-                        if (gm.directionUp == 6)
+                        if (pluginData.directionUp == 6)
                         {
                             if (Compare.LT((rectPoints[i] as Point).Y, (rectPoints[numbNeed] as Point).Y))
                             {
                                 numbNeed = i;
                             }
                         }
-                        else if ((gm.directionUp == 3) && (Compare.LT((rectPoints[i] as Point).X, (rectPoints[numbNeed] as Point).X)))
+                        else if ((pluginData.directionUp == 3) && (Compare.LT((rectPoints[i] as Point).X, (rectPoints[numbNeed] as Point).X)))
                         {
                             numbNeed = i;
                         }
@@ -735,20 +735,20 @@ namespace CS_Slab_Bars_Net_m018
         {
             int number = 1;
             int direction = array.GetDirectionSign(top, horizontal, 1, false);
-            double minimumLength = gm.minimumRebarLength;
+            double minimumLength = pluginData.minimumRebarLength;
             Point step; Point pointAMain; Point pointBMain;
             Point firstStep; Point lastStep;
             CalculateStartAndEndPoints(horizontal, pointA, pointB, spacing, pointNewBX, pointNewBY, direction, ref number, out step, out pointAMain, out pointBMain, out firstStep, out lastStep);
-            Intersect.LineSolidIntersect lineSolid = new Intersect.LineSolidIntersect(gm.Model);
+            Intersect.LineSolidIntersect lineSolid = new Intersect.LineSolidIntersect(pluginData.Model);
             List<List<Point>> arrayMain = new List<List<Point>>();
             List<List<Point>> listMain = new List<List<Point>>();
             List<List<Point>> arrayMain_ = new List<List<Point>>();
             // Produces one row per sweep line that hits the solid, each row holding start/end
             // pairs.
             CutRebarLinesInsideSolid(horizontal, top, count, forTapered, step, ref pointAMain, ref pointBMain, lineSolid, arrayMain, firstStep, lastStep);
-            List<List<Point>> allPartCuts = Intersect.GetPartFacesPointsWithCuts(gm.Part);
+            List<List<Point>> allPartCuts = Intersect.GetPartFacesPointsWithCuts(pluginData.Part);
             Offsets.AdjustBarEndPoints(top, horizontal, pmRebarType, allPartCuts, arrayMain);
-            if (gm.taperedGroup == 1) ReinPoints(arrayMain, horizontal);
+            if (pluginData.taperedGroup == 1) ReinPoints(arrayMain, horizontal);
             arrayMain = Offsets.OffsetPolylines(pmRebarType, arrayMain, horizontal, top, strOffLft, strOffRit, strOffUp, strOffDwn);
             // Drops every pair shorter than the minimum bar length measured along the bar axis; k
             // goes back by 2 so the pair moved into slot k is checked as well.
@@ -839,7 +839,7 @@ namespace CS_Slab_Bars_Net_m018
             double checkA = 0;
             // With one group, or with groupTapered set, groups are kept as they are; otherwise
             // single-segment groups are merged across rows that lie exactly one spacing apart.
-            if (arrayMain_.Count == 1 || gm.groupTapered == 1)
+            if (arrayMain_.Count == 1 || pluginData.groupTapered == 1)
             {
                 arrayAM_ = arrayMain_;
             }
@@ -1049,8 +1049,8 @@ namespace CS_Slab_Bars_Net_m018
         {
             OffsetHolePolygons(top, forTapered);
             int skipLast = 0;
-            int forSwitch = (horizontal) ? gm.spacTypTopPri : gm.spacTypTopSec;
-            if (!top) forSwitch = (horizontal) ? gm.spacTypBotPri : gm.spacTypBotSec;
+            int forSwitch = (horizontal) ? pluginData.spacTypTopPri : pluginData.spacTypTopSec;
+            if (!top) forSwitch = (horizontal) ? pluginData.spacTypBotPri : pluginData.spacTypBotSec;
             // Spacing type 1 skips the last line.
             if (forSwitch == 1) skipLast = 1;
             if (horizontal)
@@ -1070,7 +1070,7 @@ namespace CS_Slab_Bars_Net_m018
             for (int i = 0; i <= count - skipLast; i++)
             {
                 List<Point> rectCut_AMain = new List<Point>();
-                ArrayList rectAMain = gm.Part.GetSolid().Intersect(pointAMain, pointBMain);
+                ArrayList rectAMain = pluginData.Part.GetSolid().Intersect(pointAMain, pointBMain);
                 AddIntersectionPoints(rectAMain, rectCut_AMain);
                 // A line touching the solid in fewer than two points gives no bar and is left out,
                 // so row indices do not match line indices.
@@ -1113,7 +1113,7 @@ namespace CS_Slab_Bars_Net_m018
             {
                 Point pointA_1 = new Point((arrayMain[i][n].X + 1000), (arrayMain[i][n].Y + arrayMain[i][n + 1].Y) / 2, (arrayMain[i][n].Z));
                 Point pointB_1 = new Point((arrayMain[i][n].X - 1000), (arrayMain[i][n].Y + arrayMain[i][n + 1].Y) / 2, (arrayMain[i][n].Z));
-                List<Point> pptA1 = lineSolid.LineIntersect(gm.Part, pointB_1, pointA_1);
+                List<Point> pptA1 = lineSolid.LineIntersect(pluginData.Part, pointB_1, pointA_1);
                 if (pptA1 != null && pptA1.Count > 0)
                 {
                     foreach (Point point in pptA1)
@@ -1137,7 +1137,7 @@ namespace CS_Slab_Bars_Net_m018
             {
                 Point pointA = new Point(((arrayMain[i][n].X + arrayMain[i][n + 1].X) / 2), arrayMain[i][n].Y + 1000, arrayMain[i][n].Z);
                 Point pointB = new Point(((arrayMain[i][n].X + arrayMain[i][n + 1].X) / 2), arrayMain[i][n].Y - 1000, arrayMain[i][n].Z);
-                List<Point> rectPoints = lineSolid.LineIntersect(gm.Part, pointB, pointA);
+                List<Point> rectPoints = lineSolid.LineIntersect(pluginData.Part, pointB, pointA);
                 if (rectPoints != null)
                 {
                     if (rectPoints.Count > 0)
@@ -1173,7 +1173,7 @@ namespace CS_Slab_Bars_Net_m018
         }
         /// <summary>
         /// For column j (0 for the start, last for the end), compares row i with row i-1 to find
-        /// the taper direction and slope. It works out how many rows fall within gm.roundTolerance
+        /// the taper direction and slope. It works out how many rows fall within pluginData.roundTolerance
         /// and aligns them by changing X or Y in place; i is advanced by ref past the rows handled.
         /// </summary>
         static void PMLArrayIsEvenOrOdd_(bool horizontal, ref int i, int j, List<List<Point>> arrayMain)
@@ -1182,7 +1182,7 @@ namespace CS_Slab_Bars_Net_m018
             bool atEdge = false;
             double slope;
             int steps;
-            double tolerance = gm.roundTolerance;
+            double tolerance = pluginData.roundTolerance;
             int last = arrayMain[i].Count - 1;
             if (horizontal)
             {
