@@ -924,7 +924,7 @@ namespace CS_Seam_anchors_Net_m031
         /// Shows each warning in its own message box, in list order. Each box blocks until it is
         /// dismissed. An empty list shows nothing. The method always returns 1.
         /// </summary>
-        private int tempStop(System.Collections.ArrayList warnings)
+        private int ShowWarnings(System.Collections.ArrayList warnings)
         {
             for (int i = 0; i < warnings.Count; i++)
             {
@@ -939,7 +939,7 @@ namespace CS_Seam_anchors_Net_m031
         /// insert, and then deletes it. The model ends up without the beam. The profile and class
         /// strings come from the resource table.
         /// </summary>
-        private void DummyForNew()
+        private void InsertAndDeleteDummyBeam()
         {
             Beam dummy = new Beam(new Point(0, 0, 0), new Point(0, 100, 0));
             Profile dummyprofile = dummy.Profile;
@@ -1047,14 +1047,14 @@ namespace CS_Seam_anchors_Net_m031
 
                 for (int ind = 0; ind == 0; ++ind)
                 {
-                    // DummyForNew runs after InitializeInput and before ProcessBeamPair.
-                    DummyForNew();
+                    // InsertAndDeleteDummyBeam runs after InitializeInput and before ProcessBeamPair.
+                    InsertAndDeleteDummyBeam();
                     break;
                 }
 
                 // ProcessBeamPair returns the warnings collected while placing the anchors. These
                 // are shown only after the work plane has been restored.
-                System.Collections.ArrayList alist = this._Seam_anchor.ProcessBeamPair(part1, part2);
+                System.Collections.ArrayList warnings = this._Seam_anchor.ProcessBeamPair(part1, part2);
 
                 // Restores the work plane captured before the builder ran, so the user's plane is
                 // back in place after ProcessBeamPair. The capture has to happen before
@@ -1062,7 +1062,7 @@ namespace CS_Seam_anchors_Net_m031
                 workplane.SetCurrentTransformationPlane(currentTransformationPlane);
 
                 // The returned value is not used.
-                tempStop(alist);
+                ShowWarnings(warnings);
             }
         }
     }
