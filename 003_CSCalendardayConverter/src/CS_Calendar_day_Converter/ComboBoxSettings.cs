@@ -40,7 +40,7 @@ namespace CS_Calendar_day_Converter
         }
 
         /// <summary>
-        /// Reads the choices written by xo; a missing or unreadable file leaves the boxes as they are.
+        /// Reads the choices written by Save; a missing or unreadable file leaves the boxes as they are.
         /// </summary>
         public void Load(string path)
         {
@@ -61,7 +61,7 @@ namespace CS_Calendar_day_Converter
         /// <summary>
         /// Writes the current choices to the settings file.
         /// </summary>
-        public void xo(string path)
+        public void Save(string path)
         {
             try
             {
@@ -76,9 +76,9 @@ namespace CS_Calendar_day_Converter
         /// <summary>
         /// On exit the choices are written once more, so the next start loads them.
         /// </summary>
-        public void xp(string path)
+        public void SaveOnExit(string path)
         {
-            xo(path);
+            Save(path);
         }
     }
 }

@@ -560,7 +560,7 @@ namespace CS_Calendar_day_Converter
             if (File.Exists(path + ResourceLoader.LookupString(23327)))
                 File.Delete(path + ResourceLoader.LookupString(23327));
 
-            comboBoxBinder.xp(path);
+            comboBoxBinder.SaveOnExit(path);
             foreach (DataCore dataCore in calendarCore.dataCore)
                 ResetPartProperty(dataCore);
         }
@@ -618,10 +618,10 @@ namespace CS_Calendar_day_Converter
             return bitmap;
         }
 
-        private void OnOpenFilterFile(object sender, EventArgs e)
+        private void OnChoiceChanged(object sender, EventArgs e)
         {
             string modelPath = model.GetInfo().ModelPath + SettingsFileName;
-            comboBoxBinder.xo(modelPath);
+            comboBoxBinder.Save(modelPath);
         }
 
         private void RebuildImageLists()
@@ -629,9 +629,9 @@ namespace CS_Calendar_day_Converter
             int firstIndex = firstImageComboBox.SelectedIndex;
             int secondIndex = secondImageComboBox.SelectedIndex;
             // The handlers are detached while the lists and indexes are swapped. Otherwise
-            // resetting SelectedIndex would run OnOpenFilterFile.
-            firstImageComboBox.ImageListComboBoxSelectedIndexChanged -= new EventHandler(OnOpenFilterFile);
-            secondImageComboBox.ImageListComboBoxSelectedIndexChanged -= new EventHandler(OnOpenFilterFile);
+            // resetting SelectedIndex would run OnChoiceChanged.
+            firstImageComboBox.ImageListComboBoxSelectedIndexChanged -= new EventHandler(OnChoiceChanged);
+            secondImageComboBox.ImageListComboBoxSelectedIndexChanged -= new EventHandler(OnChoiceChanged);
             // This assumes each list ends with the four label images, either the placeholders or
             // those from an earlier rebuild.
             firstImageList.Images.RemoveAt(firstImageList.Images.Count - 1);
@@ -656,8 +656,8 @@ namespace CS_Calendar_day_Converter
             // index.
             firstImageComboBox.SelectedIndex = firstIndex;
             secondImageComboBox.SelectedIndex = secondIndex;
-            firstImageComboBox.ImageListComboBoxSelectedIndexChanged += new EventHandler(OnOpenFilterFile);
-            secondImageComboBox.ImageListComboBoxSelectedIndexChanged += new EventHandler(OnOpenFilterFile);
+            firstImageComboBox.ImageListComboBoxSelectedIndexChanged += new EventHandler(OnChoiceChanged);
+            secondImageComboBox.ImageListComboBoxSelectedIndexChanged += new EventHandler(OnChoiceChanged);
         }
 
         /// <summary>

@@ -309,11 +309,11 @@ namespace CS_Calendar_day_Converter
 			this.secondImageComboBox.Size = new System.Drawing.Size(171, 16);
 			this.secondImageComboBox.TabIndex = 8;
 
-			this.selectPreviousCheckBox.CheckedChanged += new System.EventHandler(this.OnOpenFilterFile);
-			this.firstItemComboBox.SelectedIndexChanged += new System.EventHandler(this.OnOpenFilterFile);
-			this.secondItemComboBox.SelectedIndexChanged += new System.EventHandler(this.OnOpenFilterFile);
-			this.firstImageComboBox.ImageListComboBoxSelectedIndexChanged += new System.EventHandler(this.OnOpenFilterFile);
-			this.secondImageComboBox.ImageListComboBoxSelectedIndexChanged += new System.EventHandler(this.OnOpenFilterFile);
+			this.selectPreviousCheckBox.CheckedChanged += new System.EventHandler(this.OnChoiceChanged);
+			this.firstItemComboBox.SelectedIndexChanged += new System.EventHandler(this.OnChoiceChanged);
+			this.secondItemComboBox.SelectedIndexChanged += new System.EventHandler(this.OnChoiceChanged);
+			this.firstImageComboBox.ImageListComboBoxSelectedIndexChanged += new System.EventHandler(this.OnChoiceChanged);
+			this.secondImageComboBox.ImageListComboBoxSelectedIndexChanged += new System.EventHandler(this.OnChoiceChanged);
 		}
 
 		/// <summary>
