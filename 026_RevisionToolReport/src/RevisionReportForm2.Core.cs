@@ -108,7 +108,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     }
 
     /// <summary>Shows the result grid from any thread.</summary>
-    internal void xo(Form form)
+    internal void ShowOverMainWindow(Form form)
     {
         if (form.InvokeRequired)
         {
@@ -240,13 +240,10 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     // The helpers the slices call under other names.
     internal void SetEnabled(Control control, bool enabled) { SetControlEnabled(control, enabled); }
     internal void SetButtonEnabled(Control control, bool enabled) { SetControlEnabled(control, enabled); }
-    internal void xu(Control control, bool enabled) { SetControlEnabled(control, enabled); }
-    internal void yb(Control control, bool enabled) { SetControlEnabled(control, enabled); }
     internal void SetTabEnabled(int excludedIndex, bool enabled) { EnableTabs(excludedIndex, enabled); }
     internal void SetComboIndex(ComboBox combo, int index) { SetComboSelectedIndex(combo, index); }
     internal void SetListIndex(ListBox list, int index) { SetListSelectedIndex(list, index); }
     internal void setlblText(Control control, string text) { SetLabelText(control, text); }
-    internal void ya(Control control, string text) { SetLabelText(control, text); }
     internal void SetStatus(Control control, string text) { SetLabelText(control, text); }
     internal void ShowStatus(Control control, string text) { SetLabelText(control, text); }
     internal string getlblText(Label label) { return GetLabelText(label); }

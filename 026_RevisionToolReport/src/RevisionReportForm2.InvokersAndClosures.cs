@@ -272,7 +272,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 				{
 					stageCount++;
 				}
-				this.Context.Dialog.ya(this.Context.Dialog.statusLabel, "開始1：做單體模型輸出比對 共" + stageCount.ToString() + "階段 / " + this.Context.Dialog.Localization.GetText("int01 done"));
+				this.Context.Dialog.SetStatus(this.Context.Dialog.statusLabel, "開始1：做單體模型輸出比對 共" + stageCount.ToString() + "階段 / " + this.Context.Dialog.Localization.GetText("int01 done"));
 				// These ID buffers are static and shared, so they are reset before every
 				// comparison. Afterwards each odd-numbered list is merged into its partner, which
 				// means the partner lists must exist before StartExport2 fills them.
@@ -429,14 +429,14 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 				MessageBox.Show(e.ToString());
 				this.Context.Dialog.Connection.Close();
 			}
-			this.Context.Dialog.ya(this.Context.Dialog.statusLabel, this.Context.Dialog.Localization.GetText("IDone"));
+			this.Context.Dialog.SetStatus(this.Context.Dialog.statusLabel, this.Context.Dialog.Localization.GetText("IDone"));
 			bool footerChecked = this.Context.Dialog.IsChecked(this.Context.Dialog.footerCheck);
 			bool immediateChecked = this.Context.Dialog.IsChecked(this.Context.Dialog.immediateCheck);
 			if (footerChecked && !immediateChecked)
 			{
 				this.Context.Dialog.WriteExportFiles();
 			}
-			this.Context.Dialog.xo(this.Context.Dialog.reportForm);
+			this.Context.Dialog.ShowOverMainWindow(this.Context.Dialog.reportForm);
 			this.Context.Dialog.IsChecked(this.Context.Dialog.autoRunCheck);
 
 			// The check is made against Owner, but the marshalling goes through Dialog. Both must
@@ -559,7 +559,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		public void Process()
 		{
 			this.Dialog.pauseEvent.WaitOne();
-			this.Dialog.ya(this.Dialog.statusLabel, this.Dialog.Localization.GetText("WorkDiv1: Finishing extra info collection..."));
+			this.Dialog.SetStatus(this.Dialog.statusLabel, this.Dialog.Localization.GetText("WorkDiv1: Finishing extra info collection..."));
 			// One start tick count is shared by all collectors, so their elapsed and remaining
 			// time estimates run from a single origin.
 			long ticks = DateTime.Now.Ticks;
@@ -599,9 +599,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 			if (!this.Dialog.cancelRequested)
 			{
 				this.Dialog.UpdateProgress(this.Total);
-				this.Dialog.ya(this.Dialog.progressLabel3, this.Total.ToString() + "/" + this.Total.ToString());
-				this.Dialog.ya(this.Dialog.progressLabel2, this.Dialog.Localization.GetText("WorkDiv1: Finishing extra info collection...") + "(" + this.Dialog.Localization.GetText("Collected"));
-				this.Dialog.ya(this.Dialog.statusLabel, this.Dialog.Localization.GetText("Info collection done."));
+				this.Dialog.SetLabelText(this.Dialog.progressLabel3, this.Total.ToString() + "/" + this.Total.ToString());
+				this.Dialog.SetLabelText(this.Dialog.progressLabel2, this.Dialog.Localization.GetText("WorkDiv1: Finishing extra info collection...") + "(" + this.Dialog.Localization.GetText("Collected"));
+				this.Dialog.SetStatus(this.Dialog.statusLabel, this.Dialog.Localization.GetText("Info collection done."));
 			}
 			this.Dialog.pauseEvent.WaitOne();
 			if (!this.Dialog.cancelRequested)
@@ -617,8 +617,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 			if (!this.Dialog.cancelRequested && this.Dialog.isRunning)
 			{
 				this.Dialog.LoadModelLists();
-				this.Dialog.yb(this.Dialog.helpButton, true);
-				this.Dialog.yb(this.Dialog.revisionButton, false);
+				this.Dialog.SetButtonEnabled(this.Dialog.helpButton, true);
+				this.Dialog.SetButtonEnabled(this.Dialog.revisionButton, false);
 				this.Dialog.SetControlsEnabled(true, true);
 			}
 			if (this.Dialog.Connection != null)

@@ -28,8 +28,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		// stays disabled until the worker completes.
 		if (comparisonWorker != null && comparisonWorker.IsBusy)
 		{
-			ya(statusLabel, Localization.GetText(ResourceLoader.GetSharedValue(9277)));
-			xu(ExecuteButton, false);
+			SetStatus(statusLabel, Localization.GetText(ResourceLoader.GetSharedValue(9277)));
+			SetButtonEnabled(ExecuteButton, false);
 			comparisonWorker.CancelAsync();
 			return;
 		}
