@@ -8,19 +8,19 @@ public class DialogStructureData
 	public CultureInfo culture_format;
 	
 	// 画面上の寸法線形タイプ番号
-	private int at;
+	private int lineCrankType;
 
 	// 画面上の座標系回転基準角度
-	private double au;
+	private double coordSystemAngle;
 
 	// 画面上の座標系原点X
-	private double av;
+	private double coordSystemOriginX;
 
 	// 画面上の座標系原点Y
-	private double aw;
+	private double coordSystemOriginY;
 
 	// 画面上の注記間隔
-	private double ax;
+	private double noteDistance;
 	
 	public DialogStructureData()
 	{
@@ -37,11 +37,11 @@ public class DialogStructureData
 			// Unparsable or overflowing text falls back to 0; null also gives 0 through Convert.
 			try
 			{
-				at = Convert.ToInt32(value);
+				lineCrankType = Convert.ToInt32(value);
 			}
 			catch
 			{
-				at = 0;
+				lineCrankType = 0;
 			}
 		}
 	}
@@ -54,11 +54,11 @@ public class DialogStructureData
 			try
 			{
 				// A bad angle becomes 0, leaving the coordinate system unrotated.
-				au = Convert.ToDouble(value, culture_format);
+				coordSystemAngle = Convert.ToDouble(value, culture_format);
 			}
 			catch
 			{
-				au = 0.0;
+				coordSystemAngle = 0.0;
 			}
 		}
 	}
@@ -70,11 +70,11 @@ public class DialogStructureData
 		{
 			try
 			{
-				av = Convert.ToDouble(value, culture_format);
+				coordSystemOriginX = Convert.ToDouble(value, culture_format);
 			}
 			catch
 			{
-				av = 0.0;
+				coordSystemOriginX = 0.0;
 			}
 		}
 	}
@@ -86,11 +86,11 @@ public class DialogStructureData
 		{
 			try
 			{
-				aw = Convert.ToDouble(value, culture_format);
+				coordSystemOriginY = Convert.ToDouble(value, culture_format);
 			}
 			catch
 			{
-				aw = 0.0;
+				coordSystemOriginY = 0.0;
 			}
 		}
 	}
@@ -102,11 +102,11 @@ public class DialogStructureData
 		{
 			try
 			{
-				ax = Convert.ToDouble(value, culture_format);
+				noteDistance = Convert.ToDouble(value, culture_format);
 			}
 			catch
 			{
-				ax = 0.0;
+				noteDistance = 0.0;
 			}
 		}
 	}
