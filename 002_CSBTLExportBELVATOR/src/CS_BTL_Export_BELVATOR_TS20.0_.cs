@@ -233,16 +233,16 @@ internal partial class PartCutExporter
                     List<Tekla.Structures.Geometry3d.Point> sl2 = ToPointList((ArrayList)sl1x[0]);
                     sl2.Sort(new PointSorter(ExportConstants.sortType.Y_Down));
 
-                    double minX, maxX, minY, maxY, minZ, maxZ;
+                    double maxX, minX, maxY, minY, maxZ, minZ;
 
-                    SortRange(newBTLPartEndPoint.X, newBTLPartStartPoint.X, out minX, out maxX);
-                    SortRange(newBTLPartEndPoint.Y, newBTLPartStartPoint.Y, out minY, out maxY);
-                    SortRange(newBTLPartEndPoint.Z, newBTLPartStartPoint.Z, out minZ, out maxZ);
+                    SortRange(newBTLPartEndPoint.X, newBTLPartStartPoint.X, out maxX, out minX);
+                    SortRange(newBTLPartEndPoint.Y, newBTLPartStartPoint.Y, out maxY, out minY);
+                    SortRange(newBTLPartEndPoint.Z, newBTLPartStartPoint.Z, out maxZ, out minZ);
 
-                    // Corners built from the smaller and larger coordinate of the end and start
+                    // Corners built from the larger and smaller coordinate of the end and start
                     // points, used as planes bounding the part's length.
-                    var spCenter = new Tekla.Structures.Geometry3d.Point(minX, minY, minZ);
-                    var epCenter = new Tekla.Structures.Geometry3d.Point(maxX, maxY, maxZ);
+                    var spCenter = new Tekla.Structures.Geometry3d.Point(maxX, maxY, maxZ);
+                    var epCenter = new Tekla.Structures.Geometry3d.Point(minX, minY, minZ);
 
                     //Midpoints of the first two point pairs give the base line of the cut
                     LineSegment l1 = new LineSegment(sl1[0], sl1[1]);
@@ -271,10 +271,10 @@ internal partial class PartCutExporter
 
                         // Extending the base line to the two end planes measures how far the cut's
                         // base lies from each end of the part.
-                        Tekla.Structures.Geometry3d.Point min1 = Tekla.Structures.Geometry3d.Intersection.LineToPlane(new Tekla.Structures.Geometry3d.Line(basePoint1, basePoint2), new GeometricPlane(spCenter, new Tekla.Structures.Geometry3d.Vector(100, 0, 0), new Tekla.Structures.Geometry3d.Vector(0, 0, 100)));
-                        Tekla.Structures.Geometry3d.Point max1 = Tekla.Structures.Geometry3d.Intersection.LineToPlane(new Tekla.Structures.Geometry3d.Line(basePoint1, basePoint2), new GeometricPlane(epCenter, new Tekla.Structures.Geometry3d.Vector(100, 0, 0), new Tekla.Structures.Geometry3d.Vector(0, 0, 100)));
+                        Tekla.Structures.Geometry3d.Point maxEndPoint = Tekla.Structures.Geometry3d.Intersection.LineToPlane(new Tekla.Structures.Geometry3d.Line(basePoint1, basePoint2), new GeometricPlane(spCenter, new Tekla.Structures.Geometry3d.Vector(100, 0, 0), new Tekla.Structures.Geometry3d.Vector(0, 0, 100)));
+                        Tekla.Structures.Geometry3d.Point minEndPoint = Tekla.Structures.Geometry3d.Intersection.LineToPlane(new Tekla.Structures.Geometry3d.Line(basePoint1, basePoint2), new GeometricPlane(epCenter, new Tekla.Structures.Geometry3d.Vector(100, 0, 0), new Tekla.Structures.Geometry3d.Vector(0, 0, 100)));
 
-                        if (min1 != null && max1 != null)
+                        if (maxEndPoint != null && minEndPoint != null)
                         {
                             Tekla.Structures.Geometry3d.Vector xAxis, xrAxis, yAxis;
 
@@ -294,12 +294,12 @@ internal partial class PartCutExporter
                             yAxis = new Tekla.Structures.Geometry3d.Vector(basePoint2 - basePoint1);
 
                             //Set up processing parameters
-                            double flangeX = min1.X;
+                            double flangeX = maxEndPoint.X;
                             if (plane == 2)
                                 flangeX += offSet;
                             
-                            // Example: with minZ 0 and min1.Z at -120, flangeY is 120.
-                            double flangeY = minZ - min1.Z;
+                            // Example: with maxZ 0 and maxEndPoint.Z at -120, flangeY is 120.
+                            double flangeY = maxZ - maxEndPoint.Z;
                             double partLength = 1;
                             double lineCut = 0;
                             double rot1 = GeometryExtensions.ToDegrees(new Tekla.Structures.Geometry3d.Vector(100, 0, 0).GetAngleBetween(xAxis));
@@ -308,8 +308,8 @@ internal partial class PartCutExporter
                             double angleCut = 0;
                             double clipsOfTopFlange = Tekla.Structures.Geometry3d.Distance.PointToPoint(centerPoint, rotationPoint);
                             double lengthOfBottomFlange = l2.Length();
-                            double backToRightSideOfHead = Tekla.Structures.Geometry3d.Distance.PointToPoint(min1, basePoint1);
-                            double backToLeftSideOfHead = Tekla.Structures.Geometry3d.Distance.PointToPoint(max1, basePoint2);
+                            double backToRightSideOfHead = Tekla.Structures.Geometry3d.Distance.PointToPoint(maxEndPoint, basePoint1);
+                            double backToLeftSideOfHead = Tekla.Structures.Geometry3d.Distance.PointToPoint(minEndPoint, basePoint2);
 
                             //Figure out which function has been called, for naming
                             string name = string.Format("{0}.{1}", plane, planeSide);

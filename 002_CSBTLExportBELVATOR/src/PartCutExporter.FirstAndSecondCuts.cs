@@ -14,15 +14,15 @@ partial class PartCutExporter
         Point maximumPoint = new Point(solid.MaximumPoint);
         SetPlane setPlane = new SetPlane(this.model);
         this.planeSide = 3;
-        double minX;
         double maxX;
-        this.SortRange(startPoint.X, endPoint.X, out minX, out maxX);
-        double minY;
+        double minX;
+        this.SortRange(startPoint.X, endPoint.X, out maxX, out minX);
         double maxY;
-        this.SortRange(startPoint.Y, endPoint.Y, out minY, out maxY);
-        double minZ;
+        double minY;
+        this.SortRange(startPoint.Y, endPoint.Y, out maxY, out minY);
         double maxZ;
-        this.SortRange(startPoint.Z, endPoint.Z, out minZ, out maxZ);
+        double minZ;
+        this.SortRange(startPoint.Z, endPoint.Z, out maxZ, out minZ);
         List<Polygon> insidePolygons = this.GetPolygonsInsideFaces(part, facePolygons);
         ArrayList cutPoints = new ArrayList();
         List<Polygon> flatPolygons = new List<Polygon>();
@@ -126,9 +126,9 @@ partial class PartCutExporter
                 new Vector((Point)cutPoints[2] - (Point)cutPoints[1])));
             projectedPoint.Z += 50000;
             setPlane.End();
-            // Extends that line to the XZ plane through the range's minimum corner (Y = minY). A
+            // Extends that line to the XZ plane through the range's maximum corner (Y = maxY). A
             // null result means the line is parallel to that plane, and no processing is added.
-            projectedPoint = Intersection.LineToPlane(new Line(firstMiddle, projectedPoint), new GeometricPlane(new Point(minX, minY, minZ), new Vector(100, 0, 0), new Vector(0, 0, 100)));
+            projectedPoint = Intersection.LineToPlane(new Line(firstMiddle, projectedPoint), new GeometricPlane(new Point(maxX, maxY, maxZ), new Vector(100, 0, 0), new Vector(0, 0, 100)));
             if (projectedPoint != null)
             {
                 double x;
@@ -145,9 +145,9 @@ partial class PartCutExporter
                 if (Compare.GE(firstMiddle.Z, secondMiddle.Z))
                 {
                     x = projectedPoint.X;
-                    // y is measured downward from the lower Z of the range. For example, with minZ
+                    // y is measured downward from the upper Z of the range. For example, with maxZ
                     // = 0 and a projected Z of -120, y is 120.
-                    y = minZ - projectedPoint.Z;
+                    y = maxZ - projectedPoint.Z;
                     Vector xzDirection = new Vector(new Point(secondMiddle.X, 0, secondMiddle.Z) - new Point(firstMiddle.X, 0, firstMiddle.Z));
                     // The X and Z of the direction are swapped, with Z made non-negative, which
                     // gives a vector perpendicular to the first segment in the XZ plane. The end
@@ -162,7 +162,7 @@ partial class PartCutExporter
                 else
                 {
                     x = secondMiddle.X;
-                    y = minZ - secondMiddle.Z;
+                    y = maxZ - secondMiddle.Z;
                     Vector xzDirection = new Vector(new Point(firstMiddle.X, 0, firstMiddle.Z) - new Point(secondMiddle.X, 0, secondMiddle.Z));
                     Vector yzDirection = new Vector(new Point(0, firstMiddle.Y, firstMiddle.Z) - new Point(0, projectedPoint.Y, projectedPoint.Z));
                     startAngle = GeometryExtensions.ToDegrees(new Vector(0, 0, 100).GetAngleBetween(xzDirection));
@@ -171,10 +171,10 @@ partial class PartCutExporter
                 }
 
                 // Two extents of the cut along the normal line: one at the solid's maximum Y and
-                // one at the range's maximum Y. Both intersections must exist, or the cut is
+                // one at the range's minimum Y. Both intersections must exist, or the cut is
                 // skipped.
                 Point solidEndPoint = Intersection.LineToPlane(new Line(firstMiddle, projectedPoint), new GeometricPlane(new Point(0, maximumPoint.Y, 0), new Vector(100, 0, 0), new Vector(0, 0, 100)));
-                Point rangeEndPoint = Intersection.LineToPlane(new Line(firstMiddle, projectedPoint), new GeometricPlane(new Point(0, maxY, 0), new Vector(100, 0, 0), new Vector(0, 0, 100)));
+                Point rangeEndPoint = Intersection.LineToPlane(new Line(firstMiddle, projectedPoint), new GeometricPlane(new Point(0, minY, 0), new Vector(100, 0, 0), new Vector(0, 0, 100)));
                 if ((solidEndPoint != null) && (rangeEndPoint != null))
                 {
                     // The export offset is applied to x only after all geometry is measured, so
@@ -283,15 +283,15 @@ partial class PartCutExporter
             }
         }
 
-        double minX;
         double maxX;
-        this.SortRange(startPoint.X, endPoint.X, out minX, out maxX);
-        double minY;
+        double minX;
+        this.SortRange(startPoint.X, endPoint.X, out maxX, out minX);
         double maxY;
-        this.SortRange(startPoint.Y, endPoint.Y, out minY, out maxY);
-        double minZ;
+        double minY;
+        this.SortRange(startPoint.Y, endPoint.Y, out maxY, out minY);
         double maxZ;
-        this.SortRange(startPoint.Z, endPoint.Z, out minZ, out maxZ);
+        double minZ;
+        this.SortRange(startPoint.Z, endPoint.Z, out maxZ, out minZ);
         List<Polygon> candidatePolygons = this.GetPolygonsInsideFaces(part, facePolygons);
         ArrayList cutPoints = new ArrayList();
         // The first flat polygon found is used. Unlike the first cut, no choice is made between
@@ -316,7 +316,7 @@ partial class PartCutExporter
         }
 
         // When no flat face exists, the candidates are rebuilt by mx from the contour, face and
-        // cut polygons. The first one with every point strictly below minY is taken. If none
+        // cut polygons. The first one with every point strictly below maxY is taken. If none
         // qualifies, cutPoints stays empty and nothing is added.
         if (cutPoints.Count == 0)
         {
@@ -327,7 +327,7 @@ partial class PartCutExporter
                 bool isBelow = true;
                 foreach (Point point in candidatePolygons[index].Points)
                 {
-                    if (Compare.GE(point.Y, minY))
+                    if (Compare.GE(point.Y, maxY))
                     {
                         isBelow = false;
                         break;
@@ -371,7 +371,7 @@ partial class PartCutExporter
                 new Vector((Point)cutPoints[2] - (Point)cutPoints[1])));
             projectedPoint.Z += 50000;
             setPlane.End();
-            projectedPoint = Intersection.LineToPlane(new Line(firstMiddle, projectedPoint), new GeometricPlane(new Point(minX, minY, minZ), new Vector(100, 0, 0), new Vector(0, 0, 100)));
+            projectedPoint = Intersection.LineToPlane(new Line(firstMiddle, projectedPoint), new GeometricPlane(new Point(maxX, maxY, maxZ), new Vector(100, 0, 0), new Vector(0, 0, 100)));
             if (projectedPoint != null)
             {
                 double x;
@@ -388,7 +388,7 @@ partial class PartCutExporter
                 if (Compare.GE(firstMiddle.Z, secondMiddle.Z))
                 {
                     x = projectedPoint.X;
-                    y = minZ - projectedPoint.Z;
+                    y = maxZ - projectedPoint.Z;
                     Vector xzDirection = new Vector(new Point(secondMiddle.X, 0, secondMiddle.Z) - new Point(firstMiddle.X, 0, firstMiddle.Z));
                     Vector yzDirection = new Vector(new Point(0, firstMiddle.Y, firstMiddle.Z) - new Point(0, projectedPoint.Y, projectedPoint.Z));
                     Vector xyDirection = new Vector(new Point(firstMiddle.X, firstMiddle.Y, 0) - new Point(projectedPoint.X, projectedPoint.Y, 0));
@@ -405,7 +405,7 @@ partial class PartCutExporter
                 else
                 {
                     x = secondMiddle.X;
-                    y = minZ - secondMiddle.Z;
+                    y = maxZ - secondMiddle.Z;
                     Vector xzDirection = new Vector(new Point(firstMiddle.X, 0, firstMiddle.Z) - new Point(secondMiddle.X, 0, secondMiddle.Z));
                     Vector yzDirection = new Vector(new Point(0, firstMiddle.Y, firstMiddle.Z) - new Point(0, projectedPoint.Y, projectedPoint.Z));
                     Vector xyDirection = new Vector(new Point(firstMiddle.X, firstMiddle.Y, 0) - new Point(projectedPoint.X, projectedPoint.Y, 0));
