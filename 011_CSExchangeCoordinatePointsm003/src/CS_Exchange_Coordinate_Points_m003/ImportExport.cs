@@ -25,15 +25,15 @@ namespace CS_Exchange_Coordinate_Points_m003
     public class ImportExport
     {
         private Form1 mainForm;
-        private Tekla.Structures.Model.Model m;
-        private ReadWriteFile rf;
+        private Tekla.Structures.Model.Model model;
+        private ReadWriteFile readWriteFile;
         public Beam selectedBeam;
         public List<ImportFileRow> importFileRowList;
         
         public ImportExport(Form1 form, Tekla.Structures.Model.Model model){
             mainForm = form;
-            m = model;
-            rf = new ReadWriteFile(model);
+            this.model = model;
+            readWriteFile = new ReadWriteFile(model);
         }
         /// <summary>
         /// Starts Excel as the file readers do (creating it by its COM class ID aborts the process under
@@ -128,21 +128,21 @@ namespace CS_Exchange_Coordinate_Points_m003
         public List<ImportFileRow> GetImportFileRowList(int startRow, int endRow, string importFileName, string importFileSheet, ref AllOk allOk)
         {
             List<ImportFileRow> importList = new List<ImportFileRow>();
-            string filePath = m.GetInfo().ModelPath;
+            string filePath = model.GetInfo().ModelPath;
             if (importFileName.Contains(".xls") || importFileName.Contains(".xlsx"))// excell file
             {
                 if (importFileSheet != "")
                 {
-                    importList = rf.ImportExcelFile(importFileName, importFileSheet, startRow, endRow, filePath, ref allOk);
+                    importList = readWriteFile.ImportExcelFile(importFileName, importFileSheet, startRow, endRow, filePath, ref allOk);
                 }
             }
             else if (importFileName.Contains(".txt"))
             {
-                importList = rf.ImportTextFile(filePath, ref allOk, importFileName, startRow, endRow, new char[] { '\t', ' ' });
+                importList = readWriteFile.ImportTextFile(filePath, ref allOk, importFileName, startRow, endRow, new char[] { '\t', ' ' });
             }
             else if (importFileName.Contains(".file"))
             {
-                importList = rf.ImportTextFile(filePath, ref allOk, importFileName, startRow, endRow, new char[] { ';' });
+                importList = readWriteFile.ImportTextFile(filePath, ref allOk, importFileName, startRow, endRow, new char[] { ';' });
             }
 
             return importList;
@@ -178,7 +178,7 @@ namespace CS_Exchange_Coordinate_Points_m003
                 if (listUCSData[i].UCS_ID == constants.GLOBAL_UCS_SYMBOLIC_ID)
                 {
                     cp = CreateUCS(listUCSData[i]);
-                    TSM.CustomPart cpCreated = m.SelectModelObject(cp.Identifier) as TSM.CustomPart;
+                    TSM.CustomPart cpCreated = model.SelectModelObject(cp.Identifier) as TSM.CustomPart;
                     listUCSData[i] = GetUCSData(cpCreated);
                     int index = importCheckedList.Items.IndexOf(constants.GLOBAL_UCS_NAME);
                     importCheckedList.Items[index] = listUCSData[i].GetFullName();
@@ -216,7 +216,7 @@ namespace CS_Exchange_Coordinate_Points_m003
             List<Beam> listOfCopies = new List<Beam>();
             for (int i = 0; i < listUCSData.Count; i++ )
             {
-                SetPlane plane = new SetPlane(m);
+                SetPlane plane = new SetPlane(model);
                 plane.Begin(listUCSData[i].origin, listUCSData[i].vectorX, listUCSData[i].vectorY);
                 for (int k = 0; k < importFileRowList.Count; k++)
                 {
@@ -245,7 +245,7 @@ namespace CS_Exchange_Coordinate_Points_m003
             double divideNumber = 1;
             // Without checkUnits the factor stays 1 and file values are used as they are. For
             // example, with a factor of 1000 a row X of 2.5 gives a start X of 2500.
-            if (checkUnits) rf.GetDivideNumber(ref divideNumber, divideUnitsIndex);
+            if (checkUnits) readWriteFile.GetDivideNumber(ref divideNumber, divideUnitsIndex);
             copiedBeam.StartPoint = new TSG.Point(actualRow.origin.X * divideNumber, actualRow.origin.Y * divideNumber, actualRow.origin.Z * divideNumber);
             copiedBeam.EndPoint = new TSG.Point(actualRow.origin.X * divideNumber + lengthBeam.X, actualRow.origin.Y * divideNumber + lengthBeam.Y, actualRow.origin.Z * divideNumber + lengthBeam.Z);
             copiedBeam.Insert();
@@ -288,13 +288,13 @@ namespace CS_Exchange_Coordinate_Points_m003
             AllOk allOk = new AllOk();
             string path, fileName;
             string[] pathArray = originPath.Split('\\');
-            path = m.GetInfo().ModelPath;
+            path = model.GetInfo().ModelPath;
             // A path ending in a backslash names no file. The user is told, the message is
             // appended to the log in the model folder, and nothing is written.
             if (pathArray[pathArray.Length - 1] == "")
             {
                 MessageBox.Show(Localization.GetText(constants.NOFILE));
-                path = m.GetInfo().ModelPath;
+                path = model.GetInfo().ModelPath;
                 path += "\\TeklaReadWriteFile.log";
                 FileStream filestream = new FileStream(path, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 StreamWriter sw = new StreamWriter(filestream);
@@ -383,18 +383,18 @@ namespace CS_Exchange_Coordinate_Points_m003
             }
             if (allObjectSelected)
             {
-                ModelObjectEnumerator moe2 = m.GetModelObjectSelector().GetAllObjects();
+                ModelObjectEnumerator moe2 = model.GetModelObjectSelector().GetAllObjects();
                 AddObjectTypesToAlObj(ref alObj, moe2);
             }
             
             // The test is a substring match, so ".xlsx" names also go to the spreadsheet writer.
             if (filePathName.Contains(".xls"))
             {
-                rf.CreateXLSFile(filePathName, alObj, checkedListUCSData, optDecimalNumber, decimalSeparator, divideUnitsIndex, checkUnits, checkDecimalNumber, checkDecimalSeparator, ref allOk);     
+                readWriteFile.CreateXLSFile(filePathName, alObj, checkedListUCSData, optDecimalNumber, decimalSeparator, divideUnitsIndex, checkUnits, checkDecimalNumber, checkDecimalSeparator, ref allOk);     
             }
             else
             {
-                rf.CreateAndWriteToFile(filePathName, alObj, checkedListUCSData, decimalSeparator, divideUnitsIndex, optDecimalNumber, checkUnits, checkDecimalNumber, checkDecimalSeparator, ref allOk);
+                readWriteFile.CreateAndWriteToFile(filePathName, alObj, checkedListUCSData, decimalSeparator, divideUnitsIndex, optDecimalNumber, checkUnits, checkDecimalNumber, checkDecimalSeparator, ref allOk);
             }
         }
         /// <summary>
@@ -483,7 +483,7 @@ namespace CS_Exchange_Coordinate_Points_m003
         /// </summary>
         public bool HandleDuplicitiesInTheModel(ref Beam copiedBeam, ImportFileRow actualRow, string optDecimalNumber, ref AllOk allOk)
         {
-            ModelObjectEnumerator MOE = m.GetModelObjectSelector().GetAllObjectsWithType(ModelObject.ModelObjectEnum.BEAM);
+            ModelObjectEnumerator MOE = model.GetModelObjectSelector().GetAllObjectsWithType(ModelObject.ModelObjectEnum.BEAM);
             while (MOE.MoveNext())
             {
                 Beam beam = MOE.Current as Beam;
@@ -494,7 +494,7 @@ namespace CS_Exchange_Coordinate_Points_m003
                         DialogResult result = MessageBox.Show(Localization.GetText(constants.EXISTSIMILAR) + actualRow.cpName + Localization.GetText(constants.ISBEINGCREATED), Localization.GetText(constants.TSCREATE),
                             MessageBoxButtons.YesNoCancel);
 
-                        string filePathName = m.GetInfo().ModelPath;
+                        string filePathName = model.GetInfo().ModelPath;
                         filePathName += "\\TeklaReadWriteFile.log";
 
                         DateTime dt = DateTime.Now;
@@ -541,7 +541,7 @@ namespace CS_Exchange_Coordinate_Points_m003
         /// </summary>
         public bool IsAnotherObjectWithTheSameNameInTheModel(string cpName, Beam originalBeam)
         {
-            ModelObjectEnumerator MOE = m.GetModelObjectSelector().GetAllObjectsWithType(ModelObject.ModelObjectEnum.BEAM);
+            ModelObjectEnumerator MOE = model.GetModelObjectSelector().GetAllObjectsWithType(ModelObject.ModelObjectEnum.BEAM);
             while (MOE.MoveNext())
             {
                 Beam beam = MOE.Current as Beam;
@@ -582,7 +582,7 @@ namespace CS_Exchange_Coordinate_Points_m003
         /// </summary>
         public void WritePositionsTowardsUCSIntoUDA(ref List<Beam> listOfCopies, List<UCSData> listUCSData)
         {
-            SetPlane plane = new SetPlane(m);
+            SetPlane plane = new SetPlane(model);
             for (int i = 0; i < listOfCopies.Count; i++)
             {
                 // The copies are registered once, so every Begin below transforms all of them into
@@ -612,7 +612,7 @@ namespace CS_Exchange_Coordinate_Points_m003
         /// </summary>
         public TransformationPlane ChangeToCoord(TransformationPlane newPlane)
         {
-            WorkPlaneHandler workPlaneHandler = m.GetWorkPlaneHandler();
+            WorkPlaneHandler workPlaneHandler = model.GetWorkPlaneHandler();
             TransformationPlane currentTransformationPlane = workPlaneHandler.GetCurrentTransformationPlane();
             workPlaneHandler.SetCurrentTransformationPlane(newPlane);
             return currentTransformationPlane;
@@ -627,7 +627,7 @@ namespace CS_Exchange_Coordinate_Points_m003
         {
             TransformationPlane current = ChangeToCoord(new TransformationPlane());
             bool globalIsIn = false;
-            ModelObjectEnumerator moe  = m.GetModelObjectSelector().GetAllObjectsWithType(ModelObject.ModelObjectEnum.CUSTOM_PART);
+            ModelObjectEnumerator moe  = model.GetModelObjectSelector().GetAllObjectsWithType(ModelObject.ModelObjectEnum.CUSTOM_PART);
             while(moe.MoveNext())
             {
                 CustomPart cp = moe.Current as CustomPart;
@@ -725,7 +725,7 @@ namespace CS_Exchange_Coordinate_Points_m003
         }
         public void ModelCommitChanges()
         {
-            m.CommitChanges();
+            model.CommitChanges();
         }
         /// <summary>
         /// Points and offsets are compared within tolerance, while the profile string and the
@@ -785,7 +785,7 @@ namespace CS_Exchange_Coordinate_Points_m003
         private void WriteAllPartsByUCSSequence(ArrayList listOfParts, ArrayList listOfOrigin,
             List<UCSData> listUCSData)
         {
-            SetPlane plane = new SetPlane(m);
+            SetPlane plane = new SetPlane(model);
             foreach (UCSData u in listUCSData)
             {
                 plane.Begin(u.origin, u.vectorX, u.vectorY);
