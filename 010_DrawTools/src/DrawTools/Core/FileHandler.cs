@@ -13,14 +13,14 @@ namespace DrawTools.Core
         /// Lazily created single shared instance. There is no locking, so the first call from two
         /// threads at once can create two instances.
         /// </summary>
-        private static FileHandler fi = null;
+        private static FileHandler instance = null;
         public static FileHandler GetInstance()
         {
-            if (fi == null)
+            if (instance == null)
             {
-                fi = new FileHandler();
+                instance = new FileHandler();
             }
-            return fi;
+            return instance;
         }
         /// <summary>
         /// Any write failure is logged rather than thrown, so callers cannot tell whether the file
