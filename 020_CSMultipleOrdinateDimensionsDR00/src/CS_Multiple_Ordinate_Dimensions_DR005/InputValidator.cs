@@ -40,7 +40,7 @@ namespace CS_Multiple_Ordinate_Dimensions_DR005
                 return;
             }
 
-            this.Hand(this.dialog.setPickedCoordSystemPointsDelegate, points);
+            this.InvokeOnDialog(this.dialog.setPickedCoordSystemPointsDelegate, points);
         }
 
         /// <summary>
@@ -71,12 +71,12 @@ namespace CS_Multiple_Ordinate_Dimensions_DR005
                 drawer.DrawOrdinates(this.dialog.CoordSystemOrigin, rotation, size);
             }
 
-            this.Hand(this.dialog.setPickedPointOrdinateDimensionDelegate, point, view);
+            this.InvokeOnDialog(this.dialog.setPickedPointOrdinateDimensionDelegate, point, view);
             return true;
         }
 
         /// <summary>Calls the delegate on the dialog's thread when the dialog is shown.</summary>
-        private void Hand(Delegate handler, params object[] args)
+        private void InvokeOnDialog(Delegate handler, params object[] args)
         {
             if (this.dialog.IsHandleCreated && this.dialog.InvokeRequired)
             {
