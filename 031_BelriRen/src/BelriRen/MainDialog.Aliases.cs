@@ -14,7 +14,7 @@ namespace BelriRen
 
         /// <summary>The parts grid's id column and the load grid's number column.</summary>
         private DataGridViewTextBoxColumn idColumn { get { return gridColumn2; } }
-        private DataGridViewTextBoxColumn all { get { return gridColumn22; } }
+        private DataGridViewTextBoxColumn numberColumn { get { return gridColumn22; } }
 
         private void RefreshGrids(bool rebindParts) { RefreshSelectionGrid(rebindParts); }
         private void RebindTruckLoadGrid(bool rebindParts) { RefreshSelectionGrid(rebindParts); }

@@ -378,7 +378,7 @@ namespace BelriRen
             ColorEntry entry = PickerState.Find(group.Number);
             if (entry != null)
             {
-                selectionGrid.Rows[row].Cells[all.Index].Style.BackColor = entry.Color.Value;
+                selectionGrid.Rows[row].Cells[numberColumn.Index].Style.BackColor = entry.Color.Value;
                 selectionGrid.Rows[row].Cells[descriptionColumn.Index].Style.BackColor = entry.Color.Value;
             }
             // Each limit that is not met colors its own cells dark red; several limits can be
@@ -503,7 +503,7 @@ namespace BelriRen
             {
                 // Empty cells are skipped, leaving that field at its default in the new group.
                 if (cell.Value == null) { continue; }
-                if (cell.ColumnIndex == all.Index)
+                if (cell.ColumnIndex == numberColumn.Index)
                 {
                     group.Number = int.Parse(cell.EditedFormattedValue.ToString());
                 }
@@ -581,7 +581,7 @@ namespace BelriRen
         private void OnSelectionGridEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             int column = selectionGrid.CurrentCell.ColumnIndex;
-            if (column == all.Index
+            if (column == numberColumn.Index
                 || column == gridColumn24.Index
                 || column == gridColumn29.Index
                 || column == endPointColumn.Index
@@ -726,7 +726,7 @@ namespace BelriRen
         /// </summary>
         private PartListBuilder.GroupSortColumn GetSortColumn(int columnIndex)
         {
-            if (columnIndex == all.Index) { return PartListBuilder.GroupSortColumn.Number; }
+            if (columnIndex == numberColumn.Index) { return PartListBuilder.GroupSortColumn.Number; }
             if (columnIndex == descriptionColumn.Index) { return PartListBuilder.GroupSortColumn.Name; }
             if (columnIndex == comboColumn3.Index) { return PartListBuilder.GroupSortColumn.Time; }
             if (columnIndex == categoryColumn.Index) { return PartListBuilder.GroupSortColumn.Kind; }

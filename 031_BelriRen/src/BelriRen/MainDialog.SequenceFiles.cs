@@ -580,7 +580,7 @@ namespace BelriRen
             // key. A null or non-int cell throws, and this method does not catch it.
             foreach (DataGridViewRow dgvr in selectionGrid.SelectedRows)
             {
-                PickerState.SetColor((int)dgvr.Cells[all.DisplayIndex].Value, c);
+                PickerState.SetColor((int)dgvr.Cells[numberColumn.DisplayIndex].Value, c);
             }
             RebindTruckLoadGrid(true);
         }
