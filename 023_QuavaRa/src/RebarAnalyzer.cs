@@ -75,23 +75,23 @@ class RebarAnalyzer
         set { _rebars = value; }
     }
 
-private double _x;
+private double _minX;
     public double MinX
     {
-        get { return _x; }
-        set { _x = value; }
+        get { return _minX; }
+        set { _minX = value; }
     }
-    private double _y;
+    private double _minY;
     public double MinY
     {
-        get { return _y; }
-        set { _y = value; }
+        get { return _minY; }
+        set { _minY = value; }
     }
-    private double _z;
+    private double _minZ;
     public double MinZ
     {
-        get { return _z; }
-        set { _z = value; }
+        get { return _minZ; }
+        set { _minZ = value; }
     }
 
     /// <summary>
