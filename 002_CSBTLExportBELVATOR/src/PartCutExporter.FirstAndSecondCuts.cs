@@ -315,8 +315,8 @@ partial class PartCutExporter
             }
         }
 
-        // When no flat face exists, the candidates are rebuilt by mx from the contour, face and
-        // cut polygons. The first one with every point strictly below maxY is taken. If none
+        // When no flat face exists, the candidates are rebuilt by FindCoplanarPolygons from the
+        // contour, face and cut polygons. The first one with every point strictly below maxY is taken. If none
         // qualifies, cutPoints stays empty and nothing is added.
         if (cutPoints.Count == 0)
         {
