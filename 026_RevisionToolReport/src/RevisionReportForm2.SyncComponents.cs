@@ -115,7 +115,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
         ReportOrder = new List<int>();
         // Holds ids from the two bolt queries. Rows with these ids are kept out of the chain walk
         // further down, so one object is not reported both as a bolt row and as a chained row.
-        List<int> mq = new List<int>();
+        List<int> boltIds = new List<int>();
         SQLiteCommand delobjcommon = new SQLiteCommand();
         delobjcommon.Connection = Connection;
         delobjcommon.CommandText = ResourceLoader.GetSharedValue(283) + list[GetSelectedIndex(CompareListBox)].ToString() + ResourceLoader.GetSharedValue(7314) + list[GetSelectedIndex(AssemblyListBox)].ToString() + ResourceLoader.GetSharedValue(7343) + list[GetSelectedIndex(AssemblyListBox)].ToString() + ResourceLoader.GetSharedValue(7314) + list[GetSelectedIndex(CompareListBox)].ToString()+ ResourceLoader.GetSharedValue(110) + from_rev;
@@ -413,9 +413,9 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 for (int i = 0; i < reader2.FieldCount; i++)
                 {
                     rodorcdrow.Add(reader2[i]);
-                    // This runs once per column, so the same id is added FieldCount times. mq is
+                    // This runs once per column, so the same id is added FieldCount times. boltIds is
                     // only used with Contains, so the repeats do not change any result.
-                    mq.Add(int.Parse(reader2[0].ToString()));
+                    boltIds.Add(int.Parse(reader2[0].ToString()));
                     // In bolt rows, column 4 is the related id pushed onto ReportOrder for
                     // chaining.
                     if (i == 4)
@@ -454,7 +454,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 for (int i = 0; i < reader2.FieldCount; i++)
                 {
                     lshaperow.Add(reader2[i]);
-                    mq.Add(int.Parse(reader2[0].ToString()));
+                    boltIds.Add(int.Parse(reader2[0].ToString()));
                     if (i == 4)
                     {
                         if (!ReportOrder.Contains(int.Parse(reader2[i].ToString()))) 
@@ -474,7 +474,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
             }
 
 
-            ArrayList _tmpprofil = new ArrayList(2);
+            ArrayList chainRows = new ArrayList(2);
 
             if (filterThreeCheck.Checked)
             {
@@ -491,17 +491,17 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 
                     // All three flags start as the "unchanged" value 3620 and switch to 3623 when
                     // a difference is found. Later merging compares against 3623 only.
-                    string _ntxt = ResourceLoader.GetSharedValue(3620);
+                    string geometryFlag = ResourceLoader.GetSharedValue(3620);
 
-                    string _txttxt = ResourceLoader.GetSharedValue(3620);
-                    string _addtxt = ResourceLoader.GetSharedValue(3620);
+                    string attributeFlag = ResourceLoader.GetSharedValue(3620);
+                    string additionFlag = ResourceLoader.GetSharedValue(3620);
 
 
                     ArrayList olderRow = ExtraItems[k] as ArrayList;
 
                     ArrayList newerRow = (k + 1 < ExtraItems.Count ? ExtraItems[k + 1] : ExtraItems[k]) as ArrayList;
 
-                    string dbname = olderRow[0].ToString();
+                    string chainId = olderRow[0].ToString();
 
                     if (int.Parse(olderRow[0].ToString()) == int.Parse(newerRow[0].ToString()))
                     {
@@ -510,18 +510,18 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                         // exact integers. Any difference sets the geometry flag.
                         if (!pelnovel.Compare.EQ(double.Parse(olderRow[1].ToString()), double.Parse(newerRow[1].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[2].ToString()), double.Parse(newerRow[2].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[3].ToString()), double.Parse(newerRow[3].ToString())) || !(int.Parse(olderRow[4].ToString()) == int.Parse(newerRow[4].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[5].ToString()), double.Parse(newerRow[5].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[6].ToString()), double.Parse(newerRow[6].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[7].ToString()), double.Parse(newerRow[7].ToString())) || !(int.Parse(olderRow[8].ToString()) == int.Parse(newerRow[8].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[9].ToString()), double.Parse(newerRow[9].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[10].ToString()), double.Parse(newerRow[10].ToString())) || !pelnovel.Compare.EQ(double.Parse(olderRow[11].ToString()), double.Parse(newerRow[11].ToString())))
                         {
-                            _ntxt = ResourceLoader.GetSharedValue(3623);
+                            geometryFlag = ResourceLoader.GetSharedValue(3623);
 
                             }
                         // Columns 12–16 are compared as exact strings. Any difference sets the
                         // attribute flag.
                         if (!olderRow[12].ToString().Equals(newerRow[12].ToString()) || !olderRow[13].ToString().Equals(newerRow[13].ToString()) || !olderRow[14].ToString().Equals(newerRow[14].ToString()) || !olderRow[15].ToString().Equals(newerRow[15].ToString()) || !olderRow[16].ToString().Equals(newerRow[16].ToString()))
                         {
-                            _txttxt = ResourceLoader.GetSharedValue(3623);
+                            attributeFlag = ResourceLoader.GetSharedValue(3623);
                             }
                         if (NewIds.Contains(int.Parse(olderRow[0].ToString())))
                             {
-                            _addtxt = ResourceLoader.GetSharedValue(3623);
+                            additionFlag = ResourceLoader.GetSharedValue(3623);
                             }
                         }
                     else
@@ -533,10 +533,10 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     // column 1 becomes the next id to look up, until that column equals the end
                     // value 12727, or until a lookup leaves the id unchanged (no row, or the query
                     // failed).
-                    string prevname;
+                    string previousChainId;
                     do 
                         {
-                        prevname = dbname;
+                        previousChainId = chainId;
                          if (CheckCancelRequested(e))
                             {
                             sqlite_db.Close();
@@ -547,12 +547,12 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                         {
                             SQLiteCommand redobjsql = new SQLiteCommand();
                         redobjsql.Connection = Connection;
-                        redobjsql.CommandText =ResourceLoader.GetSharedValue(3619) + list[GetSelectedIndex(AssemblyListBox)].ToString() + ResourceLoader.GetSharedValue(12710) + dbname;
+                        redobjsql.CommandText =ResourceLoader.GetSharedValue(3619) + list[GetSelectedIndex(AssemblyListBox)].ToString() + ResourceLoader.GetSharedValue(12710) + chainId;
                         reader2 = redobjsql.ExecuteReader();
                         while (reader2.Read())
                         {
 
-	                        ArrayList rdobj = new ArrayList();
+	                        ArrayList objectRow = new ArrayList();
                             fieldCount = reader2.FieldCount;
                             for (int j = 0; j < reader2.FieldCount; j++)
                             {
@@ -564,7 +564,7 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                                     if (ReportOrder.Contains(int.Parse(reader2[j].ToString())))
                                     {
                                         ReportOrder.Remove(int.Parse(reader2[j].ToString()));
-                                        _txttxt = ResourceLoader.GetSharedValue(3623);
+                                        attributeFlag = ResourceLoader.GetSharedValue(3623);
                                         }
                             if (!ExportData2.ObjectIds09.Contains(int.Parse(reader2[0].ToString())))
                             { ExportData2.ObjectIds09.Add(int.Parse(reader2[0].ToString())); }
@@ -572,19 +572,19 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 
                                    if (j == 1)
                                    { 
-                                   dbname = reader2[j].ToString();
+                                   chainId = reader2[j].ToString();
                                     }
-                                rdobj.Add(reader2[j]);
+                                objectRow.Add(reader2[j]);
                             }
                             // Every row gets three flags appended after its database columns:
                             // geometry, attributes, addition. The merge at the end reads them as
                             // columns 6 and 7, so the query must return exactly five columns for
                             // that to hold.
-                            rdobj.Add(_ntxt);
-                            rdobj.Add(_txttxt);
-                            rdobj.Add(_addtxt);
+                            objectRow.Add(geometryFlag);
+                            objectRow.Add(attributeFlag);
+                            objectRow.Add(additionFlag);
 
-                            _tmpprofil.Add(rdobj);
+                            chainRows.Add(objectRow);
 
 
                         }
@@ -593,24 +593,24 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                     catch
                     {
                     }
-                       } while(dbname!=ResourceLoader.GetSharedValue(12727) && dbname != prevname);
+                       } while(chainId!=ResourceLoader.GetSharedValue(12727) && chainId != previousChainId);
                     }
                 // The paired raw rows are replaced by the flagged chain rows collected in
-                // _tmpprofil.
+                // chainRows.
                 ExtraItems.Clear();
 
-		        ExtraItems.AddRange(_tmpprofil);
+		        ExtraItems.AddRange(chainRows);
 
 
 
-                List<int> cl = new List<int>();
-                List<int> vn = new List<int>();
+                List<int> seenIds = new List<int>();
+                List<int> startIds = new List<int>();
 
-                // cl holds every id already queued or visited, so the breadth-first walk below
-                // visits each id once and ends. vn is filled but not read here.
-                vn.AddRange(ReportOrder);
-                cl.AddRange(ReportOrder);
-                List<int> se_cl = new List<int>();
+                // seenIds holds every id already queued or visited, so the breadth-first walk below
+                // visits each id once and ends. startIds is filled but not read here.
+                startIds.AddRange(ReportOrder);
+                seenIds.AddRange(ReportOrder);
+                List<int> chainedIds = new List<int>();
                 if (CheckCancelRequested(e))
                 {
                     sqlite_db.Close();
@@ -622,14 +622,14 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 // column 1 = -1 ends the walk.
                 while (ReportOrder.Count > 0)
                 {
-                    int _se_r= ReportOrder[0];
-                    ReportOrder.Remove(_se_r);
+                    int relatedId= ReportOrder[0];
+                    ReportOrder.Remove(relatedId);
 
                     try 
                     {
                         SQLiteCommand seobjsql = new SQLiteCommand();
                         seobjsql.Connection = Connection;
-                        seobjsql.CommandText =ResourceLoader.GetSharedValue(3619) + list[GetSelectedIndex(AssemblyListBox)].ToString()  + ResourceLoader.GetSharedValue(12710) + _se_r.ToString() ;
+                        seobjsql.CommandText =ResourceLoader.GetSharedValue(3619) + list[GetSelectedIndex(AssemblyListBox)].ToString()  + ResourceLoader.GetSharedValue(12710) + relatedId.ToString() ;
                         if (CheckCancelRequested(e))
                         {
                             sqlite_db.Close();
@@ -639,20 +639,20 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                         reader2 = seobjsql.ExecuteReader();
                         while (reader2.Read())
                         {
-	                ArrayList rdobj = new ArrayList();
+	                ArrayList objectRow = new ArrayList();
                     fieldCount = reader2.FieldCount;
-                            int se_id = int.Parse(reader2[0].ToString());
+                            int objectId = int.Parse(reader2[0].ToString());
                             for (int j = 0; j < reader2.FieldCount; j++)
                             {
                                     if (j == 1)
                                     {
 
-                                        _se_r = int.Parse(reader2[j].ToString());
+                                        relatedId = int.Parse(reader2[j].ToString());
 
-                                        if (!cl.Contains(_se_r) && _se_r != -1)
+                                        if (!seenIds.Contains(relatedId) && relatedId != -1)
                                         {
-                                            ReportOrder.Add(_se_r);
-                                            cl.Add(_se_r);
+                                            ReportOrder.Add(relatedId);
+                                            seenIds.Add(relatedId);
                                             }
                                         }
 
@@ -660,26 +660,26 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                                     {
                                         ExportData2.ObjectIds03.Add(int.Parse(reader2[0].ToString()));
                                         }
-                                    rdobj.Add(reader2[j]);
+                                    objectRow.Add(reader2[j]);
 
                                         }
                             // Rows reached this way always get geometry "unchanged" and attributes
                             // "changed". The addition flag depends only on NewIds.
-                            rdobj.Add(ResourceLoader.GetSharedValue(3620));
-                            rdobj.Add(ResourceLoader.GetSharedValue(3623));
-                            if (NewIds.Contains(int.Parse(rdobj[0].ToString())))
+                            objectRow.Add(ResourceLoader.GetSharedValue(3620));
+                            objectRow.Add(ResourceLoader.GetSharedValue(3623));
+                            if (NewIds.Contains(int.Parse(objectRow[0].ToString())))
                             {
-                                rdobj.Add(ResourceLoader.GetSharedValue(3623));
+                                objectRow.Add(ResourceLoader.GetSharedValue(3623));
                                 }
                             else
                             {
-                                rdobj.Add(ResourceLoader.GetSharedValue(3620));
+                                objectRow.Add(ResourceLoader.GetSharedValue(3620));
                                 }
 
-                            if (!mq.Contains(se_id) && rdobj != null)
+                            if (!boltIds.Contains(objectId) && objectRow != null)
                             {
-                                ExtraItems.Add(rdobj);
-                                se_cl.Add(se_id);
+                                ExtraItems.Add(objectRow);
+                                chainedIds.Add(objectId);
 
                                 }
 
@@ -706,10 +706,10 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
             reader2 = shapecdsql.ExecuteReader();
             while (reader2.Read())
                 {
-                int _ra_ry = int.Parse(reader2[0].ToString());
-                if (!ExportData2.ObjectIds03.Contains(_ra_ry) && !ExportData2.ObjectIds06.Contains(_ra_ry) && !ExportData2.ObjectIds09.Contains(_ra_ry))
+                int targetId = int.Parse(reader2[0].ToString());
+                if (!ExportData2.ObjectIds03.Contains(targetId) && !ExportData2.ObjectIds06.Contains(targetId) && !ExportData2.ObjectIds09.Contains(targetId))
                     {
-                    ExportData2.ObjectIds12.Add(_ra_ry);
+                    ExportData2.ObjectIds12.Add(targetId);
                     }
                 }
             }
@@ -729,8 +729,8 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
         // The connection is closed before the in-memory merge, which needs no database access.
         sqlite_db.Close();
 
-        ArrayList _mainrow1 = new ArrayList();
-        List<int> _cl1 = new List<int>();
+        ArrayList mergedRows = new ArrayList();
+        List<int> mergedIds = new List<int>();
 
         // Rows with the same id are merged into the first one seen. Its geometry (6) and attribute
         // (7) flags are raised to 3623 if any duplicate has them set. Flags are never lowered, and
@@ -739,23 +739,23 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
         {
             for (int i = 0; i < ExtraItems.Count; i++)
             {
-                ArrayList _rodr = ExtraItems[i] as ArrayList;
-                if (_cl1.Contains(int.Parse(_rodr[0].ToString())))
+                ArrayList row = ExtraItems[i] as ArrayList;
+                if (mergedIds.Contains(int.Parse(row[0].ToString())))
                 {
-                    for (int j = 0; j < _mainrow1.Count; j++)
+                    for (int j = 0; j < mergedRows.Count; j++)
                     {
-                        ArrayList s = _mainrow1[j] as ArrayList;
-                        if (int.Parse(_rodr[0].ToString()) == int.Parse(s[0].ToString()))
+                        ArrayList mergedRow = mergedRows[j] as ArrayList;
+                        if (int.Parse(row[0].ToString()) == int.Parse(mergedRow[0].ToString()))
                         {
-                            if (s[6].ToString() != ResourceLoader.GetSharedValue(3623) && _rodr[6].ToString() == ResourceLoader.GetSharedValue(3623))
+                            if (mergedRow[6].ToString() != ResourceLoader.GetSharedValue(3623) && row[6].ToString() == ResourceLoader.GetSharedValue(3623))
                             {
-                                s[6] = ResourceLoader.GetSharedValue(3623);
+                                mergedRow[6] = ResourceLoader.GetSharedValue(3623);
                                 }
 
 
-                            if (s[7].ToString() != ResourceLoader.GetSharedValue(3623) && _rodr[7].ToString() == ResourceLoader.GetSharedValue(3623))
+                            if (mergedRow[7].ToString() != ResourceLoader.GetSharedValue(3623) && row[7].ToString() == ResourceLoader.GetSharedValue(3623))
                             {
-                                s[7] = ResourceLoader.GetSharedValue(3623);
+                                mergedRow[7] = ResourceLoader.GetSharedValue(3623);
                                 }
                             }
                         }
@@ -763,16 +763,16 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
                 else
                 {
 	
-                _cl1.Add(int.Parse(_rodr[0].ToString()));
+                mergedIds.Add(int.Parse(row[0].ToString()));
 	
-                _mainrow1.Add(_rodr);
+                mergedRows.Add(row);
                     }
                 }
             }
-        // Without filter three, _mainrow1 stays empty, so ExtraItems ends up empty.
+        // Without filter three, mergedRows stays empty, so ExtraItems ends up empty.
         ExtraItems.Clear();
 
-        ExtraItems.AddRange(_mainrow1);
+        ExtraItems.AddRange(mergedRows);
         ShowStatus(statusLabel, base.Localization.GetText(ResourceLoader.GetSharedValue(12722)));
         return true;
     }
