@@ -360,12 +360,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
             // Each row is an ArrayList of raw values at fixed indexes: 0 ID, 1 size, 2 standard, 3
             // type, 4 length, 5 number, 6 shape, 7 and 8 spacing, 9 tolerance, 10 to 13 hole
             // settings, 14 to 24 existence flags, 25 to 27 position, 28 to 32 part IDs.
-            ArrayList arrayList = this.OriginRows[j] as ArrayList;
-            ArrayList arrayList2 = this.OriginRows[j + 1] as ArrayList;
+            ArrayList baseRow = this.OriginRows[j] as ArrayList;
+            ArrayList targetRow = this.OriginRows[j + 1] as ArrayList;
             // Only pairs whose IDs parse to the same integer are written. A pair with different
             // IDs is left out of the report without notice, and a non-numeric ID makes int.Parse
             // throw.
-            if (int.Parse(arrayList[0].ToString()) == int.Parse(arrayList2[0].ToString()))
+            if (int.Parse(baseRow[0].ToString()) == int.Parse(targetRow[0].ToString()))
             {
                 // baseLine is the base-revision line and targetLine the target-revision line. Both get one
                 // tab-terminated cell per written column, so they stay aligned with the header
@@ -399,12 +399,12 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                             case 0:
                                 if (boltHeader.id)
                                 {
-                                    baseLine += arrayList[0].ToString() + "	";
+                                    baseLine += baseRow[0].ToString() + "	";
                                     targetLine += "	";
                                     // This assigns changedSummary rather than appending to it, so the
                                     // summary always starts with the ID label and the target-side
                                     // ID.
-                                    changedSummary = base.Localization.GetText("Bolt ID") + ":" + arrayList2[0].ToString() + ",";
+                                    changedSummary = base.Localization.GetText("Bolt ID") + ":" + targetRow[0].ToString() + ",";
                                 }
                                 break;
                             case 1:
@@ -421,51 +421,51 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                 {
                                     // Values are compared as raw strings, so "10" and "10.0" count
                                     // as different.
-                                    if (arrayList[1].ToString() == arrayList2[1].ToString())
+                                    if (baseRow[1].ToString() == targetRow[1].ToString())
                                     {
-                                        baseLine += arrayList[1].ToString() + "	";
-                                        targetLine += arrayList2[1].ToString() + "	";
+                                        baseLine += baseRow[1].ToString() + "	";
+                                        targetLine += targetRow[1].ToString() + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + arrayList[1].ToString() + "	";
-                                        targetLine = targetLine + "(A)" + arrayList2[1].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[1].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[1].ToString() + "	";
                                     }
                                     // The summary gets only the target-revision value, whether or
                                     // not it changed.
-                                    changedSummary = changedSummary + arrayList2[1].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[1].ToString() + ",";
                                 }
                                 break;
                             case 3:
                                 if (boltHeader.standard)
                                 {
-                                    if (arrayList[2].ToString() == arrayList2[2].ToString())
+                                    if (baseRow[2].ToString() == targetRow[2].ToString())
                                     {
-                                        baseLine += arrayList[2].ToString() + "	";
-                                        targetLine += arrayList2[2].ToString() + "	";
+                                        baseLine += baseRow[2].ToString() + "	";
+                                        targetLine += targetRow[2].ToString() + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + arrayList[2].ToString() + "	";
-                                        targetLine = targetLine + "(A)" + arrayList2[2].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[2].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[2].ToString() + "	";
                                     }
-                                    changedSummary = changedSummary + arrayList2[2].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[2].ToString() + ",";
                                 }
                                 break;
                             case 4:
                                 if (boltHeader.type)
                                 {
-                                    if (arrayList[3].ToString() == arrayList2[3].ToString())
+                                    if (baseRow[3].ToString() == targetRow[3].ToString())
                                     {
-                                        baseLine += arrayList[3].ToString() + "	";
-                                        targetLine += arrayList2[3].ToString() + "	";
+                                        baseLine += baseRow[3].ToString() + "	";
+                                        targetLine += targetRow[3].ToString() + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + arrayList[3].ToString() + "	";
-                                        targetLine = targetLine + "(A)" + arrayList2[3].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[3].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[3].ToString() + "	";
                                     }
-                                    changedSummary = changedSummary + arrayList2[3].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[3].ToString() + ",";
                                 }
                                 break;
                             case 5:
@@ -474,58 +474,58 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                     // Equality is checked on the raw strings before scaling. Two
                                     // raw values that differ but round to the same display value
                                     // are still marked with "(A)".
-                                    if (arrayList[4].ToString() == arrayList2[4].ToString())
+                                    if (baseRow[4].ToString() == targetRow[4].ToString())
                                     {
                                         // ParseScaledValue applies the chosen length unit and
                                         // number of decimals. Commas are replaced with dots, so a
                                         // comma decimal separator becomes a dot in the report.
-                                        baseLine = baseLine + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
-                                        targetLine = targetLine + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList2[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
+                                        baseLine = baseLine + reportLoader.ParseScaledValue(boltHeader.lengthUnit, baseRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
+                                        targetLine = targetLine + reportLoader.ParseScaledValue(boltHeader.lengthUnit, targetRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
-                                        targetLine = targetLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList2[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
+                                        baseLine = baseLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, baseRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
+                                        targetLine = targetLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, targetRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
                                     }
                                     // The summary rounds the raw target length, without unit
                                     // scaling, using banker's rounding. For example, with 0
                                     // decimals 2.5 becomes 2 and 3.5 becomes 4. double.Parse uses
                                     // the current culture, so a raw value written in another
                                     // culture's format can fail or be misread.
-                                    double roundedLength = System.Math.Round(double.Parse(arrayList2[4].ToString()), boltHeader.lengthDec, MidpointRounding.ToEven);
+                                    double roundedLength = System.Math.Round(double.Parse(targetRow[4].ToString()), boltHeader.lengthDec, MidpointRounding.ToEven);
                                     changedSummary = changedSummary + roundedLength.ToString() + ",";
                                 }
                                 break;
                             case 6:
                                 if (boltHeader.number)
                                 {
-                                    if (arrayList[5].ToString() == arrayList2[5].ToString())
+                                    if (baseRow[5].ToString() == targetRow[5].ToString())
                                     {
-                                        baseLine += arrayList[5].ToString() + "	";
-                                        targetLine += arrayList2[5].ToString() + "	";
+                                        baseLine += baseRow[5].ToString() + "	";
+                                        targetLine += targetRow[5].ToString() + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + arrayList[5].ToString() + "	";
-                                        targetLine = targetLine + "(A)" + arrayList2[5].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[5].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[5].ToString() + "	";
                                     }
-                                    changedSummary = changedSummary + arrayList2[5].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[5].ToString() + ",";
                                 }
                                 break;
                             case 7:
                                 if (boltHeader.shape)
                                 {
-                                    if (arrayList[6].ToString() == arrayList2[6].ToString())
+                                    if (baseRow[6].ToString() == targetRow[6].ToString())
                                     {
-                                        baseLine += arrayList[6].ToString() + "	";
-                                        targetLine += arrayList2[6].ToString() + "	";
+                                        baseLine += baseRow[6].ToString() + "	";
+                                        targetLine += targetRow[6].ToString() + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + arrayList[6].ToString() + "	";
-                                        targetLine = targetLine + "(A)" + arrayList2[6].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[6].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[6].ToString() + "	";
                                     }
-                                    changedSummary = changedSummary + arrayList2[6].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[6].ToString() + ",";
                                 }
                                 break;
                             case 8:
@@ -533,84 +533,84 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                 {
                                     // Tolerance comes from index 9 and is handled like length,
                                     // using its own unit and number of decimals.
-                                    if (arrayList[9].ToString() == arrayList2[9].ToString())
+                                    if (baseRow[9].ToString() == targetRow[9].ToString())
                                     {
-                                        baseLine = baseLine + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
-                                        targetLine = targetLine + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList2[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
+                                        baseLine = baseLine + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, baseRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
+                                        targetLine = targetLine + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, targetRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
-                                        targetLine = targetLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList2[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
+                                        baseLine = baseLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, baseRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
+                                        targetLine = targetLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, targetRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
                                     }
                                     // Like length, the summary keeps the raw target tolerance
                                     // rounded half-to-even, not the scaled display value.
-                                    double roundedTolerance = System.Math.Round(double.Parse(arrayList2[9].ToString()), boltHeader.toleranceDec, MidpointRounding.ToEven);
+                                    double roundedTolerance = System.Math.Round(double.Parse(targetRow[9].ToString()), boltHeader.toleranceDec, MidpointRounding.ToEven);
                                     changedSummary = changedSummary + roundedTolerance.ToString() + ",";
                                 }
                                 break;
                             case 9:
                                 if (boltHeader.holeType)
                                 {
-                                    if (arrayList[10].ToString() == arrayList2[10].ToString())
+                                    if (baseRow[10].ToString() == targetRow[10].ToString())
                                     {
-                                        baseLine += arrayList[10].ToString() + "	";
-                                        targetLine += arrayList2[10].ToString() + "	";
+                                        baseLine += baseRow[10].ToString() + "	";
+                                        targetLine += targetRow[10].ToString() + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + arrayList[10].ToString() + "	";
-                                        targetLine = targetLine + "(A)" + arrayList2[10].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[10].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[10].ToString() + "	";
                                     }
-                                    changedSummary = changedSummary + arrayList2[10].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[10].ToString() + ",";
                                 }
                                 break;
                             case 10:
                                 if (boltHeader.slottedHoleX)
                                 {
-                                    if (arrayList[11].ToString() == arrayList2[11].ToString())
+                                    if (baseRow[11].ToString() == targetRow[11].ToString())
                                     {
-                                        baseLine += arrayList[11].ToString() + "	";
-                                        targetLine += arrayList2[11].ToString() + "	";
+                                        baseLine += baseRow[11].ToString() + "	";
+                                        targetLine += targetRow[11].ToString() + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + arrayList[11].ToString() + "	";
-                                        targetLine = targetLine + "(A)" + arrayList2[11].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[11].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[11].ToString() + "	";
                                     }
-                                    changedSummary = changedSummary + arrayList2[11].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[11].ToString() + ",";
                                 }
                                 break;
                             case 11:
                                 if (boltHeader.slottedHoleY)
                                 {
-                                    if (arrayList[12].ToString() == arrayList2[12].ToString())
+                                    if (baseRow[12].ToString() == targetRow[12].ToString())
                                     {
-                                        baseLine += arrayList[12].ToString() + "	";
-                                        targetLine += arrayList2[12].ToString() + "	";
+                                        baseLine += baseRow[12].ToString() + "	";
+                                        targetLine += targetRow[12].ToString() + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + arrayList[12].ToString() + "	";
-                                        targetLine = targetLine + "(A)" + arrayList2[12].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[12].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[12].ToString() + "	";
                                     }
-                                    changedSummary = changedSummary + arrayList2[12].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[12].ToString() + ",";
                                 }
                                 break;
                             case 12:
                                 if (boltHeader.rotateSlots)
                                 {
-                                    if (arrayList[13].ToString() == arrayList2[13].ToString())
+                                    if (baseRow[13].ToString() == targetRow[13].ToString())
                                     {
-                                        baseLine += arrayList[13].ToString() + "	";
-                                        targetLine += arrayList2[13].ToString() + "	";
+                                        baseLine += baseRow[13].ToString() + "	";
+                                        targetLine += targetRow[13].ToString() + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + arrayList[13].ToString() + "	";
-                                        targetLine = targetLine + "(A)" + arrayList2[13].ToString() + "	";
+                                        baseLine = baseLine + "(A)" + baseRow[13].ToString() + "	";
+                                        targetLine = targetLine + "(A)" + targetRow[13].ToString() + "	";
                                     }
-                                    changedSummary = changedSummary + arrayList2[13].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[13].ToString() + ",";
                                 }
                                 break;
                             case 13:
@@ -619,202 +619,202 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                     // Existence flags count as "Y" only when the raw text equals
                                     // "TRUE" in any letter case. Any other text, including an
                                     // empty string, prints as "N".
-                                    if (arrayList[14].ToString() == arrayList2[14].ToString())
+                                    if (baseRow[14].ToString() == targetRow[14].ToString())
                                     {
                                         // The raw strings are compared before the Y/N mapping, so
                                         // "True" and "TRUE" are marked as different even though
                                         // both print as Y.
-                                        baseLine += ((arrayList[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += ((baseRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         baseLine += "	";
-                                        targetLine += ((arrayList2[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += ((targetRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         targetLine += "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    changedSummary = changedSummary + ((arrayList2[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 14:
                                 if (boltHeader.washer1)
                                 {
-                                    if (arrayList[15].ToString() == arrayList2[15].ToString())
+                                    if (baseRow[15].ToString() == targetRow[15].ToString())
                                     {
-                                        baseLine += ((arrayList[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += ((baseRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         baseLine += "	";
-                                        targetLine += ((arrayList2[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += ((targetRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         targetLine += "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    changedSummary = changedSummary + ((arrayList2[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 15:
                                 if (boltHeader.hole1)
                                 {
-                                    if (arrayList[16].ToString() == arrayList2[16].ToString())
+                                    if (baseRow[16].ToString() == targetRow[16].ToString())
                                     {
-                                        baseLine += ((arrayList[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += ((baseRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         baseLine += "	";
-                                        targetLine += ((arrayList2[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += ((targetRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         targetLine += "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    changedSummary = changedSummary + ((arrayList2[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 16:
                                 if (boltHeader.hole2)
                                 {
-                                    if (arrayList[17].ToString() == arrayList2[17].ToString())
+                                    if (baseRow[17].ToString() == targetRow[17].ToString())
                                     {
-                                        baseLine += ((arrayList[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += ((baseRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         baseLine += "	";
-                                        targetLine += ((arrayList2[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += ((targetRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         targetLine += "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    changedSummary = changedSummary + ((arrayList2[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 17:
                                 if (boltHeader.hole3)
                                 {
-                                    if (arrayList[18].ToString() == arrayList2[18].ToString())
+                                    if (baseRow[18].ToString() == targetRow[18].ToString())
                                     {
-                                        baseLine += ((arrayList[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += ((baseRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         baseLine += "	";
-                                        targetLine += ((arrayList2[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += ((targetRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         targetLine += "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    changedSummary = changedSummary + ((arrayList2[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 18:
                                 if (boltHeader.hole4)
                                 {
-                                    if (arrayList[19].ToString() == arrayList2[19].ToString())
+                                    if (baseRow[19].ToString() == targetRow[19].ToString())
                                     {
-                                        baseLine += ((arrayList[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += ((baseRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         baseLine += "	";
-                                        targetLine += ((arrayList2[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += ((targetRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         targetLine += "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    changedSummary = changedSummary + ((arrayList2[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 19:
                                 if (boltHeader.hole5)
                                 {
-                                    if (arrayList[20].ToString() == arrayList2[20].ToString())
+                                    if (baseRow[20].ToString() == targetRow[20].ToString())
                                     {
-                                        baseLine += ((arrayList[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += ((baseRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         baseLine += "	";
-                                        targetLine += ((arrayList2[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += ((targetRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         targetLine += "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    changedSummary = changedSummary + ((arrayList2[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 20:
                                 if (boltHeader.washer2)
                                 {
-                                    if (arrayList[21].ToString() == arrayList2[21].ToString())
+                                    if (baseRow[21].ToString() == targetRow[21].ToString())
                                     {
-                                        baseLine += ((arrayList[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += ((baseRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         baseLine += "	";
-                                        targetLine += ((arrayList2[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += ((targetRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         targetLine += "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    changedSummary = changedSummary + ((arrayList2[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 21:
                                 if (boltHeader.washer3)
                                 {
-                                    if (arrayList[22].ToString() == arrayList2[22].ToString())
+                                    if (baseRow[22].ToString() == targetRow[22].ToString())
                                     {
-                                        baseLine += ((arrayList[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += ((baseRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         baseLine += "	";
-                                        targetLine += ((arrayList2[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += ((targetRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         targetLine += "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    changedSummary = changedSummary + ((arrayList2[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 22:
                                 if (boltHeader.nut1)
                                 {
-                                    if (arrayList[23].ToString() == arrayList2[23].ToString())
+                                    if (baseRow[23].ToString() == targetRow[23].ToString())
                                     {
-                                        baseLine += ((arrayList[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += ((baseRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         baseLine += "	";
-                                        targetLine += ((arrayList2[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += ((targetRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         targetLine += "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    changedSummary = changedSummary + ((arrayList2[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 23:
                                 if (boltHeader.nut2)
                                 {
-                                    if (arrayList[24].ToString() == arrayList2[24].ToString())
+                                    if (baseRow[24].ToString() == targetRow[24].ToString())
                                     {
-                                        baseLine += ((arrayList[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        baseLine += ((baseRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         baseLine += "	";
-                                        targetLine += ((arrayList2[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
+                                        targetLine += ((targetRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N"));
                                         targetLine += "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
                                     }
-                                    changedSummary = changedSummary + ((arrayList2[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                    changedSummary = changedSummary + ((targetRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                                 }
                                 break;
                             case 24:
@@ -822,83 +822,83 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                 {
                                     // Part columns hold IDs as text. The exact string "0.000000"
                                     // means there is no part and is printed as an empty cell.
-                                    if (arrayList[28].ToString() == arrayList2[28].ToString())
+                                    if (baseRow[28].ToString() == targetRow[28].ToString())
                                     {
-                                        baseLine = baseLine + ((arrayList[28].ToString() == "0.000000") ? "" : arrayList[28].ToString()) + "	";
-                                        targetLine = targetLine + ((arrayList2[28].ToString() == "0.000000") ? "" : arrayList2[28].ToString()) + "	";
+                                        baseLine = baseLine + ((baseRow[28].ToString() == "0.000000") ? "" : baseRow[28].ToString()) + "	";
+                                        targetLine = targetLine + ((targetRow[28].ToString() == "0.000000") ? "" : targetRow[28].ToString()) + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[28].ToString() == "0.000000") ? "" : arrayList[28].ToString()) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[28].ToString() == "0.000000") ? "" : arrayList2[28].ToString()) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[28].ToString() == "0.000000") ? "" : baseRow[28].ToString()) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[28].ToString() == "0.000000") ? "" : targetRow[28].ToString()) + "	";
                                     }
                                     // Unlike the report cells, the summary keeps "0.000000" as it
                                     // is for a missing part.
-                                    changedSummary = changedSummary + arrayList2[28].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[28].ToString() + ",";
                                 }
                                 break;
                             case 25:
                                 if (boltHeader.part1)
                                 {
-                                    if (arrayList[29].ToString() == arrayList2[29].ToString())
+                                    if (baseRow[29].ToString() == targetRow[29].ToString())
                                     {
-                                        baseLine = baseLine + ((arrayList[29].ToString() == "0.000000") ? "" : arrayList[29].ToString()) + "	";
-                                        targetLine = targetLine + ((arrayList2[29].ToString() == "0.000000") ? "" : arrayList2[29].ToString()) + "	";
+                                        baseLine = baseLine + ((baseRow[29].ToString() == "0.000000") ? "" : baseRow[29].ToString()) + "	";
+                                        targetLine = targetLine + ((targetRow[29].ToString() == "0.000000") ? "" : targetRow[29].ToString()) + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[29].ToString() == "0.000000") ? "" : arrayList[29].ToString()) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[29].ToString() == "0.000000") ? "" : arrayList2[29].ToString()) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[29].ToString() == "0.000000") ? "" : baseRow[29].ToString()) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[29].ToString() == "0.000000") ? "" : targetRow[29].ToString()) + "	";
                                     }
-                                    changedSummary = changedSummary + arrayList2[29].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[29].ToString() + ",";
                                 }
                                 break;
                             case 26:
                                 if (boltHeader.part2)
                                 {
-                                    if (arrayList[30].ToString() == arrayList2[30].ToString())
+                                    if (baseRow[30].ToString() == targetRow[30].ToString())
                                     {
-                                        baseLine = baseLine + ((arrayList[30].ToString() == "0.000000") ? "" : arrayList[30].ToString()) + "	";
-                                        targetLine = targetLine + ((arrayList2[30].ToString() == "0.000000") ? "" : arrayList2[30].ToString()) + "	";
+                                        baseLine = baseLine + ((baseRow[30].ToString() == "0.000000") ? "" : baseRow[30].ToString()) + "	";
+                                        targetLine = targetLine + ((targetRow[30].ToString() == "0.000000") ? "" : targetRow[30].ToString()) + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[30].ToString() == "0.000000") ? "" : arrayList[30].ToString()) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[30].ToString() == "0.000000") ? "" : arrayList2[30].ToString()) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[30].ToString() == "0.000000") ? "" : baseRow[30].ToString()) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[30].ToString() == "0.000000") ? "" : targetRow[30].ToString()) + "	";
                                     }
-                                    changedSummary = changedSummary + arrayList2[30].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[30].ToString() + ",";
                                 }
                                 break;
                             case 27:
                                 if (boltHeader.part3)
                                 {
-                                    if (arrayList[31].ToString() == arrayList2[31].ToString())
+                                    if (baseRow[31].ToString() == targetRow[31].ToString())
                                     {
-                                        baseLine = baseLine + ((arrayList[31].ToString() == "0.000000") ? "" : arrayList[31].ToString()) + "	";
-                                        targetLine = targetLine + ((arrayList2[31].ToString() == "0.000000") ? "" : arrayList2[31].ToString()) + "	";
+                                        baseLine = baseLine + ((baseRow[31].ToString() == "0.000000") ? "" : baseRow[31].ToString()) + "	";
+                                        targetLine = targetLine + ((targetRow[31].ToString() == "0.000000") ? "" : targetRow[31].ToString()) + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[31].ToString() == "0.000000") ? "" : arrayList[31].ToString()) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[31].ToString() == "0.000000") ? "" : arrayList2[31].ToString()) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[31].ToString() == "0.000000") ? "" : baseRow[31].ToString()) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[31].ToString() == "0.000000") ? "" : targetRow[31].ToString()) + "	";
                                     }
-                                    changedSummary = changedSummary + arrayList2[31].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[31].ToString() + ",";
                                 }
                                 break;
                             case 28:
                                 if (boltHeader.part4)
                                 {
-                                    if (arrayList[32].ToString() == arrayList2[32].ToString())
+                                    if (baseRow[32].ToString() == targetRow[32].ToString())
                                     {
-                                        baseLine = baseLine + ((arrayList[32].ToString() == "0.000000") ? "" : arrayList[32].ToString()) + "	";
-                                        targetLine = targetLine + ((arrayList2[32].ToString() == "0.000000") ? "" : arrayList2[32].ToString()) + "	";
+                                        baseLine = baseLine + ((baseRow[32].ToString() == "0.000000") ? "" : baseRow[32].ToString()) + "	";
+                                        targetLine = targetLine + ((targetRow[32].ToString() == "0.000000") ? "" : targetRow[32].ToString()) + "	";
                                     }
                                     else
                                     {
-                                        baseLine = baseLine + "(A)" + ((arrayList[32].ToString() == "0.000000") ? "" : arrayList[32].ToString()) + "	";
-                                        targetLine = targetLine + "(A)" + ((arrayList2[32].ToString() == "0.000000") ? "" : arrayList2[32].ToString()) + "	";
+                                        baseLine = baseLine + "(A)" + ((baseRow[32].ToString() == "0.000000") ? "" : baseRow[32].ToString()) + "	";
+                                        targetLine = targetLine + "(A)" + ((targetRow[32].ToString() == "0.000000") ? "" : targetRow[32].ToString()) + "	";
                                     }
-                                    changedSummary = changedSummary + arrayList2[32].ToString() + ",";
+                                    changedSummary = changedSummary + targetRow[32].ToString() + ",";
                                 }
                                 break;
                             case 29:
@@ -907,7 +907,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                     // The spacing column compares the raw values at indexes 7 and
                                     // 8. If either differs, the target line shows Y. The base line
                                     // always gets an empty cell here.
-                                    if (!(arrayList[7].ToString() == arrayList2[7].ToString()) || !(arrayList[8].ToString() == arrayList2[8].ToString()))
+                                    if (!(baseRow[7].ToString() == targetRow[7].ToString()) || !(baseRow[8].ToString() == targetRow[8].ToString()))
                                     {
                                         spacingChangedMark = base.Localization.GetText("Y");
                                     }
@@ -924,7 +924,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                     // differences within its tolerance do not count as a move.
                                     // Each value is parsed with double.Parse in the current
                                     // culture.
-                                    if (!Compare.EQ(double.Parse(arrayList[25].ToString()), double.Parse(arrayList2[25].ToString())) || !Compare.EQ(double.Parse(arrayList[26].ToString()), double.Parse(arrayList2[26].ToString())) || !Compare.EQ(double.Parse(arrayList[27].ToString()), double.Parse(arrayList2[27].ToString())))
+                                    if (!Compare.EQ(double.Parse(baseRow[25].ToString()), double.Parse(targetRow[25].ToString())) || !Compare.EQ(double.Parse(baseRow[26].ToString()), double.Parse(targetRow[26].ToString())) || !Compare.EQ(double.Parse(baseRow[27].ToString()), double.Parse(targetRow[27].ToString())))
                                     {
                                         movedMark = base.Localization.GetText("Y");
                                     }
@@ -1153,7 +1153,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
             // indexes as OriginRows.
             for (int m = 0; m < this.ReportSections.Count; m++)
             {
-                ArrayList arrayList3 = this.ReportSections[m] as ArrayList;
+                ArrayList addedRow = this.ReportSections[m] as ArrayList;
                 string addedLine = "";
                 string addedSummary = "";
                 for (int n = 0; n < revisionTypeList.Count; n++)
@@ -1181,10 +1181,10 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                 {
                                     base.Localization.GetText("Bolt ID"),
                                     ":",
-                                    arrayList3[0].ToString(),
+                                    addedRow[0].ToString(),
                                     ","
                                 });
-                                addedLine = addedLine + arrayList3[0].ToString() + "	";
+                                addedLine = addedLine + addedRow[0].ToString() + "	";
                             }
                             break;
                         case 1:
@@ -1200,22 +1200,22 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                             {
                                 // Every value of an added bolt carries the "(A)" marker, since
                                 // there is no other revision to compare it with.
-                                addedLine = addedLine + "(A)" + arrayList3[1].ToString() + "	";
-                                addedSummary = addedSummary + arrayList3[1].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[1].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[1].ToString() + ",";
                             }
                             break;
                         case 3:
                             if (boltHeader.standard)
                             {
-                                addedLine = addedLine + "(A)" + arrayList3[2].ToString() + "	";
-                                addedSummary = addedSummary + arrayList3[2].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[2].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[2].ToString() + ",";
                             }
                             break;
                         case 4:
                             if (boltHeader.type)
                             {
-                                addedLine = addedLine + "(A)" + arrayList3[3].ToString() + "	";
-                                addedSummary = addedSummary + arrayList3[3].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[3].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[3].ToString() + ",";
                             }
                             break;
                         case 5:
@@ -1223,134 +1223,134 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                             {
                                 // Unlike the changed section, the summary here gets the scaled
                                 // display value, not the raw rounded one.
-                                addedLine = addedLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList3[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
-                                addedSummary = addedSummary + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList3[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + ",";
+                                addedLine = addedLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, addedRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
+                                addedSummary = addedSummary + reportLoader.ParseScaledValue(boltHeader.lengthUnit, addedRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + ",";
                             }
                             break;
                         case 6:
                             if (boltHeader.number)
                             {
-                                addedLine = addedLine + "(A)" + arrayList3[5].ToString() + "	";
-                                addedSummary = addedSummary + arrayList3[5].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[5].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[5].ToString() + ",";
                             }
                             break;
                         case 7:
                             if (boltHeader.shape)
                             {
-                                addedLine = addedLine + "(A)" + arrayList3[6].ToString() + "	";
-                                addedSummary = addedSummary + arrayList3[6].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[6].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[6].ToString() + ",";
                             }
                             break;
                         case 8:
                             if (boltHeader.tolerance)
                             {
-                                addedLine = addedLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList3[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
-                                addedSummary = addedSummary + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList3[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + ",";
+                                addedLine = addedLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, addedRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
+                                addedSummary = addedSummary + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, addedRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + ",";
                             }
                             break;
                         case 9:
                             if (boltHeader.holeType)
                             {
-                                addedLine = addedLine + "(A)" + arrayList3[10].ToString() + "	";
-                                addedSummary = addedSummary + arrayList3[10].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[10].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[10].ToString() + ",";
                             }
                             break;
                         case 10:
                             if (boltHeader.slottedHoleX)
                             {
-                                addedLine = addedLine + "(A)" + arrayList3[11].ToString() + "	";
-                                addedSummary = addedSummary + arrayList3[11].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[11].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[11].ToString() + ",";
                             }
                             break;
                         case 11:
                             if (boltHeader.slottedHoleY)
                             {
-                                addedLine = addedLine + "(A)" + arrayList3[12].ToString() + "	";
-                                addedSummary = addedSummary + arrayList3[12].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[12].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[12].ToString() + ",";
                             }
                             break;
                         case 12:
                             if (boltHeader.rotateSlots)
                             {
-                                addedLine = addedLine + "(A)" + arrayList3[13].ToString() + "	";
-                                addedSummary = addedSummary + arrayList3[13].ToString() + ",";
+                                addedLine = addedLine + "(A)" + addedRow[13].ToString() + "	";
+                                addedSummary = addedSummary + addedRow[13].ToString() + ",";
                             }
                             break;
                         case 13:
                             if (boltHeader.bolt)
                             {
-                                addedLine = addedLine + "(A)" + ((arrayList3[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 14:
                             if (boltHeader.washer1)
                             {
-                                addedLine = addedLine + "(A)" + ((arrayList3[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 15:
                             if (boltHeader.hole1)
                             {
-                                addedLine = addedLine + "(A)" + ((arrayList3[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 16:
                             if (boltHeader.hole2)
                             {
-                                addedLine = addedLine + "(A)" + ((arrayList3[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 17:
                             if (boltHeader.hole3)
                             {
-                                addedLine = addedLine + "(A)" + ((arrayList3[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 18:
                             if (boltHeader.hole4)
                             {
-                                addedLine = addedLine + "(A)" + ((arrayList3[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 19:
                             if (boltHeader.hole5)
                             {
-                                addedLine = addedLine + "(A)" + ((arrayList3[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 20:
                             if (boltHeader.washer2)
                             {
-                                addedLine = addedLine + "(A)" + ((arrayList3[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 21:
                             if (boltHeader.washer3)
                             {
-                                addedLine = addedLine + "(A)" + ((arrayList3[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 22:
                             if (boltHeader.nut1)
                             {
-                                addedLine = addedLine + "(A)" + ((arrayList3[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 23:
                             if (boltHeader.nut2)
                             {
-                                addedLine = addedLine + "(A)" + ((arrayList3[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                addedLine = addedLine + "(A)" + ((addedRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                addedSummary = addedSummary + ((addedRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 24:
@@ -1359,36 +1359,36 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                 // Part IDs of added bolts are wrapped in "(A)" on both sides. A
                                 // "0.000000" part prints as an empty cell, and in the summary it
                                 // becomes an empty field.
-                                addedLine = addedLine + ((arrayList3[28].ToString() == "0.000000") ? "" : ("(A)" + arrayList3[28].ToString() + "(A)")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[28].ToString() == "0.000000") ? "" : arrayList3[28].ToString()) + ",";
+                                addedLine = addedLine + ((addedRow[28].ToString() == "0.000000") ? "" : ("(A)" + addedRow[28].ToString() + "(A)")) + "	";
+                                addedSummary = addedSummary + ((addedRow[28].ToString() == "0.000000") ? "" : addedRow[28].ToString()) + ",";
                             }
                             break;
                         case 25:
                             if (boltHeader.part1)
                             {
-                                addedLine = addedLine + ((arrayList3[29].ToString() == "0.000000") ? "" : ("(A)" + arrayList3[29].ToString() + "(A)")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[29].ToString() == "0.000000") ? "" : arrayList3[29].ToString()) + ",";
+                                addedLine = addedLine + ((addedRow[29].ToString() == "0.000000") ? "" : ("(A)" + addedRow[29].ToString() + "(A)")) + "	";
+                                addedSummary = addedSummary + ((addedRow[29].ToString() == "0.000000") ? "" : addedRow[29].ToString()) + ",";
                             }
                             break;
                         case 26:
                             if (boltHeader.part2)
                             {
-                                addedLine = addedLine + ((arrayList3[30].ToString() == "0.000000") ? "" : ("(A)" + arrayList3[30].ToString() + "(A)")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[30].ToString() == "0.000000") ? "" : arrayList3[30].ToString()) + ",";
+                                addedLine = addedLine + ((addedRow[30].ToString() == "0.000000") ? "" : ("(A)" + addedRow[30].ToString() + "(A)")) + "	";
+                                addedSummary = addedSummary + ((addedRow[30].ToString() == "0.000000") ? "" : addedRow[30].ToString()) + ",";
                             }
                             break;
                         case 27:
                             if (boltHeader.part3)
                             {
-                                addedLine = addedLine + ((arrayList3[31].ToString() == "0.000000") ? "" : ("(A)" + arrayList3[31].ToString() + "(A)")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[31].ToString() == "0.000000") ? "" : arrayList3[31].ToString()) + ",";
+                                addedLine = addedLine + ((addedRow[31].ToString() == "0.000000") ? "" : ("(A)" + addedRow[31].ToString() + "(A)")) + "	";
+                                addedSummary = addedSummary + ((addedRow[31].ToString() == "0.000000") ? "" : addedRow[31].ToString()) + ",";
                             }
                             break;
                         case 28:
                             if (boltHeader.part4)
                             {
-                                addedLine = addedLine + ((arrayList3[32].ToString() == "0.000000") ? "" : ("(A)" + arrayList3[32].ToString() + "(A)")) + "	";
-                                addedSummary = addedSummary + ((arrayList3[32].ToString() == "0.000000") ? "" : arrayList3[32].ToString()) + ",";
+                                addedLine = addedLine + ((addedRow[32].ToString() == "0.000000") ? "" : ("(A)" + addedRow[32].ToString() + "(A)")) + "	";
+                                addedSummary = addedSummary + ((addedRow[32].ToString() == "0.000000") ? "" : addedRow[32].ToString()) + ",";
                             }
                             break;
                         }
@@ -1603,7 +1603,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
             // the other sections.
             for (int rowIndex = 0; rowIndex < this.BoltRows.Count; rowIndex++)
             {
-                ArrayList arrayList4 = this.BoltRows[rowIndex] as ArrayList;
+                ArrayList deletedRow = this.BoltRows[rowIndex] as ArrayList;
                 string deletedLine = "";
                 string deletedSummary = "";
                 for (int columnIndex = 0; columnIndex < revisionTypeList.Count; columnIndex++)
@@ -1631,10 +1631,10 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                                 {
                                     base.Localization.GetText("Bolt ID"),
                                     ":",
-                                    arrayList4[0].ToString(),
+                                    deletedRow[0].ToString(),
                                     ","
                                 });
-                                deletedLine = deletedLine + arrayList4[0].ToString() + "	";
+                                deletedLine = deletedLine + deletedRow[0].ToString() + "	";
                             }
                             break;
                         case 1:
@@ -1646,190 +1646,190 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                         case 2:
                             if (boltHeader.size)
                             {
-                                deletedLine = deletedLine + "(A)" + arrayList4[1].ToString() + "	";
-                                deletedSummary = deletedSummary + arrayList4[1].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[1].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[1].ToString() + ",";
                             }
                             break;
                         case 3:
                             if (boltHeader.standard)
                             {
-                                deletedLine = deletedLine + "(A)" + arrayList4[2].ToString() + "	";
-                                deletedSummary = deletedSummary + arrayList4[2].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[2].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[2].ToString() + ",";
                             }
                             break;
                         case 4:
                             if (boltHeader.type)
                             {
-                                deletedLine = deletedLine + "(A)" + arrayList4[3].ToString() + "	";
-                                deletedSummary = deletedSummary + arrayList4[3].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[3].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[3].ToString() + ",";
                             }
                             break;
                         case 5:
                             if (boltHeader.length)
                             {
-                                deletedLine = deletedLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList4[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
-                                deletedSummary = deletedSummary + reportLoader.ParseScaledValue(boltHeader.lengthUnit, arrayList4[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + ",";
+                                deletedLine = deletedLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.lengthUnit, deletedRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + "	";
+                                deletedSummary = deletedSummary + reportLoader.ParseScaledValue(boltHeader.lengthUnit, deletedRow[4].ToString(), boltHeader.lengthDec).ToString().Replace(",", ".") + ",";
                             }
                             break;
                         case 6:
                             if (boltHeader.number)
                             {
-                                deletedLine = deletedLine + "(A)" + arrayList4[5].ToString() + "	";
-                                deletedSummary = deletedSummary + arrayList4[5].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[5].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[5].ToString() + ",";
                             }
                             break;
                         case 7:
                             if (boltHeader.shape)
                             {
-                                deletedLine = deletedLine + "(A)" + arrayList4[6].ToString() + "	";
-                                deletedSummary = deletedSummary + arrayList4[6].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[6].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[6].ToString() + ",";
                             }
                             break;
                         case 8:
                             if (boltHeader.tolerance)
                             {
-                                deletedLine = deletedLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList4[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
-                                deletedSummary = deletedSummary + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, arrayList4[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, deletedRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + "	";
+                                deletedSummary = deletedSummary + reportLoader.ParseScaledValue(boltHeader.toleranceUnit, deletedRow[9].ToString(), boltHeader.toleranceDec).ToString().Replace(",", ".").ToString() + ",";
                             }
                             break;
                         case 9:
                             if (boltHeader.holeType)
                             {
-                                deletedLine = deletedLine + "(A)" + arrayList4[10].ToString() + "	";
-                                deletedSummary = deletedSummary + arrayList4[10].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[10].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[10].ToString() + ",";
                             }
                             break;
                         case 10:
                             if (boltHeader.slottedHoleX)
                             {
-                                deletedLine = deletedLine + "(A)" + arrayList4[11].ToString() + "	";
-                                deletedSummary = deletedSummary + arrayList4[11].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[11].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[11].ToString() + ",";
                             }
                             break;
                         case 11:
                             if (boltHeader.slottedHoleY)
                             {
-                                deletedLine = deletedLine + "(A)" + arrayList4[12].ToString() + "	";
-                                deletedSummary = deletedSummary + arrayList4[12].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[12].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[12].ToString() + ",";
                             }
                             break;
                         case 12:
                             if (boltHeader.rotateSlots)
                             {
-                                deletedLine = deletedLine + "(A)" + arrayList4[13].ToString() + "	";
-                                deletedSummary = deletedSummary + arrayList4[13].ToString() + ",";
+                                deletedLine = deletedLine + "(A)" + deletedRow[13].ToString() + "	";
+                                deletedSummary = deletedSummary + deletedRow[13].ToString() + ",";
                             }
                             break;
                         case 13:
                             if (boltHeader.bolt)
                             {
-                                deletedLine = deletedLine + "(A)" + ((arrayList4[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[14].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 14:
                             if (boltHeader.washer1)
                             {
-                                deletedLine = deletedLine + "(A)" + ((arrayList4[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[15].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 15:
                             if (boltHeader.hole1)
                             {
-                                deletedLine = deletedLine + "(A)" + ((arrayList4[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[16].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 16:
                             if (boltHeader.hole2)
                             {
-                                deletedLine = deletedLine + "(A)" + ((arrayList4[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[17].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 17:
                             if (boltHeader.hole3)
                             {
-                                deletedLine = deletedLine + "(A)" + ((arrayList4[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[18].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 18:
                             if (boltHeader.hole4)
                             {
-                                deletedLine = deletedLine + "(A)" + ((arrayList4[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[19].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 19:
                             if (boltHeader.hole5)
                             {
-                                deletedLine = deletedLine + "(A)" + ((arrayList4[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[20].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 20:
                             if (boltHeader.washer2)
                             {
-                                deletedLine = deletedLine + "(A)" + ((arrayList4[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[21].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 21:
                             if (boltHeader.washer3)
                             {
-                                deletedLine = deletedLine + "(A)" + ((arrayList4[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[22].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 22:
                             if (boltHeader.nut1)
                             {
-                                deletedLine = deletedLine + "(A)" + ((arrayList4[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[23].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 23:
                             if (boltHeader.nut2)
                             {
-                                deletedLine = deletedLine + "(A)" + ((arrayList4[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
+                                deletedLine = deletedLine + "(A)" + ((deletedRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[24].ToString().ToUpper() == "TRUE") ? base.Localization.GetText("Y") : base.Localization.GetText("N")) + ",";
                             }
                             break;
                         case 24:
                             if (boltHeader.partToBoldTo)
                             {
-                                deletedLine = deletedLine + ((arrayList4[28].ToString() == "0.000000") ? "" : ("(A)" + arrayList4[28].ToString() + "(A)")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[28].ToString() == "0.000000") ? "" : arrayList4[28].ToString()) + ",";
+                                deletedLine = deletedLine + ((deletedRow[28].ToString() == "0.000000") ? "" : ("(A)" + deletedRow[28].ToString() + "(A)")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[28].ToString() == "0.000000") ? "" : deletedRow[28].ToString()) + ",";
                             }
                             break;
                         case 25:
                             if (boltHeader.part1)
                             {
-                                deletedLine = deletedLine + ((arrayList4[29].ToString() == "0.000000") ? "" : ("(A)" + arrayList4[29].ToString() + "(A)")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[29].ToString() == "0.000000") ? "" : arrayList4[29].ToString()) + ",";
+                                deletedLine = deletedLine + ((deletedRow[29].ToString() == "0.000000") ? "" : ("(A)" + deletedRow[29].ToString() + "(A)")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[29].ToString() == "0.000000") ? "" : deletedRow[29].ToString()) + ",";
                             }
                             break;
                         case 26:
                             if (boltHeader.part2)
                             {
-                                deletedLine = deletedLine + ((arrayList4[30].ToString() == "0.000000") ? "" : ("(A)" + arrayList4[30].ToString() + "(A)")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[30].ToString() == "0.000000") ? "" : arrayList4[30].ToString()) + ",";
+                                deletedLine = deletedLine + ((deletedRow[30].ToString() == "0.000000") ? "" : ("(A)" + deletedRow[30].ToString() + "(A)")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[30].ToString() == "0.000000") ? "" : deletedRow[30].ToString()) + ",";
                             }
                             break;
                         case 27:
                             if (boltHeader.part3)
                             {
-                                deletedLine = deletedLine + ((arrayList4[31].ToString() == "0.000000") ? "" : ("(A)" + arrayList4[31].ToString() + "(A)")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[31].ToString() == "0.000000") ? "" : arrayList4[31].ToString()) + ",";
+                                deletedLine = deletedLine + ((deletedRow[31].ToString() == "0.000000") ? "" : ("(A)" + deletedRow[31].ToString() + "(A)")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[31].ToString() == "0.000000") ? "" : deletedRow[31].ToString()) + ",";
                             }
                             break;
                         case 28:
                             if (boltHeader.part4)
                             {
-                                deletedLine = deletedLine + ((arrayList4[32].ToString() == "0.000000") ? "" : ("(A)" + arrayList4[32].ToString() + "(A)")) + "	";
-                                deletedSummary = deletedSummary + ((arrayList4[32].ToString() == "0.000000") ? "" : arrayList4[32].ToString()) + ",";
+                                deletedLine = deletedLine + ((deletedRow[32].ToString() == "0.000000") ? "" : ("(A)" + deletedRow[32].ToString() + "(A)")) + "	";
+                                deletedSummary = deletedSummary + ((deletedRow[32].ToString() == "0.000000") ? "" : deletedRow[32].ToString()) + ",";
                             }
                             break;
                         }
