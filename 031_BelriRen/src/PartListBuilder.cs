@@ -182,128 +182,128 @@ partial class PartListBuilder
     /// Walks up the parent assemblies and returns the outermost one; an assembly with no parent
     /// returns itself.
     /// </summary>
-    private Tekla.Structures.Model.Assembly GetTopAssembly(Tekla.Structures.Model.Assembly a)
+    private Tekla.Structures.Model.Assembly GetTopAssembly(Tekla.Structures.Model.Assembly topAssembly)
     {
-        for (Tekla.Structures.Model.Assembly assembly = a.GetAssembly(); assembly != null; assembly = assembly.GetAssembly())
+        for (Tekla.Structures.Model.Assembly assembly = topAssembly.GetAssembly(); assembly != null; assembly = assembly.GetAssembly())
         {
-            a = assembly;
+            topAssembly = assembly;
         }
-        return a;
+        return topAssembly;
     }
     /// <summary>
     /// Parts, beams, contour plates and poly beams count as main only when they are the main part
     /// of their top-level assembly. Assemblies, reference models, reference objects and pours
     /// always count.
     /// </summary>
-    private bool IsMainObject(Tekla.Structures.Model.ModelObject a)
+    private bool IsMainObject(Tekla.Structures.Model.ModelObject modelObject)
     {
-        Type type = a.GetType();
+        Type type = modelObject.GetType();
         if (type == typeof(Tekla.Structures.Model.Part))
         {
-            Tekla.Structures.Model.Part part = (Tekla.Structures.Model.Part)a;
+            Tekla.Structures.Model.Part part = (Tekla.Structures.Model.Part)modelObject;
             Tekla.Structures.Model.Assembly assembly = this.GetTopAssembly(part.GetAssembly());
             return assembly.GetMainPart().Identifier.ID == part.Identifier.ID;
         }
         if (type == typeof(Tekla.Structures.Model.Beam))
         {
-            Tekla.Structures.Model.Beam beam = (Tekla.Structures.Model.Beam)a;
+            Tekla.Structures.Model.Beam beam = (Tekla.Structures.Model.Beam)modelObject;
             Tekla.Structures.Model.Assembly assembly2 = this.GetTopAssembly(beam.GetAssembly());
             return assembly2.GetMainPart().Identifier.ID == beam.Identifier.ID;
         }
         if (type == typeof(Tekla.Structures.Model.ContourPlate))
         {
-            Tekla.Structures.Model.ContourPlate contourPlate = (Tekla.Structures.Model.ContourPlate)a;
+            Tekla.Structures.Model.ContourPlate contourPlate = (Tekla.Structures.Model.ContourPlate)modelObject;
             Tekla.Structures.Model.Assembly assembly3 = this.GetTopAssembly(contourPlate.GetAssembly());
             return assembly3.GetMainPart().Identifier.ID == contourPlate.Identifier.ID;
         }
         if (type == typeof(Tekla.Structures.Model.PolyBeam))
         {
-            Tekla.Structures.Model.PolyBeam polyBeam = (Tekla.Structures.Model.PolyBeam)a;
+            Tekla.Structures.Model.PolyBeam polyBeam = (Tekla.Structures.Model.PolyBeam)modelObject;
             Tekla.Structures.Model.Assembly assembly4 = this.GetTopAssembly(polyBeam.GetAssembly());
             return assembly4.GetMainPart().Identifier.ID == polyBeam.Identifier.ID;
         }
         return type == typeof(Tekla.Structures.Model.Assembly) || type == typeof(Tekla.Structures.Model.ReferenceModel) || type == typeof(Tekla.Structures.Model.ReferenceModelObject) || type == typeof(Tekla.Structures.Model.PourObject);
     }
     /// <summary>
-    /// Adds a model object as a row at index d, or records it as a duplicate. Returns -1 when
+    /// Adds a model object as a row at index insertIndex, or records it as a duplicate. Returns -1 when
     /// added, 9 when skipped as not a main object, 10 when reading its values failed, or otherwise
-    /// the index of the existing row. On every path except a successful add, d is decremented so
+    /// the index of the existing row. On every path except a successful add, insertIndex is decremented so
     /// the caller's insert position does not move on.
     /// </summary>
-    public int AddObject(Tekla.Structures.Model.ModelObject a, int b, int c, ref int d, bool e, ModelPropertyForm m)
+    public int AddObject(Tekla.Structures.Model.ModelObject modelObject, int startNumber, int step, ref int insertIndex, bool mainObjectsOnly, ModelPropertyForm properties)
     {
-        if (e)
+        if (mainObjectsOnly)
         {
-            bool flag = this.IsMainObject(a);
-            if (!flag)
+            bool isMainObject = this.IsMainObject(modelObject);
+            if (!isMainObject)
             {
-                d--;
+                insertIndex--;
                 return 9;
             }
         }
-        bool flag2 = true;
-        int num = b;
+        bool isNew = true;
+        int rowNumber = startNumber;
         int i;
-        // num advances by c for each row scanned, but its value is never used afterwards.
+        // rowNumber advances by step for each row scanned, but its value is never used afterwards.
         for (i = 0; i < this.Rows.Count; i++)
         {
-            num += c;
-            if (this.Rows[i].SourceObject.Identifier.ID == a.Identifier.ID)
+            rowNumber += step;
+            if (this.Rows[i].SourceObject.Identifier.ID == modelObject.Identifier.ID)
             {
-                flag2 = false;
+                isNew = false;
                 this.DuplicateIndices.Add(i);
                 break;
             }
         }
-        if (flag2)
+        if (isNew)
         {
-            ReportItem item = new ReportItem(a);
-            // An insert position past the end falls back to appending, and d is updated to match.
+            ReportItem item = new ReportItem(modelObject);
+            // An insert position past the end falls back to appending, and insertIndex is updated to match.
             try
             {
-                this.Rows.Insert(d, item);
+                this.Rows.Insert(insertIndex, item);
             }
             catch
             {
-                d = this.Rows.Count;
-                this.Rows.Insert(d, item);
+                insertIndex = this.Rows.Count;
+                this.Rows.Insert(insertIndex, item);
             }
             // A row whose values cannot be read is removed again, so no half-filled row stays in
             // the list.
-            if (!this.FillRow(a, d, m))
+            if (!this.FillRow(modelObject, insertIndex, properties))
             {
-                this.Rows.RemoveAt(d);
-                d--;
+                this.Rows.RemoveAt(insertIndex);
+                insertIndex--;
                 return 10;
             }
             return -1;
         }
-        d--;
+        insertIndex--;
         return i;
     }
     /// <summary>
-    /// Fills row b from the object. The common report values are read once up front, then each
+    /// Fills row rowIndex from the object. The common report values are read once up front, then each
     /// object type takes what it uses. Returns false only for an assembly whose main part is
     /// missing or is itself an assembly.
     /// </summary>
-    public bool FillRow(Tekla.Structures.Model.ModelObject a, int b, ModelPropertyForm properties)
+    public bool FillRow(Tekla.Structures.Model.ModelObject modelObject, int rowIndex, ModelPropertyForm properties)
     {
-        int sequenceNumber = properties.ReadFirstValue(a);
-        int groupNumber = properties.ReadSecondValue(a);
-        int code = properties.ReadThirdValue(a);
-        int quantity = properties.ReadFourthValue(a);
+        int sequenceNumber = properties.ReadFirstValue(modelObject);
+        int groupNumber = properties.ReadSecondValue(modelObject);
+        int code = properties.ReadThirdValue(modelObject);
+        int quantity = properties.ReadFourthValue(modelObject);
         double bottomLevel = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(6547), ref bottomLevel);
+        modelObject.GetReportProperty(StringResourceCache.GetCachedString(6547), ref bottomLevel);
         double topLevel = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(6586), ref topLevel);
+        modelObject.GetReportProperty(StringResourceCache.GetCachedString(6586), ref topLevel);
         double cogX = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(6572), ref cogX);
+        modelObject.GetReportProperty(StringResourceCache.GetCachedString(6572), ref cogX);
         double cogY = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(6566), ref cogY);
+        modelObject.GetReportProperty(StringResourceCache.GetCachedString(6566), ref cogY);
         double cogZ = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(7768), ref cogZ);
+        modelObject.GetReportProperty(StringResourceCache.GetCachedString(7768), ref cogZ);
         string material = "";
-        a.GetReportProperty(StringResourceCache.GetCachedString(7762), ref material);
+        modelObject.GetReportProperty(StringResourceCache.GetCachedString(7762), ref material);
         // Levels and centre of gravity are rounded to whole units; the dimensions below keep two
         // decimals.
         bottomLevel = Math.Round(bottomLevel);
@@ -312,34 +312,34 @@ partial class PartListBuilder
         cogY = Math.Round(cogY);
         cogZ = Math.Round(cogZ);
         string assemblyPosition = "";
-        a.GetReportProperty(StringResourceCache.GetCachedString(7753), ref assemblyPosition);
-        double weight = properties.ReadReportValue(a);
+        modelObject.GetReportProperty(StringResourceCache.GetCachedString(7753), ref assemblyPosition);
+        double weight = properties.ReadReportValue(modelObject);
         double volume = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(7803), ref volume);
+        modelObject.GetReportProperty(StringResourceCache.GetCachedString(7803), ref volume);
         // Volume is reported in cubic millimetres; dividing by 1e9 gives cubic metres. Example:
         // 2.5e9 becomes 2.5.
         volume /= VolumeDivisor;
         volume = Math.Round(volume, 2);
         double length = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(7804), ref length);
+        modelObject.GetReportProperty(StringResourceCache.GetCachedString(7804), ref length);
         length = Math.Round(length, 2);
         double height = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(7797), ref height);
+        modelObject.GetReportProperty(StringResourceCache.GetCachedString(7797), ref height);
         height = Math.Round(height, 2);
         double width = 0.0;
-        a.GetReportProperty(StringResourceCache.GetCachedString(7790), ref width);
+        modelObject.GetReportProperty(StringResourceCache.GetCachedString(7790), ref width);
         width = Math.Round(width, 2);
-        if (a.GetType() == typeof(Tekla.Structures.Model.ReferenceModelObject))
+        if (modelObject.GetType() == typeof(Tekla.Structures.Model.ReferenceModelObject))
         {
-            Tekla.Structures.Model.ReferenceModelObject referenceModelObject = (Tekla.Structures.Model.ReferenceModelObject)a;
+            Tekla.Structures.Model.ReferenceModelObject referenceModelObject = (Tekla.Structures.Model.ReferenceModelObject)modelObject;
             string attributeText = "";
-            this.Rows[b].SequenceNumber = new int?(sequenceNumber);
-            this.Rows[b].Id = new int?(referenceModelObject.Identifier.ID);
-            this.Rows[b].AssemblyPosition = this.attributeTable[AttributeTypes.AssemblyPosition].FindStringProperty(a);
-            this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7776);
-            this.Rows[b].Name = this.attributeTable[AttributeTypes.Name].FindStringProperty(a);
-            this.Rows[b].Profile = this.attributeTable[AttributeTypes.Profile].FindStringProperty(a);
-            attributeText = this.attributeTable[AttributeTypes.Class].FindStringProperty(a);
+            this.Rows[rowIndex].SequenceNumber = new int?(sequenceNumber);
+            this.Rows[rowIndex].Id = new int?(referenceModelObject.Identifier.ID);
+            this.Rows[rowIndex].AssemblyPosition = this.attributeTable[AttributeTypes.AssemblyPosition].FindStringProperty(modelObject);
+            this.Rows[rowIndex].ObjectType = StringResourceCache.GetCachedString(7776);
+            this.Rows[rowIndex].Name = this.attributeTable[AttributeTypes.Name].FindStringProperty(modelObject);
+            this.Rows[rowIndex].Profile = this.attributeTable[AttributeTypes.Profile].FindStringProperty(modelObject);
+            attributeText = this.attributeTable[AttributeTypes.Class].FindStringProperty(modelObject);
             bool parsed = false;
             // Each attribute of a reference object is tried first as invariant-culture text, then
             // as a number. A value of zero is retried as a double; for the double attributes below
@@ -348,7 +348,7 @@ partial class PartListBuilder
             {
                 try
                 {
-                    this.Rows[b].PartClass = new int?(int.Parse(attributeText));
+                    this.Rows[rowIndex].PartClass = new int?(int.Parse(attributeText));
                     parsed = true;
                 }
                 catch
@@ -358,50 +358,50 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].PartClass = new int?(this.attributeTable[AttributeTypes.Class].FindIntProperty(a));
-                if (this.Rows[b].PartClass.GetValueOrDefault() == 0 && this.Rows[b].PartClass.HasValue)
+                this.Rows[rowIndex].PartClass = new int?(this.attributeTable[AttributeTypes.Class].FindIntProperty(modelObject));
+                if (this.Rows[rowIndex].PartClass.GetValueOrDefault() == 0 && this.Rows[rowIndex].PartClass.HasValue)
                 {
                     try
                     {
-                        this.Rows[b].PartClass = new int?(Convert.ToInt32(this.attributeTable[AttributeTypes.Class].FindDoubleProperty(a)));
+                        this.Rows[rowIndex].PartClass = new int?(Convert.ToInt32(this.attributeTable[AttributeTypes.Class].FindDoubleProperty(modelObject)));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.TopLevel].FindStringProperty(a);
+            attributeText = this.attributeTable[AttributeTypes.TopLevel].FindStringProperty(modelObject);
             if (attributeText.Length > 0)
             {
                 try
                 {
                     // Level attributes are multiplied by 1000, so metres become millimetres.
                     double parsedTopLevel = double.Parse(attributeText, CultureInfo.InvariantCulture) * 1000.0;
-                    this.Rows[b].TopLevel = new double?(parsedTopLevel);
+                    this.Rows[rowIndex].TopLevel = new double?(parsedTopLevel);
                 }
                 catch
                 {
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.BottomLevel].FindStringProperty(a);
+            attributeText = this.attributeTable[AttributeTypes.BottomLevel].FindStringProperty(modelObject);
             if (attributeText.Length > 0)
             {
                 try
                 {
                     double parsedBottomLevel = double.Parse(attributeText, CultureInfo.InvariantCulture) * 1000.0;
-                    this.Rows[b].BottomLevel = new double?(parsedBottomLevel);
+                    this.Rows[rowIndex].BottomLevel = new double?(parsedBottomLevel);
                 }
                 catch
                 {
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.COGX].FindStringProperty(a);
+            attributeText = this.attributeTable[AttributeTypes.COGX].FindStringProperty(modelObject);
             parsed = false;
             if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].CogX = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    this.Rows[rowIndex].CogX = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
                     parsed = true;
                 }
                 catch
@@ -411,25 +411,25 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].CogX = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGX].FindIntProperty(a)));
-                if (pelnovel.Compare.NE(this.Rows[b].CogX.GetValueOrDefault(), 0.0))
+                this.Rows[rowIndex].CogX = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGX].FindIntProperty(modelObject)));
+                if (pelnovel.Compare.NE(this.Rows[rowIndex].CogX.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].CogX = new double?(this.attributeTable[AttributeTypes.COGX].FindDoubleProperty(a));
+                        this.Rows[rowIndex].CogX = new double?(this.attributeTable[AttributeTypes.COGX].FindDoubleProperty(modelObject));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.COGY].FindStringProperty(a);
+            attributeText = this.attributeTable[AttributeTypes.COGY].FindStringProperty(modelObject);
             parsed = false;
             if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].CogY = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    this.Rows[rowIndex].CogY = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
                     parsed = true;
                 }
                 catch
@@ -439,25 +439,25 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].CogY = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGY].FindIntProperty(a)));
-                if (pelnovel.Compare.NE(this.Rows[b].CogY.GetValueOrDefault(), 0.0))
+                this.Rows[rowIndex].CogY = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGY].FindIntProperty(modelObject)));
+                if (pelnovel.Compare.NE(this.Rows[rowIndex].CogY.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].CogY = new double?(this.attributeTable[AttributeTypes.COGY].FindDoubleProperty(a));
+                        this.Rows[rowIndex].CogY = new double?(this.attributeTable[AttributeTypes.COGY].FindDoubleProperty(modelObject));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.COGZ].FindStringProperty(a);
+            attributeText = this.attributeTable[AttributeTypes.COGZ].FindStringProperty(modelObject);
             parsed = false;
             if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].CogZ = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    this.Rows[rowIndex].CogZ = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
                     parsed = true;
                 }
                 catch
@@ -467,26 +467,26 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].CogZ = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGZ].FindIntProperty(a)));
-                if (pelnovel.Compare.NE(this.Rows[b].CogZ.GetValueOrDefault(), 0.0))
+                this.Rows[rowIndex].CogZ = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGZ].FindIntProperty(modelObject)));
+                if (pelnovel.Compare.NE(this.Rows[rowIndex].CogZ.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].CogZ = new double?(this.attributeTable[AttributeTypes.COGZ].FindDoubleProperty(a));
+                        this.Rows[rowIndex].CogZ = new double?(this.attributeTable[AttributeTypes.COGZ].FindDoubleProperty(modelObject));
                     }
                     catch
                     {
                     }
                 }
             }
-            this.Rows[b].Material = this.attributeTable[AttributeTypes.Matrial].FindStringProperty(a);
-            attributeText = this.attributeTable[AttributeTypes.COGY].FindStringProperty(a);
+            this.Rows[rowIndex].Material = this.attributeTable[AttributeTypes.Matrial].FindStringProperty(modelObject);
+            attributeText = this.attributeTable[AttributeTypes.COGY].FindStringProperty(modelObject);
             parsed = false;
             if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].CogY = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    this.Rows[rowIndex].CogY = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
                     parsed = true;
                 }
                 catch
@@ -496,25 +496,25 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].CogY = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGY].FindIntProperty(a)));
-                if (pelnovel.Compare.NE(this.Rows[b].CogY.GetValueOrDefault(), 0.0))
+                this.Rows[rowIndex].CogY = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.COGY].FindIntProperty(modelObject)));
+                if (pelnovel.Compare.NE(this.Rows[rowIndex].CogY.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].CogY = new double?(this.attributeTable[AttributeTypes.COGY].FindDoubleProperty(a));
+                        this.Rows[rowIndex].CogY = new double?(this.attributeTable[AttributeTypes.COGY].FindDoubleProperty(modelObject));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.Weight].FindStringProperty(a);
+            attributeText = this.attributeTable[AttributeTypes.Weight].FindStringProperty(modelObject);
             parsed = false;
             if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].Weight = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    this.Rows[rowIndex].Weight = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
                     parsed = true;
                 }
                 catch
@@ -524,25 +524,25 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].Weight = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Weight].FindIntProperty(a)));
-                if (pelnovel.Compare.NE(this.Rows[b].Weight.GetValueOrDefault(), 0.0))
+                this.Rows[rowIndex].Weight = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Weight].FindIntProperty(modelObject)));
+                if (pelnovel.Compare.NE(this.Rows[rowIndex].Weight.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].Weight = new double?(this.attributeTable[AttributeTypes.Weight].FindDoubleProperty(a));
+                        this.Rows[rowIndex].Weight = new double?(this.attributeTable[AttributeTypes.Weight].FindDoubleProperty(modelObject));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.Volume].FindStringProperty(a);
+            attributeText = this.attributeTable[AttributeTypes.Volume].FindStringProperty(modelObject);
             parsed = false;
             if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].Volume = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture) / VolumeDivisor);
+                    this.Rows[rowIndex].Volume = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture) / VolumeDivisor);
                     parsed = true;
                 }
                 catch
@@ -552,25 +552,25 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].Volume = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Volume].FindIntProperty(a)) / VolumeDivisor);
-                if (pelnovel.Compare.NE(this.Rows[b].Volume.GetValueOrDefault(), 0.0))
+                this.Rows[rowIndex].Volume = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Volume].FindIntProperty(modelObject)) / VolumeDivisor);
+                if (pelnovel.Compare.NE(this.Rows[rowIndex].Volume.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].Volume = new double?(this.attributeTable[AttributeTypes.Volume].FindDoubleProperty(a) / VolumeDivisor);
+                        this.Rows[rowIndex].Volume = new double?(this.attributeTable[AttributeTypes.Volume].FindDoubleProperty(modelObject) / VolumeDivisor);
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.Length].FindStringProperty(a);
+            attributeText = this.attributeTable[AttributeTypes.Length].FindStringProperty(modelObject);
             parsed = false;
             if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].Length = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    this.Rows[rowIndex].Length = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
                     parsed = true;
                 }
                 catch
@@ -580,25 +580,25 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].Length = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Length].FindIntProperty(a)));
-                if (pelnovel.Compare.NE(this.Rows[b].Length.GetValueOrDefault(), 0.0))
+                this.Rows[rowIndex].Length = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Length].FindIntProperty(modelObject)));
+                if (pelnovel.Compare.NE(this.Rows[rowIndex].Length.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].Length = new double?(this.attributeTable[AttributeTypes.Length].FindDoubleProperty(a));
+                        this.Rows[rowIndex].Length = new double?(this.attributeTable[AttributeTypes.Length].FindDoubleProperty(modelObject));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.Height].FindStringProperty(a);
+            attributeText = this.attributeTable[AttributeTypes.Height].FindStringProperty(modelObject);
             parsed = false;
             if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].Height = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    this.Rows[rowIndex].Height = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
                     parsed = true;
                 }
                 catch
@@ -608,25 +608,25 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].Height = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Height].FindIntProperty(a)));
-                if (pelnovel.Compare.NE(this.Rows[b].Height.GetValueOrDefault(), 0.0))
+                this.Rows[rowIndex].Height = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Height].FindIntProperty(modelObject)));
+                if (pelnovel.Compare.NE(this.Rows[rowIndex].Height.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].Height = new double?(this.attributeTable[AttributeTypes.Height].FindDoubleProperty(a));
+                        this.Rows[rowIndex].Height = new double?(this.attributeTable[AttributeTypes.Height].FindDoubleProperty(modelObject));
                     }
                     catch
                     {
                     }
                 }
             }
-            attributeText = this.attributeTable[AttributeTypes.Width].FindStringProperty(a);
+            attributeText = this.attributeTable[AttributeTypes.Width].FindStringProperty(modelObject);
             parsed = false;
             if (attributeText.Length > 0)
             {
                 try
                 {
-                    this.Rows[b].Width = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
+                    this.Rows[rowIndex].Width = new double?(double.Parse(attributeText, CultureInfo.InvariantCulture));
                     parsed = true;
                 }
                 catch
@@ -636,80 +636,80 @@ partial class PartListBuilder
             }
             if (!parsed)
             {
-                this.Rows[b].Width = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Width].FindIntProperty(a)));
-                if (pelnovel.Compare.NE(this.Rows[b].Width.GetValueOrDefault(), 0.0))
+                this.Rows[rowIndex].Width = new double?(Convert.ToDouble(this.attributeTable[AttributeTypes.Width].FindIntProperty(modelObject)));
+                if (pelnovel.Compare.NE(this.Rows[rowIndex].Width.GetValueOrDefault(), 0.0))
                 {
                     try
                     {
-                        this.Rows[b].Width = new double?(this.attributeTable[AttributeTypes.Width].FindDoubleProperty(a));
+                        this.Rows[rowIndex].Width = new double?(this.attributeTable[AttributeTypes.Width].FindDoubleProperty(modelObject));
                     }
                     catch
                     {
                     }
                 }
             }
-            this.Rows[b].Group = new int?(groupNumber);
-            this.Rows[b].Code = code.ToString();
-            this.Rows[b].Quantity = quantity;
+            this.Rows[rowIndex].Group = new int?(groupNumber);
+            this.Rows[rowIndex].Code = code.ToString();
+            this.Rows[rowIndex].Quantity = quantity;
             return true;
         }
         else
         {
-            if (a.GetType() == typeof(Tekla.Structures.Model.ReferenceModel))
+            if (modelObject.GetType() == typeof(Tekla.Structures.Model.ReferenceModel))
             {
-                Tekla.Structures.Model.ReferenceModel referenceModel = (Tekla.Structures.Model.ReferenceModel)a;
-                this.Rows[b].SequenceNumber = new int?(sequenceNumber);
-                this.Rows[b].Id = new int?(referenceModel.Identifier.ID);
-                this.Rows[b].AssemblyPosition = assemblyPosition;
-                this.Rows[b].ObjectType = StringResourceCache.GetCachedString(6460);
-                this.Rows[b].Name = referenceModel.Filename;
-                this.Rows[b].Profile = null;
-                this.Rows[b].PartClass = null;
-                this.Rows[b].BottomLevel = null;
-                this.Rows[b].TopLevel = null;
-                this.Rows[b].CogX = null;
-                this.Rows[b].CogY = null;
-                this.Rows[b].CogZ = null;
-                this.Rows[b].Material = null;
-                this.Rows[b].Weight = null;
-                this.Rows[b].Volume = null;
-                this.Rows[b].Length = null;
-                this.Rows[b].Height = null;
-                this.Rows[b].Width = null;
-                this.Rows[b].Group = new int?(groupNumber);
-                this.Rows[b].Code = code.ToString();
-                this.Rows[b].Quantity = quantity;
+                Tekla.Structures.Model.ReferenceModel referenceModel = (Tekla.Structures.Model.ReferenceModel)modelObject;
+                this.Rows[rowIndex].SequenceNumber = new int?(sequenceNumber);
+                this.Rows[rowIndex].Id = new int?(referenceModel.Identifier.ID);
+                this.Rows[rowIndex].AssemblyPosition = assemblyPosition;
+                this.Rows[rowIndex].ObjectType = StringResourceCache.GetCachedString(6460);
+                this.Rows[rowIndex].Name = referenceModel.Filename;
+                this.Rows[rowIndex].Profile = null;
+                this.Rows[rowIndex].PartClass = null;
+                this.Rows[rowIndex].BottomLevel = null;
+                this.Rows[rowIndex].TopLevel = null;
+                this.Rows[rowIndex].CogX = null;
+                this.Rows[rowIndex].CogY = null;
+                this.Rows[rowIndex].CogZ = null;
+                this.Rows[rowIndex].Material = null;
+                this.Rows[rowIndex].Weight = null;
+                this.Rows[rowIndex].Volume = null;
+                this.Rows[rowIndex].Length = null;
+                this.Rows[rowIndex].Height = null;
+                this.Rows[rowIndex].Width = null;
+                this.Rows[rowIndex].Group = new int?(groupNumber);
+                this.Rows[rowIndex].Code = code.ToString();
+                this.Rows[rowIndex].Quantity = quantity;
                 return true;
             }
-            if (a.GetType() == typeof(Tekla.Structures.Model.PourObject))
+            if (modelObject.GetType() == typeof(Tekla.Structures.Model.PourObject))
             {
-                Tekla.Structures.Model.PourObject pourObject = (Tekla.Structures.Model.PourObject)a;
-                this.Rows[b].SequenceNumber = new int?(sequenceNumber);
-                this.Rows[b].Id = new int?(pourObject.Identifier.ID);
-                this.Rows[b].AssemblyPosition = assemblyPosition;
-                this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7900);
-                this.Rows[b].Name = "";
-                this.Rows[b].Profile = "";
-                this.Rows[b].PartClass = new int?(pourObject.Class);
-                this.Rows[b].BottomLevel = new double?(bottomLevel);
-                this.Rows[b].TopLevel = new double?(topLevel);
-                this.Rows[b].CogX = new double?(cogX);
-                this.Rows[b].CogY = new double?(cogY);
-                this.Rows[b].CogZ = new double?(cogZ);
-                this.Rows[b].Material = material;
-                this.Rows[b].Weight = new double?(weight);
-                this.Rows[b].Volume = new double?(volume);
-                this.Rows[b].Length = new double?(length);
-                this.Rows[b].Height = new double?(height);
-                this.Rows[b].Width = new double?(width);
-                this.Rows[b].Group = new int?(groupNumber);
-                this.Rows[b].Code = code.ToString();
-                this.Rows[b].Quantity = quantity;
+                Tekla.Structures.Model.PourObject pourObject = (Tekla.Structures.Model.PourObject)modelObject;
+                this.Rows[rowIndex].SequenceNumber = new int?(sequenceNumber);
+                this.Rows[rowIndex].Id = new int?(pourObject.Identifier.ID);
+                this.Rows[rowIndex].AssemblyPosition = assemblyPosition;
+                this.Rows[rowIndex].ObjectType = StringResourceCache.GetCachedString(7900);
+                this.Rows[rowIndex].Name = "";
+                this.Rows[rowIndex].Profile = "";
+                this.Rows[rowIndex].PartClass = new int?(pourObject.Class);
+                this.Rows[rowIndex].BottomLevel = new double?(bottomLevel);
+                this.Rows[rowIndex].TopLevel = new double?(topLevel);
+                this.Rows[rowIndex].CogX = new double?(cogX);
+                this.Rows[rowIndex].CogY = new double?(cogY);
+                this.Rows[rowIndex].CogZ = new double?(cogZ);
+                this.Rows[rowIndex].Material = material;
+                this.Rows[rowIndex].Weight = new double?(weight);
+                this.Rows[rowIndex].Volume = new double?(volume);
+                this.Rows[rowIndex].Length = new double?(length);
+                this.Rows[rowIndex].Height = new double?(height);
+                this.Rows[rowIndex].Width = new double?(width);
+                this.Rows[rowIndex].Group = new int?(groupNumber);
+                this.Rows[rowIndex].Code = code.ToString();
+                this.Rows[rowIndex].Quantity = quantity;
                 return true;
             }
-            if (a.GetType() == typeof(Tekla.Structures.Model.Assembly))
+            if (modelObject.GetType() == typeof(Tekla.Structures.Model.Assembly))
             {
-                Tekla.Structures.Model.Assembly assembly = (Tekla.Structures.Model.Assembly)a;
+                Tekla.Structures.Model.Assembly assembly = (Tekla.Structures.Model.Assembly)modelObject;
                 Tekla.Structures.Model.ModelObject mainPart = assembly.GetMainPart();
                 // Missing assembly values are filled from the main part; a zero or empty value is
                 // treated as missing.
@@ -742,171 +742,171 @@ partial class PartListBuilder
                 if (type != typeof(Tekla.Structures.Model.Assembly))
                 {
                     Tekla.Structures.Model.Part part = (Tekla.Structures.Model.Part)mainPart;
-                    this.Rows[b].SequenceNumber = new int?(sequenceNumber);
-                    this.Rows[b].Id = new int?(assembly.Identifier.ID);
-                    this.Rows[b].AssemblyPosition = assemblyPosition;
-                    this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7780);
-                    this.Rows[b].Name = assembly.Name;
-                    this.Rows[b].Profile = part.Profile.ProfileString;
+                    this.Rows[rowIndex].SequenceNumber = new int?(sequenceNumber);
+                    this.Rows[rowIndex].Id = new int?(assembly.Identifier.ID);
+                    this.Rows[rowIndex].AssemblyPosition = assemblyPosition;
+                    this.Rows[rowIndex].ObjectType = StringResourceCache.GetCachedString(7780);
+                    this.Rows[rowIndex].Name = assembly.Name;
+                    this.Rows[rowIndex].Profile = part.Profile.ProfileString;
                     // Class is parsed with int.Parse, so a non-numeric class throws here instead
                     // of returning false.
-                    this.Rows[b].PartClass = new int?(int.Parse(part.Class));
-                    this.Rows[b].BottomLevel = new double?(bottomLevel);
-                    this.Rows[b].TopLevel = new double?(topLevel);
-                    this.Rows[b].CogX = new double?(cogX);
-                    this.Rows[b].CogY = new double?(cogY);
-                    this.Rows[b].CogZ = new double?(cogZ);
-                    this.Rows[b].Material = material;
-                    this.Rows[b].Weight = new double?(weight);
-                    this.Rows[b].Volume = new double?(volume);
-                    this.Rows[b].Length = new double?(length);
-                    this.Rows[b].Height = new double?(height);
-                    this.Rows[b].Width = new double?(width);
-                    this.Rows[b].Group = new int?(groupNumber);
-                    this.Rows[b].Code = code.ToString();
+                    this.Rows[rowIndex].PartClass = new int?(int.Parse(part.Class));
+                    this.Rows[rowIndex].BottomLevel = new double?(bottomLevel);
+                    this.Rows[rowIndex].TopLevel = new double?(topLevel);
+                    this.Rows[rowIndex].CogX = new double?(cogX);
+                    this.Rows[rowIndex].CogY = new double?(cogY);
+                    this.Rows[rowIndex].CogZ = new double?(cogZ);
+                    this.Rows[rowIndex].Material = material;
+                    this.Rows[rowIndex].Weight = new double?(weight);
+                    this.Rows[rowIndex].Volume = new double?(volume);
+                    this.Rows[rowIndex].Length = new double?(length);
+                    this.Rows[rowIndex].Height = new double?(height);
+                    this.Rows[rowIndex].Width = new double?(width);
+                    this.Rows[rowIndex].Group = new int?(groupNumber);
+                    this.Rows[rowIndex].Code = code.ToString();
                 }
                 // Quantity is always set, even where the branch above is skipped.
-                this.Rows[b].Quantity = quantity;
+                this.Rows[rowIndex].Quantity = quantity;
                 return true;
             }
-            Tekla.Structures.Model.Part part2 = (Tekla.Structures.Model.Part)a;
-            this.Rows[b].SequenceNumber = new int?(sequenceNumber);
-            this.Rows[b].Id = new int?(part2.Identifier.ID);
-            this.Rows[b].AssemblyPosition = assemblyPosition;
-            this.Rows[b].ObjectType = StringResourceCache.GetCachedString(7782);
-            this.Rows[b].Name = part2.Name;
-            this.Rows[b].Profile = part2.Profile.ProfileString;
-            this.Rows[b].PartClass = new int?(int.Parse(part2.Class));
-            this.Rows[b].BottomLevel = new double?(bottomLevel);
-            this.Rows[b].TopLevel = new double?(topLevel);
-            this.Rows[b].CogX = new double?(cogX);
-            this.Rows[b].CogY = new double?(cogY);
-            this.Rows[b].CogZ = new double?(cogZ);
-            this.Rows[b].Material = material;
-            this.Rows[b].Weight = new double?(weight);
-            this.Rows[b].Volume = new double?(volume);
-            this.Rows[b].Length = new double?(length);
-            this.Rows[b].Height = new double?(height);
-            this.Rows[b].Width = new double?(width);
-            this.Rows[b].Group = new int?(groupNumber);
-            this.Rows[b].Code = code.ToString();
-            this.Rows[b].Quantity = quantity;
+            Tekla.Structures.Model.Part part2 = (Tekla.Structures.Model.Part)modelObject;
+            this.Rows[rowIndex].SequenceNumber = new int?(sequenceNumber);
+            this.Rows[rowIndex].Id = new int?(part2.Identifier.ID);
+            this.Rows[rowIndex].AssemblyPosition = assemblyPosition;
+            this.Rows[rowIndex].ObjectType = StringResourceCache.GetCachedString(7782);
+            this.Rows[rowIndex].Name = part2.Name;
+            this.Rows[rowIndex].Profile = part2.Profile.ProfileString;
+            this.Rows[rowIndex].PartClass = new int?(int.Parse(part2.Class));
+            this.Rows[rowIndex].BottomLevel = new double?(bottomLevel);
+            this.Rows[rowIndex].TopLevel = new double?(topLevel);
+            this.Rows[rowIndex].CogX = new double?(cogX);
+            this.Rows[rowIndex].CogY = new double?(cogY);
+            this.Rows[rowIndex].CogZ = new double?(cogZ);
+            this.Rows[rowIndex].Material = material;
+            this.Rows[rowIndex].Weight = new double?(weight);
+            this.Rows[rowIndex].Volume = new double?(volume);
+            this.Rows[rowIndex].Length = new double?(length);
+            this.Rows[rowIndex].Height = new double?(height);
+            this.Rows[rowIndex].Width = new double?(width);
+            this.Rows[rowIndex].Group = new int?(groupNumber);
+            this.Rows[rowIndex].Code = code.ToString();
+            this.Rows[rowIndex].Quantity = quantity;
             return true;
         }
     }
-    public bool MoveRowDown(int a)
+    public bool MoveRowDown(int index)
     {
         bool result = false;
-        if (a + 1 < this.Rows.Count)
+        if (index + 1 < this.Rows.Count)
         {
             result = true;
-            ReportItem value = this.Rows[a];
-            this.Rows[a] = this.Rows[a + 1];
-            this.Rows[a + 1] = value;
+            ReportItem value = this.Rows[index];
+            this.Rows[index] = this.Rows[index + 1];
+            this.Rows[index + 1] = value;
         }
         return result;
     }
-    public bool MoveRowUp(int a)
+    public bool MoveRowUp(int index)
     {
-        if (a == 0)
+        if (index == 0)
         {
             return false;
         }
         // An index equal to Count is rejected, but the method does not check for indices beyond
         // Count.
-        if (a == this.Rows.Count)
+        if (index == this.Rows.Count)
         {
             return false;
         }
-        ReportItem value = this.Rows[a];
-        this.Rows[a] = this.Rows[a - 1];
-        this.Rows[a - 1] = value;
+        ReportItem value = this.Rows[index];
+        this.Rows[index] = this.Rows[index - 1];
+        this.Rows[index - 1] = value;
         return true;
     }
     /// <summary>
-    /// Numbers the rows from a in steps of b, in current list order. Example: a=10, b=5 gives 10,
+    /// Numbers the rows from firstNumber in steps of step, in current list order. Example: firstNumber=10, step=5 gives 10,
     /// 15, 20.
     /// </summary>
-    public void RenumberRows(int a, int b)
+    public void RenumberRows(int firstNumber, int step)
     {
-        int num = a;
+        int number = firstNumber;
         using (List<ReportItem>.Enumerator enumerator = this.Rows.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
                 ReportItem current = enumerator.Current;
-                current.SequenceNumber = new int?(num);
-                num += b;
+                current.SequenceNumber = new int?(number);
+                number += step;
             }
         }
     }
-    public void RemoveRow(int a)
+    public void RemoveRow(int index)
     {
-        if (a < 0 || a >= this.Rows.Count)
+        if (index < 0 || index >= this.Rows.Count)
         {
             return;
         }
-        this.Rows.RemoveAt(a);
+        this.Rows.RemoveAt(index);
     }
     /// <summary>
     /// Writes each row's sequence and group back to the model; the truck load tool also writes
     /// code, quantity and load date, time and name. The model is committed once at the end. The
     /// result is false if any write fails.
     /// </summary>
-    public bool RunChecks(ModelPropertyForm a, ProgressBar b, string c)
+    public bool RunChecks(ModelPropertyForm properties, ProgressBar progressBar, string message)
     {
         bool result = true;
-        DateTime value = new DateTime(1970, 1, 1);
-        b.Value = 1;
-        b.Minimum = 0;
-        b.Maximum = this.Rows.Count + 1;
-        b.Visible = true;
+        DateTime unixEpoch = new DateTime(1970, 1, 1);
+        progressBar.Value = 1;
+        progressBar.Minimum = 0;
+        progressBar.Maximum = this.Rows.Count + 1;
+        progressBar.Visible = true;
         for (int i = 0; i < this.Rows.Count; i++)
         {
-            result &= a.WriteFirstValue(this.Rows[i].SourceObject, this.Rows[i].SequenceNumber ?? 0);
-            result &= a.WriteSecondValue(this.Rows[i].SourceObject, this.Rows[i].Group ?? 0);
+            result &= properties.WriteFirstValue(this.Rows[i].SourceObject, this.Rows[i].SequenceNumber ?? 0);
+            result &= properties.WriteSecondValue(this.Rows[i].SourceObject, this.Rows[i].Group ?? 0);
             if (MainDialog.CurrentTool == MainDialog.TypeOfTool.TruckLoadTool)
             {
-                result &= a.WriteThirdValue(this.Rows[i].SourceObject, this.Rows[i].Code);
-                result &= a.WriteFourthValue(this.Rows[i].SourceObject, this.Rows[i].Quantity);
+                result &= properties.WriteThirdValue(this.Rows[i].SourceObject, this.Rows[i].Code);
+                result &= properties.WriteFourthValue(this.Rows[i].SourceObject, this.Rows[i].Quantity);
                 VolumeTotals group = this.FindGroup(this.Rows[i].Group ?? 0);
                 if (group != null)
                 {
                     // The load date is stored as whole seconds since 1970-01-01. Convert.ToInt32
                     // throws for dates after 2038.
-                    int num = Convert.ToInt32(group.Date.Subtract(value).TotalSeconds);
-                    result &= a.WriteFifthValue(this.Rows[i].SourceObject, num);
-                    result &= a.WriteSixthText(this.Rows[i].SourceObject, group.Time);
-                    result &= a.WriteSeventhText(this.Rows[i].SourceObject, group.Name);
+                    int loadSeconds = Convert.ToInt32(group.Date.Subtract(unixEpoch).TotalSeconds);
+                    result &= properties.WriteFifthValue(this.Rows[i].SourceObject, loadSeconds);
+                    result &= properties.WriteSixthText(this.Rows[i].SourceObject, group.Time);
+                    result &= properties.WriteSeventhText(this.Rows[i].SourceObject, group.Name);
                 }
             }
-            b.Value++;
+            progressBar.Value++;
         }
         this.model.CommitChanges();
-        b.Visible = false;
-        MessageBox.Show(c);
+        progressBar.Visible = false;
+        MessageBox.Show(message);
         return result;
     }
     /// <summary>
     /// Sets the row's written attributes back to the library defaults and commits. The write
     /// results are not checked, so only an out-of-range index returns false.
     /// </summary>
-    public bool ResetRowValues(ModelPropertyForm a, int b)
+    public bool ResetRowValues(ModelPropertyForm properties, int rowIndex)
     {
         bool result = true;
-        if (b < 0 || b >= this.Rows.Count)
+        if (rowIndex < 0 || rowIndex >= this.Rows.Count)
         {
             return false;
         }
-        a.WriteFirstValue(this.Rows[b].SourceObject, Convert.ToInt32(pelnovel.Constants.DEF));
-        a.WriteSecondValue(this.Rows[b].SourceObject, Convert.ToInt32(pelnovel.Constants.DEF));
+        properties.WriteFirstValue(this.Rows[rowIndex].SourceObject, Convert.ToInt32(pelnovel.Constants.DEF));
+        properties.WriteSecondValue(this.Rows[rowIndex].SourceObject, Convert.ToInt32(pelnovel.Constants.DEF));
         if (MainDialog.CurrentTool == MainDialog.TypeOfTool.TruckLoadTool)
         {
-            a.WriteThirdValue(this.Rows[b].SourceObject, pelnovel.Constants.DEF_STR);
-            a.WriteFourthValue(this.Rows[b].SourceObject, Convert.ToInt32(pelnovel.Constants.DEF));
-            a.WriteFifthValue(this.Rows[b].SourceObject, Convert.ToInt32(pelnovel.Constants.DEF));
-            a.WriteSixthText(this.Rows[b].SourceObject, pelnovel.Constants.DEF_STR);
-            a.WriteSeventhText(this.Rows[b].SourceObject, pelnovel.Constants.DEF_STR);
+            properties.WriteThirdValue(this.Rows[rowIndex].SourceObject, pelnovel.Constants.DEF_STR);
+            properties.WriteFourthValue(this.Rows[rowIndex].SourceObject, Convert.ToInt32(pelnovel.Constants.DEF));
+            properties.WriteFifthValue(this.Rows[rowIndex].SourceObject, Convert.ToInt32(pelnovel.Constants.DEF));
+            properties.WriteSixthText(this.Rows[rowIndex].SourceObject, pelnovel.Constants.DEF_STR);
+            properties.WriteSeventhText(this.Rows[rowIndex].SourceObject, pelnovel.Constants.DEF_STR);
         }
         this.model.CommitChanges();
         return result;
@@ -934,54 +934,54 @@ partial class PartListBuilder
             }
         }
     }
-    public int FindRowIndex(int a)
+    public int FindRowIndex(int objectId)
     {
         for (int i = 0; i < this.Rows.Count; i++)
         {
-            if (a == this.Rows[i].SourceObject.Identifier.ID)
+            if (objectId == this.Rows[i].SourceObject.Identifier.ID)
             {
                 return i;
             }
         }
         return -1;
     }
-    public void MoveRow(int a, int b)
+    public void MoveRow(int fromIndex, int toIndex)
     {
-        ReportItem item = this.Rows[a];
-        this.Rows.RemoveAt(a);
-        this.Rows.Insert(b, item);
+        ReportItem item = this.Rows[fromIndex];
+        this.Rows.RemoveAt(fromIndex);
+        this.Rows.Insert(toIndex, item);
     }
     /// <summary>
     /// Sorting uses ReportItem's own comparison, which reads the static ActiveSortColumn, so that
     /// column must be set before Sort. Descending order reverses the ascending result.
     /// </summary>
-    public void SortRowsBy(PartSortColumn a, SortOrder b)
+    public void SortRowsBy(PartSortColumn column, SortOrder order)
     {
-        ActiveSortColumn = a;
+        ActiveSortColumn = column;
         this.Rows.Sort();
-        if (b == SortOrder.Descending)
+        if (order == SortOrder.Descending)
         {
             this.Rows.Reverse();
         }
     }
-    public void AddGroup(VolumeTotals a, int b)
+    public void AddGroup(VolumeTotals group, int groupIndex)
     {
         if (MainDialog.CurrentTool != MainDialog.TypeOfTool.TruckLoadTool)
         {
             return;
         }
-        if (b < 0 || b >= this.Groups.Count)
+        if (groupIndex < 0 || groupIndex >= this.Groups.Count)
         {
             //Unique ID for each item
-            if (this.Groups.Count != 0 && GroupExists(a.Number) && a.Number == VolumeTotals.DefaultNumber)
+            if (this.Groups.Count != 0 && GroupExists(group.Number) && group.Number == VolumeTotals.DefaultNumber)
             {
-                a.Number = this.GetNextGroupNumber();
+                group.Number = this.GetNextGroupNumber();
             }
-            this.Groups.Add(a);
+            this.Groups.Add(group);
         }
         else
         {
-            this.Groups[b] = a;
+            this.Groups[groupIndex] = group;
         }
         // GroupNumbers is rebuilt from scratch on every add or replace.
         this.GroupNumbers.Clear();
@@ -1014,7 +1014,7 @@ partial class PartListBuilder
         }
         this.Groups.Clear();
     }
-    public void RemoveGroup(int a)
+    public void RemoveGroup(int groupIndex)
     {
         if (MainDialog.CurrentTool != MainDialog.TypeOfTool.TruckLoadTool)
         {
@@ -1022,13 +1022,13 @@ partial class PartListBuilder
         }
         try
         {
-            this.Groups.RemoveAt(a);
+            this.Groups.RemoveAt(groupIndex);
         }
         catch
         {
         }
     }
-    private List<ReportItem> GetGroupItems(VolumeTotals a)
+    private List<ReportItem> GetGroupItems(VolumeTotals group)
     {
         List<ReportItem> list = new List<ReportItem>();
         if (MainDialog.CurrentTool == MainDialog.TypeOfTool.TruckLoadTool)
@@ -1036,7 +1036,7 @@ partial class PartListBuilder
             foreach (ReportItem current in this.Rows)
             {
                 int? rowGroup = current.Group;
-                int groupNumber = a.Number;
+                int groupNumber = group.Number;
                 if (rowGroup.GetValueOrDefault() == groupNumber && rowGroup.HasValue)
                 {
                     list.Add(current);
@@ -1048,14 +1048,14 @@ partial class PartListBuilder
     /// <summary>
     /// Outside the truck load tool, every number counts as existing in the sequence tool.
     /// </summary>
-    public bool GroupExists(int? a)
+    public bool GroupExists(int? groupNumber)
     {
         if (MainDialog.CurrentTool == MainDialog.TypeOfTool.TruckLoadTool)
         {
             foreach (VolumeTotals current in this.Groups)
             {
                 int number = current.Number;
-                if (number == a.GetValueOrDefault() && a.HasValue)
+                if (number == groupNumber.GetValueOrDefault() && groupNumber.HasValue)
                 {
                     return true;
                 }
@@ -1159,32 +1159,32 @@ partial class PartListBuilder
         extents[1] = lengthRise + heightRise;
         return extents;
     }
-    private double ToRadians(double a)
+    private double ToRadians(double degrees)
     {
-        return Math.PI * a / 180.0;
+        return Math.PI * degrees / 180.0;
     }
-    public void SortGroupsBy(GroupSortColumn a, SortOrder b)
+    public void SortGroupsBy(GroupSortColumn column, SortOrder order)
     {
         MainDialog.TypeOfTool currentTool = MainDialog.CurrentTool;
         if (currentTool == MainDialog.TypeOfTool.TruckLoadTool)
         {
-            ActiveGroupSortColumn = a;
+            ActiveGroupSortColumn = column;
             // Groups compare through the static ActiveGroupSortColumn, so it is set before Sort.
             this.Groups.Sort();
-            if (b == SortOrder.Descending)
+            if (order == SortOrder.Descending)
             {
                 this.Groups.Reverse();
             }
         }
     }
-    private VolumeTotals FindGroup(int a)
+    private VolumeTotals FindGroup(int number)
     {
         VolumeTotals result = null;
         if (MainDialog.CurrentTool == MainDialog.TypeOfTool.TruckLoadTool)
         {
             foreach (VolumeTotals current in this.Groups)
             {
-                if (a == current.Number)
+                if (number == current.Number)
                 {
                     result = current;
                     break;
@@ -1244,7 +1244,7 @@ partial class PartListBuilder
             }
         }
     }
-    public void ArrangeRows(ArrangeMode a)
+    public void ArrangeRows(ArrangeMode mode)
     {
         if (MainDialog.CurrentTool != MainDialog.TypeOfTool.TruckLoadTool)
         {
@@ -1255,7 +1255,7 @@ partial class PartListBuilder
         List<ReportItem> list = new List<ReportItem>();
         int index = 0;
         VolumeTotals group;
-        if (a == ArrangeMode.ArrangeByNone)
+        if (mode == ArrangeMode.ArrangeByNone)
         {
             if (this.Groups.Count == 0)
             {
@@ -1281,7 +1281,7 @@ partial class PartListBuilder
             }
             return;
         }
-        if (a == ArrangeMode.ArrangeByAdd)
+        if (mode == ArrangeMode.ArrangeByAdd)
         {
             if (this.Groups.Count == 0)
             {
@@ -1336,7 +1336,7 @@ partial class PartListBuilder
             }
             return;
         }
-        if (a != ArrangeMode.ArrangeByReplace)
+        if (mode != ArrangeMode.ArrangeByReplace)
         {
             return;
         }
@@ -1383,13 +1383,13 @@ partial class PartListBuilder
             }
         }
     }
-    private int FindFittingGroup(ReportItem a)
+    private int FindFittingGroup(ReportItem item)
     {
         int result = -1;
         for (int i = 0; i < this.Groups.Count; i++)
         {
             VolumeTotals group = new VolumeTotals(this.Groups[i]);
-            if (this.TryAddToGroup(ref group, a, ArrangeMode.ArrangeByAdd))
+            if (this.TryAddToGroup(ref group, item, ArrangeMode.ArrangeByAdd))
             {
                 result = i;
                 break;
@@ -1397,11 +1397,11 @@ partial class PartListBuilder
         }
         return result;
     }
-    private bool FitsInEmptyGroup(ReportItem a)
+    private bool FitsInEmptyGroup(ReportItem item)
     {
         bool result = true;
         VolumeTotals group = new VolumeTotals();
-        if (!this.TryAddToGroup(ref group, a, ArrangeMode.ArrangeByAdd))
+        if (!this.TryAddToGroup(ref group, item, ArrangeMode.ArrangeByAdd))
         {
             result = false;
         }
@@ -1413,24 +1413,24 @@ partial class PartListBuilder
     /// group is empty, so the first item is never rejected. Outside the truck load tool this always
     /// returns true without changing the group.
     /// </summary>
-    private bool TryAddToGroup(ref VolumeTotals a, ReportItem b, ArrangeMode c)
+    private bool TryAddToGroup(ref VolumeTotals group, ReportItem item, ArrangeMode mode)
     {
         bool result = true;
         MainDialog.TypeOfTool currentTool = MainDialog.CurrentTool;
         if (currentTool == MainDialog.TypeOfTool.TruckLoadTool)
         {
-            VolumeTotals candidate = new VolumeTotals(a);
-            candidate.AddItem(b);
+            VolumeTotals candidate = new VolumeTotals(group);
+            candidate.AddItem(item);
             // ArrangeByNone checks only count, box and capacity; ArrangeByAdd requires AllFit.
-            if (c == ArrangeMode.ArrangeByNone && ((candidate.WithinCount && candidate.WithinBox && candidate.WithinCapacity) || (this.Groups.Count == 0 && a.UsedCount == 0)))
+            if (mode == ArrangeMode.ArrangeByNone && ((candidate.WithinCount && candidate.WithinBox && candidate.WithinCapacity) || (this.Groups.Count == 0 && group.UsedCount == 0)))
             {
-                a = candidate;
+                group = candidate;
             }
-            else if (c == ArrangeMode.ArrangeByAdd)
+            else if (mode == ArrangeMode.ArrangeByAdd)
             {
                 if (candidate.AllFit)
                 {
-                    a = candidate;
+                    group = candidate;
                 }
                 else
                 {
@@ -1524,7 +1524,7 @@ partial class PartListBuilder
     /// straight to Loaded. Reference models pass the flag on to their children and assemblies to
     /// their parts. Reference objects only modify their parent model.
     /// </summary>
-    public void SetSelectedFlags(List<int> a)
+    public void SetSelectedFlags(List<int> indices)
     {
         foreach (ReportItem item in this.Rows)
         {
@@ -1562,17 +1562,17 @@ partial class PartListBuilder
                 }
             }
         }
-        // Indices in a must be valid row indices; an out-of-range index throws.
-        foreach (int num in a)
+        // The indices must be valid row indices; an out-of-range index throws.
+        foreach (int rowIndex in indices)
         {
-            ReportItem.Category2 category2 = this.Rows[num].Category;
-            if (category2 == ReportItem.Category2.None)
+            ReportItem.Category2 category = this.Rows[rowIndex].Category;
+            if (category == ReportItem.Category2.None)
             {
-                this.Rows[num].Category = ReportItem.Category2.Selected;
-                this.Rows[num].SourceObject.SetUserProperty(AttributeNames.bbx, StringResourceCache.GetCachedString(5756));
-                if (this.Rows[num].SourceObject.GetType() == typeof(Tekla.Structures.Model.ReferenceModel))
+                this.Rows[rowIndex].Category = ReportItem.Category2.Selected;
+                this.Rows[rowIndex].SourceObject.SetUserProperty(AttributeNames.bbx, StringResourceCache.GetCachedString(5756));
+                if (this.Rows[rowIndex].SourceObject.GetType() == typeof(Tekla.Structures.Model.ReferenceModel))
                 {
-                    Tekla.Structures.Model.ReferenceModel referenceModel2 = this.Rows[num].SourceObject as Tekla.Structures.Model.ReferenceModel;
+                    Tekla.Structures.Model.ReferenceModel referenceModel2 = this.Rows[rowIndex].SourceObject as Tekla.Structures.Model.ReferenceModel;
                     Tekla.Structures.Model.ModelObjectEnumerator children2 = referenceModel2.GetChildren();
                     while (children2.MoveNext())
                     {
@@ -1583,18 +1583,18 @@ partial class PartListBuilder
                     }
                     referenceModel2.Modify();
                 }
-                else if (this.Rows[num].SourceObject.GetType() == typeof(Tekla.Structures.Model.ReferenceModelObject))
+                else if (this.Rows[rowIndex].SourceObject.GetType() == typeof(Tekla.Structures.Model.ReferenceModelObject))
                 {
-                    Tekla.Structures.Model.ReferenceModelObject referenceModelObject2 = this.Rows[num].SourceObject as Tekla.Structures.Model.ReferenceModelObject;
+                    Tekla.Structures.Model.ReferenceModelObject referenceModelObject2 = this.Rows[rowIndex].SourceObject as Tekla.Structures.Model.ReferenceModelObject;
                     referenceModelObject2.GetReferenceModel().Modify();
                 }
-                else if (this.Rows[num].SourceObject.GetType() == typeof(Tekla.Structures.Model.Assembly))
+                else if (this.Rows[rowIndex].SourceObject.GetType() == typeof(Tekla.Structures.Model.Assembly))
                 {
-                    List<Tekla.Structures.Model.Part> list2 = new List<Tekla.Structures.Model.Part>();
-                    Dialog.CollectParts(this.Rows[num].SourceObject as Tekla.Structures.Model.Assembly, ref list2);
-                    foreach (Tekla.Structures.Model.Part current2 in list2)
+                    List<Tekla.Structures.Model.Part> assemblyParts = new List<Tekla.Structures.Model.Part>();
+                    Dialog.CollectParts(this.Rows[rowIndex].SourceObject as Tekla.Structures.Model.Assembly, ref assemblyParts);
+                    foreach (Tekla.Structures.Model.Part part in assemblyParts)
                     {
-                        current2.SetUserProperty(AttributeNames.bbx, StringResourceCache.GetCachedString(5756));
+                        part.SetUserProperty(AttributeNames.bbx, StringResourceCache.GetCachedString(5756));
                     }
                 }
             }
