@@ -792,31 +792,31 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 				}
 				if (!names.Contains(record.Expected))
 				{
-					ReportData item2 = new ReportData();
-					item2.Title = record.Expected;
+					ReportData item = new ReportData();
+					item.Title = record.Expected;
 					names.Add(record.Expected);
-					item2.TopIds.Add(topId);
+					item.TopIds.Add(topId);
 					// A bottom id of -1 means there is no match and is skipped. TopIds is checked
 					// for duplicates, but BottomIds is not.
 					if (bottomId != -1)
 					{
-						item2.BottomIds.Add(bottomId);
+						item.BottomIds.Add(bottomId);
 					}
-					items.Add(item2);
+					items.Add(item);
 				}
 				else
 				{
 					int index = names.FindIndex(recordMatch ?? (recordMatch = record.Matches));
-					ReportData value2 = items[index];
-					if (!value2.TopIds.Contains(topId))
+					ReportData value = items[index];
+					if (!value.TopIds.Contains(topId))
 					{
-						value2.TopIds.Add(topId);
+						value.TopIds.Add(topId);
 					}
 					if (bottomId != -1)
 					{
-						value2.BottomIds.Add(bottomId);
+						value.BottomIds.Add(bottomId);
 					}
-					items[index] = value2;
+					items[index] = value;
 				}
 			}
 			reader.Close();
@@ -834,31 +834,31 @@ internal partial class RevisionReportForm2 : Tekla.Structures.Dialog.Application
 				}
 				if (!names.Contains(rowFilter.Expected))
 				{
-					ReportData item3 = new ReportData();
-					item3.Title = rowFilter.Expected;
+					ReportData item = new ReportData();
+					item.Title = rowFilter.Expected;
 					names.Add(rowFilter.Expected);
-					item3.RowIds.Add(rowId);
+					item.RowIds.Add(rowId);
 					// A column id of -1 is skipped. RowIds is checked for duplicates, but
 					// ColumnIds is not.
 					if (columnId != -1)
 					{
-						item3.ColumnIds.Add(columnId);
+						item.ColumnIds.Add(columnId);
 					}
-					items.Add(item3);
+					items.Add(item);
 				}
 				else
 				{
-					int index2 = names.FindIndex(rowMatch ?? (rowMatch = rowFilter.Matches));
-					ReportData value3 = items[index2];
-					if (!value3.RowIds.Contains(rowId))
+					int index = names.FindIndex(rowMatch ?? (rowMatch = rowFilter.Matches));
+					ReportData value = items[index];
+					if (!value.RowIds.Contains(rowId))
 					{
-						value3.RowIds.Add(rowId);
+						value.RowIds.Add(rowId);
 					}
 					if (columnId != -1)
 					{
-						value3.ColumnIds.Add(columnId);
+						value.ColumnIds.Add(columnId);
 					}
-					items[index2] = value3;
+					items[index] = value;
 				}
 			}
 			reader.Close();
