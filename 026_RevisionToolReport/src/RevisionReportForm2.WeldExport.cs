@@ -277,9 +277,9 @@ partial class RevisionReportForm2 : ApplicationFormBase
 		}
 		this.Connection.Open();
 		string cmdText = "";
-		SQLiteCommand sQLiteCommand = new SQLiteCommand();
-		sQLiteCommand.Connection = this.Connection;
-		sQLiteCommand.CommandText = ResourceLoader.GetSharedValue(6729);
+		SQLiteCommand revisionCommand = new SQLiteCommand();
+		revisionCommand.Connection = this.Connection;
+		revisionCommand.CommandText = ResourceLoader.GetSharedValue(6729);
 		if (this.CheckCancelRequested(e))
 		{
 			this.Connection.Close();
@@ -292,12 +292,12 @@ partial class RevisionReportForm2 : ApplicationFormBase
 		List<int> revisionIds = new List<int>();
 		try
 		{
-			SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader();
-			while (sQLiteDataReader.Read())
+			SQLiteDataReader reader = revisionCommand.ExecuteReader();
+			while (reader.Read())
 			{
-				revisionIds.Add(sQLiteDataReader.GetInt32(0));
+				revisionIds.Add(reader.GetInt32(0));
 			}
-			sQLiteDataReader.Close();
+			reader.Close();
 		}
 		catch
 		{
@@ -690,12 +690,12 @@ partial class RevisionReportForm2 : ApplicationFormBase
 			this.Connection.Close();
 			return false;
 		}
-		SQLiteCommand sQLiteCommand2 = new SQLiteCommand();
-		sQLiteCommand2.Connection = this.Connection;
+		SQLiteCommand pairCommand = new SQLiteCommand();
+		pairCommand.Connection = this.Connection;
 		// The first query uses both selected ids, in both orders. The next two queries use the
 		// same template with the two ids swapped, so each returns one direction only. For example,
 		// with ids 5 and 9, the second query uses (9, 5) and the third uses (5, 9).
-		sQLiteCommand2.CommandText = string.Concat(new object[]
+		pairCommand.CommandText = string.Concat(new object[]
 		{
 			ResourceLoader.GetSharedValue(16522),
 			cmdText,
@@ -709,9 +709,9 @@ partial class RevisionReportForm2 : ApplicationFormBase
 			revisionIds[this.GetSelectedIndex(this.FirstTargetList)],
 			ResourceLoader.GetSharedValue(1075)
 		});
-		SQLiteCommand sQLiteCommand3 = new SQLiteCommand();
-		sQLiteCommand3.Connection = this.Connection;
-		sQLiteCommand3.CommandText = string.Concat(new object[]
+		SQLiteCommand leftFirstCommand = new SQLiteCommand();
+		leftFirstCommand.Connection = this.Connection;
+		leftFirstCommand.CommandText = string.Concat(new object[]
 		{
 			ResourceLoader.GetSharedValue(16522),
 			cmdText,
@@ -721,9 +721,9 @@ partial class RevisionReportForm2 : ApplicationFormBase
 			revisionIds[this.GetSelectedIndex(this.FirstTargetList)],
 			ResourceLoader.GetSharedValue(3259)
 		});
-		SQLiteCommand sQLiteCommand4 = new SQLiteCommand();
-		sQLiteCommand4.Connection = this.Connection;
-		sQLiteCommand4.CommandText = string.Concat(new object[]
+		SQLiteCommand targetFirstCommand = new SQLiteCommand();
+		targetFirstCommand.Connection = this.Connection;
+		targetFirstCommand.CommandText = string.Concat(new object[]
 		{
 			ResourceLoader.GetSharedValue(16522),
 			cmdText,
@@ -742,33 +742,33 @@ partial class RevisionReportForm2 : ApplicationFormBase
 		{
 			if (this.IncludeMainCheck.Checked)
 			{
-				SQLiteDataReader sQLiteDataReader = sQLiteCommand2.ExecuteReader();
-				while (sQLiteDataReader.Read())
+				SQLiteDataReader reader = pairCommand.ExecuteReader();
+				while (reader.Read())
 				{
-					ArrayList arrayList = new ArrayList();
+					ArrayList row = new ArrayList();
 					// fieldCount is overwritten for every row, so after the loops it holds the
 					// count from the last query that returned rows.
-					this.fieldCount = sQLiteDataReader.FieldCount;
-					for (int i = 0; i < sQLiteDataReader.FieldCount; i++)
+					this.fieldCount = reader.FieldCount;
+					for (int i = 0; i < reader.FieldCount; i++)
 					{
 						// Two specific upper-cased cell values are replaced by fixed display
 						// texts. Every other value is stored as the raw reader object.
-						if (sQLiteDataReader[i].ToString().ToUpper() == ResourceLoader.GetSharedValue(37254))
+						if (reader[i].ToString().ToUpper() == ResourceLoader.GetSharedValue(37254))
 						{
-							arrayList.Add(ResourceLoader.GetSharedValue(37251));
+							row.Add(ResourceLoader.GetSharedValue(37251));
 						}
-						else if (sQLiteDataReader[i].ToString().ToUpper() == ResourceLoader.GetSharedValue(37263))
+						else if (reader[i].ToString().ToUpper() == ResourceLoader.GetSharedValue(37263))
 						{
-							arrayList.Add(ResourceLoader.GetSharedValue(37269));
+							row.Add(ResourceLoader.GetSharedValue(37269));
 						}
 						else
 						{
-							arrayList.Add(sQLiteDataReader[i]);
+							row.Add(reader[i]);
 						}
 					}
-					this.ExtraRows.Add(arrayList);
+					this.ExtraRows.Add(row);
 				}
-				sQLiteDataReader.Close();
+				reader.Close();
 			}
 			if (this.CheckCancelRequested(e))
 			{
@@ -777,29 +777,29 @@ partial class RevisionReportForm2 : ApplicationFormBase
 			}
 			if (this.IncludeSecondaryCheck.Checked)
 			{
-				SQLiteDataReader sQLiteDataReader = sQLiteCommand3.ExecuteReader();
-				while (sQLiteDataReader.Read())
+				SQLiteDataReader reader = leftFirstCommand.ExecuteReader();
+				while (reader.Read())
 				{
-					ArrayList arrayList = new ArrayList();
-					this.fieldCount = sQLiteDataReader.FieldCount;
-					for (int i = 0; i < sQLiteDataReader.FieldCount; i++)
+					ArrayList row = new ArrayList();
+					this.fieldCount = reader.FieldCount;
+					for (int i = 0; i < reader.FieldCount; i++)
 					{
-						if (sQLiteDataReader[i].ToString().ToUpper() == ResourceLoader.GetSharedValue(37254))
+						if (reader[i].ToString().ToUpper() == ResourceLoader.GetSharedValue(37254))
 						{
-							arrayList.Add(ResourceLoader.GetSharedValue(37251));
+							row.Add(ResourceLoader.GetSharedValue(37251));
 						}
-						else if (sQLiteDataReader[i].ToString().ToUpper() == ResourceLoader.GetSharedValue(37263))
+						else if (reader[i].ToString().ToUpper() == ResourceLoader.GetSharedValue(37263))
 						{
-							arrayList.Add(ResourceLoader.GetSharedValue(37269));
+							row.Add(ResourceLoader.GetSharedValue(37269));
 						}
 						else
 						{
-							arrayList.Add(sQLiteDataReader[i]);
+							row.Add(reader[i]);
 						}
 					}
-					this.Footers.Add(arrayList);
+					this.Footers.Add(row);
 				}
-				sQLiteDataReader.Close();
+				reader.Close();
 			}
 			if (this.CheckCancelRequested(e))
 			{
@@ -808,29 +808,29 @@ partial class RevisionReportForm2 : ApplicationFormBase
 			}
 			if (this.IncludeNdtCheck.Checked)
 			{
-				SQLiteDataReader sQLiteDataReader = sQLiteCommand4.ExecuteReader();
-				while (sQLiteDataReader.Read())
+				SQLiteDataReader reader = targetFirstCommand.ExecuteReader();
+				while (reader.Read())
 				{
-					ArrayList arrayList = new ArrayList();
-					this.fieldCount = sQLiteDataReader.FieldCount;
-					for (int i = 0; i < sQLiteDataReader.FieldCount; i++)
+					ArrayList row = new ArrayList();
+					this.fieldCount = reader.FieldCount;
+					for (int i = 0; i < reader.FieldCount; i++)
 					{
-						if (sQLiteDataReader[i].ToString().ToUpper() == ResourceLoader.GetSharedValue(37254))
+						if (reader[i].ToString().ToUpper() == ResourceLoader.GetSharedValue(37254))
 						{
-							arrayList.Add(ResourceLoader.GetSharedValue(37251));
+							row.Add(ResourceLoader.GetSharedValue(37251));
 						}
-						else if (sQLiteDataReader[i].ToString().ToUpper() == ResourceLoader.GetSharedValue(37263))
+						else if (reader[i].ToString().ToUpper() == ResourceLoader.GetSharedValue(37263))
 						{
-							arrayList.Add(ResourceLoader.GetSharedValue(37269));
+							row.Add(ResourceLoader.GetSharedValue(37269));
 						}
 						else
 						{
-							arrayList.Add(sQLiteDataReader[i]);
+							row.Add(reader[i]);
 						}
 					}
-					this.ChangedParts.Add(arrayList);
+					this.ChangedParts.Add(row);
 				}
-				sQLiteDataReader.Close();
+				reader.Close();
 			}
 		}
 		catch (Exception ex)
