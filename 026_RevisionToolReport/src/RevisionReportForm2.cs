@@ -21,17 +21,17 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     /// </summary>
     private string GetLabelText(Label label)
     {
-        MethodInvoker local = null;
+        MethodInvoker invoker = null;
         LabelTextCapture capture = new LabelTextCapture();
         capture.Label = label;
         capture.Text = "";
         if (capture.Label.InvokeRequired)
         {
-            if (local == null)
+            if (invoker == null)
             {
-                local = new MethodInvoker(capture.CaptureText);
+                invoker = new MethodInvoker(capture.CaptureText);
             }
-            base.Invoke(local);
+            base.Invoke(invoker);
             return capture.Text;
         }
         capture.Text = capture.Label.Text;
@@ -43,17 +43,17 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     /// </summary>
     private bool IsDialogVisible(RevisionReportForm dialog)
     {
-        MethodInvoker local = null;
+        MethodInvoker invoker = null;
         VisibilityCapture capture = new VisibilityCapture();
         capture.Panel = dialog;
         capture.Visible = false;
         if (capture.Panel.InvokeRequired)
         {
-            if (local == null)
+            if (invoker == null)
             {
-                local = new MethodInvoker(capture.CaptureVisible);
+                invoker = new MethodInvoker(capture.CaptureVisible);
             }
-            base.Invoke(local);
+            base.Invoke(invoker);
             return capture.Visible;
         }
         capture.Visible = capture.Panel.Visible;
@@ -229,17 +229,17 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     /// </summary>
     private void SetComboSelectedIndex(ComboBox combo, int index)
     {
-        MethodInvoker local = null;
+        MethodInvoker invoker = null;
         ComboIndexSetter setter = new ComboIndexSetter();
         setter.Combo = combo;
         setter.Index = index;
         if (setter.Combo.InvokeRequired)
         {
-            if (local == null)
+            if (invoker == null)
             {
-                local = new MethodInvoker(setter.ApplyIndex);
+                invoker = new MethodInvoker(setter.ApplyIndex);
             }
-            setter.Combo.Invoke(local);
+            setter.Combo.Invoke(invoker);
             return;
         }
         setter.Combo.SelectedIndex = setter.Index;
@@ -247,17 +247,17 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     }
     private void SetControlEnabled(Control control, bool enabled)
     {
-        MethodInvoker local = null;
+        MethodInvoker invoker = null;
         ControlEnabledState state = new ControlEnabledState();
         state.Target = control;
         state.Enabled = enabled;
         if (state.Target.InvokeRequired)
         {
-            if (local == null)
+            if (invoker == null)
             {
-                local = new MethodInvoker(state.ApplyEnabled);
+                invoker = new MethodInvoker(state.ApplyEnabled);
             }
-            base.Invoke(local);
+            base.Invoke(invoker);
         }
         else
         {
@@ -266,18 +266,18 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     }
     private void EnableTabs(int excludedIndex, bool enabled)
     {
-        MethodInvoker local = null;
+        MethodInvoker invoker = null;
         TabEnabledState state = new TabEnabledState();
         state.ExcludedIndex = excludedIndex;
         state.Enabled = enabled;
         state.Dialog = this;
         if (MainTabs.InvokeRequired)
         {
-            if (local == null)
+            if (invoker == null)
             {
-                local = new MethodInvoker(state.SetTabsEnabled);
+                invoker = new MethodInvoker(state.SetTabsEnabled);
             }
-            base.Invoke(local);
+            base.Invoke(invoker);
         }
         else
         {
@@ -294,17 +294,17 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     }
     private void SetCheckBoxChecked(CheckBox checkBox, bool isChecked)
     {
-        MethodInvoker local = null;
+        MethodInvoker invoker = null;
         CheckBoxState state = new CheckBoxState();
         state.CheckBox = checkBox;
         state.Checked = isChecked;
         if (state.CheckBox.InvokeRequired)
         {
-            if (local == null)
+            if (invoker == null)
             {
-                local = new MethodInvoker(state.ApplyChecked);
+                invoker = new MethodInvoker(state.ApplyChecked);
             }
-            state.CheckBox.Invoke(local);
+            state.CheckBox.Invoke(invoker);
             return;
         }
         state.CheckBox.Checked = state.Checked;
@@ -312,17 +312,17 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     }
     private void SetListSelectedIndex(ListBox list, int index)
     {
-        MethodInvoker local = null;
+        MethodInvoker invoker = null;
         ListIndexSetter setter = new ListIndexSetter();
         setter.List = list;
         setter.Index = index;
         if (setter.List.InvokeRequired)
         {
-            if (local == null)
+            if (invoker == null)
             {
-                local = new MethodInvoker(setter.ApplySelectedIndex);
+                invoker = new MethodInvoker(setter.ApplySelectedIndex);
             }
-            setter.List.Invoke(local);
+            setter.List.Invoke(invoker);
             return;
         }
         setter.List.SelectedIndex = setter.Index;
@@ -330,17 +330,17 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     }
     private void SetProgressMaximum(ProgressBar bar, int maximum)
     {
-        MethodInvoker local = null;
+        MethodInvoker invoker = null;
         MaximumSetter setter = new MaximumSetter();
         setter.Bar = bar;
         setter.Maximum = maximum;
         if (setter.Bar.InvokeRequired)
         {
-            if (local == null)
+            if (invoker == null)
             {
-                local = new MethodInvoker(setter.ApplyMaximum);
+                invoker = new MethodInvoker(setter.ApplyMaximum);
             }
-            base.Invoke(local);
+            base.Invoke(invoker);
         }
         else
         {
@@ -349,17 +349,17 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     }
     private void SetProgressMinimum(ProgressBar bar, int minimum)
     {
-        MethodInvoker local = null;
+        MethodInvoker invoker = null;
         MinimumSetter setter = new MinimumSetter();
         setter.Bar = bar;
         setter.Minimum = minimum;
         if (setter.Bar.InvokeRequired)
         {
-            if (local == null)
+            if (invoker == null)
             {
-                local = new MethodInvoker(setter.ApplyMinimum);
+                invoker = new MethodInvoker(setter.ApplyMinimum);
             }
-            base.Invoke(local);
+            base.Invoke(invoker);
         }
         else
         {
@@ -368,18 +368,18 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     }
     private void SetControlText(Control control, string key)
     {
-        MethodInvoker local = null;
+        MethodInvoker invoker = null;
         ControlTextState state = new ControlTextState();
         state.Target = control;
         state.Key = key;
         state.Dialog = this;
         if (state.Target.InvokeRequired)
         {
-            if (local == null)
+            if (invoker == null)
             {
-                local = new MethodInvoker(state.ApplyLocalizedText);
+                invoker = new MethodInvoker(state.ApplyLocalizedText);
             }
-            base.Invoke(local);
+            base.Invoke(invoker);
         }
         else
         {
@@ -388,17 +388,17 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     }
     private void SetButtonVisible(Button button, bool visible)
     {
-        MethodInvoker local = null;
+        MethodInvoker invoker = null;
         ButtonVisibilitySetter setter = new ButtonVisibilitySetter();
         setter.Button = button;
         setter.Visible = visible;
         if (setter.Button.InvokeRequired)
         {
-            if (local == null)
+            if (invoker == null)
             {
-                local = new MethodInvoker(setter.ApplyVisible);
+                invoker = new MethodInvoker(setter.ApplyVisible);
             }
-            base.Invoke(local);
+            base.Invoke(invoker);
         }
         else
         {
