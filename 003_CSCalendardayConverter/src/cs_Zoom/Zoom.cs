@@ -158,10 +158,10 @@ namespace cs_Zoom
 
             // DirectionVector points from the camera to the target, so each step moves the camera
             // toward it.
-            foreach (CameraEntry abcd in myWrapperList)
+            foreach (CameraEntry entry in myWrapperList)
             {
-                abcd.Distance = pelnovel.Geo.GetDistanceBeetveenTwoPoints3D(abcd.CameraPosition, targetPosition);
-                abcd.DirectionVector = pelnovel.Geo.GetVectorLineSegment(targetPosition, abcd.CameraPosition);
+                entry.Distance = pelnovel.Geo.GetDistanceBeetveenTwoPoints3D(entry.CameraPosition, targetPosition);
+                entry.DirectionVector = pelnovel.Geo.GetVectorLineSegment(targetPosition, entry.CameraPosition);
             }
 
             // Realize how Far Needs The selected part
@@ -192,7 +192,7 @@ namespace cs_Zoom
             }
             catch { }
             
-            myThread = new Thread(param);
+            myThread = new Thread(AnimateZoom);
 
             ArrayList myPar = new ArrayList();
             myPar.Add(point);
@@ -216,7 +216,7 @@ namespace cs_Zoom
         /// <summary>
         /// Thread entry: expects an ArrayList of a Point then an AABB, in that order.
         /// </summary>
-        private static void param(object t)
+        private static void AnimateZoom(object t)
         {
             ArrayList parameters = t as ArrayList;
 
@@ -237,11 +237,11 @@ namespace cs_Zoom
 
             Point targetPosition = new Point(point);
 
-            foreach (CameraEntry abcd in myWrapperList)
+            foreach (CameraEntry entry in myWrapperList)
             {
-                abcd.BoundingBox = boundingBox;
-                abcd.Distance = pelnovel.Geo.GetDistanceBeetveenTwoPoints3D(abcd.CameraPosition, targetPosition);
-                abcd.DirectionVector = pelnovel.Geo.GetVectorLineSegment(targetPosition, abcd.CameraPosition);
+                entry.BoundingBox = boundingBox;
+                entry.Distance = pelnovel.Geo.GetDistanceBeetveenTwoPoints3D(entry.CameraPosition, targetPosition);
+                entry.DirectionVector = pelnovel.Geo.GetVectorLineSegment(targetPosition, entry.CameraPosition);
             }
 
             int numberOfIterations = (numberOfCallDelegatesForZoom + 1);
