@@ -1096,7 +1096,7 @@ namespace BranoTec
             foreach (Polygon pol in listPolygon)
             {
                 List<Point> points = new List<Point>();
-                points.AddRange(UnGet(pol, pos, b, bp));
+                points.AddRange(GetSketchPoints(pol, pos, b, bp));
                 updateBounds(ref maxX, ref maxY, points);
                 pointLists.Add(points);
             }
@@ -1337,7 +1337,7 @@ namespace BranoTec
             xlWorkSheet.Shapes.AddPicture(path + "\\sawing_export_image.png", MsoTriState.msoFalse, MsoTriState.msoCTrue, imagex + 3, imagey + 2, 42, (p_height + 1) * DEC1 - 5);
         }
 
-        private Point[] UnGet(Polygon p, Position side, Beam b, Mode bp)
+        private Point[] GetSketchPoints(Polygon p, Position side, Beam b, Mode bp)
         {
             SetPlane s = new SetPlane(m);
 
