@@ -3,7 +3,7 @@ using Tekla.Structures.Plugins;
 namespace ObroTra
 {
     /// <summary>
-    /// The plug-in's data (not in the first commit), written from what TeklaModelPlugin reads: for
+    /// The plug-in's data, written from what TeklaModelPlugin reads: for
     /// each of the ten groups the side list, the bevel and holes choices and the opening size, and
     /// the face to cut. The dialog's attribute names are hidden strings, so these fields carry
     /// plain names of their own.

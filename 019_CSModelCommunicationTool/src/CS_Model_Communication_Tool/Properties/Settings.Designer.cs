@@ -1,5 +1,5 @@
 // The dialog's saved window size and grid column widths (user settings); the defaults are the
-// designer's sizes. Written anew: the part's settings file is not in the first commit.
+// designer's sizes.
 namespace CS_Model_Communication_Tool.Properties {
     
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
