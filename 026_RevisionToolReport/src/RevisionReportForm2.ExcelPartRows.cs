@@ -97,7 +97,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     /// processedKeys, starting in thisRow and leaving thisRow on a new empty row at the end.
     /// </summary>
     private void AddPartRows(ref WorksheetRow thisRow, ref Worksheet thisSheet, ref Workbook workbook,
-        List<string> currHeaderRow, PartHeader headerInfo, ReportLoader clsMyUnits, List<int> pcms)
+        List<string> currHeaderRow, PartHeader headerInfo, ReportLoader clsMyUnits, List<int> revisionIds)
     {
         string separator = ResourceLoader.GetSharedValue(9872);
         string decimalSeparator = ResourceLoader.GetSharedValue(5379);
@@ -105,7 +105,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
         for (int groupIndex = 0; groupIndex < Groups.ObjectNames.Count; groupIndex++)
         {
-            // The selected index picks the entry in pcms used in the query, so pcms must hold at
+            // The selected index picks the entry in revisionIds used in the query, so revisionIds must hold at
             // least as many entries as partList offers for selection.
             int selectedIndex = GetSelectedIndex(partList);
             string objectName = Groups.ObjectNames[groupIndex];
@@ -144,7 +144,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
             command.CommandText = ResourceLoader.GetSharedValue(17915)
                 + (objectName ?? "").Replace("'", "''")
                 + ResourceLoader.GetSharedValue(16454)
-                + pcms[selectedIndex].ToString()
+                + revisionIds[selectedIndex].ToString()
                 + ResourceLoader.GetSharedValue(17835);
             // Each row read adds its first column both to the joined string for the PartsId cell
             // and to the list whose count feeds the PartCount cell and the summary difference.
@@ -352,19 +352,19 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
     }
 
     /// <summary>
-    /// Writes one row for the new group whose name equals pId, then removes that group from mc so
+    /// Writes one row for the new group whose name equals pId, then removes that group from buffers so
     /// it is not written again.
     /// </summary>
     private void AppendGroupRows(ref WorksheetRow thisRow, ref Worksheet thisSheet, ref Workbook workbook,
-    List<string> currHeaderRow, PartHeader headerInfo, ReportLoader clsMyUnits, ref ExportBuffers mc, string pId, ref int pcmsNewCount)
+    List<string> currHeaderRow, PartHeader headerInfo, ReportLoader clsMyUnits, ref ExportBuffers buffers, string pId, ref int pcmsNewCount)
     {
         string separator = ResourceLoader.GetSharedValue(9872);
 
-        // pId must be present in mc.ObjectNames; otherwise groupIndex is -1 and indexing
+        // pId must be present in buffers.ObjectNames; otherwise groupIndex is -1 and indexing
         // ObjectGroups throws.
-        int groupIndex = mc.ObjectNames.FindIndex(name => name == pId);
+        int groupIndex = buffers.ObjectNames.FindIndex(name => name == pId);
 
-        List<int> groupParts = mc.ObjectGroups[groupIndex];
+        List<int> groupParts = buffers.ObjectGroups[groupIndex];
         int partCount = groupParts.Count;
         string groupPartIds = "";
         // Part ids are joined in their stored order, unsorted here, for example 12, 5 and 9 give
@@ -465,7 +465,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
         thisRow = thisSheet.Table.Rows.Add();
         // Names and groups are removed at the same index so the two lists stay paired for later
         // lookups.
-        mc.ObjectNames.RemoveAt(groupIndex);
-        mc.ObjectGroups.RemoveAt(groupIndex);
+        buffers.ObjectNames.RemoveAt(groupIndex);
+        buffers.ObjectGroups.RemoveAt(groupIndex);
     }
 }
