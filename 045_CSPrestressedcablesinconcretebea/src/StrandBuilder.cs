@@ -1217,7 +1217,7 @@ internal class StrandBuilder {
                     // Only positions registered in FillLayoutEngine return true. The ref values
                     // then carry that position's size, grade, pull, debond lengths, tube number
                     // and group.
-                    found = layoutEngine.bsg(row, column, ref size, ref grade, ref pull, ref debondStart, ref debondEnd, ref tubeNumber, ref groupNumber);
+                    found = layoutEngine.TryGetCell(row, column, ref size, ref grade, ref pull, ref debondStart, ref debondEnd, ref tubeNumber, ref groupNumber);
                     if (found) {
                         segment = GetStrandSegment(z, y);
                         if (IsValidSegment(segment)) {
@@ -1247,7 +1247,7 @@ internal class StrandBuilder {
                 right = z;
                 left = z;
                 if (data.columnLocation == 1 || data.columnLocation == 2) {
-                    found = layoutEngine.bsg(row, 0, ref size, ref grade, ref pull, ref debondStart, ref debondEnd, ref tubeNumber, ref groupNumber);
+                    found = layoutEngine.TryGetCell(row, 0, ref size, ref grade, ref pull, ref debondStart, ref debondEnd, ref tubeNumber, ref groupNumber);
                     if (found) {
                         // The centre column 0 is tested at the next row height before y is
                         // advanced, so it lies on the same row as the columns below.
@@ -1277,14 +1277,14 @@ internal class StrandBuilder {
                     right += spacing[column];
                     left -= spacing[column];
                     oppositeFound = false;
-                    found = layoutEngine.bsg(row, column, ref size, ref grade, ref pull, ref debondStart, ref debondEnd, ref tubeNumber, ref groupNumber);
+                    found = layoutEngine.TryGetCell(row, column, ref size, ref grade, ref pull, ref debondStart, ref debondEnd, ref tubeNumber, ref groupNumber);
                     // Locations 1 and 3 mirror the same column to both sides. Locations 2 and 4
                     // look up the negative column, which ReadMatrixSets stores for the left half
                     // of the matrix.
                     if (data.columnLocation == 1 || data.columnLocation == 3) {
-                        oppositeFound = layoutEngine.bsg(row, column, ref oppositeSize, ref oppositeGrade, ref oppositePull, ref oppositeDebondStart, ref oppositeDebondEnd, ref oppositeTubeNumber, ref oppositeGroupNumber);
+                        oppositeFound = layoutEngine.TryGetCell(row, column, ref oppositeSize, ref oppositeGrade, ref oppositePull, ref oppositeDebondStart, ref oppositeDebondEnd, ref oppositeTubeNumber, ref oppositeGroupNumber);
                     } else if (data.columnLocation == 2 || data.columnLocation == 4) {
-                        oppositeFound = layoutEngine.bsg(row, -1 * column, ref oppositeSize, ref oppositeGrade, ref oppositePull, ref oppositeDebondStart, ref oppositeDebondEnd, ref oppositeTubeNumber, ref oppositeGroupNumber);
+                        oppositeFound = layoutEngine.TryGetCell(row, -1 * column, ref oppositeSize, ref oppositeGrade, ref oppositePull, ref oppositeDebondStart, ref oppositeDebondEnd, ref oppositeTubeNumber, ref oppositeGroupNumber);
                     }
 
                     if (found) {
@@ -1334,7 +1334,7 @@ internal class StrandBuilder {
             }
             for (int column = 1; column < spacing.Count; column++) {
                 z -= spacing[column];
-                found = layoutEngine.bsg(row, column, ref size, ref grade, ref pull, ref debondStart, ref debondEnd, ref tubeNumber, ref groupNumber);
+                found = layoutEngine.TryGetCell(row, column, ref size, ref grade, ref pull, ref debondStart, ref debondEnd, ref tubeNumber, ref groupNumber);
                 if (found) {
                     segment = GetStrandSegment(z, y);
                     if (IsValidSegment(segment)) {
@@ -1665,10 +1665,10 @@ internal class StrandBuilder {
                 // Bonded columns are registered with zero debond lengths and tube 0. Only the
                 // Grade list below carries start and end debond (Width, Weight) and the tube
                 // number (Level).
-                layoutEngine.bsd(strandSet.Type, columns[j], strandSet.Finish, strandSet.Profile, strandSet.Length, 0.0, 0.0, 0, strandSet.Sequence);
+                layoutEngine.SetCell(strandSet.Type, columns[j], strandSet.Finish, strandSet.Profile, strandSet.Length, 0.0, 0.0, 0, strandSet.Sequence);
             }
             for (int j = 0; j < debondColumns.Count; j++) {
-                layoutEngine.bsd(strandSet.Type, debondColumns[j], strandSet.Finish, strandSet.Profile, strandSet.Length, strandSet.Width, strandSet.Weight, strandSet.Level, strandSet.Sequence);
+                layoutEngine.SetCell(strandSet.Type, debondColumns[j], strandSet.Finish, strandSet.Profile, strandSet.Length, strandSet.Width, strandSet.Weight, strandSet.Level, strandSet.Sequence);
             }
         }
     }

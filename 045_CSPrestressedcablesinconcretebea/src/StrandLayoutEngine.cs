@@ -27,14 +27,14 @@ internal class StrandLayoutEngine {
     }
 
     /// <summary>Sets the cell at row and column.</summary>
-    public void bsd(int row, int column, string size, string grade, double pull, double debondStart, double debondEnd, int tube, int group) {
+    public void SetCell(int row, int column, string size, string grade, double pull, double debondStart, double debondEnd, int tube, int group) {
         cells[Key(row, column)] = new Cell {
             Size = size, Grade = grade, Pull = pull, DebondStart = debondStart, DebondEnd = debondEnd, Tube = tube, Group = group
         };
     }
 
     /// <summary>Reads the cell at row and column back; false, with the values left as they were, where none was set.</summary>
-    public bool bsg(int row, int column, ref string size, ref string grade, ref double pull, ref double debondStart, ref double debondEnd, ref int tube, ref int group) {
+    public bool TryGetCell(int row, int column, ref string size, ref string grade, ref double pull, ref double debondStart, ref double debondEnd, ref int tube, ref int group) {
         Cell cell;
         if (!cells.TryGetValue(Key(row, column), out cell)) {
             return false;
