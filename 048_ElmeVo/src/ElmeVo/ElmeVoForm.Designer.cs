@@ -19,13 +19,6 @@ namespace ElmeVo
         internal static double DefaultSpacing = 96;
         internal static int DefaultCount = 5;
 
-        // The flags of the handler half (fw is true from the start, fx from the constructor on).
-        private bool haveToResize { get { return fw; } set { fw = value; } }
-        private bool isFirstShow { get { return fx; } set { fx = value; } }
-        private bool enabledLageCte { get { return fs; } set { fs = value; } }
-        private bool enabledLageSteel { get { return ft; } set { ft = value; } }
-        private bool enabledNumberOfBarsSpecific { get { return fu; } set { fu = value; } }
-        private bool enabledLengthAdjustment { get { return fv; } set { fv = value; } }
         private System.ComponentModel.IContainer components { get { return hf; } }
         private TabControl tabControl { get { return hk; } }
         private HelpProvider helpControl { get { return hr; } }

@@ -22,21 +22,21 @@ namespace ElmeVo
     public partial class ElmeVoForm : PluginFormBase
     {
         /// <summary>
-        /// Of the six flags, only fw has an initializer and only fx is set in the constructor. The
+        /// Of the six flags, only haveToResize has an initializer and only isFirstShow is set in the constructor. The
         /// other four start as false.
         /// </summary>
-        private bool fs;
-        private bool ft;
-        private bool fu;
-        private bool fv;
+        private bool enabledLageCte;
+        private bool enabledLageSteel;
+        private bool enabledNumberOfBarsSpecific;
+        private bool enabledLengthAdjustment;
         /// <summary>
-        /// This initializer runs before the PluginFormBase constructor, so fw already reads true
-        /// while the base class is being built. fx, by contrast, stays false until the first
+        /// This initializer runs before the PluginFormBase constructor, so haveToResize already reads true
+        /// while the base class is being built. isFirstShow, by contrast, stays false until the first
         /// statement of this class's constructor. Moving either value between an initializer and
         /// the constructor changes what base-class code and early event handlers see.
         /// </summary>
-        private bool fw = true;
-        private bool fx;
+        private bool haveToResize = true;
+        private bool isFirstShow;
         /// <summary>
         /// Both constants equal 1. Being const, the value is copied into each use at compile time,
         /// and since they are private every such use is inside this class.
@@ -45,10 +45,10 @@ namespace ElmeVo
         private const double fr = 1;
         public ElmeVoForm()
         {
-            // fx is set before InitializeComponent and InitializeControls, so any handler raised
+            // isFirstShow is set before InitializeComponent and InitializeControls, so any handler raised
             // while the controls are created and filled already sees it as true. Setting it after
             // those calls would let those handlers run while it is still false.
-            fx = true;
+            isFirstShow = true;
             // InitializeComponent creates the control fields declared below, and until it returns
             // they are null. No statement that touches a control may move above this call.
             InitializeComponent();
