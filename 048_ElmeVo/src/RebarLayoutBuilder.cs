@@ -1176,7 +1176,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
             // aux is the full reference line moved past the start by the anchorage length. Bars
             // that end before it are dropped, and the first bar that overlaps it is stretched to
             // it.
-            aux.Point1.Y -= input.AboveStartDistance.GetValueOrDefault(input.ComputeBarLength(spacing.Distance));
+            aux.Point1.Y -= input.AboveStartDistance.GetValueOrDefault(input.ComputeBarLength(spacing.BarSize));
             for (int index = 0; index < bars.Count; ++index)
             {
                 if (Compare.GE(aux.Point1.Y, bars[index].Point1.Y))
@@ -1239,7 +1239,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         else if (input.AboveEndCb3 == 1)
         {
             AnnotatedLineSegment aux = new AnnotatedLineSegment((LineSegment)startValue);
-            aux.Point2.Y += input.AboveEndDistance.GetValueOrDefault(input.ComputeBarLength(spacing.Distance));
+            aux.Point2.Y += input.AboveEndDistance.GetValueOrDefault(input.ComputeBarLength(spacing.BarSize));
             for (int index = bars.Count - 1; index >= 0; --index)
             {
                 if (Compare.LE(aux.Point2.Y, bars[index].Point2.Y))
@@ -1309,7 +1309,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         else if (input.BelowStartCb4 == 1)
         {
             AnnotatedLineSegment aux = new AnnotatedLineSegment((LineSegment)startValue);
-            aux.Point1.Y -= input.BelowStartDistance.GetValueOrDefault(input.ComputeBarLength(spacing.Distance));
+            aux.Point1.Y -= input.BelowStartDistance.GetValueOrDefault(input.ComputeBarLength(spacing.BarSize));
             for (int index = 0; index < bars.Count; ++index)
             {
                 if (Compare.GE(aux.Point1.Y, bars[index].Point1.Y))
@@ -1371,7 +1371,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         else if (input.BelowEndCb5 == 1)
         {
             AnnotatedLineSegment aux = new AnnotatedLineSegment((LineSegment)startValue);
-            aux.Point2.Y += input.BelowEndDistance.GetValueOrDefault(input.ComputeBarLength(spacing.Distance));
+            aux.Point2.Y += input.BelowEndDistance.GetValueOrDefault(input.ComputeBarLength(spacing.BarSize));
             for (int index = bars.Count - 1; index >= 0; --index)
             {
                 if (Compare.LE(aux.Point2.Y, bars[index].Point2.Y))
@@ -1425,7 +1425,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                             bars[index].Point1 = points[0];
                             // Vertical bars are pulled in from the face end by the given distance,
                             // or the default offset.
-                            bars[index].Point1.Y += input.Cb6StartDistance3.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance));
+                            bars[index].Point1.Y += input.Cb6StartDistance3.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize));
                         }
                         else if (Compare.LT(bars[index].Point1.Y, points[0].Y))
                         {
@@ -1434,7 +1434,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                         }
                         else
                         {
-                            bars[index].Point1.Y += input.Cb6StartDistance3.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance));
+                            bars[index].Point1.Y += input.Cb6StartDistance3.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize));
                         }
                     }
                 }
@@ -1448,7 +1448,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         else if (input.Cb6VerticalStart == 1)
         {
             AnnotatedLineSegment aux = new AnnotatedLineSegment((LineSegment)startValue);
-            aux.Point1.Y -= input.Cb6StartDistance2.GetValueOrDefault(input.ComputeBarLength(spacing.Distance));
+            aux.Point1.Y -= input.Cb6StartDistance2.GetValueOrDefault(input.ComputeBarLength(spacing.BarSize));
             for (int index = 0; index < bars.Count; ++index)
             {
                 if (Compare.GE(aux.Point1.Y, bars[index].Point1.Y))
@@ -1457,10 +1457,10 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                     {
                         // If the stretched end falls within the offset distance of the bar's own
                         // end, it is set to the bar end plus that offset instead.
-                        if (Compare.LE(Geo.GetDistanceBeetveenTwoPoints2D(aux.Point1, bars[index].Point1), input.Cb6StartDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance))))
+                        if (Compare.LE(Geo.GetDistanceBeetveenTwoPoints2D(aux.Point1, bars[index].Point1), input.Cb6StartDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize))))
                         {
                             aux.Point1.Y = bars[index].Point1.Y;
-                            aux.Point1.Y += input.Cb6StartDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance));
+                            aux.Point1.Y += input.Cb6StartDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize));
                         }
                         bars[index].Point1.Y = aux.Point1.Y;
                         break;
@@ -1470,7 +1470,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                 }
                 else
                 {
-                    bars[index].Point1.Y += input.Cb6StartDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance));
+                    bars[index].Point1.Y += input.Cb6StartDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize));
                 }
             }
         }
@@ -1478,7 +1478,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         {
             AnnotatedLineSegment aux = new AnnotatedLineSegment((LineSegment)startValue);
             aux.Point1.Y = gap.Point1.Y;
-            aux.Point1.Y += input.Cb6StartDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance));
+            aux.Point1.Y += input.Cb6StartDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize));
             for (int index = 0; index < bars.Count; ++index)
             {
                 if (Compare.GE(aux.Point1.Y, bars[index].Point1.Y))
@@ -1497,7 +1497,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         {
             // With no start option, only the first bar is pulled in. If bars is empty here,
             // indexing it fails.
-            bars[0].Point1.Y += input.Cb6StartDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance));
+            bars[0].Point1.Y += input.Cb6StartDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize));
         }
 
         if (input.Cb7VerticalEnd == 0)
@@ -1512,7 +1512,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                         if (Geo.IsPointInLineSegment2D(bars[index].Point1, bars[index].Point2, points[0]))
                         {
                             bars[index].Point2 = points[0];
-                            bars[index].Point2.Y -= input.Cb7EndDistance3.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance));
+                            bars[index].Point2.Y -= input.Cb7EndDistance3.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize));
                         }
                         else if (Compare.GT(bars[index].Point2.Y, points[0].Y))
                         {
@@ -1520,7 +1520,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                         }
                         else
                         {
-                            bars[index].Point2.Y -= input.Cb7EndDistance3.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance));
+                            bars[index].Point2.Y -= input.Cb7EndDistance3.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize));
                         }
                     }
                 }
@@ -1533,17 +1533,17 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         else if (input.Cb7VerticalEnd == 1)
         {
             AnnotatedLineSegment aux = new AnnotatedLineSegment((LineSegment)startValue);
-            aux.Point2.Y += input.Cb7EndDistance2.GetValueOrDefault(input.ComputeBarLength(spacing.Distance));
+            aux.Point2.Y += input.Cb7EndDistance2.GetValueOrDefault(input.ComputeBarLength(spacing.BarSize));
             for (int index = bars.Count - 1; index >= 0; --index)
             {
                 if (Compare.LE(aux.Point2.Y, bars[index].Point2.Y))
                 {
                     if (RebarGeometry.SegmentsOverlap(aux, bars[index]))
                     {
-                        if (Compare.LE(Geo.GetDistanceBeetveenTwoPoints2D(aux.Point2, bars[index].Point2), input.Cb7EndDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance))))
+                        if (Compare.LE(Geo.GetDistanceBeetveenTwoPoints2D(aux.Point2, bars[index].Point2), input.Cb7EndDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize))))
                         {
                             aux.Point2.Y = bars[index].Point2.Y;
-                            aux.Point2.Y -= input.Cb7EndDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance));
+                            aux.Point2.Y -= input.Cb7EndDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize));
                         }
                         bars[index].Point2.Y = aux.Point2.Y;
                         break;
@@ -1552,7 +1552,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                 }
                 else
                 {
-                    bars[index].Point2.Y -= input.Cb7EndDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance));
+                    bars[index].Point2.Y -= input.Cb7EndDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize));
                 }
             }
         }
@@ -1560,7 +1560,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         {
             AnnotatedLineSegment aux = new AnnotatedLineSegment((LineSegment)startValue);
             aux.Point2.Y = gap.Point2.Y;
-            aux.Point2.Y -= input.Cb7EndDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance));
+            aux.Point2.Y -= input.Cb7EndDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize));
             for (int index = bars.Count - 1; index >= 0; --index)
             {
                 if (Compare.LE(aux.Point2.Y, bars[index].Point2.Y))
@@ -1577,10 +1577,10 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         else
         {
             // With no end option, only the last bar is pulled in.
-            bars[bars.Count - 1].Point2.Y -= input.Cb7EndDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.Distance));
+            bars[bars.Count - 1].Point2.Y -= input.Cb7EndDistance1.GetValueOrDefault(input.ApplyDefaultOffset(spacing.BarSize));
         }
 
-        this.CutByPolygons(bars, startValue, cuts_2D.Item1, false, spacing.Distance);
+        this.CutByPolygons(bars, startValue, cuts_2D.Item1, false, spacing.BarSize);
     }
     //This method cuts the bars at the cut polygons, removes the parts inside them and marks the parts on the whole bar line.
     private void CutByPolygons(List<AnnotatedLineSegment> bars, AnnotatedLineSegment fullLine, List<CutPlaneSet.CutPolygon> cuts, bool horizontal, double distance)
@@ -2217,7 +2217,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
 
         // Bars group together only when the rounded heights, both end indices, the total length
         // and the spacing kind all match.
-        if (Compare.EQ(start1, start2) && Compare.EQ(end1, end2) && first.StartIndex == second.StartIndex && first.EndIndex == second.EndIndex && Compare.EQ(first.Spacing.TotalLength, second.Spacing.TotalLength) && first.Spacing.Index == second.Spacing.Index)
+        if (Compare.EQ(start1, start2) && Compare.EQ(end1, end2) && first.StartIndex == second.StartIndex && first.EndIndex == second.EndIndex && Compare.EQ(first.Spacing.Diameter, second.Spacing.Diameter) && first.Spacing.Index == second.Spacing.Index)
         {
             if (ignoreCustom || first.Spacing.IsCustom == second.Spacing.IsCustom)
                 result = true;
@@ -2603,8 +2603,8 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                 {
                     // Bar ends are pulled in by the start and end offsets, but not on vertical or
                     // corner faces.
-                    list[num3].Point1.Y += input.StartOffset.GetValueOrDefault(input.ApplyDefaultOffset(z.Distance));
-                    list[num3].Point2.Y -= input.EndOffset.GetValueOrDefault(input.ApplyDefaultOffset(z.Distance));
+                    list[num3].Point1.Y += input.StartOffset.GetValueOrDefault(input.ApplyDefaultOffset(z.BarSize));
+                    list[num3].Point2.Y -= input.EndOffset.GetValueOrDefault(input.ApplyDefaultOffset(z.BarSize));
                 }
 
                 if (z.Segment.Order != -1)

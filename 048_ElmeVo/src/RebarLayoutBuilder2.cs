@@ -45,8 +45,8 @@ using SideKind = LineSegmentPair.SideKind;
                 // v1 and v2 see the aligned or swapped pair.
                 AlignSegments(ref v1, ref v2);
                 Solid WallSolid = v1.Settings.ModelSolid;
-                double InRod = v1.Distance;
-                double Diam = v1.TotalLength;
+                double InRod = v1.BarSize;
+                double Diam = v1.Diameter;
                 // The covers come from tables keyed by bar size, minus half a diameter, so they
                 // measure to the bar centre line.
                 double op_CL_Out = v1.Settings.StirrupSettings.OuterLegs[InRod] - (Diam / 2.0);
@@ -219,7 +219,7 @@ using SideKind = LineSegmentPair.SideKind;
                 // The size is the bar distance value converted to an integer string;
                 // Convert.ToInt32 rounds, e.g. 16.0 gives "16".
                 m_out.Size = Convert.ToInt32(InRod).ToString();
-                m_out.Grade = v1.NumberFormat;
+                m_out.Grade = v1.Grade;
                 m_out.Father = (Part)v1.Settings.SelectedPart; // Wall
                 m_out.FromPlaneOffset = 0;
 
@@ -363,7 +363,7 @@ using SideKind = LineSegmentPair.SideKind;
                 //----
 
                 m_inf.Size = Convert.ToInt32(InRod).ToString();
-                m_inf.Grade = v1.NumberFormat;
+                m_inf.Grade = v1.Grade;
                 m_inf.Father = (Part)v1.Settings.SelectedPart; // Wall
                 m_inf.FromPlaneOffset = 0; 
 
@@ -582,8 +582,8 @@ using SideKind = LineSegmentPair.SideKind;
             RebarSpacing2 v2 = secondGroup[0].Spacing;
             AlignSegments(ref v1, ref v2);
             Solid WallSolid = v1.Settings.ModelSolid;
-            double InRod = v1.Distance;
-            double Diam = v1.TotalLength;
+            double InRod = v1.BarSize;
+            double Diam = v1.Diameter;
             double op_CL_vert = v1.BaseLength;
             double op_CL_Slab = v1.StartOffset;
             double op_CL_Corner = v1.ExtraLength;
@@ -622,7 +622,7 @@ using SideKind = LineSegmentPair.SideKind;
             Polygon po_out = new Polygon();
 
             //Hook
-            Tekla.Structures.Catalogs.RebarItem pRebarD = v1.Settings.FindRebarItem(v1.TotalLength, v1.NumberFormat);
+            Tekla.Structures.Catalogs.RebarItem pRebarD = v1.Settings.FindRebarItem(v1.Diameter, v1.Grade);
             // The default hook leg is five times the bar size. The catalog's 90 or 135 degree hook
             // length, less half a diameter, replaces it when an item is found.
             double numx0 = InRod * 5;
@@ -853,7 +853,7 @@ using SideKind = LineSegmentPair.SideKind;
             //---------
 
             m_out.Size = Convert.ToInt32(InRod).ToString();
-            m_out.Grade = v1.NumberFormat;
+            m_out.Grade = v1.Grade;
             m_out.Father = (Part)v1.Settings.SelectedPart; // Wall
             m_out.FromPlaneOffset = 0;
 
@@ -899,8 +899,8 @@ using SideKind = LineSegmentPair.SideKind;
             RebarSpacing2 v2 = secondGroup[0].Spacing;
             AlignSegments(ref v1, ref v2);
             Solid WallSolid = v1.Settings.ModelSolid;
-            double InRod = v1.Distance;
-            double Diam = v1.TotalLength;
+            double InRod = v1.BarSize;
+            double Diam = v1.Diameter;
             double op_size_Hor_D28 = v1.Settings.StirrupSettings.CornerSizes[InRod];
             double op_CL_vert = v1.BaseLength;
             double op_CL_Slab = v1.StartOffset;
@@ -982,7 +982,7 @@ using SideKind = LineSegmentPair.SideKind;
             //------------
 
             m_out.Size = Convert.ToInt32(InRod).ToString();
-            m_out.Grade = v1.NumberFormat;
+            m_out.Grade = v1.Grade;
             m_out.Father = (Part)v1.Settings.SelectedPart; // Wall
             m_out.FromPlaneOffset = 0;
 
@@ -1027,8 +1027,8 @@ using SideKind = LineSegmentPair.SideKind;
             AlignSegments(ref v1, ref v2);
             Solid WallSolid = v1.Settings.ModelSolid;
 
-            double InRod = v1.Distance;
-            double D = v1.TotalLength;
+            double InRod = v1.BarSize;
+            double D = v1.Diameter;
 
             double op_size_Hor_D28 = v1.Settings.StirrupSettings.CornerSizes[InRod];
             double op_CL_vert = v1.BaseLength;
@@ -1103,7 +1103,7 @@ using SideKind = LineSegmentPair.SideKind;
             m_out.Polygons.Add(po_out);
 
             m_out.Size = Convert.ToInt32(InRod).ToString();
-            m_out.Grade = v1.NumberFormat;
+            m_out.Grade = v1.Grade;
             m_out.Father = (Part)v1.Settings.SelectedPart; // Wall
             m_out.FromPlaneOffset = 0;
 
@@ -1192,7 +1192,7 @@ using SideKind = LineSegmentPair.SideKind;
 
 
             m_inf.Size = Convert.ToInt32(InRod).ToString();
-            m_inf.Grade = v1.NumberFormat;
+            m_inf.Grade = v1.Grade;
             m_inf.Father = (Part)v1.Settings.SelectedPart; // Wall
             m_inf.FromPlaneOffset = 0;
 

@@ -8,7 +8,7 @@ using Tekla.Structures.Model.UI;
 using Tekla.Structures.Filtering;
 
 /// <summary>
-/// Spacing settings for one wall line segment: pitch, number format, and the base length, start
+/// Spacing settings for one wall line segment: pitch, grade, and the base length, start
 /// offset and extra length worked out from the input.
 /// </summary>
 class RebarSpacing2
@@ -39,14 +39,14 @@ class RebarSpacing2
     private double minimumOffset;
     private SpacingMode mode;
     private double extraLength;
-    private double totalLength;
+    private double diameter;
     private LineSegmentPair rule;
     private double baseLength;
-    private string numberFormat;
+    private string grade;
     private bool hasFixedPitch;
     private WallRebarInput settings;
     private List<RebarGroup> groups;
-    private double distance;
+    private double barSize;
     /// <summary>
     /// Static and writable, so changing it alters the pitch of every spacing built afterwards.
     /// </summary>
@@ -150,15 +150,15 @@ class RebarSpacing2
             extraLength = value;
         }
     }
-    public double TotalLength
+    public double Diameter
     {
         get
         {
-            return totalLength;
+            return diameter;
         }
         protected set
         {
-            totalLength = value;
+            diameter = value;
         }
     }
     public LineSegmentPair Rule
@@ -183,15 +183,15 @@ class RebarSpacing2
             baseLength = value;
         }
     }
-    public string NumberFormat
+    public string Grade
     {
         get
         {
-            return numberFormat;
+            return grade;
         }
         protected set
         {
-            numberFormat = value;
+            grade = value;
         }
     }
     public bool HasFixedPitch
@@ -227,22 +227,22 @@ class RebarSpacing2
             groups = value;
         }
     }
-    public double Distance
+    public double BarSize
     {
         get
         {
-            return distance;
+            return barSize;
         }
         protected set
         {
-            distance = value;
+            barSize = value;
         }
     }
     /// <summary>
-    /// Pitch and number format depend on the rule's start side, and must be set before TotalLength
-    /// and CalculateOffsets run, because both convert Distance with NumberFormat.
+    /// Pitch and grade depend on the rule's start side, and must be set before Diameter
+    /// and CalculateOffsets run, because both convert BarSize with Grade.
     /// </summary>
-    public RebarSpacing2(AnnotatedLineSegment lineSegment, LineSegmentPair segmentRule, double segmentDistance, SpacingMode spacingMode, WallRebarInput input)
+    public RebarSpacing2(AnnotatedLineSegment lineSegment, LineSegmentPair segmentRule, double barSize, SpacingMode spacingMode, WallRebarInput input)
     {
         HasFixedPitch = false;
         Index = 0;
@@ -252,7 +252,7 @@ class RebarSpacing2
         IsEnabled = input.Stirrup8Enabled;
         Segment = lineSegment;
         Rule = segmentRule;
-        Distance = segmentDistance;
+        BarSize = barSize;
         Groups = new List<RebarGroup>();
         Mode = spacingMode;
         // Start, End and None sides use the horizontal grade; Top and Bottom use the vertical
@@ -264,7 +264,7 @@ class RebarSpacing2
 
             MinimumOffset = 0.0;
             Pitch = DefaultSpacing;
-            NumberFormat = input.HorizontalGrade;
+            Grade = input.HorizontalGrade;
 
         }
         else if (Rule.StartSide == LineSegmentPair.SideKind.Top ||
@@ -274,7 +274,7 @@ class RebarSpacing2
 
             MinimumOffset = 0.0;
             Pitch = DefaultSpacing;
-            NumberFormat = input.VerticalGrade;
+            Grade = input.VerticalGrade;
 
         }
         else
@@ -282,9 +282,9 @@ class RebarSpacing2
             // Unknown case
             MinimumOffset = 0.0;
             Pitch = 0.0;
-            NumberFormat = ResourceStrings.GetString(47036);
+            Grade = ResourceStrings.GetString(47036);
         }
-        TotalLength = GetConvertedDistance();
+        Diameter = GetBarDiameter();
         CalculateOffsets();
 
     }
@@ -296,18 +296,18 @@ class RebarSpacing2
     {
         StartOffset = source.StartOffset;
         Pitch = source.Pitch;
-        TotalLength = source.TotalLength;
+        Diameter = source.Diameter;
         Mode = source.Mode;
         MinimumOffset = source.MinimumOffset;
         ExtraLength = source.ExtraLength;
         Rule = source.Rule;
         BaseLength = source.BaseLength;
-        NumberFormat = source.NumberFormat;
+        Grade = source.Grade;
         IsCustom = source.IsCustom;
         HasFixedPitch = source.HasFixedPitch;
         Segment = source.Segment;
         Settings = source.Settings;
-        Distance = source.Distance;
+        BarSize = source.BarSize;
         Groups = new List<RebarGroup>(source.Groups);
         Index = source.Index;
         IsEnabled = source.IsEnabled;
@@ -328,7 +328,7 @@ class RebarSpacing2
             double mainSize;
             double belowSize;
             double offset;
-            double length;
+            double segmentBarDiameter;
             aboveSize = 0.0;
             mainSize = 0.0;
             belowSize = 0.0;
@@ -353,24 +353,24 @@ class RebarSpacing2
             // The size is formatted with the invariant culture so that a comma decimal separator
             // in the user's locale cannot change how it is parsed.
             offset = Settings.GetDiameter(offset.ToString(System.Globalization.CultureInfo.InvariantCulture), Settings.HorizontalGrade);
-            length = GetConvertedDistance();
+            segmentBarDiameter = GetBarDiameter();
             // With the flag at zero the bar diameter is added to the front offset; otherwise the
             // offset is used as given.
             if (Settings.Cb10 == 0)
             {
-                BaseLength = Settings.FrontOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(length)) + offset;
+                BaseLength = Settings.FrontOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(segmentBarDiameter)) + offset;
             }
             else
             {
-                BaseLength = Settings.FrontOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(length));
+                BaseLength = Settings.FrontOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(segmentBarDiameter));
             }
             if (Settings.Cb8 == 0)
             {
-                StartOffset = Settings.BackOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(length)) + offset;
+                StartOffset = Settings.BackOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(segmentBarDiameter)) + offset;
             }
             else
             {
-                StartOffset = Settings.BackOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(length));
+                StartOffset = Settings.BackOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(segmentBarDiameter));
             }
             // Cover A takes priority over B, and B over C. If neither A nor B is set, C must have
             // a value, or .Value throws.
@@ -398,10 +398,10 @@ class RebarSpacing2
                 }
                 if (Settings.Cb8 == 1)
                 {
-                    // With cover B and Cb8 set to 1, both the segment length and the diameter are
-                    // added. For example, cover 40, length 3000 and diameter 16 give 3056, before
-                    // Cb9 is applied.
-                    ExtraLength = ExtraLength + length;
+                    // With cover B and Cb8 set to 1, both the bar's diameter and the largest one are
+                    // added. For example, cover 40, diameters 12 and 16 give 68, before Cb9 is
+                    // applied.
+                    ExtraLength = ExtraLength + segmentBarDiameter;
                     ExtraLength = ExtraLength + offset;
                 }
                 if (Settings.Cb9 == 1)
@@ -413,7 +413,7 @@ class RebarSpacing2
             else
             {
                 ExtraLength = Settings.CoverThicknessC.Value;
-                ExtraLength = ExtraLength + length;
+                ExtraLength = ExtraLength + segmentBarDiameter;
                 ExtraLength = ExtraLength + offset;
                 if (Settings.Cb8 == 1)
                 {
@@ -426,8 +426,8 @@ class RebarSpacing2
                 return;
             }
         }
-        double segmentLength;
-        segmentLength = GetConvertedDistance();
+        double barDiameter;
+        barDiameter = GetBarDiameter();
         double verticalDiameter;
         verticalDiameter = 0.0;
         if (Settings.ShowOptionD == true)
@@ -445,19 +445,19 @@ class RebarSpacing2
         }
         if (Settings.Cb10 == 0)
         {
-            BaseLength = Settings.FrontOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(segmentLength));
+            BaseLength = Settings.FrontOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(barDiameter));
         }
         else
         {
             // Here the default offset is worked out from the vertical bar size rather than the
-            // segment length, and then the diameter is added.
+            // bar's diameter, and then the diameter is added.
             BaseLength = Settings.FrontOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(Settings.VerticalRebarSpec.MaxSpacing));
             BaseLength = BaseLength + verticalDiameter;
         }
 
         if (Settings.Cb8 == 0)
         {
-            StartOffset = Settings.BackOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(segmentLength));
+            StartOffset = Settings.BackOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(barDiameter));
         }
         else
         {
@@ -484,7 +484,7 @@ class RebarSpacing2
             ExtraLength = Settings.CoverThicknessB.Value;
             if (Settings.Cb8 == 0)
             {
-                ExtraLength = ExtraLength + segmentLength;
+                ExtraLength = ExtraLength + barDiameter;
             }
             if (Settings.Cb9 == 1)
             {
@@ -497,12 +497,12 @@ class RebarSpacing2
             ExtraLength = Settings.CoverThicknessC.Value;
             if (Settings.Cb8 == 0)
             {
-                ExtraLength = ExtraLength + segmentLength;
+                ExtraLength = ExtraLength + barDiameter;
                 ExtraLength = ExtraLength + verticalDiameter;
             }
             else
             {
-                ExtraLength = ExtraLength + segmentLength;
+                ExtraLength = ExtraLength + barDiameter;
             }
         }
         // Only the cover C path reaches this line, because the A and B branches return and already
@@ -513,19 +513,19 @@ class RebarSpacing2
         }
     }
     /// <summary>
-    /// If the conversion throws, the raw distance is used instead, so a format or grade that cannot
+    /// If the conversion throws, the raw bar size is used instead, so a size or grade that cannot
     /// be parsed never stops the calculation.
     /// </summary>
-    private double GetConvertedDistance()
+    private double GetBarDiameter()
     {
         double result;
         try
         {
-            result = Settings.GetDiameter(Distance.ToString(System.Globalization.CultureInfo.InvariantCulture), NumberFormat);
+            result = Settings.GetDiameter(BarSize.ToString(System.Globalization.CultureInfo.InvariantCulture), Grade);
         }
         catch
         {
-            result = Distance;
+            result = BarSize;
         }
         return result;
     }
