@@ -2482,9 +2482,9 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         List<List<List<AnnotatedLineSegment>>[]> list1 = new List<List<List<AnnotatedLineSegment>>[]>(3);
         // flag1 is passed by reference. TrimGroups clears it after the first pair it trims, so the
         // mirrored mark from the cover falls on the first group only.
-        list1.Add(this.TrimGroups(startBars, face, spacing.NextSpacing, mode, gap1, gap2, ref flag1));
-        list1.Add(this.TrimGroups(middleBars, face, spacing.NextSpacingSecond, mode, gap1, gap2, ref flag1));
-        list1.Add(this.TrimGroups(endBars, face, spacing.NextSpacingThird, mode, gap1, gap2, ref flag1));
+        list1.Add(this.TrimGroups(startBars, face, spacing.NextDiameter, mode, gap1, gap2, ref flag1));
+        list1.Add(this.TrimGroups(middleBars, face, spacing.NextDiameterSecond, mode, gap1, gap2, ref flag1));
+        list1.Add(this.TrimGroups(endBars, face, spacing.NextDiameterThird, mode, gap1, gap2, ref flag1));
 
         // End bars were laid from the far end, so they are reversed to run in the same order as
         // the rest.
@@ -2574,17 +2574,17 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
             if (position == 0)
             {
                 num2 = spacing.NextCount;
-                num4 = spacing.NextSpacing;
+                num4 = spacing.NextDiameter;
             }
             else if (position == 1)
             {
                 num2 = spacing.NextCountSecond;
-                num4 = spacing.NextSpacingSecond;
+                num4 = spacing.NextDiameterSecond;
             }
             else if (position == 2)
             {
                 num2 = spacing.NextCountThird;
-                num4 = spacing.NextSpacingThird;
+                num4 = spacing.NextDiameterThird;
             }
 
             // One spacing object is shared by every bar in the list and changed for each bar. Each
@@ -2642,15 +2642,15 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         // faces use the default offset. A given start or end offset replaces the computed length.
         if (face.StartSide == LineSegmentPair.SideKind.Vertical)
         {
-            double length = input.CalculateStirrupLength(spacing.MaxSpacing, input.VerticalGrade);
-            string size = spacing.MaxSpacing.ToString(CultureInfo.InvariantCulture);
+            double length = input.CalculateStirrupLength(spacing.MaxDiameter, input.VerticalGrade);
+            string size = spacing.MaxDiameter.ToString(CultureInfo.InvariantCulture);
             double diameter = input.GetDiameter(size, input.VerticalGrade);
             RebarGeometry.ExtendLineSegment(face.FirstSegment, startOffset.GetValueOrDefault(length) + diameter / 2.0, endOffset.GetValueOrDefault(length) + diameter / 2.0);
             RebarGeometry.ExtendLineSegment(face.SecondSegment, startOffset.GetValueOrDefault(length) + diameter / 2.0, endOffset.GetValueOrDefault(length) + diameter / 2.0);
         }
         else
         {
-            double offset = input.ApplyDefaultOffset(spacing.MaxSpacing);
+            double offset = input.ApplyDefaultOffset(spacing.MaxDiameter);
             RebarGeometry.ExtendLineSegment(face.FirstSegment, startOffset.GetValueOrDefault(offset), endOffset.GetValueOrDefault(offset));
             RebarGeometry.ExtendLineSegment(face.SecondSegment, startOffset.GetValueOrDefault(offset), endOffset.GetValueOrDefault(offset));
         }

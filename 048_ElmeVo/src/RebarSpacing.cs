@@ -25,18 +25,18 @@ internal class RebarSpacing
 	private int countIndex;
 	private int countSecondIndex;
 	private int countThirdIndex;
-	private int spacingIndex;
-	private int spacingSecondIndex;
-	private int spacingThirdIndex;
+	private int diameterIndex;
+	private int diameterSecondIndex;
+	private int diameterThirdIndex;
 	private int offsetIndex;
 	private int offsetSecondIndex;
 	private int offsetThirdIndex;
 	private List<int> counts = null;
 	private List<int> countsSecond = null;
 	private List<int> countsThird = null;
-	private List<double> spacings = null;
-	private List<double> spacingsSecond = null;
-	private List<double> spacingsThird = null;
+	private List<double> diameters = null;
+	private List<double> diametersSecond = null;
+	private List<double> diametersThird = null;
 	public List<double> Offsets = null;
 	public List<double> SpacingValues = null;
 	public List<double> OffsetsReversed = null;
@@ -69,34 +69,34 @@ internal class RebarSpacing
 			return this.countsThird[this.countsThird.Count - 1];
 		}
 	}
-	public double NextSpacing
+	public double NextDiameter
 	{
 		get
 		{
-			if (this.spacingIndex < this.spacings.Count)
-				return this.spacings[this.spacingIndex++];
-			return this.spacings[this.spacings.Count - 1];
+			if (this.diameterIndex < this.diameters.Count)
+				return this.diameters[this.diameterIndex++];
+			return this.diameters[this.diameters.Count - 1];
 		}
 	}
-	public double NextSpacingSecond
+	public double NextDiameterSecond
 	{
 		get
 		{
-			if (this.spacingSecondIndex < this.spacingsSecond.Count)
-				return this.spacingsSecond[this.spacingSecondIndex++];
-			return this.spacingsSecond[this.spacingsSecond.Count - 1];
+			if (this.diameterSecondIndex < this.diametersSecond.Count)
+				return this.diametersSecond[this.diameterSecondIndex++];
+			return this.diametersSecond[this.diametersSecond.Count - 1];
 		}
 	}
-	public double NextSpacingThird
+	public double NextDiameterThird
 	{
 		get
 		{
-			if (this.spacingThirdIndex < this.spacingsThird.Count)
-				return this.spacingsThird[this.spacingThirdIndex++];
-			return this.spacingsThird[this.spacingsThird.Count - 1];
+			if (this.diameterThirdIndex < this.diametersThird.Count)
+				return this.diametersThird[this.diameterThirdIndex++];
+			return this.diametersThird[this.diametersThird.Count - 1];
 		}
 	}
-	public double MaxSpacing
+	public double MaxDiameter
 	{
 		get;
 		protected set;
@@ -134,7 +134,7 @@ internal class RebarSpacing
 		get;
 		protected set;
 	}
-	public RebarSpacing(string countText, string countSecondText, string countThirdText, string spacingText, string spacingSecondText, string spacingThirdText, string offsetText, int rebarNumber, double spacingValue, string spacingValuesText, string offsetReversedText, int spacingType)
+	public RebarSpacing(string countText, string countSecondText, string countThirdText, string diameterText, string diameterSecondText, string diameterThirdText, string offsetText, int rebarNumber, double spacingValue, string spacingValuesText, string offsetReversedText, int spacingType)
 	{
 		this.Offsets = new List<double>();
 		this.SpacingValues = new List<double>();
@@ -159,14 +159,14 @@ internal class RebarSpacing
 		this.countIndex = 0;
 		this.countSecondIndex = 0;
 		this.countThirdIndex = 0;
-		this.spacings = ParseDiameters(spacingText);
-		this.spacingsSecond = ParseDiameters(spacingSecondText);
-		this.spacingsThird = ParseDiameters(spacingThirdText);
-		this.spacingsThird.Reverse();
-		this.spacingIndex = 0;
-		this.spacingSecondIndex = 0;
-		this.spacingThirdIndex = 0;
-		this.UpdateMaxSpacing();
+		this.diameters = ParseDiameters(diameterText);
+		this.diametersSecond = ParseDiameters(diameterSecondText);
+		this.diametersThird = ParseDiameters(diameterThirdText);
+		this.diametersThird.Reverse();
+		this.diameterIndex = 0;
+		this.diameterSecondIndex = 0;
+		this.diameterThirdIndex = 0;
+		this.UpdateMaxDiameter();
 		// spacingType: 0 exact number, 1 target space, 2 to 5 exact space with flex at start, end,
 		// middle or both; any other value keeps the parsed list as exact spacings.
 		if (spacingType == 0)
@@ -221,21 +221,21 @@ internal class RebarSpacing
 		this.countsSecond = new List<int>(source.countsSecond);
 		this.countsThird = new List<int>(source.countsThird);
 
-		this.spacings = new List<double>(source.spacings);
-		this.spacingsSecond = new List<double>(source.spacingsSecond);
-		this.spacingsThird = new List<double>(source.spacingsThird);
+		this.diameters = new List<double>(source.diameters);
+		this.diametersSecond = new List<double>(source.diametersSecond);
+		this.diametersThird = new List<double>(source.diametersThird);
 
 		this.OffsetsReversed = new List<double>(source.OffsetsReversed);
 		this.SpacingValues = new List<double>(source.SpacingValues);
 		this.Offsets = new List<double>(source.Offsets);
 		this.SpacingType = source.SpacingType;
-		this.UpdateMaxSpacing();
+		this.UpdateMaxDiameter();
 		this.countIndex = 0;
 		this.countSecondIndex = 0;
 		this.countThirdIndex = 0;
-		this.spacingIndex = 0;
-		this.spacingSecondIndex = 0;
-		this.spacingThirdIndex = 0;
+		this.diameterIndex = 0;
+		this.diameterSecondIndex = 0;
+		this.diameterThirdIndex = 0;
 		this.offsetIndex = 0;
 		this.offsetSecondIndex = 0;
 		this.offsetThirdIndex = 0;
@@ -244,30 +244,30 @@ internal class RebarSpacing
 	/// Largest diameter over all three lists. An empty first list forces the value to 8 before the
 	/// other lists are checked.
 	/// </summary>
-	private void UpdateMaxSpacing()
+	private void UpdateMaxDiameter()
 	{
-		MaxSpacing = 0;
-		foreach (double spacing in this.spacings)
+		MaxDiameter = 0;
+		foreach (double diameter in this.diameters)
 		{
-			if (Compare.GT(spacing, MaxSpacing))
-				MaxSpacing = spacing;
+			if (Compare.GT(diameter, MaxDiameter))
+				MaxDiameter = diameter;
 		}
-		if (this.spacings.Count == 0)
-			MaxSpacing = 8; // default value
-		if (this.spacingsSecond != null)
+		if (this.diameters.Count == 0)
+			MaxDiameter = 8; // default value
+		if (this.diametersSecond != null)
 		{
-			foreach (double spacing in this.spacingsSecond)
+			foreach (double diameter in this.diametersSecond)
 			{
-				if (Compare.GT(spacing, MaxSpacing))
-					MaxSpacing = spacing;
+				if (Compare.GT(diameter, MaxDiameter))
+					MaxDiameter = diameter;
 			}
 		}
-		if (this.spacingsThird != null)
+		if (this.diametersThird != null)
 		{
-			foreach (double spacing in this.spacingsThird)
+			foreach (double diameter in this.diametersThird)
 			{
-				if (Compare.GT(spacing, MaxSpacing))
-					MaxSpacing = spacing;
+				if (Compare.GT(diameter, MaxDiameter))
+					MaxDiameter = diameter;
 			}
 		}
 	}
@@ -337,9 +337,9 @@ internal class RebarSpacing
 			// check vectors correctness
 			if (this.countsSecond.Count == 0) this.countsSecond.Add(1);
 			if (this.countsThird.Count == 0) this.countsThird.Add(1);
-			if (this.spacings.Count == 0) this.spacings.Add(8);
-			if (this.spacingsSecond.Count == 0) this.spacingsSecond.Add(8);
-			if (this.spacingsThird.Count == 0) this.spacingsThird.Add(8);
+			if (this.diameters.Count == 0) this.diameters.Add(8);
+			if (this.diametersSecond.Count == 0) this.diametersSecond.Add(8);
+			if (this.diametersThird.Count == 0) this.diametersThird.Add(8);
 
 			// Count 1 means only the inserted 0.0 is left, so nothing was parsed.
 			if (this.Offsets.Count == 1)
@@ -378,9 +378,9 @@ internal class RebarSpacing
 			this.countSecondIndex = 0;
 			this.countThirdIndex = 0;
 
-			this.spacingIndex = 0;
-			this.spacingSecondIndex = 0;
-			this.spacingThirdIndex = 0;
+			this.diameterIndex = 0;
+			this.diameterSecondIndex = 0;
+			this.diameterThirdIndex = 0;
 
 			// Adds a single count of 1 when the list is empty; the loop stops after one pass.
 			while (countTotal == 0)
@@ -389,7 +389,7 @@ internal class RebarSpacing
 				countTotal = this.counts.Count;
 			}
 
-			this.UpdateMaxSpacing();
+			this.UpdateMaxDiameter();
 		}
 		return result;
 	}

@@ -335,16 +335,16 @@ class RebarSpacing2
             if (Settings.ShowOptionA == true &&
                 Settings.Cb6VerticalStart != 0)
             {
-                aboveSize = Settings.AboveRebarSpec.MaxSpacing;
+                aboveSize = Settings.AboveRebarSpec.MaxDiameter;
             }
             if (Settings.ShowOptionB == true)
             {
-                mainSize = Settings.MainRebarSpec.MaxSpacing;
+                mainSize = Settings.MainRebarSpec.MaxDiameter;
             }
             if (Settings.ShowOptionC == true &&
                 Settings.Cb7VerticalEnd != 0)
             {
-                belowSize = Settings.BelowRebarSpec.MaxSpacing;
+                belowSize = Settings.BelowRebarSpec.MaxDiameter;
             }
             // The largest enabled bar size wins. For example, sizes of 12, 16 and 10 give 16,
             // which is then turned into a diameter with the horizontal grade.
@@ -440,7 +440,7 @@ class RebarSpacing2
                 Rule.StartSide == LineSegmentPair.SideKind.End &&
                 Settings.Cb7VerticalEnd != 0))
             {
-                verticalDiameter = Settings.GetDiameter(Settings.VerticalRebarSpec.MaxSpacing.ToString(System.Globalization.CultureInfo.InvariantCulture), Settings.VerticalGrade);
+                verticalDiameter = Settings.GetDiameter(Settings.VerticalRebarSpec.MaxDiameter.ToString(System.Globalization.CultureInfo.InvariantCulture), Settings.VerticalGrade);
             }
         }
         if (Settings.Cb10 == 0)
@@ -451,7 +451,7 @@ class RebarSpacing2
         {
             // Here the default offset is worked out from the vertical bar size rather than the
             // bar's diameter, and then the diameter is added.
-            BaseLength = Settings.FrontOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(Settings.VerticalRebarSpec.MaxSpacing));
+            BaseLength = Settings.FrontOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(Settings.VerticalRebarSpec.MaxDiameter));
             BaseLength = BaseLength + verticalDiameter;
         }
 
@@ -461,7 +461,7 @@ class RebarSpacing2
         }
         else
         {
-            StartOffset = Settings.BackOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(Settings.VerticalRebarSpec.MaxSpacing));
+            StartOffset = Settings.BackOffset.GetValueOrDefault(Settings.ApplyDefaultOffset(Settings.VerticalRebarSpec.MaxDiameter));
             StartOffset = StartOffset + verticalDiameter;
         }
         if (Settings.CoverThicknessA.HasValue)
