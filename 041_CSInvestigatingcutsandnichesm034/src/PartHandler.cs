@@ -18,13 +18,13 @@ namespace CS_Investigating_cuts_and_niches_m034
     {
         private Tekla.Structures.Model.Model model;
         private Data data;
-        private pelnovel.SetPlane cs;
+        private pelnovel.SetPlane setPlane;
 
         public PartHandler(Data inputData)
         {
             model = new Tekla.Structures.Model.Model();
             data = inputData;
-            cs = new pelnovel.SetPlane(model);
+            setPlane = new pelnovel.SetPlane(model);
         }
 
         public void HandleParts()
@@ -38,19 +38,19 @@ namespace CS_Investigating_cuts_and_niches_m034
             foreach (var beamParts in data.inputParts)
             {
                 var transformationMatrix = beamParts.beam.GetCoordinateSystem();
-                cs.Begin(transformationMatrix);
+                setPlane.Begin(transformationMatrix);
                 // FRONT and BACK rotations push a second Begin on top of the beam's own one, so
                 // the matching End at line 66 must stay tied to the same condition or the
                 // Begin/End pairs become unbalanced.
                 if (beamParts.beam.Position.Rotation == Tekla.Structures.Model.Position.RotationEnum.FRONT ||
                     beamParts.beam.Position.Rotation == Tekla.Structures.Model.Position.RotationEnum.BACK)
                 {
-                    cs.Begin(new CoordinateSystem(new Point(), new Vector(Constants.defaultXPoint), new Vector(Constants.defaultZPoint)));
+                    setPlane.Begin(new CoordinateSystem(new Point(), new Vector(Constants.defaultXPoint), new Vector(Constants.defaultZPoint)));
                 }
                 var point1X0Y0Z0 = new Point();
                 var point2X100Y0Z0 = new Point(Constants.defaultXPoint);
                 var point3X0Y100Z0 = new Point(Constants.defaultYPoint);
-                cs.AddPoints(point1X0Y0Z0, point2X100Y0Z0, point3X0Y100Z0);
+                setPlane.AddPoints(point1X0Y0Z0, point2X100Y0Z0, point3X0Y100Z0);
                 // Edge chamfers are left out, so the face polygons hold only the cut and fitted
                 // faces.
                 var solidFaceEnumerator = beamParts.beam.GetSolid(Tekla.Structures.Model.Solid.SolidCreationTypeEnum.NORMAL_WITHOUT_EDGECHAMFERS).GetFaceEnumerator();
@@ -58,19 +58,19 @@ namespace CS_Investigating_cuts_and_niches_m034
                 var planePolygonsFromPart = GetPlanePolygonsFromSolid(solidFaceEnumerator);
                 foreach (var currentPoly in planePolygonsFromPart)
                 {
-                    cs.AddArrayList(currentPoly.Points);
+                    setPlane.AddArrayList(currentPoly.Points);
                 }
                 // Cuts and fittings are handled before boolean parts. Both read the same face
                 // polygon list, which was taken once per beam.
                 ReadSelectedPoints(point1X0Y0Z0, point2X100Y0Z0, point3X0Y100Z0, beamParts.beam, planePolygonsFromPart, beamParts.cuts, beamParts.fittings);
                 ReadBooleanParts(point1X0Y0Z0, point2X100Y0Z0, point3X0Y100Z0, beamParts.beam, beamParts.booleanParts, planePolygonsFromPart);
-                cs.End();
+                setPlane.End();
                 // Pops the extra Begin pushed at line 47 for FRONT or BACK beams. The ordinary End
                 // at line 62 has already closed the beam's own Begin.
                 if (beamParts.beam.Position.Rotation == Tekla.Structures.Model.Position.RotationEnum.FRONT ||
                     beamParts.beam.Position.Rotation == Tekla.Structures.Model.Position.RotationEnum.BACK)
                 {
-                    cs.End();
+                    setPlane.End();
                 }
             }
             model.GetWorkPlaneHandler().SetCurrentTransformationPlane(tmpWorkPlane);
@@ -243,8 +243,8 @@ namespace CS_Investigating_cuts_and_niches_m034
                 var point3X0Y100Z0 = currentPoly.Points[2] as Point;
                 // Points are registered before Begin and the matching End comes after the inner
                 // loop, so each face gets its own Begin/End pair.
-                cs.AddArrayList(currentPoly.Points);
-                cs.Begin(new CoordinateSystem(tmp, new Vector(point2X100Y0Z0 - tmp), new Vector(point3X0Y100Z0 - tmp)));
+                setPlane.AddArrayList(currentPoly.Points);
+                setPlane.Begin(new CoordinateSystem(tmp, new Vector(point2X100Y0Z0 - tmp), new Vector(point3X0Y100Z0 - tmp)));
                 foreach (var filterList in inputPolygonsList)
                 {
                     var filterdPoly = new Tekla.Structures.Model.Polygon();
@@ -269,7 +269,7 @@ namespace CS_Investigating_cuts_and_niches_m034
                         outputPolygonList.Add(filterList);
                     }
                 }
-                cs.End();
+                setPlane.End();
             }
             return outputPolygonList;
         }
@@ -397,12 +397,12 @@ namespace CS_Investigating_cuts_and_niches_m034
             var value = false;
             if (negativeBoolean != null)
             {
-                cs.Begin(negativeBoolean.GetCoordinateSystem());
+                setPlane.Begin(negativeBoolean.GetCoordinateSystem());
                 value = true;
             }
             else if (selectedPlane != null)
             {
-                cs.Begin(new CoordinateSystem(selectedPlane.Origin, selectedPlane.AxisX, selectedPlane.AxisY));
+                setPlane.Begin(new CoordinateSystem(selectedPlane.Origin, selectedPlane.AxisX, selectedPlane.AxisY));
                 value = true;
             }
             if (!value)
@@ -444,7 +444,7 @@ namespace CS_Investigating_cuts_and_niches_m034
 
             if (outputpolygonPartPlanePoints != null)
             {
-                cs.AddPolygons(outputpolygonPartPlanePoints);
+                setPlane.AddPolygons(outputpolygonPartPlanePoints);
                 if (outputpolygonPartPlanePoints.Points.Count > 0)
                 {
                     // When the vectors from selectedPoint1 to the other two picked points are not
@@ -471,7 +471,7 @@ namespace CS_Investigating_cuts_and_niches_m034
             }
             // Closes the Begin from line 351 or line 356. The early return at line 361 happens
             // before any Begin, so there is nothing to close there.
-            cs.End();
+            setPlane.End();
         }
 
         private void CreateChamferOrNotch(Beam inputPart, ArrayList outputPolygonPartPlanePoints, Point selectedPoint1, Point selectedPoint2)
@@ -486,7 +486,7 @@ namespace CS_Investigating_cuts_and_niches_m034
                 var lineFromAtoC = new Line(ptsAV, ptsCV);
                 var beamPolygon = new Tekla.Structures.Model.Polygon();
                 beamPolygon.Points = outputPolygonPartPlanePoints;
-                var scanedPolygonValues = new ScanedPolygon(beamPolygon, cs, false, false);
+                var scanedPolygonValues = new ScanedPolygon(beamPolygon, setPlane, false, false);
                 data.udaWidth.value = ((int)Math.Round(scanedPolygonValues.width)).ToString();
                 data.udaHeight.value = ((int)Math.Round(scanedPolygonValues.height)).ToString();
                 if (scanedPolygonValues.planePoint != null)
@@ -581,7 +581,7 @@ namespace CS_Investigating_cuts_and_niches_m034
                 var lineFromAtoC = new Line(ptsAV, ptsCV);
                 var beamPolygon = new Tekla.Structures.Model.Polygon();
                 beamPolygon.Points = outputPolygonPartPlanePoints;
-                var scanedPolygonValues = new ScanedPolygon(beamPolygon, cs, false, false);
+                var scanedPolygonValues = new ScanedPolygon(beamPolygon, setPlane, false, false);
                 data.udaLength.value = Constants.udaLength;
                 data.udaWidth.value = ((int)Math.Round(scanedPolygonValues.width)).ToString();
                 data.udaHeight.value = ((int)Math.Round(scanedPolygonValues.height)).ToString();
@@ -658,12 +658,12 @@ namespace CS_Investigating_cuts_and_niches_m034
             {
                 var notchDirection = new Vector(point2 - point1);
                 var normalVector = pelnovel.Geo.GetNormalVectorInPlane(notchDirection, new Vector(100, 100, 100));
-                cs.AddPoints(beam.StartPoint, beam.EndPoint);
-                cs.Begin(new CoordinateSystem(point1, notchDirection, normalVector));
+                setPlane.AddPoints(beam.StartPoint, beam.EndPoint);
+                setPlane.Begin(new CoordinateSystem(point1, notchDirection, normalVector));
                 var middleX = (point1.X + point2.X) / 2;
                 beam.StartPoint.X = middleX - data.notch.length / 2;
                 beam.EndPoint.X = middleX + data.notch.length / 2;
-                cs.End();
+                setPlane.End();
             }
             beam.Profile.ProfileString = data.notch.profile;
             beam.Material.MaterialString = data.notch.material;
@@ -739,7 +739,7 @@ namespace CS_Investigating_cuts_and_niches_m034
             {
                 thirdPoint = previousPoint;
             }
-            cs.Begin(new CoordinateSystem(point1, new Vector(point2 - point1), new Vector(thirdPoint - point1)));
+            setPlane.Begin(new CoordinateSystem(point1, new Vector(point2 - point1), new Vector(thirdPoint - point1)));
             var isModified = false;
             var isBelowPlane = false;
             // A side face with any vertex below this plane means the depth check is made in a
@@ -774,7 +774,7 @@ namespace CS_Investigating_cuts_and_niches_m034
             }
             if (isBelowPlane)
             {
-                cs.Begin(new CoordinateSystem(point1, new Vector(100, 0, 0), new Vector(0, -100, 0)));
+                setPlane.Begin(new CoordinateSystem(point1, new Vector(100, 0, 0), new Vector(0, -100, 0)));
             }
             beam.Select();
             // In the same way, a solid wholly at or below Z = 0 flips the depth between BEHIND and
@@ -797,9 +797,9 @@ namespace CS_Investigating_cuts_and_niches_m034
             }
             if (isBelowPlane)
             {
-                cs.End();
+                setPlane.End();
             }
-            cs.End();
+            setPlane.End();
             AddToAssemblyAndWeldPart(inputBeam, beam);
 
             // The first face is forced to be the main face when its points do not all share one Y.
