@@ -25,7 +25,7 @@ namespace CS_Brick_wall_splitting_Net_m033
         PluginSettings data;
 
         List<InputDefinition> aix;
-        private Model mdl;
+        private Model model;
         bool blniscale;
         double dblScaleFactor;
         Solid wallSolid;
@@ -149,11 +149,11 @@ namespace CS_Brick_wall_splitting_Net_m033
         {
             get
             {
-                if (this.mdl == null)
+                if (this.model == null)
                 {
-                    this.mdl = new Model();
+                    this.model = new Model();
                 }
-                return mdl;
+                return model;
             }
         }
 
