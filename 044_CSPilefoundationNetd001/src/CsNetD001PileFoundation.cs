@@ -37,7 +37,7 @@ namespace CS_Pile_foundation_Net_d001
 			private static readonly string comment2 = "";
 			// User defined
 
-			private readonly Tekla.Structures.Model.Model cm;
+			private readonly Tekla.Structures.Model.Model model;
 			private readonly StructuresData userInput;
 			private double takenTopLevel = 0;
 			private Point pileMinPoint = null;
@@ -48,7 +48,7 @@ namespace CS_Pile_foundation_Net_d001
 		/// </summary>
 		public CsNetD001PileFoundation(StructuresData data)
 		{// do not remove or alter the constructor
-			cm = new Tekla.Structures.Model.Model();
+			model = new Tekla.Structures.Model.Model();
 			userInput = data;
 			cDef = new ConcreteDefaultsCS();
 		}
@@ -92,7 +92,7 @@ namespace CS_Pile_foundation_Net_d001
 		{
 			{
 				// Save currently used TransformationPlane
-				TransformationPlane currentTransformation = cm.GetWorkPlaneHandler().GetCurrentTransformationPlane();
+				TransformationPlane currentTransformation = model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
 
 				getProfilesDefaults();
 
@@ -118,7 +118,7 @@ namespace CS_Pile_foundation_Net_d001
 				Input.Def(ref userInput.udaText, "");
 				Input.Def(ref userInput.overlength, Constants.DEF);
 
-				Part primaryPart = cm.SelectModelObject(Primary) as Part;
+				Part primaryPart = model.SelectModelObject(Primary) as Part;
 				Point pilingPoint = Positions[0];
 				Point rotationPlanePoint = new Point();
 
@@ -140,7 +140,7 @@ namespace CS_Pile_foundation_Net_d001
 				}
 
 				// Set saved TransformationPlane
-				cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(currentTransformation);
+				model.GetWorkPlaneHandler().SetCurrentTransformationPlane(currentTransformation);
 			}
 		}
 
@@ -286,7 +286,7 @@ namespace CS_Pile_foundation_Net_d001
 			transformContourPoints(ref rotationPlane, ref primaryColumn, ref pilingPoint, ref pmin, ref pmax);
 
 			//create reference plane
-			SetPlane setPlane = new SetPlane(cm);
+			SetPlane setPlane = new SetPlane(model);
 
 			Beam pileBeam = new Beam();
 
@@ -582,16 +582,16 @@ namespace CS_Pile_foundation_Net_d001
 		// Top elevation of the pile in global coordinates
 		private void GetTopElevation(Beam pile, ref double result)
 		{
-			TransformationPlane currWP = cm.GetWorkPlaneHandler().GetCurrentTransformationPlane();
+			TransformationPlane currWP = model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
 			// The global plane is set only so the maximum Z read from the solid is a global value;
 			// the previous plane is restored afterwards.
-			bool globalSet = cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
+			bool globalSet = model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
 
 			pile.Select();
 			Tekla.Structures.Model.Solid solid = pile.GetSolid();
 			result = solid.MaximumPoint.Z;
 
-			cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(currWP);
+			model.GetWorkPlaneHandler().SetCurrentTransformationPlane(currWP);
 		}
 
 		// Special rounding method - depends on offset type; round it for things like 550 to 600
@@ -663,7 +663,7 @@ namespace CS_Pile_foundation_Net_d001
 			Point temp = ms.Transform(transformPlaneOrigin);
 
 			// The system is given in the current plane's coordinates, so SetPlane sets it from there.
-			new SetPlane(cm).Begin(transformPlaneSystem);
+			new SetPlane(model).Begin(transformPlaneSystem);
 
 			primaryPlate.Select();
 
@@ -686,7 +686,7 @@ namespace CS_Pile_foundation_Net_d001
 			Point temp = ms.Transform(transformPlaneOrigin);
 
 			// The system is given in the current plane's coordinates, so SetPlane sets it from there.
-			new SetPlane(cm).Begin(transformPlaneSystem);
+			new SetPlane(model).Begin(transformPlaneSystem);
 
 			primaryPlate.Select();
 
@@ -714,7 +714,7 @@ namespace CS_Pile_foundation_Net_d001
 			prof1.ProfileString = profile1;
 
 			bool checkingPlaneMakerInserted = checkingPlaneMaker.Insert();
-			cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
+			model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
 			checkingPlaneMaker.Select();
 
 			transformPlaneOrigin = new Point(checkingPlaneMaker.StartPoint);
@@ -725,7 +725,7 @@ namespace CS_Pile_foundation_Net_d001
 			// The new plane is rotated 90 degrees about Z, so local X points along global Y.
 			CoordinateSystem system2 = new CoordinateSystem(transformPlaneOrigin, new Vector(0, 1000, 0), new Vector(-1000, 0, 0));
 			TransformationPlane newLocal2 = new TransformationPlane(system2);
-			cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(newLocal2);
+			model.GetWorkPlaneHandler().SetCurrentTransformationPlane(newLocal2);
 
 			transformPartHeight(transformPlaneOrigin.Z);
 
@@ -745,7 +745,7 @@ namespace CS_Pile_foundation_Net_d001
 			prof1.ProfileString = profile1;
 
 			bool checkingPlaneMakerInserted = checkingPlaneMaker.Insert();
-			cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
+			model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
 			checkingPlaneMaker.Select();
 
 			transformPlaneOrigin = new Point(checkingPlaneMaker.StartPoint);
@@ -755,7 +755,7 @@ namespace CS_Pile_foundation_Net_d001
 			CoordinateSystem system1 = new CoordinateSystem(new Point(0, 0, 0), new Vector(1000, 0, 0), new Vector(0, 1000, 0));
 			CoordinateSystem system2 = new CoordinateSystem(transformPlaneOrigin, new Vector(0, 1000, 0), new Vector(-1000, 0, 0));
 			TransformationPlane newLocal2 = new TransformationPlane(system2);
-			cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(newLocal2);
+			model.GetWorkPlaneHandler().SetCurrentTransformationPlane(newLocal2);
 
 			transformPartHeight(transformPlaneOrigin.Z);
 
@@ -772,7 +772,7 @@ namespace CS_Pile_foundation_Net_d001
 			Point temp = ms.Transform(transformPlaneOrigin);
 
 			// The system is given in the current plane's coordinates, so SetPlane sets it from there.
-			new SetPlane(cm).Begin(transformPlaneSystem);
+			new SetPlane(model).Begin(transformPlaneSystem);
 
 			primaryBeam.Select();
 
@@ -804,7 +804,7 @@ namespace CS_Pile_foundation_Net_d001
 			prof1.ProfileString = profile1;
 
 			bool checkingPlaneMakerInserted = checkingPlaneMaker.Insert();
-			cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
+			model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
 			checkingPlaneMaker.Select();
 
 			pilingPoint = new Point(checkingPlaneMaker.StartPoint);
@@ -827,7 +827,7 @@ namespace CS_Pile_foundation_Net_d001
 				CoordinateSystem system1 = new CoordinateSystem(new Point(0, 0, 0), new Vector(1000, 0, 0), new Vector(0, 1000, 0));
 				CoordinateSystem system2 = new CoordinateSystem(pilingPoint, bd, new Vector(-bd.Y, bd.X, 0));
 				TransformationPlane newLocal2 = new TransformationPlane(system2);
-				cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(newLocal2);
+				model.GetWorkPlaneHandler().SetCurrentTransformationPlane(newLocal2);
 
 				ifNotMove = true;
 			}
@@ -839,7 +839,7 @@ namespace CS_Pile_foundation_Net_d001
 				CoordinateSystem system1 = new CoordinateSystem(new Point(0, 0, 0), new Vector(1000, 0, 0), new Vector(0, 1000, 0));
 				CoordinateSystem system2 = new CoordinateSystem(pilingPoint, beamD, new Vector(-beamD.Y, beamD.X, 0));
 				TransformationPlane newLocal2 = new TransformationPlane(system2);
-				cm.GetWorkPlaneHandler().SetCurrentTransformationPlane(newLocal2);
+				model.GetWorkPlaneHandler().SetCurrentTransformationPlane(newLocal2);
 
 				ifNotMove = false;
 			}
