@@ -29,7 +29,7 @@ namespace CS_Border_cladding_profiles_Net_m023
         /// <summary>
         /// Rebuilt on every Run. It is only set when the licence check passes.
         /// </summary>
-        private BorderCladdingModel gp;
+        private BorderCladdingModel claddingModel;
         private PluginData data;
         private Model model;
 
@@ -135,15 +135,15 @@ namespace CS_Border_cladding_profiles_Net_m023
         {
                         // The model is built from the stored PluginData and the picked inputs. The
                         // inputs must be set before the panel uses the model.
-                        gp = new BorderCladdingModel(this, data);
-                        gp.SetInputDefinitions(Input);
+                        claddingModel = new BorderCladdingModel(this, data);
+                        claddingModel.SetInputDefinitions(Input);
 
                         dp_CheckInputModificationGroup();
 
                         // The panel object is not kept. Whatever it does must happen inside its
                         // constructor. Without two picked points there is no edge to clad.
-                        if (gp.InputsValid)
-                            new CladdingPanel(this, gp);
+                        if (claddingModel.InputsValid)
+                            new CladdingPanel(this, claddingModel);
         }
 
         /// <summary>
