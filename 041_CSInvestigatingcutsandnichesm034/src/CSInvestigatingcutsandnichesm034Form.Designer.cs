@@ -9,7 +9,7 @@ namespace CS_Investigating_cuts_and_niches_m034
     public partial class CSInvestigatingcutsandnichesm034Form
     {
         /// <summary>The settings of the last run, read from the dialog (see GetPluginData).</summary>
-        private PluginData aw;
+        private PluginData runSettings;
 
         private void InitializeComponent()
         {

@@ -569,66 +569,66 @@ namespace CS_Investigating_cuts_and_niches_m034
                     if (backgroundWorker.IsBusy) return;
                     // All settings come from one snapshot of the controls, so the worker sees
                     // consistent values even if the dialog is edited afterwards.
-                    aw = GetPluginData();
-                    data.chamfer = new Data.CreatingCutData(aw.cName,
-                                                                       aw.cClass,
-                                                                       aw.cProfile,
-                                                                       aw.cMaterial,
-                                                                       aw.chamferLength,
-                                                                       aw.cPrefix,
-                                                                       aw.cStartNumber,
-                                                                       aw.cAPrefix,
-                                                                       aw.cAStartNumber,
-                                                                       aw.cComment,
-                                                                       chamferFilterComboBox.Items[aw.cFilter].ToString(),
+                    runSettings = GetPluginData();
+                    data.chamfer = new Data.CreatingCutData(runSettings.cName,
+                                                                       runSettings.cClass,
+                                                                       runSettings.cProfile,
+                                                                       runSettings.cMaterial,
+                                                                       runSettings.chamferLength,
+                                                                       runSettings.cPrefix,
+                                                                       runSettings.cStartNumber,
+                                                                       runSettings.cAPrefix,
+                                                                       runSettings.cAStartNumber,
+                                                                       runSettings.cComment,
+                                                                       chamferFilterComboBox.Items[runSettings.cFilter].ToString(),
                                                                        optionComboBox.SelectedIndex,
                                                                        Data.CreatingCutData.TypeData.Chamfer);
-                    data.notch = new Data.CreatingCutData(aw.nName,
-                                                                    aw.nClass,
-                                                                    aw.nProfile,
-                                                                    aw.nMaterial,
-                                                                    aw.notchLength,
-                                                                    aw.nPrefix,
-                                                                    aw.nStartNumber,
-                                                                    aw.nAPrefix,
-                                                                    aw.nAStartNumber,
-                                                                    aw.nComment,
-                                                                    notchFilterComboBox.Items[aw.nFilter].ToString(),
+                    data.notch = new Data.CreatingCutData(runSettings.nName,
+                                                                    runSettings.nClass,
+                                                                    runSettings.nProfile,
+                                                                    runSettings.nMaterial,
+                                                                    runSettings.notchLength,
+                                                                    runSettings.nPrefix,
+                                                                    runSettings.nStartNumber,
+                                                                    runSettings.nAPrefix,
+                                                                    runSettings.nAStartNumber,
+                                                                    runSettings.nComment,
+                                                                    notchFilterComboBox.Items[runSettings.nFilter].ToString(),
                                                                     optionComboBox.SelectedIndex,
                                                                     Data.CreatingCutData.TypeData.Notch);
-                    data.narrowing = new Data.CreatingCutData(aw.narName,
-                                                                        aw.narClass,
-                                                                        aw.narProfile,
-                                                                        aw.narMaterial,
-                                                                        aw.narLength,
-                                                                        aw.narPrefix,
-                                                                        aw.narStartNum,
-                                                                        aw.narAPrefix,  
-                                                                        aw.narAStartNum,
-                                                                        aw.narComment,
-                                                                        narrowingFilterComboBox.Items[aw.narFilter].ToString(),
+                    data.narrowing = new Data.CreatingCutData(runSettings.narName,
+                                                                        runSettings.narClass,
+                                                                        runSettings.narProfile,
+                                                                        runSettings.narMaterial,
+                                                                        runSettings.narLength,
+                                                                        runSettings.narPrefix,
+                                                                        runSettings.narStartNum,
+                                                                        runSettings.narAPrefix,  
+                                                                        runSettings.narAStartNum,
+                                                                        runSettings.narComment,
+                                                                        narrowingFilterComboBox.Items[runSettings.narFilter].ToString(),
                                                                         optionComboBox.SelectedIndex,
                                                                         Data.CreatingCutData.TypeData.Narrowing);
 
                     // The ID, height, width and length attributes are string typed and apply to
                     // all part kinds. The ID attribute gets an empty default value, while the
                     // other three get the shared string default.
-                    data.udaID = new Data.UDA(aw.idUDA,
+                    data.udaID = new Data.UDA(runSettings.idUDA,
                                                         Constants.stringType,
                                                         "",
                                                         Constants.udaIDDefaultName,
                                                         Constants.extraUDATypes.ALL);
-                    data.udaHeight = new Data.UDA(aw.heightUDA,
+                    data.udaHeight = new Data.UDA(runSettings.heightUDA,
                                                             Constants.stringType,
                                                             Constants.udaStringDefaultValue,
                                                             Constants.udaHeightDefaultName,
                                                             Constants.extraUDATypes.ALL);
-                    data.udaWidth = new Data.UDA(aw.widthUDA,
+                    data.udaWidth = new Data.UDA(runSettings.widthUDA,
                                                            Constants.stringType,
                                                            Constants.udaStringDefaultValue,
                                                            Constants.udaWidthDefaultName,
                                                            Constants.extraUDATypes.ALL);
-                    data.udaLength = new Data.UDA(aw.lengthUDA,
+                    data.udaLength = new Data.UDA(runSettings.lengthUDA,
                                                             Constants.stringType,
                                                             Constants.udaStringDefaultValue,
                                                             Constants.udaLengthDefaultName,
@@ -637,130 +637,130 @@ namespace CS_Investigating_cuts_and_niches_m034
                     // Only these fifteen user attributes take a type, value and target part kind
                     // from the dialog. Each one falls back to its own default name.
                     data.uda1 = new Data.UDA(
-                        aw.UDA1Name,
-                        aw.UDA1Type,
-                        aw.UDA1Value,
+                        runSettings.UDA1Name,
+                        runSettings.UDA1Type,
+                        runSettings.UDA1Value,
                         Constants.uda1DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA1Part));
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA1Part));
 
                     data.uda2 = new Data.UDA(
-                        aw.UDA2Name,
-                        aw.UDA2Type,
-                        aw.UDA2Value,
+                        runSettings.UDA2Name,
+                        runSettings.UDA2Type,
+                        runSettings.UDA2Value,
                         Constants.uda2DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA2Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA2Part)
                         );
 
                     data.uda3 = new Data.UDA(
-                        aw.UDA3Name,
-                        aw.UDA3Type,
-                        aw.UDA3Value,
+                        runSettings.UDA3Name,
+                        runSettings.UDA3Type,
+                        runSettings.UDA3Value,
                         Constants.uda3DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA3Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA3Part)
                         );
 
                     data.uda4 = new Data.UDA(
-                        aw.UDA4Name,
-                        aw.UDA4Type,
-                        aw.UDA4Value,
+                        runSettings.UDA4Name,
+                        runSettings.UDA4Type,
+                        runSettings.UDA4Value,
                         Constants.uda4DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA4Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA4Part)
                         );
 
                     data.uda5 = new Data.UDA(
-                        aw.UDA5Name,
-                        aw.UDA5Type,
-                        aw.UDA5Value,
+                        runSettings.UDA5Name,
+                        runSettings.UDA5Type,
+                        runSettings.UDA5Value,
                         Constants.uda5DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA5Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA5Part)
                         );
 
                     data.uda6 = new Data.UDA(
-                        aw.UDA6Name,
-                        aw.UDA6Type,
-                        aw.UDA6Value,
+                        runSettings.UDA6Name,
+                        runSettings.UDA6Type,
+                        runSettings.UDA6Value,
                         Constants.uda6DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA6Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA6Part)
                         );
 
                     data.uda7 = new Data.UDA(
-                        aw.UDA7Name,
-                        aw.UDA7Type,
-                        aw.UDA7Value,
+                        runSettings.UDA7Name,
+                        runSettings.UDA7Type,
+                        runSettings.UDA7Value,
                         Constants.uda7DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA7Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA7Part)
                         );
 
                     data.uda8 = new Data.UDA(
-                        aw.UDA8Name,
-                        aw.UDA8Type,
-                        aw.UDA8Value,
+                        runSettings.UDA8Name,
+                        runSettings.UDA8Type,
+                        runSettings.UDA8Value,
                         Constants.uda8DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA8Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA8Part)
                         );
 
                     data.uda9 = new Data.UDA(
-                        aw.UDA9Name,
-                        aw.UDA9Type,
-                        aw.UDA9Value,
+                        runSettings.UDA9Name,
+                        runSettings.UDA9Type,
+                        runSettings.UDA9Value,
                         Constants.uda9DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA9Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA9Part)
                         );
 
                     data.uda10 = new Data.UDA(
-                        aw.UDA10Name,
-                        aw.UDA10Type,
-                        aw.UDA10Value,
+                        runSettings.UDA10Name,
+                        runSettings.UDA10Type,
+                        runSettings.UDA10Value,
                         Constants.uda10DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA10Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA10Part)
                         );
 
                     data.uda11 = new Data.UDA(
-                        aw.UDA11Name,
-                        aw.UDA11Type,
-                        aw.UDA11Value,
+                        runSettings.UDA11Name,
+                        runSettings.UDA11Type,
+                        runSettings.UDA11Value,
                         Constants.uda11DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA11Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA11Part)
                         );
 
                     data.uda12 = new Data.UDA(
-                        aw.UDA12Name,
-                        aw.UDA12Type,
-                        aw.UDA12Value,
+                        runSettings.UDA12Name,
+                        runSettings.UDA12Type,
+                        runSettings.UDA12Value,
                         Constants.uda12DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA12Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA12Part)
                         );
 
                     data.uda13 = new Data.UDA(
-                        aw.UDA13Name,
-                        aw.UDA13Type,
-                        aw.UDA13Value,
+                        runSettings.UDA13Name,
+                        runSettings.UDA13Type,
+                        runSettings.UDA13Value,
                         Constants.uda13DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA13Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA13Part)
                         );
 
                     data.uda14 = new Data.UDA(
-                        aw.UDA14Name,
-                        aw.UDA14Type,
-                        aw.UDA14Value,
+                        runSettings.UDA14Name,
+                        runSettings.UDA14Type,
+                        runSettings.UDA14Value,
                         Constants.uda14DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA14Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA14Part)
                         );
 
                     data.uda15 = new Data.UDA(
-                        aw.UDA15Name,
-                        aw.UDA15Type,
-                        aw.UDA15Value,
+                        runSettings.UDA15Name,
+                        runSettings.UDA15Type,
+                        runSettings.UDA15Value,
                         Constants.uda15DefaultName,
-                        ConvertUDAPartTypeToPluginData(aw.UDA15Part)
+                        ConvertUDAPartTypeToPluginData(runSettings.UDA15Part)
                         );
 
                     // A negative value leaves the static Data.addPartBy as it was. The previous
                     // run's choice then carries over, since the field is shared by every Data
                     // instance.
-                    if (aw.partAdd >= 0)
+                    if (runSettings.partAdd >= 0)
                     {
-                        Data.addPartBy = aw.partAdd;
+                        Data.addPartBy = runSettings.partAdd;
                     }
                     // The form itself is the worker argument, so the background code can reach
                     // data and setProgresDelegate through it.
