@@ -1213,7 +1213,7 @@ using SideKind = LineSegmentPair.SideKind;
 
             /// <summary>
             /// Trims a closed stirrup whose first and last legs cross in plan. Both end points are
-            /// moved ks either side of the crossing along the dominant axis of the first leg. Only
+            /// moved crossingGap either side of the crossing along the dominant axis of the first leg. Only
             /// polygons with more than five points are touched, and both branches break, so this
             /// runs at most once.
             /// </summary>
@@ -1254,8 +1254,8 @@ using SideKind = LineSegmentPair.SideKind;
                     {
                         if (Compare.GE(v1_inf.X, 0)) { v1_inf.X = -1; v2_inf.X = 1; }
                         else { v1_inf.X = 1; v2_inf.X = -1; }
-                            ls1_inf.X = ip1_inf.X + v1_inf.X * ks;
-                            ls2_2_inf.X = ip1_inf.X + v2_inf.X * ks;
+                            ls1_inf.X = ip1_inf.X + v1_inf.X * crossingGap;
+                            ls2_2_inf.X = ip1_inf.X + v2_inf.X * crossingGap;
                             break;
                     }
                     else
@@ -1263,9 +1263,9 @@ using SideKind = LineSegmentPair.SideKind;
                         if (Compare.GE(v1_inf.Y, 0)) { v1_inf.Y = -1;  v2_inf.Y = 1; }
                         else { v1_inf.Y = 1; v2_inf.Y = -1; }
 
-                        ls1_inf.Y = ip1_inf.Y + v1_inf.Y * ks;
+                        ls1_inf.Y = ip1_inf.Y + v1_inf.Y * crossingGap;
 
-                        ls2_2_inf.Y = ip1_inf.Y + v2_inf.Y * ks;
+                        ls2_2_inf.Y = ip1_inf.Y + v2_inf.Y * crossingGap;
                             break;
                     }
 
@@ -1339,6 +1339,6 @@ using SideKind = LineSegmentPair.SideKind;
             /// <summary>
             /// The gap, in model units, kept on each side of a crossing by AdjustHookEnds.
             /// </summary>
-            private static double ks = 10;
+            private static double crossingGap = 10;
 
     }
