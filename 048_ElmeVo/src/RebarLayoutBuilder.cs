@@ -2228,12 +2228,12 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
     //This method creates the bar lines of a face from the start offsets, the spacings and the end offsets.
     private List<List<List<AnnotatedLineSegment>>[]> CreateBars(RebarSpacing spec, LineSegmentPair face, LineSegment gap1, LineSegment gap2, RebarSpacing2.SpacingMode mode)
     {
-        bool flag1 = this.input.CoverThicknessDH < 0.0;
+        bool negativeCover = this.input.CoverThicknessDH < 0.0;
         if (face.StartSide == LineSegmentPair.SideKind.Vertical)
-            flag1 = this.input.CoverThicknessD < 0.0;
-        bool flag2 = !flag1;
+            negativeCover = this.input.CoverThicknessD < 0.0;
+        bool coverNotNegative = !negativeCover;
         RebarSpacing spacing = new RebarSpacing(spec);
-        double num1 = 0.0;
+        double usedLength = 0.0;
         List<double> coord_list_a = new List<double>(spec.Offsets);
         List<double> coord_list_b = new List<double>(spec.SpacingValues);
         List<double> coord_list_g = new List<double>(spec.OffsetsReversed);
@@ -2257,35 +2257,35 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         int pA = -1;
         int pB = -1;
         int pG = -1;
-        bool flag4 = true;
-        bool flag5 = false;
-        bool flag6 = false;
+        bool firstPass = true;
+        bool startOffsetsDone = false;
+        bool endOffsetsDone = false;
 
         // One loop steps through the start offsets and the end offsets at the same time. After
         // both run out it turns to the spacing list, whose last value repeats as often as needed.
-        // num1 is the distance used so far along the face.
-        while (num1 < face.HorizontalGap && (pA != -1 || pG != -1 || (pB != -1 || flag4)))
+        // usedLength is the distance used so far along the face.
+        while (usedLength < face.HorizontalGap && (pA != -1 || pG != -1 || (pB != -1 || firstPass)))
         {
-            if (flag4)
+            if (firstPass)
             {
-                flag4 = false;
+                firstPass = false;
             }
 
-            if (pA < coord_list_a.Count - 1 && coord_list_a.Count > 0 && !flag5)
+            if (pA < coord_list_a.Count - 1 && coord_list_a.Count > 0 && !startOffsetsDone)
             {
                 ++pA;
             }
             else
             {
-                flag5 = true; pA = -1;
+                startOffsetsDone = true; pA = -1;
             }
-            if (pG < coord_list_g.Count - 1 && coord_list_g.Count > 0 && !flag6)
+            if (pG < coord_list_g.Count - 1 && coord_list_g.Count > 0 && !endOffsetsDone)
             {
                 ++pG;
             }
             else
             {
-                flag6 = true; pG = -1;
+                endOffsetsDone = true; pG = -1;
             }
 
             if (pA == -1 && pG == -1)
@@ -2300,153 +2300,153 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
             if (pA != -1)
             {
                 double coord = this.SumUpTo(coord_list_a, pA);
-                num1 += coord_list_a[pA];
+                usedLength += coord_list_a[pA];
 
-                this.AddBarLine(num1, coord, face, ref startBars, OffsetKind.Mid);
+                this.AddBarLine(usedLength, coord, face, ref startBars, OffsetKind.Mid);
             }
             if (pG != -1)
             {
                 double coord = this.SumUpTo(coord_list_g, pG);
-                num1 += coord_list_g[pG];
+                usedLength += coord_list_g[pG];
 
-                this.AddBarLine(num1, coord, face, ref endBars, OffsetKind.Lower);
+                this.AddBarLine(usedLength, coord, face, ref endBars, OffsetKind.Lower);
             }
 
             if (pB != -1)
             {
-                // num2 is the free length left between the last offset bar and the face end. For
+                // freeLength is the free length left between the last offset bar and the face end. For
                 // example, a gap of 3000 with 600 used so far leaves 2400.
-                double num2 = face.HorizontalGap - num1;
+                double freeLength = face.HorizontalGap - usedLength;
                 pB = coord_list_b.Count - 1;
-                double num3 = coord_list_b[pB];
+                double spacingValue = coord_list_b[pB];
 
                 if (spec.SpacingType == TSM.BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_NUMBER)
                 {
-                    int num5 = 1;
+                    int step = 1;
                     // With an exact number n, the free length is split into n+1 equal steps. For
                     // example, 2400 with n = 3 gives a step of 600.
-                    double num6 = num2 / (num3 + num5);
-                    while (num1 < face.HorizontalGap)
+                    double stepLength = freeLength / (spacingValue + step);
+                    while (usedLength < face.HorizontalGap)
                     {
-                        double coord = this.SumUpTo(coord_list_a, coord_list_a.Count - 1) + num6 * num5;
-                        num1 += num6;
-                        this.AddBarLine(num1, coord, face, ref middleBars, OffsetKind.Upper);
-                        ++num5;
+                        double coord = this.SumUpTo(coord_list_a, coord_list_a.Count - 1) + stepLength * step;
+                        usedLength += stepLength;
+                        this.AddBarLine(usedLength, coord, face, ref middleBars, OffsetKind.Upper);
+                        ++step;
                     }
                 }
                 else if (spec.SpacingType == TSM.BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_TARGET_SPACE)
                 {
-                    double num5 = num3;
+                    double targetSpacing = spacingValue;
                     // The target spacing is rounded to a whole number of steps. For example, 2400
-                    // over a target of 700 gives 3 steps of 800. If no step fits, num1 is pushed
+                    // over a target of 700 gives 3 steps of 800. If no step fits, usedLength is pushed
                     // past the face so the loop ends.
-                    int num6 = Convert.ToInt32(Math.Round(num2 / num5, 0));
-                    if (num6 > 0)
+                    int stepCount = Convert.ToInt32(Math.Round(freeLength / targetSpacing, 0));
+                    if (stepCount > 0)
                     {
-                        int num7 = 1;
-                        double num8 = num2 / num6;
-                        while (num1 < face.HorizontalGap)
+                        int step = 1;
+                        double stepLength = freeLength / stepCount;
+                        while (usedLength < face.HorizontalGap)
                         {
-                            double coord = this.SumUpTo(coord_list_a, coord_list_a.Count - 1) + num8 * num7;
-                            num1 += num8;
-                            this.AddBarLine(num1, coord, face, ref middleBars, OffsetKind.Upper);
-                            ++num7;
+                            double coord = this.SumUpTo(coord_list_a, coord_list_a.Count - 1) + stepLength * step;
+                            usedLength += stepLength;
+                            this.AddBarLine(usedLength, coord, face, ref middleBars, OffsetKind.Upper);
+                            ++step;
                         }
                     }
                     else
-                        num1 = face.HorizontalGap + 10.0;
+                        usedLength = face.HorizontalGap + 10.0;
                 }
                 else if (spec.SpacingType == TSM.BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_SPACE_FLEX_AT_BOTH)
                 {
-                    int num5 = 1;
-                    double num6 = num3;
-                    while (num1 < face.HorizontalGap)
+                    int step = 1;
+                    double stepLength = spacingValue;
+                    while (usedLength < face.HorizontalGap)
                     {
                         // Flex at both ends is measured from the far end, using the end offsets.
                         // The bars are then reversed so they run in the same direction as the
                         // other groups.
-                        double coord = this.SumUpTo(coord_list_g, coord_list_g.Count - 1) + num6 * num5;
-                        num1 += num6;
-                        this.AddBarLine(num1, coord, face, ref middleBars, OffsetKind.Lower);
-                        ++num5;
+                        double coord = this.SumUpTo(coord_list_g, coord_list_g.Count - 1) + stepLength * step;
+                        usedLength += stepLength;
+                        this.AddBarLine(usedLength, coord, face, ref middleBars, OffsetKind.Lower);
+                        ++step;
                     }
                     middleBars[0].Reverse();
                     middleBars[1].Reverse();
                 }
                 else if (spec.SpacingType == TSM.BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_SPACE_FLEX_AT_START)
                 {
-                    int num5 = 1;
-                    double num6 = num3;
-                    while (num1 < face.HorizontalGap)
+                    int step = 1;
+                    double stepLength = spacingValue;
+                    while (usedLength < face.HorizontalGap)
                     {
-                        double coord = this.SumUpTo(coord_list_a, coord_list_a.Count - 1) + num6 * num5;
-                        num1 += num6;
-                        this.AddBarLine(num1, coord, face, ref middleBars, OffsetKind.Upper);
-                        ++num5;
+                        double coord = this.SumUpTo(coord_list_a, coord_list_a.Count - 1) + stepLength * step;
+                        usedLength += stepLength;
+                        this.AddBarLine(usedLength, coord, face, ref middleBars, OffsetKind.Upper);
+                        ++step;
                     }
                 }
                 else if (spec.SpacingType == TSM.BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_SPACE_FLEX_AT_MIDDLE)
                 {
-                    double num5 = num3;
-                    double num6 = num1;
-                    int num7 = 0;
+                    double stepLength = spacingValue;
+                    double position = usedLength;
+                    int stepCount = 0;
                     // This counts how many full spacings fit, then puts the remainder in the
                     // middle of the list. For example, a gap of 2500 with spacing 600, starting at
                     // 0, gives 5 steps; the remainder is 2500 - 2400 = 100, inserted at position
                     // 2.
-                    while (num6 < face.HorizontalGap)
+                    while (position < face.HorizontalGap)
                     {
-                        num6 += num5;
-                        ++num7;
+                        position += stepLength;
+                        ++stepCount;
                     }
-                    num6 -= num5;
-                    num6 = face.HorizontalGap - num6;
+                    position -= stepLength;
+                    position = face.HorizontalGap - position;
                     List<double> nPList = new List<double>();
-                    for (int index = 0; index < num7; ++index)
+                    for (int index = 0; index < stepCount; ++index)
                     {
-                        nPList.Add(num5);
+                        nPList.Add(stepLength);
                     }
-                    nPList.Insert(num7 / 2, num6);
+                    nPList.Insert(stepCount / 2, position);
                     int pS = 0;
-                    while (num1 < face.HorizontalGap)
+                    while (usedLength < face.HorizontalGap)
                     {
                         double coord = this.SumUpTo(coord_list_a, coord_list_a.Count - 1) + this.SumUpTo(nPList, pS);
-                        num1 += nPList[pS];
-                        this.AddBarLine(num1, coord, face, ref middleBars, OffsetKind.Upper);
+                        usedLength += nPList[pS];
+                        this.AddBarLine(usedLength, coord, face, ref middleBars, OffsetKind.Upper);
                         ++pS;
                     }
                 }
                 else if (spec.SpacingType == TSM.BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_SPACE_FLEX_AT_END)
                 {
-                    double num5 = num3;
-                    int num6 = Convert.ToInt32(Math.Floor(num2 / num5));
+                    double stepLength = spacingValue;
+                    int stepCount = Convert.ToInt32(Math.Floor(freeLength / stepLength));
                     // The first bar is offset by half of the leftover length plus half a spacing.
                     // For example, 2500 with spacing 600 gives 4 steps and (100 + 600) / 2 = 350.
-                    double num7 = (num2 - num6 * num5 + num5) / 2.0;
-                    int num8 = 0;
-                    while (num1 < face.HorizontalGap)
+                    double firstOffset = (freeLength - stepCount * stepLength + stepLength) / 2.0;
+                    int step = 0;
+                    while (usedLength < face.HorizontalGap)
                     {
-                        double coord = num7 + this.SumUpTo(coord_list_a, coord_list_a.Count - 1) + num5 * num8;
-                        num1 += num5;
-                        this.AddBarLine(num1, coord, face, ref middleBars, OffsetKind.Upper);
-                        ++num8;
+                        double coord = firstOffset + this.SumUpTo(coord_list_a, coord_list_a.Count - 1) + stepLength * step;
+                        usedLength += stepLength;
+                        this.AddBarLine(usedLength, coord, face, ref middleBars, OffsetKind.Upper);
+                        ++step;
                     }
                 }
                 else if (spec.SpacingType == TSM.BaseRebarGroup.RebarGroupSpacingTypeEnum.SPACING_TYPE_EXACT_SPACINGS)
                 {
-                    int num5 = 0;
-                    while (num1 < face.HorizontalGap)
+                    int spacingIndex = 0;
+                    while (usedLength < face.HorizontalGap)
                     {
-                        if (num5 >= coord_list_b.Count)
+                        if (spacingIndex >= coord_list_b.Count)
                         {
                             // The last exact spacing repeats once the given list has run out.
                             coord_list_b.Add(coord_list_b[coord_list_b.Count - 1]);
-                            num5 = coord_list_b.Count - 1;
+                            spacingIndex = coord_list_b.Count - 1;
                         }
-                        double coord = this.SumUpTo(coord_list_a, coord_list_a.Count - 1) + this.SumUpTo(coord_list_b, num5);
-                        num1 += coord_list_b[num5];
-                        this.AddBarLine(num1, coord, face, ref middleBars, OffsetKind.Upper);
-                        ++num5;
+                        double coord = this.SumUpTo(coord_list_a, coord_list_a.Count - 1) + this.SumUpTo(coord_list_b, spacingIndex);
+                        usedLength += coord_list_b[spacingIndex];
+                        this.AddBarLine(usedLength, coord, face, ref middleBars, OffsetKind.Upper);
+                        ++spacingIndex;
                     }
                 }
             }
@@ -2454,7 +2454,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
 
         // When the cover is not negative, the outermost bar line, the last one, is marked as
         // mirrored. End bars are checked first, then middle bars, then start bars.
-        if (flag2)
+        if (coverNotNegative)
         {
             if (endBars[0].Count > 0)
             {
@@ -2479,19 +2479,19 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
             }
         }
 
-        List<List<List<AnnotatedLineSegment>>[]> list1 = new List<List<List<AnnotatedLineSegment>>[]>(3);
-        // flag1 is passed by reference. TrimGroups clears it after the first pair it trims, so the
+        List<List<List<AnnotatedLineSegment>>[]> trimmedGroups = new List<List<List<AnnotatedLineSegment>>[]>(3);
+        // negativeCover is passed by reference. TrimGroups clears it after the first pair it trims, so the
         // mirrored mark from the cover falls on the first group only.
-        list1.Add(this.TrimGroups(startBars, face, spacing.NextDiameter, mode, gap1, gap2, ref flag1));
-        list1.Add(this.TrimGroups(middleBars, face, spacing.NextDiameterSecond, mode, gap1, gap2, ref flag1));
-        list1.Add(this.TrimGroups(endBars, face, spacing.NextDiameterThird, mode, gap1, gap2, ref flag1));
+        trimmedGroups.Add(this.TrimGroups(startBars, face, spacing.NextDiameter, mode, gap1, gap2, ref negativeCover));
+        trimmedGroups.Add(this.TrimGroups(middleBars, face, spacing.NextDiameterSecond, mode, gap1, gap2, ref negativeCover));
+        trimmedGroups.Add(this.TrimGroups(endBars, face, spacing.NextDiameterThird, mode, gap1, gap2, ref negativeCover));
 
         // End bars were laid from the far end, so they are reversed to run in the same order as
         // the rest.
-        list1[2][0].Reverse();
-        list1[2][1].Reverse();
+        trimmedGroups[2][0].Reverse();
+        trimmedGroups[2][1].Reverse();
 
-        return list1;
+        return trimmedGroups;
     }
     //This method adds a bar line at a position of the face, cut at the outlines of both cut planes.
     private void AddBarLine(double x_Point, double CoordinatesResult, LineSegmentPair face, ref List<List<AnnotatedLineSegment>>[] groups, OffsetKind kind)
