@@ -2569,64 +2569,64 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
             if (list.Count <= 0)
                 continue;
 
-            int num2 = 0;
-            double num4 = 0.0;
+            int count = 0;
+            double barSize = 0.0;
             if (position == 0)
             {
-                num2 = spacing.NextCount;
-                num4 = spacing.NextDiameter;
+                count = spacing.NextCount;
+                barSize = spacing.NextDiameter;
             }
             else if (position == 1)
             {
-                num2 = spacing.NextCountSecond;
-                num4 = spacing.NextDiameterSecond;
+                count = spacing.NextCountSecond;
+                barSize = spacing.NextDiameterSecond;
             }
             else if (position == 2)
             {
-                num2 = spacing.NextCountThird;
-                num4 = spacing.NextDiameterThird;
+                count = spacing.NextCountThird;
+                barSize = spacing.NextDiameterThird;
             }
 
             // One spacing object is shared by every bar in the list and changed for each bar. Each
             // bar therefore ends up pointing to the same object, holding the last values set.
-            RebarSpacing2 z = new RebarSpacing2(list[0], face, num4, mode, this.input);
+            RebarSpacing2 barSpacing = new RebarSpacing2(list[0], face, barSize, mode, this.input);
 
-            for (int num3 = 0; num3 < list.Count; ++num3)
+            for (int index = 0; index < list.Count; ++index)
             {
-                if (!this.input.HorizontalWindow.Enabled && !list[num3].IsReversed)
+                if (!this.input.HorizontalWindow.Enabled && !list[index].IsReversed)
                     continue;
 
-                z.Index = num2;
-                z.IsCustom = list[num3].IsMirrored;
-                z.Segment = list[num3];
+                barSpacing.Index = count;
+                barSpacing.IsCustom = list[index].IsMirrored;
+                barSpacing.Segment = list[index];
                 if (face.StartSide != LineSegmentPair.SideKind.Vertical && face.StartSide != LineSegmentPair.SideKind.Corner)
                 {
                     // Bar ends are pulled in by the start and end offsets, but not on vertical or
                     // corner faces.
-                    list[num3].Point1.Y += input.StartOffset.GetValueOrDefault(input.ApplyDefaultOffset(z.BarSize));
-                    list[num3].Point2.Y -= input.EndOffset.GetValueOrDefault(input.ApplyDefaultOffset(z.BarSize));
+                    list[index].Point1.Y += input.StartOffset.GetValueOrDefault(input.ApplyDefaultOffset(barSpacing.BarSize));
+                    list[index].Point2.Y -= input.EndOffset.GetValueOrDefault(input.ApplyDefaultOffset(barSpacing.BarSize));
                 }
 
-                if (z.Segment.Order != -1)
+                if (barSpacing.Segment.Order != -1)
                 {
                     // With windows off, a bar end at an Interrupt cut is reset to -1 so that no
                     // end type is applied there. Only the first cut plane's settings are
                     // consulted, for both planes.
                     if ((this.input.HorizontalWindow.Enabled == false && face.StartSide != LineSegmentPair.SideKind.Vertical && face.StartSide != LineSegmentPair.SideKind.Corner) || (this.input.VerticalWindow.Enabled == false && face.StartSide == LineSegmentPair.SideKind.Vertical))
                     {
-                        if ((this.cutPlanes[0].Item1[z.Segment.Order].VerticalMode == CutPlaneSet.CutMode.Interrupt && face.StartSide == LineSegmentPair.SideKind.Vertical) || (this.cutPlanes[0].Item1[z.Segment.Order].HorizontalMode == CutPlaneSet.CutMode.Interrupt && face.StartSide != LineSegmentPair.SideKind.Vertical))
-                            z.Segment.EndIndex = -1;
+                        if ((this.cutPlanes[0].Item1[barSpacing.Segment.Order].VerticalMode == CutPlaneSet.CutMode.Interrupt && face.StartSide == LineSegmentPair.SideKind.Vertical) || (this.cutPlanes[0].Item1[barSpacing.Segment.Order].HorizontalMode == CutPlaneSet.CutMode.Interrupt && face.StartSide != LineSegmentPair.SideKind.Vertical))
+                            barSpacing.Segment.EndIndex = -1;
                     }
                 }
-                if (z.Segment.Level != -1)
+                if (barSpacing.Segment.Level != -1)
                 {
                     if ((this.input.HorizontalWindow.Enabled == false && face.StartSide != LineSegmentPair.SideKind.Vertical && face.StartSide != LineSegmentPair.SideKind.Corner) || (this.input.VerticalWindow.Enabled == false && face.StartSide == LineSegmentPair.SideKind.Vertical))
                     {
-                        if ((this.cutPlanes[0].Item1[z.Segment.Level].VerticalMode == CutPlaneSet.CutMode.Interrupt && face.StartSide == LineSegmentPair.SideKind.Vertical) || (this.cutPlanes[0].Item1[z.Segment.Level].HorizontalMode == CutPlaneSet.CutMode.Interrupt && face.StartSide != LineSegmentPair.SideKind.Vertical))
-                            z.Segment.StartIndex = -1;
+                        if ((this.cutPlanes[0].Item1[barSpacing.Segment.Level].VerticalMode == CutPlaneSet.CutMode.Interrupt && face.StartSide == LineSegmentPair.SideKind.Vertical) || (this.cutPlanes[0].Item1[barSpacing.Segment.Level].HorizontalMode == CutPlaneSet.CutMode.Interrupt && face.StartSide != LineSegmentPair.SideKind.Vertical))
+                            barSpacing.Segment.StartIndex = -1;
                     }
                 }
-                list[num3].Spacing = z;
+                list[index].Spacing = barSpacing;
             }
         }
     }
@@ -2666,70 +2666,70 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         }
     }
     //This method trims the bar lines of both cut planes at the face ends and keeps the pairs that still match.
-    private List<List<AnnotatedLineSegment>>[] TrimGroups(List<List<AnnotatedLineSegment>>[] groups, LineSegmentPair face, double spacing, RebarSpacing2.SpacingMode mode, LineSegment gap1, LineSegment gap2, ref bool flag)
+    private List<List<AnnotatedLineSegment>>[] TrimGroups(List<List<AnnotatedLineSegment>>[] groups, LineSegmentPair face, double barSize, RebarSpacing2.SpacingMode mode, LineSegment gap1, LineSegment gap2, ref bool mirrored)
     {
-        List<List<AnnotatedLineSegment>> Ar = new List<List<AnnotatedLineSegment>>();
-        List<List<AnnotatedLineSegment>> As = new List<List<AnnotatedLineSegment>>();
+        List<List<AnnotatedLineSegment>> firstKept = new List<List<AnnotatedLineSegment>>();
+        List<List<AnnotatedLineSegment>> secondKept = new List<List<AnnotatedLineSegment>>();
 
-        for (int index1 = 0; index1 < groups[0].Count; ++index1)
+        for (int index = 0; index < groups[0].Count; ++index)
         {
-            List<AnnotatedLineSegment> list1 = groups[0][index1];
-            List<AnnotatedLineSegment> list2 = groups[1][index1];
+            List<AnnotatedLineSegment> firstBars = groups[0][index];
+            List<AnnotatedLineSegment> secondBars = groups[1][index];
 
             // A group with only the full reference line, and so no parts, is skipped.
-            if (list1.Count <= 1)
+            if (firstBars.Count <= 1)
                 continue;
 
-            if (list1.Count == list2.Count)
+            if (firstBars.Count == secondBars.Count)
             {
-                RebarSpacing2 z1 = new RebarSpacing2(list1[0], face, spacing, mode, this.input);
-                RebarSpacing2 z2 = new RebarSpacing2(list2[0], face, spacing, mode, this.input);
+                RebarSpacing2 firstSpacing = new RebarSpacing2(firstBars[0], face, barSize, mode, this.input);
+                RebarSpacing2 secondSpacing = new RebarSpacing2(secondBars[0], face, barSize, mode, this.input);
                 if (face.StartSide == LineSegmentPair.SideKind.Above)
                 {
-                    TrimAboveBars(list1, gap1, z1, cutPlanes[0]);
-                    TrimAboveBars(list2, gap2, z2, cutPlanes[1]);
+                    TrimAboveBars(firstBars, gap1, firstSpacing, cutPlanes[0]);
+                    TrimAboveBars(secondBars, gap2, secondSpacing, cutPlanes[1]);
                 }
                 else if (face.StartSide == LineSegmentPair.SideKind.Main)
                 {
-                    TrimMainBars(list1, cutPlanes[0]);
-                    TrimMainBars(list2, cutPlanes[1]);
+                    TrimMainBars(firstBars, cutPlanes[0]);
+                    TrimMainBars(secondBars, cutPlanes[1]);
                 }
                 else if (face.StartSide == LineSegmentPair.SideKind.Below)
                 {
-                    TrimBelowBars(list1, gap1, z1, cutPlanes[0]);
-                    TrimBelowBars(list2, gap2, z2, cutPlanes[1]);
+                    TrimBelowBars(firstBars, gap1, firstSpacing, cutPlanes[0]);
+                    TrimBelowBars(secondBars, gap2, secondSpacing, cutPlanes[1]);
                 }
                 else if (face.StartSide == LineSegmentPair.SideKind.Vertical)
                 {
-                    TrimVerticalBars(list1, gap1, z1, cutPlanes[0]);
-                    TrimVerticalBars(list2, gap2, z2, cutPlanes[1]);
+                    TrimVerticalBars(firstBars, gap1, firstSpacing, cutPlanes[0]);
+                    TrimVerticalBars(secondBars, gap2, secondSpacing, cutPlanes[1]);
                 }
 
                 // A pair is kept only when both cut planes still have the same number of parts
                 // after trimming. This keeps the two lists index-aligned for grouping.
-                if (list1.Count == list2.Count)
+                if (firstBars.Count == secondBars.Count)
                 {
-                    foreach (AnnotatedLineSegment item in list1)
+                    foreach (AnnotatedLineSegment item in firstBars)
                     {
-                        item.IsMirrored = flag;
+                        item.IsMirrored = mirrored;
                     }
-                    foreach (AnnotatedLineSegment item in list2)
+                    foreach (AnnotatedLineSegment item in secondBars)
                     {
-                        item.IsMirrored = flag;
+                        item.IsMirrored = mirrored;
                     }
 
-                    Ar.Add(list1);
-                    As.Add(list2);
+                    firstKept.Add(firstBars);
+                    secondKept.Add(secondBars);
                 }
 
                 // Only the first trimmed pair can take the mirrored mark.
-                flag = false;
+                mirrored = false;
             }
         }
         return new List<List<AnnotatedLineSegment>>[2]
         {
-          Ar,
-          As
+          firstKept,
+          secondKept
         };
     }
 }
