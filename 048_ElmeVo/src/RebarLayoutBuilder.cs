@@ -2215,7 +2215,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
         double start2 = Math.Round(second.Point1.Y, 0);
         double end2 = Math.Round(second.Point2.Y, 0);
 
-        // Bars group together only when the rounded heights, both end indices, the total length
+        // Bars group together only when the rounded heights, both end indices, the diameter
         // and the spacing kind all match.
         if (Compare.EQ(start1, start2) && Compare.EQ(end1, end2) && first.StartIndex == second.StartIndex && first.EndIndex == second.EndIndex && Compare.EQ(first.Spacing.Diameter, second.Spacing.Diameter) && first.Spacing.Index == second.Spacing.Index)
         {
@@ -2569,21 +2569,21 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
             if (list.Count <= 0)
                 continue;
 
-            int count = 0;
+            int barType = 0;
             double barSize = 0.0;
             if (position == 0)
             {
-                count = spacing.NextCount;
+                barType = spacing.NextType;
                 barSize = spacing.NextDiameter;
             }
             else if (position == 1)
             {
-                count = spacing.NextCountSecond;
+                barType = spacing.NextTypeSecond;
                 barSize = spacing.NextDiameterSecond;
             }
             else if (position == 2)
             {
-                count = spacing.NextCountThird;
+                barType = spacing.NextTypeThird;
                 barSize = spacing.NextDiameterThird;
             }
 
@@ -2596,7 +2596,7 @@ class RebarLayoutBuilder //ReinforcementContstructionBuilder
                 if (!this.input.HorizontalWindow.Enabled && !list[index].IsReversed)
                     continue;
 
-                barSpacing.Index = count;
+                barSpacing.Index = barType;
                 barSpacing.IsCustom = list[index].IsMirrored;
                 barSpacing.Segment = list[index];
                 if (face.StartSide != LineSegmentPair.SideKind.Vertical && face.StartSide != LineSegmentPair.SideKind.Corner)

@@ -17,56 +17,56 @@ using pelnovel;
 using ElmeVo;
 
 /// <summary>
-/// Parses the user's count, diameter and offset lists and hands them out in order through the Next*
+/// Parses the user's type, diameter and offset lists and hands them out in order through the Next*
 /// properties.
 /// </summary>
 internal class RebarSpacing
 {
-	private int countIndex;
-	private int countSecondIndex;
-	private int countThirdIndex;
+	private int typeIndex;
+	private int typeSecondIndex;
+	private int typeThirdIndex;
 	private int diameterIndex;
 	private int diameterSecondIndex;
 	private int diameterThirdIndex;
 	private int offsetIndex;
 	private int offsetSecondIndex;
 	private int offsetThirdIndex;
-	private List<int> counts = null;
-	private List<int> countsSecond = null;
-	private List<int> countsThird = null;
+	private List<int> types = null;
+	private List<int> typesSecond = null;
+	private List<int> typesThird = null;
 	private List<double> diameters = null;
 	private List<double> diametersSecond = null;
 	private List<double> diametersThird = null;
 	public List<double> Offsets = null;
 	public List<double> SpacingValues = null;
 	public List<double> OffsetsReversed = null;
-	public int NextCount
+	public int NextType
 	{
 		get
 		{
 			// Returns items in turn, then repeats the last one forever. Throws on an empty list,
 			// so Validate must run first to fill defaults.
-			if (this.countIndex < this.counts.Count)
-				return this.counts[this.countIndex++];
-			return this.counts[this.counts.Count - 1];
+			if (this.typeIndex < this.types.Count)
+				return this.types[this.typeIndex++];
+			return this.types[this.types.Count - 1];
 		}
 	}
-	public int NextCountSecond
+	public int NextTypeSecond
 	{
 		get
 		{
-			if (this.countSecondIndex < this.countsSecond.Count)
-				return this.countsSecond[this.countSecondIndex++];
-			return this.countsSecond[this.countsSecond.Count - 1];
+			if (this.typeSecondIndex < this.typesSecond.Count)
+				return this.typesSecond[this.typeSecondIndex++];
+			return this.typesSecond[this.typesSecond.Count - 1];
 		}
 	}
-	public int NextCountThird
+	public int NextTypeThird
 	{
 		get
 		{
-			if (this.countThirdIndex < this.countsThird.Count)
-				return this.countsThird[this.countThirdIndex++];
-			return this.countsThird[this.countsThird.Count - 1];
+			if (this.typeThirdIndex < this.typesThird.Count)
+				return this.typesThird[this.typeThirdIndex++];
+			return this.typesThird[this.typesThird.Count - 1];
 		}
 	}
 	public double NextDiameter
@@ -134,7 +134,7 @@ internal class RebarSpacing
 		get;
 		protected set;
 	}
-	public RebarSpacing(string countText, string countSecondText, string countThirdText, string diameterText, string diameterSecondText, string diameterThirdText, string offsetText, int rebarNumber, double spacingValue, string spacingValuesText, string offsetReversedText, int spacingType)
+	public RebarSpacing(string typeText, string typeSecondText, string typeThirdText, string diameterText, string diameterSecondText, string diameterThirdText, string offsetText, int rebarNumber, double spacingValue, string spacingValuesText, string offsetReversedText, int spacingType)
 	{
 		this.Offsets = new List<double>();
 		this.SpacingValues = new List<double>();
@@ -151,14 +151,14 @@ internal class RebarSpacing
 		this.OffsetsReversed.Reverse();
 		this.OffsetsReversed.Insert(0, 0.0);
 
-		this.counts = ParseCounts(countText);
-		this.countsSecond = ParseCounts(countSecondText);
-		this.countsThird = ParseCounts(countThirdText);
-		// The third count and diameter lists are reversed to match OffsetsReversed.
-		this.countsThird.Reverse();
-		this.countIndex = 0;
-		this.countSecondIndex = 0;
-		this.countThirdIndex = 0;
+		this.types = ParseTypes(typeText);
+		this.typesSecond = ParseTypes(typeSecondText);
+		this.typesThird = ParseTypes(typeThirdText);
+		// The third type and diameter lists are reversed to match OffsetsReversed.
+		this.typesThird.Reverse();
+		this.typeIndex = 0;
+		this.typeSecondIndex = 0;
+		this.typeThirdIndex = 0;
 		this.diameters = ParseDiameters(diameterText);
 		this.diametersSecond = ParseDiameters(diameterSecondText);
 		this.diametersThird = ParseDiameters(diameterThirdText);
@@ -217,9 +217,9 @@ internal class RebarSpacing
 	/// </summary>
 	public RebarSpacing(RebarSpacing source)
 	{
-		this.counts = new List<int>(source.counts);
-		this.countsSecond = new List<int>(source.countsSecond);
-		this.countsThird = new List<int>(source.countsThird);
+		this.types = new List<int>(source.types);
+		this.typesSecond = new List<int>(source.typesSecond);
+		this.typesThird = new List<int>(source.typesThird);
 
 		this.diameters = new List<double>(source.diameters);
 		this.diametersSecond = new List<double>(source.diametersSecond);
@@ -230,9 +230,9 @@ internal class RebarSpacing
 		this.Offsets = new List<double>(source.Offsets);
 		this.SpacingType = source.SpacingType;
 		this.UpdateMaxDiameter();
-		this.countIndex = 0;
-		this.countSecondIndex = 0;
-		this.countThirdIndex = 0;
+		this.typeIndex = 0;
+		this.typeSecondIndex = 0;
+		this.typeThirdIndex = 0;
 		this.diameterIndex = 0;
 		this.diameterSecondIndex = 0;
 		this.diameterThirdIndex = 0;
@@ -286,9 +286,9 @@ internal class RebarSpacing
 			Compare.EQ(diameter, 40);
 	}
 	/// <summary>
-	/// Keeps rounded counts from 1 to 12 only; e.g. "2,6;0;15" gives [3], and 0 and 15 are dropped.
+	/// Keeps rounded types from 1 to 12 only; e.g. "2,6;0;15" gives [3], and 0 and 15 are dropped.
 	/// </summary>
-	private List<int> ParseCounts(string text)
+	private List<int> ParseTypes(string text)
 	{
 		List<double> values = new List<double>();
 		List<int> result = new List<int>();
@@ -330,13 +330,13 @@ internal class RebarSpacing
 	{
 		bool result = true;
 		{
-			// countTotal is captured before the loop, so the loop only runs when counts started
+			// typeTotal is captured before the loop, so the loop only runs when types started
 			// empty.
-			int countTotal = this.counts.Count, nextCount = 1;
+			int typeTotal = this.types.Count, nextType = 1;
 
 			// check vectors correctness
-			if (this.countsSecond.Count == 0) this.countsSecond.Add(1);
-			if (this.countsThird.Count == 0) this.countsThird.Add(1);
+			if (this.typesSecond.Count == 0) this.typesSecond.Add(1);
+			if (this.typesThird.Count == 0) this.typesThird.Add(1);
 			if (this.diameters.Count == 0) this.diameters.Add(8);
 			if (this.diametersSecond.Count == 0) this.diametersSecond.Add(8);
 			if (this.diametersThird.Count == 0) this.diametersThird.Add(8);
@@ -374,19 +374,19 @@ internal class RebarSpacing
 				if (this.SpacingValues[index] <= 0 && this.Offsets.Count == 0 && this.OffsetsReversed.Count == 0)
 					result = false;
 			}
-			this.countIndex = 0;
-			this.countSecondIndex = 0;
-			this.countThirdIndex = 0;
+			this.typeIndex = 0;
+			this.typeSecondIndex = 0;
+			this.typeThirdIndex = 0;
 
 			this.diameterIndex = 0;
 			this.diameterSecondIndex = 0;
 			this.diameterThirdIndex = 0;
 
-			// Adds a single count of 1 when the list is empty; the loop stops after one pass.
-			while (countTotal == 0)
+			// Adds a single type of 1 when the list is empty; the loop stops after one pass.
+			while (typeTotal == 0)
 			{
-				this.counts.Add(nextCount++);
-				countTotal = this.counts.Count;
+				this.types.Add(nextType++);
+				typeTotal = this.types.Count;
 			}
 
 			this.UpdateMaxDiameter();
