@@ -1119,7 +1119,7 @@ class HiBeamConverter{
     #region Plugin stuff
 
 	//Shifts the point by half of the profile size according to the beam position
-    private void transformationBeam(ref Point a, Beam myBeam, double width, double depth, bool hor_vert)
+    private void transformationBeam(ref Point point, Beam myBeam, double width, double depth, bool hor_vert)
 	{
 		// For vertical beams the local axes are turned, so plane offsets move Y and depth offsets
 		// move Z; otherwise the roles swap and the plane offset is subtracted on Z.
@@ -1127,42 +1127,42 @@ class HiBeamConverter{
 		{
 			if (myBeam.Position.Plane == Position.PlaneEnum.RIGHT)
 			{
-				a.Y -= width / 2.0;
+				point.Y -= width / 2.0;
 			}
 			else if (myBeam.Position.Plane == Position.PlaneEnum.LEFT)
 			{
-				a.Y += width / 2.0;
+				point.Y += width / 2.0;
 			}
-			a.Y += myBeam.Position.PlaneOffset;
+			point.Y += myBeam.Position.PlaneOffset;
 			if (myBeam.Position.Depth == Position.DepthEnum.FRONT)
 			{
-				a.Z += depth / 2.0;
+				point.Z += depth / 2.0;
 			}
 			else if (myBeam.Position.Depth == Position.DepthEnum.BEHIND)
 			{
-				a.Z -= depth / 2.0;
+				point.Z -= depth / 2.0;
 			}
-			a.Z += myBeam.Position.DepthOffset;
+			point.Z += myBeam.Position.DepthOffset;
 			return;
 		}
 		if (myBeam.Position.Plane == Position.PlaneEnum.RIGHT)
 		{
-			a.Z += depth / 2.0;
+			point.Z += depth / 2.0;
 		}
 		else if (myBeam.Position.Plane == Position.PlaneEnum.LEFT)
 		{
-			a.Z -= depth / 2.0;
+			point.Z -= depth / 2.0;
 		}
-		a.Z -= myBeam.Position.PlaneOffset;
+		point.Z -= myBeam.Position.PlaneOffset;
 		if (myBeam.Position.Depth == Position.DepthEnum.FRONT)
 		{
-			a.Y += width / 2.0;
+			point.Y += width / 2.0;
 		}
 		else if (myBeam.Position.Depth == Position.DepthEnum.BEHIND)
 		{
-			a.Y -= width / 2.0;
+			point.Y -= width / 2.0;
 		}
-		a.Y -= myBeam.Position.DepthOffset;
+		point.Y -= myBeam.Position.DepthOffset;
 	}
 
 	//A method where chose valus from an variable
@@ -1276,29 +1276,29 @@ class HiBeamConverter{
 	}
 
 	//In case it is the default, it replaces the value if it is the default
-	private void correIntMinus(ref int a, int b)
+	private void correIntMinus(ref int value, int defaultValue)
 	{
-		if (Compare.EQ(a, pelnovel.Constants.DEF))
+		if (Compare.EQ(value, pelnovel.Constants.DEF))
 		{
-			a = b;
+			value = defaultValue;
 		}
 	}
 
 	//In case it is the default, it replaces the value if it is the default
-	private void correDouMinus(ref double a, double b)
+	private void correDouMinus(ref double value, double defaultValue)
 	{
-		if (Compare.EQ(a, pelnovel.Constants.DEF))
+		if (Compare.EQ(value, pelnovel.Constants.DEF))
 		{
-			a = b;
+			value = defaultValue;
 		}
 	}
 
 	//In case it is the default, it replaces the value if it is the default
-	private void correStrMinus(ref string a, string b)
+	private void correStrMinus(ref string value, string defaultValue)
 	{
-		if (a == pelnovel.Constants.DEF_STR)
+		if (value == pelnovel.Constants.DEF_STR)
 		{
-			a = b;
+			value = defaultValue;
 		}
 	}
 
