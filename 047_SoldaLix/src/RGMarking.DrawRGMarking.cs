@@ -92,20 +92,20 @@ namespace SoldaLix
                     barEnd = points[iNum + 1] as Point;
                 }
             }
-            Vector vector = new Vector(point - point1);
-            Vector vector2 = new Vector(baseDirection);
-            // When the found point coincides with point1, the offset vector is zero. A direction
+            Vector viewDirection = new Vector(point - point1);
+            Vector forcedDirection = new Vector(baseDirection);
+            // When the found point coincides with point1, the offset viewDirection is zero. A direction
             // perpendicular to baseDirection is used instead: rotated 90° in XY, or with axes
             // swapped when baseDirection has no XY part.
-            if (Compare.ZR(vector.X) && Compare.ZR(vector.Y) && Compare.ZR(vector.Z))
-                if (Compare.NZ(vector2.X) || Compare.NZ(vector2.Y))
-                    vector = new Vector(-vector2.Y, vector2.X, vector2.Z);
+            if (Compare.ZR(viewDirection.X) && Compare.ZR(viewDirection.Y) && Compare.ZR(viewDirection.Z))
+                if (Compare.NZ(forcedDirection.X) || Compare.NZ(forcedDirection.Y))
+                    viewDirection = new Vector(-forcedDirection.Y, forcedDirection.X, forcedDirection.Z);
                 else
-                    vector = new Vector(-vector2.Z, vector2.Y, vector2.X);
+                    viewDirection = new Vector(-forcedDirection.Z, forcedDirection.Y, forcedDirection.X);
             for (int jj = 0; jj < rebarList.Count; jj++)
-                AddRebarMarks(rebarList[jj].rebarGroup, vector, point, point1, vector2, point2, rebarList[jj].reinforcementGroup);
+                AddRebarMarks(rebarList[jj].rebarGroup, viewDirection, point, point1, forcedDirection, point2, rebarList[jj].reinforcementGroup);
             for (int jj = 0; jj < rebarSingle.Count; jj++)
-                AddRebarMarks(rebarSingle[jj].singleRebar, vector, point, point1, vector2, point2, rebarSingle[jj].reinforcementSingle);
+                AddRebarMarks(rebarSingle[jj].singleRebar, viewDirection, point, point1, forcedDirection, point2, rebarSingle[jj].reinforcementSingle);
 
             // Any coordinate in which the anchor point matches point1 is copied onto both ends of
             // the bar line, flattening it onto the anchor.
@@ -177,32 +177,32 @@ namespace SoldaLix
                 StartPoint = point; EndPoint = point;
             }
             FirstLine = new Line(view, firstLineStart, firstLineEnd);
-            Vector vector3 = new Vector(point2 - point);
+            Vector leaderOffset = new Vector(point2 - point);
             // When point2 and the anchor coincide in XY, the point-to-point direction is zero. The
             // direction is taken perpendicular to the first line in the XY plane instead.
             if (Compare.EQ(point2.X, point.X) && Compare.EQ(point2.Y, point.Y))
             {
-                vector3 = new Vector(firstLineStart - firstLineEnd);
-                if (Compare.ZR(vector3.X))
-                    vector3 = new Vector(-1 * vector3.Y, vector3.X, 0);
-                else vector3 = new Vector(vector3.Y, -1 * vector3.X, 0);
+                leaderOffset = new Vector(firstLineStart - firstLineEnd);
+                if (Compare.ZR(leaderOffset.X))
+                    leaderOffset = new Vector(-1 * leaderOffset.Y, leaderOffset.X, 0);
+                else leaderOffset = new Vector(leaderOffset.Y, -1 * leaderOffset.X, 0);
             }
             if (indexCB1 == 1 || indexCB1 == 5 || (Compare.EQ(point1.X, point.X) && indexCB1 == 3 || Compare.EQ(point1.Y, point.Y) && indexCB1 == 2))
-                vector3 = new Vector(firstLineStart - firstLineEnd);
+                leaderOffset = new Vector(firstLineStart - firstLineEnd);
             // The vector is normalised first so that, after scaling, its length equals the widest
             // mark text. For example, a width of 350 gives a leader 350 long.
-            vector3.Normalize();
+            leaderOffset.Normalize();
             MarkItemList = CollectMarkGroups();
             double propord = GetMaxMarkTextWidth();
             if (Compare.GT(propord, 0))
-                vector3 *= propord;
+                leaderOffset *= propord;
             // Z is forced to 0 because the line is drawn in the view plane.
-            Point bottomLineEnd = new Point(point2.X + vector3.X, point2.Y + vector3.Y,
+            Point bottomLineEnd = new Point(point2.X + leaderOffset.X, point2.Y + leaderOffset.Y,
                0);// Конечная точка выноски (первая  u1)
             Point rightLineEnd = null;
             if (indexCB1 == 1 || Compare.EQ(point1.X, point.X) && indexCB1 == 3 || Compare.EQ(point1.Y, point.Y) && indexCB1 == 2)
             {
-                bottomLineEnd = new Point(point.X + vector3.X, point.Y + vector3.Y, 0);
+                bottomLineEnd = new Point(point.X + leaderOffset.X, point.Y + leaderOffset.Y, 0);
             }
             if (indexCB1 == 5)
             {
@@ -238,25 +238,25 @@ namespace SoldaLix
                     }
                 }
 
-                bottomLineEnd = new Point(point.X + vector3.X * ii, point.Y + vector3.Y * ii, 0);
-                Vector vector4 = new Vector(FirstLine.EndPoint - FirstLine.StartPoint); vector4.Normalize();
+                bottomLineEnd = new Point(point.X + leaderOffset.X * ii, point.Y + leaderOffset.Y * ii, 0);
+                Vector firstLineDirection = new Vector(FirstLine.EndPoint - FirstLine.StartPoint); firstLineDirection.Normalize();
                 if (!Geo.CompareTwoPoints3D(point, point2))
                 {
                     // The bprop offset is applied only when it is positive and shorter than the
                     // distance from StartPoint to point2. Otherwise it is reset to 0, and the
                     // field keeps that 0 for later use.
                     if (Compare.GT(bprop, 0) && Compare.LT(bprop, Distance.PointToPoint(StartPoint, point2)))
-                        FirstLine.StartPoint = point + (Point)(vector4 * bprop * ii);
+                        FirstLine.StartPoint = point + (Point)(firstLineDirection * bprop * ii);
                     else
                     {
                         FirstLine.StartPoint = point; bprop = 0;
                     }
-                    Vector vector5 = new Vector(point2 - point);
+                    Vector anchorToPoint2 = new Vector(point2 - point);
                     // The bottom line end is shifted by the same offset as point2 from the anchor,
                     // so its length is preserved.
-                    bottomLineEnd = bottomLineEnd + (Point)vector5;
+                    bottomLineEnd = bottomLineEnd + (Point)anchorToPoint2;
 
-                    rightLineEnd = new Point(point2 + (Point)(vector4 * bprop * ii));
+                    rightLineEnd = new Point(point2 + (Point)(firstLineDirection * bprop * ii));
                     RightLine = new Line(view, FirstLine.StartPoint, rightLineEnd);
                     RightLine.Attributes.Line.Color = GetTeklaColourByComboboxIndex(lineColor2);
                     RightLine.Attributes.Line.Type = Constants.m_lineTypes[lineType2];
@@ -316,15 +316,15 @@ namespace SoldaLix
                         }
                         if (indexCB1 == 1 && indexCB4 == 0)
                         {
-                            Vector vector6 = new Vector(point2 - BottomLine.StartPoint);
-                            vector6.Normalize();
+                            Vector shiftDirection = new Vector(point2 - BottomLine.StartPoint);
+                            shiftDirection.Normalize();
                             if (indexCB5 > 2)
-                                vector6 = vector6 * -1;
+                                shiftDirection = shiftDirection * -1;
                             // The bottom line is centred on the symbol row by shifting it by half
                             // the row length. For example, 5 symbols with apropLS 100 give a shift
                             // of 100·4/2 = 200. For indexCB5 above 2 the shift is reversed.
-                            BottomLine.StartPoint = new Point(BottomLine.StartPoint + (Point)(vector6 * (apropLS * (LineSymbolList.Count - 1) / 2)));
-                            BottomLine.EndPoint = new Point(BottomLine.EndPoint + (Point)(vector6 * (apropLS * (LineSymbolList.Count - 1) / 2)));
+                            BottomLine.StartPoint = new Point(BottomLine.StartPoint + (Point)(shiftDirection * (apropLS * (LineSymbolList.Count - 1) / 2)));
+                            BottomLine.EndPoint = new Point(BottomLine.EndPoint + (Point)(shiftDirection * (apropLS * (LineSymbolList.Count - 1) / 2)));
                             bottomLineShifted = true;
                         }
                         // A connecting line is added only when a shift above actually separated
@@ -364,15 +364,15 @@ namespace SoldaLix
 
                 if (indexCB4 > 0)
                 {
-                    Vector vector4 = new Vector(FirstLine.EndPoint - FirstLine.StartPoint);
-                    vector4.Normalize();
-                    Vector vector5 = new Vector(BottomLine.EndPoint - BottomLine.StartPoint);
-                    vector5.Normalize();
+                    Vector firstLineDirection = new Vector(FirstLine.EndPoint - FirstLine.StartPoint);
+                    firstLineDirection.Normalize();
+                    Vector bottomLineDirection = new Vector(BottomLine.EndPoint - BottomLine.StartPoint);
+                    bottomLineDirection.Normalize();
                     // The gap is rounded to 3 decimals so that tiny numeric noise does not alter
                     // the dimension line.
                     double gap = Math.Round(Distance.PointToPoint(point, StartPoint), 3);
                     Line line3 = null;
-                    line3 = DrawDimensionLine(point2, gap, vector4, vector5, 1, point);
+                    line3 = DrawDimensionLine(point2, gap, firstLineDirection, bottomLineDirection, 1, point);
                     // When no dimension line can be made and the layout is flipped or mirrored, a
                     // line is drawn from the bottom line start to point2. The bottom line is moved
                     // by the same vector so the two stay joined.
@@ -383,8 +383,8 @@ namespace SoldaLix
                                 if (indexCB5 > 0 && Compare.GT(apropLS, 0))
                                 {
                                     line3 = new Line(view, BottomLine.StartPoint, point2);
-                                    Vector vector6 = new Vector(point2 - BottomLine.StartPoint);
-                                    BottomLine.StartPoint += (Point)vector6; BottomLine.EndPoint += (Point)vector6;
+                                    Vector shift = new Vector(point2 - BottomLine.StartPoint);
+                                    BottomLine.StartPoint += (Point)shift; BottomLine.EndPoint += (Point)shift;
                                 }
                     }
                     if (line3 != null && !Point.AreEqual(line3.StartPoint, line3.EndPoint))
@@ -495,11 +495,11 @@ namespace SoldaLix
                         int j = 1;
                         if (indexCB5 > 2)
                             j = -1;
-                        Vector vector6 = new Vector(BottomLine.EndPoint - BottomLine.StartPoint);
-                        vector6.Normalize();
+                        Vector bottomLineDirection = new Vector(BottomLine.EndPoint - BottomLine.StartPoint);
+                        bottomLineDirection.Normalize();
                         // The 1.571 threshold is about π/2. baseDirection is flipped so that it
                         // points along the bottom line rather than against it.
-                        if (Compare.GT(vector6.GetAngleBetween(baseDirection), 1.571))
+                        if (Compare.GT(bottomLineDirection.GetAngleBetween(baseDirection), 1.571))
                             baseDirection = baseDirection * -1;
                         Line line4;
 
