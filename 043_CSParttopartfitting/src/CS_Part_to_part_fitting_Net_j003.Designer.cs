@@ -256,30 +256,30 @@ public class CS_Part_to_part_fitting_Net_j003 : global::Tekla.Structures.Dialog.
 
 	private void set_Help()
 	{
-		string text2 = ResourceLoader.LookupString(15079);
-		string text5 = string.Empty;
-		string text4 = ResourceLoader.LookupString(15088);
-		pelnovel.Misc.GetTeklaAdvancedOption(text4, ref text5);
-		string text = global::System.IO.Path.Combine(text5, text2);
-		if (!global::System.IO.File.Exists(text))
+		string helpFileName = ResourceLoader.LookupString(15079);
+		string advancedOption = string.Empty;
+		string optionName = ResourceLoader.LookupString(15088);
+		pelnovel.Misc.GetTeklaAdvancedOption(optionName, ref advancedOption);
+		string helpPath = global::System.IO.Path.Combine(advancedOption, helpFileName);
+		if (!global::System.IO.File.Exists(helpPath))
 		{
-			pelnovel.Misc.GetTeklaAdvancedOption(ResourceLoader.LookupString(15043), ref text5);
-			text = global::System.IO.Path.Combine(text5, text2);
+			pelnovel.Misc.GetTeklaAdvancedOption(ResourceLoader.LookupString(15043), ref advancedOption);
+			helpPath = global::System.IO.Path.Combine(advancedOption, helpFileName);
 		}
-		if (!global::System.IO.File.Exists(text))
+		if (!global::System.IO.File.Exists(helpPath))
 		{
-			pelnovel.Misc.GetTeklaAdvancedOption(ResourceLoader.LookupString(15060), ref text5);
-			text = global::System.IO.Path.Combine(text5, ResourceLoader.LookupString(15069));
-			text = global::System.IO.Path.Combine(text, text2);
+			pelnovel.Misc.GetTeklaAdvancedOption(ResourceLoader.LookupString(15060), ref advancedOption);
+			helpPath = global::System.IO.Path.Combine(advancedOption, ResourceLoader.LookupString(15069));
+			helpPath = global::System.IO.Path.Combine(helpPath, helpFileName);
 		}
-		if (!global::System.IO.File.Exists(text))
+		if (!global::System.IO.File.Exists(helpPath))
 		{
 			return;
 		}
-		this.helpProvider1.HelpNamespace = text;
+		this.helpProvider1.HelpNamespace = helpPath;
 		this.helpProvider1.SetHelpNavigator(this, global::System.Windows.Forms.HelpNavigator.Topic);
 		this.helpProvider1.SetHelpKeyword(this, ResourceLoader.LookupString(15016));
-		this.saveLoad1.HelpUrl = text;
+		this.saveLoad1.HelpUrl = helpPath;
 		this.saveLoad1.HelpKeyword = this.helpProvider1.GetHelpKeyword(this);
 	}
 
@@ -291,13 +291,13 @@ public class CS_Part_to_part_fitting_Net_j003 : global::Tekla.Structures.Dialog.
 		}
 	}
 
-	private void MakeControlsDisable(global::System.Windows.Forms.Control.ControlCollection controls, bool enable, params global::System.Windows.Forms.Control[] list)
+	private void MakeControlsDisable(global::System.Windows.Forms.Control.ControlCollection controls, bool enable, params global::System.Windows.Forms.Control[] excluded)
 	{
-		global::System.Collections.Generic.List<global::System.Windows.Forms.Control> list2 = new global::System.Collections.Generic.List<global::System.Windows.Forms.Control>();
-		list2.AddRange(list);
+		global::System.Collections.Generic.List<global::System.Windows.Forms.Control> excludedList = new global::System.Collections.Generic.List<global::System.Windows.Forms.Control>();
+		excludedList.AddRange(excluded);
 		foreach (global::System.Windows.Forms.Control control in controls)
 		{
-			if (!this.IsControlInList(control, list2) && control.GetType() != typeof(global::System.Windows.Forms.Label) && control.GetType() != typeof(global::System.Windows.Forms.PictureBox))
+			if (!this.IsControlInList(control, excludedList) && control.GetType() != typeof(global::System.Windows.Forms.Label) && control.GetType() != typeof(global::System.Windows.Forms.PictureBox))
 			{
 				control.Enabled = enable;
 			}
