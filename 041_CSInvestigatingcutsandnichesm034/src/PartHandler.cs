@@ -221,9 +221,9 @@ namespace CS_Investigating_cuts_and_niches_m034
             if (inputPolygon.Points.Count > 2)
             {
                 var polygonCenterPoint = inputPolygon.Points[1] as Point;
-                var vector0 = new Vector((inputPolygon.Points[0] as Point) - (inputPolygon.Points[1] as Point));
-                var vector1 = new Vector((inputPolygon.Points[2] as Point) - (inputPolygon.Points[1] as Point));
-                plane = new GeometricPlane(polygonCenterPoint, vector0, vector1);
+                var firstEdge = new Vector((inputPolygon.Points[0] as Point) - (inputPolygon.Points[1] as Point));
+                var secondEdge = new Vector((inputPolygon.Points[2] as Point) - (inputPolygon.Points[1] as Point));
+                plane = new GeometricPlane(polygonCenterPoint, firstEdge, secondEdge);
             }
             return plane;
         }
