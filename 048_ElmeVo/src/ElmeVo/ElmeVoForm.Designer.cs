@@ -19,7 +19,6 @@ namespace ElmeVo
         internal static double DefaultSpacing = 96;
         internal static int DefaultCount = 5;
 
-        private System.ComponentModel.IContainer components { get { return hf; } }
         private TabControl tabControl { get { return hk; } }
         private HelpProvider helpControl { get { return hr; } }
         // The controls of the handler half.
@@ -184,7 +183,7 @@ namespace ElmeVo
 
         private void InitializeComponent()
         {
-            this.hf = new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             this.hg = new TableLayoutPanel();
             this.hh = new SaveLoad();
             this.hi = new TableLayoutPanel();
@@ -197,11 +196,11 @@ namespace ElmeVo
             this.hp = new Label();
             this.hq = new PictureBox();
             this.hr = new HelpProvider();
-            this.hs = new ImageList(this.hf);
-            this.ht = new ImageList(this.hf);
-            this.hu = new ImageList(this.hf);
-            this.hv = new ImageList(this.hf);
-            this.hw = new ImageList(this.hf);
+            this.hs = new ImageList(this.components);
+            this.ht = new ImageList(this.components);
+            this.hu = new ImageList(this.components);
+            this.hv = new ImageList(this.components);
+            this.hw = new ImageList(this.components);
             this.hx = new TabPage();
             this.hy = new Label();
             this.hz = new Label();
@@ -239,8 +238,8 @@ namespace ElmeVo
             this.ji = new CheckBox();
             this.jj = new PictureBox();
             this.jk = new CheckBox();
-            this.jl = new ImageList(this.hf);
-            this.jm = new ImageList(this.hf);
+            this.jl = new ImageList(this.components);
+            this.jm = new ImageList(this.components);
             this.jn = new TextBox();
             this.jo = new CheckBox();
             this.jp = new TextBox();
@@ -264,9 +263,9 @@ namespace ElmeVo
             this.kh = new Label();
             this.ki = new CheckBox();
             this.kj = new TextBox();
-            this.kk = new ImageList(this.hf);
-            this.kl = new ImageList(this.hf);
-            this.km = new ImageList(this.hf);
+            this.kk = new ImageList(this.components);
+            this.kl = new ImageList(this.components);
+            this.km = new ImageList(this.components);
             this.kn = new TabPage();
             this.ko = new PictureBox();
             this.kp = new PictureBox();
@@ -393,9 +392,9 @@ namespace ElmeVo
             this.pi = new CheckBox();
             this.pj = new Label();
             this.pk = new Label();
-            this.pl = new ImageList(this.hf);
-            this.pm = new ImageList(this.hf);
-            this.pn = new ImageList(this.hf);
+            this.pl = new ImageList(this.components);
+            this.pm = new ImageList(this.components);
+            this.pn = new ImageList(this.components);
             this.po = new Label();
             this.pp = new Label();
             this.pq = new Label();
@@ -403,8 +402,8 @@ namespace ElmeVo
             this.ps = new CheckBox();
             this.pt = new TextBox();
             this.pu = new CheckBox();
-            this.pv = new ImageList(this.hf);
-            this.pw = new ImageList(this.hf);
+            this.pv = new ImageList(this.components);
+            this.pw = new ImageList(this.components);
             this.px = new GroupBox();
             this.py = new CheckBox();
             this.pz = new GroupBox();
@@ -417,13 +416,13 @@ namespace ElmeVo
             this.qg = new CheckBox();
             this.qh = new Label();
             this.qi = new GroupBox();
-            this.qj = new ImageList(this.hf);
-            this.qk = new ImageList(this.hf);
+            this.qj = new ImageList(this.components);
+            this.qk = new ImageList(this.components);
             this.ql = new CheckBox();
             this.qm = new CheckBox();
             this.qn = new CheckBox();
             this.qo = new CheckBox();
-            this.qp = new ImageList(this.hf);
+            this.qp = new ImageList(this.components);
             this.qq = new Label();
             this.qr = new CheckBox();
             this.qs = new CheckBox();
@@ -568,7 +567,7 @@ namespace ElmeVo
             this.wb = new CheckBox();
             this.wc = new CheckBox();
             this.wd = new Label();
-            this.we = new ImageList(this.hf);
+            this.we = new ImageList(this.components);
             this.wf = new PictureBox();
             this.wg = new GroupBox();
             this.wh = new Label();
@@ -642,7 +641,7 @@ namespace ElmeVo
             this.yx = new CheckBox();
             this.yy = new TextBox();
             this.yz = new CheckBox();
-            this.za = new ImageList(this.hf);
+            this.za = new ImageList(this.components);
             this.zb = new CheckBox();
             this.zc = new ComboBox();
             this.zd = new GroupBox();

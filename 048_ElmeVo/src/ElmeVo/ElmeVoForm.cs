@@ -102,11 +102,11 @@ namespace ElmeVo
         private Tekla.Structures.Dialog.UIControls.ImageListComboBox hd;
         private Tekla.Structures.Dialog.UIControls.ImageListComboBox he;
         /// <summary>
-        /// hf holds components that are not controls, such as the image lists and the help
+        /// components holds the parts that are not controls, such as the image lists and the help
         /// provider. These never join the form's Controls collection, so they need a container of
         /// their own.
         /// </summary>
-        private IContainer hf;
+        private IContainer components;
         private TableLayoutPanel hg;
         /// <summary>
         /// SaveLoad is the standard dialog bar for saving and loading named sets of the dialog's
