@@ -16,8 +16,8 @@ namespace ElmeVo
 {
     partial class ElmeVoForm
     {
-        internal static double DefaultSpacing = 96;
-        internal static int DefaultCount = 5;
+        internal static double BaseResolution = 96;
+        internal static int MinimumPadding = 5;
 
         private TabControl tabControl { get { return hk; } }
         private HelpProvider helpControl { get { return hr; } }

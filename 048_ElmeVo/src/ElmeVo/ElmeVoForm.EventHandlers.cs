@@ -29,15 +29,15 @@ namespace ElmeVo
                 // nothing.
                 Image oImage = new Bitmap(1, 1);
                 // Padding grows with the screen resolution. When the resolution is 1.5 times
-                // DefaultSpacing, padding is 1.5 times DefaultCount.
-                int padding = Convert.ToInt32(DefaultCount * (oImage.HorizontalResolution / DefaultSpacing));
+                // BaseResolution, padding is 1.5 times MinimumPadding.
+                int padding = Convert.ToInt32(MinimumPadding * (oImage.HorizontalResolution / BaseResolution));
 
                 int newSize = 0;
-                // Resolutions below DefaultSpacing would give less than DefaultCount, so
-                // DefaultCount is the smallest amount any control is widened by.
-                if (padding < DefaultCount)
+                // Resolutions below BaseResolution would give less than MinimumPadding, so
+                // MinimumPadding is the smallest amount any control is widened by.
+                if (padding < MinimumPadding)
                 {
-                    newSize = DefaultCount;
+                    newSize = MinimumPadding;
                 }
                 else
                 {
