@@ -7,7 +7,7 @@ namespace SoldaLix
     using Tekla.Structures.Dialog.UIControls;
 
     /// <summary>
-    /// The dialog's half that the other halves rest on (not in the first commit): the constructor,
+    /// The dialog's half that the other halves rest on: the constructor,
     /// the controls the Designer half creates, the mark item caches and the handlers it wires.
     /// </summary>
     public partial class SoldaLixForm : Tekla.Structures.Dialog.PluginFormBase

@@ -6,8 +6,7 @@ namespace SoldaLix
 {
     /// <summary>
     /// Asks for the symbol of a symbol mark item: the symbol file and the symbol's number, given
-    /// and taken as "file.number" (RGMarking reads the two parts after the item's code). Not in the
-    /// first commit: written from SoldaLixForm's calls.
+    /// and taken as "file.number" (RGMarking reads the two parts after the item's code). Written from SoldaLixForm's calls.
     /// </summary>
     public class SymbolDialog : ApplicationFormBase
     {

@@ -6,7 +6,7 @@ namespace SoldaLix
 {
     /// <summary>
     /// Asks for the text of a free-text mark item (count prefix, user text or user attribute name);
-    /// the caller sets the title. Not in the first commit: written from SoldaLixForm's calls.
+    /// the caller sets the title. Written from SoldaLixForm's calls.
     /// </summary>
     public class UserDefinedDialog : ApplicationFormBase
     {

@@ -1,4 +1,4 @@
-// The form's pictures (not in the first commit): blank images, the leader variants of the layouts
+// The form's pictures: blank images, the leader variants of the layouts
 // (image01 to image05: layouts 0 and 4; image06 to image09: layout 2; image10 to image13: layout 3).
 namespace SoldaLix.Properties
 {

@@ -1,4 +1,4 @@
-// The form's pictures (not in the first commit): blank images of the sizes the designer gives them.
+// The form's pictures: blank images of the sizes the designer gives them.
 namespace CS_Unfold_surface_Net_m021.Properties
 {
     internal class Resources
