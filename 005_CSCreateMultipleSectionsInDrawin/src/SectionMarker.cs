@@ -356,7 +356,7 @@ internal class SectionMarker
 	      viewByLabel.GetAxisAlignedBoundingBox();
 	  var point = viewByLabel.DisplayCoordinateSystem.Origin;
 	  DrawingCoordinateConverter.Convert(viewByLabel, sheet, point);
-	  var relativeOrigin = viewByLabel.Origin - frameOrigin - frameOrigin;
+	  var relativeOrigin = viewByLabel.Origin - frameOrigin;
 	  var offset = new Point(edgeX, 0.0, 0.0);
 	  // Each view is placed one width plus a 6 unit gap beyond the previous one. edgeX carries the
 	  // running X edge from one view to the next.

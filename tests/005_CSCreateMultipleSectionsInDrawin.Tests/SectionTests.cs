@@ -101,6 +101,19 @@ public class SectionTests
     }
 
     [Fact]
+    public void AMainViewFrameOriginShiftsTheSectionViewsOnce()
+    {
+        string model = Path.Combine(NewModel("AssemblyDrawing"), "model.xml");
+        File.WriteAllText(model, File.ReadAllText(model).Replace("Name=\"front\"", "Name=\"front\" FrameOrigin=\"10 0 0\""));
+        using (MainForm form = Open())
+        {
+            PickPoints(form);
+        }
+        // As with no frame origin (325.5 and 341), less the main view's frame origin once.
+        Assert.Equal(new[] { "315.5 150", "331 150" }, Views().Skip(1).Select(v => v.Origin.X + " " + v.Origin.Y));
+    }
+
+    [Fact]
     public void AViewSettingsFileInTheDrawingAttributesFolderIsFound()
     {
         string folder = NewModel("AssemblyDrawing");
