@@ -76,6 +76,21 @@ public class NumberingTests
     }
 
     [Fact]
+    public void NumberingWithLettersAndNoStartNumberBeginsAtTheFirstLetter()
+    {
+        NewModel();
+        using (var form = new Dgn())
+        {
+            Call(form, "Common_Load", form, EventArgs.Empty);
+            Field<DataTable>(form, "dataTableSettings").Rows[0]["StartNumber"] = "";
+            Field<RadioButton>(form, "radioYesUseValidChars").Checked = true;
+            Call(form, "performNumbering", form, EventArgs.Empty);
+        }
+
+        Assert.Equal(new[] { "B-B", "B-B", "B-C", "B-A", "" }, Enumerable.Range(1, 5).Select(Mark));
+    }
+
+    [Fact]
     public void IncrementalNumberingTakesOnlyPartsModifiedSinceTheStoredStamp()
     {
         NewModel(renumberAll: false);

@@ -652,9 +652,8 @@ namespace DesignGroupNumbering
                     Num = "A";
                 }
                 int startnum = 1;
-                // int.TryParse writes 0 to startnum when parsing fails, so a non-numeric start
-                // number such as the "A" set above leaves startnum at 0, not 1.
-                int.TryParse(Num, out startnum);
+                // A start number that is not a number, such as the "A" set above, starts at 1.
+                if (!int.TryParse(Num, out startnum)) startnum = 1;
                 List<PartData> CreatePartSeries = new List<PartData>();
 
                 // Iterate through each rows of parts table for each filter.
@@ -838,7 +837,7 @@ namespace DesignGroupNumbering
                 }
 
                 int startnum = 1;
-                int.TryParse(Num, out startnum);
+                if (!int.TryParse(Num, out startnum)) startnum = 1;
 
                 // Iterate through each rows of Parts table for each filter.
                 for (int partRow = 0; partRow < m_PartsDataView.Count; partRow++)
