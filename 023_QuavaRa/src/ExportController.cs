@@ -478,9 +478,9 @@ partial class ExportController
             double newGap = Distance.PointToPoint(part2TopLeftCorner, projected);
 
             if (part1TopRightCorner.Z > part2TopLeftCorner.Z)
-                newGap -= secondLeaf.height;
-            else
                 newGap -= firstLeaf.height;
+            else
+                newGap -= secondLeaf.height;
 
             objPlane.End();
             return newGap;

@@ -128,6 +128,32 @@ public class ExportTests
         }
     }
 
+    [Fact]
+    public void DoubleWallGapTakesTheUpperLeafsThickness()
+    {
+        // A second leaf, 80 thick, lies 130 above the 60 thick slab (its faces at 160 and 240, the slab's at -30 and 30).
+        string folder = NewModel();
+        string model = Path.Combine(folder, "model.xml");
+        File.WriteAllText(model, File.ReadAllText(model)
+            .Replace("<object type=\"Assembly\" id=\"10\" MainPart=\"1\" selected=\"true\"/>", "<object type=\"Assembly\" id=\"10\" MainPart=\"1\" selected=\"true\"><secondary id=\"3\"/></object>"
+                + "<object type=\"ContourPlate\" id=\"3\" Name=\"SLAB\" Profile=\"PL80\" Class=\"1\" Material=\"C30/37\"><point value=\"0 0 200\"/><point value=\"3000 0 200\"/><point value=\"3000 2000 200\"/><point value=\"0 2000 200\"/></object>")
+            .Replace("<profile name=\"PL60\" height=\"60\" width=\"60\"/>", "<profile name=\"PL60\" height=\"60\" width=\"60\"/><profile name=\"PL80\" height=\"80\" width=\"80\"/>"));
+        using (var closer = new ModalCloser())
+        using (Form1 form = Open(Path.Combine(folder, "out.xml")))
+        {
+            PressOk(form);
+            closer.WaitFor(1);
+            // The leaves' product types are hidden user properties, so they are set as the host would give them.
+            AssemblyInfo assembly = (AssemblyInfo)Controller(form).CollectedParts[0];
+            PartInfo[] leaves = assembly.concreteParts.Cast<PartInfo>().OrderBy(p => p.part.Identifier.ID).ToArray();
+            leaves[0].productType = ProductTypeEnum.DOUBLE_WALL_1ST;
+            leaves[1].productType = ProductTypeEnum.DOUBLE_WALL_2ND;
+            ExportController prod = Processed(form);
+            typeof(ExportController).GetMethod("WriteInfoFromPartsInListToPxml", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prod, null);
+            Assert.Equal(130.0, Math.Round(assembly.doubleWallGap, 6));
+        }
+    }
+
     /// <summary>The slab's bar, laid through the given points, as the export's steps analyse it.</summary>
     private static RebarInfo AnalysedBar(params string[] points)
     {
