@@ -26,10 +26,10 @@ namespace BraraLia
 			System.Collections.ArrayList names = new System.Collections.ArrayList();
 			try
 			{
-				bool isXlsxFlag = path.Contains(".xlsx");
-				string connectionstring = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+path+";Extended Properties='Excel 12.0;HDR=0;IMEX=1' ";
+				bool isXlsFlag = path.EndsWith(".xls");
+				string connectionstring = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+path+";Extended Properties='Excel 8.0;HDR=0;IMEX=1' ";
 				
-				if (!isXlsxFlag){
+				if (!isXlsFlag){
 					connectionstring = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source="+path+";Extended Properties='Excel 12.0 Xml;HDR=NO;IMEX=1;'";
 				}
 				
@@ -872,10 +872,10 @@ namespace BraraLia
 			try
 			{
 				string connectionstring;
-				bool isXlsxFlag = path.Contains(".xlsx");
-				if (isXlsxFlag)
+				bool isXlsFlag = path.EndsWith(".xls");
+				if (isXlsFlag)
 				{
-					connectionstring = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+path+";Extended Properties='Excel 12.0;HDR=0;IMEX=1' ";
+					connectionstring = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+path+";Extended Properties='Excel 8.0;HDR=0;IMEX=1' ";
 				}
 				else
 				{
@@ -953,10 +953,10 @@ namespace BraraLia
 		{
 			try
 			{
-				bool isXlsxFlag = path.Contains(".xlsx");
-				string connectionstring = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+path+";Extended Properties='Excel 12.0;HDR=0;IMEX=1' ";
+				bool isXlsFlag = path.EndsWith(".xls");
+				string connectionstring = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+path+";Extended Properties='Excel 8.0;HDR=0;IMEX=1' ";
 				
-				if (!isXlsxFlag){
+				if (!isXlsFlag){
 					connectionstring = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source="+path+";Extended Properties='Excel 12.0 Xml;HDR=NO;IMEX=1;'";
 				}
 
