@@ -57,7 +57,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
         // This must run before any header or row is written, because the column list and the unit
         // and decimal settings come from here.
         reportLoader.LoadBoltReport(ref boltHeader, ref revisionTypeList);
-        // Collects one comma-separated summary string per changed-bolt column pass. It is stored
+        // Collects one comma-separated summary string per changed bolt pair. It is stored
         // in PendingRows when the method ends.
         System.Collections.Generic.List<string> changedSummaries = new System.Collections.Generic.List<string>();
         // Collects one comma-separated summary per added bolt. It is stored in PendingRows after
@@ -936,10 +936,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase {
                             }
                         }
                     }
-                    // This add runs once per column pass, including skipped and unmatched columns,
-                    // so the list gets several partial snapshots of changedSummary for each bolt.
-                    changedSummaries.Add(changedSummary);
                 }
+                // One complete summary per kept pair, added after every column has been read.
+                changedSummaries.Add(changedSummary);
                 // Each kept pair writes two lines: first the base revision, then the target
                 // revision.
                 streamWriter.WriteLine(baseLine);

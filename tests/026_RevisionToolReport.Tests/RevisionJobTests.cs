@@ -121,6 +121,28 @@ public class RevisionJobTests
     }
 
     [Fact]
+    public void BoltTextReportQueuesOneSummaryPerChangedBolt()
+    {
+        using (RevisionReportForm2 form = NewForm())
+        {
+            // One changed bolt: its base and target rows differ in size; every column is on (no settings file).
+            Get<ListBox>(form, "FirstFilterList").Items.Add("2020-01-01 10:00:00");
+            Get<ListBox>(form, "SecondFilterList").Items.Add("2020-01-02 11:00:00");
+            Get<ListBox>(form, "FirstFilterList").SelectedIndex = Get<ListBox>(form, "SecondFilterList").SelectedIndex = 0;
+            Func<string, ArrayList> bolt = size => new ArrayList(new object[] { "7", size, "8.8", "SITE", "60", "2", "ARRAY", "70", "0", "2", "0", "0", "0", "0",
+                "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "0", "0", "0", "12", "13", "0", "0", "0" });
+            form.OriginRows = new ArrayList { bolt("M20"), bolt("M24") };
+            Get<CheckBox>(form, "ReplaceCheck").Checked = false;
+            string file = Path.Combine(Environment.GetEnvironmentVariable("MODEL_FOLDER"), "bolts.txt");
+            Answers(() => typeof(RevisionReportForm2).GetMethod("ExportRevisionReport2", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { file, "bolts.txt" }));
+            Assert.Contains("(A)M24", File.ReadAllText(file));
+            string summary = Assert.Single((List<string>)form.PendingRows[0]);
+            Assert.StartsWith("Bolt ID:7,M24,", summary);
+            Assert.EndsWith(",N,N,", summary);
+        }
+    }
+
+    [Fact]
     public void ResultGridRowSelectsItsObjectInTheModel()
     {
         using (RevisionReportForm2 form = NewForm())
