@@ -60,9 +60,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                 // empty, so it adds 0 to the summary count, and VECchg is never read.
                 if (Groups.ReportLabels.Contains(PropertyValue))
                 {
-                    // assemblyIndex selects the entry in ContourRows, but the serials below come
-                    // from ObjectGroups[labelIndex], which is indexed by label position, not by
-                    // assemblyIndex.
+                    // assemblyIndex selects the entry in ContourRows. The serials below come from
+                    // ObjectGroups, which runs parallel to ObjectNames, at the label's index there.
                     assemblyIndex = Groups.ReportLabels.FindIndex(mark => mark.CompareTo(PropertyValue) == 0);
 
                     MarkExistsInAssemblyGroup = true;
@@ -73,7 +72,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     VECchg = ContourRows[assemblyIndex] as ArrayList;
                     assemblystring = "";
 
-                    assemblyserial = Groups.ObjectGroups[labelIndex];
+                    assemblyserial = Groups.ObjectGroups[Groups.ObjectNames.IndexOf(PropertyValue)];
                     // Like serial1, this sorts the shared list in place.
                     assemblyserial.Sort();
                     for (int ii = 0; ii < assemblyserial.Count; ii++)

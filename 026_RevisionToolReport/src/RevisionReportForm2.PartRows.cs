@@ -60,9 +60,9 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                     isHolded = true;
                     int changedIndex = buffers.ReportLabels.FindIndex(delegate(String word) { return word == label; });
                     holdedSubTemp = "";
-                    // ObjectGroups is indexed by the same j as LabelNames and ObjectSubgroups, so
-                    // these lists must stay parallel. Like the list above, it is sorted in place.
-                    holdedSubList = buffers.ObjectGroups[j];
+                    // ObjectGroups runs parallel to ObjectNames, so the label's original ids are
+                    // found by its ObjectNames index. Like the list above, it is sorted in place.
+                    holdedSubList = buffers.ObjectGroups[buffers.ObjectNames.IndexOf(label)];
                     holdedSubList.Sort();
                     for (int forindex = 0; forindex < holdedSubList.Count; forindex++)
                     {
