@@ -722,6 +722,27 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 
                             if (modifiedHeaders.posNumber)
                             {
+                                // These rows were not shifted, so the position number is at [6].
+                                if (ComparisonNewPartsRow[6].ToString() == ComparisonRowParts[6].ToString())
+                                {
+                                    row.Cells.Add(new WorksheetCell(ComparisonNewPartsRow[6].ToString(), DataType.String));
+                                }
+                                else
+                                {
+                                    row.Cells.Add(new WorksheetCell(ComparisonNewPartsRow[6].ToString(), DataType.String, "boldText"));
+                                }
+                                strLogs = strLogs + ComparisonRowParts[6].ToString() + " ";
+                            }
+                            else
+                            {
+                                continue;
+                            }
+                            break;
+
+                        case "PartNumberStartNumber":
+
+                            if (modifiedHeaders.prefix)
+                            {
                                 if (ComparisonNewPartsRow[3].ToString() == ComparisonRowParts[3].ToString())
                                 {
                                     row.Cells.Add(new WorksheetCell(ComparisonNewPartsRow[3].ToString(), DataType.String));
@@ -845,6 +866,25 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
                                     row.Cells.Add(new WorksheetCell(ComparisonRowParts[2].ToString(), DataType.String, "boldText"));
                                 }
                                 strLogs = strLogs + ComparisonRowParts[2].ToString() + " ";
+                            }
+                            else
+                            {
+                                continue;
+                            }
+                            break;
+
+                        case "PartNumberPrefix":
+
+                            if (modifiedHeaders.posNumber)
+                            {
+                                if (ComparisonNewPartsRow[6].ToString() == ComparisonRowParts[6].ToString())
+                                {
+                                    row.Cells.Add(new WorksheetCell(ComparisonRowParts[6].ToString(), DataType.String));
+                                }
+                                else
+                                {
+                                    row.Cells.Add(new WorksheetCell(ComparisonRowParts[6].ToString(), DataType.String, "boldText"));
+                                }
                             }
                             else
                             {
