@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
+using System.Text.RegularExpressions;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Configuration;
@@ -322,12 +323,12 @@ static class AppSettings
 
     /// <summary>
     /// Path of the per-user settings file. It is derived from the roaming-and-local exe
-    /// configuration path with the fixed segment removed, so the settings file sits beside the
-    /// user.config folder layout rather than inside it. If that segment does not occur, Replace
-    /// leaves the path unchanged.
+    /// configuration path with the exe folder's evidence suffix (such as ".exe_Url_" and the
+    /// hash of the install location) removed, so the settings file sits beside the user.config folder layout rather
+    /// than inside it, and is never the framework's own user.config.
     /// </summary>
-    private static string configFile = ConfigurationManager.OpenExeConfiguration(
-    ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath.Replace(".exe_Url_bj0qlj0fejwm2k55scgy4wfvodkkaga0", "");
+    private static string configFile = Regex.Replace(ConfigurationManager.OpenExeConfiguration(
+    ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath, @"(\.exe)?_[^\\/.]+(?=[\\/][^\\/]+[\\/]user\.config$)", "");
 
     /// <summary>
     /// Static field initializers refer to constants, so the values are fixed at compile time and do
@@ -1244,7 +1245,9 @@ static class AppSettings
         XmlWriter xmlSC;
 
         // XmlWriter.Create truncates an existing file before anything is written. If writing fails
-        // part way, the file is left truncated or incomplete.
+        // part way, the file is left truncated or incomplete. The settings folder is not the
+        // framework's, so it is made first.
+        Directory.CreateDirectory(Path.GetDirectoryName(configFile));
         xmlSC = XmlWriter.Create(configFile);
 
         try

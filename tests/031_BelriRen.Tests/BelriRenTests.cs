@@ -123,4 +123,25 @@ public class BelriRenTests
         builder.ArrangeRows(PartListBuilder.ArrangeMode.TSObject_User);
         Assert.Equal(new[] { 2, 3, 4 }, builder.Groups.Select(g => g.Number).OrderBy(n => n).ToArray());
     }
+
+    [Fact]
+    public void SavingTheOptionsLeavesTheFrameworksUserConfigAsItWas()
+    {
+        string user = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
+        bool existed = File.Exists(user);
+        Directory.CreateDirectory(Path.GetDirectoryName(user));
+        string config = existed ? File.ReadAllText(user) : "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration/>\n";
+        File.WriteAllText(user, config);
+        try
+        {
+            // As the dialog's close does; the write stops at the first hidden attribute name.
+            Assert.Throws<ArgumentException>(() => AppSettings.Save());
+            Assert.Equal(config, File.ReadAllText(user));
+        }
+        finally
+        {
+            if (!existed)
+                File.Delete(user);
+        }
+    }
 }
