@@ -169,9 +169,10 @@ internal partial class ModelPropertyForm
         SixthProperty.DefaultValue = cGroup.Text;
         if (SixthProperty.Name == string.Empty)
         {
-            // The sixth property falls back to DefaultFifthName, the same default as the fifth.
-            SixthProperty.Name = DefaultFifthName;
-            tGroup.Text = DefaultFifthName;
+            // The sixth property falls back to DefaultPlaceholder, the default that the dialog
+            // gives its box.
+            SixthProperty.Name = DefaultPlaceholder;
+            tGroup.Text = DefaultPlaceholder;
         }
 
         SeventhProperty.Name = tCustom.Text;

@@ -280,4 +280,26 @@ public class JobTests
             Assert.Equal(new[] { 4, 2, 0 }, combos.Select(c => c.SelectedIndex).ToArray());
         }
     }
+
+    [Fact]
+    public void ApplyWithTheLoadNameBoxesEmptyKeepsTheLoadDateAndTimeApart()
+    {
+        string folder = NewModel(Beams);
+        using (var dialog = Open())
+        using (var closer = new ModalCloser())
+        {
+            var grid = Field<DataGridView>(dialog, "partsGrid");
+            Click(dialog, "OnRunFilterClicked");
+            PumpUntil(() => grid.RowCount == 3);
+            Click(dialog, "OnSaveClick");
+            // The names of the load's date (a number) and time (a text) left empty.
+            Field<TextBox>(dialog, "infoTextBox4").Text = "";
+            Field<TextBox>(dialog, "infoTextBox3").Text = "";
+            Click(dialog, "OnDateButtonClicked");
+            closer.WaitFor(1);
+            var udas = System.Xml.Linq.XDocument.Load(Path.Combine(folder, "model.xml")).Root.Elements("object").First().Elements("uda");
+            Assert.Equal("int", (string)udas.Single(u => (string)u.Attribute("name") == ModelPropertyForm.DefaultFifthName).Attribute("type"));
+            Assert.Equal(VolumeTotals.DefaultTime, (string)udas.Single(u => (string)u.Attribute("name") == ModelPropertyForm.DefaultPlaceholder).Attribute("value"));
+        }
+    }
 }
