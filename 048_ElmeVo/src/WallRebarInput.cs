@@ -635,22 +635,22 @@ internal class WallRebarInput
         switch (DefaultOffsetFroType)
         {
             case 0:
-                result = DefaultOffsetValue;
+                result = DefaultOffsetFroValue;
                 break;
             case 1:
                 result = GetDiameter(size, grade);
                 break;
             case 2:
-                result = GetDiameter(size, grade) + DefaultOffsetValue;
+                result = GetDiameter(size, grade) + DefaultOffsetFroValue;
                 break;
             case 3:
-                result = GetDiameter(size, grade) + GetBendRadius(size, grade) + DefaultOffsetValue;
+                result = GetDiameter(size, grade) + GetBendRadius(size, grade) + DefaultOffsetFroValue;
                 break;
             case 4:
                 // For mode 4 the catalogue diameter minus the nominal diameter is added to 1.33
                 // times the nominal diameter. For example, actual 12.5, nominal 12, radius 40 and
                 // offset 25 give 0.5 + 15.96 + 40 + 25 = 81.46.
-                result = GetDiameter(size, grade) - diameter + 1.33 * diameter + GetBendRadius(size, grade) + DefaultOffsetValue;
+                result = GetDiameter(size, grade) - diameter + 1.33 * diameter + GetBendRadius(size, grade) + DefaultOffsetFroValue;
                 break;
         }
         return result;

@@ -100,6 +100,15 @@ public class WallTests
     }
 
     [Fact]
+    public void CrossFaceBarsStartAtTheFroOffsetNotTheOrdinaryOne()
+    {
+        XElement[] groups = Reinforce(d => { d.CreateVertical = d.CreateGroups = 1; d.DefOffsetFroValue = 60; });
+
+        // 60 plus half the 8 bar from the foot, then one spacing of 150; the ends keep the ordinary 25.
+        Assert.Equal(new[] { "1025 71 214", "4975 71 214" }, Bar(groups[0]));
+    }
+
+    [Fact]
     public void NothingPickedMakesNoBars()
     {
         Assert.Empty(Reinforce(d => { d.CreateHorizontal = 1; d.CreateMainHoriz = 1; }, false));
