@@ -112,6 +112,25 @@ public class BricksOnWallTests
     }
 
     [Fact]
+    public void LowerLeafBricksRemovedForOverlapsAreTakenOffTheLowerCounts()
+    {
+        NewModel();
+        var data = new StructuresData();
+        foreach (FieldInfo field in typeof(StructuresData).GetFields())
+            field.SetValue(data, field.FieldType == typeof(string) ? (object)"" : field.FieldType == typeof(int) ? (object)int.MinValue : (double)int.MinValue);
+        data.UpperLength = 250; data.UpperWidth = 120; data.UpperHeight = 65; data.MortarWidth1 = 10; data.MortarHeight1 = 10;
+        data.TypeDistance = 140; data.BrickType2 = 1; data.BottomLength = 200; data.BottomWidth = 100; data.BottomHeight = 60;
+        data.MortarWidth2 = 10; data.MortarHeight2 = 10; data.UpperMaterial = "BRICK"; data.BottomMaterial = "BRICK2"; data.AddBrickCombo = 1;
+        var plugin = new Actions(data);
+        using (new ModalCloser())
+            Assert.False(plugin.LayMasonry(plugin.DefineInput()));
+
+        // Each leaf's outside and inside counts add up to the bricks it still holds.
+        Assert.Equal(plugin.BrickListType1.Count, plugin.upperOutsideBricksCount + plugin.upperInsideBricksCount);
+        Assert.Equal(plugin.BrickListType2.Count, plugin.bottomOutsideBricksCount + plugin.bottomInsideBricksCount);
+    }
+
+    [Fact]
     public void ColoursAreSplitAtTheirSeparators()
     {
         XElement surface = Objects(Lay(d => { d.TopTileColor = "10-20-30"; d.TopMortarColor = "5"; }), "SurfaceTreatment").Single();

@@ -163,7 +163,8 @@ namespace CS_Bricks_on_wall_Net_m004
                 outsideBoolList = OutsideFlagsType2;
             }
 
-            for (int i = 0; i < selectedBrickList.Count; i++)
+            // This loop runs for the Type1 lists only; the Type2 lists are checked by the next one.
+            for (int i = 0; UpperPlacement0_UnderPlacemnt1 && i < selectedBrickList.Count; i++)
             {
                 TSM.Beam existingBrick = selectedBrickList[i];
                 // Null entries in the list are skipped without being checked.
