@@ -131,6 +131,30 @@ public class BricksOnWallTests
     }
 
     [Fact]
+    public void EveryCornerOfAnOpeningContourGetsTheOpeningOffsets()
+    {
+        NewModel();
+        var data = new StructuresData();
+        foreach (FieldInfo field in typeof(StructuresData).GetFields())
+            field.SetValue(data, field.FieldType == typeof(string) ? (object)"" : field.FieldType == typeof(int) ? (object)int.MinValue : (double)int.MinValue);
+        data.UpperLength = 250; data.UpperWidth = 120; data.UpperHeight = 65; data.MortarWidth1 = 10; data.MortarHeight1 = 10; data.UpperMaterial = "BRICK";
+        data.VerOpAtLeftString = "13"; data.VerOpAtRightString = "17"; data.HorOpAtBottomString = "7"; data.HorOpAtTopString = "11";
+        var plugin = new Actions(data);
+        using (new ModalCloser())
+            Assert.False(plugin.LayMasonry(plugin.DefineInput()));
+
+        // An opening's contour (the section's contours after the outline), run down its right side,
+        // left along its foot, up its left side and right along its head.
+        var opening = new System.Collections.ArrayList { new Tekla.Structures.Geometry3d.Point(650, 0, 300), new Tekla.Structures.Geometry3d.Point(650, 0, 100),
+            new Tekla.Structures.Geometry3d.Point(400, 0, 100), new Tekla.Structures.Geometry3d.Point(400, 0, 300) };
+        var wall = new Tekla.Structures.Model.Model().SelectModelObject(new Tekla.Structures.Identifier(5));
+        var moved = (System.Collections.ArrayList)typeof(Actions).GetMethod("ComputeOffsetContour", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plugin, new object[] { opening, wall, true, 1 });
+
+        // The corner at the foot of the right side is moved like its neighbours, not left where it was.
+        Assert.Equal(new[] { "637 289", "637 107", "417 107", "417 289" }, moved.Cast<Tekla.Structures.Geometry3d.Point>().Select(p => p.X + " " + p.Z));
+    }
+
+    [Fact]
     public void ColoursAreSplitAtTheirSeparators()
     {
         XElement surface = Objects(Lay(d => { d.TopTileColor = "10-20-30"; d.TopMortarColor = "5"; }), "SurfaceTreatment").Single();

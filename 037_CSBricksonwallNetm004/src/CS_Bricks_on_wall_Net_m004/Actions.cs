@@ -723,7 +723,7 @@ namespace CS_Bricks_on_wall_Net_m004
 
 
                 else if (pelnovel.Compare.GE(backPoint.Z, lastPoint.Z) &&
-                    pelnovel.Compare.EQ(lastPoint.X, backPoint.X) && pelnovel.Compare.LE(lastPoint.X, nextPoint.X))// cw: GreaterOrEqual(Y, Y) + Equal(X, X) + LessOrEqual(X, X)
+                    pelnovel.Compare.EQ(lastPoint.X, backPoint.X) && pelnovel.Compare.GE(lastPoint.X, nextPoint.X))// cw: GreaterOrEqual(Y, Y) + Equal(X, X) + GreaterOrEqual(X, X)
                 {
                     newPointsInWall.Add(new Point(lastPoint.X - GetCyclicValue(leftVerticalOpenings, surfaceIndex),
                                         lastPoint.Y,
