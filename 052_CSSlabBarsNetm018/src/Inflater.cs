@@ -152,8 +152,7 @@ internal sealed class Inflater
             {
                 if (storedRemaining > 0)
                 {
-                    int length = Math.Min(count, storedRemaining);
-                    reader.Fill(buffer, offset, length);
+                    int length = reader.Fill(buffer, offset, Math.Min(count, storedRemaining));
                     window.Write(buffer, offset, length);
                     storedRemaining -= length;
                     count -= length;
@@ -430,11 +429,15 @@ internal sealed class Inflater
             bitBuffer = 0u;
         }
 
-        internal void Fill(byte[] buffer, int offset, int count)
+        /// <summary>
+        /// Returns the number of bytes the stream gave, which may be fewer than count.
+        /// </summary>
+        internal int Fill(byte[] buffer, int offset, int count)
         {
             int read = stream.Read(buffer, offset, count);
             // position is in bits, so the number of bytes read is multiplied by 8.
             position += read << 3;
+            return read;
         }
     }
 

@@ -215,4 +215,25 @@ public class SlabBarsTests
         Assert.Contains("BarTypeBott=0", standard);
         Assert.Contains("NumberBarsBottPri=12", standard);
     }
+
+    /// <summary>A stream that hands out at most three bytes a read, as network streams do.</summary>
+    private sealed class ShortReads : MemoryStream
+    {
+        public ShortReads(byte[] data) : base(data) { }
+        public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, Math.Min(count, 3));
+    }
+
+    [Fact]
+    public void AStoredBlockReadInShortPiecesComesOutWhole()
+    {
+        byte[] text = System.Text.Encoding.ASCII.GetBytes("slab bars");
+        // Last block, stored type; its length (XORed with 0x65D4) on the next byte boundary; the bytes as they are.
+        int length = text.Length ^ 0x65D4;
+        byte[] block = new byte[] { 1 | 5 << 1, (byte)length, (byte)(length >> 8) }.Concat(text).ToArray();
+        var output = new MemoryStream();
+
+        Inflater.CopyStream(new ShortReads(block), output);
+
+        Assert.Equal(text, output.ToArray());
+    }
 }
