@@ -27,6 +27,17 @@ public class BricksOnWallTests
     private static XElement Lay(Action<StructuresData> set = null, bool pick = true, bool laid = false, string wall = null)
     {
         string folder = NewModel(pick, wall);
+        Actions plugin = Plugin(set);
+        // A failed run shows its exception in a message box, which is closed.
+        using (new ModalCloser())
+            Assert.Equal(laid, plugin.LayMasonry(plugin.DefineInput()));
+        new Tekla.Structures.Model.Model().CommitChanges();
+        return XDocument.Load(Path.Combine(folder, "model.xml")).Root;
+    }
+
+    /// <summary>The plug-in with 250*120*65 bricks and 10 joints, its other fields as the dialog leaves them empty.</summary>
+    private static Actions Plugin(Action<StructuresData> set)
+    {
         // Fields the dialog left empty, as the runner hands them in.
         var data = new StructuresData();
         foreach (FieldInfo field in typeof(StructuresData).GetFields())
@@ -34,12 +45,7 @@ public class BricksOnWallTests
         data.UpperLength = 250; data.UpperWidth = 120; data.UpperHeight = 65; data.MortarWidth1 = 10; data.MortarHeight1 = 10;
         data.UpperMaterial = "BRICK"; data.UpperClass = "3";
         if (set != null) set(data);
-        var plugin = new Actions(data);
-        // A failed run shows its exception in a message box, which is closed.
-        using (new ModalCloser())
-            Assert.Equal(laid, plugin.LayMasonry(plugin.DefineInput()));
-        new Tekla.Structures.Model.Model().CommitChanges();
-        return XDocument.Load(Path.Combine(folder, "model.xml")).Root;
+        return new Actions(data);
     }
 
     private static XElement[] Objects(XElement model, string type, string material = null)
@@ -115,13 +121,11 @@ public class BricksOnWallTests
     public void LowerLeafBricksRemovedForOverlapsAreTakenOffTheLowerCounts()
     {
         NewModel();
-        var data = new StructuresData();
-        foreach (FieldInfo field in typeof(StructuresData).GetFields())
-            field.SetValue(data, field.FieldType == typeof(string) ? (object)"" : field.FieldType == typeof(int) ? (object)int.MinValue : (double)int.MinValue);
-        data.UpperLength = 250; data.UpperWidth = 120; data.UpperHeight = 65; data.MortarWidth1 = 10; data.MortarHeight1 = 10;
-        data.TypeDistance = 140; data.BrickType2 = 1; data.BottomLength = 200; data.BottomWidth = 100; data.BottomHeight = 60;
-        data.MortarWidth2 = 10; data.MortarHeight2 = 10; data.UpperMaterial = "BRICK"; data.BottomMaterial = "BRICK2"; data.AddBrickCombo = 1;
-        var plugin = new Actions(data);
+        Actions plugin = Plugin(data =>
+        {
+            data.TypeDistance = 140; data.BrickType2 = 1; data.BottomLength = 200; data.BottomWidth = 100; data.BottomHeight = 60;
+            data.MortarWidth2 = 10; data.MortarHeight2 = 10; data.BottomMaterial = "BRICK2"; data.AddBrickCombo = 1;
+        });
         using (new ModalCloser())
             Assert.False(plugin.LayMasonry(plugin.DefineInput()));
 
@@ -134,12 +138,10 @@ public class BricksOnWallTests
     public void EveryCornerOfAnOpeningContourGetsTheOpeningOffsets()
     {
         NewModel();
-        var data = new StructuresData();
-        foreach (FieldInfo field in typeof(StructuresData).GetFields())
-            field.SetValue(data, field.FieldType == typeof(string) ? (object)"" : field.FieldType == typeof(int) ? (object)int.MinValue : (double)int.MinValue);
-        data.UpperLength = 250; data.UpperWidth = 120; data.UpperHeight = 65; data.MortarWidth1 = 10; data.MortarHeight1 = 10; data.UpperMaterial = "BRICK";
-        data.VerOpAtLeftString = "13"; data.VerOpAtRightString = "17"; data.HorOpAtBottomString = "7"; data.HorOpAtTopString = "11";
-        var plugin = new Actions(data);
+        Actions plugin = Plugin(data =>
+        {
+            data.VerOpAtLeftString = "13"; data.VerOpAtRightString = "17"; data.HorOpAtBottomString = "7"; data.HorOpAtTopString = "11";
+        });
         using (new ModalCloser())
             Assert.False(plugin.LayMasonry(plugin.DefineInput()));
 
