@@ -324,8 +324,8 @@ static class AppSettings
     /// <summary>
     /// Path of the per-user settings file. It is derived from the roaming-and-local exe
     /// configuration path with the exe folder's evidence suffix (such as ".exe_Url_" and the
-    /// hash of the install location) removed, so the settings file sits beside the user.config folder layout rather
-    /// than inside it, and is never the framework's own user.config.
+    /// hash of the install location) removed, so the settings file sits beside the user.config
+    /// folder layout rather than inside it, and is never the framework's own user.config.
     /// </summary>
     private static string configFile = Regex.Replace(ConfigurationManager.OpenExeConfiguration(
     ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath, @"(\.exe)?_[^\\/.]+(?=[\\/][^\\/]+[\\/]user\.config$)", "");
