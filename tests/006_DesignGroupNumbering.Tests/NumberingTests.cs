@@ -30,7 +30,6 @@ public class NumberingTests
             "DGN_NUM_WITH_LETTERS\tFALSE\nDGN_COMPARE_UDA\tFALSE\nDGN_RENUMBER_ALL\t" + (renumberAll ? "TRUE" : "FALSE") +
             "\nDGN_FILTER\tBEAMS\nDGN_PREFIX\tB\nDGN_STARTNUMBER\t1\nDGN_IGNOREMATL\tTRUE\n\n");
         Environment.SetEnvironmentVariable("MODEL_FOLDER", folder);
-        File.Delete("Lasttimestamp.txt");
         return folder;
     }
 
@@ -93,13 +92,13 @@ public class NumberingTests
     [Fact]
     public void IncrementalNumberingTakesOnlyPartsModifiedSinceTheStoredStamp()
     {
-        NewModel(renumberAll: false);
+        string folder = NewModel(renumberAll: false);
         using (var form = new Dgn())
         {
             Call(form, "Common_Load", form, EventArgs.Empty);
             Call(form, "performNumbering", form, EventArgs.Empty);
             Assert.Null(Mark(3));
-            Assert.True(File.Exists("Lasttimestamp.txt"));
+            Assert.True(File.Exists(Path.Combine(folder, "Lasttimestamp.txt")));
 
             SetEnd(3, "6000");
             Call(form, "performNumbering", form, EventArgs.Empty);
@@ -112,7 +111,7 @@ public class NumberingTests
     [Fact]
     public void CreateDgnGroupsThePartsAndClearsTheMarksOfModifiedOnes()
     {
-        NewModel(renumberAll: false);
+        string folder = NewModel(renumberAll: false);
         using (var form = new Dgn())
         {
             Call(form, "Common_Load", form, EventArgs.Empty);
@@ -123,7 +122,7 @@ public class NumberingTests
 
         Assert.Equal("XXX", Mark(2));
         Assert.Null(Mark(1));
-        Assert.Equal(Tekla.Structures.Model.History.ModelHistory.GetCurrentModificationStamp().LocalStamp.ToString(), File.ReadAllText("Lasttimestamp.txt").Trim());
+        Assert.Equal(Tekla.Structures.Model.History.ModelHistory.GetCurrentModificationStamp().LocalStamp.ToString(), File.ReadAllText(Path.Combine(folder, "Lasttimestamp.txt")).Trim());
     }
 
     [Fact]

@@ -1051,10 +1051,9 @@ namespace DesignGroupNumbering
                 //Check if the model folder exist
                 if (System.IO.Directory.Exists(ModelInformation.ModelPath))
                 {
-                    // A relative path, so the stamp file resolves against the process's current
-                    // directory, not ModelInformation.ModelPath. OpenOrCreate makes an empty file
+                    // The stamp file lives in the model folder. OpenOrCreate makes an empty file
                     // on first run, and that empty file is read as stamp 0.
-                    FileStream Fileopen = new FileStream("Lasttimestamp.txt", FileMode.OpenOrCreate, FileAccess.Read);
+                    FileStream Fileopen = new FileStream(ModelInformation.ModelPath + "\\" + "Lasttimestamp.txt", FileMode.OpenOrCreate, FileAccess.Read);
                     StreamReader sr = new StreamReader(Fileopen);
                     sr.DiscardBufferedData();
                     string Timestamp = sr.ReadToEnd();
@@ -1189,14 +1188,14 @@ namespace DesignGroupNumbering
             //Check if the model folder exist
             if (System.IO.Directory.Exists(ModelInformation.ModelPath))
             {
-                if (System.IO.File.Exists("Lasttimestamp.txt"))
+                if (System.IO.File.Exists(ModelInformation.ModelPath + "\\" + "Lasttimestamp.txt"))
                 {
                     // The old file is deleted first, so a shorter stamp cannot leave stray
                     // trailing characters behind.
-                    System.IO.File.Delete("Lasttimestamp.txt");
+                    System.IO.File.Delete(ModelInformation.ModelPath + "\\" + "Lasttimestamp.txt");
                 }
 
-                FileStream fileopen1 = new FileStream("Lasttimestamp.txt", FileMode.OpenOrCreate, FileAccess.Write);
+                FileStream fileopen1 = new FileStream(ModelInformation.ModelPath + "\\" + "Lasttimestamp.txt", FileMode.OpenOrCreate, FileAccess.Write);
                 StreamWriter Writer = new StreamWriter(fileopen1);
                 Writer.WriteLine(modelStamp1.LocalStamp);
                 Writer.Close();
