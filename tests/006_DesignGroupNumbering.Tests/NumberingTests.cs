@@ -109,6 +109,22 @@ public class NumberingTests
     }
 
     [Fact]
+    public void IncrementalNumberingAfterRenumberingAllLeavesNoPlaceholderOnAMovedPart()
+    {
+        NewModel();
+        using (var form = new Dgn())
+        {
+            Call(form, "Common_Load", form, EventArgs.Empty);
+            Call(form, "performNumbering", form, EventArgs.Empty);
+            Field<RadioButton>(form, "radioNo").Checked = true;
+            SetEnd(1, "6000");
+            Call(form, "performNumbering", form, EventArgs.Empty);
+        }
+
+        Assert.Equal("B-2", Mark(1));
+    }
+
+    [Fact]
     public void CreateDgnGroupsThePartsAndClearsTheMarksOfModifiedOnes()
     {
         string folder = NewModel(renumberAll: false);

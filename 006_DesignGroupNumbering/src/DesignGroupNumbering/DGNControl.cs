@@ -892,11 +892,13 @@ namespace DesignGroupNumbering
                         string UDAmaterial = "";
                         double UDAlength = 0.0;
                         int UDAPartID = 0;
+                        string UDAmark = "";
 
                         part.GetUserProperty("DGN_PROFILE", ref UDAprofile);
                         part.GetUserProperty("DGN_MATERIAL", ref UDAmaterial);
                         part.GetUserProperty("DGN_LENGTH", ref UDAlength);
                         part.GetUserProperty("DGN_PARTID", ref UDAPartID);
+                        part.GetUserProperty("DGN_PART_SERIES", ref UDAmark);
 
                         string UDAcomment2 = "";
                         string UDAtop_foundation_pile = "";
@@ -1002,9 +1004,11 @@ namespace DesignGroupNumbering
                             CreatePartSeries[ipartSeries] = processingPart;
 
                             // The mark is rewritten only when the part's id, profile, material or
-                            // length differs from the DGN_ values stored on the part. Unchanged
-                            // parts keep their mark.
-                            if (processingPart.partID != UDAPartID
+                            // length differs from the DGN_ values stored on the part, or when it
+                            // still holds the "XXX" that GroupSelectedParts put on modified parts.
+                            // Other unchanged parts keep their mark.
+                            if (UDAmark == "XXX"
+                                || processingPart.partID != UDAPartID
                                 || processingPart.profile != UDAprofile
                                 || processingPart.material != UDAmaterial
                                 || CheckPartsLengthDifference(processingPart.length, UDAlength, lengthTolerance))
