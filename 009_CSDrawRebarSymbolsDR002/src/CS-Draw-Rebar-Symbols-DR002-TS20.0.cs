@@ -554,8 +554,8 @@ namespace CS_Draw_Rebar_Symbols_DR002
 
 		private string[] MergeMacroFile5(string filename)
 		{
-			string[] newLines = this.macroFileRequiredLinesSaveMesh.ToArray();
-			newLines[1] = newLines[1].Replace("#FILENAME#", filename);
+			string[] newLines = this.macroFileRequiredLinesModifyMesh.ToArray();
+			newLines[4] = newLines[4].Replace("#FILENAME#", filename);
 			return newLines;
 		}
 		#endregion // MacroBuilder

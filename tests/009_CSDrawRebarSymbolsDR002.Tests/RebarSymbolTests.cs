@@ -168,6 +168,17 @@ public class RebarSymbolTests
     }
 
     [Fact]
+    public void TheDistributionLineMacroAppliesTheGivenAttributeFile()
+    {
+        MainForm form = Open();
+        var tsManager = (TSManager)typeof(MainForm).GetField("tsManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        new MacroBuilder(form, tsManager).RunMacroModifyDimensionLineProperties("dim1");
+
+        Assert.Contains("string attributeFileName = \"dim1\";", File.ReadAllText(Path.Combine(folder, "macros", "temp_csdr002_modify_dim_line.cs")));
+    }
+
+    [Fact]
     public void ARunOnTheSelectedViewsReplacesTheToolsEarlierSymbolsAndKeepsOthers()
     {
         MainForm form = Open(m =>
