@@ -97,6 +97,16 @@ public class LoadsTests
         Assert.Equal("Red", (string)view.Elements("object").Last(o => (string)o.Attribute("type") == "Line").Attribute("Attributes.Line.Color"));
     }
 
+    [Fact]
+    public void TheSymbolGetsTheColourPickedInTheList()
+    {
+        string folder = NewModel();
+        int messages;
+        XElement view = Run(folder, "5", out messages, form => Field<ComboBox>(form, "cmbSymbolColor").SelectedIndex = 2);
+
+        Assert.Equal("Red", (string)view.Elements("object").Single(o => (string)o.Attribute("type") == "Symbol").Attribute("Attributes.Color"));
+    }
+
     /// <summary>A zero size and "selected views only" with none selected each give their message and draw nothing.</summary>
     [Theory]
     [InlineData("0", 0, false, 1, 0)]

@@ -86,9 +86,9 @@ namespace CS_Loads_On_Drawings_DR006
         /// These entries are matched by exact text against the DrawingColors enum names. An entry
         /// with no matching member silently maps to Black in GetTeklaColourByComboboxIndex.
         /// </summary>
-        public string[] m_SymbolColorComboboxColorNames = new string[] {"INVISIBLE", "BLACK", "RED", "LIGHT_GREEN", "BLUE",
-                                                                                              "CYAN", "YELLOW", "MAGENTA", "BROWN", "GREEN", "DARK_BLUE",
-                                                                                              "TURQU", "ORANGE", "GRAY"                                          };
+        public string[] m_SymbolColorComboboxColorNames = new string[] {"Invisible", "Black", "Red", "Green", "Blue",
+                                                                                              "Cyan", "Yellow", "Magenta", "Brown", "DarkGreen", "DarkBlue",
+                                                                                              "DarkCyan", "Orange", "Gray"                                         };
         #endregion 
 
         #region [ PUBLIC METHODS ]
