@@ -273,3 +273,16 @@ public class BtlDialogTests
         form.Close();
     }
 }
+
+public class SortedPointListTests
+{
+    [Fact]
+    public void AThirdPointBetweenTheTwoKeepsTheGreaterFirst()
+    {
+        var list = new SortedPointList();
+        foreach (double y in new[] { 1.0, 4.0, 3.0 })
+            list.AddPointByOtherAxis(new Tekla.Structures.Geometry3d.Point(0, y, 0));
+
+        Assert.Equal(new[] { 4.0, 3.0 }, new[] { list.firstPoint.Y, list.secondPoint.Y });
+    }
+}

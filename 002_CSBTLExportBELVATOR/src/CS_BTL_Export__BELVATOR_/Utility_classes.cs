@@ -131,7 +131,7 @@ namespace CS_BTL_Export__BELVATOR_
                     secondPoint = new Point(inputPoint);
                 }
             }
-            else if (Compare.GE(inputPoint.Y, secondPoint.Y))
+            else if (Compare.GE(inputPoint.Y, firstPoint.Y))
             {
                 secondPoint = firstPoint;
                 firstPoint = new Point(inputPoint);
