@@ -1036,38 +1036,38 @@ internal class ReportLoader
 					case 26:
 						if (row[3] == ResourceLoader.GetSharedValue(37251))
 						{
-							header.part1 = true;
+							header.part2 = true;
 						}
 						else
 						{
-							header.part1 = false;
+							header.part2 = false;
 						}
 						columns.Add(row[0]);
-						header.part1Position = index;
+						header.part2Position = index;
 						break;
 					case 27:
 						if (row[3] == ResourceLoader.GetSharedValue(37251))
 						{
-							header.part1 = true;
+							header.part3 = true;
 						}
 						else
 						{
-							header.part1 = false;
+							header.part3 = false;
 						}
 						columns.Add(row[0]);
-						header.part1Position = index;
+						header.part3Position = index;
 						break;
 					case 28:
 						if (row[3] == ResourceLoader.GetSharedValue(37251))
 						{
-							header.part1 = true;
+							header.part4 = true;
 						}
 						else
 						{
-							header.part1 = false;
+							header.part4 = false;
 						}
 						columns.Add(row[0]);
-						header.part1Position = index;
+						header.part4Position = index;
 						break;
 					case 29:
 						if (row[3] == ResourceLoader.GetSharedValue(37251))

@@ -143,6 +143,22 @@ public class RevisionJobTests
     }
 
     [Fact]
+    public void BoltSettingsSetEachPartColumnOnItsOwn()
+    {
+        // A bolt settings file listing the first part column on, then the second part column off (rows: name, unit, decimals, enabled).
+        List<string> columns = new List<string>();
+        RevisionToolReport.BoltHeader header = new RevisionToolReport.BoltHeader(ref columns);
+        ArrayList rows = new ArrayList { new List<string> { ResourceLoader.GetSharedValue(26424), "", "", ResourceLoader.GetSharedValue(37251) }, new List<string> { ResourceLoader.GetSharedValue(26311), "", "", "false" } };
+        object[] args = { header, rows, columns };
+        typeof(ReportLoader).GetMethod("ApplyBoltHeader", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new ReportLoader(null), args);
+        header = (RevisionToolReport.BoltHeader)args[0];
+        Assert.True(header.part1);
+        Assert.Equal(0, header.part1Position);
+        Assert.False(header.part2);
+        Assert.Equal(1, header.part2Position);
+    }
+
+    [Fact]
     public void ResultGridRowSelectsItsObjectInTheModel()
     {
         using (RevisionReportForm2 form = NewForm())
