@@ -1544,8 +1544,8 @@ internal class RevisionReportForm : Form
 		{
 			ArrayList oldBolt = changedBolts[row] as ArrayList;
 			ArrayList newBolt = changedBolts[row + 1] as ArrayList;
-			// A pair whose ids differ is skipped. Its grid row is never added, but later header
-			// offsets still count it, so inputs must keep ids matched.
+			// A pair whose ids differ is skipped and adds no grid row. Each header below labels
+			// the row just added.
 			if (int.Parse(oldBolt[0].ToString()) != int.Parse(newBolt[0].ToString()))
 			{
 				continue;
@@ -1759,7 +1759,7 @@ internal class RevisionReportForm : Form
 			}
 			values.Add("");
 			ReportGrid.Rows.Add(values.ToArray());
-			ReportGrid.Rows[row / 2].HeaderCell.Value = Settings.Localization.GetText(ResourceLoader.GetSharedValue(35642));
+			ReportGrid.Rows[ReportGrid.Rows.Count - 1].HeaderCell.Value = Settings.Localization.GetText(ResourceLoader.GetSharedValue(35642));
 		}
 		for (int row = 0; row < inactiveBolts.Count; row++)
 		{
@@ -1958,7 +1958,7 @@ internal class RevisionReportForm : Form
 			}
 			values.Add("");
 			ReportGrid.Rows.Add(values.ToArray());
-			ReportGrid.Rows[changedBolts.Count / 2 + row].HeaderCell.Value = Settings.Localization.GetText(ResourceLoader.GetSharedValue(26925));
+			ReportGrid.Rows[ReportGrid.Rows.Count - 1].HeaderCell.Value = Settings.Localization.GetText(ResourceLoader.GetSharedValue(26925));
 		}
 		for (int row = 0; row < deletedBolts.Count; row++)
 		{
@@ -2159,7 +2159,7 @@ internal class RevisionReportForm : Form
 			// 500-unit vertical marker.
 			values.Add("(" + bolt[33].ToString().Replace(',', '.') + ResourceLoader.GetSharedValue(9872) + bolt[34].ToString().Replace(',', '.') + ResourceLoader.GetSharedValue(9872) + bolt[35].ToString().Replace(',', '.') + ")");
 			ReportGrid.Rows.Add(values.ToArray());
-			ReportGrid.Rows[changedBolts.Count / 2 + inactiveBolts.Count + row].HeaderCell.Value = Settings.Localization.GetText(ResourceLoader.GetSharedValue(26830));
+			ReportGrid.Rows[ReportGrid.Rows.Count - 1].HeaderCell.Value = Settings.Localization.GetText(ResourceLoader.GetSharedValue(26830));
 		}
 	}
 

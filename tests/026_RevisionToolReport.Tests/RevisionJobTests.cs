@@ -143,6 +143,22 @@ public class RevisionJobTests
     }
 
     [Fact]
+    public void BoltSummaryLabelsTheRowsAfterASkippedPair()
+    {
+        using (RevisionReportForm2 form = NewForm())
+        {
+            // Changed pairs: bolt 7 against bolt 8 (ids differ, skipped), then bolt 9 against itself; one inactive bolt 10.
+            Func<string, ArrayList> bolt = id => new ArrayList(new object[] { id, "M20", "8.8", "SITE", "60", "2", "ARRAY", "70", "0", "2", "0", "0", "0", "0",
+                "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "0", "0", "0", "12", "13", "0", "0", "0" });
+            form.reportForm.Show();
+            Answers(() => form.reportForm.FillBoltReport(new ArrayList { bolt("7"), bolt("8"), bolt("9"), bolt("9") }, new ArrayList { bolt("10") }, new ArrayList(), form.Model));
+            Assert.Equal(2, form.reportForm.ReportGrid.Rows.Count);
+            Assert.Equal(form.Localization.GetText(ResourceLoader.GetSharedValue(35642)), form.reportForm.ReportGrid.Rows[0].HeaderCell.Value);
+            Assert.Equal(form.Localization.GetText(ResourceLoader.GetSharedValue(26925)), form.reportForm.ReportGrid.Rows[1].HeaderCell.Value);
+        }
+    }
+
+    [Fact]
     public void BoltSettingsSetEachPartColumnOnItsOwn()
     {
         // A bolt settings file listing the first part column on, then the second part column off (rows: name, unit, decimals, enabled).
