@@ -232,9 +232,8 @@ namespace CS_RFID_Export_Import_ML028
 
                                 if (modelObject == null)
                                 {
-                                    // When no attribute candidate exists, every remaining previous
-                                    // object becomes a candidate, so untagged lines are still
-                                    // paired in sorted order.
+                                    // When no attribute candidate exists, the group gets no
+                                    // candidates, so its untagged lines are paired with no object.
                                     if (matchedRecords == null)
                                     {
                                         if (unusedRecords.Count != 0)
@@ -243,7 +242,7 @@ namespace CS_RFID_Export_Import_ML028
                                         }
                                         else
                                         {
-                                            matchedRecords = new List<RFIDObjectData>(previousObjectsData);
+                                            matchedRecords = new List<RFIDObjectData>();
                                         }
                                     }
                                     if (matchedRecords != null)

@@ -131,6 +131,14 @@ public class RfidTests
     }
 
     [Fact]
+    public void ImportPairsALineOfAnAssemblyWithoutWallsWithNoWall()
+    {
+        string folder = NewModel();
+        using (MainForm form = Import(folder, ",TAG-C,W9,B1,H1,,WALL,,,,,,,,\n" + Csv))
+            Assert.Equal(new[] { 3, 2 }, Field<RFIDTool>(form, "myRFIDTool").ReferenceObjectsData.Select(d => d.referenceModelObject.Identifier.ID));
+    }
+
+    [Fact]
     public void UpdateAfterImportWritesTheAttributesAndMovesTheFileAside()
     {
         string folder = NewModel();
