@@ -44,6 +44,7 @@ namespace BraraLia
 				{
 					names.Add(table.Rows[i]["TABLE_NAME"].ToString());
 				}
+				connection.Close();
 			}
 			catch (Exception ex)
 			{
