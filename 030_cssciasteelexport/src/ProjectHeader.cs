@@ -81,11 +81,11 @@ class ProjectHeader : ConfigBase
         }
         if (main.projName)
         {
-            Description.Text = pInfo.ProjectNumber;
+            Description.Text = pInfo.Name;
         }
         else
         {
-            Description.Text = pInfo.Name;
+            Description.Text = pInfo.ProjectNumber;
         }
 
         // DateTime.Parse uses the current culture. An empty or unparseable date throws and is

@@ -57,9 +57,10 @@ public class ExportTests
         {
             string text = Export(dialog, "cbxExportOption=0", "cbxOpenExcel=1", "cbxMark1=2", "cbxMark2=2", "cbxMark3=2", "cbxName1=1", "cbxName2=1",
                 "cbxName3=1", "cbxExtra=0", "cbxDisplay1=1", "cbxDisplay2=1", "cbxDisplay3=1", "cbxDate=1", "cbxSciaSource1=3", "cbxSciaSource2=1");
+            // The header's number and description settings are off: the project name, then the project number.
             Assert.Equal(string.Join("\r\n",
                 "[Beginning of preprocessor data, this part is read by preprocessor only]", "Tablo dosyalar SCIA a gonderilmistir",
-                "[Unit]", "Hall,,,,,,Hall,,,,,,#11161,,",
+                "[Unit]", "Hall,,,,,,P-17,,,,,,#11161,,",
                 "[Assembly]", ",,,,,,,,,,,,,,,,,",
                 "[Member]", "PLAN,G1,,#11161,,G", "COLUMN,[C.1],,#11161,,A", "BEAM,[B.1],,#11161,,W",
                 "[Member section]", ",#9862,C,[C.1],0,0,0,,,,,,,", ",#9862,,PLAN,0,0,0,,,,,,,", "SITE,#9862,,SITE,,,,,,,,,,",
