@@ -449,9 +449,9 @@ internal class ReportBuilder
                                 {
                                     inExtraFilter = true;
                                 }
-                                // With either filter set to the no-filter name, every selected
-                                // beam or polybeam is processed, whatever the list membership.
-                                if (ContainsObject(mainBeamList, selected.Current) || ContainsObject(mainPolyBeamList, selected.Current) || inExtraFilter || mainFilter == StringTable.aey(34531) || extraFilter == StringTable.aey(34531))
+                                // With either filter in use and set to the no-filter name, every
+                                // selected beam or polybeam is processed, whatever the list membership.
+                                if (ContainsObject(mainBeamList, selected.Current) || ContainsObject(mainPolyBeamList, selected.Current) || inExtraFilter || (mainFilter == StringTable.aey(34531) && useMainFilter) || (extraFilter == StringTable.aey(34531) && useExtraFilter))
                                 {
                                     // A stale numbering marks the whole run through
                                     // numberingValid. The part is still processed.

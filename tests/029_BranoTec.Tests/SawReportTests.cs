@@ -100,6 +100,28 @@ public class SawReportTests
         Assert.False(File.Exists(output));
     }
 
+    /// <summary>Selection mode with the beam filter chosen and the plate filter off, left at the no-filter
+    /// entry: a selected beam outside the beam filter is not taken, so its stale numbering is not met.</summary>
+    [Fact]
+    public void SelectedBeamOutsideTheChosenFilterIsLeftOut()
+    {
+        string folder = NewModel(SelectedBeam.Replace("\"B1\"", "\"B1?\""));
+        File.WriteAllText(Path.Combine(folder, "attributes", "beams.SObjGrp"), "PART_POS=B2");
+        using (var closer = new ModalCloser())
+        using (Form1 form = OpenForm())
+        {
+            ((TextBox)Field(form, "outputFileBox")).Text = Path.Combine(folder, "saw.xlsx");
+            foreach (string combo in new[] { "unitComboBox", "partFilterCombo", "gradeCombo", "materialCombo" })
+                ((ComboBox)Field(form, combo)).SelectedIndex = 0;
+            ((TextBox)Field(form, "distanceTextBox")).Text = "500";
+            ((CheckBox)Field(form, "autoNumberCheck")).Checked = true;
+            ((ComboBox)Field(form, "firstFilterCombo")).SelectedItem = "beams";
+            Generate(form);
+            closer.WaitFor(1);
+            Assert.True((bool)Field(form, "numberingValid"));
+        }
+    }
+
     /// <summary>Harmless mistake: no selection mode chosen. Nothing is collected and the workbook
     /// holds the header only (the model name cut at its '.').</summary>
     [Fact]
