@@ -367,9 +367,7 @@ class CladdingPanel
             data.Profile3Overlap = length / 2d;
         }
         Point origin = new Point(0d, data.Cb1H, -data.Cb1V);
-        // This row passes profile index 1, so its splitting lengths and overlap come from profile
-        // 1's settings. Its thickness, splitting mode, class and finish come from profile 3.
-        CreateProfileRow(1, type, data.Profile1PartPrefix, data.Profile1PartNum, data.Profile1AssPrefix, data.Profile1AssNum, data.Profile1Material, data.Profile1Name, data.Profile3Class, data.Profile1Uda, startOffset, endOffset, length, data.Plate3Thickness, data.Cb2Splitting3, origin, data.Profile3Finish);
+        CreateProfileRow(3, type, data.Profile3PartPrefix, data.Profile3PartNum, data.Profile3AssPrefix, data.Profile3AssNum, data.Profile3Material, data.Profile3Name, data.Profile3Class, data.Profile3Uda, startOffset, endOffset, length, data.Plate3Thickness, data.Cb2Splitting3, origin, data.Profile3Finish);
     }
 
     private void CreateType0FirstProfile()

@@ -60,6 +60,7 @@ public class CladdingTests
             Edge(d);
             d.plate1Thickness = 2; d.profile1Name = "FLASHING"; d.profile1Material = "AlMg3"; d.profile1Class = "4"; d.profile1Finish = "PAINT";
             d.profile1PartPrefix = "F"; d.profile1PartNum = 5; d.profile1AssPrefix = "FA"; d.profile1AssNum = 7; d.profile1UDA = "edge"; d.profile3Class = "6";
+            d.profile3Name = "COPING"; d.profile3Material = "S355"; d.profile3PartPrefix = "K";
         });
 
         // The throwaway beam is gone; three single pieces over the whole 5000 run, in the edge's plane (local Y and Z point down and away).
@@ -72,8 +73,8 @@ public class CladdingTests
         Assert.EndsWith("5000", (string)parts[0].Attribute("Profile"));
         Assert.Equal("edge", (string)parts[0].Element("uda").Attribute("value"));
         Assert.Equal(new[] { "0 0 2940", "0 0 3000", "0 102 3000", "0 102 2975" }, Points(parts[1]));
-        // The third row takes profile 1's name and material, its own class.
-        Assert.Equal(new[] { "FLASHING", "AlMg3", "6" }, new[] { "Name", "Material", "Class" }.Select(a => (string)parts[2].Attribute(a)));
+        // The third row takes its own name, material, class and numbering.
+        Assert.Equal(new[] { "COPING", "S355", "6", "K" }, new[] { "Name", "Material", "Class", "PartNumber.Prefix" }.Select(a => (string)parts[2].Attribute(a)));
     }
 
     [Fact]
