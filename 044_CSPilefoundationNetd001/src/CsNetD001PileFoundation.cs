@@ -23,7 +23,7 @@ namespace CS_Pile_foundation_Net_d001
 	public class CsNetD001PileFoundation : ConnectionBase
 		{
 			// Defaults
-			private static readonly string pileProfile = @"..\..\ProfileCatalog.txt";
+			private static readonly string pileProfile = "D400";
 			private static readonly int pileGroup = 2;
 			private static readonly double xoffset = 0;
 			private static readonly double yoffset = 0;

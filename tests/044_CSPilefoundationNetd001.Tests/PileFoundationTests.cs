@@ -77,7 +77,7 @@ public class PileFoundationTests
         XElement model = Pile(2, new Point(11000, 1000, 300), d => { });
 
         XElement pile = model.Elements("object").Single(e => (string)e.Attribute("Class") == "2");
-        Assert.Equal(new[] { "11000 1000 -80", "11000 1000 -2700", "C30/37", @"..\..\ProfileCatalog.txt" },
+        Assert.Equal(new[] { "11000 1000 -80", "11000 1000 -2700", "C30/37", "D400" },
             new[] { "StartPoint", "EndPoint", "Material", "Profile" }.Select(a => (string)pile.Attribute(a)));
         Assert.DoesNotContain(model.Elements("object"), e => (string)e.Attribute("type") == "BooleanPart" || (string)e.Attribute("type") == "Component");
         Assert.DoesNotContain(pile.Elements("uda"), u => (string)u.Attribute("name") == "CN_F_S_MAX");
