@@ -1054,12 +1054,19 @@ namespace CS_Seam_anchors_Net_m031
 
                 // ProcessBeamPair returns the warnings collected while placing the anchors. These
                 // are shown only after the work plane has been restored.
-                System.Collections.ArrayList warnings = this._Seam_anchor.ProcessBeamPair(part1, part2);
-
-                // Restores the work plane captured before the builder ran, so the user's plane is
-                // back in place after ProcessBeamPair. The capture has to happen before
-                // InitializeInput and ProcessBeamPair, which run after it in this method.
-                workplane.SetCurrentTransformationPlane(currentTransformationPlane);
+                System.Collections.ArrayList warnings;
+                try
+                {
+                    warnings = this._Seam_anchor.ProcessBeamPair(part1, part2);
+                }
+                finally
+                {
+                    // Restores the work plane captured before the builder ran, so the user's plane
+                    // is back in place after ProcessBeamPair, also when it throws. The capture has
+                    // to happen before InitializeInput and ProcessBeamPair, which run after it in
+                    // this method.
+                    workplane.SetCurrentTransformationPlane(currentTransformationPlane);
+                }
 
                 // The returned value is not used.
                 ShowWarnings(warnings);
