@@ -617,6 +617,8 @@ class SeamAnchorBuilder
 					jointType = 0;
 					inputPolygon = new Polygon();
 					intersectionPolygon = new Polygon();
+					com = new Tekla.Structures.Model.Component();
+					comInput = new ComponentInput();
 					inputPolygon.Points.Add(new Point(0, 0, 0));
 					inputPolygon.Points.Add(new Point(0, 0, 0));
 					// A trial insert with a dummy two-point polygon is made only to read the joint
@@ -631,8 +633,8 @@ class SeamAnchorBuilder
 					{
 						com.GetAttribute(ResourceStrings.LookupString(19964), ref jointType);
 						com.Delete();
-						// com is set to null on both branches and only replaced later inside the
-						// position loop.
+						// com is set to null on both branches and replaced inside the position
+						// loop, or by a new one at the next slot.
 						com = null;
 					}
 					else

@@ -126,10 +126,12 @@ public class SeamAnchorTests
     }
 
     [Fact]
-    public void TheWorkPlaneIsPutBackWhenTheBuilderThrows()
+    public void ASecondMacroSlotAfterOneWithoutHitsWarnsTooAndThePlaneIsPutBack()
     {
-        // Two macro slots where the first finds no hit: the second one throws.
-        Record.Exception(() => Anchors(d => { d.dist_start = 500; d.dist_end = 500; d.det1 = 2; d.det2 = 2; d.excentr = 500; d.global_dir = 1; }));
+        XElement model = Anchors(d => { d.dist_start = 500; d.dist_end = 500; d.det1 = 2; d.det2 = 2; d.excentr = 500; d.global_dir = 1; });
+
+        Assert.Empty(Objects(model, "Component"));
+        Assert.Equal(4, shown);
 
         var p = new Tekla.Structures.Model.Model().GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToGlobal.Transform(new Tekla.Structures.Geometry3d.Point(1000, 1000, 1000));
         Assert.Equal(new[] { 1000.0, 1000, 1000 }, new[] { p.X, p.Y, p.Z }.Select(v => Math.Round(v, 3)));
