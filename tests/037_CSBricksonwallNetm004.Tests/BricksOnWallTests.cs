@@ -24,7 +24,7 @@ public class BricksOnWallTests
     }
 
     /// <summary>Lays the bricks behind the licence check with 250*120*65 bricks and 10 joints; returns the committed model.</summary>
-    private static XElement Lay(Action<StructuresData> set = null, bool pick = true, bool laid = false, string wall = null)
+    private static XElement Lay(Action<StructuresData> set = null, bool pick = true, bool laid = true, string wall = null)
     {
         string folder = NewModel(pick, wall);
         Actions plugin = Plugin(set);
@@ -127,7 +127,7 @@ public class BricksOnWallTests
             data.MortarWidth2 = 10; data.MortarHeight2 = 10; data.BottomMaterial = "BRICK2"; data.AddBrickCombo = 1;
         });
         using (new ModalCloser())
-            Assert.False(plugin.LayMasonry(plugin.DefineInput()));
+            Assert.True(plugin.LayMasonry(plugin.DefineInput()));
 
         // Each leaf's outside and inside counts add up to the bricks it still holds.
         Assert.Equal(plugin.BrickListType1.Count, plugin.upperOutsideBricksCount + plugin.upperInsideBricksCount);
@@ -143,7 +143,7 @@ public class BricksOnWallTests
             data.VerOpAtLeftString = "13"; data.VerOpAtRightString = "17"; data.HorOpAtBottomString = "7"; data.HorOpAtTopString = "11";
         });
         using (new ModalCloser())
-            Assert.False(plugin.LayMasonry(plugin.DefineInput()));
+            Assert.True(plugin.LayMasonry(plugin.DefineInput()));
 
         // An opening's contour (the section's contours after the outline), run down its right side,
         // left along its foot, up its left side and right along its head.
@@ -168,8 +168,8 @@ public class BricksOnWallTests
     [Fact]
     public void NothingPickedOrNoBrickTypeLaysNothing()
     {
-        Assert.Single(Lay(pick: false).Elements("object"));
-        Assert.Single(Lay(d => { d.BrickType1 = 0; d.BrickType2 = 0; }, laid: true).Elements("object"));
+        Assert.Single(Lay(pick: false, laid: false).Elements("object"));
+        Assert.Single(Lay(d => { d.BrickType1 = 0; d.BrickType2 = 0; }).Elements("object"));
     }
 
     [Fact]

@@ -141,7 +141,7 @@ namespace CS_Bricks_on_wall_Net_m004
 
         /// <summary>
         /// The job that the licence check in Run guards: lays the bricks on the picked wall. A run
-        /// that completes returns false, as Run did.
+        /// that completes returns true.
         /// </summary>
         internal bool LayMasonry(List<InputDefinition> Input)
         {
@@ -382,6 +382,7 @@ namespace CS_Bricks_on_wall_Net_m004
                 // restore current coordinates system
                 FinishPlane(mirroredPlane);
                 FinishPlane(wallPlane);
+                return true;
             }
             catch (Exception exc)
             {
