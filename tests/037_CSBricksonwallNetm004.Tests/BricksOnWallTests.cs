@@ -166,6 +166,14 @@ public class BricksOnWallTests
     }
 
     [Fact]
+    public void SurfaceGetsTheBrickSizesUnderTheirOwnNames()
+    {
+        XElement surface = Objects(Lay(), "SurfaceTreatment").Single();
+
+        Assert.Equal(new[] { "65", "250", "120" }, new[] { "WOP_BRICS_HEIGHT", "WOP_BRICS_LENGTH", "WOP_BRICS_WIDTH" }.Select(n => Uda(surface, n)));
+    }
+
+    [Fact]
     public void NothingPickedOrNoBrickTypeLaysNothing()
     {
         Assert.Single(Lay(pick: false, laid: false).Elements("object"));

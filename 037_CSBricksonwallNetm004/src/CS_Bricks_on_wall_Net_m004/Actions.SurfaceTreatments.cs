@@ -499,9 +499,9 @@ namespace CS_Bricks_on_wall_Net_m004
             treatment.SetUserProperty("WOP_JOINT_TYPE", lengthText);
             treatment.SetUserProperty("WOP_THREAD_TYPE", widthText);
             treatment.SetUserProperty("WOP_THREAD_DETAILS", threadDetails);
-            treatment.SetUserProperty("WOP_BRICS_HEIGHT", width);
-            treatment.SetUserProperty("WOP_BRICS_LENGTH", height);
-            treatment.SetUserProperty("WOP_BRICS_WIDTH", length);
+            treatment.SetUserProperty("WOP_BRICS_HEIGHT", height);
+            treatment.SetUserProperty("WOP_BRICS_LENGTH", length);
+            treatment.SetUserProperty("WOP_BRICS_WIDTH", width);
             treatment.SetUserProperty("WOP_VERTICAL_JOINT_LENGHT", mortarHeight);
             treatment.SetUserProperty("WOP_MORTAR_THICKNESS", mortarWidth);
             // A failure to write the colour is only shown to the user and does not stop the mortar
