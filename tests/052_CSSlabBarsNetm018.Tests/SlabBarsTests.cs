@@ -184,6 +184,21 @@ public class SlabBarsTests
     }
 
     [Fact]
+    public void ARadiusThatIsNoNumberStillLetsTheCatalogChoose()
+    {
+        NewModel();
+        using (var form = new CSSlabBarsNetForm89())
+        {
+            form.Show();
+            TextBox radius = form.Controls.Find("LeftBottRadPri", true).OfType<TextBox>().Single();
+            radius.Text = "abc";
+            using (Choose(0))
+                form.Controls.Find("Catalog2", true).OfType<Button>().Single().PerformClick();
+            Assert.Equal("40", radius.Text);
+        }
+    }
+
+    [Fact]
     public void DialogAppliesItsChoicesAndGetBringsThemBack()
     {
         string folder = NewModel();

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 
 using Tekla.Structures;
 using Tekla.Structures.TeklaStructuresInternal;
@@ -453,11 +454,11 @@ namespace CS_Slab_Bars_Net_m018
 		{
 			Catalog2.SelectedRebarGrade = TextBox7.Text;
 			Catalog2.SelectedRebarSize = TextBox8.Text;
-			// An empty radius box leaves the catalogue's current radius as it is, rather than
-			// setting it to zero. Any text that is not a number makes double.Parse throw, and it
-			// parses with the current culture's decimal separator.
-			if (TextBox42.Text != string.Empty)
-				Catalog2.SelectedRebarBendingRadius = double.Parse(TextBox42.Text);
+			// An empty radius box, or text that is not a number, leaves the catalogue's current
+			// radius as it is, rather than setting it to zero. It is read with a period as the
+			// decimal separator, as the plug-in reads its other numbers.
+			if (double.TryParse(TextBox42.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double radius))
+				Catalog2.SelectedRebarBendingRadius = radius;
 		}
 
 		/// <summary>
@@ -479,10 +480,9 @@ namespace CS_Slab_Bars_Net_m018
 		{
 			Catalog1.SelectedRebarGrade = TextBox3.Text;
 			Catalog1.SelectedRebarSize = TextBox4.Text;
-			// An empty radius leaves the catalogue value unchanged, and text that is not a number
-			// throws.
-			if (TextBox43.Text != string.Empty)
-				Catalog1.SelectedRebarBendingRadius = double.Parse(TextBox43.Text);
+			// An empty radius, or text that is not a number, leaves the catalogue value unchanged.
+			if (double.TryParse(TextBox43.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double radius))
+				Catalog1.SelectedRebarBendingRadius = radius;
 		}
 
 		private void PullSecondaryFromCatalog(object sender, EventArgs e)
@@ -499,10 +499,9 @@ namespace CS_Slab_Bars_Net_m018
 		{
 			Catalog4.SelectedRebarGrade = TextBox15.Text;
 			Catalog4.SelectedRebarSize = TextBox16.Text;
-			// An empty radius leaves the catalogue value unchanged, and text that is not a number
-			// throws.
-			if (TextBox22.Text != string.Empty)
-				Catalog4.SelectedRebarBendingRadius = double.Parse(TextBox22.Text);
+			// An empty radius, or text that is not a number, leaves the catalogue value unchanged.
+			if (double.TryParse(TextBox22.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double radius))
+				Catalog4.SelectedRebarBendingRadius = radius;
 		}
 
 		private void PullTertiaryFromCatalog(object sender, EventArgs e)
@@ -519,10 +518,9 @@ namespace CS_Slab_Bars_Net_m018
 		{
 			Catalog3.SelectedRebarGrade = TextBox12.Text;
 			Catalog3.SelectedRebarSize = TextBox13.Text;
-			// An empty radius leaves the catalogue value unchanged, and text that is not a number
-			// throws.
-			if (TextBox23.Text != string.Empty)
-				Catalog3.SelectedRebarBendingRadius = double.Parse(TextBox23.Text);
+			// An empty radius, or text that is not a number, leaves the catalogue value unchanged.
+			if (double.TryParse(TextBox23.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double radius))
+				Catalog3.SelectedRebarBendingRadius = radius;
 		}
 
 		private void PullQuaternaryFromCatalog(object sender, EventArgs e)
