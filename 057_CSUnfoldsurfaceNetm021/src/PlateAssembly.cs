@@ -443,8 +443,8 @@ class PlateAssembly
             var first = new Tekla.Structures.Geometry3d.Point(solid.MaximumPoint.X, solid.MinimumPoint.Y, 0.0);
             var second = new Tekla.Structures.Geometry3d.Point(solid.MaximumPoint.X, solid.MaximumPoint.Y, 0.0);
             var third = new Tekla.Structures.Geometry3d.Point(solid.MinimumPoint.X, solid.MinimumPoint.Y, 0.0);
-            // When the section does not give exactly one loop, Plate stays unset and the following
-            // Insert fails.
+            // When the section does not give exactly one loop, no plate is made: the copy is
+            // removed and the run stops with the plate-build error.
             System.Collections.ArrayList sections = solid.Intersect(first, second, third);
             if (sections.Count == 1)
             {
@@ -494,6 +494,12 @@ class PlateAssembly
             }
 
             plane.End();
+            if (this.Plate == null)
+            {
+                this.sourcePart.Delete();
+                throw new PlateAssembly.PlateBuildException(LocalStrings.ban(31132), this.sourcePart.Identifier.ID, this.Id);
+            }
+
             this.Plate.Insert();
             this.sourcePart.Delete();
         }
