@@ -125,10 +125,11 @@ namespace PhaseCopyTool
                     // The SubItems indexes 1 to 5 assume every row has all six cells. A row
                     // imported from a line with fewer fields would throw here.
                     Phase newPhase = new Phase(Int32.Parse(lvPhases.Items[row].Text.ToString()), lvPhases.Items[row].SubItems[1].Text.ToString(), lvPhases.Items[row].SubItems[2].Text.ToString(), 1);
+                    // Inserted first, so the user fields are set on a phase that exists in the model.
+                    newPhase.Insert();
                     newPhase.SetUserProperty("UI_Prop", lvPhases.Items[row].SubItems[3].Text.ToString());
                     newPhase.SetUserProperty("UI_Prop1", lvPhases.Items[row].SubItems[4].Text.ToString());
                     newPhase.SetUserProperty("UI_Prop2", lvPhases.Items[row].SubItems[5].Text.ToString());
-                    newPhase.Insert();
                 }
             }
             for (row = 0; row < lvPhases.Items.Count; row++)
