@@ -1192,14 +1192,15 @@ namespace DesignGroupNumbering
             //Check if the model folder exist
             if (System.IO.Directory.Exists(ModelInformation.ModelPath))
             {
-                if (System.IO.File.Exists(ModelInformation.ModelPath + "\\" + "Lasttimestamp.txt"))
+                string stampFilePath = ModelInformation.ModelPath + "\\" + "Lasttimestamp.txt";
+                if (System.IO.File.Exists(stampFilePath))
                 {
                     // The old file is deleted first, so a shorter stamp cannot leave stray
                     // trailing characters behind.
-                    System.IO.File.Delete(ModelInformation.ModelPath + "\\" + "Lasttimestamp.txt");
+                    System.IO.File.Delete(stampFilePath);
                 }
 
-                FileStream fileopen1 = new FileStream(ModelInformation.ModelPath + "\\" + "Lasttimestamp.txt", FileMode.OpenOrCreate, FileAccess.Write);
+                FileStream fileopen1 = new FileStream(stampFilePath, FileMode.OpenOrCreate, FileAccess.Write);
                 StreamWriter Writer = new StreamWriter(fileopen1);
                 Writer.WriteLine(modelStamp1.LocalStamp);
                 Writer.Close();
