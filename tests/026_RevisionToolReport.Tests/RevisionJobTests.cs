@@ -129,9 +129,7 @@ public class RevisionJobTests
             Get<ListBox>(form, "FirstFilterList").Items.Add("2020-01-01 10:00:00");
             Get<ListBox>(form, "SecondFilterList").Items.Add("2020-01-02 11:00:00");
             Get<ListBox>(form, "FirstFilterList").SelectedIndex = Get<ListBox>(form, "SecondFilterList").SelectedIndex = 0;
-            Func<string, ArrayList> bolt = size => new ArrayList(new object[] { "7", size, "8.8", "SITE", "60", "2", "ARRAY", "70", "0", "2", "0", "0", "0", "0",
-                "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "0", "0", "0", "12", "13", "0", "0", "0" });
-            form.OriginRows = new ArrayList { bolt("M20"), bolt("M24") };
+            form.OriginRows = new ArrayList { Bolt("7", "M20"), Bolt("7", "M24") };
             Get<CheckBox>(form, "ReplaceCheck").Checked = false;
             string file = Path.Combine(Environment.GetEnvironmentVariable("MODEL_FOLDER"), "bolts.txt");
             Answers(() => typeof(RevisionReportForm2).GetMethod("ExportRevisionReport2", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { file, "bolts.txt" }));
@@ -142,16 +140,21 @@ public class RevisionJobTests
         }
     }
 
+    /// <summary>A bolt row as the compare lists hold it: id, size, then the fixed columns, every one switched on.</summary>
+    private static ArrayList Bolt(string id, string size)
+    {
+        return new ArrayList(new object[] { id, size, "8.8", "SITE", "60", "2", "ARRAY", "70", "0", "2", "0", "0", "0", "0",
+            "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "0", "0", "0", "12", "13", "0", "0", "0" });
+    }
+
     [Fact]
     public void BoltSummaryLabelsTheRowsAfterASkippedPair()
     {
         using (RevisionReportForm2 form = NewForm())
         {
             // Changed pairs: bolt 7 against bolt 8 (ids differ, skipped), then bolt 9 against itself; one inactive bolt 10.
-            Func<string, ArrayList> bolt = id => new ArrayList(new object[] { id, "M20", "8.8", "SITE", "60", "2", "ARRAY", "70", "0", "2", "0", "0", "0", "0",
-                "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "TRUE", "0", "0", "0", "12", "13", "0", "0", "0" });
             form.reportForm.Show();
-            Answers(() => form.reportForm.FillBoltReport(new ArrayList { bolt("7"), bolt("8"), bolt("9"), bolt("9") }, new ArrayList { bolt("10") }, new ArrayList(), form.Model));
+            Answers(() => form.reportForm.FillBoltReport(new ArrayList { Bolt("7", "M20"), Bolt("8", "M20"), Bolt("9", "M20"), Bolt("9", "M20") }, new ArrayList { Bolt("10", "M20") }, new ArrayList(), form.Model));
             Assert.Equal(2, form.reportForm.ReportGrid.Rows.Count);
             Assert.Equal(form.Localization.GetText(ResourceLoader.GetSharedValue(35642)), form.reportForm.ReportGrid.Rows[0].HeaderCell.Value);
             Assert.Equal(form.Localization.GetText(ResourceLoader.GetSharedValue(26925)), form.reportForm.ReportGrid.Rows[1].HeaderCell.Value);
