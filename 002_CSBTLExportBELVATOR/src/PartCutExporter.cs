@@ -438,6 +438,10 @@ internal partial class PartCutExporter
                                     {
                                         AddSecondCutProcessing(operativePart, partPolygons, fittedPolygons, cutPolygons, maxPoint, minPoint);
                                     }
+                                    else if (mortiseFrontNames.Contains(cutName) && dialogData.exportMortiseFront)
+                                    {
+                                        AddFirstCutProcessing(operativePart, partPolygons, fittedPolygons, cutPolygons, maxPoint, minPoint);
+                                    }
                                     else if (cutName == LocalizedStrings.acb(24663))
                                     {
                                         AddPolygonProcessing(operativePart, partPolygons, maxPoint, minPoint);

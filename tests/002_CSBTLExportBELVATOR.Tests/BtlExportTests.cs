@@ -204,6 +204,24 @@ public class BtlExportTests
             form.Close();
         }
     }
+
+    [Fact]
+    public void ACutNamedAsAMortiseFrontIsExported()
+    {
+        using (var closer = new ModalCloser())
+        {
+            // The end cut's box becomes a box on the rafter named as a mortise front: its two sides
+            // lie on the rafter's, so it is written (with its end contour) and logged as exported.
+            var form = Open("geometry.xml", "Name=\"CUT\" Profile=\"R300*200\" Class=\"BlOpCl\" StartPoint=\"4000 0 0\" EndPoint=\"4200 0 0\"",
+                "Name=\"FRONT\" Profile=\"R200*100\" Class=\"BlOpCl\" StartPoint=\"0 0 0\" EndPoint=\"4000 0 0\"");
+            Field<TextBox>(form, "txtMortiseFront").Text = "FRONT";
+            Press(form, "CloseDialogAndExport");
+            DataGridView grid = Field<DataGridView>(Field<LogForm>(form, "logForm"), "LogDataGridView");
+            Assert.Equal(new[] { "", "14", "11", "12", "20", "20", "" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+            Assert.Contains("endcontour", File.ReadAllText(Path.Combine(folder, "out.btl")));
+            form.Close();
+        }
+    }
 }
 
 public class BtlDialogTests
