@@ -335,11 +335,9 @@ namespace BraraLia
 						}
 						catch (Exception ex)
 						{
-							// These decrements only adjust the numbers in the message. The shown
-							// row and column come out one lower than the failing cell's indexes.
-							columnNo -= 1;
-							rowNo -= 1;
-							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". Sheet Members" + constants.LINE + rowNo + constants.COLUMN + columnNo + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							// The row and column are shown one lower than the failing cell's
+							// indexes.
+							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". Sheet Members" + constants.LINE + (rowNo - 1) + constants.COLUMN + (columnNo - 1) + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						}
 					}
 					else
@@ -396,9 +394,7 @@ namespace BraraLia
 						}
 						catch (Exception ex)
 						{
-							columnNo -= 1;
-							rowNo -= 1;
-							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". Sheet Sets of Members" + constants.LINE + rowNo + constants.COLUMN + columnNo + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". Sheet Sets of Members" + constants.LINE + (rowNo - 1) + constants.COLUMN + (columnNo - 1) + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						}
 					}
 					else
@@ -445,9 +441,7 @@ namespace BraraLia
 						}
 						catch (Exception ex)
 						{
-							columnNo -= 1;
-							rowNo -= 1;
-							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". List Materials" + constants.LINE + rowNo + constants.COLUMN + columnNo + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". List Materials" + constants.LINE + (rowNo - 1) + constants.COLUMN + (columnNo - 1) + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						}
 					}
 					else
@@ -526,9 +520,7 @@ namespace BraraLia
 						}
 						catch (Exception ex)
 						{
-							columnNo -= 1;
-							rowNo -= 1;
-							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". Sheet Longitudinal Rebars" + constants.LINE + rowNo + constants.COLUMN + columnNo + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". Sheet Longitudinal Rebars" + constants.LINE + (rowNo - 1) + constants.COLUMN + (columnNo - 1) + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						}
 					}
 					else
@@ -607,9 +599,7 @@ namespace BraraLia
 						}
 						catch (Exception ex)
 						{
-							columnNo -= 1;
-							rowNo -= 1;
-							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". Sheet Shear Rebars" + constants.LINE + rowNo + constants.COLUMN + columnNo + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". Sheet Shear Rebars" + constants.LINE + (rowNo - 1) + constants.COLUMN + (columnNo - 1) + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						}
 					}
 					else
@@ -721,9 +711,7 @@ namespace BraraLia
 						}
 						catch (Exception ex)
 						{
-							columnNo -= 1;
-							rowNo -= 1;
-							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". Sheet Lines" + constants.LINE + rowNo + constants.COLUMN + columnNo + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". Sheet Lines" + constants.LINE + (rowNo - 1) + constants.COLUMN + (columnNo - 1) + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						}
 					}
 					else
@@ -777,9 +765,7 @@ namespace BraraLia
 						}
 						catch (Exception ex)
 						{
-							columnNo -= 1;
-							rowNo -= 1;
-							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". Sheet Nodes" + constants.LINE + rowNo + constants.COLUMN + columnNo + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							MessageBox.Show(Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText(constants.WRONGFORMAT) + ". Sheet Nodes" + constants.LINE + (rowNo - 1) + constants.COLUMN + (columnNo - 1) + constants.IN_CELL, Tekla.Structures.Dialog.UIControls.LocalizeForm.Localization.GetText("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						}
                     }
                     else 

@@ -131,6 +131,20 @@ public class ImportTests
     }
 
     [Fact]
+    public void ACellThatFailsToParseLeavesTheNextCellsInTheirOwnFields()
+    {
+        using (var closer = new ModalCloser())
+        {
+            // The first bar's count reads "x": its diameter and range still go to their own fields.
+            ArrayList bars = Sheet(5, new ArrayList(), "R1 .dp300x500", "1|-z (top)|x|16||0|10", "2|+z (bottom)|2|20||0|4");
+            LongitudalRebar bar = (LongitudalRebar)bars[0];
+            Assert.Equal(new[] { 0, 16, 0, 10000.0 }, new[] { bar.noOfBars, bar.diameter, bar.xMin, bar.xMax });
+            Assert.Equal(2, bars.Count);
+            Assert.Equal(1, closer.Closed);
+        }
+    }
+
+    [Fact]
     public void SheetListOfAWorkbookWithoutOleDbIsEmptyWithAWarning()
     {
         NewModel();
