@@ -453,7 +453,8 @@ class HiBeamConverter{
         }
         else if (profile_type_2 == ProfileItem.ProfileItemTypeEnum.PROFILE_C)
         {
-            // Only three or four values give a valid cold-formed C section; otherwise valid_vals
+            // Three or four values of a parametric C, or the six of a catalog C (read in the
+            // catalog order, as for U), give a valid cold-formed C section; otherwise valid_vals
             // stays false and nothing is built for this beam.
             if (list_vals.Count == 3)
             {
@@ -469,6 +470,14 @@ class HiBeamConverter{
                 thick2 = list_vals[1];
                 h = list_vals[2];
                 t = list_vals[3];
+                valid_vals = true;
+            }
+            else if (list_vals.Count == 6)
+            {
+                thick1 = list_vals[0];
+                t = list_vals[1];
+                h = list_vals[2];
+                thick2 = list_vals[3];
                 valid_vals = true;
             }
 

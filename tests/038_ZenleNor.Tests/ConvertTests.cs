@@ -108,6 +108,22 @@ public class ConvertTests
     }
 
     [Fact]
+    public void CatalogChannelIsBentIntoOnePolybeam()
+    {
+        // A catalog C 150 high, 50 wide, 3 thick; the catalog's dimension symbols are hidden text
+        // (placeholders #28540 height, #28536 web, #28485 flange, #28538 width).
+        string folder = NewModel("<profile name=\"C150\" type=\"PROFILE_C\"><parameter symbol=\"#28540\" value=\"150\"/>" +
+            "<parameter symbol=\"#28536\" value=\"3\"/><parameter symbol=\"#28485\" value=\"3\"/><parameter symbol=\"#28538\" value=\"50\"/></profile>" +
+            "<object type=\"Beam\" id=\"3\" Profile=\"C150\" StartPoint=\"0 0 3000\" EndPoint=\"6000 0 3000\"/>");
+
+        Convert(Data(d => { d.HIProfiles = 0; d.TLUMCProfiles = 1; d.platePrefix = "PL"; }), new Point(0, 0, 3000));
+
+        XElement bent = Assert.Single(Objects(folder, "PolyBeam"));
+        Assert.Equal("PL6000#285423", (string)bent.Attribute("Profile"));
+        Assert.Equal(new[] { "3000 -25 2926.5", "3000 23.5 2926.5", "3000 23.5 3073.5", "3000 -25 3073.5" }, bent.Elements("point").Select(p => (string)p.Attribute("value")));
+    }
+
+    [Fact]
     public void NothingSelectedLeavesTheModelAsItWas()
     {
         string folder = NewModel(Beams.Replace(" selected=\"true\"", ""));
