@@ -44,8 +44,8 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		}
 		try
 		{
-			// Exceptions from the query are swallowed and the run goes on. Only a false return
-			// stops it.
+			// An exception from the query ends the run as failed, so no report is written. A false
+			// return stops it too.
 			if (!RunExportQuery(e))
 			{
 				return;
@@ -53,6 +53,7 @@ internal partial class RevisionReportForm2 : ApplicationFormBase
 		}
 		catch (Exception)
 		{
+			throw;
 		}
 		if (CheckCancelRequested(e))
 		{

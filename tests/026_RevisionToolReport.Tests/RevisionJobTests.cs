@@ -101,6 +101,24 @@ public class RevisionJobTests
     }
 
     [Fact]
+    public void WeldCompareWritesNoReportWhenTheQueryFails()
+    {
+        using (RevisionReportForm2 form = NewForm())
+        {
+            // Two revisions listed; the weld query fails, as the hidden connection string made no connection.
+            form.ListItemTexts = new List<string> { "2020-01-01 10:00:00", "2020-01-02 11:00:00" };
+            Get<ListBox>(form, "FirstTargetList").Items.AddRange(form.ListItemTexts.ToArray());
+            Get<ListBox>(form, "LeftListBox").Items.AddRange(form.ListItemTexts.ToArray());
+            Get<ListBox>(form, "FirstTargetList").SelectedIndex = 0;
+            Get<ListBox>(form, "LeftListBox").SelectedIndex = 1;
+            Get<TextBox>(form, "FileNameBox2").Text = "welds.xml";
+            // The settings file is missing here: its notice is closed.
+            Answers(Click(form, "StartComparison"), () => WaitWhile(() => form.comparisonWorker.IsBusy));
+            Assert.Empty(Directory.GetFiles(Environment.GetEnvironmentVariable("MODEL_FOLDER"), "*welds*"));
+        }
+    }
+
+    [Fact]
     public void ComparedRevisionsWorkbookWithTheLabelColumnLast()
     {
         using (RevisionReportForm2 form = NewForm())
