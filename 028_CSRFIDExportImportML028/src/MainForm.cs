@@ -396,7 +396,7 @@ namespace CS_RFID_Export_Import_ML028
             worker.ReportProgress(0);
             // Stops interval counting while work runs. The completion handler restarts it through
             // UpdateTimerStatus, with a full interval.
-            stopTimerTemporary();
+            timerCounter.Invoke(new MethodInvoker(stopTimerTemporary));
 
             switch ((Operations)e.Argument)
             {

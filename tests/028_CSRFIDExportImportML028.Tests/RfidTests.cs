@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -98,6 +99,26 @@ public class RfidTests
             Assert.Equal(expected, Rows(form));
         }
         Assert.Equal(expected, File.ReadAllLines(Path.Combine(folder, "Archive", "tags.csv")));
+    }
+
+    [Fact]
+    public void ExportResetsTheIntervalCountdownOnTheFormsThread()
+    {
+        NewModel();
+        using (MainForm form = Open())
+        {
+            TextBox counter = Field<TextBox>(form, "timerCounter");
+            Field<TextBox>(form, "frequencyTextBox").Text = "1";
+            Field<CheckBox>(form, "checkBox1").Checked = true;
+            Press(form, "timer1_Tick");
+            var threads = new List<int>();
+            counter.TextChanged += delegate { threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId); };
+            Field<TextBox>(form, "exportPathTxtBx").Text = "tags";
+            Press(form, "exportButton_Click");
+            // The run puts the countdown back from 59 to the full interval.
+            Assert.Equal("60", counter.Text);
+            Assert.Equal(new[] { System.Threading.Thread.CurrentThread.ManagedThreadId }, threads.Distinct());
+        }
     }
 
     [Fact]
