@@ -1933,7 +1933,8 @@ namespace CS_Spiral_concrete_stairs_Net_m006
         /// <summary>
         /// One tracing step. If from and to share an outline segment, an offset segment is added
         /// and the method returns. Otherwise it turns at the nearest corner, closes the current
-        /// edge, and calls itself again, at most once per outline segment.
+        /// edge, and calls itself again, at most once per outline segment. With no corner left to
+        /// turn at, it closes the current edge and stops.
         /// </summary>
         private void TraceEdge(ArrayList lines, ref ArrayList corners, int side, ref Point from, ref Point to, int index, ref ArrayList edges, ref int attempt, int lineCount, ref ArrayList currentSegments, ref Line currentLine, ref LineSegment lastSegment)
         {
@@ -2069,11 +2070,15 @@ namespace CS_Spiral_concrete_stairs_Net_m006
                     }
                 }
             }
+            if (nearestCorner == -1)
+            {
+                edges.Add(currentSegments.Clone());
+                currentSegments.Clear();
+                return;
+            }
             Point next = new Point();
             try
             {
-                // If no corner was found, nearestCorner is -1 and the exception is swallowed, so
-                // next stays at the origin.
                 next = new Point((corners[nearestCorner] as Point).X, (corners[nearestCorner] as Point).Y, ((lines[index] as ArrayList)[side] as Point).Z);
                 corners.RemoveAt(nearestCorner);
             }

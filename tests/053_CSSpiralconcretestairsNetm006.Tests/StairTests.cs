@@ -119,6 +119,23 @@ public class StairTests
     }
 
     [Fact]
+    public void EachStepOfASlabDrawnFromItsInnerFootCornerStartsOnItsOwnLine()
+    {
+        // A quarter-turn slab listed from its inner foot corner: the outer edge trace finds no corner left to turn at.
+        XElement model = Stair(d => d.depthBoxValue = 150, m =>
+        {
+            XElement slab = m.Element("object");
+            slab.Elements("point").Remove();
+            slab.Add(new[] { "0 0 0", "1000 0 0", "600 1400 0", "-1200 2000 0", "-1200 1000 0", "-400 800 0" }.Select(p => new XElement("point", new XAttribute("value", p))));
+            m.Elements("pick").Skip(3).Remove();
+            m.Add(new[] { "1000 0 0", "0 0 0", "800 700 0", "-200 400 0", "600 1400 0", "-400 800 0", "-1200 2000 0", "-1200 1000 0" }.Select(p => new XElement("pick", new XAttribute("type", "point"), new XAttribute("value", p))));
+        });
+
+        Assert.Equal(new[] { "0 0 0 1000 0 0", "-200 400 800 800 700 800", "-400 800 1600 600 1400 1600" },
+            Objects(model, "ContourPlate").Skip(1).Select(s => string.Join(" ", Points(s).Take(2))));
+    }
+
+    [Fact]
     public void APickThatIsNoSlabIsAskedAgain()
     {
         XElement model = Stair(d => d.depthBoxValue = 150, m => m.Element("pick").AddBeforeSelf(
