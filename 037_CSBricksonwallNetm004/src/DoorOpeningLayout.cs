@@ -742,7 +742,7 @@ class DoorOpeningLayout
                 _bottomLeftSlot.StartPoint = calc;
                 Point points = new Point();
                 CopyPoint(all[i] as Point, ref points);
-                points.X += Actions.GetCyclicValue(_dOLHD, ind);
+                points.X += Actions.GetCyclicValue(_dOLHD, ind + 1);
 
                 if (Compare.EQ(points.Z, s.MinimumPoint.Z))
                 {
@@ -759,9 +759,7 @@ class DoorOpeningLayout
                 Point poi = new Point();
                 CopyPoint(all[i] as Point, ref poi);
 
-                poi.X += Actions.GetCyclicValue(_dOLHD, ind);
-                // This uses index ind+1 for the top list but ind for the left list. That offset
-                // pairs this slot with the settings of the next group in each cyclic list.
+                poi.X += Actions.GetCyclicValue(_dOLHD, ind + 1);
                 poi.Z += Actions.GetCyclicValue(_dthD, ind + 1);
                 _bottomRightSlot.EndPoint = poi;
             }

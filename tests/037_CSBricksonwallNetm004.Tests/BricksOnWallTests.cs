@@ -157,6 +157,19 @@ public class BricksOnWallTests
     }
 
     [Fact]
+    public void DoorCornerSlotsTakeTheDoorsOwnLeftOffsetAsItsSideSlotDoes()
+    {
+        NewModel();
+        Actions plugin = Plugin(data => data.DoorBottLeftString = "10 20");
+        using (new ModalCloser())
+            Assert.True(plugin.LayMasonry(plugin.DefineInput()));
+
+        // The one door is the first group, so its slots reach the list's first value past their start.
+        DoorOpeningLayout layout = plugin.layout;
+        Assert.Equal(new[] { 10.0, 10.0, 10.0 }, new[] { layout.BottomLeftSlot, layout.BottomRightSlot, (DoorOpeningLayout.OpeningBound)layout.LeftLowerSlots[0] }.Select(s => s.EndPoint.X - s.StartPoint.X));
+    }
+
+    [Fact]
     public void ColoursAreSplitAtTheirSeparators()
     {
         XElement surface = Objects(Lay(d => { d.TopTileColor = "10-20-30"; d.TopMortarColor = "5"; }), "SurfaceTreatment").Single();
